@@ -1,0 +1,3 @@
+#if UNITY_EDITOR
+#define USE_ASSEMBLY
+#endif

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Base hook with empty bodies; subclasses choose which renderers they recolor.
+/// </summary>
+public class GamePlayerChangeTeamColor : MonoBehaviour
+{
+    public virtual void SetTeamColor( gamedb.GDE_TeamColor TC )
+    {
+
+    }
+    public virtual void SetColorDown(bool bSet)
+    {
+
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class MapObject_CenterStage_Default : MapObjectBase {
+
+    public MapObject_CenterStage_Default()
+        : base(GDE_MapObjectType.DC_STAGE)
+    {
+
+    }
+
+    /// <summary>
+    /// Always returns true.
+    /// </summary>
+    public bool OnStartGame_DefaultCover()
+    {
+        return true; 
+    }
+}

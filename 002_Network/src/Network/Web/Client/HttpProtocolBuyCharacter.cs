@@ -1,0 +1,27 @@
+using UnityEngine;
+using Data;
+using Network.Web.Client;
+using common.net.msg.web;
+
+namespace Network.Web.Client {
+/// <summary>
+/// Character purchase call. The response reaches the base unchanged; the next request starts before
+/// the caller's callback runs.
+/// </summary>
+public class HttpProtocolBuyCharacter : HttpProtocol
+{
+    public HttpProtocolBuyCharacter(common.net.msg.web.request.header request, System.Action<common.net.msg.web.response.header> onSuccess, System.Action<common.net.msg.web.result, common.net.msg.web.response.header> onError, bool preventTouch) :
+        base(request, onSuccess, onError, preventTouch)
+    {
+
+    }
+
+    protected override void OnSuccess(common.net.msg.web.response.header response)
+    {
+        common.net.msg.web.response.buy_character success = response as common.net.msg.web.response.buy_character;
+
+        base.OnSuccess(response);
+    }
+}
+
+}

@@ -1,0 +1,9 @@
+using common;
+
+namespace common.module
+{
+    public class shop : ishop
+    {
+        public shop() {}
+    }
+}

@@ -1,0 +1,800 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+public sealed partial class protocol_serializer : TypeModel {
+    /// <summary>
+    /// This reads a req_ping with three known fields: msg_id (1), result (2) and seqid (3). Every
+    /// other field is retained rather than dropped.
+    /// </summary>
+    private static common.protocol.c2g.req_ping Read(common.protocol.c2g.req_ping instance, ProtoReader source) {
+        int fieldNumber;
+        // The loop runs until ReadFieldHeader returns 0 at the end of the message. If a field
+        // number repeats, the later value overwrites the earlier one.
+        while ((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch (fieldNumber) {
+                case 1:
+                    // The instance is created only when the first field arrives. That way a
+                    // caller-supplied instance is filled in place (merge), and a new one exists
+                    // only when needed. It is registered with the reader before any of its fields
+                    // are assigned.
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_ping();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    // The raw varint is cast to the enum before it is validated. The switch below
+                    // maps each known code back to its own member and rejects everything else, so
+                    // the enum never ends up holding an unlisted number.
+                    common.protocol.message_id _msg_id = default(common.protocol.message_id);_msg_id=(common.protocol.message_id) source.ReadInt32();
+                    switch ((int)_msg_id)
+                    {
+                        case (int)0:
+                            _msg_id = common.protocol.message_id.MSG_C2S_LOGIN;
+                            break;
+                        case (int)1:
+                            _msg_id = common.protocol.message_id.MSG_C2G_ENTER_STAGE;
+                            break;
+                        case (int)2:
+                            _msg_id = common.protocol.message_id.MSG_G2C_ENTER_STAGE;
+                            break;
+                        case (int)3:
+                            _msg_id = common.protocol.message_id.MSG_C2G_QUIT_STAGE;
+                            break;
+                        case (int)4:
+                            _msg_id = common.protocol.message_id.MSG_C2G_REENTER_STAGE;
+                            break;
+                        case (int)5:
+                            _msg_id = common.protocol.message_id.MSG_C2G_EXCHANGE_IP_PORT;
+                            break;
+                        case (int)6:
+                            _msg_id = common.protocol.message_id.MSG_G2C_KICK;
+                            break;
+                        case (int)20:
+                            _msg_id = common.protocol.message_id.MSG_PING_REQ;
+                            break;
+                        case (int)60:
+                            _msg_id = common.protocol.message_id.MSG_C2G_RELOAD;
+                            break;
+                        case (int)90:
+                            _msg_id = common.protocol.message_id.MSG_C2G_ENTER_STAGE_INTERNAL;
+                            break;
+                        case (int)91:
+                            _msg_id = common.protocol.message_id.MSG_C2G_QUIT_STAGE_INTERNAL;
+                            break;
+                        case (int)92:
+                            _msg_id = common.protocol.message_id.MSG_C2G_REMOTE_CALL_INTERNAL;
+                            break;
+                        case (int)93:
+                            _msg_id = common.protocol.message_id.MSG_C2G_REENTER_STAGE_INTERNAL;
+                            break;
+                        case (int)94:
+                            _msg_id = common.protocol.message_id.MSG_C2G_REMOTE_RESULT_INTERNAL;
+                            break;
+                        case (int)100:
+                            _msg_id = common.protocol.message_id.MSG_C2M_REMOTE_INTENRAL;
+                            break;
+                        case (int)101:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_START_INTERNAL;
+                            break;
+                        case (int)102:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_GET_STAGE_INTERNAL;
+                            break;
+                        case (int)103:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_RECLAIMED_INTERNAL;
+                            break;
+                        case (int)104:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_CHECK_ALIVE_INTERNAL;
+                            break;
+                        case (int)105:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_REPORT_ADDR_INTERNAL;
+                            break;
+                        case (int)106:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_REGIST_GATEWAY;
+                            break;
+                        case (int)200:
+                            _msg_id = common.protocol.message_id.MSG_RANK_SET_INTERNAL;
+                            break;
+                        case (int)201:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_INTRENAL;
+                            break;
+                        case (int)202:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RESULT;
+                            break;
+                        case (int)203:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_INTERNAL;
+                            break;
+                        case (int)204:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_RESULT;
+                            break;
+                        case (int)205:
+                            _msg_id = common.protocol.message_id.MSG_RANK_SAVE_ARCHIVE_INTERNAL;
+                            break;
+                        case (int)206:
+                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_ARCHIVE_INTERNAL;
+                            break;
+                        case (int)207:
+                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_ARCHIVE_RESULT_INTERNAL;
+                            break;
+                        case (int)208:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RESULT_AND_ARCHIVE;
+                            break;
+                        case (int)209:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_AND_ARCHIVE;
+                            break;
+                        case (int)210:
+                            _msg_id = common.protocol.message_id.MSG_RANK_ADD_ACHIEVEMENT;
+                            break;
+                        case (int)211:
+                            _msg_id = common.protocol.message_id.MSG_RANK_FIRST_LOGIN_INTERNAL;
+                            break;
+                        case (int)212:
+                            _msg_id = common.protocol.message_id.MSG_RANK_SET_AND_BROADCAST_INTERNAL;
+                            break;
+                        case (int)213:
+                            _msg_id = common.protocol.message_id.MSG_RANK_SET_NOTIFIER_INTERNAL;
+                            break;
+                        case (int)214:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_NOTIFIER_INTERNAL;
+                            break;
+                        case (int)215:
+                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_EMAIL_INTERNAL;
+                            break;
+                        case (int)216:
+                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_INTERNAL;
+                            break;
+                        case (int)217:
+                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_RESULT;
+                            break;
+                        case (int)218:
+                            _msg_id = common.protocol.message_id.MSG_RANK_REWARD_ARCHIVE_INTERNAL;
+                            break;
+                        case (int)219:
+                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_BACK_EMAIL_INTERNAL;
+                            break;
+                        case (int)220:
+                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_EX_INTERNAL;
+                            break;
+                        case (int)221:
+                            _msg_id = common.protocol.message_id.MSG_RANK_BRAG_INTERNAL;
+                            break;
+                        case (int)222:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_BRAGS_RESULT_WORLD;
+                            break;
+                        case (int)260:
+                            _msg_id = common.protocol.message_id.MSG_MIGU_INTERNAL;
+                            break;
+                        case (int)300:
+                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_REGIST_INTERNAL;
+                            break;
+                        case (int)301:
+                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_UNREGIST_INTERNAL;
+                            break;
+                        case (int)302:
+                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_USER_INTERNAL;
+                            break;
+                        case (int)350:
+                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_INTERNAL;
+                            break;
+                        case (int)351:
+                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_RESULT;
+                            break;
+                        case (int)352:
+                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_SUCC_INTERNAL;
+                            break;
+                        case (int)353:
+                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_FAIL_INTERNAL;
+                            break;
+                        case (int)354:
+                            _msg_id = common.protocol.message_id.MSG_LUA_REGIST_INTERNAL;
+                            break;
+                        case (int)355:
+                            _msg_id = common.protocol.message_id.MSG_LUA_UNREGIST_INTERNAL;
+                            break;
+                        case (int)1001:
+                            _msg_id = common.protocol.message_id.MSG_CLIENT_REGIST_INTERNAL;
+                            break;
+                        case (int)1002:
+                            _msg_id = common.protocol.message_id.MSG_CLIENT_REQ_INTERNAL;
+                            break;
+                        case (int)1003:
+                            _msg_id = common.protocol.message_id.MSG_CLIENT_ANS_INTERNAL;
+                            break;
+                        case (int)10001:
+                            _msg_id = common.protocol.message_id.MSG_INS_AUTH;
+                            break;
+                        case (int)10002:
+                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_RESULT;
+                            break;
+                        case (int)10003:
+                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_LOGOUT;
+                            break;
+                        case (int)10009:
+                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_RESULT_RELAY;
+                            break;
+                        default:
+                            // Any code outside the list, including a negative one, aborts the
+                            // whole read with an exception. An instance that has already been
+                            // created and noted may be partly filled.
+                            source.ThrowEnumException(typeof(common.protocol.message_id), (int)_msg_id);
+                            break;
+                    }
+                    instance.msg_id = _msg_id;
+                    break;
+                case 2:
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_ping();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    // result is read as a plain Int32 and is not range-checked. Any value the
+                    // sender wrote, including negatives, is accepted.
+                    int _result = default(int);_result=source.ReadInt32();
+                    
+                    instance.result = _result;
+                    break;
+                case 3:
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_ping();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    // seqid is a signed 32-bit varint. Negative values are legal but take ten
+                    // bytes on the wire. For example, -1 is encoded as 0xFF repeated nine times
+                    // followed by 0x01.
+                    int _seqid = default(int);_seqid=source.ReadInt32();
+                    
+                    instance.seqid = _seqid;
+                    break;
+                default:
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_ping();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    // Unrecognised field numbers, for example anything above 3 in a ping, are kept
+                    // as extension data instead of being skipped. A writer that appends extension
+                    // data can then pass them through unchanged.
+                    source.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        // A message with no fields, zero bytes long, still yields a new instance. This method
+        // never returns null, and every member keeps its initial value.
+        if(null == instance) {
+            instance = new common.protocol.c2g.req_ping();
+            ProtoReader.NoteObject(instance, source);
+        }
+        return instance;
+    }
+    /// <summary>
+    /// Fields are emitted in number order 1 to 6. result, device_id and web_session_id are skipped
+    /// when they hold their zero or null value, while stage_uid and is_gamescene are always
+    /// present.
+    /// </summary>
+    private static void Write(common.protocol.c2g.req_reenter_stage instance, ProtoWriter dest) {
+        System.Type type = instance.GetType();
+        // Only the exact type is accepted. A subclass would carry members this method does not
+        // know about, so it is rejected with an exception rather than silently truncated.
+        if (type != typeof(common.protocol.c2g.req_reenter_stage)) {
+            TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_reenter_stage), type);
+        }
+        common.protocol.message_id __msg_id = instance.msg_id;
+        // msg_id is left off the wire when it equals MSG_C2G_REENTER_STAGE_INTERNAL (code 93). The
+        // reader then never assigns msg_id, so the decoded object keeps whatever a fresh or
+        // caller-supplied instance already holds. A round trip gives back 93 only if that is also
+        // the value a new req_reenter_stage starts with.
+        if(__msg_id != common.protocol.message_id.MSG_C2G_REENTER_STAGE_INTERNAL) {
+            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            // The switch re-emits only the codes listed here. Any other message_id value throws
+            // rather than putting an unknown code on the wire. A new message_id member needs a
+            // case here and in both readers, or it cannot be sent or received.
+            switch ((int)__msg_id)
+            {
+                case (int)0:
+                    ProtoWriter.WriteInt32((int)0, dest);
+                    break;
+                case (int)1:
+                    ProtoWriter.WriteInt32((int)1, dest);
+                    break;
+                case (int)2:
+                    ProtoWriter.WriteInt32((int)2, dest);
+                    break;
+                case (int)3:
+                    ProtoWriter.WriteInt32((int)3, dest);
+                    break;
+                case (int)4:
+                    ProtoWriter.WriteInt32((int)4, dest);
+                    break;
+                case (int)5:
+                    ProtoWriter.WriteInt32((int)5, dest);
+                    break;
+                case (int)6:
+                    ProtoWriter.WriteInt32((int)6, dest);
+                    break;
+                case (int)20:
+                    ProtoWriter.WriteInt32((int)20, dest);
+                    break;
+                case (int)60:
+                    ProtoWriter.WriteInt32((int)60, dest);
+                    break;
+                case (int)90:
+                    ProtoWriter.WriteInt32((int)90, dest);
+                    break;
+                case (int)91:
+                    ProtoWriter.WriteInt32((int)91, dest);
+                    break;
+                case (int)92:
+                    ProtoWriter.WriteInt32((int)92, dest);
+                    break;
+                case (int)93:
+                    ProtoWriter.WriteInt32((int)93, dest);
+                    break;
+                case (int)94:
+                    ProtoWriter.WriteInt32((int)94, dest);
+                    break;
+                case (int)100:
+                    ProtoWriter.WriteInt32((int)100, dest);
+                    break;
+                case (int)101:
+                    ProtoWriter.WriteInt32((int)101, dest);
+                    break;
+                case (int)102:
+                    ProtoWriter.WriteInt32((int)102, dest);
+                    break;
+                case (int)103:
+                    ProtoWriter.WriteInt32((int)103, dest);
+                    break;
+                case (int)104:
+                    ProtoWriter.WriteInt32((int)104, dest);
+                    break;
+                case (int)105:
+                    ProtoWriter.WriteInt32((int)105, dest);
+                    break;
+                case (int)106:
+                    ProtoWriter.WriteInt32((int)106, dest);
+                    break;
+                case (int)200:
+                    ProtoWriter.WriteInt32((int)200, dest);
+                    break;
+                case (int)201:
+                    ProtoWriter.WriteInt32((int)201, dest);
+                    break;
+                case (int)202:
+                    ProtoWriter.WriteInt32((int)202, dest);
+                    break;
+                case (int)203:
+                    ProtoWriter.WriteInt32((int)203, dest);
+                    break;
+                case (int)204:
+                    ProtoWriter.WriteInt32((int)204, dest);
+                    break;
+                case (int)205:
+                    ProtoWriter.WriteInt32((int)205, dest);
+                    break;
+                case (int)206:
+                    ProtoWriter.WriteInt32((int)206, dest);
+                    break;
+                case (int)207:
+                    ProtoWriter.WriteInt32((int)207, dest);
+                    break;
+                case (int)208:
+                    ProtoWriter.WriteInt32((int)208, dest);
+                    break;
+                case (int)209:
+                    ProtoWriter.WriteInt32((int)209, dest);
+                    break;
+                case (int)210:
+                    ProtoWriter.WriteInt32((int)210, dest);
+                    break;
+                case (int)211:
+                    ProtoWriter.WriteInt32((int)211, dest);
+                    break;
+                case (int)212:
+                    ProtoWriter.WriteInt32((int)212, dest);
+                    break;
+                case (int)213:
+                    ProtoWriter.WriteInt32((int)213, dest);
+                    break;
+                case (int)214:
+                    ProtoWriter.WriteInt32((int)214, dest);
+                    break;
+                case (int)215:
+                    ProtoWriter.WriteInt32((int)215, dest);
+                    break;
+                case (int)216:
+                    ProtoWriter.WriteInt32((int)216, dest);
+                    break;
+                case (int)217:
+                    ProtoWriter.WriteInt32((int)217, dest);
+                    break;
+                case (int)218:
+                    ProtoWriter.WriteInt32((int)218, dest);
+                    break;
+                case (int)219:
+                    ProtoWriter.WriteInt32((int)219, dest);
+                    break;
+                case (int)220:
+                    ProtoWriter.WriteInt32((int)220, dest);
+                    break;
+                case (int)221:
+                    ProtoWriter.WriteInt32((int)221, dest);
+                    break;
+                case (int)222:
+                    ProtoWriter.WriteInt32((int)222, dest);
+                    break;
+                case (int)260:
+                    ProtoWriter.WriteInt32((int)260, dest);
+                    break;
+                case (int)300:
+                    ProtoWriter.WriteInt32((int)300, dest);
+                    break;
+                case (int)301:
+                    ProtoWriter.WriteInt32((int)301, dest);
+                    break;
+                case (int)302:
+                    ProtoWriter.WriteInt32((int)302, dest);
+                    break;
+                case (int)350:
+                    ProtoWriter.WriteInt32((int)350, dest);
+                    break;
+                case (int)351:
+                    ProtoWriter.WriteInt32((int)351, dest);
+                    break;
+                case (int)352:
+                    ProtoWriter.WriteInt32((int)352, dest);
+                    break;
+                case (int)353:
+                    ProtoWriter.WriteInt32((int)353, dest);
+                    break;
+                case (int)354:
+                    ProtoWriter.WriteInt32((int)354, dest);
+                    break;
+                case (int)355:
+                    ProtoWriter.WriteInt32((int)355, dest);
+                    break;
+                case (int)1001:
+                    ProtoWriter.WriteInt32((int)1001, dest);
+                    break;
+                case (int)1002:
+                    ProtoWriter.WriteInt32((int)1002, dest);
+                    break;
+                case (int)1003:
+                    ProtoWriter.WriteInt32((int)1003, dest);
+                    break;
+                case (int)10001:
+                    ProtoWriter.WriteInt32((int)10001, dest);
+                    break;
+                case (int)10002:
+                    ProtoWriter.WriteInt32((int)10002, dest);
+                    break;
+                case (int)10003:
+                    ProtoWriter.WriteInt32((int)10003, dest);
+                    break;
+                case (int)10009:
+                    ProtoWriter.WriteInt32((int)10009, dest);
+                    break;
+                default:
+                    // This throws, and it happens after the field 1 header has already been
+                    // written to dest, so the output stream is left incomplete.
+                    ProtoWriter.ThrowEnumException(dest, __msg_id);
+                    break;
+            }
+        }
+        int __result = instance.result;
+        // A zero result is omitted. On a merge into an existing instance, the reader then leaves
+        // the old result in place instead of resetting it to zero.
+        if(__result != default(int)) {
+            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteInt32(__result, dest);
+        }
+        string __device_id = instance.device_id;
+        // A null device_id is not written at all. On read it stays at the instance's existing
+        // value, which is not necessarily null on a reused object.
+        if (__device_id != null) {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
+            ProtoWriter.WriteString(__device_id, dest);
+        }
+        string __web_session_id = instance.web_session_id;
+        if (__web_session_id != null) {
+            ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
+            ProtoWriter.WriteString(__web_session_id, dest);
+        }
+        long __stage_uid = instance.stage_uid;
+        // Unlike result, stage_uid is written even when it is zero. A zero uid still costs two
+        // bytes: the header byte 0x28 ((5 << 3) | 0) and one varint byte 0x00. A reader therefore
+        // always sees field 5 and overwrites any stage_uid already on a reused instance.
+        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteInt64(__stage_uid, dest);
+        bool __is_gamescene = instance.is_gamescene;
+        // is_gamescene is also written unconditionally, so false is sent explicitly as 0x30 0x00
+        // rather than being omitted. Omitting it would leave a merged instance with a stale true.
+        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteBoolean(__is_gamescene, dest);
+        // Extension data goes last. The output therefore holds the known fields 1 to 6 in order,
+        // followed by any retained unknown fields, whatever their original position was.
+        ProtoWriter.AppendExtensionData(instance, dest);
+    }
+    /// <summary>
+    /// The reader accepts fields in any order and leaves absent fields untouched. Correct defaults
+    /// therefore depend on the instance passed in, or on the initial state of a new one.
+    /// </summary>
+    private static common.protocol.c2g.req_reenter_stage Read(common.protocol.c2g.req_reenter_stage instance, ProtoReader source) {
+        int fieldNumber;
+        // A repeated field simply reassigns the member, so the last occurrence on the wire wins.
+        while ((fieldNumber = source.ReadFieldHeader()) > 0) {
+            switch (fieldNumber) {
+                case 1:
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_reenter_stage();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    // This is the same validation as in the ping reader. The two lists must stay
+                    // identical so that both messages accept exactly the same codes.
+                    common.protocol.message_id _msg_id = default(common.protocol.message_id);_msg_id=(common.protocol.message_id) source.ReadInt32();
+                    switch ((int)_msg_id)
+                    {
+                        case (int)0:
+                            _msg_id = common.protocol.message_id.MSG_C2S_LOGIN;
+                            break;
+                        case (int)1:
+                            _msg_id = common.protocol.message_id.MSG_C2G_ENTER_STAGE;
+                            break;
+                        case (int)2:
+                            _msg_id = common.protocol.message_id.MSG_G2C_ENTER_STAGE;
+                            break;
+                        case (int)3:
+                            _msg_id = common.protocol.message_id.MSG_C2G_QUIT_STAGE;
+                            break;
+                        case (int)4:
+                            _msg_id = common.protocol.message_id.MSG_C2G_REENTER_STAGE;
+                            break;
+                        case (int)5:
+                            _msg_id = common.protocol.message_id.MSG_C2G_EXCHANGE_IP_PORT;
+                            break;
+                        case (int)6:
+                            _msg_id = common.protocol.message_id.MSG_G2C_KICK;
+                            break;
+                        case (int)20:
+                            _msg_id = common.protocol.message_id.MSG_PING_REQ;
+                            break;
+                        case (int)60:
+                            _msg_id = common.protocol.message_id.MSG_C2G_RELOAD;
+                            break;
+                        case (int)90:
+                            _msg_id = common.protocol.message_id.MSG_C2G_ENTER_STAGE_INTERNAL;
+                            break;
+                        case (int)91:
+                            _msg_id = common.protocol.message_id.MSG_C2G_QUIT_STAGE_INTERNAL;
+                            break;
+                        case (int)92:
+                            _msg_id = common.protocol.message_id.MSG_C2G_REMOTE_CALL_INTERNAL;
+                            break;
+                        case (int)93:
+                            _msg_id = common.protocol.message_id.MSG_C2G_REENTER_STAGE_INTERNAL;
+                            break;
+                        case (int)94:
+                            _msg_id = common.protocol.message_id.MSG_C2G_REMOTE_RESULT_INTERNAL;
+                            break;
+                        case (int)100:
+                            _msg_id = common.protocol.message_id.MSG_C2M_REMOTE_INTENRAL;
+                            break;
+                        case (int)101:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_START_INTERNAL;
+                            break;
+                        case (int)102:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_GET_STAGE_INTERNAL;
+                            break;
+                        case (int)103:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_RECLAIMED_INTERNAL;
+                            break;
+                        case (int)104:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_CHECK_ALIVE_INTERNAL;
+                            break;
+                        case (int)105:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_REPORT_ADDR_INTERNAL;
+                            break;
+                        case (int)106:
+                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_REGIST_GATEWAY;
+                            break;
+                        case (int)200:
+                            _msg_id = common.protocol.message_id.MSG_RANK_SET_INTERNAL;
+                            break;
+                        case (int)201:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_INTRENAL;
+                            break;
+                        case (int)202:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RESULT;
+                            break;
+                        case (int)203:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_INTERNAL;
+                            break;
+                        case (int)204:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_RESULT;
+                            break;
+                        case (int)205:
+                            _msg_id = common.protocol.message_id.MSG_RANK_SAVE_ARCHIVE_INTERNAL;
+                            break;
+                        case (int)206:
+                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_ARCHIVE_INTERNAL;
+                            break;
+                        case (int)207:
+                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_ARCHIVE_RESULT_INTERNAL;
+                            break;
+                        case (int)208:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RESULT_AND_ARCHIVE;
+                            break;
+                        case (int)209:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_AND_ARCHIVE;
+                            break;
+                        case (int)210:
+                            _msg_id = common.protocol.message_id.MSG_RANK_ADD_ACHIEVEMENT;
+                            break;
+                        case (int)211:
+                            _msg_id = common.protocol.message_id.MSG_RANK_FIRST_LOGIN_INTERNAL;
+                            break;
+                        case (int)212:
+                            _msg_id = common.protocol.message_id.MSG_RANK_SET_AND_BROADCAST_INTERNAL;
+                            break;
+                        case (int)213:
+                            _msg_id = common.protocol.message_id.MSG_RANK_SET_NOTIFIER_INTERNAL;
+                            break;
+                        case (int)214:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_NOTIFIER_INTERNAL;
+                            break;
+                        case (int)215:
+                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_EMAIL_INTERNAL;
+                            break;
+                        case (int)216:
+                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_INTERNAL;
+                            break;
+                        case (int)217:
+                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_RESULT;
+                            break;
+                        case (int)218:
+                            _msg_id = common.protocol.message_id.MSG_RANK_REWARD_ARCHIVE_INTERNAL;
+                            break;
+                        case (int)219:
+                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_BACK_EMAIL_INTERNAL;
+                            break;
+                        case (int)220:
+                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_EX_INTERNAL;
+                            break;
+                        case (int)221:
+                            _msg_id = common.protocol.message_id.MSG_RANK_BRAG_INTERNAL;
+                            break;
+                        case (int)222:
+                            _msg_id = common.protocol.message_id.MSG_RANK_GET_BRAGS_RESULT_WORLD;
+                            break;
+                        case (int)260:
+                            _msg_id = common.protocol.message_id.MSG_MIGU_INTERNAL;
+                            break;
+                        case (int)300:
+                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_REGIST_INTERNAL;
+                            break;
+                        case (int)301:
+                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_UNREGIST_INTERNAL;
+                            break;
+                        case (int)302:
+                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_USER_INTERNAL;
+                            break;
+                        case (int)350:
+                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_INTERNAL;
+                            break;
+                        case (int)351:
+                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_RESULT;
+                            break;
+                        case (int)352:
+                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_SUCC_INTERNAL;
+                            break;
+                        case (int)353:
+                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_FAIL_INTERNAL;
+                            break;
+                        case (int)354:
+                            _msg_id = common.protocol.message_id.MSG_LUA_REGIST_INTERNAL;
+                            break;
+                        case (int)355:
+                            _msg_id = common.protocol.message_id.MSG_LUA_UNREGIST_INTERNAL;
+                            break;
+                        case (int)1001:
+                            _msg_id = common.protocol.message_id.MSG_CLIENT_REGIST_INTERNAL;
+                            break;
+                        case (int)1002:
+                            _msg_id = common.protocol.message_id.MSG_CLIENT_REQ_INTERNAL;
+                            break;
+                        case (int)1003:
+                            _msg_id = common.protocol.message_id.MSG_CLIENT_ANS_INTERNAL;
+                            break;
+                        case (int)10001:
+                            _msg_id = common.protocol.message_id.MSG_INS_AUTH;
+                            break;
+                        case (int)10002:
+                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_RESULT;
+                            break;
+                        case (int)10003:
+                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_LOGOUT;
+                            break;
+                        case (int)10009:
+                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_RESULT_RELAY;
+                            break;
+                        default:
+                            // An unknown code aborts the read. Fields already decoded into the
+                            // instance stay set, but nothing is returned to the caller.
+                            source.ThrowEnumException(typeof(common.protocol.message_id), (int)_msg_id);
+                            break;
+                    }
+                    instance.msg_id = _msg_id;
+                    break;
+                case 2:
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_reenter_stage();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    int _result = default(int);_result=source.ReadInt32();
+                    
+                    instance.result = _result;
+                    break;
+                case 3:
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_reenter_stage();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    string _device_id = default(string);_device_id=source.ReadString();
+                    // A present but empty string field sets device_id to "" rather than leaving it
+                    // null. The writer keeps that distinction: null is omitted, while "" is sent
+                    // as 0x1A 0x00.
+                    if (_device_id != null) {
+                        instance.device_id = _device_id;
+                    }
+                    break;
+                case 4:
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_reenter_stage();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    string _web_session_id = default(string);_web_session_id=source.ReadString();
+                    // The same null and empty rule applies to web_session_id. "" is written as
+                    // header 0x22 followed by length 0, and it reads back as "" rather than null.
+                    if (_web_session_id != null) {
+                        instance.web_session_id = _web_session_id;
+                    }
+                    break;
+                case 5:
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_reenter_stage();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    // stage_uid is read as a signed 64-bit varint, which matches WriteInt64 in
+                    // Write. Changing either side to a zigzag or fixed encoding would misread
+                    // every uid.
+                    long _stage_uid = default(long);_stage_uid=source.ReadInt64();
+                    
+                    instance.stage_uid = _stage_uid;
+                    break;
+                case 6:
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_reenter_stage();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    // Any nonzero varint reads as true. Write only ever emits 0 or 1 for this
+                    // field.
+                    bool _is_gamescene = default(bool);_is_gamescene=source.ReadBoolean();
+                    
+                    instance.is_gamescene = _is_gamescene;
+                    break;
+                default:
+                    if(null == instance) {
+                        instance = new common.protocol.c2g.req_reenter_stage();
+                        ProtoReader.NoteObject(instance, source);
+                    }
+                    // Fields numbered above 6 are kept as extension data. Write re-appends them
+                    // after the known fields, so they survive a read–write cycle through this
+                    // server.
+                    source.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        // An empty payload gives a fresh req_reenter_stage whose msg_id is whatever the instance
+        // starts with. This is the same value a writer omits when it equals code 93.
+        if(null == instance) {
+            instance = new common.protocol.c2g.req_reenter_stage();
+            ProtoReader.NoteObject(instance, source);
+        }
+        return instance;
+    }
+}

@@ -1,0 +1,369 @@
+public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
+{
+  private static void Write(common.protocol.g2c.ntf_game_reward obj, ProtoBuf.ProtoWriter dest)
+  {
+    // Only the exact ntf_game_reward type is accepted; a subclass instance throws here instead of
+    // being written with this message's field layout and silently losing the subclass fields.
+    if(obj.GetType() != typeof(common.protocol.g2c.ntf_game_reward)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_game_reward), obj.GetType());
+    common.protocol.message_id val001 = obj.msg_id;
+    switch(val001)
+    {
+    // Value 218 is treated as this field's default and is skipped entirely, so a reader that sees
+    // no field 1 must assume 218. Changing the default on one side without the other makes every
+    // reward notice decode with the wrong kind.
+    case (common.protocol.message_id)218:
+      break;
+    default:
+      // The header is written before the value is checked, so an undefined enum value throws after
+      // the tag is already in the stream; the caller must discard the partial output on that
+      // exception.
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+      switch(val001)
+      {
+      // Every case writes its own numeric value unchanged, so the wire number equals the enum
+      // number. A new message_id member must also be added here, or sending it throws in the
+      // default branch below.
+      case (common.protocol.message_id)0:
+        ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
+        break;
+      case (common.protocol.message_id)1:
+        ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
+        break;
+      case (common.protocol.message_id)2:
+        ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
+        break;
+      case (common.protocol.message_id)3:
+        ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
+        break;
+      case (common.protocol.message_id)4:
+        ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
+        break;
+      case (common.protocol.message_id)5:
+        ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
+        break;
+      case (common.protocol.message_id)6:
+        ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
+        break;
+      case (common.protocol.message_id)20:
+        ProtoBuf.ProtoWriter.WriteInt32((int)20, dest);
+        break;
+      case (common.protocol.message_id)60:
+        ProtoBuf.ProtoWriter.WriteInt32((int)60, dest);
+        break;
+      case (common.protocol.message_id)90:
+        ProtoBuf.ProtoWriter.WriteInt32((int)90, dest);
+        break;
+      case (common.protocol.message_id)91:
+        ProtoBuf.ProtoWriter.WriteInt32((int)91, dest);
+        break;
+      case (common.protocol.message_id)92:
+        ProtoBuf.ProtoWriter.WriteInt32((int)92, dest);
+        break;
+      case (common.protocol.message_id)93:
+        ProtoBuf.ProtoWriter.WriteInt32((int)93, dest);
+        break;
+      case (common.protocol.message_id)94:
+        ProtoBuf.ProtoWriter.WriteInt32((int)94, dest);
+        break;
+      case (common.protocol.message_id)100:
+        ProtoBuf.ProtoWriter.WriteInt32((int)100, dest);
+        break;
+      case (common.protocol.message_id)101:
+        ProtoBuf.ProtoWriter.WriteInt32((int)101, dest);
+        break;
+      case (common.protocol.message_id)102:
+        ProtoBuf.ProtoWriter.WriteInt32((int)102, dest);
+        break;
+      case (common.protocol.message_id)103:
+        ProtoBuf.ProtoWriter.WriteInt32((int)103, dest);
+        break;
+      case (common.protocol.message_id)104:
+        ProtoBuf.ProtoWriter.WriteInt32((int)104, dest);
+        break;
+      case (common.protocol.message_id)105:
+        ProtoBuf.ProtoWriter.WriteInt32((int)105, dest);
+        break;
+      case (common.protocol.message_id)106:
+        ProtoBuf.ProtoWriter.WriteInt32((int)106, dest);
+        break;
+      case (common.protocol.message_id)200:
+        ProtoBuf.ProtoWriter.WriteInt32((int)200, dest);
+        break;
+      case (common.protocol.message_id)201:
+        ProtoBuf.ProtoWriter.WriteInt32((int)201, dest);
+        break;
+      case (common.protocol.message_id)202:
+        ProtoBuf.ProtoWriter.WriteInt32((int)202, dest);
+        break;
+      case (common.protocol.message_id)203:
+        ProtoBuf.ProtoWriter.WriteInt32((int)203, dest);
+        break;
+      case (common.protocol.message_id)204:
+        ProtoBuf.ProtoWriter.WriteInt32((int)204, dest);
+        break;
+      case (common.protocol.message_id)205:
+        ProtoBuf.ProtoWriter.WriteInt32((int)205, dest);
+        break;
+      case (common.protocol.message_id)206:
+        ProtoBuf.ProtoWriter.WriteInt32((int)206, dest);
+        break;
+      case (common.protocol.message_id)207:
+        ProtoBuf.ProtoWriter.WriteInt32((int)207, dest);
+        break;
+      case (common.protocol.message_id)208:
+        ProtoBuf.ProtoWriter.WriteInt32((int)208, dest);
+        break;
+      case (common.protocol.message_id)209:
+        ProtoBuf.ProtoWriter.WriteInt32((int)209, dest);
+        break;
+      case (common.protocol.message_id)210:
+        ProtoBuf.ProtoWriter.WriteInt32((int)210, dest);
+        break;
+      case (common.protocol.message_id)211:
+        ProtoBuf.ProtoWriter.WriteInt32((int)211, dest);
+        break;
+      case (common.protocol.message_id)212:
+        ProtoBuf.ProtoWriter.WriteInt32((int)212, dest);
+        break;
+      case (common.protocol.message_id)213:
+        ProtoBuf.ProtoWriter.WriteInt32((int)213, dest);
+        break;
+      case (common.protocol.message_id)214:
+        ProtoBuf.ProtoWriter.WriteInt32((int)214, dest);
+        break;
+      case (common.protocol.message_id)215:
+        ProtoBuf.ProtoWriter.WriteInt32((int)215, dest);
+        break;
+      case (common.protocol.message_id)216:
+        ProtoBuf.ProtoWriter.WriteInt32((int)216, dest);
+        break;
+      case (common.protocol.message_id)217:
+        ProtoBuf.ProtoWriter.WriteInt32((int)217, dest);
+        break;
+      // This case is unreachable because the outer switch already skipped 218; it is kept only
+      // because the inner list mirrors every defined member.
+      case (common.protocol.message_id)218:
+        ProtoBuf.ProtoWriter.WriteInt32((int)218, dest);
+        break;
+      case (common.protocol.message_id)219:
+        ProtoBuf.ProtoWriter.WriteInt32((int)219, dest);
+        break;
+      case (common.protocol.message_id)220:
+        ProtoBuf.ProtoWriter.WriteInt32((int)220, dest);
+        break;
+      case (common.protocol.message_id)221:
+        ProtoBuf.ProtoWriter.WriteInt32((int)221, dest);
+        break;
+      case (common.protocol.message_id)222:
+        ProtoBuf.ProtoWriter.WriteInt32((int)222, dest);
+        break;
+      case (common.protocol.message_id)260:
+        ProtoBuf.ProtoWriter.WriteInt32((int)260, dest);
+        break;
+      case (common.protocol.message_id)300:
+        ProtoBuf.ProtoWriter.WriteInt32((int)300, dest);
+        break;
+      case (common.protocol.message_id)301:
+        ProtoBuf.ProtoWriter.WriteInt32((int)301, dest);
+        break;
+      case (common.protocol.message_id)302:
+        ProtoBuf.ProtoWriter.WriteInt32((int)302, dest);
+        break;
+      case (common.protocol.message_id)350:
+        ProtoBuf.ProtoWriter.WriteInt32((int)350, dest);
+        break;
+      case (common.protocol.message_id)351:
+        ProtoBuf.ProtoWriter.WriteInt32((int)351, dest);
+        break;
+      case (common.protocol.message_id)352:
+        ProtoBuf.ProtoWriter.WriteInt32((int)352, dest);
+        break;
+      case (common.protocol.message_id)353:
+        ProtoBuf.ProtoWriter.WriteInt32((int)353, dest);
+        break;
+      case (common.protocol.message_id)354:
+        ProtoBuf.ProtoWriter.WriteInt32((int)354, dest);
+        break;
+      case (common.protocol.message_id)355:
+        ProtoBuf.ProtoWriter.WriteInt32((int)355, dest);
+        break;
+      case (common.protocol.message_id)1001:
+        ProtoBuf.ProtoWriter.WriteInt32((int)1001, dest);
+        break;
+      case (common.protocol.message_id)1002:
+        ProtoBuf.ProtoWriter.WriteInt32((int)1002, dest);
+        break;
+      case (common.protocol.message_id)1003:
+        ProtoBuf.ProtoWriter.WriteInt32((int)1003, dest);
+        break;
+      case (common.protocol.message_id)10001:
+        ProtoBuf.ProtoWriter.WriteInt32((int)10001, dest);
+        break;
+      case (common.protocol.message_id)10002:
+        ProtoBuf.ProtoWriter.WriteInt32((int)10002, dest);
+        break;
+      case (common.protocol.message_id)10003:
+        ProtoBuf.ProtoWriter.WriteInt32((int)10003, dest);
+        break;
+      case (common.protocol.message_id)10009:
+        ProtoBuf.ProtoWriter.WriteInt32((int)10009, dest);
+        break;
+      // Values outside the listed members are rejected rather than written as raw integers.
+      default:
+        ProtoBuf.ProtoWriter.ThrowEnumException(dest, val001);
+        break;
+      }
+      break;
+    }
+    // Result is the only scalar written conditionally: zero is omitted, so a reader must treat an
+    // absent field 2 as zero.
+    int val002 = obj.result;
+    if(val002 != default(int))
+    {
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+      ProtoBuf.ProtoWriter.WriteInt32(val002, dest);
+    }
+    // From here on every scalar is written even when it is zero, so each field always appears once
+    // on the wire. Field numbers 3 to 35 must stay in step with the reader's contract; renumbering
+    // breaks old clients.
+    long val003 = obj.account_uid;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+    // Int64 varints of negative values take ten bytes, so signed amounts here cost full width
+    // rather than being zigzag encoded.
+    ProtoBuf.ProtoWriter.WriteInt64(val003, dest);
+    int val004 = obj.reward_character_exp;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val004, dest);
+    int val005 = obj.reward_character_add_exp;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val005, dest);
+    long val006 = obj.reward_poly;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val006, dest);
+    long val007 = obj.reward_gold;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val007, dest);
+    long val008 = obj.reward_add_gold;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val008, dest);
+    int val009 = obj.reward_dia;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val009, dest);
+    int val010 = obj.reward_item_id;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val010, dest);
+    int val011 = obj.reward_item_grade;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val011, dest);
+    int val012 = obj.reward_item_count;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val012, dest);
+    int val013 = obj.reward_starcard_db_id;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val013, dest);
+    int val014 = obj.reward_starcard_stack_count;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val014, dest);
+    long val015 = obj.tour_profit_poly;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val015, dest);
+    long val016 = obj.tour_start_poly;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val016, dest);
+    long val017 = obj.loan_poly;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val017, dest);
+    long val018 = obj.extra_poly_line_monopoly_count;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val018, dest);
+    long val019 = obj.extra_poly_resort_count;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val019, dest);
+    long val020 = obj.extra_poly_global_tv_owner;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val020, dest);
+    long val021 = obj.extra_poly_award_count;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val021, dest);
+    long val022 = obj.extra_poly_game_bonus;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val022, dest);
+    long val023 = obj.extra_poly_monopoly_3;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val023, dest);
+    long val024 = obj.extra_poly_monopoly_resort;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(24, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val024, dest);
+    long val025 = obj.extra_poly_dome_6;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(val025, dest);
+    // Repeated fields are written unpacked, one header per element; for example a winner list of
+    // three ids produces three field 26 entries in list order. A null list and an empty list both
+    // produce nothing, so the reader cannot tell them apart.
+    System.Collections.Generic.List<long> val026 = obj.WinnerList;
+    if(val026 != null)
+    {
+      // The List enumerator throws if the list is modified while this loop runs, so the lists must
+      // not be changed concurrently during serialization.
+      System.Collections.Generic.List<long>.Enumerator en000 = val026.GetEnumerator();
+      while(en000.MoveNext())
+      {
+        long val027 = en000.Current;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteInt64(val027, dest);
+      }
+    }
+    // Field 27 follows the same unpacked rule; any pairing by index with the winner list rests
+    // solely on both lists keeping matching order, since nothing here checks their lengths.
+    System.Collections.Generic.List<long> val028 = obj.MoneyList;
+    if(val028 != null)
+    {
+      System.Collections.Generic.List<long>.Enumerator en001 = val028.GetEnumerator();
+      while(en001.MoveNext())
+      {
+        long val029 = en001.Current;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(27, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteInt64(val029, dest);
+      }
+    }
+    // Concert entries are 32-bit and written as field 28 in list order, one header each.
+    System.Collections.Generic.List<int> val030 = obj.ConcertList;
+    if(val030 != null)
+    {
+      System.Collections.Generic.List<int>.Enumerator en002 = val030.GetEnumerator();
+      while(en002.MoveNext())
+      {
+        int val031 = en002.Current;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(28, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(val031, dest);
+      }
+    }
+    int val032 = obj.endgametype;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(29, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val032, dest);
+    int val033 = obj.trophy;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(30, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val033, dest);
+    int val034 = obj.challenge_mode_play_count;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(31, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val034, dest);
+    int val035 = obj.challenge_mode_lose_count;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(32, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val035, dest);
+    int val036 = obj.challenge_mode_win_count;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(33, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val036, dest);
+    // The flag is always written, with false encoded as a varint zero, so field 34 is present even
+    // for non-challenge games.
+    bool val037 = obj.is_challenge_mode;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(34, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteBoolean(val037, dest);
+    int val038 = obj.new_mail_count;
+    ProtoBuf.ProtoWriter.WriteFieldHeader(35, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(val038, dest);
+    // Unknown fields kept from an earlier read are appended after all known fields, so a relayed
+    // message keeps data this type does not model. This must stay last so known fields keep their
+    // order ahead of it.
+    ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, dest);
+  }
+}

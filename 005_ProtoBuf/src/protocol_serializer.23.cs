@@ -1,0 +1,1076 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
+{
+private static void Write(common.protocol.g2c.ntf_start_authentication obj, ProtoBuf.ProtoWriter writer)
+{
+// Only the exact type is accepted here. A subclass would carry members this writer knows nothing
+// about, so it is rejected rather than silently truncated.
+if (ReferenceEquals((object)obj.GetType(), (object)typeof(common.protocol.g2c.ntf_start_authentication)) == false)
+ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_start_authentication), obj.GetType());
+common.protocol.message_id __value_common_protocol_message_id_0 = (common.protocol.message_id)(obj.msg_id);
+// 100 is this message's default msg_id, so it is left off the wire entirely. A decoder that never
+// sees field 1 must fall back to the same default, so this number and the class's default value
+// have to change together.
+if(((int)__value_common_protocol_message_id_0)!=100)
+{
+ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, (ProtoBuf.WireType.Variant), writer);
+// Every declared message_id is echoed as its own number. Any other value cast into the enum
+// throws, so the switch must list exactly the same numbers as the reader's switch, or a value
+// written here could fail to read back.
+switch((int)__value_common_protocol_message_id_0)
+{
+case 0:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(0), (writer));
+    break;
+    }
+case 1:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(1), (writer));
+    break;
+    }
+case 2:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(2), (writer));
+    break;
+    }
+case 3:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(3), (writer));
+    break;
+    }
+case 4:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(4), (writer));
+    break;
+    }
+case 5:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(5), (writer));
+    break;
+    }
+case 6:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(6), (writer));
+    break;
+    }
+case 20:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(20), (writer));
+    break;
+    }
+case 60:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(60), (writer));
+    break;
+    }
+case 90:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(90), (writer));
+    break;
+    }
+case 91:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(91), (writer));
+    break;
+    }
+case 92:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(92), (writer));
+    break;
+    }
+case 93:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(93), (writer));
+    break;
+    }
+case 94:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(94), (writer));
+    break;
+    }
+case 100:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(100), (writer));
+    break;
+    }
+case 101:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(101), (writer));
+    break;
+    }
+case 102:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(102), (writer));
+    break;
+    }
+case 103:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(103), (writer));
+    break;
+    }
+case 104:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(104), (writer));
+    break;
+    }
+case 105:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(105), (writer));
+    break;
+    }
+case 106:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(106), (writer));
+    break;
+    }
+case 200:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(200), (writer));
+    break;
+    }
+case 201:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(201), (writer));
+    break;
+    }
+case 202:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(202), (writer));
+    break;
+    }
+case 203:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(203), (writer));
+    break;
+    }
+case 204:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(204), (writer));
+    break;
+    }
+case 205:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(205), (writer));
+    break;
+    }
+case 206:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(206), (writer));
+    break;
+    }
+case 207:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(207), (writer));
+    break;
+    }
+case 208:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(208), (writer));
+    break;
+    }
+case 209:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(209), (writer));
+    break;
+    }
+case 210:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(210), (writer));
+    break;
+    }
+case 211:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(211), (writer));
+    break;
+    }
+case 212:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(212), (writer));
+    break;
+    }
+case 213:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(213), (writer));
+    break;
+    }
+case 214:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(214), (writer));
+    break;
+    }
+case 215:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(215), (writer));
+    break;
+    }
+case 216:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(216), (writer));
+    break;
+    }
+case 217:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(217), (writer));
+    break;
+    }
+case 218:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(218), (writer));
+    break;
+    }
+case 219:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(219), (writer));
+    break;
+    }
+case 220:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(220), (writer));
+    break;
+    }
+case 221:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(221), (writer));
+    break;
+    }
+case 222:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(222), (writer));
+    break;
+    }
+case 260:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(260), (writer));
+    break;
+    }
+case 300:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(300), (writer));
+    break;
+    }
+case 301:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(301), (writer));
+    break;
+    }
+case 302:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(302), (writer));
+    break;
+    }
+case 350:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(350), (writer));
+    break;
+    }
+case 351:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(351), (writer));
+    break;
+    }
+case 352:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(352), (writer));
+    break;
+    }
+case 353:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(353), (writer));
+    break;
+    }
+case 354:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(354), (writer));
+    break;
+    }
+case 355:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(355), (writer));
+    break;
+    }
+case 1001:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(1001), (writer));
+    break;
+    }
+case 1002:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(1002), (writer));
+    break;
+    }
+case 1003:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(1003), (writer));
+    break;
+    }
+case 10001:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(10001), (writer));
+    break;
+    }
+case 10002:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(10002), (writer));
+    break;
+    }
+case 10003:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(10003), (writer));
+    break;
+    }
+case 10009:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(10009), (writer));
+    break;
+    }
+default:
+    {
+    ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)__value_common_protocol_message_id_0);
+    break;
+    }
+}
+}
+else
+{
+}
+// Zero is the default for result and is omitted. A reader that sees no field 2 leaves result at
+// its zero default, so zero and absent mean the same thing.
+int __value_int32_0 = (int)(obj.result);
+if(__value_int32_0 != (int)(0))
+{
+ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, (ProtoBuf.WireType.Variant), writer);
+ProtoBuf.ProtoWriter.WriteInt32(__value_int32_0, writer);
+}
+else
+{
+}
+// Extension data goes after all known fields. This passes through fields that were kept as unknown
+// when the object was read.
+ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+}
+
+private static common.protocol.g2c.ntf_start_authentication Read(common.protocol.g2c.ntf_start_authentication obj, ProtoBuf.ProtoReader reader)
+{
+// The local starts at message_id's zero value, but it is only copied into obj after a field 1 has
+// been decoded, so a missing field 1 leaves obj.msg_id as the constructor set it.
+common.protocol.message_id __value_common_protocol_message_id_0 = default(common.protocol.message_id);int __value_int32_0;
+// Field headers are read until a non-positive value marks the end of this message. A repeated
+// field number overwrites the earlier value, so the last occurrence wins.
+while((__value_int32_0 = reader.ReadFieldHeader()) > 0)
+switch((__value_int32_0))
+{
+case 1:
+    {
+    // The target object is created lazily, on the first field that needs it, and registered with
+    // NoteObject so the reader can track it. Every branch repeats this check because any field may
+    // come first.
+    if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject((object)obj, reader); }
+    __value_int32_0 = reader.ReadInt32();
+// Only the listed message_id numbers are accepted. Any other number read from the wire throws
+// instead of producing an enum value that was never declared.
+switch(__value_int32_0)
+{
+case 0:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(0);
+    break;
+    }
+case 1:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(1);
+    break;
+    }
+case 2:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(2);
+    break;
+    }
+case 3:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(3);
+    break;
+    }
+case 4:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(4);
+    break;
+    }
+case 5:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(5);
+    break;
+    }
+case 6:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(6);
+    break;
+    }
+case 20:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(20);
+    break;
+    }
+case 60:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(60);
+    break;
+    }
+case 90:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(90);
+    break;
+    }
+case 91:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(91);
+    break;
+    }
+case 92:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(92);
+    break;
+    }
+case 93:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(93);
+    break;
+    }
+case 94:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(94);
+    break;
+    }
+case 100:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(100);
+    break;
+    }
+case 101:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(101);
+    break;
+    }
+case 102:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(102);
+    break;
+    }
+case 103:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(103);
+    break;
+    }
+case 104:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(104);
+    break;
+    }
+case 105:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(105);
+    break;
+    }
+case 106:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(106);
+    break;
+    }
+case 200:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(200);
+    break;
+    }
+case 201:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(201);
+    break;
+    }
+case 202:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(202);
+    break;
+    }
+case 203:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(203);
+    break;
+    }
+case 204:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(204);
+    break;
+    }
+case 205:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(205);
+    break;
+    }
+case 206:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(206);
+    break;
+    }
+case 207:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(207);
+    break;
+    }
+case 208:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(208);
+    break;
+    }
+case 209:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(209);
+    break;
+    }
+case 210:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(210);
+    break;
+    }
+case 211:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(211);
+    break;
+    }
+case 212:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(212);
+    break;
+    }
+case 213:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(213);
+    break;
+    }
+case 214:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(214);
+    break;
+    }
+case 215:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(215);
+    break;
+    }
+case 216:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(216);
+    break;
+    }
+case 217:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(217);
+    break;
+    }
+case 218:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(218);
+    break;
+    }
+case 219:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(219);
+    break;
+    }
+case 220:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(220);
+    break;
+    }
+case 221:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(221);
+    break;
+    }
+case 222:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(222);
+    break;
+    }
+case 260:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(260);
+    break;
+    }
+case 300:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(300);
+    break;
+    }
+case 301:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(301);
+    break;
+    }
+case 302:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(302);
+    break;
+    }
+case 350:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(350);
+    break;
+    }
+case 351:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(351);
+    break;
+    }
+case 352:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(352);
+    break;
+    }
+case 353:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(353);
+    break;
+    }
+case 354:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(354);
+    break;
+    }
+case 355:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(355);
+    break;
+    }
+case 1001:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(1001);
+    break;
+    }
+case 1002:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(1002);
+    break;
+    }
+case 1003:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(1003);
+    break;
+    }
+case 10001:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(10001);
+    break;
+    }
+case 10002:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(10002);
+    break;
+    }
+case 10003:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(10003);
+    break;
+    }
+case 10009:
+    {
+    __value_common_protocol_message_id_0 = (common.protocol.message_id)(10009);
+    break;
+    }
+default:
+    {
+    reader.ThrowEnumException(typeof(common.protocol.message_id), __value_int32_0);
+    break;
+    }
+}
+obj.msg_id = __value_common_protocol_message_id_0;
+    break;
+    }
+case 2:
+    {
+    if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject((object)obj, reader); }
+    __value_int32_0 = reader.ReadInt32();
+    obj.result = __value_int32_0;
+    break;
+    }
+default:
+    {
+    // Unrecognised field numbers are kept as extension data on obj, not dropped, so they are
+    // written back out unchanged by AppendExtensionData on re-encode.
+    if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject((object)obj, reader); }
+    reader.AppendExtensionData(obj);
+    break;
+    }
+}
+// An empty payload, with no fields at all, still returns a fresh object, never null, when the
+// caller passed none in.
+if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject((object)obj, reader); }
+return obj;
+}
+
+private static void Write(common.protocol.g2c.ntf_start_game obj, ProtoBuf.ProtoWriter writer)
+{
+if (ReferenceEquals((object)obj.GetType(), (object)typeof(common.protocol.g2c.ntf_start_game)) == false)
+ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_start_game), obj.GetType());
+common.protocol.message_id __value_common_protocol_message_id_0 = (common.protocol.message_id)(obj.msg_id);
+// 208 is this message's default msg_id, so it is left off the wire, and a reader that never sees
+// field 1 keeps whatever msg_id the new object was built with. Changing this number without
+// changing the reader's default makes round-trips disagree.
+if(((int)__value_common_protocol_message_id_0)!=208)
+{
+ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, (ProtoBuf.WireType.Variant), writer);
+switch((int)__value_common_protocol_message_id_0)
+{
+case 0:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(0), (writer));
+    break;
+    }
+case 1:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(1), (writer));
+    break;
+    }
+case 2:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(2), (writer));
+    break;
+    }
+case 3:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(3), (writer));
+    break;
+    }
+case 4:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(4), (writer));
+    break;
+    }
+case 5:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(5), (writer));
+    break;
+    }
+case 6:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(6), (writer));
+    break;
+    }
+case 20:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(20), (writer));
+    break;
+    }
+case 60:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(60), (writer));
+    break;
+    }
+case 90:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(90), (writer));
+    break;
+    }
+case 91:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(91), (writer));
+    break;
+    }
+case 92:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(92), (writer));
+    break;
+    }
+case 93:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(93), (writer));
+    break;
+    }
+case 94:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(94), (writer));
+    break;
+    }
+case 100:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(100), (writer));
+    break;
+    }
+case 101:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(101), (writer));
+    break;
+    }
+case 102:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(102), (writer));
+    break;
+    }
+case 103:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(103), (writer));
+    break;
+    }
+case 104:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(104), (writer));
+    break;
+    }
+case 105:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(105), (writer));
+    break;
+    }
+case 106:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(106), (writer));
+    break;
+    }
+case 200:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(200), (writer));
+    break;
+    }
+case 201:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(201), (writer));
+    break;
+    }
+case 202:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(202), (writer));
+    break;
+    }
+case 203:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(203), (writer));
+    break;
+    }
+case 204:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(204), (writer));
+    break;
+    }
+case 205:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(205), (writer));
+    break;
+    }
+case 206:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(206), (writer));
+    break;
+    }
+case 207:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(207), (writer));
+    break;
+    }
+case 208:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(208), (writer));
+    break;
+    }
+case 209:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(209), (writer));
+    break;
+    }
+case 210:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(210), (writer));
+    break;
+    }
+case 211:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(211), (writer));
+    break;
+    }
+case 212:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(212), (writer));
+    break;
+    }
+case 213:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(213), (writer));
+    break;
+    }
+case 214:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(214), (writer));
+    break;
+    }
+case 215:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(215), (writer));
+    break;
+    }
+case 216:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(216), (writer));
+    break;
+    }
+case 217:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(217), (writer));
+    break;
+    }
+case 218:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(218), (writer));
+    break;
+    }
+case 219:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(219), (writer));
+    break;
+    }
+case 220:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(220), (writer));
+    break;
+    }
+case 221:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(221), (writer));
+    break;
+    }
+case 222:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(222), (writer));
+    break;
+    }
+case 260:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(260), (writer));
+    break;
+    }
+case 300:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(300), (writer));
+    break;
+    }
+case 301:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(301), (writer));
+    break;
+    }
+case 302:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(302), (writer));
+    break;
+    }
+case 350:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(350), (writer));
+    break;
+    }
+case 351:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(351), (writer));
+    break;
+    }
+case 352:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(352), (writer));
+    break;
+    }
+case 353:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(353), (writer));
+    break;
+    }
+case 354:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(354), (writer));
+    break;
+    }
+case 355:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(355), (writer));
+    break;
+    }
+case 1001:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(1001), (writer));
+    break;
+    }
+case 1002:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(1002), (writer));
+    break;
+    }
+case 1003:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(1003), (writer));
+    break;
+    }
+case 10001:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(10001), (writer));
+    break;
+    }
+case 10002:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(10002), (writer));
+    break;
+    }
+case 10003:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(10003), (writer));
+    break;
+    }
+case 10009:
+    {
+    ProtoBuf.ProtoWriter.WriteInt32((int)(10009), (writer));
+    break;
+    }
+default:
+    {
+    ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)__value_common_protocol_message_id_0);
+    break;
+    }
+}
+}
+else
+{
+}
+int __value_int32_0 = (int)(obj.result);
+// Zero result is omitted, as with the authentication notice.
+if(__value_int32_0 != (int)(0))
+{
+ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, (ProtoBuf.WireType.Variant), writer);
+ProtoBuf.ProtoWriter.WriteInt32(__value_int32_0, writer);
+}
+else
+{
+}
+// game_start_time_utc is always written, even when zero, unlike msg_id and result, so a zero start
+// time still takes up field 3 on the wire.
+System.Int64 __value_int64_0 = (System.Int64)(obj.game_start_time_utc);
+ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, (ProtoBuf.WireType.Variant), writer);
+ProtoBuf.ProtoWriter.WriteInt64(__value_int64_0, writer);
+// A null game_status is simply omitted. The reader then leaves the member as the constructor set
+// it, so null is not preserved as distinct from that default.
+common.dto.game_status __value_common_dto_game_status_0 = (common.dto.game_status)(obj.game_status);
+if(__value_common_dto_game_status_0 != null)
+{
+ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, (ProtoBuf.WireType.String), writer);
+// The nested game_status is length-prefixed. StartSubItem and EndSubItem must stay paired around
+// the inner Write so the length is patched in after the child is encoded.
+ProtoBuf.SubItemToken writeToken3510 = ProtoBuf.ProtoWriter.StartSubItem((object)__value_common_dto_game_status_0, writer);
+Write(__value_common_dto_game_status_0, writer);
+ProtoBuf.ProtoWriter.EndSubItem(writeToken3510, writer);
+}
+else
+{
+}
+// Unknown fields kept from an earlier read are appended after the known ones, so they survive a
+// round trip.
+ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+}
+
+}

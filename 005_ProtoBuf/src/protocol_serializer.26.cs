@@ -1,0 +1,795 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+public sealed partial class protocol_serializer : TypeModel {
+    /// <summary>
+    /// Encodes a bankruptcy notice as fields 1 to 4 in ascending order, followed by any preserved
+    /// unknown fields. Zero result and the default msg_id are omitted, while user_id is always
+    /// present.
+    /// </summary>
+    private static void Write(common.protocol.g2c.ntf_user_bankruptcy instance, ProtoWriter writer) {
+        // Only the exact type is serialized. A derived instance would lose its extra members
+        // silently, so it is rejected with an exception instead.
+        if(instance.GetType() != typeof(common.protocol.g2c.ntf_user_bankruptcy)) ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_user_bankruptcy), instance.GetType());
+
+        #region msg_id
+        // msg_id is omitted when it equals 209, so 209 acts as this message's default on the wire.
+        // A reader that finds no field 1 keeps whatever the new instance holds. The skipped value
+        // and the type's initial msg_id must stay in step, or a round trip changes the id.
+        if(instance.msg_id != (common.protocol.message_id)209) {
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            // Every case writes the enum's own numeric value, so the wire number equals the enum
+            // number. A new message_id member needs a case here and a matching case in Read.
+            // Without the Write case it throws; without the Read case the value fails on decode.
+            switch(instance.msg_id) {
+                case (common.protocol.message_id)0:
+                    ProtoWriter.WriteInt32(0, writer);
+                    break;
+                case (common.protocol.message_id)1:
+                    ProtoWriter.WriteInt32(1, writer);
+                    break;
+                case (common.protocol.message_id)2:
+                    ProtoWriter.WriteInt32(2, writer);
+                    break;
+                case (common.protocol.message_id)3:
+                    ProtoWriter.WriteInt32(3, writer);
+                    break;
+                case (common.protocol.message_id)4:
+                    ProtoWriter.WriteInt32(4, writer);
+                    break;
+                case (common.protocol.message_id)5:
+                    ProtoWriter.WriteInt32(5, writer);
+                    break;
+                case (common.protocol.message_id)6:
+                    ProtoWriter.WriteInt32(6, writer);
+                    break;
+                case (common.protocol.message_id)20:
+                    ProtoWriter.WriteInt32(20, writer);
+                    break;
+                case (common.protocol.message_id)60:
+                    ProtoWriter.WriteInt32(60, writer);
+                    break;
+                case (common.protocol.message_id)90:
+                    ProtoWriter.WriteInt32(90, writer);
+                    break;
+                case (common.protocol.message_id)91:
+                    ProtoWriter.WriteInt32(91, writer);
+                    break;
+                case (common.protocol.message_id)92:
+                    ProtoWriter.WriteInt32(92, writer);
+                    break;
+                case (common.protocol.message_id)93:
+                    ProtoWriter.WriteInt32(93, writer);
+                    break;
+                case (common.protocol.message_id)94:
+                    ProtoWriter.WriteInt32(94, writer);
+                    break;
+                case (common.protocol.message_id)100:
+                    ProtoWriter.WriteInt32(100, writer);
+                    break;
+                case (common.protocol.message_id)101:
+                    ProtoWriter.WriteInt32(101, writer);
+                    break;
+                case (common.protocol.message_id)102:
+                    ProtoWriter.WriteInt32(102, writer);
+                    break;
+                case (common.protocol.message_id)103:
+                    ProtoWriter.WriteInt32(103, writer);
+                    break;
+                case (common.protocol.message_id)104:
+                    ProtoWriter.WriteInt32(104, writer);
+                    break;
+                case (common.protocol.message_id)105:
+                    ProtoWriter.WriteInt32(105, writer);
+                    break;
+                case (common.protocol.message_id)106:
+                    ProtoWriter.WriteInt32(106, writer);
+                    break;
+                case (common.protocol.message_id)200:
+                    ProtoWriter.WriteInt32(200, writer);
+                    break;
+                case (common.protocol.message_id)201:
+                    ProtoWriter.WriteInt32(201, writer);
+                    break;
+                case (common.protocol.message_id)202:
+                    ProtoWriter.WriteInt32(202, writer);
+                    break;
+                case (common.protocol.message_id)203:
+                    ProtoWriter.WriteInt32(203, writer);
+                    break;
+                case (common.protocol.message_id)204:
+                    ProtoWriter.WriteInt32(204, writer);
+                    break;
+                case (common.protocol.message_id)205:
+                    ProtoWriter.WriteInt32(205, writer);
+                    break;
+                case (common.protocol.message_id)206:
+                    ProtoWriter.WriteInt32(206, writer);
+                    break;
+                case (common.protocol.message_id)207:
+                    ProtoWriter.WriteInt32(207, writer);
+                    break;
+                case (common.protocol.message_id)208:
+                    ProtoWriter.WriteInt32(208, writer);
+                    break;
+                case (common.protocol.message_id)209:
+                    ProtoWriter.WriteInt32(209, writer);
+                    break;
+                case (common.protocol.message_id)210:
+                    ProtoWriter.WriteInt32(210, writer);
+                    break;
+                case (common.protocol.message_id)211:
+                    ProtoWriter.WriteInt32(211, writer);
+                    break;
+                case (common.protocol.message_id)212:
+                    ProtoWriter.WriteInt32(212, writer);
+                    break;
+                case (common.protocol.message_id)213:
+                    ProtoWriter.WriteInt32(213, writer);
+                    break;
+                case (common.protocol.message_id)214:
+                    ProtoWriter.WriteInt32(214, writer);
+                    break;
+                case (common.protocol.message_id)215:
+                    ProtoWriter.WriteInt32(215, writer);
+                    break;
+                case (common.protocol.message_id)216:
+                    ProtoWriter.WriteInt32(216, writer);
+                    break;
+                case (common.protocol.message_id)217:
+                    ProtoWriter.WriteInt32(217, writer);
+                    break;
+                case (common.protocol.message_id)218:
+                    ProtoWriter.WriteInt32(218, writer);
+                    break;
+                case (common.protocol.message_id)219:
+                    ProtoWriter.WriteInt32(219, writer);
+                    break;
+                case (common.protocol.message_id)220:
+                    ProtoWriter.WriteInt32(220, writer);
+                    break;
+                case (common.protocol.message_id)221:
+                    ProtoWriter.WriteInt32(221, writer);
+                    break;
+                case (common.protocol.message_id)222:
+                    ProtoWriter.WriteInt32(222, writer);
+                    break;
+                case (common.protocol.message_id)260:
+                    ProtoWriter.WriteInt32(260, writer);
+                    break;
+                case (common.protocol.message_id)300:
+                    ProtoWriter.WriteInt32(300, writer);
+                    break;
+                case (common.protocol.message_id)301:
+                    ProtoWriter.WriteInt32(301, writer);
+                    break;
+                case (common.protocol.message_id)302:
+                    ProtoWriter.WriteInt32(302, writer);
+                    break;
+                case (common.protocol.message_id)350:
+                    ProtoWriter.WriteInt32(350, writer);
+                    break;
+                case (common.protocol.message_id)351:
+                    ProtoWriter.WriteInt32(351, writer);
+                    break;
+                case (common.protocol.message_id)352:
+                    ProtoWriter.WriteInt32(352, writer);
+                    break;
+                case (common.protocol.message_id)353:
+                    ProtoWriter.WriteInt32(353, writer);
+                    break;
+                case (common.protocol.message_id)354:
+                    ProtoWriter.WriteInt32(354, writer);
+                    break;
+                case (common.protocol.message_id)355:
+                    ProtoWriter.WriteInt32(355, writer);
+                    break;
+                case (common.protocol.message_id)1001:
+                    ProtoWriter.WriteInt32(1001, writer);
+                    break;
+                case (common.protocol.message_id)1002:
+                    ProtoWriter.WriteInt32(1002, writer);
+                    break;
+                case (common.protocol.message_id)1003:
+                    ProtoWriter.WriteInt32(1003, writer);
+                    break;
+                case (common.protocol.message_id)10001:
+                    ProtoWriter.WriteInt32(10001, writer);
+                    break;
+                case (common.protocol.message_id)10002:
+                    ProtoWriter.WriteInt32(10002, writer);
+                    break;
+                case (common.protocol.message_id)10003:
+                    ProtoWriter.WriteInt32(10003, writer);
+                    break;
+                case (common.protocol.message_id)10009:
+                    ProtoWriter.WriteInt32(10009, writer);
+                    break;
+                default:
+                    // An id outside the listed members throws instead of writing an unknown
+                    // number. A cast integer such as (message_id)7 cannot be sent.
+                    ProtoWriter.ThrowEnumException(writer, instance.msg_id);
+                    break;
+            }
+        }
+        #endregion
+        #region result
+        int num2808 = instance.result;
+        // A zero result is left off the wire entirely. The receiver sees no field 2 and keeps the
+        // instance's starting value, so zero must also be the fresh-instance value for the round
+        // trip to hold.
+        if (num2808 != (default(int))) {
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            // Negative results are sign-extended by the int32 varint rule and take 10 bytes, while
+            // 0 to 127 fit in one byte after the header.
+            ProtoWriter.WriteInt32(num2808, writer);
+        }
+        #endregion
+        #region user_id
+        long num4629 = instance.user_id;
+        // user_id is written even when it is zero, unlike result. This makes field 3 always
+        // present in the output. Under the varint rule, 300 encodes as the two bytes AC 02 after
+        // the header byte 18.
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt64(num4629, writer);
+        #endregion
+        #region own_block_list
+        // A null list and an empty list both produce no field-4 entries. The reader cannot
+        // distinguish the two, and after decoding the list may be null rather than empty.
+        System.Collections.Generic.List<int> list8786 = instance.own_block_list;
+        if (list8786 != null) {
+            System.Collections.Generic.List<int>.Enumerator enumerator9905 = list8786.GetEnumerator();
+            try {
+                while (enumerator9905.MoveNext()) {
+                    int tmp7892 = enumerator9905.Current;
+                    // Each element gets its own header (unpacked form). For example, [3,7] becomes
+                    // 20 03 20 07, which is four bytes rather than the three of a packed block.
+                    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+                    ProtoWriter.WriteInt32(tmp7892, writer);
+                }
+            } finally {
+                ((IDisposable)enumerator9905).Dispose();
+            }
+        }
+        #endregion
+        // Unknown fields captured on read are written back after the known ones. A message from a
+        // peer with extra fields passes through a read and write without losing them.
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+    /// <summary>
+    /// Decodes a bankruptcy notice. The instance may be null, in which case one is created. It may
+    /// also be an existing object, which is then updated in place and returned.
+    /// </summary>
+    private static common.protocol.g2c.ntf_user_bankruptcy Read(common.protocol.g2c.ntf_user_bankruptcy instance, ProtoReader reader) {
+        int fieldNumber;
+        // ReadFieldHeader returns 0 at the end of the message or sub-item, which ends the loop.
+        // Fields may arrive in any order and may repeat, and a later scalar value overwrites an
+        // earlier one.
+        while((fieldNumber = reader.ReadFieldHeader()) > 0)
+            switch(fieldNumber) {
+                #region msg_id
+                case 1:
+                    if(instance == null) {
+                        // The instance is created lazily on the first field that needs it.
+                        // NoteObject registers it with the reader so that reference tracking sees
+                        // the same object that is returned.
+                        ProtoReader.NoteObject(instance = new common.protocol.g2c.ntf_user_bankruptcy(), reader);
+                    }
+                    // The enum starts at its zero member, but the default branch throws before
+                    // assignment. The zero value is never stored for an unknown id.
+                    common.protocol.message_id val7419 = default(common.protocol.message_id);
+                    int tmp8120 = reader.ReadInt32();
+                    switch(tmp8120) {
+                        case 0:
+                            val7419 = (common.protocol.message_id)0;
+                            break;
+                        case 1:
+                            val7419 = (common.protocol.message_id)1;
+                            break;
+                        case 2:
+                            val7419 = (common.protocol.message_id)2;
+                            break;
+                        case 3:
+                            val7419 = (common.protocol.message_id)3;
+                            break;
+                        case 4:
+                            val7419 = (common.protocol.message_id)4;
+                            break;
+                        case 5:
+                            val7419 = (common.protocol.message_id)5;
+                            break;
+                        case 6:
+                            val7419 = (common.protocol.message_id)6;
+                            break;
+                        case 20:
+                            val7419 = (common.protocol.message_id)20;
+                            break;
+                        case 60:
+                            val7419 = (common.protocol.message_id)60;
+                            break;
+                        case 90:
+                            val7419 = (common.protocol.message_id)90;
+                            break;
+                        case 91:
+                            val7419 = (common.protocol.message_id)91;
+                            break;
+                        case 92:
+                            val7419 = (common.protocol.message_id)92;
+                            break;
+                        case 93:
+                            val7419 = (common.protocol.message_id)93;
+                            break;
+                        case 94:
+                            val7419 = (common.protocol.message_id)94;
+                            break;
+                        case 100:
+                            val7419 = (common.protocol.message_id)100;
+                            break;
+                        case 101:
+                            val7419 = (common.protocol.message_id)101;
+                            break;
+                        case 102:
+                            val7419 = (common.protocol.message_id)102;
+                            break;
+                        case 103:
+                            val7419 = (common.protocol.message_id)103;
+                            break;
+                        case 104:
+                            val7419 = (common.protocol.message_id)104;
+                            break;
+                        case 105:
+                            val7419 = (common.protocol.message_id)105;
+                            break;
+                        case 106:
+                            val7419 = (common.protocol.message_id)106;
+                            break;
+                        case 200:
+                            val7419 = (common.protocol.message_id)200;
+                            break;
+                        case 201:
+                            val7419 = (common.protocol.message_id)201;
+                            break;
+                        case 202:
+                            val7419 = (common.protocol.message_id)202;
+                            break;
+                        case 203:
+                            val7419 = (common.protocol.message_id)203;
+                            break;
+                        case 204:
+                            val7419 = (common.protocol.message_id)204;
+                            break;
+                        case 205:
+                            val7419 = (common.protocol.message_id)205;
+                            break;
+                        case 206:
+                            val7419 = (common.protocol.message_id)206;
+                            break;
+                        case 207:
+                            val7419 = (common.protocol.message_id)207;
+                            break;
+                        case 208:
+                            val7419 = (common.protocol.message_id)208;
+                            break;
+                        case 209:
+                            val7419 = (common.protocol.message_id)209;
+                            break;
+                        case 210:
+                            val7419 = (common.protocol.message_id)210;
+                            break;
+                        case 211:
+                            val7419 = (common.protocol.message_id)211;
+                            break;
+                        case 212:
+                            val7419 = (common.protocol.message_id)212;
+                            break;
+                        case 213:
+                            val7419 = (common.protocol.message_id)213;
+                            break;
+                        case 214:
+                            val7419 = (common.protocol.message_id)214;
+                            break;
+                        case 215:
+                            val7419 = (common.protocol.message_id)215;
+                            break;
+                        case 216:
+                            val7419 = (common.protocol.message_id)216;
+                            break;
+                        case 217:
+                            val7419 = (common.protocol.message_id)217;
+                            break;
+                        case 218:
+                            val7419 = (common.protocol.message_id)218;
+                            break;
+                        case 219:
+                            val7419 = (common.protocol.message_id)219;
+                            break;
+                        case 220:
+                            val7419 = (common.protocol.message_id)220;
+                            break;
+                        case 221:
+                            val7419 = (common.protocol.message_id)221;
+                            break;
+                        case 222:
+                            val7419 = (common.protocol.message_id)222;
+                            break;
+                        case 260:
+                            val7419 = (common.protocol.message_id)260;
+                            break;
+                        case 300:
+                            val7419 = (common.protocol.message_id)300;
+                            break;
+                        case 301:
+                            val7419 = (common.protocol.message_id)301;
+                            break;
+                        case 302:
+                            val7419 = (common.protocol.message_id)302;
+                            break;
+                        case 350:
+                            val7419 = (common.protocol.message_id)350;
+                            break;
+                        case 351:
+                            val7419 = (common.protocol.message_id)351;
+                            break;
+                        case 352:
+                            val7419 = (common.protocol.message_id)352;
+                            break;
+                        case 353:
+                            val7419 = (common.protocol.message_id)353;
+                            break;
+                        case 354:
+                            val7419 = (common.protocol.message_id)354;
+                            break;
+                        case 355:
+                            val7419 = (common.protocol.message_id)355;
+                            break;
+                        case 1001:
+                            val7419 = (common.protocol.message_id)1001;
+                            break;
+                        case 1002:
+                            val7419 = (common.protocol.message_id)1002;
+                            break;
+                        case 1003:
+                            val7419 = (common.protocol.message_id)1003;
+                            break;
+                        case 10001:
+                            val7419 = (common.protocol.message_id)10001;
+                            break;
+                        case 10002:
+                            val7419 = (common.protocol.message_id)10002;
+                            break;
+                        case 10003:
+                            val7419 = (common.protocol.message_id)10003;
+                            break;
+                        case 10009:
+                            val7419 = (common.protocol.message_id)10009;
+                            break;
+                        default:
+                            // An incoming id not in the list aborts the read with an exception. It
+                            // is not stored as a raw number, so a peer using newer ids fails here.
+                            reader.ThrowEnumException(typeof(common.protocol.message_id), tmp8120);
+                            break;
+                    }
+                    // A repeated field 1 simply overwrites msg_id, so the last occurrence wins.
+                    instance.msg_id = val7419;
+                    continue;
+                #endregion
+                #region result
+                case 2:
+                    if(instance == null) {
+                        ProtoReader.NoteObject(instance = new common.protocol.g2c.ntf_user_bankruptcy(), reader);
+                    }
+                    int num6677 = reader.ReadInt32();
+                    // result is stored exactly as read. A missing field 2 leaves the constructor's
+                    // value in place.
+                    instance.result = num6677;
+                    continue;
+                #endregion
+                #region user_id
+                case 3:
+                    if(instance == null) {
+                        ProtoReader.NoteObject(instance = new common.protocol.g2c.ntf_user_bankruptcy(), reader);
+                    }
+                    long num1837 = reader.ReadInt64();
+                    // A later field 3 in the same stream replaces the earlier user_id.
+                    instance.user_id = num1837;
+                    continue;
+                #endregion
+                #region own_block_list
+                case 4:
+                    if(instance == null) {
+                        ProtoReader.NoteObject(instance = new common.protocol.g2c.ntf_user_bankruptcy(), reader);
+                    }
+                    // When a list already exists on the instance, incoming values are appended to
+                    // it rather than replacing it. Reading into a populated instance therefore
+                    // merges, so [1,2] plus a wire list of [3] gives [1,2,3].
+                    System.Collections.Generic.List<int> list9649 = instance.own_block_list;
+                    if (list9649 == null) {
+                        list9649 = new System.Collections.Generic.List<int>();
+                    }
+                    // Both encodings of a repeated int are accepted. A length-delimited block
+                    // holds packed varints, and a plain varint holds one element. The writer above
+                    // always emits the unpacked form, but a peer may send either.
+                    if(reader.WireType == WireType.String) {
+                        // The token bounds reads to the packed block's length. HasSubValue stops
+                        // at its end, not at the end of the whole message.
+                        SubItemToken token2058 = ProtoReader.StartSubItem(reader);
+                        while (ProtoReader.HasSubValue(WireType.Variant, reader))
+                                list9649.Add(reader.ReadInt32());
+                        // EndSubItem checks that the block was consumed exactly. A truncated or
+                        // overlong packed list raises an error here.
+                        ProtoReader.EndSubItem(token2058, reader);
+                    } else {
+                        int num5237 = reader.FieldNumber;
+                        // The first element's header has already been consumed by the outer loop.
+                        // The do-while reads that value, then keeps taking values while the next
+                        // header has the same field number. Three consecutive field-4 entries are
+                        // read in one pass.
+                        do {
+                                list9649.Add(reader.ReadInt32());
+                        } while(reader.TryReadFieldHeader(num5237));
+                    }
+                    continue;
+                #endregion
+                default:
+                    if(instance == null) {
+                        ProtoReader.NoteObject(instance = new common.protocol.g2c.ntf_user_bankruptcy(), reader);
+                    }
+                    // Any field number other than 1 to 4 is kept as extension data rather than
+                    // skipped. This is what lets the Write overload re-emit it.
+                    reader.AppendExtensionData(instance);
+                    continue;
+            }
+        // An empty payload still yields a fresh instance, never null. The caller then sees the
+        // type's starting values, including its default msg_id.
+        if (instance == null) {
+            ProtoReader.NoteObject(instance = new common.protocol.g2c.ntf_user_bankruptcy(), reader);
+        }
+        return instance;
+    }
+    /// <summary>
+    /// Encodes the game-status reply as fields 1 to 5. Zero result, the default msg_id and a null
+    /// game_status are omitted; the server time and the sequence id are always written.
+    /// </summary>
+    private static void Write(common.protocol.g2c.ntf_verify_gamestatus instance, ProtoWriter writer) {
+        // Same exact-type guard as the bankruptcy notice. A subclass of ntf_verify_gamestatus is
+        // refused.
+        if(instance.GetType() != typeof(common.protocol.g2c.ntf_verify_gamestatus)) ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_verify_gamestatus), instance.GetType());
+
+        #region msg_id
+        // Same rule as the bankruptcy notice, but here the value that is never written is 219.
+        // Each message type carries its own default id, so the two checks are not interchangeable.
+        if(instance.msg_id != (common.protocol.message_id)219) {
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            switch(instance.msg_id) {
+                case (common.protocol.message_id)0:
+                    ProtoWriter.WriteInt32(0, writer);
+                    break;
+                case (common.protocol.message_id)1:
+                    ProtoWriter.WriteInt32(1, writer);
+                    break;
+                case (common.protocol.message_id)2:
+                    ProtoWriter.WriteInt32(2, writer);
+                    break;
+                case (common.protocol.message_id)3:
+                    ProtoWriter.WriteInt32(3, writer);
+                    break;
+                case (common.protocol.message_id)4:
+                    ProtoWriter.WriteInt32(4, writer);
+                    break;
+                case (common.protocol.message_id)5:
+                    ProtoWriter.WriteInt32(5, writer);
+                    break;
+                case (common.protocol.message_id)6:
+                    ProtoWriter.WriteInt32(6, writer);
+                    break;
+                case (common.protocol.message_id)20:
+                    ProtoWriter.WriteInt32(20, writer);
+                    break;
+                case (common.protocol.message_id)60:
+                    ProtoWriter.WriteInt32(60, writer);
+                    break;
+                case (common.protocol.message_id)90:
+                    ProtoWriter.WriteInt32(90, writer);
+                    break;
+                case (common.protocol.message_id)91:
+                    ProtoWriter.WriteInt32(91, writer);
+                    break;
+                case (common.protocol.message_id)92:
+                    ProtoWriter.WriteInt32(92, writer);
+                    break;
+                case (common.protocol.message_id)93:
+                    ProtoWriter.WriteInt32(93, writer);
+                    break;
+                case (common.protocol.message_id)94:
+                    ProtoWriter.WriteInt32(94, writer);
+                    break;
+                case (common.protocol.message_id)100:
+                    ProtoWriter.WriteInt32(100, writer);
+                    break;
+                case (common.protocol.message_id)101:
+                    ProtoWriter.WriteInt32(101, writer);
+                    break;
+                case (common.protocol.message_id)102:
+                    ProtoWriter.WriteInt32(102, writer);
+                    break;
+                case (common.protocol.message_id)103:
+                    ProtoWriter.WriteInt32(103, writer);
+                    break;
+                case (common.protocol.message_id)104:
+                    ProtoWriter.WriteInt32(104, writer);
+                    break;
+                case (common.protocol.message_id)105:
+                    ProtoWriter.WriteInt32(105, writer);
+                    break;
+                case (common.protocol.message_id)106:
+                    ProtoWriter.WriteInt32(106, writer);
+                    break;
+                case (common.protocol.message_id)200:
+                    ProtoWriter.WriteInt32(200, writer);
+                    break;
+                case (common.protocol.message_id)201:
+                    ProtoWriter.WriteInt32(201, writer);
+                    break;
+                case (common.protocol.message_id)202:
+                    ProtoWriter.WriteInt32(202, writer);
+                    break;
+                case (common.protocol.message_id)203:
+                    ProtoWriter.WriteInt32(203, writer);
+                    break;
+                case (common.protocol.message_id)204:
+                    ProtoWriter.WriteInt32(204, writer);
+                    break;
+                case (common.protocol.message_id)205:
+                    ProtoWriter.WriteInt32(205, writer);
+                    break;
+                case (common.protocol.message_id)206:
+                    ProtoWriter.WriteInt32(206, writer);
+                    break;
+                case (common.protocol.message_id)207:
+                    ProtoWriter.WriteInt32(207, writer);
+                    break;
+                case (common.protocol.message_id)208:
+                    ProtoWriter.WriteInt32(208, writer);
+                    break;
+                case (common.protocol.message_id)209:
+                    ProtoWriter.WriteInt32(209, writer);
+                    break;
+                case (common.protocol.message_id)210:
+                    ProtoWriter.WriteInt32(210, writer);
+                    break;
+                case (common.protocol.message_id)211:
+                    ProtoWriter.WriteInt32(211, writer);
+                    break;
+                case (common.protocol.message_id)212:
+                    ProtoWriter.WriteInt32(212, writer);
+                    break;
+                case (common.protocol.message_id)213:
+                    ProtoWriter.WriteInt32(213, writer);
+                    break;
+                case (common.protocol.message_id)214:
+                    ProtoWriter.WriteInt32(214, writer);
+                    break;
+                case (common.protocol.message_id)215:
+                    ProtoWriter.WriteInt32(215, writer);
+                    break;
+                case (common.protocol.message_id)216:
+                    ProtoWriter.WriteInt32(216, writer);
+                    break;
+                case (common.protocol.message_id)217:
+                    ProtoWriter.WriteInt32(217, writer);
+                    break;
+                case (common.protocol.message_id)218:
+                    ProtoWriter.WriteInt32(218, writer);
+                    break;
+                case (common.protocol.message_id)219:
+                    ProtoWriter.WriteInt32(219, writer);
+                    break;
+                case (common.protocol.message_id)220:
+                    ProtoWriter.WriteInt32(220, writer);
+                    break;
+                case (common.protocol.message_id)221:
+                    ProtoWriter.WriteInt32(221, writer);
+                    break;
+                case (common.protocol.message_id)222:
+                    ProtoWriter.WriteInt32(222, writer);
+                    break;
+                case (common.protocol.message_id)260:
+                    ProtoWriter.WriteInt32(260, writer);
+                    break;
+                case (common.protocol.message_id)300:
+                    ProtoWriter.WriteInt32(300, writer);
+                    break;
+                case (common.protocol.message_id)301:
+                    ProtoWriter.WriteInt32(301, writer);
+                    break;
+                case (common.protocol.message_id)302:
+                    ProtoWriter.WriteInt32(302, writer);
+                    break;
+                case (common.protocol.message_id)350:
+                    ProtoWriter.WriteInt32(350, writer);
+                    break;
+                case (common.protocol.message_id)351:
+                    ProtoWriter.WriteInt32(351, writer);
+                    break;
+                case (common.protocol.message_id)352:
+                    ProtoWriter.WriteInt32(352, writer);
+                    break;
+                case (common.protocol.message_id)353:
+                    ProtoWriter.WriteInt32(353, writer);
+                    break;
+                case (common.protocol.message_id)354:
+                    ProtoWriter.WriteInt32(354, writer);
+                    break;
+                case (common.protocol.message_id)355:
+                    ProtoWriter.WriteInt32(355, writer);
+                    break;
+                case (common.protocol.message_id)1001:
+                    ProtoWriter.WriteInt32(1001, writer);
+                    break;
+                case (common.protocol.message_id)1002:
+                    ProtoWriter.WriteInt32(1002, writer);
+                    break;
+                case (common.protocol.message_id)1003:
+                    ProtoWriter.WriteInt32(1003, writer);
+                    break;
+                case (common.protocol.message_id)10001:
+                    ProtoWriter.WriteInt32(10001, writer);
+                    break;
+                case (common.protocol.message_id)10002:
+                    ProtoWriter.WriteInt32(10002, writer);
+                    break;
+                case (common.protocol.message_id)10003:
+                    ProtoWriter.WriteInt32(10003, writer);
+                    break;
+                case (common.protocol.message_id)10009:
+                    ProtoWriter.WriteInt32(10009, writer);
+                    break;
+                default:
+                    ProtoWriter.ThrowEnumException(writer, instance.msg_id);
+                    break;
+            }
+        }
+        #endregion
+        #region result
+        int num6024 = instance.result;
+        // As in the bankruptcy notice, a zero result leaves field 2 off the wire.
+        if (num6024 != (default(int))) {
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(num6024, writer);
+        }
+        #endregion
+        #region game_current_time_utc
+        long num8448 = instance.game_current_time_utc;
+        // The server time is always written, including zero. A negative value costs 10 bytes as a
+        // varint, and a present-day millisecond count fits in about 6.
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt64(num8448, writer);
+        #endregion
+        #region game_status
+        common.dto.game_status val6338 = instance.game_status;
+        if(val6338 != null) {
+            // game_status goes out as a length-delimited sub-message under tag byte 22 (field 4,
+            // wire type 2). A null status writes nothing, so the receiver cannot tell null from
+            // absent.
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            // StartSubItem and EndSubItem must bracket the nested Write exactly. The token fixes
+            // up the length prefix once the nested bytes are known, and an unbalanced pair
+            // corrupts the stream.
+            SubItemToken token4514 = ProtoWriter.StartSubItem(val6338, writer);
+            // Delegates to the game_status overload, which writes its own fields inside the
+            // sub-item opened above.
+            Write(val6338, writer);
+            ProtoWriter.EndSubItem(token4514, writer);
+        }
+        #endregion
+        #region opt_sequence_id
+        int num2713 = instance.opt_sequence_id;
+        // opt_sequence_id is always emitted even when zero, so the receiver always gets an
+        // explicit sequence number.
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(num2713, writer);
+        #endregion
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+}

@@ -1,0 +1,438 @@
+using ProtoBuf.Meta;
+using ProtoBuf;
+
+public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
+{
+    /// <summary>
+    /// Reads a req_acthentication from the reader, filling the passed instance or creating one on
+    /// the first field. Each field overwrites what it reads, so a repeated field keeps its last
+    /// value; fields absent from the stream keep whatever the instance already held.
+    /// </summary>
+    private static common.protocol.c2g.req_acthentication Read(common.protocol.c2g.req_acthentication instance, ProtoBuf.ProtoReader reader)
+    {
+        // Holds the decoded message kind until it is range-checked; the default is only a
+        // placeholder and is overwritten or the read throws before it is stored.
+        common.protocol.message_id __pbn__msg_id = default;
+        int num;
+        // A header of zero or less ends the message, so an empty stream skips the loop and still
+        // yields a new instance.
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            int num2;
+            switch (num)
+            {
+                case 1:
+                    // The instance is created lazily on the first field seen, and NoteObject
+                    // registers it with the reader before any field is assigned, so reference
+                    // tracking sees the same object the caller gets back.
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_acthentication _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_acthentication(), reader);
+                        instance = _;
+                    }
+                    // The wire value is read as a plain Int32 and only then mapped, so a value
+                    // outside the listed kinds is caught before it reaches msg_id.
+                    num2 = reader.ReadInt32();
+                    // The cases list every message_id value the serializer accepts; adding a kind
+                    // to the enum without adding it here and in the writer makes that kind fail to
+                    // round-trip.
+                    switch (num2)
+                    {
+                        case 0: __pbn__msg_id = (common.protocol.message_id)(0); break;
+                        case 1: __pbn__msg_id = (common.protocol.message_id)(1); break;
+                        case 2: __pbn__msg_id = (common.protocol.message_id)(2); break;
+                        case 3: __pbn__msg_id = (common.protocol.message_id)(3); break;
+                        case 4: __pbn__msg_id = (common.protocol.message_id)(4); break;
+                        case 5: __pbn__msg_id = (common.protocol.message_id)(5); break;
+                        case 6: __pbn__msg_id = (common.protocol.message_id)(6); break;
+                        case 20: __pbn__msg_id = (common.protocol.message_id)(20); break;
+                        case 60: __pbn__msg_id = (common.protocol.message_id)(60); break;
+                        case 90: __pbn__msg_id = (common.protocol.message_id)(90); break;
+                        case 91: __pbn__msg_id = (common.protocol.message_id)(91); break;
+                        case 92: __pbn__msg_id = (common.protocol.message_id)(92); break;
+                        case 93: __pbn__msg_id = (common.protocol.message_id)(93); break;
+                        case 94: __pbn__msg_id = (common.protocol.message_id)(94); break;
+                        case 100: __pbn__msg_id = (common.protocol.message_id)(100); break;
+                        case 101: __pbn__msg_id = (common.protocol.message_id)(101); break;
+                        case 102: __pbn__msg_id = (common.protocol.message_id)(102); break;
+                        case 103: __pbn__msg_id = (common.protocol.message_id)(103); break;
+                        case 104: __pbn__msg_id = (common.protocol.message_id)(104); break;
+                        case 105: __pbn__msg_id = (common.protocol.message_id)(105); break;
+                        case 106: __pbn__msg_id = (common.protocol.message_id)(106); break;
+                        case 200: __pbn__msg_id = (common.protocol.message_id)(200); break;
+                        case 201: __pbn__msg_id = (common.protocol.message_id)(201); break;
+                        case 202: __pbn__msg_id = (common.protocol.message_id)(202); break;
+                        case 203: __pbn__msg_id = (common.protocol.message_id)(203); break;
+                        case 204: __pbn__msg_id = (common.protocol.message_id)(204); break;
+                        case 205: __pbn__msg_id = (common.protocol.message_id)(205); break;
+                        case 206: __pbn__msg_id = (common.protocol.message_id)(206); break;
+                        case 207: __pbn__msg_id = (common.protocol.message_id)(207); break;
+                        case 208: __pbn__msg_id = (common.protocol.message_id)(208); break;
+                        case 209: __pbn__msg_id = (common.protocol.message_id)(209); break;
+                        case 210: __pbn__msg_id = (common.protocol.message_id)(210); break;
+                        case 211: __pbn__msg_id = (common.protocol.message_id)(211); break;
+                        case 212: __pbn__msg_id = (common.protocol.message_id)(212); break;
+                        case 213: __pbn__msg_id = (common.protocol.message_id)(213); break;
+                        case 214: __pbn__msg_id = (common.protocol.message_id)(214); break;
+                        case 215: __pbn__msg_id = (common.protocol.message_id)(215); break;
+                        case 216: __pbn__msg_id = (common.protocol.message_id)(216); break;
+                        case 217: __pbn__msg_id = (common.protocol.message_id)(217); break;
+                        case 218: __pbn__msg_id = (common.protocol.message_id)(218); break;
+                        case 219: __pbn__msg_id = (common.protocol.message_id)(219); break;
+                        case 220: __pbn__msg_id = (common.protocol.message_id)(220); break;
+                        case 221: __pbn__msg_id = (common.protocol.message_id)(221); break;
+                        case 222: __pbn__msg_id = (common.protocol.message_id)(222); break;
+                        case 260: __pbn__msg_id = (common.protocol.message_id)(260); break;
+                        case 300: __pbn__msg_id = (common.protocol.message_id)(300); break;
+                        case 301: __pbn__msg_id = (common.protocol.message_id)(301); break;
+                        case 302: __pbn__msg_id = (common.protocol.message_id)(302); break;
+                        case 350: __pbn__msg_id = (common.protocol.message_id)(350); break;
+                        case 351: __pbn__msg_id = (common.protocol.message_id)(351); break;
+                        case 352: __pbn__msg_id = (common.protocol.message_id)(352); break;
+                        case 353: __pbn__msg_id = (common.protocol.message_id)(353); break;
+                        case 354: __pbn__msg_id = (common.protocol.message_id)(354); break;
+                        case 355: __pbn__msg_id = (common.protocol.message_id)(355); break;
+                        case 1001: __pbn__msg_id = (common.protocol.message_id)(1001); break;
+                        case 1002: __pbn__msg_id = (common.protocol.message_id)(1002); break;
+                        case 1003: __pbn__msg_id = (common.protocol.message_id)(1003); break;
+                        case 10001: __pbn__msg_id = (common.protocol.message_id)(10001); break;
+                        case 10002: __pbn__msg_id = (common.protocol.message_id)(10002); break;
+                        case 10003: __pbn__msg_id = (common.protocol.message_id)(10003); break;
+                        case 10009: __pbn__msg_id = (common.protocol.message_id)(10009); break;
+                        // Any number not listed, including negative or very large ones, throws
+                        // instead of storing an undefined enum value, which is how unknown message
+                        // kinds are rejected.
+                        default: reader.ThrowEnumException(typeof(common.protocol.message_id), num2); break;
+                    }
+                    // Reached only when the switch matched, because the default branch throws.
+                    instance.msg_id = __pbn__msg_id;
+                    break;
+                case 2:
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_acthentication _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_acthentication(), reader);
+                        instance = _;
+                    }
+                    num2 = reader.ReadInt32();
+                    // Stored as read, with no range check; zero is a valid value here even though
+                    // the writer omits it.
+                    instance.result = num2;
+                    break;
+                case 3:
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_acthentication _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_acthentication(), reader);
+                        instance = _;
+                    }
+                    // A null from the reader leaves the existing device_id untouched rather than
+                    // clearing it.
+                    string deviceId = reader.ReadString();
+                    // An empty string is not null and is stored.
+                    if (deviceId != null) instance.device_id = deviceId;
+                    break;
+                case 4:
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_acthentication _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_acthentication(), reader);
+                        instance = _;
+                    }
+                    // Same null rule as device_id: only a non-null result replaces the current
+                    // value.
+                    string webSessionId = reader.ReadString();
+                    if (webSessionId != null) instance.web_session_id = webSessionId;
+                    break;
+                case 5:
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_acthentication _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_acthentication(), reader);
+                        instance = _;
+                    }
+                    // Same null rule: the token already on the instance survives if nothing is
+                    // read.
+                    string authToken = reader.ReadString();
+                    if (authToken != null) instance.auth_token = authToken;
+                    break;
+                case 6:
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_acthentication _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_acthentication(), reader);
+                        instance = _;
+                    }
+                    // Stored as read, without a range check.
+                    num2 = reader.ReadInt32();
+                    instance.gameinfo_id = num2;
+                    break;
+                // Field numbers this type does not define are copied into the instance's extension
+                // data instead of being dropped, so they can be written back out unchanged.
+                default:
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_acthentication _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_acthentication(), reader);
+                        instance = _;
+                    }
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        // Ensures a non-null result even when the stream has no fields at all, registering the new
+        // object with the reader as the field branches do.
+        if (instance == null)
+        {
+            common.protocol.c2g.req_acthentication _;
+            ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_acthentication(), reader);
+            instance = _;
+        }
+        return instance;
+    }
+    /// <summary>
+    /// Writes a req_auto_play. Default values are left off the wire for msg_id and result, but
+    /// bAuto is always written; unknown fields kept from an earlier read are appended last.
+    /// </summary>
+    private static void Write(common.protocol.c2g.req_auto_play instance, ProtoBuf.ProtoWriter writer)
+    {
+        // Only the exact type is accepted; a subclass instance throws, since its extra members
+        // would not be written.
+        if (instance.GetType() != typeof(common.protocol.c2g.req_auto_play))
+        { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_auto_play), instance.GetType()); }
+        common.protocol.message_id __pbn__msg_id = instance.msg_id;
+        // Kind 5 is treated as the default for this message and is not written; a reader that
+        // starts from a new object must therefore have msg_id default to 5, or a sent 5 would come
+        // back differently.
+        if (__pbn__msg_id != (common.protocol.message_id)(5))
+        {
+            // The header goes out before the value is checked, so an unlisted value throws with
+            // the header already written and the output is left partial.
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            common.protocol.message_id __loc__pbn__value = __pbn__msg_id;
+            // Mirrors the read-side list; the case for 5 is never reached because of the check
+            // above, but keeps both lists identical.
+            switch (__loc__pbn__value)
+            {
+                case (common.protocol.message_id)0: ProtoBuf.ProtoWriter.WriteInt32((int)(0), writer); break;
+                case (common.protocol.message_id)1: ProtoBuf.ProtoWriter.WriteInt32((int)(1), writer); break;
+                case (common.protocol.message_id)2: ProtoBuf.ProtoWriter.WriteInt32((int)(2), writer); break;
+                case (common.protocol.message_id)3: ProtoBuf.ProtoWriter.WriteInt32((int)(3), writer); break;
+                case (common.protocol.message_id)4: ProtoBuf.ProtoWriter.WriteInt32((int)(4), writer); break;
+                case (common.protocol.message_id)5: ProtoBuf.ProtoWriter.WriteInt32((int)(5), writer); break;
+                case (common.protocol.message_id)6: ProtoBuf.ProtoWriter.WriteInt32((int)(6), writer); break;
+                case (common.protocol.message_id)20: ProtoBuf.ProtoWriter.WriteInt32((int)(20), writer); break;
+                case (common.protocol.message_id)60: ProtoBuf.ProtoWriter.WriteInt32((int)(60), writer); break;
+                case (common.protocol.message_id)90: ProtoBuf.ProtoWriter.WriteInt32((int)(90), writer); break;
+                case (common.protocol.message_id)91: ProtoBuf.ProtoWriter.WriteInt32((int)(91), writer); break;
+                case (common.protocol.message_id)92: ProtoBuf.ProtoWriter.WriteInt32((int)(92), writer); break;
+                case (common.protocol.message_id)93: ProtoBuf.ProtoWriter.WriteInt32((int)(93), writer); break;
+                case (common.protocol.message_id)94: ProtoBuf.ProtoWriter.WriteInt32((int)(94), writer); break;
+                case (common.protocol.message_id)100: ProtoBuf.ProtoWriter.WriteInt32((int)(100), writer); break;
+                case (common.protocol.message_id)101: ProtoBuf.ProtoWriter.WriteInt32((int)(101), writer); break;
+                case (common.protocol.message_id)102: ProtoBuf.ProtoWriter.WriteInt32((int)(102), writer); break;
+                case (common.protocol.message_id)103: ProtoBuf.ProtoWriter.WriteInt32((int)(103), writer); break;
+                case (common.protocol.message_id)104: ProtoBuf.ProtoWriter.WriteInt32((int)(104), writer); break;
+                case (common.protocol.message_id)105: ProtoBuf.ProtoWriter.WriteInt32((int)(105), writer); break;
+                case (common.protocol.message_id)106: ProtoBuf.ProtoWriter.WriteInt32((int)(106), writer); break;
+                case (common.protocol.message_id)200: ProtoBuf.ProtoWriter.WriteInt32((int)(200), writer); break;
+                case (common.protocol.message_id)201: ProtoBuf.ProtoWriter.WriteInt32((int)(201), writer); break;
+                case (common.protocol.message_id)202: ProtoBuf.ProtoWriter.WriteInt32((int)(202), writer); break;
+                case (common.protocol.message_id)203: ProtoBuf.ProtoWriter.WriteInt32((int)(203), writer); break;
+                case (common.protocol.message_id)204: ProtoBuf.ProtoWriter.WriteInt32((int)(204), writer); break;
+                case (common.protocol.message_id)205: ProtoBuf.ProtoWriter.WriteInt32((int)(205), writer); break;
+                case (common.protocol.message_id)206: ProtoBuf.ProtoWriter.WriteInt32((int)(206), writer); break;
+                case (common.protocol.message_id)207: ProtoBuf.ProtoWriter.WriteInt32((int)(207), writer); break;
+                case (common.protocol.message_id)208: ProtoBuf.ProtoWriter.WriteInt32((int)(208), writer); break;
+                case (common.protocol.message_id)209: ProtoBuf.ProtoWriter.WriteInt32((int)(209), writer); break;
+                case (common.protocol.message_id)210: ProtoBuf.ProtoWriter.WriteInt32((int)(210), writer); break;
+                case (common.protocol.message_id)211: ProtoBuf.ProtoWriter.WriteInt32((int)(211), writer); break;
+                case (common.protocol.message_id)212: ProtoBuf.ProtoWriter.WriteInt32((int)(212), writer); break;
+                case (common.protocol.message_id)213: ProtoBuf.ProtoWriter.WriteInt32((int)(213), writer); break;
+                case (common.protocol.message_id)214: ProtoBuf.ProtoWriter.WriteInt32((int)(214), writer); break;
+                case (common.protocol.message_id)215: ProtoBuf.ProtoWriter.WriteInt32((int)(215), writer); break;
+                case (common.protocol.message_id)216: ProtoBuf.ProtoWriter.WriteInt32((int)(216), writer); break;
+                case (common.protocol.message_id)217: ProtoBuf.ProtoWriter.WriteInt32((int)(217), writer); break;
+                case (common.protocol.message_id)218: ProtoBuf.ProtoWriter.WriteInt32((int)(218), writer); break;
+                case (common.protocol.message_id)219: ProtoBuf.ProtoWriter.WriteInt32((int)(219), writer); break;
+                case (common.protocol.message_id)220: ProtoBuf.ProtoWriter.WriteInt32((int)(220), writer); break;
+                case (common.protocol.message_id)221: ProtoBuf.ProtoWriter.WriteInt32((int)(221), writer); break;
+                case (common.protocol.message_id)222: ProtoBuf.ProtoWriter.WriteInt32((int)(222), writer); break;
+                case (common.protocol.message_id)260: ProtoBuf.ProtoWriter.WriteInt32((int)(260), writer); break;
+                case (common.protocol.message_id)300: ProtoBuf.ProtoWriter.WriteInt32((int)(300), writer); break;
+                case (common.protocol.message_id)301: ProtoBuf.ProtoWriter.WriteInt32((int)(301), writer); break;
+                case (common.protocol.message_id)302: ProtoBuf.ProtoWriter.WriteInt32((int)(302), writer); break;
+                case (common.protocol.message_id)350: ProtoBuf.ProtoWriter.WriteInt32((int)(350), writer); break;
+                case (common.protocol.message_id)351: ProtoBuf.ProtoWriter.WriteInt32((int)(351), writer); break;
+                case (common.protocol.message_id)352: ProtoBuf.ProtoWriter.WriteInt32((int)(352), writer); break;
+                case (common.protocol.message_id)353: ProtoBuf.ProtoWriter.WriteInt32((int)(353), writer); break;
+                case (common.protocol.message_id)354: ProtoBuf.ProtoWriter.WriteInt32((int)(354), writer); break;
+                case (common.protocol.message_id)355: ProtoBuf.ProtoWriter.WriteInt32((int)(355), writer); break;
+                case (common.protocol.message_id)1001: ProtoBuf.ProtoWriter.WriteInt32((int)(1001), writer); break;
+                case (common.protocol.message_id)1002: ProtoBuf.ProtoWriter.WriteInt32((int)(1002), writer); break;
+                case (common.protocol.message_id)1003: ProtoBuf.ProtoWriter.WriteInt32((int)(1003), writer); break;
+                case (common.protocol.message_id)10001: ProtoBuf.ProtoWriter.WriteInt32((int)(10001), writer); break;
+                case (common.protocol.message_id)10002: ProtoBuf.ProtoWriter.WriteInt32((int)(10002), writer); break;
+                case (common.protocol.message_id)10003: ProtoBuf.ProtoWriter.WriteInt32((int)(10003), writer); break;
+                case (common.protocol.message_id)10009: ProtoBuf.ProtoWriter.WriteInt32((int)(10009), writer); break;
+                // A value cast from an integer that is not a listed kind throws here rather than
+                // being sent.
+                default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, __loc__pbn__value); break;
+            }
+        }
+        int __pbn__result = instance.result;
+        // A result of zero is omitted; the reader then leaves result at whatever the new instance
+        // starts with.
+        if (__pbn__result != default(int))
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(__pbn__result, writer);
+        }
+        // Written even when false, so the receiver always sees an explicit bAuto value.
+        bool __pbn__bAuto = instance.bAuto;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteBoolean(__pbn__bAuto, writer);
+        // Extension data goes after the known fields, so the write order is msg_id, result, bAuto,
+        // then kept unknown fields.
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
+    }
+    /// <summary>
+    /// Reads a req_auto_play with the same rules as the authentication reader: lazy creation with
+    /// NoteObject, last value wins on repeated fields, and unknown field numbers kept as extension
+    /// data.
+    /// </summary>
+    private static common.protocol.c2g.req_auto_play Read(common.protocol.c2g.req_auto_play instance, ProtoBuf.ProtoReader reader)
+    {
+        // Placeholder only; it is replaced by a listed kind or the read throws first.
+        common.protocol.message_id __pbn__msg_id = default;
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            int num2;
+            switch (num)
+            {
+                case 1:
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_auto_play _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_auto_play(), reader);
+                        instance = _;
+                    }
+                    num2 = reader.ReadInt32();
+                    // Must list the same kinds as the writer so any value this serializer writes
+                    // can be read back.
+                    switch (num2)
+                    {
+                        case 0: __pbn__msg_id = (common.protocol.message_id)(0); break;
+                        case 1: __pbn__msg_id = (common.protocol.message_id)(1); break;
+                        case 2: __pbn__msg_id = (common.protocol.message_id)(2); break;
+                        case 3: __pbn__msg_id = (common.protocol.message_id)(3); break;
+                        case 4: __pbn__msg_id = (common.protocol.message_id)(4); break;
+                        case 5: __pbn__msg_id = (common.protocol.message_id)(5); break;
+                        case 6: __pbn__msg_id = (common.protocol.message_id)(6); break;
+                        case 20: __pbn__msg_id = (common.protocol.message_id)(20); break;
+                        case 60: __pbn__msg_id = (common.protocol.message_id)(60); break;
+                        case 90: __pbn__msg_id = (common.protocol.message_id)(90); break;
+                        case 91: __pbn__msg_id = (common.protocol.message_id)(91); break;
+                        case 92: __pbn__msg_id = (common.protocol.message_id)(92); break;
+                        case 93: __pbn__msg_id = (common.protocol.message_id)(93); break;
+                        case 94: __pbn__msg_id = (common.protocol.message_id)(94); break;
+                        case 100: __pbn__msg_id = (common.protocol.message_id)(100); break;
+                        case 101: __pbn__msg_id = (common.protocol.message_id)(101); break;
+                        case 102: __pbn__msg_id = (common.protocol.message_id)(102); break;
+                        case 103: __pbn__msg_id = (common.protocol.message_id)(103); break;
+                        case 104: __pbn__msg_id = (common.protocol.message_id)(104); break;
+                        case 105: __pbn__msg_id = (common.protocol.message_id)(105); break;
+                        case 106: __pbn__msg_id = (common.protocol.message_id)(106); break;
+                        case 200: __pbn__msg_id = (common.protocol.message_id)(200); break;
+                        case 201: __pbn__msg_id = (common.protocol.message_id)(201); break;
+                        case 202: __pbn__msg_id = (common.protocol.message_id)(202); break;
+                        case 203: __pbn__msg_id = (common.protocol.message_id)(203); break;
+                        case 204: __pbn__msg_id = (common.protocol.message_id)(204); break;
+                        case 205: __pbn__msg_id = (common.protocol.message_id)(205); break;
+                        case 206: __pbn__msg_id = (common.protocol.message_id)(206); break;
+                        case 207: __pbn__msg_id = (common.protocol.message_id)(207); break;
+                        case 208: __pbn__msg_id = (common.protocol.message_id)(208); break;
+                        case 209: __pbn__msg_id = (common.protocol.message_id)(209); break;
+                        case 210: __pbn__msg_id = (common.protocol.message_id)(210); break;
+                        case 211: __pbn__msg_id = (common.protocol.message_id)(211); break;
+                        case 212: __pbn__msg_id = (common.protocol.message_id)(212); break;
+                        case 213: __pbn__msg_id = (common.protocol.message_id)(213); break;
+                        case 214: __pbn__msg_id = (common.protocol.message_id)(214); break;
+                        case 215: __pbn__msg_id = (common.protocol.message_id)(215); break;
+                        case 216: __pbn__msg_id = (common.protocol.message_id)(216); break;
+                        case 217: __pbn__msg_id = (common.protocol.message_id)(217); break;
+                        case 218: __pbn__msg_id = (common.protocol.message_id)(218); break;
+                        case 219: __pbn__msg_id = (common.protocol.message_id)(219); break;
+                        case 220: __pbn__msg_id = (common.protocol.message_id)(220); break;
+                        case 221: __pbn__msg_id = (common.protocol.message_id)(221); break;
+                        case 222: __pbn__msg_id = (common.protocol.message_id)(222); break;
+                        case 260: __pbn__msg_id = (common.protocol.message_id)(260); break;
+                        case 300: __pbn__msg_id = (common.protocol.message_id)(300); break;
+                        case 301: __pbn__msg_id = (common.protocol.message_id)(301); break;
+                        case 302: __pbn__msg_id = (common.protocol.message_id)(302); break;
+                        case 350: __pbn__msg_id = (common.protocol.message_id)(350); break;
+                        case 351: __pbn__msg_id = (common.protocol.message_id)(351); break;
+                        case 352: __pbn__msg_id = (common.protocol.message_id)(352); break;
+                        case 353: __pbn__msg_id = (common.protocol.message_id)(353); break;
+                        case 354: __pbn__msg_id = (common.protocol.message_id)(354); break;
+                        case 355: __pbn__msg_id = (common.protocol.message_id)(355); break;
+                        case 1001: __pbn__msg_id = (common.protocol.message_id)(1001); break;
+                        case 1002: __pbn__msg_id = (common.protocol.message_id)(1002); break;
+                        case 1003: __pbn__msg_id = (common.protocol.message_id)(1003); break;
+                        case 10001: __pbn__msg_id = (common.protocol.message_id)(10001); break;
+                        case 10002: __pbn__msg_id = (common.protocol.message_id)(10002); break;
+                        case 10003: __pbn__msg_id = (common.protocol.message_id)(10003); break;
+                        case 10009: __pbn__msg_id = (common.protocol.message_id)(10009); break;
+                        // Unlisted numbers throw, so an unknown message kind never reaches msg_id.
+                        default: reader.ThrowEnumException(typeof(common.protocol.message_id), num2); break;
+                    }
+                    instance.msg_id = __pbn__msg_id;
+                    break;
+                case 2:
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_auto_play _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_auto_play(), reader);
+                        instance = _;
+                    }
+                    num2 = reader.ReadInt32();
+                    // Zero arrives only if the sender wrote it explicitly, since the writer here
+                    // skips zero.
+                    instance.result = num2;
+                    break;
+                case 3:
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_auto_play _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_auto_play(), reader);
+                        instance = _;
+                    }
+                    // Overwrites bAuto each time field 3 appears; when it is absent, the value the
+                    // instance already had stays.
+                    bool auto = reader.ReadBoolean();
+                    instance.bAuto = auto;
+                    break;
+                // Unknown fields are kept so that writing this instance again passes them on.
+                default:
+                    if (instance == null)
+                    {
+                        common.protocol.c2g.req_auto_play _;
+                        ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_auto_play(), reader);
+                        instance = _;
+                    }
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        // An empty stream still returns a new, registered instance rather than null.
+        if (instance == null)
+        {
+            common.protocol.c2g.req_auto_play _;
+            ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_auto_play(), reader);
+            instance = _;
+        }
+        return instance;
+    }
+}

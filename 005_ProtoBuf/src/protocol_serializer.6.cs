@@ -1,0 +1,729 @@
+public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
+{
+    // Write protocol
+    private static void Write(common.protocol.c2g.req_cheat_addcmd source, ProtoBuf.ProtoWriter writer) {
+        // Only this exact type is accepted. A subclass would carry fields this writer cannot
+        // encode, so it throws rather than silently dropping them.
+        if(((object)source).GetType() != typeof(common.protocol.c2g.req_cheat_addcmd))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_cheat_addcmd), ((object)source).GetType());
+        common.protocol.message_id __msg_id = source.msg_id;
+        // A msg_id of 91 is treated as this message's default and is never written. The read side
+        // then leaves msg_id as a fresh instance holds it, so 91 comes back only if a new instance
+        // already starts with that value.
+        if(__msg_id != ((common.protocol.message_id)91))
+        {
+            // The header goes out before the value is checked. If the switch below throws, the
+            // stream already holds a field-1 tag with no value, so the whole output must be thrown
+            // away. Field 1 with wire type Variant encodes as the single byte 0x08.
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+            // This whitelist mirrors the Read switch case for case. A new message_id member must
+            // be added in both places, or writing and reading it will throw. Example: 90 encodes
+            // as 0x08 0x5A, and 10009 needs two varint bytes, 0x99 0x4E.
+            switch(__msg_id)
+            {
+                case (common.protocol.message_id)(0):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(0), writer);
+                    break;
+                case (common.protocol.message_id)(1):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(1), writer);
+                    break;
+                case (common.protocol.message_id)(2):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(2), writer);
+                    break;
+                case (common.protocol.message_id)(3):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(3), writer);
+                    break;
+                case (common.protocol.message_id)(4):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(4), writer);
+                    break;
+                case (common.protocol.message_id)(5):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(5), writer);
+                    break;
+                case (common.protocol.message_id)(6):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(6), writer);
+                    break;
+                case (common.protocol.message_id)(20):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(20), writer);
+                    break;
+                case (common.protocol.message_id)(60):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(60), writer);
+                    break;
+                case (common.protocol.message_id)(90):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(90), writer);
+                    break;
+                case (common.protocol.message_id)(91):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(91), writer);
+                    break;
+                case (common.protocol.message_id)(92):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(92), writer);
+                    break;
+                case (common.protocol.message_id)(93):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(93), writer);
+                    break;
+                case (common.protocol.message_id)(94):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(94), writer);
+                    break;
+                case (common.protocol.message_id)(100):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(100), writer);
+                    break;
+                case (common.protocol.message_id)(101):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(101), writer);
+                    break;
+                case (common.protocol.message_id)(102):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(102), writer);
+                    break;
+                case (common.protocol.message_id)(103):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(103), writer);
+                    break;
+                case (common.protocol.message_id)(104):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(104), writer);
+                    break;
+                case (common.protocol.message_id)(105):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(105), writer);
+                    break;
+                case (common.protocol.message_id)(106):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(106), writer);
+                    break;
+                case (common.protocol.message_id)(200):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(200), writer);
+                    break;
+                case (common.protocol.message_id)(201):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(201), writer);
+                    break;
+                case (common.protocol.message_id)(202):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(202), writer);
+                    break;
+                case (common.protocol.message_id)(203):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(203), writer);
+                    break;
+                case (common.protocol.message_id)(204):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(204), writer);
+                    break;
+                case (common.protocol.message_id)(205):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(205), writer);
+                    break;
+                case (common.protocol.message_id)(206):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(206), writer);
+                    break;
+                case (common.protocol.message_id)(207):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(207), writer);
+                    break;
+                case (common.protocol.message_id)(208):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(208), writer);
+                    break;
+                case (common.protocol.message_id)(209):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(209), writer);
+                    break;
+                case (common.protocol.message_id)(210):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(210), writer);
+                    break;
+                case (common.protocol.message_id)(211):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(211), writer);
+                    break;
+                case (common.protocol.message_id)(212):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(212), writer);
+                    break;
+                case (common.protocol.message_id)(213):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(213), writer);
+                    break;
+                case (common.protocol.message_id)(214):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(214), writer);
+                    break;
+                case (common.protocol.message_id)(215):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(215), writer);
+                    break;
+                case (common.protocol.message_id)(216):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(216), writer);
+                    break;
+                case (common.protocol.message_id)(217):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(217), writer);
+                    break;
+                case (common.protocol.message_id)(218):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(218), writer);
+                    break;
+                case (common.protocol.message_id)(219):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(219), writer);
+                    break;
+                case (common.protocol.message_id)(220):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(220), writer);
+                    break;
+                case (common.protocol.message_id)(221):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(221), writer);
+                    break;
+                case (common.protocol.message_id)(222):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(222), writer);
+                    break;
+                case (common.protocol.message_id)(260):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(260), writer);
+                    break;
+                case (common.protocol.message_id)(300):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(300), writer);
+                    break;
+                case (common.protocol.message_id)(301):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(301), writer);
+                    break;
+                case (common.protocol.message_id)(302):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(302), writer);
+                    break;
+                case (common.protocol.message_id)(350):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(350), writer);
+                    break;
+                case (common.protocol.message_id)(351):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(351), writer);
+                    break;
+                case (common.protocol.message_id)(352):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(352), writer);
+                    break;
+                case (common.protocol.message_id)(353):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(353), writer);
+                    break;
+                case (common.protocol.message_id)(354):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(354), writer);
+                    break;
+                case (common.protocol.message_id)(355):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(355), writer);
+                    break;
+                case (common.protocol.message_id)(1001):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(1001), writer);
+                    break;
+                case (common.protocol.message_id)(1002):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(1002), writer);
+                    break;
+                case (common.protocol.message_id)(1003):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(1003), writer);
+                    break;
+                case (common.protocol.message_id)(10001):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(10001), writer);
+                    break;
+                case (common.protocol.message_id)(10002):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(10002), writer);
+                    break;
+                case (common.protocol.message_id)(10003):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(10003), writer);
+                    break;
+                case (common.protocol.message_id)(10009):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(10009), writer);
+                    break;
+                default:
+                    // Any value not listed, such as an int cast into the enum, is rejected here
+                    // rather than written as a raw number.
+                    ProtoBuf.ProtoWriter.ThrowEnumException(writer, __msg_id);
+                    break;
+            }
+        }
+        // A result of 0 is omitted. When field 2 is absent, the reader leaves result untouched. A
+        // negative result still takes ten bytes, because an int32 varint is sign-extended to 64
+        // bits.
+        int __result = source.result;
+        if(__result != 0)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(__result, writer);
+        }
+        // user_id is written even when it is 0, unlike result. That costs two bytes, 0x18 0x00,
+        // for the zero case. A negative id is sign-extended to a ten-byte varint.
+        long __user_id = source.user_id;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt64(__user_id, writer);
+        string __cmd = source.cmd;
+        // A null cmd is omitted entirely, but an empty string is still written as a zero-length
+        // field: 0x22 0x00. The reader restores that as "", not null.
+        if(__cmd != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
+            ProtoBuf.ProtoWriter.WriteString(__cmd, writer);
+        }
+        // Same null rule for parameters. Field 5 with the String wire type encodes as 0x2A
+        // followed by the UTF-8 byte length.
+        string __parameters = source.parameters;
+        if(__parameters != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, writer);
+            ProtoBuf.ProtoWriter.WriteString(__parameters, writer);
+        }
+        // Unknown fields captured on read are emitted after the known ones. Fields this code does
+        // not recognise therefore survive a read-write pass.
+        ProtoBuf.ProtoWriter.AppendExtensionData(source, writer);
+    }
+
+    // Read protocol
+    private static common.protocol.c2g.req_cheat_addcmd Read(common.protocol.c2g.req_cheat_addcmd instance, ProtoBuf.ProtoReader reader) {
+        int num;
+        // ReadFieldHeader returns 0 when the message or stream ends. The loop therefore stops
+        // without a length check of its own.
+        while((num = reader.ReadFieldHeader()) > 0)
+        {
+            switch(num)
+            {
+                case 1:
+                // The instance is created on the first field. A caller-supplied instance is merged
+                // into instead of replaced, so fields absent from the stream keep their prior
+                // values. NoteObject registers the new object with the reader before any value is
+                // assigned.
+                if(instance == null)
+                    ProtoBuf.ProtoReader.NoteObject(instance=new common.protocol.c2g.req_cheat_addcmd(), reader);
+                // Read as a signed 32-bit varint. A ten-byte negative encoding decodes back to a
+                // negative number and then falls to the default case below.
+                int __msg_id_value = reader.ReadInt32();
+                // If field 1 appears more than once, each value is checked, and the last one wins.
+                switch(__msg_id_value)
+                {
+                    case (int)(0):
+                        instance.msg_id = (common.protocol.message_id)(0);
+                        break;
+                    case (int)(1):
+                        instance.msg_id = (common.protocol.message_id)(1);
+                        break;
+                    case (int)(2):
+                        instance.msg_id = (common.protocol.message_id)(2);
+                        break;
+                    case (int)(3):
+                        instance.msg_id = (common.protocol.message_id)(3);
+                        break;
+                    case (int)(4):
+                        instance.msg_id = (common.protocol.message_id)(4);
+                        break;
+                    case (int)(5):
+                        instance.msg_id = (common.protocol.message_id)(5);
+                        break;
+                    case (int)(6):
+                        instance.msg_id = (common.protocol.message_id)(6);
+                        break;
+                    case (int)(20):
+                        instance.msg_id = (common.protocol.message_id)(20);
+                        break;
+                    case (int)(60):
+                        instance.msg_id = (common.protocol.message_id)(60);
+                        break;
+                    case (int)(90):
+                        instance.msg_id = (common.protocol.message_id)(90);
+                        break;
+                    case (int)(91):
+                        instance.msg_id = (common.protocol.message_id)(91);
+                        break;
+                    case (int)(92):
+                        instance.msg_id = (common.protocol.message_id)(92);
+                        break;
+                    case (int)(93):
+                        instance.msg_id = (common.protocol.message_id)(93);
+                        break;
+                    case (int)(94):
+                        instance.msg_id = (common.protocol.message_id)(94);
+                        break;
+                    case (int)(100):
+                        instance.msg_id = (common.protocol.message_id)(100);
+                        break;
+                    case (int)(101):
+                        instance.msg_id = (common.protocol.message_id)(101);
+                        break;
+                    case (int)(102):
+                        instance.msg_id = (common.protocol.message_id)(102);
+                        break;
+                    case (int)(103):
+                        instance.msg_id = (common.protocol.message_id)(103);
+                        break;
+                    case (int)(104):
+                        instance.msg_id = (common.protocol.message_id)(104);
+                        break;
+                    case (int)(105):
+                        instance.msg_id = (common.protocol.message_id)(105);
+                        break;
+                    case (int)(106):
+                        instance.msg_id = (common.protocol.message_id)(106);
+                        break;
+                    case (int)(200):
+                        instance.msg_id = (common.protocol.message_id)(200);
+                        break;
+                    case (int)(201):
+                        instance.msg_id = (common.protocol.message_id)(201);
+                        break;
+                    case (int)(202):
+                        instance.msg_id = (common.protocol.message_id)(202);
+                        break;
+                    case (int)(203):
+                        instance.msg_id = (common.protocol.message_id)(203);
+                        break;
+                    case (int)(204):
+                        instance.msg_id = (common.protocol.message_id)(204);
+                        break;
+                    case (int)(205):
+                        instance.msg_id = (common.protocol.message_id)(205);
+                        break;
+                    case (int)(206):
+                        instance.msg_id = (common.protocol.message_id)(206);
+                        break;
+                    case (int)(207):
+                        instance.msg_id = (common.protocol.message_id)(207);
+                        break;
+                    case (int)(208):
+                        instance.msg_id = (common.protocol.message_id)(208);
+                        break;
+                    case (int)(209):
+                        instance.msg_id = (common.protocol.message_id)(209);
+                        break;
+                    case (int)(210):
+                        instance.msg_id = (common.protocol.message_id)(210);
+                        break;
+                    case (int)(211):
+                        instance.msg_id = (common.protocol.message_id)(211);
+                        break;
+                    case (int)(212):
+                        instance.msg_id = (common.protocol.message_id)(212);
+                        break;
+                    case (int)(213):
+                        instance.msg_id = (common.protocol.message_id)(213);
+                        break;
+                    case (int)(214):
+                        instance.msg_id = (common.protocol.message_id)(214);
+                        break;
+                    case (int)(215):
+                        instance.msg_id = (common.protocol.message_id)(215);
+                        break;
+                    case (int)(216):
+                        instance.msg_id = (common.protocol.message_id)(216);
+                        break;
+                    case (int)(217):
+                        instance.msg_id = (common.protocol.message_id)(217);
+                        break;
+                    case (int)(218):
+                        instance.msg_id = (common.protocol.message_id)(218);
+                        break;
+                    case (int)(219):
+                        instance.msg_id = (common.protocol.message_id)(219);
+                        break;
+                    case (int)(220):
+                        instance.msg_id = (common.protocol.message_id)(220);
+                        break;
+                    case (int)(221):
+                        instance.msg_id = (common.protocol.message_id)(221);
+                        break;
+                    case (int)(222):
+                        instance.msg_id = (common.protocol.message_id)(222);
+                        break;
+                    case (int)(260):
+                        instance.msg_id = (common.protocol.message_id)(260);
+                        break;
+                    case (int)(300):
+                        instance.msg_id = (common.protocol.message_id)(300);
+                        break;
+                    case (int)(301):
+                        instance.msg_id = (common.protocol.message_id)(301);
+                        break;
+                    case (int)(302):
+                        instance.msg_id = (common.protocol.message_id)(302);
+                        break;
+                    case (int)(350):
+                        instance.msg_id = (common.protocol.message_id)(350);
+                        break;
+                    case (int)(351):
+                        instance.msg_id = (common.protocol.message_id)(351);
+                        break;
+                    case (int)(352):
+                        instance.msg_id = (common.protocol.message_id)(352);
+                        break;
+                    case (int)(353):
+                        instance.msg_id = (common.protocol.message_id)(353);
+                        break;
+                    case (int)(354):
+                        instance.msg_id = (common.protocol.message_id)(354);
+                        break;
+                    case (int)(355):
+                        instance.msg_id = (common.protocol.message_id)(355);
+                        break;
+                    case (int)(1001):
+                        instance.msg_id = (common.protocol.message_id)(1001);
+                        break;
+                    case (int)(1002):
+                        instance.msg_id = (common.protocol.message_id)(1002);
+                        break;
+                    case (int)(1003):
+                        instance.msg_id = (common.protocol.message_id)(1003);
+                        break;
+                    case (int)(10001):
+                        instance.msg_id = (common.protocol.message_id)(10001);
+                        break;
+                    case (int)(10002):
+                        instance.msg_id = (common.protocol.message_id)(10002);
+                        break;
+                    case (int)(10003):
+                        instance.msg_id = (common.protocol.message_id)(10003);
+                        break;
+                    case (int)(10009):
+                        instance.msg_id = (common.protocol.message_id)(10009);
+                        break;
+                    default:
+                        // An unlisted code from a client throws here, so the message is rejected
+                        // before anything reaches the caller. Codes that fall in gaps between
+                        // listed ones, such as 7 or 95, fail the same way.
+                        reader.ThrowEnumException(typeof(common.protocol.message_id), __msg_id_value);
+                        break;
+                }
+                    break;
+                case 2:
+                if(instance == null)
+                    ProtoBuf.ProtoReader.NoteObject(instance=new common.protocol.c2g.req_cheat_addcmd(), reader);
+                // No range check is applied. Any int32, including negatives, is stored as sent,
+                // and a repeated field 2 keeps the last value.
+                instance.result = reader.ReadInt32();
+                    break;
+                case 3:
+                if(instance == null)
+                    ProtoBuf.ProtoReader.NoteObject(instance=new common.protocol.c2g.req_cheat_addcmd(), reader);
+                // Any int64 is accepted, including 0 and negatives. Nothing here ties it to a
+                // known user.
+                instance.user_id = reader.ReadInt64();
+                    break;
+                case 4:
+                if(instance == null)
+                    ProtoBuf.ProtoReader.NoteObject(instance=new common.protocol.c2g.req_cheat_addcmd(), reader);
+                    {   string __read = reader.ReadString();
+                        // Only a non-null read replaces cmd, so an existing value is never cleared
+                        // by this field. An empty string does replace it.
+                        if(__read != null)
+                            instance.cmd=__read;
+                    }
+                    break;
+                case 5:
+                if(instance == null)
+                    ProtoBuf.ProtoReader.NoteObject(instance=new common.protocol.c2g.req_cheat_addcmd(), reader);
+                    {   string __read = reader.ReadString();
+                        // Same rule for parameters: a non-null read, even an empty one, overwrites
+                        // the field. A repeated field 5 keeps the last string.
+                        if(__read != null)
+                            instance.parameters=__read;
+                    }
+                    break;
+                // Unrecognised field numbers are stored rather than rejected. They are replayed on
+                // the next write by AppendExtensionData.
+                default:
+                    if(instance == null)
+                        ProtoBuf.ProtoReader.NoteObject(instance=new common.protocol.c2g.req_cheat_addcmd(), reader);
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        // A message with no fields, or an empty stream, still yields a new instance instead of
+        // null. Every property then holds whatever a fresh instance holds.
+        if(instance == null)
+            ProtoBuf.ProtoReader.NoteObject(instance=new common.protocol.c2g.req_cheat_addcmd(), reader);
+        return instance;
+    }
+
+    // Write protocol
+    private static void Write(common.protocol.c2g.req_cheat_close source, ProtoBuf.ProtoWriter writer) {
+        // Exact-type check, as for the command request. Derived types are refused.
+        if(((object)source).GetType() != typeof(common.protocol.c2g.req_cheat_close))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_cheat_close), ((object)source).GetType());
+        common.protocol.message_id __msg_id = source.msg_id;
+        // Same rule as the command request, but here the skipped default is 92. Each message type
+        // has its own omitted code, so copying this block between types needs the constant
+        // changed.
+        if(__msg_id != ((common.protocol.message_id)92))
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+            switch(__msg_id)
+            {
+                case (common.protocol.message_id)(0):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(0), writer);
+                    break;
+                case (common.protocol.message_id)(1):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(1), writer);
+                    break;
+                case (common.protocol.message_id)(2):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(2), writer);
+                    break;
+                case (common.protocol.message_id)(3):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(3), writer);
+                    break;
+                case (common.protocol.message_id)(4):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(4), writer);
+                    break;
+                case (common.protocol.message_id)(5):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(5), writer);
+                    break;
+                case (common.protocol.message_id)(6):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(6), writer);
+                    break;
+                case (common.protocol.message_id)(20):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(20), writer);
+                    break;
+                case (common.protocol.message_id)(60):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(60), writer);
+                    break;
+                case (common.protocol.message_id)(90):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(90), writer);
+                    break;
+                case (common.protocol.message_id)(91):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(91), writer);
+                    break;
+                case (common.protocol.message_id)(92):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(92), writer);
+                    break;
+                case (common.protocol.message_id)(93):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(93), writer);
+                    break;
+                case (common.protocol.message_id)(94):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(94), writer);
+                    break;
+                case (common.protocol.message_id)(100):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(100), writer);
+                    break;
+                case (common.protocol.message_id)(101):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(101), writer);
+                    break;
+                case (common.protocol.message_id)(102):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(102), writer);
+                    break;
+                case (common.protocol.message_id)(103):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(103), writer);
+                    break;
+                case (common.protocol.message_id)(104):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(104), writer);
+                    break;
+                case (common.protocol.message_id)(105):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(105), writer);
+                    break;
+                case (common.protocol.message_id)(106):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(106), writer);
+                    break;
+                case (common.protocol.message_id)(200):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(200), writer);
+                    break;
+                case (common.protocol.message_id)(201):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(201), writer);
+                    break;
+                case (common.protocol.message_id)(202):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(202), writer);
+                    break;
+                case (common.protocol.message_id)(203):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(203), writer);
+                    break;
+                case (common.protocol.message_id)(204):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(204), writer);
+                    break;
+                case (common.protocol.message_id)(205):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(205), writer);
+                    break;
+                case (common.protocol.message_id)(206):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(206), writer);
+                    break;
+                case (common.protocol.message_id)(207):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(207), writer);
+                    break;
+                case (common.protocol.message_id)(208):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(208), writer);
+                    break;
+                case (common.protocol.message_id)(209):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(209), writer);
+                    break;
+                case (common.protocol.message_id)(210):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(210), writer);
+                    break;
+                case (common.protocol.message_id)(211):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(211), writer);
+                    break;
+                case (common.protocol.message_id)(212):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(212), writer);
+                    break;
+                case (common.protocol.message_id)(213):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(213), writer);
+                    break;
+                case (common.protocol.message_id)(214):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(214), writer);
+                    break;
+                case (common.protocol.message_id)(215):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(215), writer);
+                    break;
+                case (common.protocol.message_id)(216):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(216), writer);
+                    break;
+                case (common.protocol.message_id)(217):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(217), writer);
+                    break;
+                case (common.protocol.message_id)(218):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(218), writer);
+                    break;
+                case (common.protocol.message_id)(219):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(219), writer);
+                    break;
+                case (common.protocol.message_id)(220):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(220), writer);
+                    break;
+                case (common.protocol.message_id)(221):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(221), writer);
+                    break;
+                case (common.protocol.message_id)(222):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(222), writer);
+                    break;
+                case (common.protocol.message_id)(260):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(260), writer);
+                    break;
+                case (common.protocol.message_id)(300):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(300), writer);
+                    break;
+                case (common.protocol.message_id)(301):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(301), writer);
+                    break;
+                case (common.protocol.message_id)(302):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(302), writer);
+                    break;
+                case (common.protocol.message_id)(350):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(350), writer);
+                    break;
+                case (common.protocol.message_id)(351):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(351), writer);
+                    break;
+                case (common.protocol.message_id)(352):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(352), writer);
+                    break;
+                case (common.protocol.message_id)(353):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(353), writer);
+                    break;
+                case (common.protocol.message_id)(354):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(354), writer);
+                    break;
+                case (common.protocol.message_id)(355):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(355), writer);
+                    break;
+                case (common.protocol.message_id)(1001):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(1001), writer);
+                    break;
+                case (common.protocol.message_id)(1002):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(1002), writer);
+                    break;
+                case (common.protocol.message_id)(1003):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(1003), writer);
+                    break;
+                case (common.protocol.message_id)(10001):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(10001), writer);
+                    break;
+                case (common.protocol.message_id)(10002):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(10002), writer);
+                    break;
+                case (common.protocol.message_id)(10003):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(10003), writer);
+                    break;
+                case (common.protocol.message_id)(10009):
+                    ProtoBuf.ProtoWriter.WriteInt32((int)(10009), writer);
+                    break;
+                default:
+                    ProtoBuf.ProtoWriter.ThrowEnumException(writer, __msg_id);
+                    break;
+            }
+        }
+        // Same zero-omission rule for result as in the command request.
+        int __result = source.result;
+        if(__result != 0)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(__result, writer);
+        }
+        // user_id is unconditional here too, so even a zero id always costs two bytes.
+        long __user_id = source.user_id;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt64(__user_id, writer);
+        // The close request carries only fields 1 to 3 plus extension data. Field numbers 4 and 5
+        // from the command request have no meaning here.
+        ProtoBuf.ProtoWriter.AppendExtensionData(source, writer);
+    }
+}

@@ -1,0 +1,734 @@
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+using common;
+using common.protocol;
+using common.protocol.logic;
+
+public sealed partial class protocol_serializer : TypeModel
+{
+    /// <summary>
+    /// Encodes an internal_session_closed notice. Field 1 holds the message kind and field 2 holds
+    /// the reason. Any unknown fields kept from an earlier read are appended after them.
+    /// </summary>
+    private static void Write(common.protocol.local.@internal_session_closed obj, ProtoWriter dest)
+    {
+        // An exact type match is required. A subclass would carry members this encoder never
+        // writes, so it is rejected rather than silently cut down.
+        if (obj.GetType() != typeof (common.protocol.local.@internal_session_closed)) TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.local.@internal_session_closed), obj.GetType());
+        common.protocol.@message_id tmp1 = obj.@msg_id;
+        // The kind is left out when it equals this message's own kind,
+        // MID_internal_session_closed. On read, an absent field 1 leaves msg_id untouched on the
+        // target object. A round trip therefore gives back this kind only if the object being
+        // filled already holds it.
+        if (tmp1 != common.protocol.@message_id.@MID_internal_session_closed)
+        {
+            // Field 1 as a varint gives the tag byte 0x08, which is (1 << 3) | 0. The value is
+            // always one of the codes below, never the enum's own underlying number.
+            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            // Each kind maps to a fixed wire code. This table must match the one in Read entry for
+            // entry, or values will change meaning in transit. The codes have gaps, for example 6
+            // to 20 and 355 to 1001, so a new kind needs its own explicit case on both sides.
+            switch (tmp1) 
+            {
+                case common.protocol.@message_id.@MID_ping:
+                    ProtoWriter.WriteInt32((int) 0, dest);
+                    break;
+                case common.protocol.@message_id.@MID_pong:
+                    ProtoWriter.WriteInt32((int) 1, dest);
+                    break;
+                case common.protocol.@message_id.@MID_error_code:
+                    ProtoWriter.WriteInt32((int) 2, dest);
+                    break;
+                case common.protocol.@message_id.@MID_reconnect:
+                    ProtoWriter.WriteInt32((int) 3, dest);
+                    break;
+                case common.protocol.@message_id.@MID_echo:
+                    ProtoWriter.WriteInt32((int) 4, dest);
+                    break;
+                case common.protocol.@message_id.@MID_new_session:
+                    ProtoWriter.WriteInt32((int) 5, dest);
+                    break;
+                case common.protocol.@message_id.@MID_session_closed:
+                    ProtoWriter.WriteInt32((int) 6, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_find_battle:
+                    // Codes up to 127 fit in one varint byte. From 128 onward they take two bytes:
+                    // 354 encodes as 0xE2 0x02 and 10009 as 0x99 0x4E.
+                    ProtoWriter.WriteInt32((int) 20, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_qurey_atk_ready:
+                    ProtoWriter.WriteInt32((int) 60, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_atk_ready:
+                    ProtoWriter.WriteInt32((int) 90, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_atk_info:
+                    ProtoWriter.WriteInt32((int) 91, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_use_skill:
+                    ProtoWriter.WriteInt32((int) 92, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_condition_update:
+                    ProtoWriter.WriteInt32((int) 93, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_pass_turn:
+                    ProtoWriter.WriteInt32((int) 94, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_finish_match:
+                    ProtoWriter.WriteInt32((int) 100, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_match_result:
+                    ProtoWriter.WriteInt32((int) 101, dest);
+                    break;
+                case common.protocol.@message_id.@MID_qry_match_detail:
+                    ProtoWriter.WriteInt32((int) 102, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_current_matches_info:
+                    ProtoWriter.WriteInt32((int) 103, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_find_match:
+                    ProtoWriter.WriteInt32((int) 104, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_cancel_match:
+                    ProtoWriter.WriteInt32((int) 105, dest);
+                    break;
+                case common.protocol.@message_id.@MID_modify_team:
+                    ProtoWriter.WriteInt32((int) 106, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_score_update:
+                    ProtoWriter.WriteInt32((int) 200, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_change_position:
+                    ProtoWriter.WriteInt32((int) 201, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_position_changed:
+                    ProtoWriter.WriteInt32((int) 202, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_pass:
+                    ProtoWriter.WriteInt32((int) 203, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_start:
+                    ProtoWriter.WriteInt32((int) 204, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_repeat_attack:
+                    ProtoWriter.WriteInt32((int) 205, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_sync_think_time:
+                    ProtoWriter.WriteInt32((int) 206, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_sync_think_time:
+                    ProtoWriter.WriteInt32((int) 207, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_sync_game_mode:
+                    ProtoWriter.WriteInt32((int) 208, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_one_player_retire:
+                    ProtoWriter.WriteInt32((int) 209, dest);
+                    break;
+                case common.protocol.@message_id.@MID_retire_curr_match:
+                    ProtoWriter.WriteInt32((int) 210, dest);
+                    break;
+                case common.protocol.@message_id.@MID_qry_score_detail:
+                    ProtoWriter.WriteInt32((int) 211, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_score_detail:
+                    ProtoWriter.WriteInt32((int) 212, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ack_comment:
+                    ProtoWriter.WriteInt32((int) 213, dest);
+                    break;
+                case common.protocol.@message_id.@MID_add_nearby_team_friend:
+                    ProtoWriter.WriteInt32((int) 214, dest);
+                    break;
+                case common.protocol.@message_id.@MID_qurey_recommended_hero:
+                    ProtoWriter.WriteInt32((int) 215, dest);
+                    break;
+                case common.protocol.@message_id.@MID_qurey_winning_stat:
+                    ProtoWriter.WriteInt32((int) 216, dest);
+                    break;
+                case common.protocol.@message_id.@MID_qurey_most_played_hero:
+                    ProtoWriter.WriteInt32((int) 217, dest);
+                    break;
+                case common.protocol.@message_id.@MID_modify_captain_hero:
+                    ProtoWriter.WriteInt32((int) 218, dest);
+                    break;
+                case common.protocol.@message_id.@MID_gm_command:
+                    ProtoWriter.WriteInt32((int) 219, dest);
+                    break;
+                case common.protocol.@message_id.@MID_gm_reload_config:
+                    ProtoWriter.WriteInt32((int) 220, dest);
+                    break;
+                case common.protocol.@message_id.@MID_gm_give_assets:
+                    ProtoWriter.WriteInt32((int) 221, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_propose_draw:
+                    ProtoWriter.WriteInt32((int) 222, dest);
+                    break;
+                case common.protocol.@message_id.@MID_gm_dump_info:
+                    ProtoWriter.WriteInt32((int) 260, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_query_team_score_ranking:
+                    ProtoWriter.WriteInt32((int) 300, dest);
+                    break;
+                case common.protocol.@message_id.@MID_query_team_score_ranking_list:
+                    ProtoWriter.WriteInt32((int) 301, dest);
+                    break;
+                case common.protocol.@message_id.@MID_rep_query_team_score_ranking_list:
+                    ProtoWriter.WriteInt32((int) 302, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_match_found:
+                    ProtoWriter.WriteInt32((int) 350, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_remain_match_ready_time:
+                    ProtoWriter.WriteInt32((int) 351, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_match_ready_complete:
+                    ProtoWriter.WriteInt32((int) 352, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_match_status:
+                    ProtoWriter.WriteInt32((int) 353, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_cancel_match:
+                    ProtoWriter.WriteInt32((int) 354, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_psuh_recover:
+                    ProtoWriter.WriteInt32((int) 355, dest);
+                    break;
+                case common.protocol.@message_id.@MID_client_js_callback:
+                    ProtoWriter.WriteInt32((int) 1001, dest);
+                    break;
+                case common.protocol.@message_id.@MID_internal_session_closed:
+                    ProtoWriter.WriteInt32((int) 1002, dest);
+                    break;
+                case common.protocol.@message_id.@MID_internal_gm_command:
+                    ProtoWriter.WriteInt32((int) 1003, dest);
+                    break;
+                case common.protocol.@message_id.@MID_update_team:
+                    ProtoWriter.WriteInt32((int) 10001, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_set_match_status:
+                    ProtoWriter.WriteInt32((int) 10002, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_update_team_score_ranking:
+                    ProtoWriter.WriteInt32((int) 10003, dest);
+                    break;
+                case common.protocol.@message_id.@MID_test_serialize:
+                    ProtoWriter.WriteInt32((int) 10009, dest);
+                    break;
+                // Any kind with no case here, including an out-of-range value cast into the enum,
+                // stops the write with an exception. No guessed code is emitted.
+                default:
+                    ProtoWriter.ThrowEnumException(dest, tmp1);
+                    break;
+            }
+        }
+        // The reason is written every time, even when it is zero. This differs from result in
+        // ntf_cancel_match, which is left out at zero.
+        int val2 = obj.@reason;
+        // Field 2 as a varint gives the tag byte 0x10. A negative reason written through
+        // WriteInt32 takes the full ten-byte varint form.
+        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteInt32(val2, dest);
+        // Unknown fields are written last, after the known ones. This is how fields this build
+        // does not understand survive a read followed by a write.
+        ProtoWriter.AppendExtensionData(obj, dest);
+    }
+    /// <summary>
+    /// Decodes an internal_session_closed notice. When obj is non-null, the decoded fields are
+    /// merged into that existing instance. When it is null, an instance is created once the first
+    /// field arrives, or at the end if the input is empty.
+    /// </summary>
+    private static common.protocol.local.@internal_session_closed Read(common.protocol.local.@internal_session_closed obj, ProtoReader source) 
+    {
+        // This only collects the mapped kind before it is stored. Its default value is never
+        // assigned unless field 1 is present.
+        common.protocol.@message_id val1 = default(common.protocol.@message_id);
+        int num;
+        // ReadFieldHeader returns 0 at the end of the message or group, which ends the loop.
+        // Fields may arrive in any order, and a repeated field number overwrites the earlier
+        // value, so the last one wins.
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            switch (num) 
+            {
+                case 1:
+                {
+                    // Creation is delayed until a field is actually seen. NoteObject registers the
+                    // new instance with the reader so that object tracking sees it before its
+                    // fields are filled.
+                    if (obj == null) ProtoReader.NoteObject(obj = new common.protocol.local.@internal_session_closed(), source);
+                    // The raw wire code is not the enum's value. It is translated through the
+                    // table below, which mirrors the one in Write.
+                    int raw = source.ReadInt32();
+                    switch (raw) 
+                    {
+                        case 0:
+                            val1 = common.protocol.@message_id.@MID_ping;
+                            break;
+                        case 1:
+                            val1 = common.protocol.@message_id.@MID_pong;
+                            break;
+                        case 2:
+                            val1 = common.protocol.@message_id.@MID_error_code;
+                            break;
+                        case 3:
+                            val1 = common.protocol.@message_id.@MID_reconnect;
+                            break;
+                        case 4:
+                            val1 = common.protocol.@message_id.@MID_echo;
+                            break;
+                        case 5:
+                            val1 = common.protocol.@message_id.@MID_new_session;
+                            break;
+                        case 6:
+                            val1 = common.protocol.@message_id.@MID_session_closed;
+                            break;
+                        case 20:
+                            val1 = common.protocol.@message_id.@MID_ntf_find_battle;
+                            break;
+                        case 60:
+                            val1 = common.protocol.@message_id.@MID_atk_qurey_atk_ready;
+                            break;
+                        case 90:
+                            val1 = common.protocol.@message_id.@MID_ntf_atk_ready;
+                            break;
+                        case 91:
+                            val1 = common.protocol.@message_id.@MID_ntf_atk_info;
+                            break;
+                        case 92:
+                            val1 = common.protocol.@message_id.@MID_ntf_use_skill;
+                            break;
+                        case 93:
+                            val1 = common.protocol.@message_id.@MID_ntf_condition_update;
+                            break;
+                        case 94:
+                            val1 = common.protocol.@message_id.@MID_ntf_pass_turn;
+                            break;
+                        case 100:
+                            val1 = common.protocol.@message_id.@MID_ntf_finish_match;
+                            break;
+                        case 101:
+                            val1 = common.protocol.@message_id.@MID_ntf_match_result;
+                            break;
+                        case 102:
+                            val1 = common.protocol.@message_id.@MID_qry_match_detail;
+                            break;
+                        case 103:
+                            val1 = common.protocol.@message_id.@MID_ntf_current_matches_info;
+                            break;
+                        case 104:
+                            val1 = common.protocol.@message_id.@MID_req_find_match;
+                            break;
+                        case 105:
+                            val1 = common.protocol.@message_id.@MID_req_cancel_match;
+                            break;
+                        case 106:
+                            val1 = common.protocol.@message_id.@MID_modify_team;
+                            break;
+                        case 200:
+                            val1 = common.protocol.@message_id.@MID_ntf_score_update;
+                            break;
+                        case 201:
+                            val1 = common.protocol.@message_id.@MID_atk_change_position;
+                            break;
+                        case 202:
+                            val1 = common.protocol.@message_id.@MID_ntf_position_changed;
+                            break;
+                        case 203:
+                            val1 = common.protocol.@message_id.@MID_atk_pass;
+                            break;
+                        case 204:
+                            val1 = common.protocol.@message_id.@MID_atk_start;
+                            break;
+                        case 205:
+                            val1 = common.protocol.@message_id.@MID_atk_repeat_attack;
+                            break;
+                        case 206:
+                            val1 = common.protocol.@message_id.@MID_atk_sync_think_time;
+                            break;
+                        case 207:
+                            val1 = common.protocol.@message_id.@MID_ntf_sync_think_time;
+                            break;
+                        case 208:
+                            val1 = common.protocol.@message_id.@MID_ntf_sync_game_mode;
+                            break;
+                        case 209:
+                            val1 = common.protocol.@message_id.@MID_ntf_one_player_retire;
+                            break;
+                        case 210:
+                            val1 = common.protocol.@message_id.@MID_retire_curr_match;
+                            break;
+                        case 211:
+                            val1 = common.protocol.@message_id.@MID_qry_score_detail;
+                            break;
+                        case 212:
+                            val1 = common.protocol.@message_id.@MID_ntf_score_detail;
+                            break;
+                        case 213:
+                            val1 = common.protocol.@message_id.@MID_ack_comment;
+                            break;
+                        case 214:
+                            val1 = common.protocol.@message_id.@MID_add_nearby_team_friend;
+                            break;
+                        case 215:
+                            val1 = common.protocol.@message_id.@MID_qurey_recommended_hero;
+                            break;
+                        case 216:
+                            val1 = common.protocol.@message_id.@MID_qurey_winning_stat;
+                            break;
+                        case 217:
+                            val1 = common.protocol.@message_id.@MID_qurey_most_played_hero;
+                            break;
+                        case 218:
+                            val1 = common.protocol.@message_id.@MID_modify_captain_hero;
+                            break;
+                        case 219:
+                            val1 = common.protocol.@message_id.@MID_gm_command;
+                            break;
+                        case 220:
+                            val1 = common.protocol.@message_id.@MID_gm_reload_config;
+                            break;
+                        case 221:
+                            val1 = common.protocol.@message_id.@MID_gm_give_assets;
+                            break;
+                        case 222:
+                            val1 = common.protocol.@message_id.@MID_req_propose_draw;
+                            break;
+                        case 260:
+                            val1 = common.protocol.@message_id.@MID_gm_dump_info;
+                            break;
+                        case 300:
+                            val1 = common.protocol.@message_id.@MID_req_query_team_score_ranking;
+                            break;
+                        case 301:
+                            val1 = common.protocol.@message_id.@MID_query_team_score_ranking_list;
+                            break;
+                        case 302:
+                            val1 = common.protocol.@message_id.@MID_rep_query_team_score_ranking_list;
+                            break;
+                        case 350:
+                            val1 = common.protocol.@message_id.@MID_notify_match_found;
+                            break;
+                        case 351:
+                            val1 = common.protocol.@message_id.@MID_notify_remain_match_ready_time;
+                            break;
+                        case 352:
+                            val1 = common.protocol.@message_id.@MID_notify_match_ready_complete;
+                            break;
+                        case 353:
+                            val1 = common.protocol.@message_id.@MID_notify_match_status;
+                            break;
+                        case 354:
+                            val1 = common.protocol.@message_id.@MID_notify_cancel_match;
+                            break;
+                        case 355:
+                            val1 = common.protocol.@message_id.@MID_notify_psuh_recover;
+                            break;
+                        case 1001:
+                            val1 = common.protocol.@message_id.@MID_client_js_callback;
+                            break;
+                        case 1002:
+                            val1 = common.protocol.@message_id.@MID_internal_session_closed;
+                            break;
+                        case 1003:
+                            val1 = common.protocol.@message_id.@MID_internal_gm_command;
+                            break;
+                        case 10001:
+                            val1 = common.protocol.@message_id.@MID_update_team;
+                            break;
+                        case 10002:
+                            val1 = common.protocol.@message_id.@MID_req_set_match_status;
+                            break;
+                        case 10003:
+                            val1 = common.protocol.@message_id.@MID_req_update_team_score_ranking;
+                            break;
+                        case 10009:
+                            val1 = common.protocol.@message_id.@MID_test_serialize;
+                            break;
+                        // A code with no mapping, such as 7 or 50, makes the read fail with an
+                        // exception. It is not kept as an unknown value.
+                        default:
+                            source.ThrowEnumException(typeof (common.protocol.@message_id), raw);
+                            break;
+                    }
+                    // Assigned only after a successful mapping, so a failed code never leaves a
+                    // partial value on the object.
+                    obj.@msg_id = val1;
+                    break;
+                }
+                case 2:
+                {
+                    if (obj == null) ProtoReader.NoteObject(obj = new common.protocol.local.@internal_session_closed(), source);
+                    // The reason is taken as-is. Any int, including zero and negative values, is
+                    // accepted.
+                    obj.@reason = source.ReadInt32();
+                    break;
+                }
+                // Unknown field numbers are not dropped. They are stored on the object as
+                // extension data, and Write appends them again.
+                default:
+                {
+                    if (obj == null) ProtoReader.NoteObject(obj = new common.protocol.local.@internal_session_closed(), source);
+                    source.AppendExtensionData(obj);
+                    break;
+                }
+            }
+        }
+        // An empty input still returns a fresh instance, never null. In that case every field has
+        // its constructor value.
+        if (obj == null) ProtoReader.NoteObject(obj = new common.protocol.local.@internal_session_closed(), source);
+        return obj;
+    }
+    /// <summary>
+    /// m2c has no fields of its own here. Only the unknown fields kept on the instance are written
+    /// back, so a new m2c encodes to zero bytes.
+    /// </summary>
+    private static void Write(common.protocol.@m2c obj, ProtoWriter dest)
+    {
+        // An exact type match is required, as for the other messages. A subtype such as
+        // ntf_cancel_match must go through its own encoder.
+        if (obj.GetType() != typeof (common.protocol.@m2c)) TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.@m2c), obj.GetType());
+        ProtoWriter.AppendExtensionData(obj, dest);
+    }
+    /// <summary>
+    /// Every field read into m2c counts as unknown and is kept as extension data. This lets its
+    /// bytes pass through unchanged.
+    /// </summary>
+    private static common.protocol.@m2c Read(common.protocol.@m2c obj, ProtoReader source) 
+    {
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            // The instance is created on the first field so that extension data has somewhere to
+            // be stored.
+            if (obj == null) ProtoReader.NoteObject(obj = new common.protocol.@m2c(), source);
+            source.AppendExtensionData(obj);
+        }
+        // Empty input produces an empty m2c instead of null.
+        if (obj == null) ProtoReader.NoteObject(obj = new common.protocol.@m2c(), source);
+        return obj;
+    }
+    /// <summary>
+    /// Encodes the cancelled-match notice. Field 1 holds the message kind, left out at its own
+    /// default, and field 2 holds the result, left out at zero.
+    /// </summary>
+    private static void Write(common.protocol.@m2c.@ntf_cancel_match obj, ProtoWriter dest)
+    {
+        if (obj.GetType() != typeof (common.protocol.@m2c.@ntf_cancel_match)) TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.@m2c.@ntf_cancel_match), obj.GetType());
+        common.protocol.@message_id tmp1 = obj.@msg_id;
+        // The kind is left out when it equals MID_notify_cancel_match, which is this message's own
+        // kind. A reader that does not see field 1 keeps whatever kind its target object already
+        // holds.
+        if (tmp1 != common.protocol.@message_id.@MID_notify_cancel_match)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            // This table must stay identical to the one used when reading this message's kind.
+            // Here MID_notify_cancel_match is written as 354 only when it is not the default case,
+            // so this entry is reached only if the skip condition above changes.
+            switch (tmp1) 
+            {
+                case common.protocol.@message_id.@MID_ping:
+                    ProtoWriter.WriteInt32((int) 0, dest);
+                    break;
+                case common.protocol.@message_id.@MID_pong:
+                    ProtoWriter.WriteInt32((int) 1, dest);
+                    break;
+                case common.protocol.@message_id.@MID_error_code:
+                    ProtoWriter.WriteInt32((int) 2, dest);
+                    break;
+                case common.protocol.@message_id.@MID_reconnect:
+                    ProtoWriter.WriteInt32((int) 3, dest);
+                    break;
+                case common.protocol.@message_id.@MID_echo:
+                    ProtoWriter.WriteInt32((int) 4, dest);
+                    break;
+                case common.protocol.@message_id.@MID_new_session:
+                    ProtoWriter.WriteInt32((int) 5, dest);
+                    break;
+                case common.protocol.@message_id.@MID_session_closed:
+                    ProtoWriter.WriteInt32((int) 6, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_find_battle:
+                    ProtoWriter.WriteInt32((int) 20, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_qurey_atk_ready:
+                    ProtoWriter.WriteInt32((int) 60, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_atk_ready:
+                    ProtoWriter.WriteInt32((int) 90, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_atk_info:
+                    ProtoWriter.WriteInt32((int) 91, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_use_skill:
+                    ProtoWriter.WriteInt32((int) 92, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_condition_update:
+                    ProtoWriter.WriteInt32((int) 93, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_pass_turn:
+                    ProtoWriter.WriteInt32((int) 94, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_finish_match:
+                    ProtoWriter.WriteInt32((int) 100, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_match_result:
+                    ProtoWriter.WriteInt32((int) 101, dest);
+                    break;
+                case common.protocol.@message_id.@MID_qry_match_detail:
+                    ProtoWriter.WriteInt32((int) 102, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_current_matches_info:
+                    ProtoWriter.WriteInt32((int) 103, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_find_match:
+                    ProtoWriter.WriteInt32((int) 104, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_cancel_match:
+                    ProtoWriter.WriteInt32((int) 105, dest);
+                    break;
+                case common.protocol.@message_id.@MID_modify_team:
+                    ProtoWriter.WriteInt32((int) 106, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_score_update:
+                    ProtoWriter.WriteInt32((int) 200, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_change_position:
+                    ProtoWriter.WriteInt32((int) 201, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_position_changed:
+                    ProtoWriter.WriteInt32((int) 202, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_pass:
+                    ProtoWriter.WriteInt32((int) 203, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_start:
+                    ProtoWriter.WriteInt32((int) 204, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_repeat_attack:
+                    ProtoWriter.WriteInt32((int) 205, dest);
+                    break;
+                case common.protocol.@message_id.@MID_atk_sync_think_time:
+                    ProtoWriter.WriteInt32((int) 206, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_sync_think_time:
+                    ProtoWriter.WriteInt32((int) 207, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_sync_game_mode:
+                    ProtoWriter.WriteInt32((int) 208, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_one_player_retire:
+                    ProtoWriter.WriteInt32((int) 209, dest);
+                    break;
+                case common.protocol.@message_id.@MID_retire_curr_match:
+                    ProtoWriter.WriteInt32((int) 210, dest);
+                    break;
+                case common.protocol.@message_id.@MID_qry_score_detail:
+                    ProtoWriter.WriteInt32((int) 211, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ntf_score_detail:
+                    ProtoWriter.WriteInt32((int) 212, dest);
+                    break;
+                case common.protocol.@message_id.@MID_ack_comment:
+                    ProtoWriter.WriteInt32((int) 213, dest);
+                    break;
+                case common.protocol.@message_id.@MID_add_nearby_team_friend:
+                    ProtoWriter.WriteInt32((int) 214, dest);
+                    break;
+                case common.protocol.@message_id.@MID_qurey_recommended_hero:
+                    ProtoWriter.WriteInt32((int) 215, dest);
+                    break;
+                case common.protocol.@message_id.@MID_qurey_winning_stat:
+                    ProtoWriter.WriteInt32((int) 216, dest);
+                    break;
+                case common.protocol.@message_id.@MID_qurey_most_played_hero:
+                    ProtoWriter.WriteInt32((int) 217, dest);
+                    break;
+                case common.protocol.@message_id.@MID_modify_captain_hero:
+                    ProtoWriter.WriteInt32((int) 218, dest);
+                    break;
+                case common.protocol.@message_id.@MID_gm_command:
+                    ProtoWriter.WriteInt32((int) 219, dest);
+                    break;
+                case common.protocol.@message_id.@MID_gm_reload_config:
+                    ProtoWriter.WriteInt32((int) 220, dest);
+                    break;
+                case common.protocol.@message_id.@MID_gm_give_assets:
+                    ProtoWriter.WriteInt32((int) 221, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_propose_draw:
+                    ProtoWriter.WriteInt32((int) 222, dest);
+                    break;
+                case common.protocol.@message_id.@MID_gm_dump_info:
+                    ProtoWriter.WriteInt32((int) 260, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_query_team_score_ranking:
+                    ProtoWriter.WriteInt32((int) 300, dest);
+                    break;
+                case common.protocol.@message_id.@MID_query_team_score_ranking_list:
+                    ProtoWriter.WriteInt32((int) 301, dest);
+                    break;
+                case common.protocol.@message_id.@MID_rep_query_team_score_ranking_list:
+                    ProtoWriter.WriteInt32((int) 302, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_match_found:
+                    ProtoWriter.WriteInt32((int) 350, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_remain_match_ready_time:
+                    ProtoWriter.WriteInt32((int) 351, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_match_ready_complete:
+                    ProtoWriter.WriteInt32((int) 352, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_match_status:
+                    ProtoWriter.WriteInt32((int) 353, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_cancel_match:
+                    ProtoWriter.WriteInt32((int) 354, dest);
+                    break;
+                case common.protocol.@message_id.@MID_notify_psuh_recover:
+                    ProtoWriter.WriteInt32((int) 355, dest);
+                    break;
+                case common.protocol.@message_id.@MID_client_js_callback:
+                    ProtoWriter.WriteInt32((int) 1001, dest);
+                    break;
+                case common.protocol.@message_id.@MID_internal_session_closed:
+                    ProtoWriter.WriteInt32((int) 1002, dest);
+                    break;
+                case common.protocol.@message_id.@MID_internal_gm_command:
+                    ProtoWriter.WriteInt32((int) 1003, dest);
+                    break;
+                case common.protocol.@message_id.@MID_update_team:
+                    ProtoWriter.WriteInt32((int) 10001, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_set_match_status:
+                    ProtoWriter.WriteInt32((int) 10002, dest);
+                    break;
+                case common.protocol.@message_id.@MID_req_update_team_score_ranking:
+                    ProtoWriter.WriteInt32((int) 10003, dest);
+                    break;
+                case common.protocol.@message_id.@MID_test_serialize:
+                    ProtoWriter.WriteInt32((int) 10009, dest);
+                    break;
+                // Kinds with no mapping throw instead of writing an invented code.
+                default:
+                    ProtoWriter.ThrowEnumException(dest, tmp1);
+                    break;
+            }
+        }
+        int val2 = obj.@result;
+        // A zero result is not written, since a reader that sees no field 2 leaves the int at its
+        // current value. This saves two bytes, for example for a result of 0.
+        if (val2 != ((int) 0)) 
+        {
+            // Field 2 as a varint gives the tag byte 0x10. A result of 5 then encodes as 0x10
+            // 0x05.
+            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteInt32(val2, dest);
+        }
+        // Unknown fields kept from an earlier read go last, after the known fields.
+        ProtoWriter.AppendExtensionData(obj, dest);
+    }
+
+}
