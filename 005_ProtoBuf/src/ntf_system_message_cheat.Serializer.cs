@@ -299,201 +299,201 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_system_message_error), obj.GetType());
 		}
 		common.protocol.message_id msg_id = obj.msg_id;
-		// ID_KDHGAME_MAX is treated as the default for msg_id and is not written; a reader then
+		// g2c_ntf_system_message_error is treated as the default for msg_id and is not written; a reader then
 		// sees field 1 as absent and keeps whatever default its own type uses.
-		if (msg_id != common.protocol.message_id.ID_KDHGAME_MAX)
+		if (msg_id != common.protocol.message_id.g2c_ntf_system_message_error)
 		{
 			// The header goes out before the value switch, so an unknown enum value throws after
 			// the header has already been written to the stream.
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-			// Each enum member maps to a fixed wire number, for example ID_S2C_ROOM_DATA to 100
-			// and ID_C2S_PING_REQ to 1001; these numbers must match the values accepted by both
+			// Each enum member maps to a fixed wire number, for example g2c_ntf_start_authentication to 100
+			// and local_internal_connected to 1001; these numbers must match the values accepted by both
 			// Read methods.
 			switch (msg_id)
 			{
-			case common.protocol.message_id.ID_C2G_GATE_LOGIN:
+			case common.protocol.message_id.none:
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
-			case common.protocol.message_id.ID_G2C_SYSTEM_ERROR:
+			case common.protocol.message_id.c2g_req_authentication:
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
-			case common.protocol.message_id.ID_C2G_HEARTBEAT_REQ:
+			case common.protocol.message_id.c2g_req_join_stage:
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
-			case common.protocol.message_id.ID_C2G_GATE_RECONNECT:
+			case common.protocol.message_id.c2g_req_enter_room:
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_SYSTEM_FORWARD:
+			case common.protocol.message_id.c2g_rep_player_action:
 				ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 				break;
-			case common.protocol.message_id.ID_G2C_ROOM_LIFTED:
+			case common.protocol.message_id.c2g_req_auto_play:
 				ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 				break;
-			case common.protocol.message_id.ID_G2C_ROOM_LIFTED_PUSH:
+			case common.protocol.message_id.c2g_req_emoticon:
 				ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 				break;
-			case common.protocol.message_id.ID_G2C_AC_DECIDE_RSP:
+			case common.protocol.message_id.c2g_req_exit_game:
 				ProtoBuf.ProtoWriter.WriteInt32(20, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_PK_ROOM_MULTI_SETTLEMENT_OVER:
+			case common.protocol.message_id.c2g_req_ping:
 				ProtoBuf.ProtoWriter.WriteInt32(60, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_PK_COMMON_OFFLINE:
+			case common.protocol.message_id.c2g_req_cheat_open:
 				ProtoBuf.ProtoWriter.WriteInt32(90, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_PK_COMMON_RESULT:
+			case common.protocol.message_id.c2g_req_cheat_addcmd:
 				ProtoBuf.ProtoWriter.WriteInt32(91, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_PK_COMMON_CHANGE_SIT_REQ:
+			case common.protocol.message_id.c2g_req_cheat_close:
 				ProtoBuf.ProtoWriter.WriteInt32(92, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_PK_COMMON_CHANGE_SIT_CONFIRM:
+			case common.protocol.message_id.c2g_req_reenter_stage:
 				ProtoBuf.ProtoWriter.WriteInt32(93, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_PK_COMMON_START:
+			case common.protocol.message_id.c2g_req_validate_stage:
 				ProtoBuf.ProtoWriter.WriteInt32(94, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_ROOM_DATA:
+			case common.protocol.message_id.g2c_ntf_start_authentication:
 				ProtoBuf.ProtoWriter.WriteInt32(100, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_ROOM_PLAYER_ENTER:
+			case common.protocol.message_id.g2c_rep_authentication:
 				ProtoBuf.ProtoWriter.WriteInt32(101, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_ROOM_PLAYER_DATA:
+			case common.protocol.message_id.g2c_rep_validate_stage:
 				ProtoBuf.ProtoWriter.WriteInt32(102, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_ROOM_PLAYER_LEFT:
+			case common.protocol.message_id.g2c_ntf_join_stage:
 				ProtoBuf.ProtoWriter.WriteInt32(103, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_REMOVE_FROM_ROOM:
+			case common.protocol.message_id.g2c_rep_join_stage:
 				ProtoBuf.ProtoWriter.WriteInt32(104, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_ROOM_OWNER_TRANS:
+			case common.protocol.message_id.g2c_ntf_start_game_reenter:
 				ProtoBuf.ProtoWriter.WriteInt32(105, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_WAIT_START:
+			case common.protocol.message_id.g2c_rep_reenter_stage:
 				ProtoBuf.ProtoWriter.WriteInt32(106, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_PLAYER_TURN:
+			case common.protocol.message_id.g2c_rep_enter_room:
 				ProtoBuf.ProtoWriter.WriteInt32(200, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_PLAYER_TURN_RSP:
+			case common.protocol.message_id.g2c_ntf_enter_room:
 				ProtoBuf.ProtoWriter.WriteInt32(201, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_PLAYER_PLAY:
+			case common.protocol.message_id.g2c_ntf_cheat_list:
 				ProtoBuf.ProtoWriter.WriteInt32(202, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_OPERATE:
+			case common.protocol.message_id.g2c_ntf_loading_wait:
 				ProtoBuf.ProtoWriter.WriteInt32(203, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_TUOGUAN:
+			case common.protocol.message_id.g2c_ntf_ready_game:
 				ProtoBuf.ProtoWriter.WriteInt32(204, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_HUANSANZHANG:
+			case common.protocol.message_id.g2c_ntf_show_all_player:
 				ProtoBuf.ProtoWriter.WriteInt32(205, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_HUANSANZHANG:
+			case common.protocol.message_id.g2c_ntf_select_player_turn_order:
 				ProtoBuf.ProtoWriter.WriteInt32(206, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_DINGQUE:
+			case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
 				ProtoBuf.ProtoWriter.WriteInt32(207, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_DINGQUE:
+			case common.protocol.message_id.g2c_ntf_start_game:
 				ProtoBuf.ProtoWriter.WriteInt32(208, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_SELFACTION:
+			case common.protocol.message_id.g2c_ntf_user_bankruptcy:
 				ProtoBuf.ProtoWriter.WriteInt32(209, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_PASS:
+			case common.protocol.message_id.g2c_req_player_action:
 				ProtoBuf.ProtoWriter.WriteInt32(210, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_NTF_OPERATE:
+			case common.protocol.message_id.g2c_rep_player_action_result:
 				ProtoBuf.ProtoWriter.WriteInt32(211, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_INIT_HAND:
+			case common.protocol.message_id.g2c_ntf_player_action:
 				ProtoBuf.ProtoWriter.WriteInt32(212, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_INIT_INCOME:
+			case common.protocol.message_id.g2c_ntf_player_action_result:
 				ProtoBuf.ProtoWriter.WriteInt32(213, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_INCOME_CARD:
+			case common.protocol.message_id.g2c_ntf_auto_play:
 				ProtoBuf.ProtoWriter.WriteInt32(214, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_START_MO:
+			case common.protocol.message_id.g2c_ntf_emoticon:
 				ProtoBuf.ProtoWriter.WriteInt32(215, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_NOTICE_HU:
+			case common.protocol.message_id.g2c_ntf_exit_game:
 				ProtoBuf.ProtoWriter.WriteInt32(216, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_HU:
+			case common.protocol.message_id.g2c_ntf_game_operation:
 				ProtoBuf.ProtoWriter.WriteInt32(217, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_HULAST:
+			case common.protocol.message_id.g2c_ntf_game_reward:
 				ProtoBuf.ProtoWriter.WriteInt32(218, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_RESULT:
+			case common.protocol.message_id.g2c_ntf_verify_gamestatus:
 				ProtoBuf.ProtoWriter.WriteInt32(219, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_SELFBUTTON:
+			case common.protocol.message_id.g2c_ntf_system_message:
 				ProtoBuf.ProtoWriter.WriteInt32(220, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_CHU:
+			case common.protocol.message_id.g2c_ntf_system_message_cheat:
 				ProtoBuf.ProtoWriter.WriteInt32(221, writer);
 				break;
 			// This case is unreachable because the enclosing check has already skipped
-			// ID_KDHGAME_MAX.
-			case common.protocol.message_id.ID_KDHGAME_MAX:
+			// g2c_ntf_system_message_error.
+			case common.protocol.message_id.g2c_ntf_system_message_error:
 				ProtoBuf.ProtoWriter.WriteInt32(222, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_PLAYER_OPERATE_FINISHED:
+			case common.protocol.message_id.g2c_rep_pong:
 				ProtoBuf.ProtoWriter.WriteInt32(260, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_HU_RESULT:
+			case common.protocol.message_id.c2m_req_authentication:
 				ProtoBuf.ProtoWriter.WriteInt32(300, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_PLAYER_HUA_ZHU:
+			case common.protocol.message_id.c2m_req_join_match:
 				ProtoBuf.ProtoWriter.WriteInt32(301, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_PLAYER_IA_BU:
+			case common.protocol.message_id.c2m_req_cancel_match:
 				ProtoBuf.ProtoWriter.WriteInt32(302, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_PLAYER_QUIT:
+			case common.protocol.message_id.m2c_ntf_start_authentication:
 				ProtoBuf.ProtoWriter.WriteInt32(350, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_PLAYER_CUT_OFF:
+			case common.protocol.message_id.m2c_rep_authentication:
 				ProtoBuf.ProtoWriter.WriteInt32(351, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_PLAYER_QUIT_RSP:
+			case common.protocol.message_id.m2c_rep_join_match:
 				ProtoBuf.ProtoWriter.WriteInt32(352, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_PLAYER_QUIT_NO_RSP:
+			case common.protocol.message_id.m2c_rep_cancel_match:
 				ProtoBuf.ProtoWriter.WriteInt32(353, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_MJ_ZICUN_BUFFER:
+			case common.protocol.message_id.m2c_ntf_cancel_match:
 				ProtoBuf.ProtoWriter.WriteInt32(354, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_MJ_PLAYER_LOST:
+			case common.protocol.message_id.m2c_ntf_succeed_match:
 				ProtoBuf.ProtoWriter.WriteInt32(355, writer);
 				break;
-			case common.protocol.message_id.ID_C2S_PING_REQ:
+			case common.protocol.message_id.local_internal_connected:
 				ProtoBuf.ProtoWriter.WriteInt32(1001, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_PING_RSP:
+			case common.protocol.message_id.local_internal_session_closed:
 				ProtoBuf.ProtoWriter.WriteInt32(1002, writer);
 				break;
-			case common.protocol.message_id.ID_S2C_PK_PUSH_DATA:
+			case common.protocol.message_id.local_internal_error_occurred:
 				ProtoBuf.ProtoWriter.WriteInt32(1003, writer);
 				break;
-			case common.protocol.message_id.ID_PK_PRIVATE_MAX:
+			case common.protocol.message_id.client_internal_ntf_connect:
 				ProtoBuf.ProtoWriter.WriteInt32(10001, writer);
 				break;
-			case common.protocol.message_id.ID_LOGIN_SERVER_MAX:
+			case common.protocol.message_id.client_internal_ntf_connected:
 				ProtoBuf.ProtoWriter.WriteInt32(10002, writer);
 				break;
-			case common.protocol.message_id.ID_SPORT_SERVER_MAX:
+			case common.protocol.message_id.client_internal_ntf_disconnected:
 				ProtoBuf.ProtoWriter.WriteInt32(10003, writer);
 				break;
-			case common.protocol.message_id.ID_COMMON_GATE_MAX:
+			case common.protocol.message_id.client_internal_ntf_error:
 				ProtoBuf.ProtoWriter.WriteInt32(10009, writer);
 				break;
 			default:

@@ -16,187 +16,187 @@ public partial class protocol_serializer : TypeModel {
 			// no case throws rather than putting an undefined number on the wire; a member added
 			// to message_id needs a case here and in every other writer and reader.
 			switch (v_msg_id) {
-				case common.protocol.message_id.INVALID:
+				case common.protocol.message_id.none:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-				case common.protocol.message_id.C2G_TEST:
+				case common.protocol.message_id.c2g_req_authentication:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-				case common.protocol.message_id.C2G_CONNECT_GAME:
+				case common.protocol.message_id.c2g_req_join_stage:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-				case common.protocol.message_id.C2G_SEND_EMOJI:
+				case common.protocol.message_id.c2g_req_enter_room:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
-				case common.protocol.message_id.C2W_AUTHTOKEN:
+				case common.protocol.message_id.c2g_rep_player_action:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
-				case common.protocol.message_id.C2W_RECHARGE_VERIFY:
+				case common.protocol.message_id.c2g_req_auto_play:
 				ProtoWriter.WriteInt32(5, dest);
 				break;
-				case common.protocol.message_id.C2G_REQ_PLAY:
+				case common.protocol.message_id.c2g_req_emoticon:
 				ProtoWriter.WriteInt32(6, dest);
 				break;
-				case common.protocol.message_id.G2C_REQ_PLAY:
+				case common.protocol.message_id.c2g_req_exit_game:
 				ProtoWriter.WriteInt32(20, dest);
 				break;
-				case common.protocol.message_id.G2C_HEARTBEAT:
+				case common.protocol.message_id.c2g_req_ping:
 				ProtoWriter.WriteInt32(60, dest);
 				break;
-				case common.protocol.message_id.G2C_L_JOIN:
+				case common.protocol.message_id.c2g_req_cheat_open:
 				ProtoWriter.WriteInt32(90, dest);
 				break;
-				case common.protocol.message_id.G2C_L_READY:
+				case common.protocol.message_id.c2g_req_cheat_addcmd:
 				ProtoWriter.WriteInt32(91, dest);
 				break;
-				case common.protocol.message_id.G2C_L_LEAVE:
+				case common.protocol.message_id.c2g_req_cheat_close:
 				ProtoWriter.WriteInt32(92, dest);
 				break;
-				case common.protocol.message_id.G2C_L_OFFLINE:
+				case common.protocol.message_id.c2g_req_reenter_stage:
 				ProtoWriter.WriteInt32(93, dest);
 				break;
-				case common.protocol.message_id.G2C_L_ONLINE:
+				case common.protocol.message_id.c2g_req_validate_stage:
 				ProtoWriter.WriteInt32(94, dest);
 				break;
-				case common.protocol.message_id.G2C_G_START:
+				case common.protocol.message_id.g2c_ntf_start_authentication:
 				ProtoWriter.WriteInt32(100, dest);
 				break;
-				case common.protocol.message_id.G2C_G_OVER:
+				case common.protocol.message_id.g2c_rep_authentication:
 				ProtoWriter.WriteInt32(101, dest);
 				break;
-				case common.protocol.message_id.G2C_G_ENTER:
+				case common.protocol.message_id.g2c_rep_validate_stage:
 				ProtoWriter.WriteInt32(102, dest);
 				break;
-				case common.protocol.message_id.C2G_READY:
+				case common.protocol.message_id.g2c_ntf_join_stage:
 				ProtoWriter.WriteInt32(103, dest);
 				break;
-				case common.protocol.message_id.C2G_BET:
+				case common.protocol.message_id.g2c_rep_join_stage:
 				ProtoWriter.WriteInt32(104, dest);
 				break;
-				case common.protocol.message_id.C2G_HELP_BET:
+				case common.protocol.message_id.g2c_ntf_start_game_reenter:
 				ProtoWriter.WriteInt32(105, dest);
 				break;
-				case common.protocol.message_id.C2G_AUTO_BET:
+				case common.protocol.message_id.g2c_rep_reenter_stage:
 				ProtoWriter.WriteInt32(106, dest);
 				break;
-				case common.protocol.message_id.G2C_D_DEAL:
+				case common.protocol.message_id.g2c_rep_enter_room:
 				ProtoWriter.WriteInt32(200, dest);
 				break;
-				case common.protocol.message_id.C2G_CHANGE:
+				case common.protocol.message_id.g2c_ntf_enter_room:
 				ProtoWriter.WriteInt32(201, dest);
 				break;
-				case common.protocol.message_id.G2C_TICK:
+				case common.protocol.message_id.g2c_ntf_cheat_list:
 				ProtoWriter.WriteInt32(202, dest);
 				break;
-				case common.protocol.message_id.G2C_ROLL:
+				case common.protocol.message_id.g2c_ntf_loading_wait:
 				ProtoWriter.WriteInt32(203, dest);
 				break;
-				case common.protocol.message_id.G2C_CHANGE:
+				case common.protocol.message_id.g2c_ntf_ready_game:
 				ProtoWriter.WriteInt32(204, dest);
 				break;
-				case common.protocol.message_id.G2C_SHOW:
+				case common.protocol.message_id.g2c_ntf_show_all_player:
 				ProtoWriter.WriteInt32(205, dest);
 				break;
-				case common.protocol.message_id.G2C_BEGIN_BET_NTF:
+				case common.protocol.message_id.g2c_ntf_select_player_turn_order:
 				ProtoWriter.WriteInt32(206, dest);
 				break;
-				case common.protocol.message_id.C2G_SKIP_ACTOR:
+				case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
 				ProtoWriter.WriteInt32(207, dest);
 				break;
-				case common.protocol.message_id.G2C_REQ_BET_RSP:
+				case common.protocol.message_id.g2c_ntf_start_game:
 				ProtoWriter.WriteInt32(208, dest);
 				break;
-				case common.protocol.message_id.C2G_LOCK:
+				case common.protocol.message_id.g2c_ntf_user_bankruptcy:
 				ProtoWriter.WriteInt32(209, dest);
 				break;
-				case common.protocol.message_id.G2C_D_ACTIVE:
+				case common.protocol.message_id.g2c_req_player_action:
 				ProtoWriter.WriteInt32(210, dest);
 				break;
-				case common.protocol.message_id.G2C_D_OVER:
+				case common.protocol.message_id.g2c_rep_player_action_result:
 				ProtoWriter.WriteInt32(211, dest);
 				break;
-				case common.protocol.message_id.G2C_DISCARD:
+				case common.protocol.message_id.g2c_ntf_player_action:
 				ProtoWriter.WriteInt32(212, dest);
 				break;
-				case common.protocol.message_id.G2C_ROLL_COLOR:
+				case common.protocol.message_id.g2c_ntf_player_action_result:
 				ProtoWriter.WriteInt32(213, dest);
 				break;
-				case common.protocol.message_id.G2C_NTF_AUTO_PLAY:
+				case common.protocol.message_id.g2c_ntf_auto_play:
 				ProtoWriter.WriteInt32(214, dest);
 				break;
-				case common.protocol.message_id.G2C_RET_STOP:
+				case common.protocol.message_id.g2c_ntf_emoticon:
 				ProtoWriter.WriteInt32(215, dest);
 				break;
-				case common.protocol.message_id.G2C_WATCH_NTF:
+				case common.protocol.message_id.g2c_ntf_exit_game:
 				ProtoWriter.WriteInt32(216, dest);
 				break;
-				case common.protocol.message_id.G2C_WATCH_REQ_RET:
+				case common.protocol.message_id.g2c_ntf_game_operation:
 				ProtoWriter.WriteInt32(217, dest);
 				break;
-				case common.protocol.message_id.C2G_RET_WATCH:
+				case common.protocol.message_id.g2c_ntf_game_reward:
 				ProtoWriter.WriteInt32(218, dest);
 				break;
-				case common.protocol.message_id.C2G_MW_DEAL:
+				case common.protocol.message_id.g2c_ntf_verify_gamestatus:
 				ProtoWriter.WriteInt32(219, dest);
 				break;
-				case common.protocol.message_id.G2C_MW_DEAL:
+				case common.protocol.message_id.g2c_ntf_system_message:
 				ProtoWriter.WriteInt32(220, dest);
 				break;
-				case common.protocol.message_id.G2C_MW_RET_DEAL:
+				case common.protocol.message_id.g2c_ntf_system_message_cheat:
 				ProtoWriter.WriteInt32(221, dest);
 				break;
-				case common.protocol.message_id.G2C_BET_INFO_NTF:
+				case common.protocol.message_id.g2c_ntf_system_message_error:
 				ProtoWriter.WriteInt32(222, dest);
 				break;
-				case common.protocol.message_id.G2C_COL_LANDLOADS_CHANGE:
+				case common.protocol.message_id.g2c_rep_pong:
 				ProtoWriter.WriteInt32(260, dest);
 				break;
-				case common.protocol.message_id.C2R_REQ_ENTER:
+				case common.protocol.message_id.c2m_req_authentication:
 				ProtoWriter.WriteInt32(300, dest);
 				break;
-				case common.protocol.message_id.C2M_REQ_JOIN_MATCH:
+				case common.protocol.message_id.c2m_req_join_match:
 				ProtoWriter.WriteInt32(301, dest);
 				break;
-				case common.protocol.message_id.M2C_JOIN_MATCH_RSP:
+				case common.protocol.message_id.c2m_req_cancel_match:
 				ProtoWriter.WriteInt32(302, dest);
 				break;
-				case common.protocol.message_id.C2R_REQ_EMOJI:
+				case common.protocol.message_id.m2c_ntf_start_authentication:
 				ProtoWriter.WriteInt32(350, dest);
 				break;
-				case common.protocol.message_id.R2C_RSP_EMOJI:
+				case common.protocol.message_id.m2c_rep_authentication:
 				ProtoWriter.WriteInt32(351, dest);
 				break;
-				case common.protocol.message_id.R2C_NTY_EMOJI:
+				case common.protocol.message_id.m2c_rep_join_match:
 				ProtoWriter.WriteInt32(352, dest);
 				break;
-				case common.protocol.message_id.C2R_REQ_HEAD:
+				case common.protocol.message_id.m2c_rep_cancel_match:
 				ProtoWriter.WriteInt32(353, dest);
 				break;
-				case common.protocol.message_id.R2C_RSP_HEAD:
+				case common.protocol.message_id.m2c_ntf_cancel_match:
 				ProtoWriter.WriteInt32(354, dest);
 				break;
-				case common.protocol.message_id.R2C_NTY_HEAD:
+				case common.protocol.message_id.m2c_ntf_succeed_match:
 				ProtoWriter.WriteInt32(355, dest);
 				break;
-				case common.protocol.message_id.E2C_EVENT_INFO:
+				case common.protocol.message_id.local_internal_connected:
 				ProtoWriter.WriteInt32(1001, dest);
 				break;
-				case common.protocol.message_id.C2E_SIGN_INFO_REQ:
+				case common.protocol.message_id.local_internal_session_closed:
 				ProtoWriter.WriteInt32(1002, dest);
 				break;
-				case common.protocol.message_id.E2C_SIGN_INFO_RSP:
+				case common.protocol.message_id.local_internal_error_occurred:
 				ProtoWriter.WriteInt32(1003, dest);
 				break;
-				case common.protocol.message_id.W2C_SYSTEM_EMAIL_COUNT:
+				case common.protocol.message_id.client_internal_ntf_connect:
 				ProtoWriter.WriteInt32(10001, dest);
 				break;
-				case common.protocol.message_id.C2W_REQ_SYSTEM_EMAIL_ATTACHMENT:
+				case common.protocol.message_id.client_internal_ntf_connected:
 				ProtoWriter.WriteInt32(10002, dest);
 				break;
-				case common.protocol.message_id.W2C_RET_SYSTEM_EMAIL_ATTACHMENT:
+				case common.protocol.message_id.client_internal_ntf_disconnected:
 				ProtoWriter.WriteInt32(10003, dest);
 				break;
-				case common.protocol.message_id.W2C_RECHARGE_AGENT_NTF:
+				case common.protocol.message_id.client_internal_ntf_error:
 				ProtoWriter.WriteInt32(10009, dest);
 				break;
 				default:
@@ -240,193 +240,193 @@ public partial class protocol_serializer : TypeModel {
 					ProtoReader.NoteObject(obj, source);
 					value = obj;
 				}
-				// The wire number is matched exactly; for example 301 becomes C2M_REQ_JOIN_MATCH,
+				// The wire number is matched exactly; for example 301 becomes c2m_req_join_match,
 				// while a number with no case, such as 7, throws instead of storing an undefined
 				// enum value.
 				int v_msg_id = source.ReadInt32();
 				switch (v_msg_id) {
 					case 0:
-					value.msg_id = common.protocol.message_id.INVALID;
+					value.msg_id = common.protocol.message_id.none;
 					break;
 					case 1:
-					value.msg_id = common.protocol.message_id.C2G_TEST;
+					value.msg_id = common.protocol.message_id.c2g_req_authentication;
 					break;
 					case 2:
-					value.msg_id = common.protocol.message_id.C2G_CONNECT_GAME;
+					value.msg_id = common.protocol.message_id.c2g_req_join_stage;
 					break;
 					case 3:
-					value.msg_id = common.protocol.message_id.C2G_SEND_EMOJI;
+					value.msg_id = common.protocol.message_id.c2g_req_enter_room;
 					break;
 					case 4:
-					value.msg_id = common.protocol.message_id.C2W_AUTHTOKEN;
+					value.msg_id = common.protocol.message_id.c2g_rep_player_action;
 					break;
 					case 5:
-					value.msg_id = common.protocol.message_id.C2W_RECHARGE_VERIFY;
+					value.msg_id = common.protocol.message_id.c2g_req_auto_play;
 					break;
 					case 6:
-					value.msg_id = common.protocol.message_id.C2G_REQ_PLAY;
+					value.msg_id = common.protocol.message_id.c2g_req_emoticon;
 					break;
 					case 20:
-					value.msg_id = common.protocol.message_id.G2C_REQ_PLAY;
+					value.msg_id = common.protocol.message_id.c2g_req_exit_game;
 					break;
 					case 60:
-					value.msg_id = common.protocol.message_id.G2C_HEARTBEAT;
+					value.msg_id = common.protocol.message_id.c2g_req_ping;
 					break;
 					case 90:
-					value.msg_id = common.protocol.message_id.G2C_L_JOIN;
+					value.msg_id = common.protocol.message_id.c2g_req_cheat_open;
 					break;
 					case 91:
-					value.msg_id = common.protocol.message_id.G2C_L_READY;
+					value.msg_id = common.protocol.message_id.c2g_req_cheat_addcmd;
 					break;
 					case 92:
-					value.msg_id = common.protocol.message_id.G2C_L_LEAVE;
+					value.msg_id = common.protocol.message_id.c2g_req_cheat_close;
 					break;
 					case 93:
-					value.msg_id = common.protocol.message_id.G2C_L_OFFLINE;
+					value.msg_id = common.protocol.message_id.c2g_req_reenter_stage;
 					break;
 					case 94:
-					value.msg_id = common.protocol.message_id.G2C_L_ONLINE;
+					value.msg_id = common.protocol.message_id.c2g_req_validate_stage;
 					break;
 					case 100:
-					value.msg_id = common.protocol.message_id.G2C_G_START;
+					value.msg_id = common.protocol.message_id.g2c_ntf_start_authentication;
 					break;
 					case 101:
-					value.msg_id = common.protocol.message_id.G2C_G_OVER;
+					value.msg_id = common.protocol.message_id.g2c_rep_authentication;
 					break;
 					case 102:
-					value.msg_id = common.protocol.message_id.G2C_G_ENTER;
+					value.msg_id = common.protocol.message_id.g2c_rep_validate_stage;
 					break;
 					case 103:
-					value.msg_id = common.protocol.message_id.C2G_READY;
+					value.msg_id = common.protocol.message_id.g2c_ntf_join_stage;
 					break;
 					case 104:
-					value.msg_id = common.protocol.message_id.C2G_BET;
+					value.msg_id = common.protocol.message_id.g2c_rep_join_stage;
 					break;
 					case 105:
-					value.msg_id = common.protocol.message_id.C2G_HELP_BET;
+					value.msg_id = common.protocol.message_id.g2c_ntf_start_game_reenter;
 					break;
 					case 106:
-					value.msg_id = common.protocol.message_id.C2G_AUTO_BET;
+					value.msg_id = common.protocol.message_id.g2c_rep_reenter_stage;
 					break;
 					case 200:
-					value.msg_id = common.protocol.message_id.G2C_D_DEAL;
+					value.msg_id = common.protocol.message_id.g2c_rep_enter_room;
 					break;
 					case 201:
-					value.msg_id = common.protocol.message_id.C2G_CHANGE;
+					value.msg_id = common.protocol.message_id.g2c_ntf_enter_room;
 					break;
 					case 202:
-					value.msg_id = common.protocol.message_id.G2C_TICK;
+					value.msg_id = common.protocol.message_id.g2c_ntf_cheat_list;
 					break;
 					case 203:
-					value.msg_id = common.protocol.message_id.G2C_ROLL;
+					value.msg_id = common.protocol.message_id.g2c_ntf_loading_wait;
 					break;
 					case 204:
-					value.msg_id = common.protocol.message_id.G2C_CHANGE;
+					value.msg_id = common.protocol.message_id.g2c_ntf_ready_game;
 					break;
 					case 205:
-					value.msg_id = common.protocol.message_id.G2C_SHOW;
+					value.msg_id = common.protocol.message_id.g2c_ntf_show_all_player;
 					break;
 					case 206:
-					value.msg_id = common.protocol.message_id.G2C_BEGIN_BET_NTF;
+					value.msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order;
 					break;
 					case 207:
-					value.msg_id = common.protocol.message_id.C2G_SKIP_ACTOR;
+					value.msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
 					break;
 					case 208:
-					value.msg_id = common.protocol.message_id.G2C_REQ_BET_RSP;
+					value.msg_id = common.protocol.message_id.g2c_ntf_start_game;
 					break;
 					case 209:
-					value.msg_id = common.protocol.message_id.C2G_LOCK;
+					value.msg_id = common.protocol.message_id.g2c_ntf_user_bankruptcy;
 					break;
 					case 210:
-					value.msg_id = common.protocol.message_id.G2C_D_ACTIVE;
+					value.msg_id = common.protocol.message_id.g2c_req_player_action;
 					break;
 					case 211:
-					value.msg_id = common.protocol.message_id.G2C_D_OVER;
+					value.msg_id = common.protocol.message_id.g2c_rep_player_action_result;
 					break;
 					case 212:
-					value.msg_id = common.protocol.message_id.G2C_DISCARD;
+					value.msg_id = common.protocol.message_id.g2c_ntf_player_action;
 					break;
 					case 213:
-					value.msg_id = common.protocol.message_id.G2C_ROLL_COLOR;
+					value.msg_id = common.protocol.message_id.g2c_ntf_player_action_result;
 					break;
 					case 214:
-					value.msg_id = common.protocol.message_id.G2C_NTF_AUTO_PLAY;
+					value.msg_id = common.protocol.message_id.g2c_ntf_auto_play;
 					break;
 					case 215:
-					value.msg_id = common.protocol.message_id.G2C_RET_STOP;
+					value.msg_id = common.protocol.message_id.g2c_ntf_emoticon;
 					break;
 					case 216:
-					value.msg_id = common.protocol.message_id.G2C_WATCH_NTF;
+					value.msg_id = common.protocol.message_id.g2c_ntf_exit_game;
 					break;
 					case 217:
-					value.msg_id = common.protocol.message_id.G2C_WATCH_REQ_RET;
+					value.msg_id = common.protocol.message_id.g2c_ntf_game_operation;
 					break;
 					case 218:
-					value.msg_id = common.protocol.message_id.C2G_RET_WATCH;
+					value.msg_id = common.protocol.message_id.g2c_ntf_game_reward;
 					break;
 					case 219:
-					value.msg_id = common.protocol.message_id.C2G_MW_DEAL;
+					value.msg_id = common.protocol.message_id.g2c_ntf_verify_gamestatus;
 					break;
 					case 220:
-					value.msg_id = common.protocol.message_id.G2C_MW_DEAL;
+					value.msg_id = common.protocol.message_id.g2c_ntf_system_message;
 					break;
 					case 221:
-					value.msg_id = common.protocol.message_id.G2C_MW_RET_DEAL;
+					value.msg_id = common.protocol.message_id.g2c_ntf_system_message_cheat;
 					break;
 					case 222:
-					value.msg_id = common.protocol.message_id.G2C_BET_INFO_NTF;
+					value.msg_id = common.protocol.message_id.g2c_ntf_system_message_error;
 					break;
 					case 260:
-					value.msg_id = common.protocol.message_id.G2C_COL_LANDLOADS_CHANGE;
+					value.msg_id = common.protocol.message_id.g2c_rep_pong;
 					break;
 					case 300:
-					value.msg_id = common.protocol.message_id.C2R_REQ_ENTER;
+					value.msg_id = common.protocol.message_id.c2m_req_authentication;
 					break;
 					case 301:
-					value.msg_id = common.protocol.message_id.C2M_REQ_JOIN_MATCH;
+					value.msg_id = common.protocol.message_id.c2m_req_join_match;
 					break;
 					case 302:
-					value.msg_id = common.protocol.message_id.M2C_JOIN_MATCH_RSP;
+					value.msg_id = common.protocol.message_id.c2m_req_cancel_match;
 					break;
 					case 350:
-					value.msg_id = common.protocol.message_id.C2R_REQ_EMOJI;
+					value.msg_id = common.protocol.message_id.m2c_ntf_start_authentication;
 					break;
 					case 351:
-					value.msg_id = common.protocol.message_id.R2C_RSP_EMOJI;
+					value.msg_id = common.protocol.message_id.m2c_rep_authentication;
 					break;
 					case 352:
-					value.msg_id = common.protocol.message_id.R2C_NTY_EMOJI;
+					value.msg_id = common.protocol.message_id.m2c_rep_join_match;
 					break;
 					case 353:
-					value.msg_id = common.protocol.message_id.C2R_REQ_HEAD;
+					value.msg_id = common.protocol.message_id.m2c_rep_cancel_match;
 					break;
 					case 354:
-					value.msg_id = common.protocol.message_id.R2C_RSP_HEAD;
+					value.msg_id = common.protocol.message_id.m2c_ntf_cancel_match;
 					break;
 					case 355:
-					value.msg_id = common.protocol.message_id.R2C_NTY_HEAD;
+					value.msg_id = common.protocol.message_id.m2c_ntf_succeed_match;
 					break;
 					case 1001:
-					value.msg_id = common.protocol.message_id.E2C_EVENT_INFO;
+					value.msg_id = common.protocol.message_id.local_internal_connected;
 					break;
 					case 1002:
-					value.msg_id = common.protocol.message_id.C2E_SIGN_INFO_REQ;
+					value.msg_id = common.protocol.message_id.local_internal_session_closed;
 					break;
 					case 1003:
-					value.msg_id = common.protocol.message_id.E2C_SIGN_INFO_RSP;
+					value.msg_id = common.protocol.message_id.local_internal_error_occurred;
 					break;
 					case 10001:
-					value.msg_id = common.protocol.message_id.W2C_SYSTEM_EMAIL_COUNT;
+					value.msg_id = common.protocol.message_id.client_internal_ntf_connect;
 					break;
 					case 10002:
-					value.msg_id = common.protocol.message_id.C2W_REQ_SYSTEM_EMAIL_ATTACHMENT;
+					value.msg_id = common.protocol.message_id.client_internal_ntf_connected;
 					break;
 					case 10003:
-					value.msg_id = common.protocol.message_id.W2C_RET_SYSTEM_EMAIL_ATTACHMENT;
+					value.msg_id = common.protocol.message_id.client_internal_ntf_disconnected;
 					break;
 					case 10009:
-					value.msg_id = common.protocol.message_id.W2C_RECHARGE_AGENT_NTF;
+					value.msg_id = common.protocol.message_id.client_internal_ntf_error;
 					break;
 					default:
 					source.ThrowEnumException(typeof(common.protocol.message_id), v_msg_id);
@@ -521,187 +521,187 @@ public partial class protocol_serializer : TypeModel {
 		if ((int)v_msg_id != 214) {
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			switch (v_msg_id) {
-				case common.protocol.message_id.INVALID:
+				case common.protocol.message_id.none:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-				case common.protocol.message_id.C2G_TEST:
+				case common.protocol.message_id.c2g_req_authentication:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-				case common.protocol.message_id.C2G_CONNECT_GAME:
+				case common.protocol.message_id.c2g_req_join_stage:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-				case common.protocol.message_id.C2G_SEND_EMOJI:
+				case common.protocol.message_id.c2g_req_enter_room:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
-				case common.protocol.message_id.C2W_AUTHTOKEN:
+				case common.protocol.message_id.c2g_rep_player_action:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
-				case common.protocol.message_id.C2W_RECHARGE_VERIFY:
+				case common.protocol.message_id.c2g_req_auto_play:
 				ProtoWriter.WriteInt32(5, dest);
 				break;
-				case common.protocol.message_id.C2G_REQ_PLAY:
+				case common.protocol.message_id.c2g_req_emoticon:
 				ProtoWriter.WriteInt32(6, dest);
 				break;
-				case common.protocol.message_id.G2C_REQ_PLAY:
+				case common.protocol.message_id.c2g_req_exit_game:
 				ProtoWriter.WriteInt32(20, dest);
 				break;
-				case common.protocol.message_id.G2C_HEARTBEAT:
+				case common.protocol.message_id.c2g_req_ping:
 				ProtoWriter.WriteInt32(60, dest);
 				break;
-				case common.protocol.message_id.G2C_L_JOIN:
+				case common.protocol.message_id.c2g_req_cheat_open:
 				ProtoWriter.WriteInt32(90, dest);
 				break;
-				case common.protocol.message_id.G2C_L_READY:
+				case common.protocol.message_id.c2g_req_cheat_addcmd:
 				ProtoWriter.WriteInt32(91, dest);
 				break;
-				case common.protocol.message_id.G2C_L_LEAVE:
+				case common.protocol.message_id.c2g_req_cheat_close:
 				ProtoWriter.WriteInt32(92, dest);
 				break;
-				case common.protocol.message_id.G2C_L_OFFLINE:
+				case common.protocol.message_id.c2g_req_reenter_stage:
 				ProtoWriter.WriteInt32(93, dest);
 				break;
-				case common.protocol.message_id.G2C_L_ONLINE:
+				case common.protocol.message_id.c2g_req_validate_stage:
 				ProtoWriter.WriteInt32(94, dest);
 				break;
-				case common.protocol.message_id.G2C_G_START:
+				case common.protocol.message_id.g2c_ntf_start_authentication:
 				ProtoWriter.WriteInt32(100, dest);
 				break;
-				case common.protocol.message_id.G2C_G_OVER:
+				case common.protocol.message_id.g2c_rep_authentication:
 				ProtoWriter.WriteInt32(101, dest);
 				break;
-				case common.protocol.message_id.G2C_G_ENTER:
+				case common.protocol.message_id.g2c_rep_validate_stage:
 				ProtoWriter.WriteInt32(102, dest);
 				break;
-				case common.protocol.message_id.C2G_READY:
+				case common.protocol.message_id.g2c_ntf_join_stage:
 				ProtoWriter.WriteInt32(103, dest);
 				break;
-				case common.protocol.message_id.C2G_BET:
+				case common.protocol.message_id.g2c_rep_join_stage:
 				ProtoWriter.WriteInt32(104, dest);
 				break;
-				case common.protocol.message_id.C2G_HELP_BET:
+				case common.protocol.message_id.g2c_ntf_start_game_reenter:
 				ProtoWriter.WriteInt32(105, dest);
 				break;
-				case common.protocol.message_id.C2G_AUTO_BET:
+				case common.protocol.message_id.g2c_rep_reenter_stage:
 				ProtoWriter.WriteInt32(106, dest);
 				break;
-				case common.protocol.message_id.G2C_D_DEAL:
+				case common.protocol.message_id.g2c_rep_enter_room:
 				ProtoWriter.WriteInt32(200, dest);
 				break;
-				case common.protocol.message_id.C2G_CHANGE:
+				case common.protocol.message_id.g2c_ntf_enter_room:
 				ProtoWriter.WriteInt32(201, dest);
 				break;
-				case common.protocol.message_id.G2C_TICK:
+				case common.protocol.message_id.g2c_ntf_cheat_list:
 				ProtoWriter.WriteInt32(202, dest);
 				break;
-				case common.protocol.message_id.G2C_ROLL:
+				case common.protocol.message_id.g2c_ntf_loading_wait:
 				ProtoWriter.WriteInt32(203, dest);
 				break;
-				case common.protocol.message_id.G2C_CHANGE:
+				case common.protocol.message_id.g2c_ntf_ready_game:
 				ProtoWriter.WriteInt32(204, dest);
 				break;
-				case common.protocol.message_id.G2C_SHOW:
+				case common.protocol.message_id.g2c_ntf_show_all_player:
 				ProtoWriter.WriteInt32(205, dest);
 				break;
-				case common.protocol.message_id.G2C_BEGIN_BET_NTF:
+				case common.protocol.message_id.g2c_ntf_select_player_turn_order:
 				ProtoWriter.WriteInt32(206, dest);
 				break;
-				case common.protocol.message_id.C2G_SKIP_ACTOR:
+				case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
 				ProtoWriter.WriteInt32(207, dest);
 				break;
-				case common.protocol.message_id.G2C_REQ_BET_RSP:
+				case common.protocol.message_id.g2c_ntf_start_game:
 				ProtoWriter.WriteInt32(208, dest);
 				break;
-				case common.protocol.message_id.C2G_LOCK:
+				case common.protocol.message_id.g2c_ntf_user_bankruptcy:
 				ProtoWriter.WriteInt32(209, dest);
 				break;
-				case common.protocol.message_id.G2C_D_ACTIVE:
+				case common.protocol.message_id.g2c_req_player_action:
 				ProtoWriter.WriteInt32(210, dest);
 				break;
-				case common.protocol.message_id.G2C_D_OVER:
+				case common.protocol.message_id.g2c_rep_player_action_result:
 				ProtoWriter.WriteInt32(211, dest);
 				break;
-				case common.protocol.message_id.G2C_DISCARD:
+				case common.protocol.message_id.g2c_ntf_player_action:
 				ProtoWriter.WriteInt32(212, dest);
 				break;
-				case common.protocol.message_id.G2C_ROLL_COLOR:
+				case common.protocol.message_id.g2c_ntf_player_action_result:
 				ProtoWriter.WriteInt32(213, dest);
 				break;
-				case common.protocol.message_id.G2C_NTF_AUTO_PLAY:
+				case common.protocol.message_id.g2c_ntf_auto_play:
 				ProtoWriter.WriteInt32(214, dest);
 				break;
-				case common.protocol.message_id.G2C_RET_STOP:
+				case common.protocol.message_id.g2c_ntf_emoticon:
 				ProtoWriter.WriteInt32(215, dest);
 				break;
-				case common.protocol.message_id.G2C_WATCH_NTF:
+				case common.protocol.message_id.g2c_ntf_exit_game:
 				ProtoWriter.WriteInt32(216, dest);
 				break;
-				case common.protocol.message_id.G2C_WATCH_REQ_RET:
+				case common.protocol.message_id.g2c_ntf_game_operation:
 				ProtoWriter.WriteInt32(217, dest);
 				break;
-				case common.protocol.message_id.C2G_RET_WATCH:
+				case common.protocol.message_id.g2c_ntf_game_reward:
 				ProtoWriter.WriteInt32(218, dest);
 				break;
-				case common.protocol.message_id.C2G_MW_DEAL:
+				case common.protocol.message_id.g2c_ntf_verify_gamestatus:
 				ProtoWriter.WriteInt32(219, dest);
 				break;
-				case common.protocol.message_id.G2C_MW_DEAL:
+				case common.protocol.message_id.g2c_ntf_system_message:
 				ProtoWriter.WriteInt32(220, dest);
 				break;
-				case common.protocol.message_id.G2C_MW_RET_DEAL:
+				case common.protocol.message_id.g2c_ntf_system_message_cheat:
 				ProtoWriter.WriteInt32(221, dest);
 				break;
-				case common.protocol.message_id.G2C_BET_INFO_NTF:
+				case common.protocol.message_id.g2c_ntf_system_message_error:
 				ProtoWriter.WriteInt32(222, dest);
 				break;
-				case common.protocol.message_id.G2C_COL_LANDLOADS_CHANGE:
+				case common.protocol.message_id.g2c_rep_pong:
 				ProtoWriter.WriteInt32(260, dest);
 				break;
-				case common.protocol.message_id.C2R_REQ_ENTER:
+				case common.protocol.message_id.c2m_req_authentication:
 				ProtoWriter.WriteInt32(300, dest);
 				break;
-				case common.protocol.message_id.C2M_REQ_JOIN_MATCH:
+				case common.protocol.message_id.c2m_req_join_match:
 				ProtoWriter.WriteInt32(301, dest);
 				break;
-				case common.protocol.message_id.M2C_JOIN_MATCH_RSP:
+				case common.protocol.message_id.c2m_req_cancel_match:
 				ProtoWriter.WriteInt32(302, dest);
 				break;
-				case common.protocol.message_id.C2R_REQ_EMOJI:
+				case common.protocol.message_id.m2c_ntf_start_authentication:
 				ProtoWriter.WriteInt32(350, dest);
 				break;
-				case common.protocol.message_id.R2C_RSP_EMOJI:
+				case common.protocol.message_id.m2c_rep_authentication:
 				ProtoWriter.WriteInt32(351, dest);
 				break;
-				case common.protocol.message_id.R2C_NTY_EMOJI:
+				case common.protocol.message_id.m2c_rep_join_match:
 				ProtoWriter.WriteInt32(352, dest);
 				break;
-				case common.protocol.message_id.C2R_REQ_HEAD:
+				case common.protocol.message_id.m2c_rep_cancel_match:
 				ProtoWriter.WriteInt32(353, dest);
 				break;
-				case common.protocol.message_id.R2C_RSP_HEAD:
+				case common.protocol.message_id.m2c_ntf_cancel_match:
 				ProtoWriter.WriteInt32(354, dest);
 				break;
-				case common.protocol.message_id.R2C_NTY_HEAD:
+				case common.protocol.message_id.m2c_ntf_succeed_match:
 				ProtoWriter.WriteInt32(355, dest);
 				break;
-				case common.protocol.message_id.E2C_EVENT_INFO:
+				case common.protocol.message_id.local_internal_connected:
 				ProtoWriter.WriteInt32(1001, dest);
 				break;
-				case common.protocol.message_id.C2E_SIGN_INFO_REQ:
+				case common.protocol.message_id.local_internal_session_closed:
 				ProtoWriter.WriteInt32(1002, dest);
 				break;
-				case common.protocol.message_id.E2C_SIGN_INFO_RSP:
+				case common.protocol.message_id.local_internal_error_occurred:
 				ProtoWriter.WriteInt32(1003, dest);
 				break;
-				case common.protocol.message_id.W2C_SYSTEM_EMAIL_COUNT:
+				case common.protocol.message_id.client_internal_ntf_connect:
 				ProtoWriter.WriteInt32(10001, dest);
 				break;
-				case common.protocol.message_id.C2W_REQ_SYSTEM_EMAIL_ATTACHMENT:
+				case common.protocol.message_id.client_internal_ntf_connected:
 				ProtoWriter.WriteInt32(10002, dest);
 				break;
-				case common.protocol.message_id.W2C_RET_SYSTEM_EMAIL_ATTACHMENT:
+				case common.protocol.message_id.client_internal_ntf_disconnected:
 				ProtoWriter.WriteInt32(10003, dest);
 				break;
-				case common.protocol.message_id.W2C_RECHARGE_AGENT_NTF:
+				case common.protocol.message_id.client_internal_ntf_error:
 				ProtoWriter.WriteInt32(10009, dest);
 				break;
 				default:

@@ -36,313 +36,313 @@ public sealed partial class protocol_serializer : TypeModel
                         // The wire carries the numeric code, and this switch maps it back to a
                         // named member. The wire numbers have gaps, so any new message_id member
                         // needs a case here and in every other Read and Write switch, or it will
-                        // throw. For example, a wire value of 94 becomes _cmd_ntf_join_stage.
+                        // throw. For example, a wire value of 94 becomes c2g_req_validate_stage.
                         int num2 = reader.ReadInt32();
                         switch (num2)
                         {
                             case 0:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_none;
+                                    msg_id = common.protocol.message_id.none;
                                     break;
                                 }
                             case 1:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_c2s_login_request;
+                                    msg_id = common.protocol.message_id.c2g_req_authentication;
                                     break;
                                 }
                             case 2:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_g2c_login_failed_response;
+                                    msg_id = common.protocol.message_id.c2g_req_join_stage;
                                     break;
                                 }
                             case 3:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_g2c_push_key_response;
+                                    msg_id = common.protocol.message_id.c2g_req_enter_room;
                                     break;
                                 }
                             case 4:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_c2s_login_pwd_request;
+                                    msg_id = common.protocol.message_id.c2g_rep_player_action;
                                     break;
                                 }
                             case 5:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_c2s_login_pwd_step_two_request;
+                                    msg_id = common.protocol.message_id.c2g_req_auto_play;
                                     break;
                                 }
                             case 6:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_reconnect_request;
+                                    msg_id = common.protocol.message_id.c2g_req_emoticon;
                                     break;
                                 }
                             case 20:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_g2c_game_failed_response;
+                                    msg_id = common.protocol.message_id.c2g_req_exit_game;
                                     break;
                                 }
                             case 60:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_heart_beat_ping;
+                                    msg_id = common.protocol.message_id.c2g_req_ping;
                                     break;
                                 }
                             case 90:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_join_stage_request;
+                                    msg_id = common.protocol.message_id.c2g_req_cheat_open;
                                     break;
                                 }
                             case 91:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_quit_stage_request;
+                                    msg_id = common.protocol.message_id.c2g_req_cheat_addcmd;
                                     break;
                                 }
                             case 92:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_stage_attr_change_request;
+                                    msg_id = common.protocol.message_id.c2g_req_cheat_close;
                                     break;
                                 }
                             case 93:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_kick_player_notify;
+                                    msg_id = common.protocol.message_id.c2g_req_reenter_stage;
                                     break;
                                 }
                             case 94:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ntf_join_stage;
+                                    msg_id = common.protocol.message_id.c2g_req_validate_stage;
                                     break;
                                 }
                             case 100:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_enter_map_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_start_authentication;
                                     break;
                                 }
                             case 101:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_get_monster_info_request;
+                                    msg_id = common.protocol.message_id.g2c_rep_authentication;
                                     break;
                                 }
                             case 102:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_join_scene_request;
+                                    msg_id = common.protocol.message_id.g2c_rep_validate_stage;
                                     break;
                                 }
                             case 103:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_leave_scene_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_join_stage;
                                     break;
                                 }
                             case 104:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_loading_progress_request;
+                                    msg_id = common.protocol.message_id.g2c_rep_join_stage;
                                     break;
                                 }
                             case 105:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ss_switch_map_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_start_game_reenter;
                                     break;
                                 }
                             case 106:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_entity_enter_map_request;
+                                    msg_id = common.protocol.message_id.g2c_rep_reenter_stage;
                                     break;
                                 }
                             case 200:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_move_dir_request;
+                                    msg_id = common.protocol.message_id.g2c_rep_enter_room;
                                     break;
                                 }
                             case 201:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_move_dir_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_enter_room;
                                     break;
                                 }
                             case 202:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_move_pos_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_cheat_list;
                                     break;
                                 }
                             case 203:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_loading_wait_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_loading_wait;
                                     break;
                                 }
                             case 204:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_move_pos_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_ready_game;
                                     break;
                                 }
                             case 205:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_stop_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_show_all_player;
                                     break;
                                 }
                             case 206:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_stop_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                                     break;
                                 }
                             case 207:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_face_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                                     break;
                                 }
                             case 208:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_face_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_start_game;
                                     break;
                                 }
                             case 209:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_skill_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                                     break;
                                 }
                             case 210:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_skill_request;
+                                    msg_id = common.protocol.message_id.g2c_req_player_action;
                                     break;
                                 }
                             case 211:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_buff_attr_notify;
+                                    msg_id = common.protocol.message_id.g2c_rep_player_action_result;
                                     break;
                                 }
                             case 212:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_buff_attr_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_player_action;
                                     break;
                                 }
                             case 213:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_appear_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_player_action_result;
                                     break;
                                 }
                             case 214:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_appear_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_auto_play;
                                     break;
                                 }
                             case 215:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_disappear_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_emoticon;
                                     break;
                                 }
                             case 216:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_disappear_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_exit_game;
                                     break;
                                 }
                             case 217:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_know_npc_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_game_operation;
                                     break;
                                 }
                             case 218:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_know_npc_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_game_reward;
                                     break;
                                 }
                             case 219:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_change_map_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                                     break;
                                 }
                             case 220:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_change_map_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_system_message;
                                     break;
                                 }
                             case 221:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_be_attack_hp_change_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_system_message_cheat;
                                     break;
                                 }
                             case 222:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_be_attack_hp_change_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_system_message_error;
                                     break;
                                 }
                             case 260:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2s_ssm_died_notify;
+                                    msg_id = common.protocol.message_id.g2c_rep_pong;
                                     break;
                                 }
                             case 300:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_cs_create_role_request;
+                                    msg_id = common.protocol.message_id.c2m_req_authentication;
                                     break;
                                 }
                             case 301:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_cs_role_change_name_request;
+                                    msg_id = common.protocol.message_id.c2m_req_join_match;
                                     break;
                                 }
                             case 302:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_role_attr_change_notify;
+                                    msg_id = common.protocol.message_id.c2m_req_cancel_match;
                                     break;
                                 }
                             case 350:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_monster_info_request;
+                                    msg_id = common.protocol.message_id.m2c_ntf_start_authentication;
                                     break;
                                 }
                             case 351:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_monster_info_request;
+                                    msg_id = common.protocol.message_id.m2c_rep_authentication;
                                     break;
                                 }
                             case 352:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_monster_info_notify;
+                                    msg_id = common.protocol.message_id.m2c_rep_join_match;
                                     break;
                                 }
                             case 353:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_monster_info_notify;
+                                    msg_id = common.protocol.message_id.m2c_rep_cancel_match;
                                     break;
                                 }
                             case 354:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2scene_create_monster_notify;
+                                    msg_id = common.protocol.message_id.m2c_ntf_cancel_match;
                                     break;
                                 }
                             case 355:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_create_monster_notify;
+                                    msg_id = common.protocol.message_id.m2c_ntf_succeed_match;
                                     break;
                                 }
                             case 1001:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_del_norefresh;
+                                    msg_id = common.protocol.message_id.local_internal_connected;
                                     break;
                                 }
                             case 1002:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_s2c_logic_failed_response;
+                                    msg_id = common.protocol.message_id.local_internal_session_closed;
                                     break;
                                 }
                             case 1003:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_debug_language_request;
+                                    msg_id = common.protocol.message_id.local_internal_error_occurred;
                                     break;
                                 }
                             case 10001:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_mysql_multi_querys;
+                                    msg_id = common.protocol.message_id.client_internal_ntf_connect;
                                     break;
                                 }
                             case 10002:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_centerserver_send;
+                                    msg_id = common.protocol.message_id.client_internal_ntf_connected;
                                     break;
                                 }
                             case 10003:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_centerserver_send_release;
+                                    msg_id = common.protocol.message_id.client_internal_ntf_disconnected;
                                     break;
                                 }
                             case 10009:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_pb_combine;
+                                    msg_id = common.protocol.message_id.client_internal_ntf_error;
                                     break;
                                 }
                             default:
@@ -418,322 +418,322 @@ public sealed partial class protocol_serializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_loading_wait), obj.GetType());
         }
         common.protocol.message_id msg_id = obj.msg_id;
-        // The message code is omitted when it equals _cmd_ssm2ch_loading_wait_request, so that
+        // The message code is omitted when it equals g2c_ntf_loading_wait, so that
         // value is treated as the default on the wire. The matching Read never assigns msg_id when
         // field 1 is absent. A round trip therefore gives back this code only if a freshly
         // constructed ntf_loading_wait already holds it.
-        if (msg_id != common.protocol.message_id._cmd_ssm2ch_loading_wait_request)
+        if (msg_id != common.protocol.message_id.g2c_ntf_loading_wait)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             common.protocol.message_id msg_id2 = msg_id;
             // Each member is written as its fixed wire number, so changing a number here without
             // changing the matching Read case breaks decoding on the other side. For example,
-            // _cmd_ch_pb_combine is written as 10009.
+            // client_internal_ntf_error is written as 10009.
             switch (msg_id2)
             {
-                case common.protocol.message_id._cmd_none:
+                case common.protocol.message_id.none:
                     {
                         ProtoWriter.WriteInt32(0, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_c2s_login_request:
+                case common.protocol.message_id.c2g_req_authentication:
                     {
                         ProtoWriter.WriteInt32(1, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_g2c_login_failed_response:
+                case common.protocol.message_id.c2g_req_join_stage:
                     {
                         ProtoWriter.WriteInt32(2, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_g2c_push_key_response:
+                case common.protocol.message_id.c2g_req_enter_room:
                     {
                         ProtoWriter.WriteInt32(3, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_c2s_login_pwd_request:
+                case common.protocol.message_id.c2g_rep_player_action:
                     {
                         ProtoWriter.WriteInt32(4, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_c2s_login_pwd_step_two_request:
+                case common.protocol.message_id.c2g_req_auto_play:
                     {
                         ProtoWriter.WriteInt32(5, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_reconnect_request:
+                case common.protocol.message_id.c2g_req_emoticon:
                     {
                         ProtoWriter.WriteInt32(6, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_g2c_game_failed_response:
+                case common.protocol.message_id.c2g_req_exit_game:
                     {
                         ProtoWriter.WriteInt32(20, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_heart_beat_ping:
+                case common.protocol.message_id.c2g_req_ping:
                     {
                         ProtoWriter.WriteInt32(60, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_join_stage_request:
+                case common.protocol.message_id.c2g_req_cheat_open:
                     {
                         ProtoWriter.WriteInt32(90, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_quit_stage_request:
+                case common.protocol.message_id.c2g_req_cheat_addcmd:
                     {
                         ProtoWriter.WriteInt32(91, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_stage_attr_change_request:
+                case common.protocol.message_id.c2g_req_cheat_close:
                     {
                         ProtoWriter.WriteInt32(92, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_kick_player_notify:
+                case common.protocol.message_id.c2g_req_reenter_stage:
                     {
                         ProtoWriter.WriteInt32(93, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ntf_join_stage:
+                case common.protocol.message_id.c2g_req_validate_stage:
                     {
                         ProtoWriter.WriteInt32(94, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch_enter_map_request:
+                case common.protocol.message_id.g2c_ntf_start_authentication:
                     {
                         ProtoWriter.WriteInt32(100, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch_get_monster_info_request:
+                case common.protocol.message_id.g2c_rep_authentication:
                     {
                         ProtoWriter.WriteInt32(101, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch_join_scene_request:
+                case common.protocol.message_id.g2c_rep_validate_stage:
                     {
                         ProtoWriter.WriteInt32(102, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch_leave_scene_request:
+                case common.protocol.message_id.g2c_ntf_join_stage:
                     {
                         ProtoWriter.WriteInt32(103, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch_loading_progress_request:
+                case common.protocol.message_id.g2c_rep_join_stage:
                     {
                         ProtoWriter.WriteInt32(104, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ss_switch_map_request:
+                case common.protocol.message_id.g2c_ntf_start_game_reenter:
                     {
                         ProtoWriter.WriteInt32(105, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_entity_enter_map_request:
+                case common.protocol.message_id.g2c_rep_reenter_stage:
                     {
                         ProtoWriter.WriteInt32(106, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_move_dir_request:
+                case common.protocol.message_id.g2c_rep_enter_room:
                     {
                         ProtoWriter.WriteInt32(200, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_move_dir_request:
+                case common.protocol.message_id.g2c_ntf_enter_room:
                     {
                         ProtoWriter.WriteInt32(201, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_move_pos_request:
+                case common.protocol.message_id.g2c_ntf_cheat_list:
                     {
                         ProtoWriter.WriteInt32(202, writer);
                         break;
                     }
                 // This case is only reached in theory, because the check above already skips this
                 // value. It is kept so the mapping stays complete.
-                case common.protocol.message_id._cmd_ssm2ch_loading_wait_request:
+                case common.protocol.message_id.g2c_ntf_loading_wait:
                     {
                         ProtoWriter.WriteInt32(203, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_move_pos_request:
+                case common.protocol.message_id.g2c_ntf_ready_game:
                     {
                         ProtoWriter.WriteInt32(204, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_stop_request:
+                case common.protocol.message_id.g2c_ntf_show_all_player:
                     {
                         ProtoWriter.WriteInt32(205, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_stop_request:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                     {
                         ProtoWriter.WriteInt32(206, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_face_request:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                     {
                         ProtoWriter.WriteInt32(207, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_face_request:
+                case common.protocol.message_id.g2c_ntf_start_game:
                     {
                         ProtoWriter.WriteInt32(208, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_skill_request:
+                case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                     {
                         ProtoWriter.WriteInt32(209, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_skill_request:
+                case common.protocol.message_id.g2c_req_player_action:
                     {
                         ProtoWriter.WriteInt32(210, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_buff_attr_notify:
+                case common.protocol.message_id.g2c_rep_player_action_result:
                     {
                         ProtoWriter.WriteInt32(211, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_buff_attr_notify:
+                case common.protocol.message_id.g2c_ntf_player_action:
                     {
                         ProtoWriter.WriteInt32(212, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_appear_notify:
+                case common.protocol.message_id.g2c_ntf_player_action_result:
                     {
                         ProtoWriter.WriteInt32(213, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_appear_notify:
+                case common.protocol.message_id.g2c_ntf_auto_play:
                     {
                         ProtoWriter.WriteInt32(214, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_disappear_notify:
+                case common.protocol.message_id.g2c_ntf_emoticon:
                     {
                         ProtoWriter.WriteInt32(215, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_disappear_notify:
+                case common.protocol.message_id.g2c_ntf_exit_game:
                     {
                         ProtoWriter.WriteInt32(216, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_know_npc_notify:
+                case common.protocol.message_id.g2c_ntf_game_operation:
                     {
                         ProtoWriter.WriteInt32(217, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_know_npc_notify:
+                case common.protocol.message_id.g2c_ntf_game_reward:
                     {
                         ProtoWriter.WriteInt32(218, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_change_map_notify:
+                case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                     {
                         ProtoWriter.WriteInt32(219, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_change_map_notify:
+                case common.protocol.message_id.g2c_ntf_system_message:
                     {
                         ProtoWriter.WriteInt32(220, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_be_attack_hp_change_notify:
+                case common.protocol.message_id.g2c_ntf_system_message_cheat:
                     {
                         ProtoWriter.WriteInt32(221, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_be_attack_hp_change_notify:
+                case common.protocol.message_id.g2c_ntf_system_message_error:
                     {
                         ProtoWriter.WriteInt32(222, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2s_ssm_died_notify:
+                case common.protocol.message_id.g2c_rep_pong:
                     {
                         ProtoWriter.WriteInt32(260, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_cs_create_role_request:
+                case common.protocol.message_id.c2m_req_authentication:
                     {
                         ProtoWriter.WriteInt32(300, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_cs_role_change_name_request:
+                case common.protocol.message_id.c2m_req_join_match:
                     {
                         ProtoWriter.WriteInt32(301, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_role_attr_change_notify:
+                case common.protocol.message_id.c2m_req_cancel_match:
                     {
                         ProtoWriter.WriteInt32(302, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_monster_info_request:
+                case common.protocol.message_id.m2c_ntf_start_authentication:
                     {
                         ProtoWriter.WriteInt32(350, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_monster_info_request:
+                case common.protocol.message_id.m2c_rep_authentication:
                     {
                         ProtoWriter.WriteInt32(351, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2ch_monster_info_notify:
+                case common.protocol.message_id.m2c_rep_join_match:
                     {
                         ProtoWriter.WriteInt32(352, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_monster_info_notify:
+                case common.protocol.message_id.m2c_rep_cancel_match:
                     {
                         ProtoWriter.WriteInt32(353, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ssm2scene_create_monster_notify:
+                case common.protocol.message_id.m2c_ntf_cancel_match:
                     {
                         ProtoWriter.WriteInt32(354, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch2c_create_monster_notify:
+                case common.protocol.message_id.m2c_ntf_succeed_match:
                     {
                         ProtoWriter.WriteInt32(355, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_del_norefresh:
+                case common.protocol.message_id.local_internal_connected:
                     {
                         ProtoWriter.WriteInt32(1001, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_s2c_logic_failed_response:
+                case common.protocol.message_id.local_internal_session_closed:
                     {
                         ProtoWriter.WriteInt32(1002, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_debug_language_request:
+                case common.protocol.message_id.local_internal_error_occurred:
                     {
                         ProtoWriter.WriteInt32(1003, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_mysql_multi_querys:
+                case common.protocol.message_id.client_internal_ntf_connect:
                     {
                         ProtoWriter.WriteInt32(10001, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_centerserver_send:
+                case common.protocol.message_id.client_internal_ntf_connected:
                     {
                         ProtoWriter.WriteInt32(10002, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_centerserver_send_release:
+                case common.protocol.message_id.client_internal_ntf_disconnected:
                     {
                         ProtoWriter.WriteInt32(10003, writer);
                         break;
                     }
-                case common.protocol.message_id._cmd_ch_pb_combine:
+                case common.protocol.message_id.client_internal_ntf_error:
                     {
                         ProtoWriter.WriteInt32(10009, writer);
                         break;
@@ -792,313 +792,313 @@ public sealed partial class protocol_serializer : TypeModel
                         }
                         // This maps the wire number back to the enum. It must stay in step with
                         // the Write switch, where 203 corresponds to
-                        // _cmd_ssm2ch_loading_wait_request.
+                        // g2c_ntf_loading_wait.
                         int num2 = reader.ReadInt32();
                         switch (num2)
                         {
                             case 0:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_none;
+                                    msg_id = common.protocol.message_id.none;
                                     break;
                                 }
                             case 1:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_c2s_login_request;
+                                    msg_id = common.protocol.message_id.c2g_req_authentication;
                                     break;
                                 }
                             case 2:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_g2c_login_failed_response;
+                                    msg_id = common.protocol.message_id.c2g_req_join_stage;
                                     break;
                                 }
                             case 3:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_g2c_push_key_response;
+                                    msg_id = common.protocol.message_id.c2g_req_enter_room;
                                     break;
                                 }
                             case 4:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_c2s_login_pwd_request;
+                                    msg_id = common.protocol.message_id.c2g_rep_player_action;
                                     break;
                                 }
                             case 5:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_c2s_login_pwd_step_two_request;
+                                    msg_id = common.protocol.message_id.c2g_req_auto_play;
                                     break;
                                 }
                             case 6:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_reconnect_request;
+                                    msg_id = common.protocol.message_id.c2g_req_emoticon;
                                     break;
                                 }
                             case 20:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_g2c_game_failed_response;
+                                    msg_id = common.protocol.message_id.c2g_req_exit_game;
                                     break;
                                 }
                             case 60:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_heart_beat_ping;
+                                    msg_id = common.protocol.message_id.c2g_req_ping;
                                     break;
                                 }
                             case 90:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_join_stage_request;
+                                    msg_id = common.protocol.message_id.c2g_req_cheat_open;
                                     break;
                                 }
                             case 91:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_quit_stage_request;
+                                    msg_id = common.protocol.message_id.c2g_req_cheat_addcmd;
                                     break;
                                 }
                             case 92:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_stage_attr_change_request;
+                                    msg_id = common.protocol.message_id.c2g_req_cheat_close;
                                     break;
                                 }
                             case 93:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_kick_player_notify;
+                                    msg_id = common.protocol.message_id.c2g_req_reenter_stage;
                                     break;
                                 }
                             case 94:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ntf_join_stage;
+                                    msg_id = common.protocol.message_id.c2g_req_validate_stage;
                                     break;
                                 }
                             case 100:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_enter_map_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_start_authentication;
                                     break;
                                 }
                             case 101:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_get_monster_info_request;
+                                    msg_id = common.protocol.message_id.g2c_rep_authentication;
                                     break;
                                 }
                             case 102:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_join_scene_request;
+                                    msg_id = common.protocol.message_id.g2c_rep_validate_stage;
                                     break;
                                 }
                             case 103:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_leave_scene_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_join_stage;
                                     break;
                                 }
                             case 104:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_loading_progress_request;
+                                    msg_id = common.protocol.message_id.g2c_rep_join_stage;
                                     break;
                                 }
                             case 105:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ss_switch_map_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_start_game_reenter;
                                     break;
                                 }
                             case 106:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_entity_enter_map_request;
+                                    msg_id = common.protocol.message_id.g2c_rep_reenter_stage;
                                     break;
                                 }
                             case 200:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_move_dir_request;
+                                    msg_id = common.protocol.message_id.g2c_rep_enter_room;
                                     break;
                                 }
                             case 201:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_move_dir_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_enter_room;
                                     break;
                                 }
                             case 202:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_move_pos_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_cheat_list;
                                     break;
                                 }
                             case 203:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_loading_wait_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_loading_wait;
                                     break;
                                 }
                             case 204:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_move_pos_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_ready_game;
                                     break;
                                 }
                             case 205:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_stop_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_show_all_player;
                                     break;
                                 }
                             case 206:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_stop_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                                     break;
                                 }
                             case 207:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_face_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                                     break;
                                 }
                             case 208:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_face_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_start_game;
                                     break;
                                 }
                             case 209:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_skill_request;
+                                    msg_id = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                                     break;
                                 }
                             case 210:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_skill_request;
+                                    msg_id = common.protocol.message_id.g2c_req_player_action;
                                     break;
                                 }
                             case 211:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_buff_attr_notify;
+                                    msg_id = common.protocol.message_id.g2c_rep_player_action_result;
                                     break;
                                 }
                             case 212:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_buff_attr_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_player_action;
                                     break;
                                 }
                             case 213:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_appear_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_player_action_result;
                                     break;
                                 }
                             case 214:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_appear_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_auto_play;
                                     break;
                                 }
                             case 215:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_disappear_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_emoticon;
                                     break;
                                 }
                             case 216:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_disappear_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_exit_game;
                                     break;
                                 }
                             case 217:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_know_npc_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_game_operation;
                                     break;
                                 }
                             case 218:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_know_npc_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_game_reward;
                                     break;
                                 }
                             case 219:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_change_map_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                                     break;
                                 }
                             case 220:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_change_map_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_system_message;
                                     break;
                                 }
                             case 221:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_be_attack_hp_change_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_system_message_cheat;
                                     break;
                                 }
                             case 222:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_be_attack_hp_change_notify;
+                                    msg_id = common.protocol.message_id.g2c_ntf_system_message_error;
                                     break;
                                 }
                             case 260:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2s_ssm_died_notify;
+                                    msg_id = common.protocol.message_id.g2c_rep_pong;
                                     break;
                                 }
                             case 300:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_cs_create_role_request;
+                                    msg_id = common.protocol.message_id.c2m_req_authentication;
                                     break;
                                 }
                             case 301:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_cs_role_change_name_request;
+                                    msg_id = common.protocol.message_id.c2m_req_join_match;
                                     break;
                                 }
                             case 302:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_role_attr_change_notify;
+                                    msg_id = common.protocol.message_id.c2m_req_cancel_match;
                                     break;
                                 }
                             case 350:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_monster_info_request;
+                                    msg_id = common.protocol.message_id.m2c_ntf_start_authentication;
                                     break;
                                 }
                             case 351:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_monster_info_request;
+                                    msg_id = common.protocol.message_id.m2c_rep_authentication;
                                     break;
                                 }
                             case 352:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2ch_monster_info_notify;
+                                    msg_id = common.protocol.message_id.m2c_rep_join_match;
                                     break;
                                 }
                             case 353:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_monster_info_notify;
+                                    msg_id = common.protocol.message_id.m2c_rep_cancel_match;
                                     break;
                                 }
                             case 354:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ssm2scene_create_monster_notify;
+                                    msg_id = common.protocol.message_id.m2c_ntf_cancel_match;
                                     break;
                                 }
                             case 355:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch2c_create_monster_notify;
+                                    msg_id = common.protocol.message_id.m2c_ntf_succeed_match;
                                     break;
                                 }
                             case 1001:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_del_norefresh;
+                                    msg_id = common.protocol.message_id.local_internal_connected;
                                     break;
                                 }
                             case 1002:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_s2c_logic_failed_response;
+                                    msg_id = common.protocol.message_id.local_internal_session_closed;
                                     break;
                                 }
                             case 1003:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_debug_language_request;
+                                    msg_id = common.protocol.message_id.local_internal_error_occurred;
                                     break;
                                 }
                             case 10001:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_mysql_multi_querys;
+                                    msg_id = common.protocol.message_id.client_internal_ntf_connect;
                                     break;
                                 }
                             case 10002:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_centerserver_send;
+                                    msg_id = common.protocol.message_id.client_internal_ntf_connected;
                                     break;
                                 }
                             case 10003:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_centerserver_send_release;
+                                    msg_id = common.protocol.message_id.client_internal_ntf_disconnected;
                                     break;
                                 }
                             case 10009:
                                 {
-                                    msg_id = common.protocol.message_id._cmd_ch_pb_combine;
+                                    msg_id = common.protocol.message_id.client_internal_ntf_error;
                                     break;
                                 }
                             default:

@@ -4,18 +4,18 @@
 // -----------------------------------------
 using System;
 
-public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
+public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 {
     private static void Write(common.protocol.c2g.req_join_stage obj, ProtoBuf.ProtoWriter dest)
     {
         // Only the exact type is accepted; a subclass instance throws instead of being written, so
         // fields a subclass adds can never reach the wire silently.
         if ((((object)obj).GetType() != typeof(common.protocol.c2g.req_join_stage))) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_join_stage), ((object)obj).GetType());
-        // Field 1 is left out when msg_id equals MSGID_CS_LOGIN, which this code treats as the
+        // Field 1 is left out when msg_id equals c2g_req_join_stage, which this code treats as the
         // default for a join-stage request. Leaving it out is only correct if the reading side
         // applies the same default, because Read never assigns msg_id when field 1 is absent. An
         // object whose msg_id really is MSGID_STAGE_JOIN is still written, as the value 20.
-        if ((common.protocol.message_id.MSGID_CS_LOGIN != (common.protocol.message_id)obj.msg_id)) {
+        if ((common.protocol.message_id.c2g_req_join_stage != (common.protocol.message_id)obj.msg_id)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             common.protocol.message_id tmp = (common.protocol.message_id)obj.msg_id;
             // Each enum member is mapped to its wire number here rather than by casting. The
@@ -24,67 +24,67 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
             // breaks round trips.
             switch (tmp)
             {
-                case common.protocol.message_id.MSGID_NONE: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-                case common.protocol.message_id.MSGID_CS_CLIENT_HELLO: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                case common.protocol.message_id.MSGID_CS_LOGIN: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_LIST: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_DESCRIBE: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_CREATE: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_INVITE: ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_JOIN: ProtoBuf.ProtoWriter.WriteInt32(20, dest); break;
-                case common.protocol.message_id.MSGID_CS_PING: ProtoBuf.ProtoWriter.WriteInt32(60, dest); break;
-                case common.protocol.message_id.MSGID_CS_DAILY_FIRST_PLAY_CHECK: ProtoBuf.ProtoWriter.WriteInt32(90, dest); break;
-                case common.protocol.message_id.MSGID_CS_SHOP_LIST: ProtoBuf.ProtoWriter.WriteInt32(91, dest); break;
-                case common.protocol.message_id.MSGID_CS_SHOP_INFO: ProtoBuf.ProtoWriter.WriteInt32(92, dest); break;
-                case common.protocol.message_id.MSGID_CS_SHOP_PURCHASE_ITEM: ProtoBuf.ProtoWriter.WriteInt32(93, dest); break;
-                case common.protocol.message_id.MSGID_CS_SHOP_PURCHASE_VERIFY: ProtoBuf.ProtoWriter.WriteInt32(94, dest); break;
-                case common.protocol.message_id.MSGID_CS_GAMECENTER_LOGIN: ProtoBuf.ProtoWriter.WriteInt32(100, dest); break;
-                case common.protocol.message_id.MSGID_CS_GAMECENTER_LOGOUT: ProtoBuf.ProtoWriter.WriteInt32(101, dest); break;
-                case common.protocol.message_id.MSGID_CS_INQUIRY_CREATE: ProtoBuf.ProtoWriter.WriteInt32(102, dest); break;
-                case common.protocol.message_id.MSGID_CS_INQUIRY_DETAIL: ProtoBuf.ProtoWriter.WriteInt32(103, dest); break;
-                case common.protocol.message_id.MSGID_CS_INQUIRY_LIST: ProtoBuf.ProtoWriter.WriteInt32(104, dest); break;
-                case common.protocol.message_id.MSGID_CS_INQUIRY_GET_ANSWER: ProtoBuf.ProtoWriter.WriteInt32(105, dest); break;
-                case common.protocol.message_id.MSGID_CS_NOTICE_LIST: ProtoBuf.ProtoWriter.WriteInt32(106, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_UPDATE: ProtoBuf.ProtoWriter.WriteInt32(200, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_INFO: ProtoBuf.ProtoWriter.WriteInt32(201, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_DELETE: ProtoBuf.ProtoWriter.WriteInt32(202, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_INSTALL: ProtoBuf.ProtoWriter.WriteInt32(203, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_COMPOSE: ProtoBuf.ProtoWriter.WriteInt32(204, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_ENCHANT: ProtoBuf.ProtoWriter.WriteInt32(205, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_LEARN: ProtoBuf.ProtoWriter.WriteInt32(206, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_SELL: ProtoBuf.ProtoWriter.WriteInt32(207, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_USE_POINT: ProtoBuf.ProtoWriter.WriteInt32(208, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_ACQUIRE_BY_CODE: ProtoBuf.ProtoWriter.WriteInt32(209, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_ACQUIRE_BY_CODE_VERIFY: ProtoBuf.ProtoWriter.WriteInt32(210, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_REPAIR_LIST: ProtoBuf.ProtoWriter.WriteInt32(211, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_REMOVE_EXP_CLASS: ProtoBuf.ProtoWriter.WriteInt32(212, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_CREATE: ProtoBuf.ProtoWriter.WriteInt32(213, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_DELETE: ProtoBuf.ProtoWriter.WriteInt32(214, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_SELECT: ProtoBuf.ProtoWriter.WriteInt32(215, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_INFO: ProtoBuf.ProtoWriter.WriteInt32(216, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_BUY_ALL_HEART_CHARGE: ProtoBuf.ProtoWriter.WriteInt32(217, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_BUY_ALL_STAMINA_CHARGE: ProtoBuf.ProtoWriter.WriteInt32(218, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_BUY_GOLD: ProtoBuf.ProtoWriter.WriteInt32(219, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_BUY_HEART_CHARGE: ProtoBuf.ProtoWriter.WriteInt32(220, dest); break;
-                case common.protocol.message_id.MSGID_CS_QUEST_COMPLETE: ProtoBuf.ProtoWriter.WriteInt32(221, dest); break;
-                case common.protocol.message_id.MSGID_CS_MAIL_DELETE: ProtoBuf.ProtoWriter.WriteInt32(222, dest); break;
-                case common.protocol.message_id.MSGID_CS_MAIL_GET: ProtoBuf.ProtoWriter.WriteInt32(260, dest); break;
-                case common.protocol.message_id.MSGID_CS_REPORT_HACKING: ProtoBuf.ProtoWriter.WriteInt32(300, dest); break;
-                case common.protocol.message_id.MSGID_CS_REPORT_ERROR: ProtoBuf.ProtoWriter.WriteInt32(301, dest); break;
-                case common.protocol.message_id.MSGID_CS_REPORT_ERROR_MAIL: ProtoBuf.ProtoWriter.WriteInt32(302, dest); break;
-                case common.protocol.message_id.MSGID_CS_CREATE_FRIENDSHIP: ProtoBuf.ProtoWriter.WriteInt32(350, dest); break;
-                case common.protocol.message_id.MSGID_CS_CREATE_FRIENDSHIP_ACCEPT: ProtoBuf.ProtoWriter.WriteInt32(351, dest); break;
-                case common.protocol.message_id.MSGID_CS_FRIENDSHIP_LIST: ProtoBuf.ProtoWriter.WriteInt32(352, dest); break;
-                case common.protocol.message_id.MSGID_CS_FRIENDSHIP_DELETE: ProtoBuf.ProtoWriter.WriteInt32(353, dest); break;
-                case common.protocol.message_id.MSGID_CS_SOCIAL_USER_INFO_LIST: ProtoBuf.ProtoWriter.WriteInt32(354, dest); break;
-                case common.protocol.message_id.MSGID_CS_LOG_GAMEPLAY: ProtoBuf.ProtoWriter.WriteInt32(355, dest); break;
-                case common.protocol.message_id.MSGID_CS_ITEM_CODE_UPDATE: ProtoBuf.ProtoWriter.WriteInt32(1001, dest); break;
-                case common.protocol.message_id.MSGID_CS_ITEM_CODE_EQUIP: ProtoBuf.ProtoWriter.WriteInt32(1002, dest); break;
-                case common.protocol.message_id.MSGID_CS_ITEM_CODE_UNEQUIP: ProtoBuf.ProtoWriter.WriteInt32(1003, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_NEW: ProtoBuf.ProtoWriter.WriteInt32(10001, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_ENTER: ProtoBuf.ProtoWriter.WriteInt32(10002, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_START: ProtoBuf.ProtoWriter.WriteInt32(10003, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_LEAVE: ProtoBuf.ProtoWriter.WriteInt32(10009, dest); break;
+                case common.protocol.message_id.none: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+                case common.protocol.message_id.c2g_req_authentication: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                case common.protocol.message_id.c2g_req_join_stage: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                case common.protocol.message_id.c2g_req_enter_room: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                case common.protocol.message_id.c2g_rep_player_action: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+                case common.protocol.message_id.c2g_req_auto_play: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+                case common.protocol.message_id.c2g_req_emoticon: ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
+                case common.protocol.message_id.c2g_req_exit_game: ProtoBuf.ProtoWriter.WriteInt32(20, dest); break;
+                case common.protocol.message_id.c2g_req_ping: ProtoBuf.ProtoWriter.WriteInt32(60, dest); break;
+                case common.protocol.message_id.c2g_req_cheat_open: ProtoBuf.ProtoWriter.WriteInt32(90, dest); break;
+                case common.protocol.message_id.c2g_req_cheat_addcmd: ProtoBuf.ProtoWriter.WriteInt32(91, dest); break;
+                case common.protocol.message_id.c2g_req_cheat_close: ProtoBuf.ProtoWriter.WriteInt32(92, dest); break;
+                case common.protocol.message_id.c2g_req_reenter_stage: ProtoBuf.ProtoWriter.WriteInt32(93, dest); break;
+                case common.protocol.message_id.c2g_req_validate_stage: ProtoBuf.ProtoWriter.WriteInt32(94, dest); break;
+                case common.protocol.message_id.g2c_ntf_start_authentication: ProtoBuf.ProtoWriter.WriteInt32(100, dest); break;
+                case common.protocol.message_id.g2c_rep_authentication: ProtoBuf.ProtoWriter.WriteInt32(101, dest); break;
+                case common.protocol.message_id.g2c_rep_validate_stage: ProtoBuf.ProtoWriter.WriteInt32(102, dest); break;
+                case common.protocol.message_id.g2c_ntf_join_stage: ProtoBuf.ProtoWriter.WriteInt32(103, dest); break;
+                case common.protocol.message_id.g2c_rep_join_stage: ProtoBuf.ProtoWriter.WriteInt32(104, dest); break;
+                case common.protocol.message_id.g2c_ntf_start_game_reenter: ProtoBuf.ProtoWriter.WriteInt32(105, dest); break;
+                case common.protocol.message_id.g2c_rep_reenter_stage: ProtoBuf.ProtoWriter.WriteInt32(106, dest); break;
+                case common.protocol.message_id.g2c_rep_enter_room: ProtoBuf.ProtoWriter.WriteInt32(200, dest); break;
+                case common.protocol.message_id.g2c_ntf_enter_room: ProtoBuf.ProtoWriter.WriteInt32(201, dest); break;
+                case common.protocol.message_id.g2c_ntf_cheat_list: ProtoBuf.ProtoWriter.WriteInt32(202, dest); break;
+                case common.protocol.message_id.g2c_ntf_loading_wait: ProtoBuf.ProtoWriter.WriteInt32(203, dest); break;
+                case common.protocol.message_id.g2c_ntf_ready_game: ProtoBuf.ProtoWriter.WriteInt32(204, dest); break;
+                case common.protocol.message_id.g2c_ntf_show_all_player: ProtoBuf.ProtoWriter.WriteInt32(205, dest); break;
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order: ProtoBuf.ProtoWriter.WriteInt32(206, dest); break;
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order_result: ProtoBuf.ProtoWriter.WriteInt32(207, dest); break;
+                case common.protocol.message_id.g2c_ntf_start_game: ProtoBuf.ProtoWriter.WriteInt32(208, dest); break;
+                case common.protocol.message_id.g2c_ntf_user_bankruptcy: ProtoBuf.ProtoWriter.WriteInt32(209, dest); break;
+                case common.protocol.message_id.g2c_req_player_action: ProtoBuf.ProtoWriter.WriteInt32(210, dest); break;
+                case common.protocol.message_id.g2c_rep_player_action_result: ProtoBuf.ProtoWriter.WriteInt32(211, dest); break;
+                case common.protocol.message_id.g2c_ntf_player_action: ProtoBuf.ProtoWriter.WriteInt32(212, dest); break;
+                case common.protocol.message_id.g2c_ntf_player_action_result: ProtoBuf.ProtoWriter.WriteInt32(213, dest); break;
+                case common.protocol.message_id.g2c_ntf_auto_play: ProtoBuf.ProtoWriter.WriteInt32(214, dest); break;
+                case common.protocol.message_id.g2c_ntf_emoticon: ProtoBuf.ProtoWriter.WriteInt32(215, dest); break;
+                case common.protocol.message_id.g2c_ntf_exit_game: ProtoBuf.ProtoWriter.WriteInt32(216, dest); break;
+                case common.protocol.message_id.g2c_ntf_game_operation: ProtoBuf.ProtoWriter.WriteInt32(217, dest); break;
+                case common.protocol.message_id.g2c_ntf_game_reward: ProtoBuf.ProtoWriter.WriteInt32(218, dest); break;
+                case common.protocol.message_id.g2c_ntf_verify_gamestatus: ProtoBuf.ProtoWriter.WriteInt32(219, dest); break;
+                case common.protocol.message_id.g2c_ntf_system_message: ProtoBuf.ProtoWriter.WriteInt32(220, dest); break;
+                case common.protocol.message_id.g2c_ntf_system_message_cheat: ProtoBuf.ProtoWriter.WriteInt32(221, dest); break;
+                case common.protocol.message_id.g2c_ntf_system_message_error: ProtoBuf.ProtoWriter.WriteInt32(222, dest); break;
+                case common.protocol.message_id.g2c_rep_pong: ProtoBuf.ProtoWriter.WriteInt32(260, dest); break;
+                case common.protocol.message_id.c2m_req_authentication: ProtoBuf.ProtoWriter.WriteInt32(300, dest); break;
+                case common.protocol.message_id.c2m_req_join_match: ProtoBuf.ProtoWriter.WriteInt32(301, dest); break;
+                case common.protocol.message_id.c2m_req_cancel_match: ProtoBuf.ProtoWriter.WriteInt32(302, dest); break;
+                case common.protocol.message_id.m2c_ntf_start_authentication: ProtoBuf.ProtoWriter.WriteInt32(350, dest); break;
+                case common.protocol.message_id.m2c_rep_authentication: ProtoBuf.ProtoWriter.WriteInt32(351, dest); break;
+                case common.protocol.message_id.m2c_rep_join_match: ProtoBuf.ProtoWriter.WriteInt32(352, dest); break;
+                case common.protocol.message_id.m2c_rep_cancel_match: ProtoBuf.ProtoWriter.WriteInt32(353, dest); break;
+                case common.protocol.message_id.m2c_ntf_cancel_match: ProtoBuf.ProtoWriter.WriteInt32(354, dest); break;
+                case common.protocol.message_id.m2c_ntf_succeed_match: ProtoBuf.ProtoWriter.WriteInt32(355, dest); break;
+                case common.protocol.message_id.local_internal_connected: ProtoBuf.ProtoWriter.WriteInt32(1001, dest); break;
+                case common.protocol.message_id.local_internal_session_closed: ProtoBuf.ProtoWriter.WriteInt32(1002, dest); break;
+                case common.protocol.message_id.local_internal_error_occurred: ProtoBuf.ProtoWriter.WriteInt32(1003, dest); break;
+                case common.protocol.message_id.client_internal_ntf_connect: ProtoBuf.ProtoWriter.WriteInt32(10001, dest); break;
+                case common.protocol.message_id.client_internal_ntf_connected: ProtoBuf.ProtoWriter.WriteInt32(10002, dest); break;
+                case common.protocol.message_id.client_internal_ntf_disconnected: ProtoBuf.ProtoWriter.WriteInt32(10003, dest); break;
+                case common.protocol.message_id.client_internal_ntf_error: ProtoBuf.ProtoWriter.WriteInt32(10009, dest); break;
                 // A msg_id value that is not listed, such as a number cast into the enum, throws
                 // here after the field header has already been written. The output stream must
                 // then be treated as unusable.
@@ -145,67 +145,67 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
                     // must map back to the member that Write turns into that same number.
                     switch (tmp17)
                     {
-                        case 0: tmp24 = common.protocol.message_id.MSGID_NONE; break;
-                        case 1: tmp24 = common.protocol.message_id.MSGID_CS_CLIENT_HELLO; break;
-                        case 2: tmp24 = common.protocol.message_id.MSGID_CS_LOGIN; break;
-                        case 3: tmp24 = common.protocol.message_id.MSGID_CS_STAGE_LIST; break;
-                        case 4: tmp24 = common.protocol.message_id.MSGID_CS_STAGE_DESCRIBE; break;
-                        case 5: tmp24 = common.protocol.message_id.MSGID_CS_STAGE_CREATE; break;
-                        case 6: tmp24 = common.protocol.message_id.MSGID_CS_STAGE_INVITE; break;
-                        case 20: tmp24 = common.protocol.message_id.MSGID_CS_STAGE_JOIN; break;
-                        case 60: tmp24 = common.protocol.message_id.MSGID_CS_PING; break;
-                        case 90: tmp24 = common.protocol.message_id.MSGID_CS_DAILY_FIRST_PLAY_CHECK; break;
-                        case 91: tmp24 = common.protocol.message_id.MSGID_CS_SHOP_LIST; break;
-                        case 92: tmp24 = common.protocol.message_id.MSGID_CS_SHOP_INFO; break;
-                        case 93: tmp24 = common.protocol.message_id.MSGID_CS_SHOP_PURCHASE_ITEM; break;
-                        case 94: tmp24 = common.protocol.message_id.MSGID_CS_SHOP_PURCHASE_VERIFY; break;
-                        case 100: tmp24 = common.protocol.message_id.MSGID_CS_GAMECENTER_LOGIN; break;
-                        case 101: tmp24 = common.protocol.message_id.MSGID_CS_GAMECENTER_LOGOUT; break;
-                        case 102: tmp24 = common.protocol.message_id.MSGID_CS_INQUIRY_CREATE; break;
-                        case 103: tmp24 = common.protocol.message_id.MSGID_CS_INQUIRY_DETAIL; break;
-                        case 104: tmp24 = common.protocol.message_id.MSGID_CS_INQUIRY_LIST; break;
-                        case 105: tmp24 = common.protocol.message_id.MSGID_CS_INQUIRY_GET_ANSWER; break;
-                        case 106: tmp24 = common.protocol.message_id.MSGID_CS_NOTICE_LIST; break;
-                        case 200: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_UPDATE; break;
-                        case 201: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_INFO; break;
-                        case 202: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_DELETE; break;
-                        case 203: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_INSTALL; break;
-                        case 204: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_COMPOSE; break;
-                        case 205: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_ENCHANT; break;
-                        case 206: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_LEARN; break;
-                        case 207: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_SELL; break;
-                        case 208: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_USE_POINT; break;
-                        case 209: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_ACQUIRE_BY_CODE; break;
-                        case 210: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_ACQUIRE_BY_CODE_VERIFY; break;
-                        case 211: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_REPAIR_LIST; break;
-                        case 212: tmp24 = common.protocol.message_id.MSGID_CS_INVENTORY_REMOVE_EXP_CLASS; break;
-                        case 213: tmp24 = common.protocol.message_id.MSGID_CS_AVATOR_CREATE; break;
-                        case 214: tmp24 = common.protocol.message_id.MSGID_CS_AVATOR_DELETE; break;
-                        case 215: tmp24 = common.protocol.message_id.MSGID_CS_AVATOR_SELECT; break;
-                        case 216: tmp24 = common.protocol.message_id.MSGID_CS_AVATOR_INFO; break;
-                        case 217: tmp24 = common.protocol.message_id.MSGID_CS_AVATOR_BUY_ALL_HEART_CHARGE; break;
-                        case 218: tmp24 = common.protocol.message_id.MSGID_CS_AVATOR_BUY_ALL_STAMINA_CHARGE; break;
-                        case 219: tmp24 = common.protocol.message_id.MSGID_CS_AVATOR_BUY_GOLD; break;
-                        case 220: tmp24 = common.protocol.message_id.MSGID_CS_AVATOR_BUY_HEART_CHARGE; break;
-                        case 221: tmp24 = common.protocol.message_id.MSGID_CS_QUEST_COMPLETE; break;
-                        case 222: tmp24 = common.protocol.message_id.MSGID_CS_MAIL_DELETE; break;
-                        case 260: tmp24 = common.protocol.message_id.MSGID_CS_MAIL_GET; break;
-                        case 300: tmp24 = common.protocol.message_id.MSGID_CS_REPORT_HACKING; break;
-                        case 301: tmp24 = common.protocol.message_id.MSGID_CS_REPORT_ERROR; break;
-                        case 302: tmp24 = common.protocol.message_id.MSGID_CS_REPORT_ERROR_MAIL; break;
-                        case 350: tmp24 = common.protocol.message_id.MSGID_CS_CREATE_FRIENDSHIP; break;
-                        case 351: tmp24 = common.protocol.message_id.MSGID_CS_CREATE_FRIENDSHIP_ACCEPT; break;
-                        case 352: tmp24 = common.protocol.message_id.MSGID_CS_FRIENDSHIP_LIST; break;
-                        case 353: tmp24 = common.protocol.message_id.MSGID_CS_FRIENDSHIP_DELETE; break;
-                        case 354: tmp24 = common.protocol.message_id.MSGID_CS_SOCIAL_USER_INFO_LIST; break;
-                        case 355: tmp24 = common.protocol.message_id.MSGID_CS_LOG_GAMEPLAY; break;
-                        case 1001: tmp24 = common.protocol.message_id.MSGID_CS_ITEM_CODE_UPDATE; break;
-                        case 1002: tmp24 = common.protocol.message_id.MSGID_CS_ITEM_CODE_EQUIP; break;
-                        case 1003: tmp24 = common.protocol.message_id.MSGID_CS_ITEM_CODE_UNEQUIP; break;
-                        case 10001: tmp24 = common.protocol.message_id.MSGID_CS_STAGE_NEW; break;
-                        case 10002: tmp24 = common.protocol.message_id.MSGID_CS_STAGE_ENTER; break;
-                        case 10003: tmp24 = common.protocol.message_id.MSGID_CS_STAGE_START; break;
-                        case 10009: tmp24 = common.protocol.message_id.MSGID_CS_STAGE_LEAVE; break;
+                        case 0: tmp24 = common.protocol.message_id.none; break;
+                        case 1: tmp24 = common.protocol.message_id.c2g_req_authentication; break;
+                        case 2: tmp24 = common.protocol.message_id.c2g_req_join_stage; break;
+                        case 3: tmp24 = common.protocol.message_id.c2g_req_enter_room; break;
+                        case 4: tmp24 = common.protocol.message_id.c2g_rep_player_action; break;
+                        case 5: tmp24 = common.protocol.message_id.c2g_req_auto_play; break;
+                        case 6: tmp24 = common.protocol.message_id.c2g_req_emoticon; break;
+                        case 20: tmp24 = common.protocol.message_id.c2g_req_exit_game; break;
+                        case 60: tmp24 = common.protocol.message_id.c2g_req_ping; break;
+                        case 90: tmp24 = common.protocol.message_id.c2g_req_cheat_open; break;
+                        case 91: tmp24 = common.protocol.message_id.c2g_req_cheat_addcmd; break;
+                        case 92: tmp24 = common.protocol.message_id.c2g_req_cheat_close; break;
+                        case 93: tmp24 = common.protocol.message_id.c2g_req_reenter_stage; break;
+                        case 94: tmp24 = common.protocol.message_id.c2g_req_validate_stage; break;
+                        case 100: tmp24 = common.protocol.message_id.g2c_ntf_start_authentication; break;
+                        case 101: tmp24 = common.protocol.message_id.g2c_rep_authentication; break;
+                        case 102: tmp24 = common.protocol.message_id.g2c_rep_validate_stage; break;
+                        case 103: tmp24 = common.protocol.message_id.g2c_ntf_join_stage; break;
+                        case 104: tmp24 = common.protocol.message_id.g2c_rep_join_stage; break;
+                        case 105: tmp24 = common.protocol.message_id.g2c_ntf_start_game_reenter; break;
+                        case 106: tmp24 = common.protocol.message_id.g2c_rep_reenter_stage; break;
+                        case 200: tmp24 = common.protocol.message_id.g2c_rep_enter_room; break;
+                        case 201: tmp24 = common.protocol.message_id.g2c_ntf_enter_room; break;
+                        case 202: tmp24 = common.protocol.message_id.g2c_ntf_cheat_list; break;
+                        case 203: tmp24 = common.protocol.message_id.g2c_ntf_loading_wait; break;
+                        case 204: tmp24 = common.protocol.message_id.g2c_ntf_ready_game; break;
+                        case 205: tmp24 = common.protocol.message_id.g2c_ntf_show_all_player; break;
+                        case 206: tmp24 = common.protocol.message_id.g2c_ntf_select_player_turn_order; break;
+                        case 207: tmp24 = common.protocol.message_id.g2c_ntf_select_player_turn_order_result; break;
+                        case 208: tmp24 = common.protocol.message_id.g2c_ntf_start_game; break;
+                        case 209: tmp24 = common.protocol.message_id.g2c_ntf_user_bankruptcy; break;
+                        case 210: tmp24 = common.protocol.message_id.g2c_req_player_action; break;
+                        case 211: tmp24 = common.protocol.message_id.g2c_rep_player_action_result; break;
+                        case 212: tmp24 = common.protocol.message_id.g2c_ntf_player_action; break;
+                        case 213: tmp24 = common.protocol.message_id.g2c_ntf_player_action_result; break;
+                        case 214: tmp24 = common.protocol.message_id.g2c_ntf_auto_play; break;
+                        case 215: tmp24 = common.protocol.message_id.g2c_ntf_emoticon; break;
+                        case 216: tmp24 = common.protocol.message_id.g2c_ntf_exit_game; break;
+                        case 217: tmp24 = common.protocol.message_id.g2c_ntf_game_operation; break;
+                        case 218: tmp24 = common.protocol.message_id.g2c_ntf_game_reward; break;
+                        case 219: tmp24 = common.protocol.message_id.g2c_ntf_verify_gamestatus; break;
+                        case 220: tmp24 = common.protocol.message_id.g2c_ntf_system_message; break;
+                        case 221: tmp24 = common.protocol.message_id.g2c_ntf_system_message_cheat; break;
+                        case 222: tmp24 = common.protocol.message_id.g2c_ntf_system_message_error; break;
+                        case 260: tmp24 = common.protocol.message_id.g2c_rep_pong; break;
+                        case 300: tmp24 = common.protocol.message_id.c2m_req_authentication; break;
+                        case 301: tmp24 = common.protocol.message_id.c2m_req_join_match; break;
+                        case 302: tmp24 = common.protocol.message_id.c2m_req_cancel_match; break;
+                        case 350: tmp24 = common.protocol.message_id.m2c_ntf_start_authentication; break;
+                        case 351: tmp24 = common.protocol.message_id.m2c_rep_authentication; break;
+                        case 352: tmp24 = common.protocol.message_id.m2c_rep_join_match; break;
+                        case 353: tmp24 = common.protocol.message_id.m2c_rep_cancel_match; break;
+                        case 354: tmp24 = common.protocol.message_id.m2c_ntf_cancel_match; break;
+                        case 355: tmp24 = common.protocol.message_id.m2c_ntf_succeed_match; break;
+                        case 1001: tmp24 = common.protocol.message_id.local_internal_connected; break;
+                        case 1002: tmp24 = common.protocol.message_id.local_internal_session_closed; break;
+                        case 1003: tmp24 = common.protocol.message_id.local_internal_error_occurred; break;
+                        case 10001: tmp24 = common.protocol.message_id.client_internal_ntf_connect; break;
+                        case 10002: tmp24 = common.protocol.message_id.client_internal_ntf_connected; break;
+                        case 10003: tmp24 = common.protocol.message_id.client_internal_ntf_disconnected; break;
+                        case 10009: tmp24 = common.protocol.message_id.client_internal_ntf_error; break;
                         // An unknown wire number for msg_id throws rather than being kept as
                         // extension data. A message type that the peer knows and this table does
                         // not therefore fails the whole read.
@@ -276,79 +276,79 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
 
     /// <summary>
     /// This has the same layout as the join-stage writer. Here the default that is left out for
-    /// field 1 is MSGID_CS_PING, and field 3 carries seqid.
+    /// field 1 is c2g_req_ping, and field 3 carries seqid.
     /// </summary>
     private static void Write(common.protocol.c2g.req_ping obj, ProtoBuf.ProtoWriter dest)
     {
         if ((((object)obj).GetType() != typeof(common.protocol.c2g.req_ping))) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_ping), ((object)obj).GetType());
-        // Field 1 is skipped only for MSGID_CS_PING. A ping whose msg_id was never changed from
+        // Field 1 is skipped only for c2g_req_ping. A ping whose msg_id was never changed from
         // that default therefore takes no bytes for its type.
-        if ((common.protocol.message_id.MSGID_CS_PING != (common.protocol.message_id)obj.msg_id)) {
+        if ((common.protocol.message_id.c2g_req_ping != (common.protocol.message_id)obj.msg_id)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             common.protocol.message_id tmp = (common.protocol.message_id)obj.msg_id;
             switch (tmp)
             {
-                case common.protocol.message_id.MSGID_NONE: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
-                case common.protocol.message_id.MSGID_CS_CLIENT_HELLO: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
-                case common.protocol.message_id.MSGID_CS_LOGIN: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_LIST: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_DESCRIBE: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_CREATE: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_INVITE: ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_JOIN: ProtoBuf.ProtoWriter.WriteInt32(20, dest); break;
-                case common.protocol.message_id.MSGID_CS_PING: ProtoBuf.ProtoWriter.WriteInt32(60, dest); break;
-                case common.protocol.message_id.MSGID_CS_DAILY_FIRST_PLAY_CHECK: ProtoBuf.ProtoWriter.WriteInt32(90, dest); break;
-                case common.protocol.message_id.MSGID_CS_SHOP_LIST: ProtoBuf.ProtoWriter.WriteInt32(91, dest); break;
-                case common.protocol.message_id.MSGID_CS_SHOP_INFO: ProtoBuf.ProtoWriter.WriteInt32(92, dest); break;
-                case common.protocol.message_id.MSGID_CS_SHOP_PURCHASE_ITEM: ProtoBuf.ProtoWriter.WriteInt32(93, dest); break;
-                case common.protocol.message_id.MSGID_CS_SHOP_PURCHASE_VERIFY: ProtoBuf.ProtoWriter.WriteInt32(94, dest); break;
-                case common.protocol.message_id.MSGID_CS_GAMECENTER_LOGIN: ProtoBuf.ProtoWriter.WriteInt32(100, dest); break;
-                case common.protocol.message_id.MSGID_CS_GAMECENTER_LOGOUT: ProtoBuf.ProtoWriter.WriteInt32(101, dest); break;
-                case common.protocol.message_id.MSGID_CS_INQUIRY_CREATE: ProtoBuf.ProtoWriter.WriteInt32(102, dest); break;
-                case common.protocol.message_id.MSGID_CS_INQUIRY_DETAIL: ProtoBuf.ProtoWriter.WriteInt32(103, dest); break;
-                case common.protocol.message_id.MSGID_CS_INQUIRY_LIST: ProtoBuf.ProtoWriter.WriteInt32(104, dest); break;
-                case common.protocol.message_id.MSGID_CS_INQUIRY_GET_ANSWER: ProtoBuf.ProtoWriter.WriteInt32(105, dest); break;
-                case common.protocol.message_id.MSGID_CS_NOTICE_LIST: ProtoBuf.ProtoWriter.WriteInt32(106, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_UPDATE: ProtoBuf.ProtoWriter.WriteInt32(200, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_INFO: ProtoBuf.ProtoWriter.WriteInt32(201, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_DELETE: ProtoBuf.ProtoWriter.WriteInt32(202, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_INSTALL: ProtoBuf.ProtoWriter.WriteInt32(203, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_COMPOSE: ProtoBuf.ProtoWriter.WriteInt32(204, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_ENCHANT: ProtoBuf.ProtoWriter.WriteInt32(205, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_LEARN: ProtoBuf.ProtoWriter.WriteInt32(206, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_SELL: ProtoBuf.ProtoWriter.WriteInt32(207, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_USE_POINT: ProtoBuf.ProtoWriter.WriteInt32(208, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_ACQUIRE_BY_CODE: ProtoBuf.ProtoWriter.WriteInt32(209, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_ACQUIRE_BY_CODE_VERIFY: ProtoBuf.ProtoWriter.WriteInt32(210, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_REPAIR_LIST: ProtoBuf.ProtoWriter.WriteInt32(211, dest); break;
-                case common.protocol.message_id.MSGID_CS_INVENTORY_REMOVE_EXP_CLASS: ProtoBuf.ProtoWriter.WriteInt32(212, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_CREATE: ProtoBuf.ProtoWriter.WriteInt32(213, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_DELETE: ProtoBuf.ProtoWriter.WriteInt32(214, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_SELECT: ProtoBuf.ProtoWriter.WriteInt32(215, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_INFO: ProtoBuf.ProtoWriter.WriteInt32(216, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_BUY_ALL_HEART_CHARGE: ProtoBuf.ProtoWriter.WriteInt32(217, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_BUY_ALL_STAMINA_CHARGE: ProtoBuf.ProtoWriter.WriteInt32(218, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_BUY_GOLD: ProtoBuf.ProtoWriter.WriteInt32(219, dest); break;
-                case common.protocol.message_id.MSGID_CS_AVATOR_BUY_HEART_CHARGE: ProtoBuf.ProtoWriter.WriteInt32(220, dest); break;
-                case common.protocol.message_id.MSGID_CS_QUEST_COMPLETE: ProtoBuf.ProtoWriter.WriteInt32(221, dest); break;
-                case common.protocol.message_id.MSGID_CS_MAIL_DELETE: ProtoBuf.ProtoWriter.WriteInt32(222, dest); break;
-                case common.protocol.message_id.MSGID_CS_MAIL_GET: ProtoBuf.ProtoWriter.WriteInt32(260, dest); break;
-                case common.protocol.message_id.MSGID_CS_REPORT_HACKING: ProtoBuf.ProtoWriter.WriteInt32(300, dest); break;
-                case common.protocol.message_id.MSGID_CS_REPORT_ERROR: ProtoBuf.ProtoWriter.WriteInt32(301, dest); break;
-                case common.protocol.message_id.MSGID_CS_REPORT_ERROR_MAIL: ProtoBuf.ProtoWriter.WriteInt32(302, dest); break;
-                case common.protocol.message_id.MSGID_CS_CREATE_FRIENDSHIP: ProtoBuf.ProtoWriter.WriteInt32(350, dest); break;
-                case common.protocol.message_id.MSGID_CS_CREATE_FRIENDSHIP_ACCEPT: ProtoBuf.ProtoWriter.WriteInt32(351, dest); break;
-                case common.protocol.message_id.MSGID_CS_FRIENDSHIP_LIST: ProtoBuf.ProtoWriter.WriteInt32(352, dest); break;
-                case common.protocol.message_id.MSGID_CS_FRIENDSHIP_DELETE: ProtoBuf.ProtoWriter.WriteInt32(353, dest); break;
-                case common.protocol.message_id.MSGID_CS_SOCIAL_USER_INFO_LIST: ProtoBuf.ProtoWriter.WriteInt32(354, dest); break;
-                case common.protocol.message_id.MSGID_CS_LOG_GAMEPLAY: ProtoBuf.ProtoWriter.WriteInt32(355, dest); break;
-                case common.protocol.message_id.MSGID_CS_ITEM_CODE_UPDATE: ProtoBuf.ProtoWriter.WriteInt32(1001, dest); break;
-                case common.protocol.message_id.MSGID_CS_ITEM_CODE_EQUIP: ProtoBuf.ProtoWriter.WriteInt32(1002, dest); break;
-                case common.protocol.message_id.MSGID_CS_ITEM_CODE_UNEQUIP: ProtoBuf.ProtoWriter.WriteInt32(1003, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_NEW: ProtoBuf.ProtoWriter.WriteInt32(10001, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_ENTER: ProtoBuf.ProtoWriter.WriteInt32(10002, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_START: ProtoBuf.ProtoWriter.WriteInt32(10003, dest); break;
-                case common.protocol.message_id.MSGID_CS_STAGE_LEAVE: ProtoBuf.ProtoWriter.WriteInt32(10009, dest); break;
+                case common.protocol.message_id.none: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
+                case common.protocol.message_id.c2g_req_authentication: ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                case common.protocol.message_id.c2g_req_join_stage: ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                case common.protocol.message_id.c2g_req_enter_room: ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                case common.protocol.message_id.c2g_rep_player_action: ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
+                case common.protocol.message_id.c2g_req_auto_play: ProtoBuf.ProtoWriter.WriteInt32(5, dest); break;
+                case common.protocol.message_id.c2g_req_emoticon: ProtoBuf.ProtoWriter.WriteInt32(6, dest); break;
+                case common.protocol.message_id.c2g_req_exit_game: ProtoBuf.ProtoWriter.WriteInt32(20, dest); break;
+                case common.protocol.message_id.c2g_req_ping: ProtoBuf.ProtoWriter.WriteInt32(60, dest); break;
+                case common.protocol.message_id.c2g_req_cheat_open: ProtoBuf.ProtoWriter.WriteInt32(90, dest); break;
+                case common.protocol.message_id.c2g_req_cheat_addcmd: ProtoBuf.ProtoWriter.WriteInt32(91, dest); break;
+                case common.protocol.message_id.c2g_req_cheat_close: ProtoBuf.ProtoWriter.WriteInt32(92, dest); break;
+                case common.protocol.message_id.c2g_req_reenter_stage: ProtoBuf.ProtoWriter.WriteInt32(93, dest); break;
+                case common.protocol.message_id.c2g_req_validate_stage: ProtoBuf.ProtoWriter.WriteInt32(94, dest); break;
+                case common.protocol.message_id.g2c_ntf_start_authentication: ProtoBuf.ProtoWriter.WriteInt32(100, dest); break;
+                case common.protocol.message_id.g2c_rep_authentication: ProtoBuf.ProtoWriter.WriteInt32(101, dest); break;
+                case common.protocol.message_id.g2c_rep_validate_stage: ProtoBuf.ProtoWriter.WriteInt32(102, dest); break;
+                case common.protocol.message_id.g2c_ntf_join_stage: ProtoBuf.ProtoWriter.WriteInt32(103, dest); break;
+                case common.protocol.message_id.g2c_rep_join_stage: ProtoBuf.ProtoWriter.WriteInt32(104, dest); break;
+                case common.protocol.message_id.g2c_ntf_start_game_reenter: ProtoBuf.ProtoWriter.WriteInt32(105, dest); break;
+                case common.protocol.message_id.g2c_rep_reenter_stage: ProtoBuf.ProtoWriter.WriteInt32(106, dest); break;
+                case common.protocol.message_id.g2c_rep_enter_room: ProtoBuf.ProtoWriter.WriteInt32(200, dest); break;
+                case common.protocol.message_id.g2c_ntf_enter_room: ProtoBuf.ProtoWriter.WriteInt32(201, dest); break;
+                case common.protocol.message_id.g2c_ntf_cheat_list: ProtoBuf.ProtoWriter.WriteInt32(202, dest); break;
+                case common.protocol.message_id.g2c_ntf_loading_wait: ProtoBuf.ProtoWriter.WriteInt32(203, dest); break;
+                case common.protocol.message_id.g2c_ntf_ready_game: ProtoBuf.ProtoWriter.WriteInt32(204, dest); break;
+                case common.protocol.message_id.g2c_ntf_show_all_player: ProtoBuf.ProtoWriter.WriteInt32(205, dest); break;
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order: ProtoBuf.ProtoWriter.WriteInt32(206, dest); break;
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order_result: ProtoBuf.ProtoWriter.WriteInt32(207, dest); break;
+                case common.protocol.message_id.g2c_ntf_start_game: ProtoBuf.ProtoWriter.WriteInt32(208, dest); break;
+                case common.protocol.message_id.g2c_ntf_user_bankruptcy: ProtoBuf.ProtoWriter.WriteInt32(209, dest); break;
+                case common.protocol.message_id.g2c_req_player_action: ProtoBuf.ProtoWriter.WriteInt32(210, dest); break;
+                case common.protocol.message_id.g2c_rep_player_action_result: ProtoBuf.ProtoWriter.WriteInt32(211, dest); break;
+                case common.protocol.message_id.g2c_ntf_player_action: ProtoBuf.ProtoWriter.WriteInt32(212, dest); break;
+                case common.protocol.message_id.g2c_ntf_player_action_result: ProtoBuf.ProtoWriter.WriteInt32(213, dest); break;
+                case common.protocol.message_id.g2c_ntf_auto_play: ProtoBuf.ProtoWriter.WriteInt32(214, dest); break;
+                case common.protocol.message_id.g2c_ntf_emoticon: ProtoBuf.ProtoWriter.WriteInt32(215, dest); break;
+                case common.protocol.message_id.g2c_ntf_exit_game: ProtoBuf.ProtoWriter.WriteInt32(216, dest); break;
+                case common.protocol.message_id.g2c_ntf_game_operation: ProtoBuf.ProtoWriter.WriteInt32(217, dest); break;
+                case common.protocol.message_id.g2c_ntf_game_reward: ProtoBuf.ProtoWriter.WriteInt32(218, dest); break;
+                case common.protocol.message_id.g2c_ntf_verify_gamestatus: ProtoBuf.ProtoWriter.WriteInt32(219, dest); break;
+                case common.protocol.message_id.g2c_ntf_system_message: ProtoBuf.ProtoWriter.WriteInt32(220, dest); break;
+                case common.protocol.message_id.g2c_ntf_system_message_cheat: ProtoBuf.ProtoWriter.WriteInt32(221, dest); break;
+                case common.protocol.message_id.g2c_ntf_system_message_error: ProtoBuf.ProtoWriter.WriteInt32(222, dest); break;
+                case common.protocol.message_id.g2c_rep_pong: ProtoBuf.ProtoWriter.WriteInt32(260, dest); break;
+                case common.protocol.message_id.c2m_req_authentication: ProtoBuf.ProtoWriter.WriteInt32(300, dest); break;
+                case common.protocol.message_id.c2m_req_join_match: ProtoBuf.ProtoWriter.WriteInt32(301, dest); break;
+                case common.protocol.message_id.c2m_req_cancel_match: ProtoBuf.ProtoWriter.WriteInt32(302, dest); break;
+                case common.protocol.message_id.m2c_ntf_start_authentication: ProtoBuf.ProtoWriter.WriteInt32(350, dest); break;
+                case common.protocol.message_id.m2c_rep_authentication: ProtoBuf.ProtoWriter.WriteInt32(351, dest); break;
+                case common.protocol.message_id.m2c_rep_join_match: ProtoBuf.ProtoWriter.WriteInt32(352, dest); break;
+                case common.protocol.message_id.m2c_rep_cancel_match: ProtoBuf.ProtoWriter.WriteInt32(353, dest); break;
+                case common.protocol.message_id.m2c_ntf_cancel_match: ProtoBuf.ProtoWriter.WriteInt32(354, dest); break;
+                case common.protocol.message_id.m2c_ntf_succeed_match: ProtoBuf.ProtoWriter.WriteInt32(355, dest); break;
+                case common.protocol.message_id.local_internal_connected: ProtoBuf.ProtoWriter.WriteInt32(1001, dest); break;
+                case common.protocol.message_id.local_internal_session_closed: ProtoBuf.ProtoWriter.WriteInt32(1002, dest); break;
+                case common.protocol.message_id.local_internal_error_occurred: ProtoBuf.ProtoWriter.WriteInt32(1003, dest); break;
+                case common.protocol.message_id.client_internal_ntf_connect: ProtoBuf.ProtoWriter.WriteInt32(10001, dest); break;
+                case common.protocol.message_id.client_internal_ntf_connected: ProtoBuf.ProtoWriter.WriteInt32(10002, dest); break;
+                case common.protocol.message_id.client_internal_ntf_disconnected: ProtoBuf.ProtoWriter.WriteInt32(10003, dest); break;
+                case common.protocol.message_id.client_internal_ntf_error: ProtoBuf.ProtoWriter.WriteInt32(10009, dest); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, tmp); break;
             }
         }

@@ -28,187 +28,187 @@ public sealed partial class protocol_serializer : TypeModel {
                     switch ((int)_msg_id)
                     {
                         case (int)0:
-                            _msg_id = common.protocol.message_id.MSG_C2S_LOGIN;
+                            _msg_id = common.protocol.message_id.none;
                             break;
                         case (int)1:
-                            _msg_id = common.protocol.message_id.MSG_C2G_ENTER_STAGE;
+                            _msg_id = common.protocol.message_id.c2g_req_authentication;
                             break;
                         case (int)2:
-                            _msg_id = common.protocol.message_id.MSG_G2C_ENTER_STAGE;
+                            _msg_id = common.protocol.message_id.c2g_req_join_stage;
                             break;
                         case (int)3:
-                            _msg_id = common.protocol.message_id.MSG_C2G_QUIT_STAGE;
+                            _msg_id = common.protocol.message_id.c2g_req_enter_room;
                             break;
                         case (int)4:
-                            _msg_id = common.protocol.message_id.MSG_C2G_REENTER_STAGE;
+                            _msg_id = common.protocol.message_id.c2g_rep_player_action;
                             break;
                         case (int)5:
-                            _msg_id = common.protocol.message_id.MSG_C2G_EXCHANGE_IP_PORT;
+                            _msg_id = common.protocol.message_id.c2g_req_auto_play;
                             break;
                         case (int)6:
-                            _msg_id = common.protocol.message_id.MSG_G2C_KICK;
+                            _msg_id = common.protocol.message_id.c2g_req_emoticon;
                             break;
                         case (int)20:
-                            _msg_id = common.protocol.message_id.MSG_PING_REQ;
+                            _msg_id = common.protocol.message_id.c2g_req_exit_game;
                             break;
                         case (int)60:
-                            _msg_id = common.protocol.message_id.MSG_C2G_RELOAD;
+                            _msg_id = common.protocol.message_id.c2g_req_ping;
                             break;
                         case (int)90:
-                            _msg_id = common.protocol.message_id.MSG_C2G_ENTER_STAGE_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2g_req_cheat_open;
                             break;
                         case (int)91:
-                            _msg_id = common.protocol.message_id.MSG_C2G_QUIT_STAGE_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2g_req_cheat_addcmd;
                             break;
                         case (int)92:
-                            _msg_id = common.protocol.message_id.MSG_C2G_REMOTE_CALL_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2g_req_cheat_close;
                             break;
                         case (int)93:
-                            _msg_id = common.protocol.message_id.MSG_C2G_REENTER_STAGE_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2g_req_reenter_stage;
                             break;
                         case (int)94:
-                            _msg_id = common.protocol.message_id.MSG_C2G_REMOTE_RESULT_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2g_req_validate_stage;
                             break;
                         case (int)100:
-                            _msg_id = common.protocol.message_id.MSG_C2M_REMOTE_INTENRAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_start_authentication;
                             break;
                         case (int)101:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_START_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_authentication;
                             break;
                         case (int)102:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_GET_STAGE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_validate_stage;
                             break;
                         case (int)103:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_RECLAIMED_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_join_stage;
                             break;
                         case (int)104:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_CHECK_ALIVE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_join_stage;
                             break;
                         case (int)105:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_REPORT_ADDR_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_start_game_reenter;
                             break;
                         case (int)106:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_REGIST_GATEWAY;
+                            _msg_id = common.protocol.message_id.g2c_rep_reenter_stage;
                             break;
                         case (int)200:
-                            _msg_id = common.protocol.message_id.MSG_RANK_SET_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_enter_room;
                             break;
                         case (int)201:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_INTRENAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_enter_room;
                             break;
                         case (int)202:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RESULT;
+                            _msg_id = common.protocol.message_id.g2c_ntf_cheat_list;
                             break;
                         case (int)203:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_loading_wait;
                             break;
                         case (int)204:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_RESULT;
+                            _msg_id = common.protocol.message_id.g2c_ntf_ready_game;
                             break;
                         case (int)205:
-                            _msg_id = common.protocol.message_id.MSG_RANK_SAVE_ARCHIVE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_show_all_player;
                             break;
                         case (int)206:
-                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_ARCHIVE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                             break;
                         case (int)207:
-                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_ARCHIVE_RESULT_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                             break;
                         case (int)208:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RESULT_AND_ARCHIVE;
+                            _msg_id = common.protocol.message_id.g2c_ntf_start_game;
                             break;
                         case (int)209:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_AND_ARCHIVE;
+                            _msg_id = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                             break;
                         case (int)210:
-                            _msg_id = common.protocol.message_id.MSG_RANK_ADD_ACHIEVEMENT;
+                            _msg_id = common.protocol.message_id.g2c_req_player_action;
                             break;
                         case (int)211:
-                            _msg_id = common.protocol.message_id.MSG_RANK_FIRST_LOGIN_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_player_action_result;
                             break;
                         case (int)212:
-                            _msg_id = common.protocol.message_id.MSG_RANK_SET_AND_BROADCAST_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_player_action;
                             break;
                         case (int)213:
-                            _msg_id = common.protocol.message_id.MSG_RANK_SET_NOTIFIER_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_player_action_result;
                             break;
                         case (int)214:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_NOTIFIER_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_auto_play;
                             break;
                         case (int)215:
-                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_EMAIL_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_emoticon;
                             break;
                         case (int)216:
-                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_exit_game;
                             break;
                         case (int)217:
-                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_RESULT;
+                            _msg_id = common.protocol.message_id.g2c_ntf_game_operation;
                             break;
                         case (int)218:
-                            _msg_id = common.protocol.message_id.MSG_RANK_REWARD_ARCHIVE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_game_reward;
                             break;
                         case (int)219:
-                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_BACK_EMAIL_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                             break;
                         case (int)220:
-                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_EX_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_system_message;
                             break;
                         case (int)221:
-                            _msg_id = common.protocol.message_id.MSG_RANK_BRAG_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_system_message_cheat;
                             break;
                         case (int)222:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_BRAGS_RESULT_WORLD;
+                            _msg_id = common.protocol.message_id.g2c_ntf_system_message_error;
                             break;
                         case (int)260:
-                            _msg_id = common.protocol.message_id.MSG_MIGU_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_pong;
                             break;
                         case (int)300:
-                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_REGIST_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2m_req_authentication;
                             break;
                         case (int)301:
-                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_UNREGIST_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2m_req_join_match;
                             break;
                         case (int)302:
-                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_USER_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2m_req_cancel_match;
                             break;
                         case (int)350:
-                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_INTERNAL;
+                            _msg_id = common.protocol.message_id.m2c_ntf_start_authentication;
                             break;
                         case (int)351:
-                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_RESULT;
+                            _msg_id = common.protocol.message_id.m2c_rep_authentication;
                             break;
                         case (int)352:
-                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_SUCC_INTERNAL;
+                            _msg_id = common.protocol.message_id.m2c_rep_join_match;
                             break;
                         case (int)353:
-                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_FAIL_INTERNAL;
+                            _msg_id = common.protocol.message_id.m2c_rep_cancel_match;
                             break;
                         case (int)354:
-                            _msg_id = common.protocol.message_id.MSG_LUA_REGIST_INTERNAL;
+                            _msg_id = common.protocol.message_id.m2c_ntf_cancel_match;
                             break;
                         case (int)355:
-                            _msg_id = common.protocol.message_id.MSG_LUA_UNREGIST_INTERNAL;
+                            _msg_id = common.protocol.message_id.m2c_ntf_succeed_match;
                             break;
                         case (int)1001:
-                            _msg_id = common.protocol.message_id.MSG_CLIENT_REGIST_INTERNAL;
+                            _msg_id = common.protocol.message_id.local_internal_connected;
                             break;
                         case (int)1002:
-                            _msg_id = common.protocol.message_id.MSG_CLIENT_REQ_INTERNAL;
+                            _msg_id = common.protocol.message_id.local_internal_session_closed;
                             break;
                         case (int)1003:
-                            _msg_id = common.protocol.message_id.MSG_CLIENT_ANS_INTERNAL;
+                            _msg_id = common.protocol.message_id.local_internal_error_occurred;
                             break;
                         case (int)10001:
-                            _msg_id = common.protocol.message_id.MSG_INS_AUTH;
+                            _msg_id = common.protocol.message_id.client_internal_ntf_connect;
                             break;
                         case (int)10002:
-                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_RESULT;
+                            _msg_id = common.protocol.message_id.client_internal_ntf_connected;
                             break;
                         case (int)10003:
-                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_LOGOUT;
+                            _msg_id = common.protocol.message_id.client_internal_ntf_disconnected;
                             break;
                         case (int)10009:
-                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_RESULT_RELAY;
+                            _msg_id = common.protocol.message_id.client_internal_ntf_error;
                             break;
                         default:
                             // Any code outside the list, including a negative one, aborts the
@@ -275,12 +275,12 @@ public sealed partial class protocol_serializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_reenter_stage), type);
         }
         common.protocol.message_id __msg_id = instance.msg_id;
-        // msg_id is left off the wire when it equals MSG_C2G_REENTER_STAGE_INTERNAL (code 93). The
+        // msg_id is left off the wire when it equals c2g_req_reenter_stage (code 93). The
         // reader then never assigns msg_id, so the decoded object keeps whatever a fresh or
         // caller-supplied instance already holds. A round trip gives back 93 only if that is also
         // the value a new req_reenter_stage starts with.
-        if(__msg_id != common.protocol.message_id.MSG_C2G_REENTER_STAGE_INTERNAL) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        if(__msg_id != common.protocol.message_id.c2g_req_reenter_stage) {
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // The switch re-emits only the codes listed here. Any other message_id value throws
             // rather than putting an unknown code on the wire. A new message_id member needs a
             // case here and in both readers, or it cannot be sent or received.
@@ -480,7 +480,7 @@ public sealed partial class protocol_serializer : TypeModel {
         // A zero result is omitted. On a merge into an existing instance, the reader then leaves
         // the old result in place instead of resetting it to zero.
         if(__result != default(int)) {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__result, dest);
         }
         string __device_id = instance.device_id;
@@ -499,12 +499,12 @@ public sealed partial class protocol_serializer : TypeModel {
         // Unlike result, stage_uid is written even when it is zero. A zero uid still costs two
         // bytes: the header byte 0x28 ((5 << 3) | 0) and one varint byte 0x00. A reader therefore
         // always sees field 5 and overwrites any stage_uid already on a reused instance.
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt64(__stage_uid, dest);
         bool __is_gamescene = instance.is_gamescene;
         // is_gamescene is also written unconditionally, so false is sent explicitly as 0x30 0x00
         // rather than being omitted. Omitting it would leave a merged instance with a stale true.
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(__is_gamescene, dest);
         // Extension data goes last. The output therefore holds the known fields 1 to 6 in order,
         // followed by any retained unknown fields, whatever their original position was.
@@ -530,187 +530,187 @@ public sealed partial class protocol_serializer : TypeModel {
                     switch ((int)_msg_id)
                     {
                         case (int)0:
-                            _msg_id = common.protocol.message_id.MSG_C2S_LOGIN;
+                            _msg_id = common.protocol.message_id.none;
                             break;
                         case (int)1:
-                            _msg_id = common.protocol.message_id.MSG_C2G_ENTER_STAGE;
+                            _msg_id = common.protocol.message_id.c2g_req_authentication;
                             break;
                         case (int)2:
-                            _msg_id = common.protocol.message_id.MSG_G2C_ENTER_STAGE;
+                            _msg_id = common.protocol.message_id.c2g_req_join_stage;
                             break;
                         case (int)3:
-                            _msg_id = common.protocol.message_id.MSG_C2G_QUIT_STAGE;
+                            _msg_id = common.protocol.message_id.c2g_req_enter_room;
                             break;
                         case (int)4:
-                            _msg_id = common.protocol.message_id.MSG_C2G_REENTER_STAGE;
+                            _msg_id = common.protocol.message_id.c2g_rep_player_action;
                             break;
                         case (int)5:
-                            _msg_id = common.protocol.message_id.MSG_C2G_EXCHANGE_IP_PORT;
+                            _msg_id = common.protocol.message_id.c2g_req_auto_play;
                             break;
                         case (int)6:
-                            _msg_id = common.protocol.message_id.MSG_G2C_KICK;
+                            _msg_id = common.protocol.message_id.c2g_req_emoticon;
                             break;
                         case (int)20:
-                            _msg_id = common.protocol.message_id.MSG_PING_REQ;
+                            _msg_id = common.protocol.message_id.c2g_req_exit_game;
                             break;
                         case (int)60:
-                            _msg_id = common.protocol.message_id.MSG_C2G_RELOAD;
+                            _msg_id = common.protocol.message_id.c2g_req_ping;
                             break;
                         case (int)90:
-                            _msg_id = common.protocol.message_id.MSG_C2G_ENTER_STAGE_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2g_req_cheat_open;
                             break;
                         case (int)91:
-                            _msg_id = common.protocol.message_id.MSG_C2G_QUIT_STAGE_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2g_req_cheat_addcmd;
                             break;
                         case (int)92:
-                            _msg_id = common.protocol.message_id.MSG_C2G_REMOTE_CALL_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2g_req_cheat_close;
                             break;
                         case (int)93:
-                            _msg_id = common.protocol.message_id.MSG_C2G_REENTER_STAGE_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2g_req_reenter_stage;
                             break;
                         case (int)94:
-                            _msg_id = common.protocol.message_id.MSG_C2G_REMOTE_RESULT_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2g_req_validate_stage;
                             break;
                         case (int)100:
-                            _msg_id = common.protocol.message_id.MSG_C2M_REMOTE_INTENRAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_start_authentication;
                             break;
                         case (int)101:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_START_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_authentication;
                             break;
                         case (int)102:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_GET_STAGE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_validate_stage;
                             break;
                         case (int)103:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_RECLAIMED_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_join_stage;
                             break;
                         case (int)104:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_CHECK_ALIVE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_join_stage;
                             break;
                         case (int)105:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_REPORT_ADDR_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_start_game_reenter;
                             break;
                         case (int)106:
-                            _msg_id = common.protocol.message_id.MSG_ALLOCATOR_REGIST_GATEWAY;
+                            _msg_id = common.protocol.message_id.g2c_rep_reenter_stage;
                             break;
                         case (int)200:
-                            _msg_id = common.protocol.message_id.MSG_RANK_SET_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_enter_room;
                             break;
                         case (int)201:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_INTRENAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_enter_room;
                             break;
                         case (int)202:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RESULT;
+                            _msg_id = common.protocol.message_id.g2c_ntf_cheat_list;
                             break;
                         case (int)203:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_loading_wait;
                             break;
                         case (int)204:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_RESULT;
+                            _msg_id = common.protocol.message_id.g2c_ntf_ready_game;
                             break;
                         case (int)205:
-                            _msg_id = common.protocol.message_id.MSG_RANK_SAVE_ARCHIVE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_show_all_player;
                             break;
                         case (int)206:
-                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_ARCHIVE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                             break;
                         case (int)207:
-                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_ARCHIVE_RESULT_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                             break;
                         case (int)208:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RESULT_AND_ARCHIVE;
+                            _msg_id = common.protocol.message_id.g2c_ntf_start_game;
                             break;
                         case (int)209:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_RANGE_AND_ARCHIVE;
+                            _msg_id = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                             break;
                         case (int)210:
-                            _msg_id = common.protocol.message_id.MSG_RANK_ADD_ACHIEVEMENT;
+                            _msg_id = common.protocol.message_id.g2c_req_player_action;
                             break;
                         case (int)211:
-                            _msg_id = common.protocol.message_id.MSG_RANK_FIRST_LOGIN_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_player_action_result;
                             break;
                         case (int)212:
-                            _msg_id = common.protocol.message_id.MSG_RANK_SET_AND_BROADCAST_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_player_action;
                             break;
                         case (int)213:
-                            _msg_id = common.protocol.message_id.MSG_RANK_SET_NOTIFIER_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_player_action_result;
                             break;
                         case (int)214:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_NOTIFIER_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_auto_play;
                             break;
                         case (int)215:
-                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_EMAIL_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_emoticon;
                             break;
                         case (int)216:
-                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_exit_game;
                             break;
                         case (int)217:
-                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_RESULT;
+                            _msg_id = common.protocol.message_id.g2c_ntf_game_operation;
                             break;
                         case (int)218:
-                            _msg_id = common.protocol.message_id.MSG_RANK_REWARD_ARCHIVE_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_game_reward;
                             break;
                         case (int)219:
-                            _msg_id = common.protocol.message_id.MSG_RANK_LOAD_BACK_EMAIL_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                             break;
                         case (int)220:
-                            _msg_id = common.protocol.message_id.MSG_RANK_TAKE_EMAIL_EX_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_system_message;
                             break;
                         case (int)221:
-                            _msg_id = common.protocol.message_id.MSG_RANK_BRAG_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_ntf_system_message_cheat;
                             break;
                         case (int)222:
-                            _msg_id = common.protocol.message_id.MSG_RANK_GET_BRAGS_RESULT_WORLD;
+                            _msg_id = common.protocol.message_id.g2c_ntf_system_message_error;
                             break;
                         case (int)260:
-                            _msg_id = common.protocol.message_id.MSG_MIGU_INTERNAL;
+                            _msg_id = common.protocol.message_id.g2c_rep_pong;
                             break;
                         case (int)300:
-                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_REGIST_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2m_req_authentication;
                             break;
                         case (int)301:
-                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_UNREGIST_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2m_req_join_match;
                             break;
                         case (int)302:
-                            _msg_id = common.protocol.message_id.MSG_JH_AUTH_USER_INTERNAL;
+                            _msg_id = common.protocol.message_id.c2m_req_cancel_match;
                             break;
                         case (int)350:
-                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_INTERNAL;
+                            _msg_id = common.protocol.message_id.m2c_ntf_start_authentication;
                             break;
                         case (int)351:
-                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_RESULT;
+                            _msg_id = common.protocol.message_id.m2c_rep_authentication;
                             break;
                         case (int)352:
-                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_SUCC_INTERNAL;
+                            _msg_id = common.protocol.message_id.m2c_rep_join_match;
                             break;
                         case (int)353:
-                            _msg_id = common.protocol.message_id.MSG_LUA_EXEC_FAIL_INTERNAL;
+                            _msg_id = common.protocol.message_id.m2c_rep_cancel_match;
                             break;
                         case (int)354:
-                            _msg_id = common.protocol.message_id.MSG_LUA_REGIST_INTERNAL;
+                            _msg_id = common.protocol.message_id.m2c_ntf_cancel_match;
                             break;
                         case (int)355:
-                            _msg_id = common.protocol.message_id.MSG_LUA_UNREGIST_INTERNAL;
+                            _msg_id = common.protocol.message_id.m2c_ntf_succeed_match;
                             break;
                         case (int)1001:
-                            _msg_id = common.protocol.message_id.MSG_CLIENT_REGIST_INTERNAL;
+                            _msg_id = common.protocol.message_id.local_internal_connected;
                             break;
                         case (int)1002:
-                            _msg_id = common.protocol.message_id.MSG_CLIENT_REQ_INTERNAL;
+                            _msg_id = common.protocol.message_id.local_internal_session_closed;
                             break;
                         case (int)1003:
-                            _msg_id = common.protocol.message_id.MSG_CLIENT_ANS_INTERNAL;
+                            _msg_id = common.protocol.message_id.local_internal_error_occurred;
                             break;
                         case (int)10001:
-                            _msg_id = common.protocol.message_id.MSG_INS_AUTH;
+                            _msg_id = common.protocol.message_id.client_internal_ntf_connect;
                             break;
                         case (int)10002:
-                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_RESULT;
+                            _msg_id = common.protocol.message_id.client_internal_ntf_connected;
                             break;
                         case (int)10003:
-                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_LOGOUT;
+                            _msg_id = common.protocol.message_id.client_internal_ntf_disconnected;
                             break;
                         case (int)10009:
-                            _msg_id = common.protocol.message_id.MSG_INS_AUTH_RESULT_RELAY;
+                            _msg_id = common.protocol.message_id.client_internal_ntf_error;
                             break;
                         default:
                             // An unknown code aborts the read. Fields already decoded into the

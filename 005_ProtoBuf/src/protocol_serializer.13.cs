@@ -342,7 +342,7 @@ public sealed partial class protocol_serializer : TypeModel
 		// message kind.
 		if ((int)msg_id != 302)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			// Each known kind is written as its own numeric value; the switch rejects values
 			// outside the defined set instead of sending them.
 			switch (msg_id)
@@ -544,7 +544,7 @@ public sealed partial class protocol_serializer : TypeModel
 		// bytes, the header and the value.
 		if (result != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(result, writer);
 		}
 		// Extension data goes last so the known fields keep their order at the front; readers

@@ -27,67 +27,67 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                 int value = source.ReadInt32();
                 switch (value)
                 {
-                    case 0: msg_id = common.protocol.message_id.Begin; break;
-                    case 1: msg_id = common.protocol.message_id.Zz; break;
-                    case 2: msg_id = common.protocol.message_id.GTxtTest; break;
-                    case 3: msg_id = common.protocol.message_id.HeartBeat; break;
-                    case 4: msg_id = common.protocol.message_id.RegSvrReq; break;
-                    case 5: msg_id = common.protocol.message_id.RegSvrAck; break;
-                    case 6: msg_id = common.protocol.message_id.Begtxt; break;
-                    case 20: msg_id = common.protocol.message_id.Hello; break;
-                    case 60: msg_id = common.protocol.message_id.C2GReloginReq; break;
-                    case 90: msg_id = common.protocol.message_id.AutoPlayReq; break;
-                    case 91: msg_id = common.protocol.message_id.AutoPlayScoreReq; break;
-                    case 92: msg_id = common.protocol.message_id.AutoPause; break;
-                    case 93: msg_id = common.protocol.message_id.AutoResume; break;
-                    case 94: msg_id = common.protocol.message_id.AutoScore; break;
-                    case 100: msg_id = common.protocol.message_id.AutoRandomGift; break;
-                    case 101: msg_id = common.protocol.message_id.AutoRandomTmp; break;
-                    case 102: msg_id = common.protocol.message_id.AutoDisableSingleMonster; break;
-                    case 103: msg_id = common.protocol.message_id.AutoRefreshMonster; break;
-                    case 104: msg_id = common.protocol.message_id.NotifyGuardDie; break;
-                    case 105: msg_id = common.protocol.message_id.AutoRandomGiftReq; break;
-                    case 106: msg_id = common.protocol.message_id.AutoRandomTmpReq; break;
-                    case 200: msg_id = common.protocol.message_id.CreateRoleReq; break;
-                    case 201: msg_id = common.protocol.message_id.CheckRandomNameReq; break;
-                    case 202: msg_id = common.protocol.message_id.NtfCheatList; break;
-                    case 203: msg_id = common.protocol.message_id.C2GManagerCmdReq; break;
-                    case 204: msg_id = common.protocol.message_id.FashionChangeReq; break;
-                    case 205: msg_id = common.protocol.message_id.PlayerSetWingShowReq; break;
-                    case 206: msg_id = common.protocol.message_id.EvtWingShowChanged; break;
-                    case 207: msg_id = common.protocol.message_id.PlayerShowUIPanelReq; break;
-                    case 208: msg_id = common.protocol.message_id.PlayerSceneInfoNtf; break;
-                    case 209: msg_id = common.protocol.message_id.PlayerSceneInfoReq; break;
-                    case 210: msg_id = common.protocol.message_id.PlayerSceneListNtf; break;
-                    case 211: msg_id = common.protocol.message_id.PlayerSceneListReq; break;
-                    case 212: msg_id = common.protocol.message_id.NtyBossRefreshInfo; break;
-                    case 213: msg_id = common.protocol.message_id.PlayerBossListInfo; break;
-                    case 214: msg_id = common.protocol.message_id.PlayerBossList; break;
-                    case 215: msg_id = common.protocol.message_id.PlayerTrackToBoss; break;
-                    case 216: msg_id = common.protocol.message_id.PlayerTrackToBossTarget; break;
-                    case 217: msg_id = common.protocol.message_id.PlayerBossRefreshInfoReq; break;
-                    case 218: msg_id = common.protocol.message_id.PlayerJumpNpcFromBoss; break;
-                    case 219: msg_id = common.protocol.message_id.AutoFindNpcatBoss; break;
-                    case 220: msg_id = common.protocol.message_id.AutoCocurrentNpctoBoss; break;
-                    case 221: msg_id = common.protocol.message_id.PlayerStartTrackReq; break;
-                    case 222: msg_id = common.protocol.message_id.AutoTrackOver; break;
-                    case 260: msg_id = common.protocol.message_id.PlayerJumpMonsterReq; break;
-                    case 300: msg_id = common.protocol.message_id.PlayerLoginReq; break;
-                    case 301: msg_id = common.protocol.message_id.PlayerReloginReq; break;
-                    case 302: msg_id = common.protocol.message_id.AutoLogin; break;
-                    case 350: msg_id = common.protocol.message_id.AchievementList; break;
-                    case 351: msg_id = common.protocol.message_id.AchievementUpdate; break;
-                    case 352: msg_id = common.protocol.message_id.AchievementClaim; break;
-                    case 353: msg_id = common.protocol.message_id.AchievementIllumReq; break;
-                    case 354: msg_id = common.protocol.message_id.AchievementIllumNtf; break;
-                    case 355: msg_id = common.protocol.message_id.AchievementEvent; break;
-                    case 1001: msg_id = common.protocol.message_id.PlayerClientUrlReq; break;
-                    case 1002: msg_id = common.protocol.message_id.PlayerClientUrlNtf; break;
-                    case 1003: msg_id = common.protocol.message_id.PlayerClientUrlAck; break;
-                    case 10001: msg_id = common.protocol.message_id.PlayerActivityReq; break;
-                    case 10002: msg_id = common.protocol.message_id.PlayerActivityAdd; break;
-                    case 10003: msg_id = common.protocol.message_id.PlayerActivityRemove; break;
-                    case 10009: msg_id = common.protocol.message_id.PlayerActivityUpdate; break;
+                    case 0: msg_id = common.protocol.message_id.none; break;
+                    case 1: msg_id = common.protocol.message_id.c2g_req_authentication; break;
+                    case 2: msg_id = common.protocol.message_id.c2g_req_join_stage; break;
+                    case 3: msg_id = common.protocol.message_id.c2g_req_enter_room; break;
+                    case 4: msg_id = common.protocol.message_id.c2g_rep_player_action; break;
+                    case 5: msg_id = common.protocol.message_id.c2g_req_auto_play; break;
+                    case 6: msg_id = common.protocol.message_id.c2g_req_emoticon; break;
+                    case 20: msg_id = common.protocol.message_id.c2g_req_exit_game; break;
+                    case 60: msg_id = common.protocol.message_id.c2g_req_ping; break;
+                    case 90: msg_id = common.protocol.message_id.c2g_req_cheat_open; break;
+                    case 91: msg_id = common.protocol.message_id.c2g_req_cheat_addcmd; break;
+                    case 92: msg_id = common.protocol.message_id.c2g_req_cheat_close; break;
+                    case 93: msg_id = common.protocol.message_id.c2g_req_reenter_stage; break;
+                    case 94: msg_id = common.protocol.message_id.c2g_req_validate_stage; break;
+                    case 100: msg_id = common.protocol.message_id.g2c_ntf_start_authentication; break;
+                    case 101: msg_id = common.protocol.message_id.g2c_rep_authentication; break;
+                    case 102: msg_id = common.protocol.message_id.g2c_rep_validate_stage; break;
+                    case 103: msg_id = common.protocol.message_id.g2c_ntf_join_stage; break;
+                    case 104: msg_id = common.protocol.message_id.g2c_rep_join_stage; break;
+                    case 105: msg_id = common.protocol.message_id.g2c_ntf_start_game_reenter; break;
+                    case 106: msg_id = common.protocol.message_id.g2c_rep_reenter_stage; break;
+                    case 200: msg_id = common.protocol.message_id.g2c_rep_enter_room; break;
+                    case 201: msg_id = common.protocol.message_id.g2c_ntf_enter_room; break;
+                    case 202: msg_id = common.protocol.message_id.g2c_ntf_cheat_list; break;
+                    case 203: msg_id = common.protocol.message_id.g2c_ntf_loading_wait; break;
+                    case 204: msg_id = common.protocol.message_id.g2c_ntf_ready_game; break;
+                    case 205: msg_id = common.protocol.message_id.g2c_ntf_show_all_player; break;
+                    case 206: msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order; break;
+                    case 207: msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order_result; break;
+                    case 208: msg_id = common.protocol.message_id.g2c_ntf_start_game; break;
+                    case 209: msg_id = common.protocol.message_id.g2c_ntf_user_bankruptcy; break;
+                    case 210: msg_id = common.protocol.message_id.g2c_req_player_action; break;
+                    case 211: msg_id = common.protocol.message_id.g2c_rep_player_action_result; break;
+                    case 212: msg_id = common.protocol.message_id.g2c_ntf_player_action; break;
+                    case 213: msg_id = common.protocol.message_id.g2c_ntf_player_action_result; break;
+                    case 214: msg_id = common.protocol.message_id.g2c_ntf_auto_play; break;
+                    case 215: msg_id = common.protocol.message_id.g2c_ntf_emoticon; break;
+                    case 216: msg_id = common.protocol.message_id.g2c_ntf_exit_game; break;
+                    case 217: msg_id = common.protocol.message_id.g2c_ntf_game_operation; break;
+                    case 218: msg_id = common.protocol.message_id.g2c_ntf_game_reward; break;
+                    case 219: msg_id = common.protocol.message_id.g2c_ntf_verify_gamestatus; break;
+                    case 220: msg_id = common.protocol.message_id.g2c_ntf_system_message; break;
+                    case 221: msg_id = common.protocol.message_id.g2c_ntf_system_message_cheat; break;
+                    case 222: msg_id = common.protocol.message_id.g2c_ntf_system_message_error; break;
+                    case 260: msg_id = common.protocol.message_id.g2c_rep_pong; break;
+                    case 300: msg_id = common.protocol.message_id.c2m_req_authentication; break;
+                    case 301: msg_id = common.protocol.message_id.c2m_req_join_match; break;
+                    case 302: msg_id = common.protocol.message_id.c2m_req_cancel_match; break;
+                    case 350: msg_id = common.protocol.message_id.m2c_ntf_start_authentication; break;
+                    case 351: msg_id = common.protocol.message_id.m2c_rep_authentication; break;
+                    case 352: msg_id = common.protocol.message_id.m2c_rep_join_match; break;
+                    case 353: msg_id = common.protocol.message_id.m2c_rep_cancel_match; break;
+                    case 354: msg_id = common.protocol.message_id.m2c_ntf_cancel_match; break;
+                    case 355: msg_id = common.protocol.message_id.m2c_ntf_succeed_match; break;
+                    case 1001: msg_id = common.protocol.message_id.local_internal_connected; break;
+                    case 1002: msg_id = common.protocol.message_id.local_internal_session_closed; break;
+                    case 1003: msg_id = common.protocol.message_id.local_internal_error_occurred; break;
+                    case 10001: msg_id = common.protocol.message_id.client_internal_ntf_connect; break;
+                    case 10002: msg_id = common.protocol.message_id.client_internal_ntf_connected; break;
+                    case 10003: msg_id = common.protocol.message_id.client_internal_ntf_disconnected; break;
+                    case 10009: msg_id = common.protocol.message_id.client_internal_ntf_error; break;
                     // An unknown id throws, so the whole message fails to read and is not passed
                     // on with a partly filled instance. The assignment after the throw only
                     // satisfies definite assignment.
@@ -125,252 +125,252 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // anything is written, because this writer knows only this type's fields and would
         // otherwise drop a subtype's extra members without warning.
         if ((object)instance.GetType() != (object)typeof(common.protocol.g2c.ntf_cheat_list)) TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_cheat_list), instance.GetType());
-        // A msg_id equal to NtfCheatList writes no field 1 at all, so a reader that sees no field
+        // A msg_id equal to g2c_ntf_cheat_list writes no field 1 at all, so a reader that sees no field
         // 1 leaves msg_id as the new object's own value. Any other id is written as its fixed wire
-        // number, for example AutoPlayReq as 90 and PlayerActivityUpdate as 10009.
-        if (instance.msg_id != common.protocol.message_id.NtfCheatList) switch (instance.msg_id)
+        // number, for example c2g_req_cheat_open as 90 and client_internal_ntf_error as 10009.
+        if (instance.msg_id != common.protocol.message_id.g2c_ntf_cheat_list) switch (instance.msg_id)
         {
-            case common.protocol.message_id.Begin:
+            case common.protocol.message_id.none:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(0, dest);
                 break;
-            case common.protocol.message_id.Zz:
+            case common.protocol.message_id.c2g_req_authentication:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case common.protocol.message_id.GTxtTest:
+            case common.protocol.message_id.c2g_req_join_stage:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(2, dest);
                 break;
-            case common.protocol.message_id.HeartBeat:
+            case common.protocol.message_id.c2g_req_enter_room:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(3, dest);
                 break;
-            case common.protocol.message_id.RegSvrReq:
+            case common.protocol.message_id.c2g_rep_player_action:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(4, dest);
                 break;
-            case common.protocol.message_id.RegSvrAck:
+            case common.protocol.message_id.c2g_req_auto_play:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(5, dest);
                 break;
-            case common.protocol.message_id.Begtxt:
+            case common.protocol.message_id.c2g_req_emoticon:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(6, dest);
                 break;
-            case common.protocol.message_id.Hello:
+            case common.protocol.message_id.c2g_req_exit_game:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(20, dest);
                 break;
-            case common.protocol.message_id.C2GReloginReq:
+            case common.protocol.message_id.c2g_req_ping:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(60, dest);
                 break;
-            case common.protocol.message_id.AutoPlayReq:
+            case common.protocol.message_id.c2g_req_cheat_open:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(90, dest);
                 break;
-            case common.protocol.message_id.AutoPlayScoreReq:
+            case common.protocol.message_id.c2g_req_cheat_addcmd:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(91, dest);
                 break;
-            case common.protocol.message_id.AutoPause:
+            case common.protocol.message_id.c2g_req_cheat_close:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(92, dest);
                 break;
-            case common.protocol.message_id.AutoResume:
+            case common.protocol.message_id.c2g_req_reenter_stage:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(93, dest);
                 break;
-            case common.protocol.message_id.AutoScore:
+            case common.protocol.message_id.c2g_req_validate_stage:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(94, dest);
                 break;
-            case common.protocol.message_id.AutoRandomGift:
+            case common.protocol.message_id.g2c_ntf_start_authentication:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(100, dest);
                 break;
-            case common.protocol.message_id.AutoRandomTmp:
+            case common.protocol.message_id.g2c_rep_authentication:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(101, dest);
                 break;
-            case common.protocol.message_id.AutoDisableSingleMonster:
+            case common.protocol.message_id.g2c_rep_validate_stage:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(102, dest);
                 break;
-            case common.protocol.message_id.AutoRefreshMonster:
+            case common.protocol.message_id.g2c_ntf_join_stage:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(103, dest);
                 break;
-            case common.protocol.message_id.NotifyGuardDie:
+            case common.protocol.message_id.g2c_rep_join_stage:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(104, dest);
                 break;
-            case common.protocol.message_id.AutoRandomGiftReq:
+            case common.protocol.message_id.g2c_ntf_start_game_reenter:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(105, dest);
                 break;
-            case common.protocol.message_id.AutoRandomTmpReq:
+            case common.protocol.message_id.g2c_rep_reenter_stage:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(106, dest);
                 break;
-            case common.protocol.message_id.CreateRoleReq:
+            case common.protocol.message_id.g2c_rep_enter_room:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(200, dest);
                 break;
-            case common.protocol.message_id.CheckRandomNameReq:
+            case common.protocol.message_id.g2c_ntf_enter_room:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(201, dest);
                 break;
-            case common.protocol.message_id.NtfCheatList:
+            case common.protocol.message_id.g2c_ntf_cheat_list:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(202, dest);
                 break;
-            case common.protocol.message_id.C2GManagerCmdReq:
+            case common.protocol.message_id.g2c_ntf_loading_wait:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(203, dest);
                 break;
-            case common.protocol.message_id.FashionChangeReq:
+            case common.protocol.message_id.g2c_ntf_ready_game:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(204, dest);
                 break;
-            case common.protocol.message_id.PlayerSetWingShowReq:
+            case common.protocol.message_id.g2c_ntf_show_all_player:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(205, dest);
                 break;
-            case common.protocol.message_id.EvtWingShowChanged:
+            case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(206, dest);
                 break;
-            case common.protocol.message_id.PlayerShowUIPanelReq:
+            case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(207, dest);
                 break;
-            case common.protocol.message_id.PlayerSceneInfoNtf:
+            case common.protocol.message_id.g2c_ntf_start_game:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(208, dest);
                 break;
-            case common.protocol.message_id.PlayerSceneInfoReq:
+            case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(209, dest);
                 break;
-            case common.protocol.message_id.PlayerSceneListNtf:
+            case common.protocol.message_id.g2c_req_player_action:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(210, dest);
                 break;
-            case common.protocol.message_id.PlayerSceneListReq:
+            case common.protocol.message_id.g2c_rep_player_action_result:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(211, dest);
                 break;
-            case common.protocol.message_id.NtyBossRefreshInfo:
+            case common.protocol.message_id.g2c_ntf_player_action:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(212, dest);
                 break;
-            case common.protocol.message_id.PlayerBossListInfo:
+            case common.protocol.message_id.g2c_ntf_player_action_result:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(213, dest);
                 break;
-            case common.protocol.message_id.PlayerBossList:
+            case common.protocol.message_id.g2c_ntf_auto_play:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(214, dest);
                 break;
-            case common.protocol.message_id.PlayerTrackToBoss:
+            case common.protocol.message_id.g2c_ntf_emoticon:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(215, dest);
                 break;
-            case common.protocol.message_id.PlayerTrackToBossTarget:
+            case common.protocol.message_id.g2c_ntf_exit_game:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(216, dest);
                 break;
-            case common.protocol.message_id.PlayerBossRefreshInfoReq:
+            case common.protocol.message_id.g2c_ntf_game_operation:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(217, dest);
                 break;
-            case common.protocol.message_id.PlayerJumpNpcFromBoss:
+            case common.protocol.message_id.g2c_ntf_game_reward:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(218, dest);
                 break;
-            case common.protocol.message_id.AutoFindNpcatBoss:
+            case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(219, dest);
                 break;
-            case common.protocol.message_id.AutoCocurrentNpctoBoss:
+            case common.protocol.message_id.g2c_ntf_system_message:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(220, dest);
                 break;
-            case common.protocol.message_id.PlayerStartTrackReq:
+            case common.protocol.message_id.g2c_ntf_system_message_cheat:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(221, dest);
                 break;
-            case common.protocol.message_id.AutoTrackOver:
+            case common.protocol.message_id.g2c_ntf_system_message_error:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(222, dest);
                 break;
-            case common.protocol.message_id.PlayerJumpMonsterReq:
+            case common.protocol.message_id.g2c_rep_pong:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(260, dest);
                 break;
-            case common.protocol.message_id.PlayerLoginReq:
+            case common.protocol.message_id.c2m_req_authentication:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(300, dest);
                 break;
-            case common.protocol.message_id.PlayerReloginReq:
+            case common.protocol.message_id.c2m_req_join_match:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(301, dest);
                 break;
-            case common.protocol.message_id.AutoLogin:
+            case common.protocol.message_id.c2m_req_cancel_match:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(302, dest);
                 break;
-            case common.protocol.message_id.AchievementList:
+            case common.protocol.message_id.m2c_ntf_start_authentication:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(350, dest);
                 break;
-            case common.protocol.message_id.AchievementUpdate:
+            case common.protocol.message_id.m2c_rep_authentication:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(351, dest);
                 break;
-            case common.protocol.message_id.AchievementClaim:
+            case common.protocol.message_id.m2c_rep_join_match:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(352, dest);
                 break;
-            case common.protocol.message_id.AchievementIllumReq:
+            case common.protocol.message_id.m2c_rep_cancel_match:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(353, dest);
                 break;
-            case common.protocol.message_id.AchievementIllumNtf:
+            case common.protocol.message_id.m2c_ntf_cancel_match:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(354, dest);
                 break;
-            case common.protocol.message_id.AchievementEvent:
+            case common.protocol.message_id.m2c_ntf_succeed_match:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(355, dest);
                 break;
-            case common.protocol.message_id.PlayerClientUrlReq:
+            case common.protocol.message_id.local_internal_connected:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(1001, dest);
                 break;
-            case common.protocol.message_id.PlayerClientUrlNtf:
+            case common.protocol.message_id.local_internal_session_closed:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(1002, dest);
                 break;
-            case common.protocol.message_id.PlayerClientUrlAck:
+            case common.protocol.message_id.local_internal_error_occurred:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(1003, dest);
                 break;
-            case common.protocol.message_id.PlayerActivityReq:
+            case common.protocol.message_id.client_internal_ntf_connect:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(10001, dest);
                 break;
-            case common.protocol.message_id.PlayerActivityAdd:
+            case common.protocol.message_id.client_internal_ntf_connected:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(10002, dest);
                 break;
-            case common.protocol.message_id.PlayerActivityRemove:
+            case common.protocol.message_id.client_internal_ntf_disconnected:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(10003, dest);
                 break;
-            case common.protocol.message_id.PlayerActivityUpdate:
+            case common.protocol.message_id.client_internal_ntf_error:
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(10009, dest);
                 break;
@@ -417,67 +417,67 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                 int value = source.ReadInt32();
                 switch (value)
                 {
-                    case 0: msg_id = common.protocol.message_id.Begin; break;
-                    case 1: msg_id = common.protocol.message_id.Zz; break;
-                    case 2: msg_id = common.protocol.message_id.GTxtTest; break;
-                    case 3: msg_id = common.protocol.message_id.HeartBeat; break;
-                    case 4: msg_id = common.protocol.message_id.RegSvrReq; break;
-                    case 5: msg_id = common.protocol.message_id.RegSvrAck; break;
-                    case 6: msg_id = common.protocol.message_id.Begtxt; break;
-                    case 20: msg_id = common.protocol.message_id.Hello; break;
-                    case 60: msg_id = common.protocol.message_id.C2GReloginReq; break;
-                    case 90: msg_id = common.protocol.message_id.AutoPlayReq; break;
-                    case 91: msg_id = common.protocol.message_id.AutoPlayScoreReq; break;
-                    case 92: msg_id = common.protocol.message_id.AutoPause; break;
-                    case 93: msg_id = common.protocol.message_id.AutoResume; break;
-                    case 94: msg_id = common.protocol.message_id.AutoScore; break;
-                    case 100: msg_id = common.protocol.message_id.AutoRandomGift; break;
-                    case 101: msg_id = common.protocol.message_id.AutoRandomTmp; break;
-                    case 102: msg_id = common.protocol.message_id.AutoDisableSingleMonster; break;
-                    case 103: msg_id = common.protocol.message_id.AutoRefreshMonster; break;
-                    case 104: msg_id = common.protocol.message_id.NotifyGuardDie; break;
-                    case 105: msg_id = common.protocol.message_id.AutoRandomGiftReq; break;
-                    case 106: msg_id = common.protocol.message_id.AutoRandomTmpReq; break;
-                    case 200: msg_id = common.protocol.message_id.CreateRoleReq; break;
-                    case 201: msg_id = common.protocol.message_id.CheckRandomNameReq; break;
-                    case 202: msg_id = common.protocol.message_id.NtfCheatList; break;
-                    case 203: msg_id = common.protocol.message_id.C2GManagerCmdReq; break;
-                    case 204: msg_id = common.protocol.message_id.FashionChangeReq; break;
-                    case 205: msg_id = common.protocol.message_id.PlayerSetWingShowReq; break;
-                    case 206: msg_id = common.protocol.message_id.EvtWingShowChanged; break;
-                    case 207: msg_id = common.protocol.message_id.PlayerShowUIPanelReq; break;
-                    case 208: msg_id = common.protocol.message_id.PlayerSceneInfoNtf; break;
-                    case 209: msg_id = common.protocol.message_id.PlayerSceneInfoReq; break;
-                    case 210: msg_id = common.protocol.message_id.PlayerSceneListNtf; break;
-                    case 211: msg_id = common.protocol.message_id.PlayerSceneListReq; break;
-                    case 212: msg_id = common.protocol.message_id.NtyBossRefreshInfo; break;
-                    case 213: msg_id = common.protocol.message_id.PlayerBossListInfo; break;
-                    case 214: msg_id = common.protocol.message_id.PlayerBossList; break;
-                    case 215: msg_id = common.protocol.message_id.PlayerTrackToBoss; break;
-                    case 216: msg_id = common.protocol.message_id.PlayerTrackToBossTarget; break;
-                    case 217: msg_id = common.protocol.message_id.PlayerBossRefreshInfoReq; break;
-                    case 218: msg_id = common.protocol.message_id.PlayerJumpNpcFromBoss; break;
-                    case 219: msg_id = common.protocol.message_id.AutoFindNpcatBoss; break;
-                    case 220: msg_id = common.protocol.message_id.AutoCocurrentNpctoBoss; break;
-                    case 221: msg_id = common.protocol.message_id.PlayerStartTrackReq; break;
-                    case 222: msg_id = common.protocol.message_id.AutoTrackOver; break;
-                    case 260: msg_id = common.protocol.message_id.PlayerJumpMonsterReq; break;
-                    case 300: msg_id = common.protocol.message_id.PlayerLoginReq; break;
-                    case 301: msg_id = common.protocol.message_id.PlayerReloginReq; break;
-                    case 302: msg_id = common.protocol.message_id.AutoLogin; break;
-                    case 350: msg_id = common.protocol.message_id.AchievementList; break;
-                    case 351: msg_id = common.protocol.message_id.AchievementUpdate; break;
-                    case 352: msg_id = common.protocol.message_id.AchievementClaim; break;
-                    case 353: msg_id = common.protocol.message_id.AchievementIllumReq; break;
-                    case 354: msg_id = common.protocol.message_id.AchievementIllumNtf; break;
-                    case 355: msg_id = common.protocol.message_id.AchievementEvent; break;
-                    case 1001: msg_id = common.protocol.message_id.PlayerClientUrlReq; break;
-                    case 1002: msg_id = common.protocol.message_id.PlayerClientUrlNtf; break;
-                    case 1003: msg_id = common.protocol.message_id.PlayerClientUrlAck; break;
-                    case 10001: msg_id = common.protocol.message_id.PlayerActivityReq; break;
-                    case 10002: msg_id = common.protocol.message_id.PlayerActivityAdd; break;
-                    case 10003: msg_id = common.protocol.message_id.PlayerActivityRemove; break;
-                    case 10009: msg_id = common.protocol.message_id.PlayerActivityUpdate; break;
+                    case 0: msg_id = common.protocol.message_id.none; break;
+                    case 1: msg_id = common.protocol.message_id.c2g_req_authentication; break;
+                    case 2: msg_id = common.protocol.message_id.c2g_req_join_stage; break;
+                    case 3: msg_id = common.protocol.message_id.c2g_req_enter_room; break;
+                    case 4: msg_id = common.protocol.message_id.c2g_rep_player_action; break;
+                    case 5: msg_id = common.protocol.message_id.c2g_req_auto_play; break;
+                    case 6: msg_id = common.protocol.message_id.c2g_req_emoticon; break;
+                    case 20: msg_id = common.protocol.message_id.c2g_req_exit_game; break;
+                    case 60: msg_id = common.protocol.message_id.c2g_req_ping; break;
+                    case 90: msg_id = common.protocol.message_id.c2g_req_cheat_open; break;
+                    case 91: msg_id = common.protocol.message_id.c2g_req_cheat_addcmd; break;
+                    case 92: msg_id = common.protocol.message_id.c2g_req_cheat_close; break;
+                    case 93: msg_id = common.protocol.message_id.c2g_req_reenter_stage; break;
+                    case 94: msg_id = common.protocol.message_id.c2g_req_validate_stage; break;
+                    case 100: msg_id = common.protocol.message_id.g2c_ntf_start_authentication; break;
+                    case 101: msg_id = common.protocol.message_id.g2c_rep_authentication; break;
+                    case 102: msg_id = common.protocol.message_id.g2c_rep_validate_stage; break;
+                    case 103: msg_id = common.protocol.message_id.g2c_ntf_join_stage; break;
+                    case 104: msg_id = common.protocol.message_id.g2c_rep_join_stage; break;
+                    case 105: msg_id = common.protocol.message_id.g2c_ntf_start_game_reenter; break;
+                    case 106: msg_id = common.protocol.message_id.g2c_rep_reenter_stage; break;
+                    case 200: msg_id = common.protocol.message_id.g2c_rep_enter_room; break;
+                    case 201: msg_id = common.protocol.message_id.g2c_ntf_enter_room; break;
+                    case 202: msg_id = common.protocol.message_id.g2c_ntf_cheat_list; break;
+                    case 203: msg_id = common.protocol.message_id.g2c_ntf_loading_wait; break;
+                    case 204: msg_id = common.protocol.message_id.g2c_ntf_ready_game; break;
+                    case 205: msg_id = common.protocol.message_id.g2c_ntf_show_all_player; break;
+                    case 206: msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order; break;
+                    case 207: msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order_result; break;
+                    case 208: msg_id = common.protocol.message_id.g2c_ntf_start_game; break;
+                    case 209: msg_id = common.protocol.message_id.g2c_ntf_user_bankruptcy; break;
+                    case 210: msg_id = common.protocol.message_id.g2c_req_player_action; break;
+                    case 211: msg_id = common.protocol.message_id.g2c_rep_player_action_result; break;
+                    case 212: msg_id = common.protocol.message_id.g2c_ntf_player_action; break;
+                    case 213: msg_id = common.protocol.message_id.g2c_ntf_player_action_result; break;
+                    case 214: msg_id = common.protocol.message_id.g2c_ntf_auto_play; break;
+                    case 215: msg_id = common.protocol.message_id.g2c_ntf_emoticon; break;
+                    case 216: msg_id = common.protocol.message_id.g2c_ntf_exit_game; break;
+                    case 217: msg_id = common.protocol.message_id.g2c_ntf_game_operation; break;
+                    case 218: msg_id = common.protocol.message_id.g2c_ntf_game_reward; break;
+                    case 219: msg_id = common.protocol.message_id.g2c_ntf_verify_gamestatus; break;
+                    case 220: msg_id = common.protocol.message_id.g2c_ntf_system_message; break;
+                    case 221: msg_id = common.protocol.message_id.g2c_ntf_system_message_cheat; break;
+                    case 222: msg_id = common.protocol.message_id.g2c_ntf_system_message_error; break;
+                    case 260: msg_id = common.protocol.message_id.g2c_rep_pong; break;
+                    case 300: msg_id = common.protocol.message_id.c2m_req_authentication; break;
+                    case 301: msg_id = common.protocol.message_id.c2m_req_join_match; break;
+                    case 302: msg_id = common.protocol.message_id.c2m_req_cancel_match; break;
+                    case 350: msg_id = common.protocol.message_id.m2c_ntf_start_authentication; break;
+                    case 351: msg_id = common.protocol.message_id.m2c_rep_authentication; break;
+                    case 352: msg_id = common.protocol.message_id.m2c_rep_join_match; break;
+                    case 353: msg_id = common.protocol.message_id.m2c_rep_cancel_match; break;
+                    case 354: msg_id = common.protocol.message_id.m2c_ntf_cancel_match; break;
+                    case 355: msg_id = common.protocol.message_id.m2c_ntf_succeed_match; break;
+                    case 1001: msg_id = common.protocol.message_id.local_internal_connected; break;
+                    case 1002: msg_id = common.protocol.message_id.local_internal_session_closed; break;
+                    case 1003: msg_id = common.protocol.message_id.local_internal_error_occurred; break;
+                    case 10001: msg_id = common.protocol.message_id.client_internal_ntf_connect; break;
+                    case 10002: msg_id = common.protocol.message_id.client_internal_ntf_connected; break;
+                    case 10003: msg_id = common.protocol.message_id.client_internal_ntf_disconnected; break;
+                    case 10009: msg_id = common.protocol.message_id.client_internal_ntf_error; break;
                     // Unmapped ids throw here in the same way as in the auto-play reader.
                     default: source.ThrowEnumException(typeof(common.protocol.message_id), value); msg_id = default; break;
                 }

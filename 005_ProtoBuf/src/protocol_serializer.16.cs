@@ -14,77 +14,77 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
         {
             var value = obj.msg_id;
             // The type's own id is treated as the default and left off the wire, so a reader that
-            // finds no field 1 is expected to assume ntf_game_operation; changing the type's
+            // finds no field 1 is expected to assume g2c_ntf_game_operation; changing the type's
             // default id without changing this check breaks round trips.
-            if (value != global::common.protocol.message_id.ntf_game_operation)
+            if (value != global::common.protocol.message_id.g2c_ntf_game_operation)
             {
                 // The id is written as its listed wire number, not the enum's underlying value.
-                // For example, c2g_move goes out as 205 and chat_team as 302, so the table must
+                // For example, g2c_ntf_show_all_player goes out as 205 and c2m_req_cancel_match as 302, so the table must
                 // stay identical in Read.
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 switch (value)
                 {
-                    case global::common.protocol.message_id.seter: ProtoWriter.WriteInt32(0, writer); break;
-                    case global::common.protocol.message_id.ping: ProtoWriter.WriteInt32(1, writer); break;
-                    case global::common.protocol.message_id.pong: ProtoWriter.WriteInt32(2, writer); break;
-                    case global::common.protocol.message_id.test: ProtoWriter.WriteInt32(3, writer); break;
-                    case global::common.protocol.message_id.ntf_seter: ProtoWriter.WriteInt32(4, writer); break;
-                    case global::common.protocol.message_id.ntf_player_token: ProtoWriter.WriteInt32(5, writer); break;
-                    case global::common.protocol.message_id.g2c_player_token: ProtoWriter.WriteInt32(6, writer); break;
-                    case global::common.protocol.message_id.c2g_token_login: ProtoWriter.WriteInt32(20, writer); break;
-                    case global::common.protocol.message_id.g2l_player_token: ProtoWriter.WriteInt32(60, writer); break;
-                    case global::common.protocol.message_id.c2l_login: ProtoWriter.WriteInt32(90, writer); break;
-                    case global::common.protocol.message_id.l2c_login: ProtoWriter.WriteInt32(91, writer); break;
-                    case global::common.protocol.message_id.c2l_create_role: ProtoWriter.WriteInt32(92, writer); break;
-                    case global::common.protocol.message_id.l2c_creat_role: ProtoWriter.WriteInt32(93, writer); break;
-                    case global::common.protocol.message_id.c2l_game_info: ProtoWriter.WriteInt32(94, writer); break;
-                    case global::common.protocol.message_id.l2c_player_account: ProtoWriter.WriteInt32(100, writer); break;
-                    case global::common.protocol.message_id.l2c_game_info: ProtoWriter.WriteInt32(101, writer); break;
-                    case global::common.protocol.message_id.l2l_cross_game_info: ProtoWriter.WriteInt32(102, writer); break;
-                    case global::common.protocol.message_id.l2b_player_rank_game_info: ProtoWriter.WriteInt32(103, writer); break;
-                    case global::common.protocol.message_id.l2chat_game_info: ProtoWriter.WriteInt32(104, writer); break;
-                    case global::common.protocol.message_id.c2l_next_scene: ProtoWriter.WriteInt32(105, writer); break;
-                    case global::common.protocol.message_id.l2l_player_token: ProtoWriter.WriteInt32(106, writer); break;
-                    case global::common.protocol.message_id.finish: ProtoWriter.WriteInt32(200, writer); break;
-                    case global::common.protocol.message_id.l2c_into_game: ProtoWriter.WriteInt32(201, writer); break;
-                    case global::common.protocol.message_id.g2c_transfer_game: ProtoWriter.WriteInt32(202, writer); break;
-                    case global::common.protocol.message_id.l2g_finish: ProtoWriter.WriteInt32(203, writer); break;
-                    case global::common.protocol.message_id.c2g_ready: ProtoWriter.WriteInt32(204, writer); break;
-                    case global::common.protocol.message_id.c2g_move: ProtoWriter.WriteInt32(205, writer); break;
-                    case global::common.protocol.message_id.ntf_units_info: ProtoWriter.WriteInt32(206, writer); break;
-                    case global::common.protocol.message_id.ntf_new_units: ProtoWriter.WriteInt32(207, writer); break;
-                    case global::common.protocol.message_id.ntf_remove_units: ProtoWriter.WriteInt32(208, writer); break;
-                    case global::common.protocol.message_id.ntf_update_units: ProtoWriter.WriteInt32(209, writer); break;
-                    case global::common.protocol.message_id.c2g_cancel_needle: ProtoWriter.WriteInt32(210, writer); break;
-                    case global::common.protocol.message_id.c2g_switch: ProtoWriter.WriteInt32(211, writer); break;
-                    case global::common.protocol.message_id.c2g_addons: ProtoWriter.WriteInt32(212, writer); break;
-                    case global::common.protocol.message_id.g2c_addons_ok: ProtoWriter.WriteInt32(213, writer); break;
-                    case global::common.protocol.message_id.c2g_use_skill: ProtoWriter.WriteInt32(214, writer); break;
-                    case global::common.protocol.message_id.g2c_skill_result: ProtoWriter.WriteInt32(215, writer); break;
-                    case global::common.protocol.message_id.g2c_player_to_death: ProtoWriter.WriteInt32(216, writer); break;
-                    case global::common.protocol.message_id.ntf_game_operation: ProtoWriter.WriteInt32(217, writer); break;
-                    case global::common.protocol.message_id.ntf_timeout: ProtoWriter.WriteInt32(218, writer); break;
-                    case global::common.protocol.message_id.c2g_finger_change: ProtoWriter.WriteInt32(219, writer); break;
-                    case global::common.protocol.message_id.c2g_input: ProtoWriter.WriteInt32(220, writer); break;
-                    case global::common.protocol.message_id.c2g_game_stop: ProtoWriter.WriteInt32(221, writer); break;
-                    case global::common.protocol.message_id.c2g_stop_query: ProtoWriter.WriteInt32(222, writer); break;
-                    case global::common.protocol.message_id.c2g_query_gm: ProtoWriter.WriteInt32(260, writer); break;
-                    case global::common.protocol.message_id.chat_public: ProtoWriter.WriteInt32(300, writer); break;
-                    case global::common.protocol.message_id.chat_private: ProtoWriter.WriteInt32(301, writer); break;
-                    case global::common.protocol.message_id.chat_team: ProtoWriter.WriteInt32(302, writer); break;
-                    case global::common.protocol.message_id.ntf_user_chat: ProtoWriter.WriteInt32(350, writer); break;
-                    case global::common.protocol.message_id.ntf_private_chat: ProtoWriter.WriteInt32(351, writer); break;
-                    case global::common.protocol.message_id.ntf_team_chat: ProtoWriter.WriteInt32(352, writer); break;
-                    case global::common.protocol.message_id.c2h_team_start: ProtoWriter.WriteInt32(353, writer); break;
-                    case global::common.protocol.message_id.h2c_team_count: ProtoWriter.WriteInt32(354, writer); break;
-                    case global::common.protocol.message_id.h2c_team_result: ProtoWriter.WriteInt32(355, writer); break;
-                    case global::common.protocol.message_id.h2b2h_send_mail: ProtoWriter.WriteInt32(1001, writer); break;
-                    case global::common.protocol.message_id.g2b2g_create_role: ProtoWriter.WriteInt32(1002, writer); break;
-                    case global::common.protocol.message_id.g2b2g_create_room_info: ProtoWriter.WriteInt32(1003, writer); break;
-                    case global::common.protocol.message_id.c2a_register_account: ProtoWriter.WriteInt32(10001, writer); break;
-                    case global::common.protocol.message_id.a2c_seted_account: ProtoWriter.WriteInt32(10002, writer); break;
-                    case global::common.protocol.message_id.c2a_query_info: ProtoWriter.WriteInt32(10003, writer); break;
-                    case global::common.protocol.message_id.a2c_seted_info: ProtoWriter.WriteInt32(10009, writer); break;
+                    case global::common.protocol.message_id.none: ProtoWriter.WriteInt32(0, writer); break;
+                    case global::common.protocol.message_id.c2g_req_authentication: ProtoWriter.WriteInt32(1, writer); break;
+                    case global::common.protocol.message_id.c2g_req_join_stage: ProtoWriter.WriteInt32(2, writer); break;
+                    case global::common.protocol.message_id.c2g_req_enter_room: ProtoWriter.WriteInt32(3, writer); break;
+                    case global::common.protocol.message_id.c2g_rep_player_action: ProtoWriter.WriteInt32(4, writer); break;
+                    case global::common.protocol.message_id.c2g_req_auto_play: ProtoWriter.WriteInt32(5, writer); break;
+                    case global::common.protocol.message_id.c2g_req_emoticon: ProtoWriter.WriteInt32(6, writer); break;
+                    case global::common.protocol.message_id.c2g_req_exit_game: ProtoWriter.WriteInt32(20, writer); break;
+                    case global::common.protocol.message_id.c2g_req_ping: ProtoWriter.WriteInt32(60, writer); break;
+                    case global::common.protocol.message_id.c2g_req_cheat_open: ProtoWriter.WriteInt32(90, writer); break;
+                    case global::common.protocol.message_id.c2g_req_cheat_addcmd: ProtoWriter.WriteInt32(91, writer); break;
+                    case global::common.protocol.message_id.c2g_req_cheat_close: ProtoWriter.WriteInt32(92, writer); break;
+                    case global::common.protocol.message_id.c2g_req_reenter_stage: ProtoWriter.WriteInt32(93, writer); break;
+                    case global::common.protocol.message_id.c2g_req_validate_stage: ProtoWriter.WriteInt32(94, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_start_authentication: ProtoWriter.WriteInt32(100, writer); break;
+                    case global::common.protocol.message_id.g2c_rep_authentication: ProtoWriter.WriteInt32(101, writer); break;
+                    case global::common.protocol.message_id.g2c_rep_validate_stage: ProtoWriter.WriteInt32(102, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_join_stage: ProtoWriter.WriteInt32(103, writer); break;
+                    case global::common.protocol.message_id.g2c_rep_join_stage: ProtoWriter.WriteInt32(104, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_start_game_reenter: ProtoWriter.WriteInt32(105, writer); break;
+                    case global::common.protocol.message_id.g2c_rep_reenter_stage: ProtoWriter.WriteInt32(106, writer); break;
+                    case global::common.protocol.message_id.g2c_rep_enter_room: ProtoWriter.WriteInt32(200, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_enter_room: ProtoWriter.WriteInt32(201, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_cheat_list: ProtoWriter.WriteInt32(202, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_loading_wait: ProtoWriter.WriteInt32(203, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_ready_game: ProtoWriter.WriteInt32(204, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_show_all_player: ProtoWriter.WriteInt32(205, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_select_player_turn_order: ProtoWriter.WriteInt32(206, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result: ProtoWriter.WriteInt32(207, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_start_game: ProtoWriter.WriteInt32(208, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_user_bankruptcy: ProtoWriter.WriteInt32(209, writer); break;
+                    case global::common.protocol.message_id.g2c_req_player_action: ProtoWriter.WriteInt32(210, writer); break;
+                    case global::common.protocol.message_id.g2c_rep_player_action_result: ProtoWriter.WriteInt32(211, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_player_action: ProtoWriter.WriteInt32(212, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_player_action_result: ProtoWriter.WriteInt32(213, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_auto_play: ProtoWriter.WriteInt32(214, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_emoticon: ProtoWriter.WriteInt32(215, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_exit_game: ProtoWriter.WriteInt32(216, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_game_operation: ProtoWriter.WriteInt32(217, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_game_reward: ProtoWriter.WriteInt32(218, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_verify_gamestatus: ProtoWriter.WriteInt32(219, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_system_message: ProtoWriter.WriteInt32(220, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_system_message_cheat: ProtoWriter.WriteInt32(221, writer); break;
+                    case global::common.protocol.message_id.g2c_ntf_system_message_error: ProtoWriter.WriteInt32(222, writer); break;
+                    case global::common.protocol.message_id.g2c_rep_pong: ProtoWriter.WriteInt32(260, writer); break;
+                    case global::common.protocol.message_id.c2m_req_authentication: ProtoWriter.WriteInt32(300, writer); break;
+                    case global::common.protocol.message_id.c2m_req_join_match: ProtoWriter.WriteInt32(301, writer); break;
+                    case global::common.protocol.message_id.c2m_req_cancel_match: ProtoWriter.WriteInt32(302, writer); break;
+                    case global::common.protocol.message_id.m2c_ntf_start_authentication: ProtoWriter.WriteInt32(350, writer); break;
+                    case global::common.protocol.message_id.m2c_rep_authentication: ProtoWriter.WriteInt32(351, writer); break;
+                    case global::common.protocol.message_id.m2c_rep_join_match: ProtoWriter.WriteInt32(352, writer); break;
+                    case global::common.protocol.message_id.m2c_rep_cancel_match: ProtoWriter.WriteInt32(353, writer); break;
+                    case global::common.protocol.message_id.m2c_ntf_cancel_match: ProtoWriter.WriteInt32(354, writer); break;
+                    case global::common.protocol.message_id.m2c_ntf_succeed_match: ProtoWriter.WriteInt32(355, writer); break;
+                    case global::common.protocol.message_id.local_internal_connected: ProtoWriter.WriteInt32(1001, writer); break;
+                    case global::common.protocol.message_id.local_internal_session_closed: ProtoWriter.WriteInt32(1002, writer); break;
+                    case global::common.protocol.message_id.local_internal_error_occurred: ProtoWriter.WriteInt32(1003, writer); break;
+                    case global::common.protocol.message_id.client_internal_ntf_connect: ProtoWriter.WriteInt32(10001, writer); break;
+                    case global::common.protocol.message_id.client_internal_ntf_connected: ProtoWriter.WriteInt32(10002, writer); break;
+                    case global::common.protocol.message_id.client_internal_ntf_disconnected: ProtoWriter.WriteInt32(10003, writer); break;
+                    case global::common.protocol.message_id.client_internal_ntf_error: ProtoWriter.WriteInt32(10009, writer); break;
                     // Any id outside the table throws instead of writing a number, so a new
                     // message_id member must be added here and in Read or writing it will fail.
                     default: ProtoWriter.ThrowEnumException(writer, value); break;
@@ -145,67 +145,67 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
                     var raw = reader.ReadInt32();
                     switch (raw)
                     {
-                        case 0: tmp = global::common.protocol.message_id.seter; break;
-                        case 1: tmp = global::common.protocol.message_id.ping; break;
-                        case 2: tmp = global::common.protocol.message_id.pong; break;
-                        case 3: tmp = global::common.protocol.message_id.test; break;
-                        case 4: tmp = global::common.protocol.message_id.ntf_seter; break;
-                        case 5: tmp = global::common.protocol.message_id.ntf_player_token; break;
-                        case 6: tmp = global::common.protocol.message_id.g2c_player_token; break;
-                        case 20: tmp = global::common.protocol.message_id.c2g_token_login; break;
-                        case 60: tmp = global::common.protocol.message_id.g2l_player_token; break;
-                        case 90: tmp = global::common.protocol.message_id.c2l_login; break;
-                        case 91: tmp = global::common.protocol.message_id.l2c_login; break;
-                        case 92: tmp = global::common.protocol.message_id.c2l_create_role; break;
-                        case 93: tmp = global::common.protocol.message_id.l2c_creat_role; break;
-                        case 94: tmp = global::common.protocol.message_id.c2l_game_info; break;
-                        case 100: tmp = global::common.protocol.message_id.l2c_player_account; break;
-                        case 101: tmp = global::common.protocol.message_id.l2c_game_info; break;
-                        case 102: tmp = global::common.protocol.message_id.l2l_cross_game_info; break;
-                        case 103: tmp = global::common.protocol.message_id.l2b_player_rank_game_info; break;
-                        case 104: tmp = global::common.protocol.message_id.l2chat_game_info; break;
-                        case 105: tmp = global::common.protocol.message_id.c2l_next_scene; break;
-                        case 106: tmp = global::common.protocol.message_id.l2l_player_token; break;
-                        case 200: tmp = global::common.protocol.message_id.finish; break;
-                        case 201: tmp = global::common.protocol.message_id.l2c_into_game; break;
-                        case 202: tmp = global::common.protocol.message_id.g2c_transfer_game; break;
-                        case 203: tmp = global::common.protocol.message_id.l2g_finish; break;
-                        case 204: tmp = global::common.protocol.message_id.c2g_ready; break;
-                        case 205: tmp = global::common.protocol.message_id.c2g_move; break;
-                        case 206: tmp = global::common.protocol.message_id.ntf_units_info; break;
-                        case 207: tmp = global::common.protocol.message_id.ntf_new_units; break;
-                        case 208: tmp = global::common.protocol.message_id.ntf_remove_units; break;
-                        case 209: tmp = global::common.protocol.message_id.ntf_update_units; break;
-                        case 210: tmp = global::common.protocol.message_id.c2g_cancel_needle; break;
-                        case 211: tmp = global::common.protocol.message_id.c2g_switch; break;
-                        case 212: tmp = global::common.protocol.message_id.c2g_addons; break;
-                        case 213: tmp = global::common.protocol.message_id.g2c_addons_ok; break;
-                        case 214: tmp = global::common.protocol.message_id.c2g_use_skill; break;
-                        case 215: tmp = global::common.protocol.message_id.g2c_skill_result; break;
-                        case 216: tmp = global::common.protocol.message_id.g2c_player_to_death; break;
-                        case 217: tmp = global::common.protocol.message_id.ntf_game_operation; break;
-                        case 218: tmp = global::common.protocol.message_id.ntf_timeout; break;
-                        case 219: tmp = global::common.protocol.message_id.c2g_finger_change; break;
-                        case 220: tmp = global::common.protocol.message_id.c2g_input; break;
-                        case 221: tmp = global::common.protocol.message_id.c2g_game_stop; break;
-                        case 222: tmp = global::common.protocol.message_id.c2g_stop_query; break;
-                        case 260: tmp = global::common.protocol.message_id.c2g_query_gm; break;
-                        case 300: tmp = global::common.protocol.message_id.chat_public; break;
-                        case 301: tmp = global::common.protocol.message_id.chat_private; break;
-                        case 302: tmp = global::common.protocol.message_id.chat_team; break;
-                        case 350: tmp = global::common.protocol.message_id.ntf_user_chat; break;
-                        case 351: tmp = global::common.protocol.message_id.ntf_private_chat; break;
-                        case 352: tmp = global::common.protocol.message_id.ntf_team_chat; break;
-                        case 353: tmp = global::common.protocol.message_id.c2h_team_start; break;
-                        case 354: tmp = global::common.protocol.message_id.h2c_team_count; break;
-                        case 355: tmp = global::common.protocol.message_id.h2c_team_result; break;
-                        case 1001: tmp = global::common.protocol.message_id.h2b2h_send_mail; break;
-                        case 1002: tmp = global::common.protocol.message_id.g2b2g_create_role; break;
-                        case 1003: tmp = global::common.protocol.message_id.g2b2g_create_room_info; break;
-                        case 10001: tmp = global::common.protocol.message_id.c2a_register_account; break;
-                        case 10002: tmp = global::common.protocol.message_id.a2c_seted_account; break;
-                        case 10003: tmp = global::common.protocol.message_id.c2a_query_info; break;
-                        case 10009: tmp = global::common.protocol.message_id.a2c_seted_info; break;
+                        case 0: tmp = global::common.protocol.message_id.none; break;
+                        case 1: tmp = global::common.protocol.message_id.c2g_req_authentication; break;
+                        case 2: tmp = global::common.protocol.message_id.c2g_req_join_stage; break;
+                        case 3: tmp = global::common.protocol.message_id.c2g_req_enter_room; break;
+                        case 4: tmp = global::common.protocol.message_id.c2g_rep_player_action; break;
+                        case 5: tmp = global::common.protocol.message_id.c2g_req_auto_play; break;
+                        case 6: tmp = global::common.protocol.message_id.c2g_req_emoticon; break;
+                        case 20: tmp = global::common.protocol.message_id.c2g_req_exit_game; break;
+                        case 60: tmp = global::common.protocol.message_id.c2g_req_ping; break;
+                        case 90: tmp = global::common.protocol.message_id.c2g_req_cheat_open; break;
+                        case 91: tmp = global::common.protocol.message_id.c2g_req_cheat_addcmd; break;
+                        case 92: tmp = global::common.protocol.message_id.c2g_req_cheat_close; break;
+                        case 93: tmp = global::common.protocol.message_id.c2g_req_reenter_stage; break;
+                        case 94: tmp = global::common.protocol.message_id.c2g_req_validate_stage; break;
+                        case 100: tmp = global::common.protocol.message_id.g2c_ntf_start_authentication; break;
+                        case 101: tmp = global::common.protocol.message_id.g2c_rep_authentication; break;
+                        case 102: tmp = global::common.protocol.message_id.g2c_rep_validate_stage; break;
+                        case 103: tmp = global::common.protocol.message_id.g2c_ntf_join_stage; break;
+                        case 104: tmp = global::common.protocol.message_id.g2c_rep_join_stage; break;
+                        case 105: tmp = global::common.protocol.message_id.g2c_ntf_start_game_reenter; break;
+                        case 106: tmp = global::common.protocol.message_id.g2c_rep_reenter_stage; break;
+                        case 200: tmp = global::common.protocol.message_id.g2c_rep_enter_room; break;
+                        case 201: tmp = global::common.protocol.message_id.g2c_ntf_enter_room; break;
+                        case 202: tmp = global::common.protocol.message_id.g2c_ntf_cheat_list; break;
+                        case 203: tmp = global::common.protocol.message_id.g2c_ntf_loading_wait; break;
+                        case 204: tmp = global::common.protocol.message_id.g2c_ntf_ready_game; break;
+                        case 205: tmp = global::common.protocol.message_id.g2c_ntf_show_all_player; break;
+                        case 206: tmp = global::common.protocol.message_id.g2c_ntf_select_player_turn_order; break;
+                        case 207: tmp = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result; break;
+                        case 208: tmp = global::common.protocol.message_id.g2c_ntf_start_game; break;
+                        case 209: tmp = global::common.protocol.message_id.g2c_ntf_user_bankruptcy; break;
+                        case 210: tmp = global::common.protocol.message_id.g2c_req_player_action; break;
+                        case 211: tmp = global::common.protocol.message_id.g2c_rep_player_action_result; break;
+                        case 212: tmp = global::common.protocol.message_id.g2c_ntf_player_action; break;
+                        case 213: tmp = global::common.protocol.message_id.g2c_ntf_player_action_result; break;
+                        case 214: tmp = global::common.protocol.message_id.g2c_ntf_auto_play; break;
+                        case 215: tmp = global::common.protocol.message_id.g2c_ntf_emoticon; break;
+                        case 216: tmp = global::common.protocol.message_id.g2c_ntf_exit_game; break;
+                        case 217: tmp = global::common.protocol.message_id.g2c_ntf_game_operation; break;
+                        case 218: tmp = global::common.protocol.message_id.g2c_ntf_game_reward; break;
+                        case 219: tmp = global::common.protocol.message_id.g2c_ntf_verify_gamestatus; break;
+                        case 220: tmp = global::common.protocol.message_id.g2c_ntf_system_message; break;
+                        case 221: tmp = global::common.protocol.message_id.g2c_ntf_system_message_cheat; break;
+                        case 222: tmp = global::common.protocol.message_id.g2c_ntf_system_message_error; break;
+                        case 260: tmp = global::common.protocol.message_id.g2c_rep_pong; break;
+                        case 300: tmp = global::common.protocol.message_id.c2m_req_authentication; break;
+                        case 301: tmp = global::common.protocol.message_id.c2m_req_join_match; break;
+                        case 302: tmp = global::common.protocol.message_id.c2m_req_cancel_match; break;
+                        case 350: tmp = global::common.protocol.message_id.m2c_ntf_start_authentication; break;
+                        case 351: tmp = global::common.protocol.message_id.m2c_rep_authentication; break;
+                        case 352: tmp = global::common.protocol.message_id.m2c_rep_join_match; break;
+                        case 353: tmp = global::common.protocol.message_id.m2c_rep_cancel_match; break;
+                        case 354: tmp = global::common.protocol.message_id.m2c_ntf_cancel_match; break;
+                        case 355: tmp = global::common.protocol.message_id.m2c_ntf_succeed_match; break;
+                        case 1001: tmp = global::common.protocol.message_id.local_internal_connected; break;
+                        case 1002: tmp = global::common.protocol.message_id.local_internal_session_closed; break;
+                        case 1003: tmp = global::common.protocol.message_id.local_internal_error_occurred; break;
+                        case 10001: tmp = global::common.protocol.message_id.client_internal_ntf_connect; break;
+                        case 10002: tmp = global::common.protocol.message_id.client_internal_ntf_connected; break;
+                        case 10003: tmp = global::common.protocol.message_id.client_internal_ntf_disconnected; break;
+                        case 10009: tmp = global::common.protocol.message_id.client_internal_ntf_error; break;
                         // An unknown id is rejected rather than kept as a raw number, so a peer
                         // sending a newer message type fails the whole read.
                         default: reader.ThrowEnumException(typeof(global::common.protocol.message_id), raw); break;
@@ -250,7 +250,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
             }
         }
         // An empty input still yields an object: every field keeps its default, and msg_id is
-        // treated as ntf_game_operation by the rule in Write.
+        // treated as g2c_ntf_game_operation by the rule in Write.
         if (obj == null) {
             obj = new global::common.protocol.g2c.ntf_game_operation();
             ProtoReader.NoteObject(obj, reader);

@@ -17,7 +17,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
       // The header is written before the value is checked, so an undefined enum value throws after
       // the tag is already in the stream; the caller must discard the partial output on that
       // exception.
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
       switch(val001)
       {
       // Every case writes its own numeric value unchanged, so the wire number equals the enum
@@ -220,82 +220,82 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     int val002 = obj.result;
     if(val002 != default(int))
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
       ProtoBuf.ProtoWriter.WriteInt32(val002, dest);
     }
     // From here on every scalar is written even when it is zero, so each field always appears once
     // on the wire. Field numbers 3 to 35 must stay in step with the reader's contract; renumbering
     // breaks old clients.
     long val003 = obj.account_uid;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
     // Int64 varints of negative values take ten bytes, so signed amounts here cost full width
     // rather than being zigzag encoded.
     ProtoBuf.ProtoWriter.WriteInt64(val003, dest);
     int val004 = obj.reward_character_exp;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val004, dest);
     int val005 = obj.reward_character_add_exp;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val005, dest);
     long val006 = obj.reward_poly;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val006, dest);
     long val007 = obj.reward_gold;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val007, dest);
     long val008 = obj.reward_add_gold;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val008, dest);
     int val009 = obj.reward_dia;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val009, dest);
     int val010 = obj.reward_item_id;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val010, dest);
     int val011 = obj.reward_item_grade;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val011, dest);
     int val012 = obj.reward_item_count;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val012, dest);
     int val013 = obj.reward_starcard_db_id;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val013, dest);
     int val014 = obj.reward_starcard_stack_count;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val014, dest);
     long val015 = obj.tour_profit_poly;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val015, dest);
     long val016 = obj.tour_start_poly;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val016, dest);
     long val017 = obj.loan_poly;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val017, dest);
     long val018 = obj.extra_poly_line_monopoly_count;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val018, dest);
     long val019 = obj.extra_poly_resort_count;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val019, dest);
     long val020 = obj.extra_poly_global_tv_owner;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val020, dest);
     long val021 = obj.extra_poly_award_count;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val021, dest);
     long val022 = obj.extra_poly_game_bonus;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val022, dest);
     long val023 = obj.extra_poly_monopoly_3;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val023, dest);
     long val024 = obj.extra_poly_monopoly_resort;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(24, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(24, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val024, dest);
     long val025 = obj.extra_poly_dome_6;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(val025, dest);
     // Repeated fields are written unpacked, one header per element; for example a winner list of
     // three ids produces three field 26 entries in list order. A null list and an empty list both
@@ -309,7 +309,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
       while(en000.MoveNext())
       {
         long val027 = en000.Current;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(val027, dest);
       }
     }
@@ -322,7 +322,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
       while(en001.MoveNext())
       {
         long val029 = en001.Current;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(27, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(27, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(val029, dest);
       }
     }
@@ -334,32 +334,32 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
       while(en002.MoveNext())
       {
         int val031 = en002.Current;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(28, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(28, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(val031, dest);
       }
     }
     int val032 = obj.endgametype;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(29, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(29, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val032, dest);
     int val033 = obj.trophy;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(30, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(30, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val033, dest);
     int val034 = obj.challenge_mode_play_count;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(31, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(31, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val034, dest);
     int val035 = obj.challenge_mode_lose_count;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(32, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(32, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val035, dest);
     int val036 = obj.challenge_mode_win_count;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(33, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(33, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val036, dest);
     // The flag is always written, with false encoded as a varint zero, so field 34 is present even
     // for non-challenge games.
     bool val037 = obj.is_challenge_mode;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(34, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(34, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteBoolean(val037, dest);
     int val038 = obj.new_mail_count;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(35, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(35, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(val038, dest);
     // Unknown fields kept from an earlier read are appended after all known fields, so a relayed
     // message keeps data this type does not model. This must stay last so known fields keep their

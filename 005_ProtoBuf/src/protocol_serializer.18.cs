@@ -24,192 +24,192 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
                 // enum value.
                 xval = (global::common.protocol.message_id)source.ReadInt32();
                 // Each case number here must match the number the writer emits for the same name.
-                // For example, the writer sends the literal 200 for user_starcard, so 200 must
-                // keep mapping back to user_starcard. Changing either side alone breaks the round
+                // For example, the writer sends the literal 200 for g2c_rep_enter_room, so 200 must
+                // keep mapping back to g2c_rep_enter_room. Changing either side alone breaks the round
                 // trip.
                 switch ((int)xval) {
                 case 0:
-                    xval = global::common.protocol.message_id.error;
+                    xval = global::common.protocol.message_id.none;
                     break;
                 case 1:
-                    xval = global::common.protocol.message_id.user_gui_variable;
+                    xval = global::common.protocol.message_id.c2g_req_authentication;
                     break;
                 case 2:
-                    xval = global::common.protocol.message_id.const_variable;
+                    xval = global::common.protocol.message_id.c2g_req_join_stage;
                     break;
                 case 3:
-                    xval = global::common.protocol.message_id.group;
+                    xval = global::common.protocol.message_id.c2g_req_enter_room;
                     break;
                 case 4:
-                    xval = global::common.protocol.message_id.user_state;
+                    xval = global::common.protocol.message_id.c2g_rep_player_action;
                     break;
                 case 5:
-                    xval = global::common.protocol.message_id.user_economy;
+                    xval = global::common.protocol.message_id.c2g_req_auto_play;
                     break;
                 case 6:
-                    xval = global::common.protocol.message_id.user_item;
+                    xval = global::common.protocol.message_id.c2g_req_emoticon;
                     break;
                 case 20:
-                    xval = global::common.protocol.message_id.user_shop;
+                    xval = global::common.protocol.message_id.c2g_req_exit_game;
                     break;
                 case 60:
-                    xval = global::common.protocol.message_id.gacha;
+                    xval = global::common.protocol.message_id.c2g_req_ping;
                     break;
                 case 90:
-                    xval = global::common.protocol.message_id.character;
+                    xval = global::common.protocol.message_id.c2g_req_cheat_open;
                     break;
                 case 91:
-                    xval = global::common.protocol.message_id.character2;
+                    xval = global::common.protocol.message_id.c2g_req_cheat_addcmd;
                     break;
                 case 92:
-                    xval = global::common.protocol.message_id.character3;
+                    xval = global::common.protocol.message_id.c2g_req_cheat_close;
                     break;
                 case 93:
-                    xval = global::common.protocol.message_id.character_decompose;
+                    xval = global::common.protocol.message_id.c2g_req_reenter_stage;
                     break;
                 case 94:
-                    xval = global::common.protocol.message_id.concert;
+                    xval = global::common.protocol.message_id.c2g_req_validate_stage;
                     break;
                 case 100:
-                    xval = global::common.protocol.message_id.mail_base;
+                    xval = global::common.protocol.message_id.g2c_ntf_start_authentication;
                     break;
                 case 101:
-                    xval = global::common.protocol.message_id.mail1;
+                    xval = global::common.protocol.message_id.g2c_rep_authentication;
                     break;
                 case 102:
-                    xval = global::common.protocol.message_id.mail2;
+                    xval = global::common.protocol.message_id.g2c_rep_validate_stage;
                     break;
                 case 103:
-                    xval = global::common.protocol.message_id.mail3;
+                    xval = global::common.protocol.message_id.g2c_ntf_join_stage;
                     break;
                 case 104:
-                    xval = global::common.protocol.message_id.scheduled_mail;
+                    xval = global::common.protocol.message_id.g2c_rep_join_stage;
                     break;
                 case 105:
-                    xval = global::common.protocol.message_id.scheduled_mail2;
+                    xval = global::common.protocol.message_id.g2c_ntf_start_game_reenter;
                     break;
                 case 106:
-                    xval = global::common.protocol.message_id.reward_mail_check;
+                    xval = global::common.protocol.message_id.g2c_rep_reenter_stage;
                     break;
                 case 200:
-                    xval = global::common.protocol.message_id.user_starcard;
+                    xval = global::common.protocol.message_id.g2c_rep_enter_room;
                     break;
                 case 201:
-                    xval = global::common.protocol.message_id.starcard;
+                    xval = global::common.protocol.message_id.g2c_ntf_enter_room;
                     break;
                 case 202:
-                    xval = global::common.protocol.message_id.starcard_ls;
+                    xval = global::common.protocol.message_id.g2c_ntf_cheat_list;
                     break;
                 case 203:
-                    xval = global::common.protocol.message_id.starcard_fill;
+                    xval = global::common.protocol.message_id.g2c_ntf_loading_wait;
                     break;
                 case 204:
-                    xval = global::common.protocol.message_id.starcard_compose;
+                    xval = global::common.protocol.message_id.g2c_ntf_ready_game;
                     break;
                 case 205:
-                    xval = global::common.protocol.message_id.starcard2;
+                    xval = global::common.protocol.message_id.g2c_ntf_show_all_player;
                     break;
                 case 206:
-                    xval = global::common.protocol.message_id.starcard_compose2;
+                    xval = global::common.protocol.message_id.g2c_ntf_select_player_turn_order;
                     break;
                 case 207:
-                    xval = global::common.protocol.message_id.gacha_rate_check;
+                    xval = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                     break;
                 case 208:
-                    xval = global::common.protocol.message_id.starcard_preset1;
+                    xval = global::common.protocol.message_id.g2c_ntf_start_game;
                     break;
                 case 209:
-                    xval = global::common.protocol.message_id.user_preset1;
+                    xval = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
                     break;
                 case 210:
-                    xval = global::common.protocol.message_id.user_preset_rank;
+                    xval = global::common.protocol.message_id.g2c_req_player_action;
                     break;
                 case 211:
-                    xval = global::common.protocol.message_id.post_verify;
+                    xval = global::common.protocol.message_id.g2c_rep_player_action_result;
                     break;
                 case 212:
-                    xval = global::common.protocol.message_id.laser_pose_list;
+                    xval = global::common.protocol.message_id.g2c_ntf_player_action;
                     break;
                 case 213:
-                    xval = global::common.protocol.message_id.buff_604;
+                    xval = global::common.protocol.message_id.g2c_ntf_player_action_result;
                     break;
                 case 214:
-                    xval = global::common.protocol.message_id.issue_receiver;
+                    xval = global::common.protocol.message_id.g2c_ntf_auto_play;
                     break;
                 case 215:
-                    xval = global::common.protocol.message_id.gacha_receiver;
+                    xval = global::common.protocol.message_id.g2c_ntf_emoticon;
                     break;
                 case 216:
-                    xval = global::common.protocol.message_id.starcard_plot_lock;
+                    xval = global::common.protocol.message_id.g2c_ntf_exit_game;
                     break;
                 case 217:
-                    xval = global::common.protocol.message_id.dramatic_result;
+                    xval = global::common.protocol.message_id.g2c_ntf_game_operation;
                     break;
                 case 218:
-                    xval = global::common.protocol.message_id.gacha_cost;
+                    xval = global::common.protocol.message_id.g2c_ntf_game_reward;
                     break;
                 case 219:
-                    xval = global::common.protocol.message_id.recovery;
+                    xval = global::common.protocol.message_id.g2c_ntf_verify_gamestatus;
                     break;
                 case 220:
-                    xval = global::common.protocol.message_id.friend_capsule_receiver;
+                    xval = global::common.protocol.message_id.g2c_ntf_system_message;
                     break;
                 case 221:
-                    xval = global::common.protocol.message_id.user_board_cost;
+                    xval = global::common.protocol.message_id.g2c_ntf_system_message_cheat;
                     break;
                 case 222:
-                    xval = global::common.protocol.message_id.starcard_2;
+                    xval = global::common.protocol.message_id.g2c_ntf_system_message_error;
                     break;
                 case 260:
-                    xval = global::common.protocol.message_id.milestone_1;
+                    xval = global::common.protocol.message_id.g2c_rep_pong;
                     break;
                 case 300:
-                    xval = global::common.protocol.message_id.costume_base;
+                    xval = global::common.protocol.message_id.c2m_req_authentication;
                     break;
                 case 301:
-                    xval = global::common.protocol.message_id.user_costume;
+                    xval = global::common.protocol.message_id.c2m_req_join_match;
                     break;
                 case 302:
-                    xval = global::common.protocol.message_id.costume_preset;
+                    xval = global::common.protocol.message_id.c2m_req_cancel_match;
                     break;
                 case 350:
-                    xval = global::common.protocol.message_id.mission_base;
+                    xval = global::common.protocol.message_id.m2c_ntf_start_authentication;
                     break;
                 case 351:
-                    xval = global::common.protocol.message_id.pass_mission;
+                    xval = global::common.protocol.message_id.m2c_rep_authentication;
                     break;
                 case 352:
-                    xval = global::common.protocol.message_id.login_mission;
+                    xval = global::common.protocol.message_id.m2c_rep_join_match;
                     break;
                 case 353:
-                    xval = global::common.protocol.message_id.item_mission;
+                    xval = global::common.protocol.message_id.m2c_rep_cancel_match;
                     break;
                 case 354:
-                    xval = global::common.protocol.message_id.edit_mission;
+                    xval = global::common.protocol.message_id.m2c_ntf_cancel_match;
                     break;
                 case 355:
-                    xval = global::common.protocol.message_id.seasonpass_mission;
+                    xval = global::common.protocol.message_id.m2c_ntf_succeed_match;
                     break;
                 case 1001:
-                    xval = global::common.protocol.message_id.admin;
+                    xval = global::common.protocol.message_id.local_internal_connected;
                     break;
                 case 1002:
-                    xval = global::common.protocol.message_id.admin_notice;
+                    xval = global::common.protocol.message_id.local_internal_session_closed;
                     break;
                 case 1003:
-                    xval = global::common.protocol.message_id.admin_notice2;
+                    xval = global::common.protocol.message_id.local_internal_error_occurred;
                     break;
                 case 10001:
-                    xval = global::common.protocol.message_id.game_base;
+                    xval = global::common.protocol.message_id.client_internal_ntf_connect;
                     break;
                 case 10002:
-                    xval = global::common.protocol.message_id.game_notify;
+                    xval = global::common.protocol.message_id.client_internal_ntf_connected;
                     break;
                 case 10003:
-                    xval = global::common.protocol.message_id.game2_notify;
+                    xval = global::common.protocol.message_id.client_internal_ntf_disconnected;
                     break;
                 case 10009:
-                    xval = global::common.protocol.message_id.game_poly_scenario;
+                    xval = global::common.protocol.message_id.client_internal_ntf_error;
                     break;
                 // An unknown message id throws instead of being kept as extension data. A peer
                 // that sends an id this build does not know makes the whole notice fail to load.
@@ -424,200 +424,200 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
         // Only the exact type is accepted. A derived instance would carry members this writer does
         // not know, so it is rejected rather than silently written as the base type.
         if (value.GetType() != typeof(global::common.protocol.g2c.ntf_join_stage)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_join_stage), value.GetType());
-        // stage_join is treated as this message's default and is not written, which saves the
+        // g2c_ntf_join_stage is treated as this message's default and is not written, which saves the
         // bytes of field 1 in the usual case. The reading side must then treat a missing field 1
-        // as stage_join, or the id is lost.
-        if (value.msg_id != (global::common.protocol.message_id.stage_join)) {
+        // as g2c_ntf_join_stage, or the id is lost.
+        if (value.msg_id != (global::common.protocol.message_id.g2c_ntf_join_stage)) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             // Each known id is written as its own number. The default branch throws for a value
             // that is not in the list, so an undefined enum value never reaches the wire.
             switch (value.msg_id)
             {
-                case global::common.protocol.message_id.error:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.error)), dest);
+                case global::common.protocol.message_id.none:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.none)), dest);
                     break;
-                case global::common.protocol.message_id.user_gui_variable:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.user_gui_variable)), dest);
+                case global::common.protocol.message_id.c2g_req_authentication:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_authentication)), dest);
                     break;
-                case global::common.protocol.message_id.const_variable:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.const_variable)), dest);
+                case global::common.protocol.message_id.c2g_req_join_stage:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_join_stage)), dest);
                     break;
-                case global::common.protocol.message_id.group:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.group)), dest);
+                case global::common.protocol.message_id.c2g_req_enter_room:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_enter_room)), dest);
                     break;
-                case global::common.protocol.message_id.user_state:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.user_state)), dest);
+                case global::common.protocol.message_id.c2g_rep_player_action:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_rep_player_action)), dest);
                     break;
-                case global::common.protocol.message_id.user_economy:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.user_economy)), dest);
+                case global::common.protocol.message_id.c2g_req_auto_play:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_auto_play)), dest);
                     break;
-                case global::common.protocol.message_id.user_item:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.user_item)), dest);
+                case global::common.protocol.message_id.c2g_req_emoticon:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_emoticon)), dest);
                     break;
-                case global::common.protocol.message_id.user_shop:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.user_shop)), dest);
+                case global::common.protocol.message_id.c2g_req_exit_game:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_exit_game)), dest);
                     break;
-                case global::common.protocol.message_id.gacha:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.gacha)), dest);
+                case global::common.protocol.message_id.c2g_req_ping:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_ping)), dest);
                     break;
-                case global::common.protocol.message_id.character:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.character)), dest);
+                case global::common.protocol.message_id.c2g_req_cheat_open:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_cheat_open)), dest);
                     break;
-                case global::common.protocol.message_id.character2:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.character2)), dest);
+                case global::common.protocol.message_id.c2g_req_cheat_addcmd:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_cheat_addcmd)), dest);
                     break;
-                case global::common.protocol.message_id.character3:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.character3)), dest);
+                case global::common.protocol.message_id.c2g_req_cheat_close:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_cheat_close)), dest);
                     break;
-                case global::common.protocol.message_id.character_decompose:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.character_decompose)), dest);
+                case global::common.protocol.message_id.c2g_req_reenter_stage:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_reenter_stage)), dest);
                     break;
-                case global::common.protocol.message_id.concert:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.concert)), dest);
+                case global::common.protocol.message_id.c2g_req_validate_stage:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2g_req_validate_stage)), dest);
                     break;
-                case global::common.protocol.message_id.mail_base:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.mail_base)), dest);
+                case global::common.protocol.message_id.g2c_ntf_start_authentication:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.g2c_ntf_start_authentication)), dest);
                     break;
-                case global::common.protocol.message_id.mail1:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.mail1)), dest);
+                case global::common.protocol.message_id.g2c_rep_authentication:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.g2c_rep_authentication)), dest);
                     break;
-                case global::common.protocol.message_id.mail2:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.mail2)), dest);
+                case global::common.protocol.message_id.g2c_rep_validate_stage:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.g2c_rep_validate_stage)), dest);
                     break;
-                case global::common.protocol.message_id.mail3:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.mail3)), dest);
+                case global::common.protocol.message_id.g2c_ntf_join_stage:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.g2c_ntf_join_stage)), dest);
                     break;
-                case global::common.protocol.message_id.scheduled_mail:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.scheduled_mail)), dest);
+                case global::common.protocol.message_id.g2c_rep_join_stage:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.g2c_rep_join_stage)), dest);
                     break;
-                case global::common.protocol.message_id.scheduled_mail2:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.scheduled_mail2)), dest);
+                case global::common.protocol.message_id.g2c_ntf_start_game_reenter:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.g2c_ntf_start_game_reenter)), dest);
                     break;
-                case global::common.protocol.message_id.reward_mail_check:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.reward_mail_check)), dest);
+                case global::common.protocol.message_id.g2c_rep_reenter_stage:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.g2c_rep_reenter_stage)), dest);
                     break;
-                case global::common.protocol.message_id.user_starcard:
-                    // This literal must equal the number the reading side maps to user_starcard.
+                case global::common.protocol.message_id.g2c_rep_enter_room:
+                    // This literal must equal the number the reading side maps to g2c_rep_enter_room.
                     // The same holds for each literal from 200 to 260 below. If the enum's number
                     // is changed, these lines must change with it.
                     global::ProtoBuf.ProtoWriter.WriteInt32(200, dest);
                     break;
-                case global::common.protocol.message_id.starcard:
+                case global::common.protocol.message_id.g2c_ntf_enter_room:
                     global::ProtoBuf.ProtoWriter.WriteInt32(201, dest);
                     break;
-                case global::common.protocol.message_id.starcard_ls:
+                case global::common.protocol.message_id.g2c_ntf_cheat_list:
                     global::ProtoBuf.ProtoWriter.WriteInt32(202, dest);
                     break;
-                case global::common.protocol.message_id.starcard_fill:
+                case global::common.protocol.message_id.g2c_ntf_loading_wait:
                     global::ProtoBuf.ProtoWriter.WriteInt32(203, dest);
                     break;
-                case global::common.protocol.message_id.starcard_compose:
+                case global::common.protocol.message_id.g2c_ntf_ready_game:
                     global::ProtoBuf.ProtoWriter.WriteInt32(204, dest);
                     break;
-                case global::common.protocol.message_id.starcard2:
+                case global::common.protocol.message_id.g2c_ntf_show_all_player:
                     global::ProtoBuf.ProtoWriter.WriteInt32(205, dest);
                     break;
-                case global::common.protocol.message_id.starcard_compose2:
+                case global::common.protocol.message_id.g2c_ntf_select_player_turn_order:
                     global::ProtoBuf.ProtoWriter.WriteInt32(206, dest);
                     break;
-                case global::common.protocol.message_id.gacha_rate_check:
+                case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                     global::ProtoBuf.ProtoWriter.WriteInt32(207, dest);
                     break;
-                case global::common.protocol.message_id.starcard_preset1:
+                case global::common.protocol.message_id.g2c_ntf_start_game:
                     global::ProtoBuf.ProtoWriter.WriteInt32(208, dest);
                     break;
-                case global::common.protocol.message_id.user_preset1:
+                case global::common.protocol.message_id.g2c_ntf_user_bankruptcy:
                     global::ProtoBuf.ProtoWriter.WriteInt32(209, dest);
                     break;
-                case global::common.protocol.message_id.user_preset_rank:
+                case global::common.protocol.message_id.g2c_req_player_action:
                     global::ProtoBuf.ProtoWriter.WriteInt32(210, dest);
                     break;
-                case global::common.protocol.message_id.post_verify:
+                case global::common.protocol.message_id.g2c_rep_player_action_result:
                     global::ProtoBuf.ProtoWriter.WriteInt32(211, dest);
                     break;
-                case global::common.protocol.message_id.laser_pose_list:
+                case global::common.protocol.message_id.g2c_ntf_player_action:
                     global::ProtoBuf.ProtoWriter.WriteInt32(212, dest);
                     break;
-                case global::common.protocol.message_id.buff_604:
+                case global::common.protocol.message_id.g2c_ntf_player_action_result:
                     global::ProtoBuf.ProtoWriter.WriteInt32(213, dest);
                     break;
-                case global::common.protocol.message_id.issue_receiver:
+                case global::common.protocol.message_id.g2c_ntf_auto_play:
                     global::ProtoBuf.ProtoWriter.WriteInt32(214, dest);
                     break;
-                case global::common.protocol.message_id.gacha_receiver:
+                case global::common.protocol.message_id.g2c_ntf_emoticon:
                     global::ProtoBuf.ProtoWriter.WriteInt32(215, dest);
                     break;
-                case global::common.protocol.message_id.starcard_plot_lock:
+                case global::common.protocol.message_id.g2c_ntf_exit_game:
                     global::ProtoBuf.ProtoWriter.WriteInt32(216, dest);
                     break;
-                case global::common.protocol.message_id.dramatic_result:
+                case global::common.protocol.message_id.g2c_ntf_game_operation:
                     global::ProtoBuf.ProtoWriter.WriteInt32(217, dest);
                     break;
-                case global::common.protocol.message_id.gacha_cost:
+                case global::common.protocol.message_id.g2c_ntf_game_reward:
                     global::ProtoBuf.ProtoWriter.WriteInt32(218, dest);
                     break;
-                case global::common.protocol.message_id.recovery:
+                case global::common.protocol.message_id.g2c_ntf_verify_gamestatus:
                     global::ProtoBuf.ProtoWriter.WriteInt32(219, dest);
                     break;
-                case global::common.protocol.message_id.friend_capsule_receiver:
+                case global::common.protocol.message_id.g2c_ntf_system_message:
                     global::ProtoBuf.ProtoWriter.WriteInt32(220, dest);
                     break;
-                case global::common.protocol.message_id.user_board_cost:
+                case global::common.protocol.message_id.g2c_ntf_system_message_cheat:
                     global::ProtoBuf.ProtoWriter.WriteInt32(221, dest);
                     break;
-                case global::common.protocol.message_id.starcard_2:
+                case global::common.protocol.message_id.g2c_ntf_system_message_error:
                     global::ProtoBuf.ProtoWriter.WriteInt32(222, dest);
                     break;
-                case global::common.protocol.message_id.milestone_1:
+                case global::common.protocol.message_id.g2c_rep_pong:
                     global::ProtoBuf.ProtoWriter.WriteInt32(260, dest);
                     break;
-                case global::common.protocol.message_id.costume_base:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.costume_base)), dest);
+                case global::common.protocol.message_id.c2m_req_authentication:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2m_req_authentication)), dest);
                     break;
-                case global::common.protocol.message_id.user_costume:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.user_costume)), dest);
+                case global::common.protocol.message_id.c2m_req_join_match:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2m_req_join_match)), dest);
                     break;
-                case global::common.protocol.message_id.costume_preset:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.costume_preset)), dest);
+                case global::common.protocol.message_id.c2m_req_cancel_match:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.c2m_req_cancel_match)), dest);
                     break;
-                case global::common.protocol.message_id.mission_base:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.mission_base)), dest);
+                case global::common.protocol.message_id.m2c_ntf_start_authentication:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.m2c_ntf_start_authentication)), dest);
                     break;
-                case global::common.protocol.message_id.pass_mission:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.pass_mission)), dest);
+                case global::common.protocol.message_id.m2c_rep_authentication:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.m2c_rep_authentication)), dest);
                     break;
-                case global::common.protocol.message_id.login_mission:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.login_mission)), dest);
+                case global::common.protocol.message_id.m2c_rep_join_match:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.m2c_rep_join_match)), dest);
                     break;
-                case global::common.protocol.message_id.item_mission:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.item_mission)), dest);
+                case global::common.protocol.message_id.m2c_rep_cancel_match:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.m2c_rep_cancel_match)), dest);
                     break;
-                case global::common.protocol.message_id.edit_mission:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.edit_mission)), dest);
+                case global::common.protocol.message_id.m2c_ntf_cancel_match:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.m2c_ntf_cancel_match)), dest);
                     break;
-                case global::common.protocol.message_id.seasonpass_mission:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.seasonpass_mission)), dest);
+                case global::common.protocol.message_id.m2c_ntf_succeed_match:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.m2c_ntf_succeed_match)), dest);
                     break;
-                case global::common.protocol.message_id.admin:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.admin)), dest);
+                case global::common.protocol.message_id.local_internal_connected:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.local_internal_connected)), dest);
                     break;
-                case global::common.protocol.message_id.admin_notice:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.admin_notice)), dest);
+                case global::common.protocol.message_id.local_internal_session_closed:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.local_internal_session_closed)), dest);
                     break;
-                case global::common.protocol.message_id.admin_notice2:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.admin_notice2)), dest);
+                case global::common.protocol.message_id.local_internal_error_occurred:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.local_internal_error_occurred)), dest);
                     break;
-                case global::common.protocol.message_id.game_base:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.game_base)), dest);
+                case global::common.protocol.message_id.client_internal_ntf_connect:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.client_internal_ntf_connect)), dest);
                     break;
-                case global::common.protocol.message_id.game_notify:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.game_notify)), dest);
+                case global::common.protocol.message_id.client_internal_ntf_connected:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.client_internal_ntf_connected)), dest);
                     break;
-                case global::common.protocol.message_id.game2_notify:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.game2_notify)), dest);
+                case global::common.protocol.message_id.client_internal_ntf_disconnected:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.client_internal_ntf_disconnected)), dest);
                     break;
-                case global::common.protocol.message_id.game_poly_scenario:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.game_poly_scenario)), dest);
+                case global::common.protocol.message_id.client_internal_ntf_error:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int)(global::common.protocol.message_id.client_internal_ntf_error)), dest);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value.msg_id);

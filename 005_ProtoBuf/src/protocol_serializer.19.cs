@@ -21,7 +21,7 @@ public sealed partial class protocol_serializer : TypeModel {
             // msg_id is left off the wire when it equals this message's own kind, so the common
             // case costs nothing. A reader then sees no field 1 and keeps whatever msg_id the
             // newly constructed object already holds.
-            if (msgId != global::common.protocol.message_id.ntf_player_action) {
+            if (msgId != global::common.protocol.message_id.g2c_ntf_player_action) {
                 // The header goes out before the switch. If the default branch throws, the writer
                 // is left holding a header with no value, so the output must be discarded.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
@@ -30,190 +30,190 @@ public sealed partial class protocol_serializer : TypeModel {
                 // stay in step, entry for entry, with the table in Read. A kind added to only one
                 // side either fails to serialize or fails to parse.
                 switch (msgId) {
-                    case global::common.protocol.message_id.c2g_auth_argeement:
+                    case global::common.protocol.message_id.none:
                         ProtoWriter.WriteInt32(0, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_auth_request:
+                    case global::common.protocol.message_id.c2g_req_authentication:
                         ProtoWriter.WriteInt32(1, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_auth_result:
+                    case global::common.protocol.message_id.c2g_req_join_stage:
                         ProtoWriter.WriteInt32(2, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_beat:
+                    case global::common.protocol.message_id.c2g_req_enter_room:
                         ProtoWriter.WriteInt32(3, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_kick:
+                    case global::common.protocol.message_id.c2g_rep_player_action:
                         ProtoWriter.WriteInt32(4, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_get_user_info:
+                    case global::common.protocol.message_id.c2g_req_auto_play:
                         ProtoWriter.WriteInt32(5, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_get_user_info_result:
+                    case global::common.protocol.message_id.c2g_req_emoticon:
                         ProtoWriter.WriteInt32(6, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_reg_check_name:
+                    case global::common.protocol.message_id.c2g_req_exit_game:
                         ProtoWriter.WriteInt32(20, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_reg_check_name_result:
+                    case global::common.protocol.message_id.c2g_req_ping:
                         ProtoWriter.WriteInt32(60, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_ntf_user_online_status:
+                    case global::common.protocol.message_id.c2g_req_cheat_open:
                         ProtoWriter.WriteInt32(90, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_ntf_user_portrait_switch:
+                    case global::common.protocol.message_id.c2g_req_cheat_addcmd:
                         ProtoWriter.WriteInt32(91, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_ntf_user_portrait_switch_result:
+                    case global::common.protocol.message_id.c2g_req_cheat_close:
                         ProtoWriter.WriteInt32(92, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_ntf_user_portrait_switch:
+                    case global::common.protocol.message_id.c2g_req_reenter_stage:
                         ProtoWriter.WriteInt32(93, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_ntf_user_portrait_status:
+                    case global::common.protocol.message_id.c2g_req_validate_stage:
                         ProtoWriter.WriteInt32(94, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_enter_game:
+                    case global::common.protocol.message_id.g2c_ntf_start_authentication:
                         ProtoWriter.WriteInt32(100, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_enter_game_result:
+                    case global::common.protocol.message_id.g2c_rep_authentication:
                         ProtoWriter.WriteInt32(101, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_get_user_info_by_userids:
+                    case global::common.protocol.message_id.g2c_rep_validate_stage:
                         ProtoWriter.WriteInt32(102, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_get_user_info_by_userids_result:
+                    case global::common.protocol.message_id.g2c_ntf_join_stage:
                         ProtoWriter.WriteInt32(103, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_changed_money:
+                    case global::common.protocol.message_id.g2c_rep_join_stage:
                         ProtoWriter.WriteInt32(104, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_changed_diamond:
+                    case global::common.protocol.message_id.g2c_ntf_start_game_reenter:
                         ProtoWriter.WriteInt32(105, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_apply_private_room_result:
+                    case global::common.protocol.message_id.g2c_rep_reenter_stage:
                         ProtoWriter.WriteInt32(106, writer);
                         break;
-                    case global::common.protocol.message_id.c2p_login_request:
+                    case global::common.protocol.message_id.g2c_rep_enter_room:
                         ProtoWriter.WriteInt32(200, writer);
                         break;
-                    case global::common.protocol.message_id.p2c_login_result:
+                    case global::common.protocol.message_id.g2c_ntf_enter_room:
                         ProtoWriter.WriteInt32(201, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_apply_local_room:
+                    case global::common.protocol.message_id.g2c_ntf_cheat_list:
                         ProtoWriter.WriteInt32(202, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_apply_local_room_result:
+                    case global::common.protocol.message_id.g2c_ntf_loading_wait:
                         ProtoWriter.WriteInt32(203, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_player_sitdown:
+                    case global::common.protocol.message_id.g2c_ntf_ready_game:
                         ProtoWriter.WriteInt32(204, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_player_sitdown:
+                    case global::common.protocol.message_id.g2c_ntf_show_all_player:
                         ProtoWriter.WriteInt32(205, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_player_sitdown_result:
+                    case global::common.protocol.message_id.g2c_ntf_select_player_turn_order:
                         ProtoWriter.WriteInt32(206, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_player_ready:
+                    case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                         ProtoWriter.WriteInt32(207, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_player_ready_result:
+                    case global::common.protocol.message_id.g2c_ntf_start_game:
                         ProtoWriter.WriteInt32(208, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_reconnect:
+                    case global::common.protocol.message_id.g2c_ntf_user_bankruptcy:
                         ProtoWriter.WriteInt32(209, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_reconnect_result:
+                    case global::common.protocol.message_id.g2c_req_player_action:
                         ProtoWriter.WriteInt32(210, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_player_action:
+                    case global::common.protocol.message_id.g2c_rep_player_action_result:
                         ProtoWriter.WriteInt32(211, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_player_action:
+                    case global::common.protocol.message_id.g2c_ntf_player_action:
                         // For example, 212 is written as the two varint bytes 0xD4 0x01, after the
                         // header byte 0x08 (field 1, wire type 0). In practice this case is never
                         // reached, because the check above already skips this value.
                         ProtoWriter.WriteInt32(212, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_player_action_result:
+                    case global::common.protocol.message_id.g2c_ntf_player_action_result:
                         ProtoWriter.WriteInt32(213, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_player_action_broadcast:
+                    case global::common.protocol.message_id.g2c_ntf_auto_play:
                         ProtoWriter.WriteInt32(214, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_deal:
+                    case global::common.protocol.message_id.g2c_ntf_emoticon:
                         ProtoWriter.WriteInt32(215, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_flop:
+                    case global::common.protocol.message_id.g2c_ntf_exit_game:
                         ProtoWriter.WriteInt32(216, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_turn:
+                    case global::common.protocol.message_id.g2c_ntf_game_operation:
                         ProtoWriter.WriteInt32(217, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_river:
+                    case global::common.protocol.message_id.g2c_ntf_game_reward:
                         ProtoWriter.WriteInt32(218, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_game_result:
+                    case global::common.protocol.message_id.g2c_ntf_verify_gamestatus:
                         ProtoWriter.WriteInt32(219, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_show_cards:
+                    case global::common.protocol.message_id.g2c_ntf_system_message:
                         ProtoWriter.WriteInt32(220, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_voice_chat:
+                    case global::common.protocol.message_id.g2c_ntf_system_message_cheat:
                         ProtoWriter.WriteInt32(221, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_serial_start:
+                    case global::common.protocol.message_id.g2c_ntf_system_message_error:
                         ProtoWriter.WriteInt32(222, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_bank_start:
+                    case global::common.protocol.message_id.g2c_rep_pong:
                         ProtoWriter.WriteInt32(260, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_ntf_chat:
+                    case global::common.protocol.message_id.c2m_req_authentication:
                         ProtoWriter.WriteInt32(300, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_ntf_chat_result:
+                    case global::common.protocol.message_id.c2m_req_join_match:
                         ProtoWriter.WriteInt32(301, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_ntf_chat:
+                    case global::common.protocol.message_id.c2m_req_cancel_match:
                         ProtoWriter.WriteInt32(302, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_create_local_room:
+                    case global::common.protocol.message_id.m2c_ntf_start_authentication:
                         ProtoWriter.WriteInt32(350, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_create_local_room_result:
+                    case global::common.protocol.message_id.m2c_rep_authentication:
                         ProtoWriter.WriteInt32(351, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_dissolve_room:
+                    case global::common.protocol.message_id.m2c_rep_join_match:
                         ProtoWriter.WriteInt32(352, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_dissolve_room_result:
+                    case global::common.protocol.message_id.m2c_rep_cancel_match:
                         ProtoWriter.WriteInt32(353, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_cancel_dissolve_room:
+                    case global::common.protocol.message_id.m2c_ntf_cancel_match:
                         ProtoWriter.WriteInt32(354, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_cancel_dissolve_room_result:
+                    case global::common.protocol.message_id.m2c_ntf_succeed_match:
                         ProtoWriter.WriteInt32(355, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_create_multi_room:
+                    case global::common.protocol.message_id.local_internal_connected:
                         ProtoWriter.WriteInt32(1001, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_create_multi_room_result:
+                    case global::common.protocol.message_id.local_internal_session_closed:
                         ProtoWriter.WriteInt32(1002, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_enter_multi_room:
+                    case global::common.protocol.message_id.local_internal_error_occurred:
                         ProtoWriter.WriteInt32(1003, writer);
                         break;
-                    case global::common.protocol.message_id.c2w_cross_snatchgold_start_game:
+                    case global::common.protocol.message_id.client_internal_ntf_connect:
                         ProtoWriter.WriteInt32(10001, writer);
                         break;
-                    case global::common.protocol.message_id.c2w_cross_snatchgold_enter:
+                    case global::common.protocol.message_id.client_internal_ntf_connected:
                         ProtoWriter.WriteInt32(10002, writer);
                         break;
-                    case global::common.protocol.message_id.c2w_cross_snatchgold_end:
+                    case global::common.protocol.message_id.client_internal_ntf_disconnected:
                         ProtoWriter.WriteInt32(10003, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_reconnect_reply:
+                    case global::common.protocol.message_id.client_internal_ntf_error:
                         ProtoWriter.WriteInt32(10009, writer);
                         break;
                     default:
@@ -285,187 +285,187 @@ public sealed partial class protocol_serializer : TypeModel {
                     int rawMsgId = reader.ReadInt32();
                     switch (rawMsgId) {
                         case 0:
-                            obj.msg_id = global::common.protocol.message_id.c2g_auth_argeement;
+                            obj.msg_id = global::common.protocol.message_id.none;
                             break;
                         case 1:
-                            obj.msg_id = global::common.protocol.message_id.c2g_auth_request;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_authentication;
                             break;
                         case 2:
-                            obj.msg_id = global::common.protocol.message_id.g2c_auth_result;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_join_stage;
                             break;
                         case 3:
-                            obj.msg_id = global::common.protocol.message_id.c2g_beat;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_enter_room;
                             break;
                         case 4:
-                            obj.msg_id = global::common.protocol.message_id.g2c_kick;
+                            obj.msg_id = global::common.protocol.message_id.c2g_rep_player_action;
                             break;
                         case 5:
-                            obj.msg_id = global::common.protocol.message_id.c2g_get_user_info;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_auto_play;
                             break;
                         case 6:
-                            obj.msg_id = global::common.protocol.message_id.g2c_get_user_info_result;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_emoticon;
                             break;
                         case 20:
-                            obj.msg_id = global::common.protocol.message_id.c2g_reg_check_name;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_exit_game;
                             break;
                         case 60:
-                            obj.msg_id = global::common.protocol.message_id.g2c_reg_check_name_result;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_ping;
                             break;
                         case 90:
-                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_user_online_status;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_cheat_open;
                             break;
                         case 91:
-                            obj.msg_id = global::common.protocol.message_id.c2g_ntf_user_portrait_switch;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_cheat_addcmd;
                             break;
                         case 92:
-                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_user_portrait_switch_result;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_cheat_close;
                             break;
                         case 93:
-                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_user_portrait_switch;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_reenter_stage;
                             break;
                         case 94:
-                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_user_portrait_status;
+                            obj.msg_id = global::common.protocol.message_id.c2g_req_validate_stage;
                             break;
                         case 100:
-                            obj.msg_id = global::common.protocol.message_id.c2g_enter_game;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_start_authentication;
                             break;
                         case 101:
-                            obj.msg_id = global::common.protocol.message_id.g2c_enter_game_result;
+                            obj.msg_id = global::common.protocol.message_id.g2c_rep_authentication;
                             break;
                         case 102:
-                            obj.msg_id = global::common.protocol.message_id.c2g_get_user_info_by_userids;
+                            obj.msg_id = global::common.protocol.message_id.g2c_rep_validate_stage;
                             break;
                         case 103:
-                            obj.msg_id = global::common.protocol.message_id.g2c_get_user_info_by_userids_result;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_join_stage;
                             break;
                         case 104:
-                            obj.msg_id = global::common.protocol.message_id.g2c_changed_money;
+                            obj.msg_id = global::common.protocol.message_id.g2c_rep_join_stage;
                             break;
                         case 105:
-                            obj.msg_id = global::common.protocol.message_id.g2c_changed_diamond;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_start_game_reenter;
                             break;
                         case 106:
-                            obj.msg_id = global::common.protocol.message_id.c2g_apply_private_room_result;
+                            obj.msg_id = global::common.protocol.message_id.g2c_rep_reenter_stage;
                             break;
                         case 200:
-                            obj.msg_id = global::common.protocol.message_id.c2p_login_request;
+                            obj.msg_id = global::common.protocol.message_id.g2c_rep_enter_room;
                             break;
                         case 201:
-                            obj.msg_id = global::common.protocol.message_id.p2c_login_result;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_enter_room;
                             break;
                         case 202:
-                            obj.msg_id = global::common.protocol.message_id.c2g_apply_local_room;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_cheat_list;
                             break;
                         case 203:
-                            obj.msg_id = global::common.protocol.message_id.c2g_apply_local_room_result;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_loading_wait;
                             break;
                         case 204:
-                            obj.msg_id = global::common.protocol.message_id.g2c_player_sitdown;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_ready_game;
                             break;
                         case 205:
-                            obj.msg_id = global::common.protocol.message_id.c2g_player_sitdown;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_show_all_player;
                             break;
                         case 206:
-                            obj.msg_id = global::common.protocol.message_id.c2g_player_sitdown_result;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_select_player_turn_order;
                             break;
                         case 207:
-                            obj.msg_id = global::common.protocol.message_id.c2g_player_ready;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                             break;
                         case 208:
-                            obj.msg_id = global::common.protocol.message_id.c2g_player_ready_result;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_start_game;
                             break;
                         case 209:
-                            obj.msg_id = global::common.protocol.message_id.c2g_reconnect;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
                             break;
                         case 210:
-                            obj.msg_id = global::common.protocol.message_id.c2g_reconnect_result;
+                            obj.msg_id = global::common.protocol.message_id.g2c_req_player_action;
                             break;
                         case 211:
-                            obj.msg_id = global::common.protocol.message_id.c2g_player_action;
+                            obj.msg_id = global::common.protocol.message_id.g2c_rep_player_action_result;
                             break;
                         case 212:
-                            obj.msg_id = global::common.protocol.message_id.ntf_player_action;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_player_action;
                             break;
                         case 213:
-                            obj.msg_id = global::common.protocol.message_id.ntf_player_action_result;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_player_action_result;
                             break;
                         case 214:
-                            obj.msg_id = global::common.protocol.message_id.ntf_player_action_broadcast;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_auto_play;
                             break;
                         case 215:
-                            obj.msg_id = global::common.protocol.message_id.ntf_deal;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_emoticon;
                             break;
                         case 216:
-                            obj.msg_id = global::common.protocol.message_id.ntf_flop;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_exit_game;
                             break;
                         case 217:
-                            obj.msg_id = global::common.protocol.message_id.ntf_turn;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_game_operation;
                             break;
                         case 218:
-                            obj.msg_id = global::common.protocol.message_id.ntf_river;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_game_reward;
                             break;
                         case 219:
-                            obj.msg_id = global::common.protocol.message_id.ntf_game_result;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_verify_gamestatus;
                             break;
                         case 220:
-                            obj.msg_id = global::common.protocol.message_id.ntf_show_cards;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_system_message;
                             break;
                         case 221:
-                            obj.msg_id = global::common.protocol.message_id.ntf_voice_chat;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_system_message_cheat;
                             break;
                         case 222:
-                            obj.msg_id = global::common.protocol.message_id.ntf_serial_start;
+                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_system_message_error;
                             break;
                         case 260:
-                            obj.msg_id = global::common.protocol.message_id.ntf_bank_start;
+                            obj.msg_id = global::common.protocol.message_id.g2c_rep_pong;
                             break;
                         case 300:
-                            obj.msg_id = global::common.protocol.message_id.c2g_ntf_chat;
+                            obj.msg_id = global::common.protocol.message_id.c2m_req_authentication;
                             break;
                         case 301:
-                            obj.msg_id = global::common.protocol.message_id.c2g_ntf_chat_result;
+                            obj.msg_id = global::common.protocol.message_id.c2m_req_join_match;
                             break;
                         case 302:
-                            obj.msg_id = global::common.protocol.message_id.g2c_ntf_chat;
+                            obj.msg_id = global::common.protocol.message_id.c2m_req_cancel_match;
                             break;
                         case 350:
-                            obj.msg_id = global::common.protocol.message_id.c2g_create_local_room;
+                            obj.msg_id = global::common.protocol.message_id.m2c_ntf_start_authentication;
                             break;
                         case 351:
-                            obj.msg_id = global::common.protocol.message_id.c2g_create_local_room_result;
+                            obj.msg_id = global::common.protocol.message_id.m2c_rep_authentication;
                             break;
                         case 352:
-                            obj.msg_id = global::common.protocol.message_id.c2g_dissolve_room;
+                            obj.msg_id = global::common.protocol.message_id.m2c_rep_join_match;
                             break;
                         case 353:
-                            obj.msg_id = global::common.protocol.message_id.c2g_dissolve_room_result;
+                            obj.msg_id = global::common.protocol.message_id.m2c_rep_cancel_match;
                             break;
                         case 354:
-                            obj.msg_id = global::common.protocol.message_id.c2g_cancel_dissolve_room;
+                            obj.msg_id = global::common.protocol.message_id.m2c_ntf_cancel_match;
                             break;
                         case 355:
-                            obj.msg_id = global::common.protocol.message_id.c2g_cancel_dissolve_room_result;
+                            obj.msg_id = global::common.protocol.message_id.m2c_ntf_succeed_match;
                             break;
                         case 1001:
-                            obj.msg_id = global::common.protocol.message_id.c2g_create_multi_room;
+                            obj.msg_id = global::common.protocol.message_id.local_internal_connected;
                             break;
                         case 1002:
-                            obj.msg_id = global::common.protocol.message_id.c2g_create_multi_room_result;
+                            obj.msg_id = global::common.protocol.message_id.local_internal_session_closed;
                             break;
                         case 1003:
-                            obj.msg_id = global::common.protocol.message_id.c2g_enter_multi_room;
+                            obj.msg_id = global::common.protocol.message_id.local_internal_error_occurred;
                             break;
                         case 10001:
-                            obj.msg_id = global::common.protocol.message_id.c2w_cross_snatchgold_start_game;
+                            obj.msg_id = global::common.protocol.message_id.client_internal_ntf_connect;
                             break;
                         case 10002:
-                            obj.msg_id = global::common.protocol.message_id.c2w_cross_snatchgold_enter;
+                            obj.msg_id = global::common.protocol.message_id.client_internal_ntf_connected;
                             break;
                         case 10003:
-                            obj.msg_id = global::common.protocol.message_id.c2w_cross_snatchgold_end;
+                            obj.msg_id = global::common.protocol.message_id.client_internal_ntf_disconnected;
                             break;
                         case 10009:
-                            obj.msg_id = global::common.protocol.message_id.ntf_reconnect_reply;
+                            obj.msg_id = global::common.protocol.message_id.client_internal_ntf_error;
                             break;
                         default:
                             // For example, 107 or 223 falls between the listed ranges and lands
@@ -559,195 +559,195 @@ public sealed partial class protocol_serializer : TypeModel {
         // msg_id
         {
             global::common.protocol.message_id msgId = obj.msg_id;
-            // The value skipped here is this message's own kind, ntf_player_action_result (213),
-            // not ntf_player_action. Copying this block from the other writer without changing
+            // The value skipped here is this message's own kind, g2c_ntf_player_action_result (213),
+            // not g2c_ntf_player_action. Copying this block from the other writer without changing
             // that comparison would make the field appear on every message.
-            if (msgId != global::common.protocol.message_id.ntf_player_action_result) {
+            if (msgId != global::common.protocol.message_id.g2c_ntf_player_action_result) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 // This table must match the other writer's table and the reader's table exactly.
                 // All three share one list of wire numbers.
                 switch (msgId) {
-                    case global::common.protocol.message_id.c2g_auth_argeement:
+                    case global::common.protocol.message_id.none:
                         ProtoWriter.WriteInt32(0, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_auth_request:
+                    case global::common.protocol.message_id.c2g_req_authentication:
                         ProtoWriter.WriteInt32(1, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_auth_result:
+                    case global::common.protocol.message_id.c2g_req_join_stage:
                         ProtoWriter.WriteInt32(2, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_beat:
+                    case global::common.protocol.message_id.c2g_req_enter_room:
                         ProtoWriter.WriteInt32(3, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_kick:
+                    case global::common.protocol.message_id.c2g_rep_player_action:
                         ProtoWriter.WriteInt32(4, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_get_user_info:
+                    case global::common.protocol.message_id.c2g_req_auto_play:
                         ProtoWriter.WriteInt32(5, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_get_user_info_result:
+                    case global::common.protocol.message_id.c2g_req_emoticon:
                         ProtoWriter.WriteInt32(6, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_reg_check_name:
+                    case global::common.protocol.message_id.c2g_req_exit_game:
                         ProtoWriter.WriteInt32(20, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_reg_check_name_result:
+                    case global::common.protocol.message_id.c2g_req_ping:
                         ProtoWriter.WriteInt32(60, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_ntf_user_online_status:
+                    case global::common.protocol.message_id.c2g_req_cheat_open:
                         ProtoWriter.WriteInt32(90, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_ntf_user_portrait_switch:
+                    case global::common.protocol.message_id.c2g_req_cheat_addcmd:
                         ProtoWriter.WriteInt32(91, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_ntf_user_portrait_switch_result:
+                    case global::common.protocol.message_id.c2g_req_cheat_close:
                         ProtoWriter.WriteInt32(92, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_ntf_user_portrait_switch:
+                    case global::common.protocol.message_id.c2g_req_reenter_stage:
                         ProtoWriter.WriteInt32(93, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_ntf_user_portrait_status:
+                    case global::common.protocol.message_id.c2g_req_validate_stage:
                         ProtoWriter.WriteInt32(94, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_enter_game:
+                    case global::common.protocol.message_id.g2c_ntf_start_authentication:
                         ProtoWriter.WriteInt32(100, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_enter_game_result:
+                    case global::common.protocol.message_id.g2c_rep_authentication:
                         ProtoWriter.WriteInt32(101, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_get_user_info_by_userids:
+                    case global::common.protocol.message_id.g2c_rep_validate_stage:
                         ProtoWriter.WriteInt32(102, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_get_user_info_by_userids_result:
+                    case global::common.protocol.message_id.g2c_ntf_join_stage:
                         ProtoWriter.WriteInt32(103, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_changed_money:
+                    case global::common.protocol.message_id.g2c_rep_join_stage:
                         ProtoWriter.WriteInt32(104, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_changed_diamond:
+                    case global::common.protocol.message_id.g2c_ntf_start_game_reenter:
                         ProtoWriter.WriteInt32(105, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_apply_private_room_result:
+                    case global::common.protocol.message_id.g2c_rep_reenter_stage:
                         ProtoWriter.WriteInt32(106, writer);
                         break;
-                    case global::common.protocol.message_id.c2p_login_request:
+                    case global::common.protocol.message_id.g2c_rep_enter_room:
                         ProtoWriter.WriteInt32(200, writer);
                         break;
-                    case global::common.protocol.message_id.p2c_login_result:
+                    case global::common.protocol.message_id.g2c_ntf_enter_room:
                         ProtoWriter.WriteInt32(201, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_apply_local_room:
+                    case global::common.protocol.message_id.g2c_ntf_cheat_list:
                         ProtoWriter.WriteInt32(202, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_apply_local_room_result:
+                    case global::common.protocol.message_id.g2c_ntf_loading_wait:
                         ProtoWriter.WriteInt32(203, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_player_sitdown:
+                    case global::common.protocol.message_id.g2c_ntf_ready_game:
                         ProtoWriter.WriteInt32(204, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_player_sitdown:
+                    case global::common.protocol.message_id.g2c_ntf_show_all_player:
                         ProtoWriter.WriteInt32(205, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_player_sitdown_result:
+                    case global::common.protocol.message_id.g2c_ntf_select_player_turn_order:
                         ProtoWriter.WriteInt32(206, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_player_ready:
+                    case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                         ProtoWriter.WriteInt32(207, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_player_ready_result:
+                    case global::common.protocol.message_id.g2c_ntf_start_game:
                         ProtoWriter.WriteInt32(208, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_reconnect:
+                    case global::common.protocol.message_id.g2c_ntf_user_bankruptcy:
                         ProtoWriter.WriteInt32(209, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_reconnect_result:
+                    case global::common.protocol.message_id.g2c_req_player_action:
                         ProtoWriter.WriteInt32(210, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_player_action:
+                    case global::common.protocol.message_id.g2c_rep_player_action_result:
                         ProtoWriter.WriteInt32(211, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_player_action:
+                    case global::common.protocol.message_id.g2c_ntf_player_action:
                         ProtoWriter.WriteInt32(212, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_player_action_result:
+                    case global::common.protocol.message_id.g2c_ntf_player_action_result:
                         ProtoWriter.WriteInt32(213, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_player_action_broadcast:
+                    case global::common.protocol.message_id.g2c_ntf_auto_play:
                         ProtoWriter.WriteInt32(214, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_deal:
+                    case global::common.protocol.message_id.g2c_ntf_emoticon:
                         ProtoWriter.WriteInt32(215, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_flop:
+                    case global::common.protocol.message_id.g2c_ntf_exit_game:
                         ProtoWriter.WriteInt32(216, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_turn:
+                    case global::common.protocol.message_id.g2c_ntf_game_operation:
                         ProtoWriter.WriteInt32(217, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_river:
+                    case global::common.protocol.message_id.g2c_ntf_game_reward:
                         ProtoWriter.WriteInt32(218, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_game_result:
+                    case global::common.protocol.message_id.g2c_ntf_verify_gamestatus:
                         ProtoWriter.WriteInt32(219, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_show_cards:
+                    case global::common.protocol.message_id.g2c_ntf_system_message:
                         ProtoWriter.WriteInt32(220, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_voice_chat:
+                    case global::common.protocol.message_id.g2c_ntf_system_message_cheat:
                         ProtoWriter.WriteInt32(221, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_serial_start:
+                    case global::common.protocol.message_id.g2c_ntf_system_message_error:
                         ProtoWriter.WriteInt32(222, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_bank_start:
+                    case global::common.protocol.message_id.g2c_rep_pong:
                         ProtoWriter.WriteInt32(260, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_ntf_chat:
+                    case global::common.protocol.message_id.c2m_req_authentication:
                         ProtoWriter.WriteInt32(300, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_ntf_chat_result:
+                    case global::common.protocol.message_id.c2m_req_join_match:
                         ProtoWriter.WriteInt32(301, writer);
                         break;
-                    case global::common.protocol.message_id.g2c_ntf_chat:
+                    case global::common.protocol.message_id.c2m_req_cancel_match:
                         ProtoWriter.WriteInt32(302, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_create_local_room:
+                    case global::common.protocol.message_id.m2c_ntf_start_authentication:
                         ProtoWriter.WriteInt32(350, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_create_local_room_result:
+                    case global::common.protocol.message_id.m2c_rep_authentication:
                         ProtoWriter.WriteInt32(351, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_dissolve_room:
+                    case global::common.protocol.message_id.m2c_rep_join_match:
                         ProtoWriter.WriteInt32(352, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_dissolve_room_result:
+                    case global::common.protocol.message_id.m2c_rep_cancel_match:
                         ProtoWriter.WriteInt32(353, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_cancel_dissolve_room:
+                    case global::common.protocol.message_id.m2c_ntf_cancel_match:
                         ProtoWriter.WriteInt32(354, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_cancel_dissolve_room_result:
+                    case global::common.protocol.message_id.m2c_ntf_succeed_match:
                         ProtoWriter.WriteInt32(355, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_create_multi_room:
+                    case global::common.protocol.message_id.local_internal_connected:
                         ProtoWriter.WriteInt32(1001, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_create_multi_room_result:
+                    case global::common.protocol.message_id.local_internal_session_closed:
                         ProtoWriter.WriteInt32(1002, writer);
                         break;
-                    case global::common.protocol.message_id.c2g_enter_multi_room:
+                    case global::common.protocol.message_id.local_internal_error_occurred:
                         ProtoWriter.WriteInt32(1003, writer);
                         break;
-                    case global::common.protocol.message_id.c2w_cross_snatchgold_start_game:
+                    case global::common.protocol.message_id.client_internal_ntf_connect:
                         ProtoWriter.WriteInt32(10001, writer);
                         break;
-                    case global::common.protocol.message_id.c2w_cross_snatchgold_enter:
+                    case global::common.protocol.message_id.client_internal_ntf_connected:
                         ProtoWriter.WriteInt32(10002, writer);
                         break;
-                    case global::common.protocol.message_id.c2w_cross_snatchgold_end:
+                    case global::common.protocol.message_id.client_internal_ntf_disconnected:
                         ProtoWriter.WriteInt32(10003, writer);
                         break;
-                    case global::common.protocol.message_id.ntf_reconnect_reply:
+                    case global::common.protocol.message_id.client_internal_ntf_error:
                         ProtoWriter.WriteInt32(10009, writer);
                         break;
                     default:

@@ -18,28 +18,28 @@ public sealed partial class protocol_serializer : TypeModel {
         if (instance.GetType() != typeof (common.dto.game_status_global))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.game_status_global), instance.GetType());
         int num1 = instance.game_turn_no;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1, dest);
         long num2 = instance.turn_user_id;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num2, dest);
         long num3 = instance.tax_bank_money;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num3, dest);
         int num4 = instance.tax_bank_pay_count;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num4, dest);
         int num5 = instance.tax_free_chance_stage_dice_no;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num5, dest);
         long num6 = instance.minigame_attacker;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num6, dest);
         long num7 = instance.minigame_defenser;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num7, dest);
         long num8 = instance.minigame_money;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num8, dest);
         // Re-emits fields this build did not recognise when the object was read, so data from a
         // newer peer survives a read-modify-write round trip.
@@ -165,22 +165,22 @@ public sealed partial class protocol_serializer : TypeModel {
         if (instance.GetType() != typeof (common.dto.game_status_player))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.game_status_player), instance.GetType());
         long num1 = instance.user_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num1, dest);
         int num2 = instance.team_color;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
         long num3 = instance.money_total;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num3, dest);
         long num4 = instance.money;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num4, dest);
         int num5 = instance.current_block_id;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num5, dest);
         int num6 = instance.world_tour_count;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num6, dest);
         // Each star card is written as its own field-7 varint rather than as a packed block. The
         // reader accepts both forms.
@@ -189,7 +189,7 @@ public sealed partial class protocol_serializer : TypeModel {
             int index = 0;
             for (int count = holdStarCard.Count; index < count; ++index) {
                 long starCard = holdStarCard[index];
-                ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
                 ProtoWriter.WriteInt64(starCard, dest);
             }
         }
@@ -217,10 +217,10 @@ public sealed partial class protocol_serializer : TypeModel {
             }
         }
         int num7 = instance.hold_sm_card;
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num7, dest);
         bool num8 = instance.cancle_airplane;
-        ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(num8, dest);
         // Extension data is appended after the known fields, so unrecognised fields end up after
         // field 11 on the wire whatever their numbers were.
@@ -317,7 +317,7 @@ public sealed partial class protocol_serializer : TypeModel {
                         // Inside a packed block, values are read until the sub-item's length is
                         // used up. For example, a block of length 3 holding the values 1, 2 and
                         // 300 adds three cards, since 300 takes two bytes as a varint.
-                        while (ProtoReader.HasSubValue(WireType.Varint, source)) {
+                        while (ProtoReader.HasSubValue(WireType.Variant, source)) {
                             long starCard = source.ReadInt64();
                             holdStarCard.Add(starCard);
                         }
@@ -408,7 +408,7 @@ public sealed partial class protocol_serializer : TypeModel {
         if (instance.GetType() != typeof (common.dto.match_info))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.match_info), instance.GetType());
         long num1 = instance.uid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num1, dest);
         string ip = instance.ip;
         if (ip != null) {
@@ -416,10 +416,10 @@ public sealed partial class protocol_serializer : TypeModel {
             ProtoWriter.WriteString(ip, dest);
         }
         int num2 = instance.gameinfo_id;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
         bool num3 = instance.is_party_match;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(num3, dest);
         // Each user entry is written as a separate field-5 sub-message, in list order.
         List<common.dto.match_info._element_user_list> userList = instance.user_list;
@@ -434,10 +434,10 @@ public sealed partial class protocol_serializer : TypeModel {
             }
         }
         long num4 = instance.matched_time;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num4, dest);
         long num5 = instance.end_time;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num5, dest);
         string startSnapshot = instance.start_snapshot;
         if (startSnapshot != null) {
@@ -596,10 +596,10 @@ public sealed partial class protocol_serializer : TypeModel {
         if (instance.GetType() != typeof (common.dto.match_info._element_user_list))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.match_info._element_user_list), instance.GetType());
         long num1 = instance.user_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num1, dest);
         int num2 = instance.team_color;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
         ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }
@@ -656,10 +656,10 @@ public sealed partial class protocol_serializer : TypeModel {
         if (instance.GetType() != typeof (common.dto.pair_option_value))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.pair_option_value), instance.GetType());
         int num1 = instance.option;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1, dest);
         int num2 = instance.value;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
         ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }
@@ -716,22 +716,22 @@ public sealed partial class protocol_serializer : TypeModel {
         if (instance.GetType() != typeof (common.dto.player_buff))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.player_buff), instance.GetType());
         long num1 = instance.caster_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num1, dest);
         int num2 = instance.buff_id;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
         int num3 = instance.buff_grade;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num3, dest);
         int num4 = instance.parameter;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num4, dest);
         int num5 = instance.remain_turn;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num5, dest);
         int num6 = instance.trigger_rate;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num6, dest);
         ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }
@@ -824,13 +824,13 @@ public sealed partial class protocol_serializer : TypeModel {
         if (instance.GetType() != typeof (common.dto.player_passive_buff))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.player_passive_buff), instance.GetType());
         int num1 = instance.buff_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1, dest);
         int num2 = instance.parameter;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
         int num3 = instance.host_block_id;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num3, dest);
         ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }

@@ -2,7 +2,7 @@
 /// Hand-written serializer for two turn-order notices. Each message must keep its field numbers and
 /// defaults identical on both ends, or the peer will misread it.
 /// </summary>
-public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
+public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 {
 	private static void Write(global::common.protocol.g2c.ntf_select_player_turn_order obj, ProtoBuf.ProtoWriter dest)
 	{
@@ -13,317 +13,317 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
 		// Field 1 is left off the wire when msg_id already equals this message's own id (206). A
 		// reader then leaves obj.msg_id untouched, so this only round-trips if a newly constructed
 		// object already holds that id.
-		if (_msg_id != global::common.protocol.message_id.MID_SELECT_PLAYER_TURN_ORDER)
+		if (_msg_id != global::common.protocol.message_id.g2c_ntf_select_player_turn_order)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			// Each named message_id is written as its own numeric value. For example,
-			// MID_OTHER_LOGIN goes out as varint 20. A value with no named member, such as
+			// c2g_req_exit_game goes out as varint 20. A value with no named member, such as
 			// (message_id)7, falls to the default branch.
 			switch ((int) _msg_id)
 			{
 				// When adding a member to message_id, add a matching case here and in every Read
 				// switch. Otherwise that id throws on write or read.
-				case (int)(global::common.protocol.message_id.MID_LOGIN)  :
+				case (int)(global::common.protocol.message_id.none)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)0), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_LOGOUT)  :
+				case (int)(global::common.protocol.message_id.c2g_req_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_NTP)  :
+				case (int)(global::common.protocol.message_id.c2g_req_join_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)2), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_CHAT_MSG)  :
+				case (int)(global::common.protocol.message_id.c2g_req_enter_room)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)3), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_HEART_BEAT)  :
+				case (int)(global::common.protocol.message_id.c2g_rep_player_action)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)4), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_NTF_LOCK_FRAME)  :
+				case (int)(global::common.protocol.message_id.c2g_req_auto_play)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)5), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_REQ_LOCK_FRAME)  :
+				case (int)(global::common.protocol.message_id.c2g_req_emoticon)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)6), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_OTHER_LOGIN)  :
+				case (int)(global::common.protocol.message_id.c2g_req_exit_game)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)20), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_CHANGE_NICKNAME)  :
+				case (int)(global::common.protocol.message_id.c2g_req_ping)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)60), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_LOG_INFO)  :
+				case (int)(global::common.protocol.message_id.c2g_req_cheat_open)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)90), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_AVATAR_INFO)  :
+				case (int)(global::common.protocol.message_id.c2g_req_cheat_addcmd)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)91), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_MYCARD_INFO)  :
+				case (int)(global::common.protocol.message_id.c2g_req_cheat_close)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)92), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SELECT_DECK)  :
+				case (int)(global::common.protocol.message_id.c2g_req_reenter_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)93), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SELECT_DECK_RESULT)  :
+				case (int)(global::common.protocol.message_id.c2g_req_validate_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)94), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_UPLOAD_PROFILE_IMG)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_start_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)100), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_DEL_PROFILE_IMG)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)101), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_UPLOAD_PROFILE_IMG_RESULT)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_validate_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)102), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_DEL_PROFILE_IMG_RESULT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_join_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)103), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_OTHER_USER_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_join_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)104), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_REQ_OTHER_USER_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_start_game_reenter)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)105), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_IGNORE_USER)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_reenter_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)106), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_USER_CHARGE_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_enter_room)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)200), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_CHARGE_NEW_CARD_RESULT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_enter_room)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)201), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_DELETE_ACCOUNT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_cheat_list)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)202), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_DELETE_ACCOUNT_RETURN)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_loading_wait)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)203), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_REQ_SWITCH_OFF_DELETE_ACCOUNT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_ready_game)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)204), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_RES_SWITCH_OFF_DELETE_ACCOUNT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_show_all_player)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)205), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SELECT_PLAYER_TURN_ORDER)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)206), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SELECT_PLAYER_TRUN_ORDER_RESULT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)207), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_QUIT_ROOM_RESULT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_start_game)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)208), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_QUEST_INFO_RES_FROM_USER_SERVER)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_user_bankruptcy)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)209), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_QUEST_INFO_RES)  :
+				case (int)(global::common.protocol.message_id.g2c_req_player_action)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)210), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_RES_CREATE_COMMUNITY)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_player_action_result)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)211), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_QUEST_TAG_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_player_action)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)212), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_QUEST_UNREAD_NOTICE_COUNT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_player_action_result)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)213), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_COMMUNITY_LIST_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_auto_play)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)214), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_USERDATA_SERVER_USER_TOKEN)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_emoticon)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)215), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_COIN_REFRESH_CHANGE)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_exit_game)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)216), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_EXP_REFRESH_CHANGE)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_game_operation)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)217), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_COIN_EVENT_LIST)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_game_reward)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)218), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_INAPP_ORDER_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_verify_gamestatus)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)219), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_INAPP_GOOGLE_PAYMENT_FINISH)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_system_message)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)220), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_INAPP_ONESTORE_PAYMENT_FINISH)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_system_message_cheat)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)221), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_ITEM_BOX_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_system_message_error)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)222), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_QUEST_USER_SERVER_SESSION_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_pong)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)260), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SEND_ITEM_BASE_INFO)  :
+				case (int)(global::common.protocol.message_id.c2m_req_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)300), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_ITEM_DETAIL_INFO)  :
+				case (int)(global::common.protocol.message_id.c2m_req_join_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)301), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_ITEM_DROP)  :
+				case (int)(global::common.protocol.message_id.c2m_req_cancel_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)302), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SALE_REQ)  :
+				case (int)(global::common.protocol.message_id.m2c_ntf_start_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)350), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_USE_REQ)  :
+				case (int)(global::common.protocol.message_id.m2c_rep_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)351), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_PROCESS_USE_REQ)  :
+				case (int)(global::common.protocol.message_id.m2c_rep_join_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)352), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_PROCESS_USE_RES)  :
+				case (int)(global::common.protocol.message_id.m2c_rep_cancel_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)353), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SALE_RES)  :
+				case (int)(global::common.protocol.message_id.m2c_ntf_cancel_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)354), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_USE_RES)  :
+				case (int)(global::common.protocol.message_id.m2c_ntf_succeed_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)355), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_REQ_MVP_CARDS)  :
+				case (int)(global::common.protocol.message_id.local_internal_connected)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1001), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_REQ_REAL_MVP_CARDS)  :
+				case (int)(global::common.protocol.message_id.local_internal_session_closed)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1002), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_REQ_ALL_USER_INFO)  :
+				case (int)(global::common.protocol.message_id.local_internal_error_occurred)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1003), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.C2S_MID_PING)  :
+				case (int)(global::common.protocol.message_id.client_internal_ntf_connect)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10001), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.C2S_MID_UPDATE)  :
+				case (int)(global::common.protocol.message_id.client_internal_ntf_connected)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10002), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.C2S_MID_LOGOUT)  :
+				case (int)(global::common.protocol.message_id.client_internal_ntf_disconnected)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10003), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MAX_DEFINE_SIZE)  :
+				case (int)(global::common.protocol.message_id.client_internal_ntf_error)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10009), dest);
 					break;
@@ -384,67 +384,67 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
 					// member, for example 7, throws instead of producing an undefined enum value.
 					switch (tmp)
 					{
-						case (int)(global::common.protocol.message_id.MID_LOGIN) : _msg_id = (global::common.protocol.message_id)0; break;
-						case (int)(global::common.protocol.message_id.MID_LOGOUT) : _msg_id = (global::common.protocol.message_id)1; break;
-						case (int)(global::common.protocol.message_id.S2C_MID_NTP) : _msg_id = (global::common.protocol.message_id)2; break;
-						case (int)(global::common.protocol.message_id.MID_CHAT_MSG) : _msg_id = (global::common.protocol.message_id)3; break;
-						case (int)(global::common.protocol.message_id.MID_HEART_BEAT) : _msg_id = (global::common.protocol.message_id)4; break;
-						case (int)(global::common.protocol.message_id.MID_NTF_LOCK_FRAME) : _msg_id = (global::common.protocol.message_id)5; break;
-						case (int)(global::common.protocol.message_id.MID_REQ_LOCK_FRAME) : _msg_id = (global::common.protocol.message_id)6; break;
-						case (int)(global::common.protocol.message_id.MID_OTHER_LOGIN) : _msg_id = (global::common.protocol.message_id)20; break;
-						case (int)(global::common.protocol.message_id.MID_CHANGE_NICKNAME) : _msg_id = (global::common.protocol.message_id)60; break;
-						case (int)(global::common.protocol.message_id.MID_LOG_INFO) : _msg_id = (global::common.protocol.message_id)90; break;
-						case (int)(global::common.protocol.message_id.MID_AVATAR_INFO) : _msg_id = (global::common.protocol.message_id)91; break;
-						case (int)(global::common.protocol.message_id.MID_MYCARD_INFO) : _msg_id = (global::common.protocol.message_id)92; break;
-						case (int)(global::common.protocol.message_id.MID_SELECT_DECK) : _msg_id = (global::common.protocol.message_id)93; break;
-						case (int)(global::common.protocol.message_id.MID_SELECT_DECK_RESULT) : _msg_id = (global::common.protocol.message_id)94; break;
-						case (int)(global::common.protocol.message_id.MID_UPLOAD_PROFILE_IMG) : _msg_id = (global::common.protocol.message_id)100; break;
-						case (int)(global::common.protocol.message_id.MID_DEL_PROFILE_IMG) : _msg_id = (global::common.protocol.message_id)101; break;
-						case (int)(global::common.protocol.message_id.S2C_MID_UPLOAD_PROFILE_IMG_RESULT) : _msg_id = (global::common.protocol.message_id)102; break;
-						case (int)(global::common.protocol.message_id.S2C_MID_DEL_PROFILE_IMG_RESULT) : _msg_id = (global::common.protocol.message_id)103; break;
-						case (int)(global::common.protocol.message_id.S2C_MID_OTHER_USER_INFO) : _msg_id = (global::common.protocol.message_id)104; break;
-						case (int)(global::common.protocol.message_id.MID_REQ_OTHER_USER_INFO) : _msg_id = (global::common.protocol.message_id)105; break;
-						case (int)(global::common.protocol.message_id.MID_IGNORE_USER) : _msg_id = (global::common.protocol.message_id)106; break;
-						case (int)(global::common.protocol.message_id.S2C_MID_USER_CHARGE_INFO) : _msg_id = (global::common.protocol.message_id)200; break;
-						case (int)(global::common.protocol.message_id.S2C_MID_CHARGE_NEW_CARD_RESULT) : _msg_id = (global::common.protocol.message_id)201; break;
-						case (int)(global::common.protocol.message_id.MID_DELETE_ACCOUNT) : _msg_id = (global::common.protocol.message_id)202; break;
-						case (int)(global::common.protocol.message_id.MID_DELETE_ACCOUNT_RETURN) : _msg_id = (global::common.protocol.message_id)203; break;
-						case (int)(global::common.protocol.message_id.MID_REQ_SWITCH_OFF_DELETE_ACCOUNT) : _msg_id = (global::common.protocol.message_id)204; break;
-						case (int)(global::common.protocol.message_id.MID_RES_SWITCH_OFF_DELETE_ACCOUNT) : _msg_id = (global::common.protocol.message_id)205; break;
-						case (int)(global::common.protocol.message_id.MID_SELECT_PLAYER_TURN_ORDER) : _msg_id = (global::common.protocol.message_id)206; break;
-						case (int)(global::common.protocol.message_id.MID_SELECT_PLAYER_TRUN_ORDER_RESULT) : _msg_id = (global::common.protocol.message_id)207; break;
-						case (int)(global::common.protocol.message_id.S2C_MID_QUIT_ROOM_RESULT) : _msg_id = (global::common.protocol.message_id)208; break;
-						case (int)(global::common.protocol.message_id.MID_QUEST_INFO_RES_FROM_USER_SERVER) : _msg_id = (global::common.protocol.message_id)209; break;
-						case (int)(global::common.protocol.message_id.MID_QUEST_INFO_RES) : _msg_id = (global::common.protocol.message_id)210; break;
-						case (int)(global::common.protocol.message_id.MID_RES_CREATE_COMMUNITY) : _msg_id = (global::common.protocol.message_id)211; break;
-						case (int)(global::common.protocol.message_id.MID_QUEST_TAG_INFO) : _msg_id = (global::common.protocol.message_id)212; break;
-						case (int)(global::common.protocol.message_id.MID_QUEST_UNREAD_NOTICE_COUNT) : _msg_id = (global::common.protocol.message_id)213; break;
-						case (int)(global::common.protocol.message_id.MID_COMMUNITY_LIST_INFO) : _msg_id = (global::common.protocol.message_id)214; break;
-						case (int)(global::common.protocol.message_id.MID_USERDATA_SERVER_USER_TOKEN) : _msg_id = (global::common.protocol.message_id)215; break;
-						case (int)(global::common.protocol.message_id.MID_COIN_REFRESH_CHANGE) : _msg_id = (global::common.protocol.message_id)216; break;
-						case (int)(global::common.protocol.message_id.MID_EXP_REFRESH_CHANGE) : _msg_id = (global::common.protocol.message_id)217; break;
-						case (int)(global::common.protocol.message_id.MID_COIN_EVENT_LIST) : _msg_id = (global::common.protocol.message_id)218; break;
-						case (int)(global::common.protocol.message_id.MID_INAPP_ORDER_INFO) : _msg_id = (global::common.protocol.message_id)219; break;
-						case (int)(global::common.protocol.message_id.MID_INAPP_GOOGLE_PAYMENT_FINISH) : _msg_id = (global::common.protocol.message_id)220; break;
-						case (int)(global::common.protocol.message_id.MID_INAPP_ONESTORE_PAYMENT_FINISH) : _msg_id = (global::common.protocol.message_id)221; break;
-						case (int)(global::common.protocol.message_id.MID_ITEM_BOX_INFO) : _msg_id = (global::common.protocol.message_id)222; break;
-						case (int)(global::common.protocol.message_id.MID_QUEST_USER_SERVER_SESSION_INFO) : _msg_id = (global::common.protocol.message_id)260; break;
-						case (int)(global::common.protocol.message_id.MID_SEND_ITEM_BASE_INFO) : _msg_id = (global::common.protocol.message_id)300; break;
-						case (int)(global::common.protocol.message_id.MID_ITEM_DETAIL_INFO) : _msg_id = (global::common.protocol.message_id)301; break;
-						case (int)(global::common.protocol.message_id.MID_ITEM_DROP) : _msg_id = (global::common.protocol.message_id)302; break;
-						case (int)(global::common.protocol.message_id.MID_SALE_REQ) : _msg_id = (global::common.protocol.message_id)350; break;
-						case (int)(global::common.protocol.message_id.MID_USE_REQ) : _msg_id = (global::common.protocol.message_id)351; break;
-						case (int)(global::common.protocol.message_id.MID_PROCESS_USE_REQ) : _msg_id = (global::common.protocol.message_id)352; break;
-						case (int)(global::common.protocol.message_id.MID_PROCESS_USE_RES) : _msg_id = (global::common.protocol.message_id)353; break;
-						case (int)(global::common.protocol.message_id.MID_SALE_RES) : _msg_id = (global::common.protocol.message_id)354; break;
-						case (int)(global::common.protocol.message_id.MID_USE_RES) : _msg_id = (global::common.protocol.message_id)355; break;
-						case (int)(global::common.protocol.message_id.S2C_MID_REQ_MVP_CARDS) : _msg_id = (global::common.protocol.message_id)1001; break;
-						case (int)(global::common.protocol.message_id.S2C_MID_REQ_REAL_MVP_CARDS) : _msg_id = (global::common.protocol.message_id)1002; break;
-						case (int)(global::common.protocol.message_id.S2C_MID_REQ_ALL_USER_INFO) : _msg_id = (global::common.protocol.message_id)1003; break;
-						case (int)(global::common.protocol.message_id.C2S_MID_PING) : _msg_id = (global::common.protocol.message_id)10001; break;
-						case (int)(global::common.protocol.message_id.C2S_MID_UPDATE) : _msg_id = (global::common.protocol.message_id)10002; break;
-						case (int)(global::common.protocol.message_id.C2S_MID_LOGOUT) : _msg_id = (global::common.protocol.message_id)10003; break;
-						case (int)(global::common.protocol.message_id.MAX_DEFINE_SIZE) : _msg_id = (global::common.protocol.message_id)10009; break;
+						case (int)(global::common.protocol.message_id.none) : _msg_id = (global::common.protocol.message_id)0; break;
+						case (int)(global::common.protocol.message_id.c2g_req_authentication) : _msg_id = (global::common.protocol.message_id)1; break;
+						case (int)(global::common.protocol.message_id.c2g_req_join_stage) : _msg_id = (global::common.protocol.message_id)2; break;
+						case (int)(global::common.protocol.message_id.c2g_req_enter_room) : _msg_id = (global::common.protocol.message_id)3; break;
+						case (int)(global::common.protocol.message_id.c2g_rep_player_action) : _msg_id = (global::common.protocol.message_id)4; break;
+						case (int)(global::common.protocol.message_id.c2g_req_auto_play) : _msg_id = (global::common.protocol.message_id)5; break;
+						case (int)(global::common.protocol.message_id.c2g_req_emoticon) : _msg_id = (global::common.protocol.message_id)6; break;
+						case (int)(global::common.protocol.message_id.c2g_req_exit_game) : _msg_id = (global::common.protocol.message_id)20; break;
+						case (int)(global::common.protocol.message_id.c2g_req_ping) : _msg_id = (global::common.protocol.message_id)60; break;
+						case (int)(global::common.protocol.message_id.c2g_req_cheat_open) : _msg_id = (global::common.protocol.message_id)90; break;
+						case (int)(global::common.protocol.message_id.c2g_req_cheat_addcmd) : _msg_id = (global::common.protocol.message_id)91; break;
+						case (int)(global::common.protocol.message_id.c2g_req_cheat_close) : _msg_id = (global::common.protocol.message_id)92; break;
+						case (int)(global::common.protocol.message_id.c2g_req_reenter_stage) : _msg_id = (global::common.protocol.message_id)93; break;
+						case (int)(global::common.protocol.message_id.c2g_req_validate_stage) : _msg_id = (global::common.protocol.message_id)94; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_start_authentication) : _msg_id = (global::common.protocol.message_id)100; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_authentication) : _msg_id = (global::common.protocol.message_id)101; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_validate_stage) : _msg_id = (global::common.protocol.message_id)102; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_join_stage) : _msg_id = (global::common.protocol.message_id)103; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_join_stage) : _msg_id = (global::common.protocol.message_id)104; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_start_game_reenter) : _msg_id = (global::common.protocol.message_id)105; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_reenter_stage) : _msg_id = (global::common.protocol.message_id)106; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_enter_room) : _msg_id = (global::common.protocol.message_id)200; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_enter_room) : _msg_id = (global::common.protocol.message_id)201; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_cheat_list) : _msg_id = (global::common.protocol.message_id)202; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_loading_wait) : _msg_id = (global::common.protocol.message_id)203; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_ready_game) : _msg_id = (global::common.protocol.message_id)204; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_show_all_player) : _msg_id = (global::common.protocol.message_id)205; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order) : _msg_id = (global::common.protocol.message_id)206; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result) : _msg_id = (global::common.protocol.message_id)207; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_start_game) : _msg_id = (global::common.protocol.message_id)208; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_user_bankruptcy) : _msg_id = (global::common.protocol.message_id)209; break;
+						case (int)(global::common.protocol.message_id.g2c_req_player_action) : _msg_id = (global::common.protocol.message_id)210; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_player_action_result) : _msg_id = (global::common.protocol.message_id)211; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_player_action) : _msg_id = (global::common.protocol.message_id)212; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_player_action_result) : _msg_id = (global::common.protocol.message_id)213; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_auto_play) : _msg_id = (global::common.protocol.message_id)214; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_emoticon) : _msg_id = (global::common.protocol.message_id)215; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_exit_game) : _msg_id = (global::common.protocol.message_id)216; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_game_operation) : _msg_id = (global::common.protocol.message_id)217; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_game_reward) : _msg_id = (global::common.protocol.message_id)218; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_verify_gamestatus) : _msg_id = (global::common.protocol.message_id)219; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_system_message) : _msg_id = (global::common.protocol.message_id)220; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_system_message_cheat) : _msg_id = (global::common.protocol.message_id)221; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_system_message_error) : _msg_id = (global::common.protocol.message_id)222; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_pong) : _msg_id = (global::common.protocol.message_id)260; break;
+						case (int)(global::common.protocol.message_id.c2m_req_authentication) : _msg_id = (global::common.protocol.message_id)300; break;
+						case (int)(global::common.protocol.message_id.c2m_req_join_match) : _msg_id = (global::common.protocol.message_id)301; break;
+						case (int)(global::common.protocol.message_id.c2m_req_cancel_match) : _msg_id = (global::common.protocol.message_id)302; break;
+						case (int)(global::common.protocol.message_id.m2c_ntf_start_authentication) : _msg_id = (global::common.protocol.message_id)350; break;
+						case (int)(global::common.protocol.message_id.m2c_rep_authentication) : _msg_id = (global::common.protocol.message_id)351; break;
+						case (int)(global::common.protocol.message_id.m2c_rep_join_match) : _msg_id = (global::common.protocol.message_id)352; break;
+						case (int)(global::common.protocol.message_id.m2c_rep_cancel_match) : _msg_id = (global::common.protocol.message_id)353; break;
+						case (int)(global::common.protocol.message_id.m2c_ntf_cancel_match) : _msg_id = (global::common.protocol.message_id)354; break;
+						case (int)(global::common.protocol.message_id.m2c_ntf_succeed_match) : _msg_id = (global::common.protocol.message_id)355; break;
+						case (int)(global::common.protocol.message_id.local_internal_connected) : _msg_id = (global::common.protocol.message_id)1001; break;
+						case (int)(global::common.protocol.message_id.local_internal_session_closed) : _msg_id = (global::common.protocol.message_id)1002; break;
+						case (int)(global::common.protocol.message_id.local_internal_error_occurred) : _msg_id = (global::common.protocol.message_id)1003; break;
+						case (int)(global::common.protocol.message_id.client_internal_ntf_connect) : _msg_id = (global::common.protocol.message_id)10001; break;
+						case (int)(global::common.protocol.message_id.client_internal_ntf_connected) : _msg_id = (global::common.protocol.message_id)10002; break;
+						case (int)(global::common.protocol.message_id.client_internal_ntf_disconnected) : _msg_id = (global::common.protocol.message_id)10003; break;
+						case (int)(global::common.protocol.message_id.client_internal_ntf_error) : _msg_id = (global::common.protocol.message_id)10009; break;
 						default:
 						{
 							source.ThrowEnumException(typeof(global::common.protocol.message_id), tmp);
@@ -495,7 +495,7 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
 	}
 	/// <summary>
 	/// Serializes the outcome notice. It follows the same rules as the request, but its implicit id
-	/// is 207 (MID_SELECT_PLAYER_TRUN_ORDER_RESULT).
+	/// is 207 (g2c_ntf_select_player_turn_order_result).
 	/// </summary>
 	private static void Write(global::common.protocol.g2c.ntf_select_player_turn_order_result obj, ProtoBuf.ProtoWriter dest)
 	{
@@ -504,314 +504,314 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
 		global::common.protocol.message_id _msg_id = obj.msg_id;
 		// Omitted when equal to 207. The receiver must already default msg_id to 207 for the id to
 		// survive the round trip.
-		if (_msg_id != global::common.protocol.message_id.MID_SELECT_PLAYER_TRUN_ORDER_RESULT)
+		if (_msg_id != global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			// This must stay in step with the switch in the request writer and in both readers.
 			// Each case writes the member's numeric value.
 			switch ((int) _msg_id)
 			{
-				case (int)(global::common.protocol.message_id.MID_LOGIN)  :
+				case (int)(global::common.protocol.message_id.none)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)0), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_LOGOUT)  :
+				case (int)(global::common.protocol.message_id.c2g_req_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_NTP)  :
+				case (int)(global::common.protocol.message_id.c2g_req_join_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)2), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_CHAT_MSG)  :
+				case (int)(global::common.protocol.message_id.c2g_req_enter_room)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)3), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_HEART_BEAT)  :
+				case (int)(global::common.protocol.message_id.c2g_rep_player_action)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)4), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_NTF_LOCK_FRAME)  :
+				case (int)(global::common.protocol.message_id.c2g_req_auto_play)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)5), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_REQ_LOCK_FRAME)  :
+				case (int)(global::common.protocol.message_id.c2g_req_emoticon)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)6), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_OTHER_LOGIN)  :
+				case (int)(global::common.protocol.message_id.c2g_req_exit_game)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)20), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_CHANGE_NICKNAME)  :
+				case (int)(global::common.protocol.message_id.c2g_req_ping)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)60), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_LOG_INFO)  :
+				case (int)(global::common.protocol.message_id.c2g_req_cheat_open)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)90), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_AVATAR_INFO)  :
+				case (int)(global::common.protocol.message_id.c2g_req_cheat_addcmd)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)91), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_MYCARD_INFO)  :
+				case (int)(global::common.protocol.message_id.c2g_req_cheat_close)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)92), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SELECT_DECK)  :
+				case (int)(global::common.protocol.message_id.c2g_req_reenter_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)93), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SELECT_DECK_RESULT)  :
+				case (int)(global::common.protocol.message_id.c2g_req_validate_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)94), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_UPLOAD_PROFILE_IMG)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_start_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)100), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_DEL_PROFILE_IMG)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)101), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_UPLOAD_PROFILE_IMG_RESULT)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_validate_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)102), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_DEL_PROFILE_IMG_RESULT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_join_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)103), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_OTHER_USER_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_join_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)104), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_REQ_OTHER_USER_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_start_game_reenter)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)105), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_IGNORE_USER)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_reenter_stage)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)106), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_USER_CHARGE_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_enter_room)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)200), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_CHARGE_NEW_CARD_RESULT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_enter_room)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)201), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_DELETE_ACCOUNT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_cheat_list)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)202), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_DELETE_ACCOUNT_RETURN)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_loading_wait)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)203), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_REQ_SWITCH_OFF_DELETE_ACCOUNT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_ready_game)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)204), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_RES_SWITCH_OFF_DELETE_ACCOUNT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_show_all_player)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)205), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SELECT_PLAYER_TURN_ORDER)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)206), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SELECT_PLAYER_TRUN_ORDER_RESULT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)207), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_QUIT_ROOM_RESULT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_start_game)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)208), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_QUEST_INFO_RES_FROM_USER_SERVER)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_user_bankruptcy)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)209), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_QUEST_INFO_RES)  :
+				case (int)(global::common.protocol.message_id.g2c_req_player_action)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)210), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_RES_CREATE_COMMUNITY)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_player_action_result)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)211), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_QUEST_TAG_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_player_action)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)212), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_QUEST_UNREAD_NOTICE_COUNT)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_player_action_result)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)213), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_COMMUNITY_LIST_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_auto_play)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)214), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_USERDATA_SERVER_USER_TOKEN)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_emoticon)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)215), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_COIN_REFRESH_CHANGE)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_exit_game)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)216), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_EXP_REFRESH_CHANGE)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_game_operation)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)217), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_COIN_EVENT_LIST)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_game_reward)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)218), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_INAPP_ORDER_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_verify_gamestatus)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)219), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_INAPP_GOOGLE_PAYMENT_FINISH)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_system_message)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)220), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_INAPP_ONESTORE_PAYMENT_FINISH)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_system_message_cheat)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)221), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_ITEM_BOX_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_ntf_system_message_error)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)222), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_QUEST_USER_SERVER_SESSION_INFO)  :
+				case (int)(global::common.protocol.message_id.g2c_rep_pong)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)260), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SEND_ITEM_BASE_INFO)  :
+				case (int)(global::common.protocol.message_id.c2m_req_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)300), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_ITEM_DETAIL_INFO)  :
+				case (int)(global::common.protocol.message_id.c2m_req_join_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)301), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_ITEM_DROP)  :
+				case (int)(global::common.protocol.message_id.c2m_req_cancel_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)302), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SALE_REQ)  :
+				case (int)(global::common.protocol.message_id.m2c_ntf_start_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)350), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_USE_REQ)  :
+				case (int)(global::common.protocol.message_id.m2c_rep_authentication)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)351), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_PROCESS_USE_REQ)  :
+				case (int)(global::common.protocol.message_id.m2c_rep_join_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)352), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_PROCESS_USE_RES)  :
+				case (int)(global::common.protocol.message_id.m2c_rep_cancel_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)353), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_SALE_RES)  :
+				case (int)(global::common.protocol.message_id.m2c_ntf_cancel_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)354), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MID_USE_RES)  :
+				case (int)(global::common.protocol.message_id.m2c_ntf_succeed_match)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)355), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_REQ_MVP_CARDS)  :
+				case (int)(global::common.protocol.message_id.local_internal_connected)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1001), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_REQ_REAL_MVP_CARDS)  :
+				case (int)(global::common.protocol.message_id.local_internal_session_closed)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1002), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.S2C_MID_REQ_ALL_USER_INFO)  :
+				case (int)(global::common.protocol.message_id.local_internal_error_occurred)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1003), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.C2S_MID_PING)  :
+				case (int)(global::common.protocol.message_id.client_internal_ntf_connect)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10001), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.C2S_MID_UPDATE)  :
+				case (int)(global::common.protocol.message_id.client_internal_ntf_connected)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10002), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.C2S_MID_LOGOUT)  :
+				case (int)(global::common.protocol.message_id.client_internal_ntf_disconnected)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10003), dest);
 					break;
 				}
-				case (int)(global::common.protocol.message_id.MAX_DEFINE_SIZE)  :
+				case (int)(global::common.protocol.message_id.client_internal_ntf_error)  :
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10009), dest);
 					break;

@@ -48,11 +48,11 @@ default:if(obj==null){global::common.protocol.g2c.ntf_verify_gamestatus created=
 if(obj==null){global::common.protocol.g2c.ntf_verify_gamestatus created=new global::common.protocol.g2c.ntf_verify_gamestatus();global::ProtoBuf.ProtoReader.NoteObject(created,reader);obj=created;}return obj;}
 /// <summary>
 /// Writes a rep_authentication; only the exact type is accepted, so a subclass throws rather than
-/// losing its extra members. Field 1 is skipped when msg_id equals s_c2g_req_authentication, so a
+/// losing its extra members. Field 1 is skipped when msg_id equals g2c_rep_authentication, so a
 /// reader that starts from default(message_id) gets that value back only if it is also the enum's
 /// default.
 /// </summary>
-static void Write(global::common.protocol.g2c.rep_authentication obj,global::ProtoBuf.ProtoWriter writer){if(!(obj.GetType()==typeof(global::common.protocol.g2c.rep_authentication))){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.rep_authentication),obj.GetType());}global::common.protocol.message_id msgId=obj.msg_id;if(msgId!=global::common.protocol.message_id.s_c2g_req_authentication){global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Variant,writer);int raw=(int)msgId;switch(raw)
+static void Write(global::common.protocol.g2c.rep_authentication obj,global::ProtoBuf.ProtoWriter writer){if(!(obj.GetType()==typeof(global::common.protocol.g2c.rep_authentication))){global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.rep_authentication),obj.GetType());}global::common.protocol.message_id msgId=obj.msg_id;if(msgId!=global::common.protocol.message_id.g2c_rep_authentication){global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Variant,writer);int raw=(int)msgId;switch(raw)
  {
 case 0:case 1:case 2:case 3:case 4:case 5:case 6:case 20:case 60:
 case 90:case 91:case 92:case 93:case 94:

@@ -37,67 +37,67 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           int messageIdValue = source.ReadInt32();
           common.protocol.message_id messageId1 = messageIdValue switch
           {
-            0 => global::common.protocol.message_id.ge_ping, // 0x0000_0000
-            1 => global::common.protocol.message_id.g2c__c2g_chat_req, // 0x0000_0001
-            2 => global::common.protocol.message_id.g2c__c2g_chat_rep, // 0x0000_0002
-            3 => global::common.protocol.message_id.g2c__c2g_kick, // 0x0000_0003
-            4 => global::common.protocol.message_id.g2c__c2g_system_msg_rep, // 0x0000_0004
-            5 => global::common.protocol.message_id.g2c__c2g_check_invitation_code_rep, // 0x0000_0005
-            6 => global::common.protocol.message_id.g2c__c2g_create_invitation_code_rep, // 0x0000_0006
-            20 => global::common.protocol.message_id.g2c__c2g_data_cleanup, // 0x0000_0014
-            60 => global::common.protocol.message_id.g2c__c2g_play_error_rep, // 0x0000_003C
-            90 => global::common.protocol.message_id.g2c__c2g_notify_init_win, // 0x0000_005A
-            91 => global::common.protocol.message_id.g2c__c2g_team_chat_req, // 0x0000_005B
-            92 => global::common.protocol.message_id.g2c__c2g_team_chat_rep, // 0x0000_005C
-            93 => global::common.protocol.message_id.g2c__c2g_team_notice_member_join_stage, // 0x0000_005D
-            94 => global::common.protocol.message_id.g2c__c2g_team_refuse_invitation_notice, // 0x0000_005E
-            100 => global::common.protocol.message_id.g2c__c2g_add_plunder_task_rep, // 0x0000_0064
-            101 => global::common.protocol.message_id.g2c__c2g_notice_mail_come, // 0x0000_0065
-            102 => global::common.protocol.message_id.g2c__c2g_error_rep, // 0x0000_0066
-            103 => global::common.protocol.message_id.g2c__c2g_chenge_player_name_rep, // 0x0000_0067
-            104 => global::common.protocol.message_id.g2c__c2g_new_gift_code_rep, // 0x0000_0068
-            105 => global::common.protocol.message_id.g2c__c2g_sit_off_together_req, // 0x0000_0069
-            106 => global::common.protocol.message_id.g2c__c2g_sit_off_together_rep, // 0x0000_006A
-            200 => global::common.protocol.message_id.g2c__c2g_gm_login_report_status_rep, // 0x0000_00C8
-            201 => global::common.protocol.message_id.g2c__c2g_gm_cleanup, // 0x0000_00C9
-            202 => global::common.protocol.message_id.g2c__c2g_gm_jump_stage_rep, // 0x0000_00CA
-            203 => global::common.protocol.message_id.g2c__c2g_gm_create_team_rep, // 0x0000_00CB
-            204 => global::common.protocol.message_id.g2c__c2g_gm_ai_config_rep, // 0x0000_00CC
-            205 => global::common.protocol.message_id.g2c__c2g_gm_show_integral_rep, // 0x0000_00CD
-            206 => global::common.protocol.message_id.g2c__c2g_gm_killed_boss_notice, // 0x0000_00CE
-            207 => global::common.protocol.message_id.g2c__c2g_gm_add_item_rep, // 0x0000_00CF
-            208 => global::common.protocol.message_id.g2c__c2g_gm_show_camp_rep, // 0x0000_00D0
-            209 => global::common.protocol.message_id.g2c__c2g_gm_check_process, // 0x0000_00D1
-            210 => global::common.protocol.message_id.g2c__c2g_gm_debug_server_rep, // 0x0000_00D2
-            211 => global::common.protocol.message_id.g2c__c2g_gm_is_paladin_oil_react_rep, // 0x0000_00D3
-            212 => global::common.protocol.message_id.g2c__c2g_gm_demon_stimulate_card_rep, // 0x0000_00D4
-            213 => global::common.protocol.message_id.g2c__c2g_gm_facade_basepower_rep, // 0x0000_00D5
-            214 => global::common.protocol.message_id.g2c__c2g_gm_add_plunder_taskrep, // 0x0000_00D6
-            215 => global::common.protocol.message_id.g2c__c2g_gm_show_plunder_task, // 0x0000_00D7
-            216 => global::common.protocol.message_id.g2c__c2g_gm_modify_plunder_progress, // 0x0000_00D8
-            217 => global::common.protocol.message_id.g2c__c2g_gm_disable_baphomet_react_rep, // 0x0000_00D9
-            218 => global::common.protocol.message_id.g2c__c2g_gm_demon_real_camp_card_rep, // 0x0000_00DA
-            219 => global::common.protocol.message_id.g2c__c2g_gm_show_team_combat_power_rep, // 0x0000_00DB
-            220 => global::common.protocol.message_id.g2c__c2g_gm_train_operator_rep, // 0x0000_00DC
-            221 => global::common.protocol.message_id.g2c__c2g_gm_interactive_change_person_leader_rep, // 0x0000_00DD
-            222 => global::common.protocol.message_id.g2c__c2g_gm_create_life_room_rep, // 0x0000_00DE
-            260 => global::common.protocol.message_id.g2c__g2c_game_start_cd, // 0x0000_0104
-            300 => global::common.protocol.message_id.g2c__g2c_kick, // 0x0000_012C
-            301 => global::common.protocol.message_id.g2c__g2c_bigworld_check_rep, // 0x0000_012D
-            302 => global::common.protocol.message_id.g2c__g2c_hotfix_notification_rep, // 0x0000_012E
-            350 => global::common.protocol.message_id.g2c__g2l_ask_current_times, // 0x0000_015E
-            351 => global::common.protocol.message_id.g2c__l2g_login_rep, // 0x0000_015F
-            352 => global::common.protocol.message_id.g2c__l2g_login_rep_ext, // 0x0000_0160
-            353 => global::common.protocol.message_id.g2c__l2g_player_extra_info, // 0x0000_0161
-            354 => global::common.protocol.message_id.g2c__l2g_check_player_safe_info, // 0x0000_0162
-            355 => global::common.protocol.message_id.g2c__l2g_waiting_gs_response, // 0x0000_0163
-            1001 => global::common.protocol.message_id.ge_login, // 0x0000_03E9
-            1002 => global::common.protocol.message_id.ge_goto, // 0x0000_03EA
-            1003 => global::common.protocol.message_id.ge_error_rep, // 0x0000_03EB
-            10001 => global::common.protocol.message_id.ge_interactive_sync_player_showup_props, // 0x0000_2711
-            10002 => global::common.protocol.message_id.ge_interactive_pick_up_item_rep, // 0x0000_2712
-            10003 => global::common.protocol.message_id.ge_interactive_sync_player_die_rep, // 0x0000_2713
-            10009 => global::common.protocol.message_id.ge_interactive_bubble_msg, // 0x0000_2719
+            0 => global::common.protocol.message_id.none, // 0x0000_0000
+            1 => global::common.protocol.message_id.c2g_req_authentication, // 0x0000_0001
+            2 => global::common.protocol.message_id.c2g_req_join_stage, // 0x0000_0002
+            3 => global::common.protocol.message_id.c2g_req_enter_room, // 0x0000_0003
+            4 => global::common.protocol.message_id.c2g_rep_player_action, // 0x0000_0004
+            5 => global::common.protocol.message_id.c2g_req_auto_play, // 0x0000_0005
+            6 => global::common.protocol.message_id.c2g_req_emoticon, // 0x0000_0006
+            20 => global::common.protocol.message_id.c2g_req_exit_game, // 0x0000_0014
+            60 => global::common.protocol.message_id.c2g_req_ping, // 0x0000_003C
+            90 => global::common.protocol.message_id.c2g_req_cheat_open, // 0x0000_005A
+            91 => global::common.protocol.message_id.c2g_req_cheat_addcmd, // 0x0000_005B
+            92 => global::common.protocol.message_id.c2g_req_cheat_close, // 0x0000_005C
+            93 => global::common.protocol.message_id.c2g_req_reenter_stage, // 0x0000_005D
+            94 => global::common.protocol.message_id.c2g_req_validate_stage, // 0x0000_005E
+            100 => global::common.protocol.message_id.g2c_ntf_start_authentication, // 0x0000_0064
+            101 => global::common.protocol.message_id.g2c_rep_authentication, // 0x0000_0065
+            102 => global::common.protocol.message_id.g2c_rep_validate_stage, // 0x0000_0066
+            103 => global::common.protocol.message_id.g2c_ntf_join_stage, // 0x0000_0067
+            104 => global::common.protocol.message_id.g2c_rep_join_stage, // 0x0000_0068
+            105 => global::common.protocol.message_id.g2c_ntf_start_game_reenter, // 0x0000_0069
+            106 => global::common.protocol.message_id.g2c_rep_reenter_stage, // 0x0000_006A
+            200 => global::common.protocol.message_id.g2c_rep_enter_room, // 0x0000_00C8
+            201 => global::common.protocol.message_id.g2c_ntf_enter_room, // 0x0000_00C9
+            202 => global::common.protocol.message_id.g2c_ntf_cheat_list, // 0x0000_00CA
+            203 => global::common.protocol.message_id.g2c_ntf_loading_wait, // 0x0000_00CB
+            204 => global::common.protocol.message_id.g2c_ntf_ready_game, // 0x0000_00CC
+            205 => global::common.protocol.message_id.g2c_ntf_show_all_player, // 0x0000_00CD
+            206 => global::common.protocol.message_id.g2c_ntf_select_player_turn_order, // 0x0000_00CE
+            207 => global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result, // 0x0000_00CF
+            208 => global::common.protocol.message_id.g2c_ntf_start_game, // 0x0000_00D0
+            209 => global::common.protocol.message_id.g2c_ntf_user_bankruptcy, // 0x0000_00D1
+            210 => global::common.protocol.message_id.g2c_req_player_action, // 0x0000_00D2
+            211 => global::common.protocol.message_id.g2c_rep_player_action_result, // 0x0000_00D3
+            212 => global::common.protocol.message_id.g2c_ntf_player_action, // 0x0000_00D4
+            213 => global::common.protocol.message_id.g2c_ntf_player_action_result, // 0x0000_00D5
+            214 => global::common.protocol.message_id.g2c_ntf_auto_play, // 0x0000_00D6
+            215 => global::common.protocol.message_id.g2c_ntf_emoticon, // 0x0000_00D7
+            216 => global::common.protocol.message_id.g2c_ntf_exit_game, // 0x0000_00D8
+            217 => global::common.protocol.message_id.g2c_ntf_game_operation, // 0x0000_00D9
+            218 => global::common.protocol.message_id.g2c_ntf_game_reward, // 0x0000_00DA
+            219 => global::common.protocol.message_id.g2c_ntf_verify_gamestatus, // 0x0000_00DB
+            220 => global::common.protocol.message_id.g2c_ntf_system_message, // 0x0000_00DC
+            221 => global::common.protocol.message_id.g2c_ntf_system_message_cheat, // 0x0000_00DD
+            222 => global::common.protocol.message_id.g2c_ntf_system_message_error, // 0x0000_00DE
+            260 => global::common.protocol.message_id.g2c_rep_pong, // 0x0000_0104
+            300 => global::common.protocol.message_id.c2m_req_authentication, // 0x0000_012C
+            301 => global::common.protocol.message_id.c2m_req_join_match, // 0x0000_012D
+            302 => global::common.protocol.message_id.c2m_req_cancel_match, // 0x0000_012E
+            350 => global::common.protocol.message_id.m2c_ntf_start_authentication, // 0x0000_015E
+            351 => global::common.protocol.message_id.m2c_rep_authentication, // 0x0000_015F
+            352 => global::common.protocol.message_id.m2c_rep_join_match, // 0x0000_0160
+            353 => global::common.protocol.message_id.m2c_rep_cancel_match, // 0x0000_0161
+            354 => global::common.protocol.message_id.m2c_ntf_cancel_match, // 0x0000_0162
+            355 => global::common.protocol.message_id.m2c_ntf_succeed_match, // 0x0000_0163
+            1001 => global::common.protocol.message_id.local_internal_connected, // 0x0000_03E9
+            1002 => global::common.protocol.message_id.local_internal_session_closed, // 0x0000_03EA
+            1003 => global::common.protocol.message_id.local_internal_error_occurred, // 0x0000_03EB
+            10001 => global::common.protocol.message_id.client_internal_ntf_connect, // 0x0000_2711
+            10002 => global::common.protocol.message_id.client_internal_ntf_connected, // 0x0000_2712
+            10003 => global::common.protocol.message_id.client_internal_ntf_disconnected, // 0x0000_2713
+            10009 => global::common.protocol.message_id.client_internal_ntf_error, // 0x0000_2719
             _ => ThrowUnknownMessageId(source, messageIdValue),
           };
           // A repeated field 1 overwrites the earlier value.
@@ -148,199 +148,199 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     // This one identifier is treated as the field's default and never written, so field 1 is
     // absent from the output. On reading, msg_id then keeps whatever a freshly constructed
     // instance holds, because Read only assigns it when field 1 appears.
-    if (msgId != global::common.protocol.message_id.g2c__c2g_gm_is_paladin_oil_react_rep)
+    if (msgId != global::common.protocol.message_id.g2c_rep_player_action_result)
     {
       // The header goes out before the value is resolved. If the switch below throws on an
       // unmapped identifier, the header is already in the destination, so a failed write leaves a
       // partial message.
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
       // This table must stay in step with the read tables below. An identifier added here but not
       // there serializes fine but throws on reading, and the reverse case throws on writing. The
       // wire numbers are sparse, for example 6 is followed by 20, so they cannot be computed from
       // the enum order.
       switch (msgId)
       {
-        case global::common.protocol.message_id.ge_ping:
+        case global::common.protocol.message_id.none:
           ProtoBuf.ProtoWriter.WriteInt32(0, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_chat_req:
+        case global::common.protocol.message_id.c2g_req_authentication:
           ProtoBuf.ProtoWriter.WriteInt32(1, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_chat_rep:
+        case global::common.protocol.message_id.c2g_req_join_stage:
           ProtoBuf.ProtoWriter.WriteInt32(2, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_kick:
+        case global::common.protocol.message_id.c2g_req_enter_room:
           ProtoBuf.ProtoWriter.WriteInt32(3, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_system_msg_rep:
+        case global::common.protocol.message_id.c2g_rep_player_action:
           ProtoBuf.ProtoWriter.WriteInt32(4, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_check_invitation_code_rep:
+        case global::common.protocol.message_id.c2g_req_auto_play:
           ProtoBuf.ProtoWriter.WriteInt32(5, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_create_invitation_code_rep:
+        case global::common.protocol.message_id.c2g_req_emoticon:
           ProtoBuf.ProtoWriter.WriteInt32(6, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_data_cleanup:
+        case global::common.protocol.message_id.c2g_req_exit_game:
           ProtoBuf.ProtoWriter.WriteInt32(20, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_play_error_rep:
+        case global::common.protocol.message_id.c2g_req_ping:
           ProtoBuf.ProtoWriter.WriteInt32(60, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_notify_init_win:
+        case global::common.protocol.message_id.c2g_req_cheat_open:
           ProtoBuf.ProtoWriter.WriteInt32(90, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_team_chat_req:
+        case global::common.protocol.message_id.c2g_req_cheat_addcmd:
           ProtoBuf.ProtoWriter.WriteInt32(91, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_team_chat_rep:
+        case global::common.protocol.message_id.c2g_req_cheat_close:
           ProtoBuf.ProtoWriter.WriteInt32(92, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_team_notice_member_join_stage:
+        case global::common.protocol.message_id.c2g_req_reenter_stage:
           ProtoBuf.ProtoWriter.WriteInt32(93, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_team_refuse_invitation_notice:
+        case global::common.protocol.message_id.c2g_req_validate_stage:
           ProtoBuf.ProtoWriter.WriteInt32(94, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_add_plunder_task_rep:
+        case global::common.protocol.message_id.g2c_ntf_start_authentication:
           ProtoBuf.ProtoWriter.WriteInt32(100, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_notice_mail_come:
+        case global::common.protocol.message_id.g2c_rep_authentication:
           ProtoBuf.ProtoWriter.WriteInt32(101, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_error_rep:
+        case global::common.protocol.message_id.g2c_rep_validate_stage:
           ProtoBuf.ProtoWriter.WriteInt32(102, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_chenge_player_name_rep:
+        case global::common.protocol.message_id.g2c_ntf_join_stage:
           ProtoBuf.ProtoWriter.WriteInt32(103, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_new_gift_code_rep:
+        case global::common.protocol.message_id.g2c_rep_join_stage:
           ProtoBuf.ProtoWriter.WriteInt32(104, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_sit_off_together_req:
+        case global::common.protocol.message_id.g2c_ntf_start_game_reenter:
           ProtoBuf.ProtoWriter.WriteInt32(105, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_sit_off_together_rep:
+        case global::common.protocol.message_id.g2c_rep_reenter_stage:
           ProtoBuf.ProtoWriter.WriteInt32(106, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_login_report_status_rep:
+        case global::common.protocol.message_id.g2c_rep_enter_room:
           ProtoBuf.ProtoWriter.WriteInt32(200, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_cleanup:
+        case global::common.protocol.message_id.g2c_ntf_enter_room:
           ProtoBuf.ProtoWriter.WriteInt32(201, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_jump_stage_rep:
+        case global::common.protocol.message_id.g2c_ntf_cheat_list:
           ProtoBuf.ProtoWriter.WriteInt32(202, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_create_team_rep:
+        case global::common.protocol.message_id.g2c_ntf_loading_wait:
           ProtoBuf.ProtoWriter.WriteInt32(203, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_ai_config_rep:
+        case global::common.protocol.message_id.g2c_ntf_ready_game:
           ProtoBuf.ProtoWriter.WriteInt32(204, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_show_integral_rep:
+        case global::common.protocol.message_id.g2c_ntf_show_all_player:
           ProtoBuf.ProtoWriter.WriteInt32(205, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_killed_boss_notice:
+        case global::common.protocol.message_id.g2c_ntf_select_player_turn_order:
           ProtoBuf.ProtoWriter.WriteInt32(206, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_add_item_rep:
+        case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
           ProtoBuf.ProtoWriter.WriteInt32(207, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_show_camp_rep:
+        case global::common.protocol.message_id.g2c_ntf_start_game:
           ProtoBuf.ProtoWriter.WriteInt32(208, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_check_process:
+        case global::common.protocol.message_id.g2c_ntf_user_bankruptcy:
           ProtoBuf.ProtoWriter.WriteInt32(209, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_debug_server_rep:
+        case global::common.protocol.message_id.g2c_req_player_action:
           ProtoBuf.ProtoWriter.WriteInt32(210, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_is_paladin_oil_react_rep:
+        case global::common.protocol.message_id.g2c_rep_player_action_result:
           ProtoBuf.ProtoWriter.WriteInt32(211, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_demon_stimulate_card_rep:
+        case global::common.protocol.message_id.g2c_ntf_player_action:
           ProtoBuf.ProtoWriter.WriteInt32(212, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_facade_basepower_rep:
+        case global::common.protocol.message_id.g2c_ntf_player_action_result:
           ProtoBuf.ProtoWriter.WriteInt32(213, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_add_plunder_taskrep:
+        case global::common.protocol.message_id.g2c_ntf_auto_play:
           ProtoBuf.ProtoWriter.WriteInt32(214, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_show_plunder_task:
+        case global::common.protocol.message_id.g2c_ntf_emoticon:
           ProtoBuf.ProtoWriter.WriteInt32(215, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_modify_plunder_progress:
+        case global::common.protocol.message_id.g2c_ntf_exit_game:
           ProtoBuf.ProtoWriter.WriteInt32(216, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_disable_baphomet_react_rep:
+        case global::common.protocol.message_id.g2c_ntf_game_operation:
           ProtoBuf.ProtoWriter.WriteInt32(217, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_demon_real_camp_card_rep:
+        case global::common.protocol.message_id.g2c_ntf_game_reward:
           ProtoBuf.ProtoWriter.WriteInt32(218, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_show_team_combat_power_rep:
+        case global::common.protocol.message_id.g2c_ntf_verify_gamestatus:
           ProtoBuf.ProtoWriter.WriteInt32(219, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_train_operator_rep:
+        case global::common.protocol.message_id.g2c_ntf_system_message:
           ProtoBuf.ProtoWriter.WriteInt32(220, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_interactive_change_person_leader_rep:
+        case global::common.protocol.message_id.g2c_ntf_system_message_cheat:
           ProtoBuf.ProtoWriter.WriteInt32(221, dest);
           break;
-        case global::common.protocol.message_id.g2c__c2g_gm_create_life_room_rep:
+        case global::common.protocol.message_id.g2c_ntf_system_message_error:
           ProtoBuf.ProtoWriter.WriteInt32(222, dest);
           break;
-        case global::common.protocol.message_id.g2c__g2c_game_start_cd:
+        case global::common.protocol.message_id.g2c_rep_pong:
           ProtoBuf.ProtoWriter.WriteInt32(260, dest);
           break;
-        case global::common.protocol.message_id.g2c__g2c_kick:
+        case global::common.protocol.message_id.c2m_req_authentication:
           ProtoBuf.ProtoWriter.WriteInt32(300, dest);
           break;
-        case global::common.protocol.message_id.g2c__g2c_bigworld_check_rep:
+        case global::common.protocol.message_id.c2m_req_join_match:
           ProtoBuf.ProtoWriter.WriteInt32(301, dest);
           break;
-        case global::common.protocol.message_id.g2c__g2c_hotfix_notification_rep:
+        case global::common.protocol.message_id.c2m_req_cancel_match:
           ProtoBuf.ProtoWriter.WriteInt32(302, dest);
           break;
-        case global::common.protocol.message_id.g2c__g2l_ask_current_times:
+        case global::common.protocol.message_id.m2c_ntf_start_authentication:
           ProtoBuf.ProtoWriter.WriteInt32(350, dest);
           break;
-        case global::common.protocol.message_id.g2c__l2g_login_rep:
+        case global::common.protocol.message_id.m2c_rep_authentication:
           ProtoBuf.ProtoWriter.WriteInt32(351, dest);
           break;
-        case global::common.protocol.message_id.g2c__l2g_login_rep_ext:
+        case global::common.protocol.message_id.m2c_rep_join_match:
           ProtoBuf.ProtoWriter.WriteInt32(352, dest);
           break;
-        case global::common.protocol.message_id.g2c__l2g_player_extra_info:
+        case global::common.protocol.message_id.m2c_rep_cancel_match:
           ProtoBuf.ProtoWriter.WriteInt32(353, dest);
           break;
-        case global::common.protocol.message_id.g2c__l2g_check_player_safe_info:
+        case global::common.protocol.message_id.m2c_ntf_cancel_match:
           ProtoBuf.ProtoWriter.WriteInt32(354, dest);
           break;
-        case global::common.protocol.message_id.g2c__l2g_waiting_gs_response:
+        case global::common.protocol.message_id.m2c_ntf_succeed_match:
           ProtoBuf.ProtoWriter.WriteInt32(355, dest);
           break;
-        case global::common.protocol.message_id.ge_login:
+        case global::common.protocol.message_id.local_internal_connected:
           ProtoBuf.ProtoWriter.WriteInt32(1001, dest);
           break;
-        case global::common.protocol.message_id.ge_goto:
+        case global::common.protocol.message_id.local_internal_session_closed:
           ProtoBuf.ProtoWriter.WriteInt32(1002, dest);
           break;
-        case global::common.protocol.message_id.ge_error_rep:
+        case global::common.protocol.message_id.local_internal_error_occurred:
           ProtoBuf.ProtoWriter.WriteInt32(1003, dest);
           break;
-        case global::common.protocol.message_id.ge_interactive_sync_player_showup_props:
+        case global::common.protocol.message_id.client_internal_ntf_connect:
           ProtoBuf.ProtoWriter.WriteInt32(10001, dest);
           break;
-        case global::common.protocol.message_id.ge_interactive_pick_up_item_rep:
+        case global::common.protocol.message_id.client_internal_ntf_connected:
           ProtoBuf.ProtoWriter.WriteInt32(10002, dest);
           break;
-        case global::common.protocol.message_id.ge_interactive_sync_player_die_rep:
+        case global::common.protocol.message_id.client_internal_ntf_disconnected:
           ProtoBuf.ProtoWriter.WriteInt32(10003, dest);
           break;
-        case global::common.protocol.message_id.ge_interactive_bubble_msg:
+        case global::common.protocol.message_id.client_internal_ntf_error:
           ProtoBuf.ProtoWriter.WriteInt32(10009, dest);
           break;
         default:
@@ -355,13 +355,13 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     // field 2 cannot tell an explicit zero from an absent value.
     if (result != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
       ProtoBuf.ProtoWriter.WriteInt32(result, dest);
     }
     // Unlike result, action_id is always written, even when zero. It costs two bytes: one for the
     // header, which is (3 << 3) | 0 = 24, and one for the value.
     int actionId = obj.action_id;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
     // Values are written as int32 varints. Numbers from 0 to 127 take one byte and 10009 takes
     // two. A negative value takes ten bytes, because it is sign-extended to 64 bits.
     ProtoBuf.ProtoWriter.WriteInt32(actionId, dest);
@@ -402,67 +402,67 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           int messageIdValue = source.ReadInt32();
           common.protocol.message_id messageId1 = messageIdValue switch
           {
-            0 => global::common.protocol.message_id.ge_ping, // 0x0000_0000
-            1 => global::common.protocol.message_id.g2c__c2g_chat_req, // 0x0000_0001
-            2 => global::common.protocol.message_id.g2c__c2g_chat_rep, // 0x0000_0002
-            3 => global::common.protocol.message_id.g2c__c2g_kick, // 0x0000_0003
-            4 => global::common.protocol.message_id.g2c__c2g_system_msg_rep, // 0x0000_0004
-            5 => global::common.protocol.message_id.g2c__c2g_check_invitation_code_rep, // 0x0000_0005
-            6 => global::common.protocol.message_id.g2c__c2g_create_invitation_code_rep, // 0x0000_0006
-            20 => global::common.protocol.message_id.g2c__c2g_data_cleanup, // 0x0000_0014
-            60 => global::common.protocol.message_id.g2c__c2g_play_error_rep, // 0x0000_003C
-            90 => global::common.protocol.message_id.g2c__c2g_notify_init_win, // 0x0000_005A
-            91 => global::common.protocol.message_id.g2c__c2g_team_chat_req, // 0x0000_005B
-            92 => global::common.protocol.message_id.g2c__c2g_team_chat_rep, // 0x0000_005C
-            93 => global::common.protocol.message_id.g2c__c2g_team_notice_member_join_stage, // 0x0000_005D
-            94 => global::common.protocol.message_id.g2c__c2g_team_refuse_invitation_notice, // 0x0000_005E
-            100 => global::common.protocol.message_id.g2c__c2g_add_plunder_task_rep, // 0x0000_0064
-            101 => global::common.protocol.message_id.g2c__c2g_notice_mail_come, // 0x0000_0065
-            102 => global::common.protocol.message_id.g2c__c2g_error_rep, // 0x0000_0066
-            103 => global::common.protocol.message_id.g2c__c2g_chenge_player_name_rep, // 0x0000_0067
-            104 => global::common.protocol.message_id.g2c__c2g_new_gift_code_rep, // 0x0000_0068
-            105 => global::common.protocol.message_id.g2c__c2g_sit_off_together_req, // 0x0000_0069
-            106 => global::common.protocol.message_id.g2c__c2g_sit_off_together_rep, // 0x0000_006A
-            200 => global::common.protocol.message_id.g2c__c2g_gm_login_report_status_rep, // 0x0000_00C8
-            201 => global::common.protocol.message_id.g2c__c2g_gm_cleanup, // 0x0000_00C9
-            202 => global::common.protocol.message_id.g2c__c2g_gm_jump_stage_rep, // 0x0000_00CA
-            203 => global::common.protocol.message_id.g2c__c2g_gm_create_team_rep, // 0x0000_00CB
-            204 => global::common.protocol.message_id.g2c__c2g_gm_ai_config_rep, // 0x0000_00CC
-            205 => global::common.protocol.message_id.g2c__c2g_gm_show_integral_rep, // 0x0000_00CD
-            206 => global::common.protocol.message_id.g2c__c2g_gm_killed_boss_notice, // 0x0000_00CE
-            207 => global::common.protocol.message_id.g2c__c2g_gm_add_item_rep, // 0x0000_00CF
-            208 => global::common.protocol.message_id.g2c__c2g_gm_show_camp_rep, // 0x0000_00D0
-            209 => global::common.protocol.message_id.g2c__c2g_gm_check_process, // 0x0000_00D1
-            210 => global::common.protocol.message_id.g2c__c2g_gm_debug_server_rep, // 0x0000_00D2
-            211 => global::common.protocol.message_id.g2c__c2g_gm_is_paladin_oil_react_rep, // 0x0000_00D3
-            212 => global::common.protocol.message_id.g2c__c2g_gm_demon_stimulate_card_rep, // 0x0000_00D4
-            213 => global::common.protocol.message_id.g2c__c2g_gm_facade_basepower_rep, // 0x0000_00D5
-            214 => global::common.protocol.message_id.g2c__c2g_gm_add_plunder_taskrep, // 0x0000_00D6
-            215 => global::common.protocol.message_id.g2c__c2g_gm_show_plunder_task, // 0x0000_00D7
-            216 => global::common.protocol.message_id.g2c__c2g_gm_modify_plunder_progress, // 0x0000_00D8
-            217 => global::common.protocol.message_id.g2c__c2g_gm_disable_baphomet_react_rep, // 0x0000_00D9
-            218 => global::common.protocol.message_id.g2c__c2g_gm_demon_real_camp_card_rep, // 0x0000_00DA
-            219 => global::common.protocol.message_id.g2c__c2g_gm_show_team_combat_power_rep, // 0x0000_00DB
-            220 => global::common.protocol.message_id.g2c__c2g_gm_train_operator_rep, // 0x0000_00DC
-            221 => global::common.protocol.message_id.g2c__c2g_gm_interactive_change_person_leader_rep, // 0x0000_00DD
-            222 => global::common.protocol.message_id.g2c__c2g_gm_create_life_room_rep, // 0x0000_00DE
-            260 => global::common.protocol.message_id.g2c__g2c_game_start_cd, // 0x0000_0104
-            300 => global::common.protocol.message_id.g2c__g2c_kick, // 0x0000_012C
-            301 => global::common.protocol.message_id.g2c__g2c_bigworld_check_rep, // 0x0000_012D
-            302 => global::common.protocol.message_id.g2c__g2c_hotfix_notification_rep, // 0x0000_012E
-            350 => global::common.protocol.message_id.g2c__g2l_ask_current_times, // 0x0000_015E
-            351 => global::common.protocol.message_id.g2c__l2g_login_rep, // 0x0000_015F
-            352 => global::common.protocol.message_id.g2c__l2g_login_rep_ext, // 0x0000_0160
-            353 => global::common.protocol.message_id.g2c__l2g_player_extra_info, // 0x0000_0161
-            354 => global::common.protocol.message_id.g2c__l2g_check_player_safe_info, // 0x0000_0162
-            355 => global::common.protocol.message_id.g2c__l2g_waiting_gs_response, // 0x0000_0163
-            1001 => global::common.protocol.message_id.ge_login, // 0x0000_03E9
-            1002 => global::common.protocol.message_id.ge_goto, // 0x0000_03EA
-            1003 => global::common.protocol.message_id.ge_error_rep, // 0x0000_03EB
-            10001 => global::common.protocol.message_id.ge_interactive_sync_player_showup_props, // 0x0000_2711
-            10002 => global::common.protocol.message_id.ge_interactive_pick_up_item_rep, // 0x0000_2712
-            10003 => global::common.protocol.message_id.ge_interactive_sync_player_die_rep, // 0x0000_2713
-            10009 => global::common.protocol.message_id.ge_interactive_bubble_msg, // 0x0000_2719
+            0 => global::common.protocol.message_id.none, // 0x0000_0000
+            1 => global::common.protocol.message_id.c2g_req_authentication, // 0x0000_0001
+            2 => global::common.protocol.message_id.c2g_req_join_stage, // 0x0000_0002
+            3 => global::common.protocol.message_id.c2g_req_enter_room, // 0x0000_0003
+            4 => global::common.protocol.message_id.c2g_rep_player_action, // 0x0000_0004
+            5 => global::common.protocol.message_id.c2g_req_auto_play, // 0x0000_0005
+            6 => global::common.protocol.message_id.c2g_req_emoticon, // 0x0000_0006
+            20 => global::common.protocol.message_id.c2g_req_exit_game, // 0x0000_0014
+            60 => global::common.protocol.message_id.c2g_req_ping, // 0x0000_003C
+            90 => global::common.protocol.message_id.c2g_req_cheat_open, // 0x0000_005A
+            91 => global::common.protocol.message_id.c2g_req_cheat_addcmd, // 0x0000_005B
+            92 => global::common.protocol.message_id.c2g_req_cheat_close, // 0x0000_005C
+            93 => global::common.protocol.message_id.c2g_req_reenter_stage, // 0x0000_005D
+            94 => global::common.protocol.message_id.c2g_req_validate_stage, // 0x0000_005E
+            100 => global::common.protocol.message_id.g2c_ntf_start_authentication, // 0x0000_0064
+            101 => global::common.protocol.message_id.g2c_rep_authentication, // 0x0000_0065
+            102 => global::common.protocol.message_id.g2c_rep_validate_stage, // 0x0000_0066
+            103 => global::common.protocol.message_id.g2c_ntf_join_stage, // 0x0000_0067
+            104 => global::common.protocol.message_id.g2c_rep_join_stage, // 0x0000_0068
+            105 => global::common.protocol.message_id.g2c_ntf_start_game_reenter, // 0x0000_0069
+            106 => global::common.protocol.message_id.g2c_rep_reenter_stage, // 0x0000_006A
+            200 => global::common.protocol.message_id.g2c_rep_enter_room, // 0x0000_00C8
+            201 => global::common.protocol.message_id.g2c_ntf_enter_room, // 0x0000_00C9
+            202 => global::common.protocol.message_id.g2c_ntf_cheat_list, // 0x0000_00CA
+            203 => global::common.protocol.message_id.g2c_ntf_loading_wait, // 0x0000_00CB
+            204 => global::common.protocol.message_id.g2c_ntf_ready_game, // 0x0000_00CC
+            205 => global::common.protocol.message_id.g2c_ntf_show_all_player, // 0x0000_00CD
+            206 => global::common.protocol.message_id.g2c_ntf_select_player_turn_order, // 0x0000_00CE
+            207 => global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result, // 0x0000_00CF
+            208 => global::common.protocol.message_id.g2c_ntf_start_game, // 0x0000_00D0
+            209 => global::common.protocol.message_id.g2c_ntf_user_bankruptcy, // 0x0000_00D1
+            210 => global::common.protocol.message_id.g2c_req_player_action, // 0x0000_00D2
+            211 => global::common.protocol.message_id.g2c_rep_player_action_result, // 0x0000_00D3
+            212 => global::common.protocol.message_id.g2c_ntf_player_action, // 0x0000_00D4
+            213 => global::common.protocol.message_id.g2c_ntf_player_action_result, // 0x0000_00D5
+            214 => global::common.protocol.message_id.g2c_ntf_auto_play, // 0x0000_00D6
+            215 => global::common.protocol.message_id.g2c_ntf_emoticon, // 0x0000_00D7
+            216 => global::common.protocol.message_id.g2c_ntf_exit_game, // 0x0000_00D8
+            217 => global::common.protocol.message_id.g2c_ntf_game_operation, // 0x0000_00D9
+            218 => global::common.protocol.message_id.g2c_ntf_game_reward, // 0x0000_00DA
+            219 => global::common.protocol.message_id.g2c_ntf_verify_gamestatus, // 0x0000_00DB
+            220 => global::common.protocol.message_id.g2c_ntf_system_message, // 0x0000_00DC
+            221 => global::common.protocol.message_id.g2c_ntf_system_message_cheat, // 0x0000_00DD
+            222 => global::common.protocol.message_id.g2c_ntf_system_message_error, // 0x0000_00DE
+            260 => global::common.protocol.message_id.g2c_rep_pong, // 0x0000_0104
+            300 => global::common.protocol.message_id.c2m_req_authentication, // 0x0000_012C
+            301 => global::common.protocol.message_id.c2m_req_join_match, // 0x0000_012D
+            302 => global::common.protocol.message_id.c2m_req_cancel_match, // 0x0000_012E
+            350 => global::common.protocol.message_id.m2c_ntf_start_authentication, // 0x0000_015E
+            351 => global::common.protocol.message_id.m2c_rep_authentication, // 0x0000_015F
+            352 => global::common.protocol.message_id.m2c_rep_join_match, // 0x0000_0160
+            353 => global::common.protocol.message_id.m2c_rep_cancel_match, // 0x0000_0161
+            354 => global::common.protocol.message_id.m2c_ntf_cancel_match, // 0x0000_0162
+            355 => global::common.protocol.message_id.m2c_ntf_succeed_match, // 0x0000_0163
+            1001 => global::common.protocol.message_id.local_internal_connected, // 0x0000_03E9
+            1002 => global::common.protocol.message_id.local_internal_session_closed, // 0x0000_03EA
+            1003 => global::common.protocol.message_id.local_internal_error_occurred, // 0x0000_03EB
+            10001 => global::common.protocol.message_id.client_internal_ntf_connect, // 0x0000_2711
+            10002 => global::common.protocol.message_id.client_internal_ntf_connected, // 0x0000_2712
+            10003 => global::common.protocol.message_id.client_internal_ntf_disconnected, // 0x0000_2713
+            10009 => global::common.protocol.message_id.client_internal_ntf_error, // 0x0000_2719
             _ => ThrowUnknownMessageId(source, messageIdValue),
           };
           obj.msg_id = messageId1;

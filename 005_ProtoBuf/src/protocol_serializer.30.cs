@@ -5,7 +5,7 @@ using ProtoBuf.Meta;
 /// values here are the wire contract, so any change must be made to both the Read and the Write
 /// side together.
 /// </summary>
-public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
+public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Reads one rep_reenter_stage message. It fills the supplied instance, or creates one only
@@ -43,283 +43,283 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
                     switch (enumValue)
                     {
                         case 0:
-                            msg_id = global::common.protocol.message_id.msg_noop;
+                            msg_id = global::common.protocol.message_id.none;
                             break;
                         case 1:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_enter_map;
+                                .c2g_req_authentication;
                             break;
                         case 2:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_broadcast_avatar_sync;
+                                .c2g_req_join_stage;
                             break;
                         case 3:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_set_finger;
+                                .c2g_req_enter_room;
                             break;
                         case 4:
-                            msg_id = global::common.protocol.message_id.msg_request_leave_map;
+                            msg_id = global::common.protocol.message_id.c2g_rep_player_action;
                             break;
                         case 5:
-                            msg_id = global::common.protocol.message_id.msg_request_reenter;
+                            msg_id = global::common.protocol.message_id.c2g_req_auto_play;
                             break;
                         case 6:
-                            msg_id = global::common.protocol.message_id.msg_request_reset_stage;
+                            msg_id = global::common.protocol.message_id.c2g_req_emoticon;
                             break;
                         case 20:
-                            msg_id = global::common.protocol.message_id.msg_heart_beat;
+                            msg_id = global::common.protocol.message_id.c2g_req_exit_game;
                             break;
                         case 60:
-                            msg_id = global::common.protocol.message_id.msg_register_user;
+                            msg_id = global::common.protocol.message_id.c2g_req_ping;
                             break;
                         case 90:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_user_info;
+                                .c2g_req_cheat_open;
                             break;
                         case 91:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_friends_diamoend;
+                                .c2g_req_cheat_addcmd;
                             break;
                         case 92:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_fingers;
+                                .c2g_req_cheat_close;
                             break;
                         case 93:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_finger_orders;
+                                .c2g_req_reenter_stage;
                             break;
                         case 94:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_game_history;
+                                .c2g_req_validate_stage;
                             break;
                         case 100:
-                            msg_id = global::common.protocol.message_id.msg_request_user_info;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_start_authentication;
                             break;
                         case 101:
-                            msg_id = global::common.protocol.message_id.msg_request_create_user;
+                            msg_id = global::common.protocol.message_id.g2c_rep_authentication;
                             break;
                         case 102:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_reenter_stage;
+                                .g2c_rep_validate_stage;
                             break;
                         case 103:
-                            msg_id = global::common.protocol.message_id.msg_request_query_shop;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_join_stage;
                             break;
                         case 104:
-                            msg_id = global::common.protocol.message_id.msg_request_redeem_code;
+                            msg_id = global::common.protocol.message_id.g2c_rep_join_stage;
                             break;
                         case 105:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_avatars;
+                                .g2c_ntf_start_game_reenter;
                             break;
                         case 106:
-                            msg_id = global::common.protocol.message_id.msg_request_use_avatar;
+                            msg_id = global::common.protocol.message_id.g2c_rep_reenter_stage;
                             break;
                         case 200:
-                            msg_id = global::common.protocol.message_id.msg_request_buy_finger;
+                            msg_id = global::common.protocol.message_id.g2c_rep_enter_room;
                             break;
                         case 201:
-                            msg_id = global::common.protocol.message_id.msg_request_use_finger;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_enter_room;
                             break;
                         case 202:
-                            msg_id = global::common.protocol.message_id.msg_request_sell_finger;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_cheat_list;
                             break;
                         case 203:
-                            msg_id = global::common.protocol.message_id.msg_request_query_avatar;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_loading_wait;
                             break;
                         case 204:
-                            msg_id = global::common.protocol.message_id.msg_request_wear_avatar;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_ready_game;
                             break;
                         case 205:
-                            msg_id = global::common.protocol.message_id.msg_request_unwear_avatar;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_show_all_player;
                             break;
                         case 206:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_build_avatar;
+                                .g2c_ntf_select_player_turn_order;
                             break;
                         case 207:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_destroy_avatar;
+                                .g2c_ntf_select_player_turn_order_result;
                             break;
                         case 208:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_upgrade_avatar;
+                                .g2c_ntf_start_game;
                             break;
                         case 209:
-                            msg_id = global::common.protocol.message_id.msg_request_clear_score;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
                             break;
                         case 210:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_update_diamond;
+                                .g2c_req_player_action;
                             break;
                         case 211:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_unwear_avatar_quality;
+                                .g2c_rep_player_action_result;
                             break;
                         case 212:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_buy_finger_without_own;
+                                .g2c_ntf_player_action;
                             break;
                         case 213:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_unwear_finger_quality;
+                                .g2c_ntf_player_action_result;
                             break;
                         case 214:
-                            msg_id = global::common.protocol.message_id.msg_request_update_score;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_auto_play;
                             break;
                         case 215:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_redeem_code;
+                                .g2c_ntf_emoticon;
                             break;
                         case 216:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_update_finger_sec;
+                                .g2c_ntf_exit_game;
                             break;
                         case 217:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_steam_finger;
+                                .g2c_ntf_game_operation;
                             break;
                         case 218:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_update_wait_cut_pos;
+                                .g2c_ntf_game_reward;
                             break;
                         case 219:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_update_passport_type;
+                                .g2c_ntf_verify_gamestatus;
                             break;
                         case 220:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_passport_charge_data;
+                                .g2c_ntf_system_message;
                             break;
                         case 221:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_amount_cwc_test;
+                                .g2c_ntf_system_message_cheat;
                             break;
                         case 222:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_update_common_param;
+                                .g2c_ntf_system_message_error;
                             break;
                         case 260:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_banner_data;
+                                .g2c_rep_pong;
                             break;
                         case 300:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_game_pick;
+                                .c2m_req_authentication;
                             break;
                         case 301:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_broadcast_game_pick;
+                                .c2m_req_join_match;
                             break;
                         case 302:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_fake_game_data;
+                                .c2m_req_cancel_match;
                             break;
                         case 350:
-                            msg_id = global::common.protocol.message_id.msg_request_calc_exp;
+                            msg_id = global::common.protocol.message_id.m2c_ntf_start_authentication;
                             break;
                         case 351:
-                            msg_id = global::common.protocol.message_id.msg_broadcast_exp_data;
+                            msg_id = global::common.protocol.message_id.m2c_rep_authentication;
                             break;
                         case 352:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_game_introduction;
+                                .m2c_rep_join_match;
                             break;
                         case 353:
-                            msg_id = global::common.protocol.message_id.msg_request_query_banners;
+                            msg_id = global::common.protocol.message_id.m2c_rep_cancel_match;
                             break;
                         case 354:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_galaxy_passport;
+                                .m2c_ntf_cancel_match;
                             break;
                         case 355:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_galaxy_passport_voucher;
+                                .m2c_ntf_succeed_match;
                             break;
                         case 1001:
-                            msg_id = global::common.protocol.message_id.msg_reply_enter_map;
+                            msg_id = global::common.protocol.message_id.local_internal_connected;
                             break;
                         case 1002:
-                            msg_id = global::common.protocol.message_id.msg_reply_set_finger;
+                            msg_id = global::common.protocol.message_id.local_internal_session_closed;
                             break;
                         case 1003:
-                            msg_id = global::common.protocol.message_id.msg_reply_leave_map;
+                            msg_id = global::common.protocol.message_id.local_internal_error_occurred;
                             break;
                         case 10001:
-                            msg_id = global::common.protocol.message_id.msg_push_quit_map;
+                            msg_id = global::common.protocol.message_id.client_internal_ntf_connect;
                             break;
                         case 10002:
-                            msg_id = global::common.protocol.message_id.msg_push_server_delay;
+                            msg_id = global::common.protocol.message_id.client_internal_ntf_connected;
                             break;
                         case 10003:
-                            msg_id = global::common.protocol.message_id.msg_push_game_pick;
+                            msg_id = global::common.protocol.message_id.client_internal_ntf_disconnected;
                             break;
                         case 10009:
-                            msg_id = global::common.protocol.message_id.msg_push_clear_up_map_data;
+                            msg_id = global::common.protocol.message_id.client_internal_ntf_error;
                             break;
                         // A wire value with no matching case throws rather than storing an
                         // undefined enum value, so a newer sender adding ids breaks older readers.
@@ -460,199 +460,199 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
             );
         }
         global::common.protocol.message_id msg_id = instance.msg_id;
-        // msg_id is written only when it differs from msg_request_reenter_stage. A round trip
+        // msg_id is written only when it differs from g2c_rep_validate_stage. A round trip
         // keeps that value only if a new rep_validate_stage starts with msg_id set to it, because
         // the Read side never assigns msg_id when field 1 is absent.
-        if (msg_id != global::common.protocol.message_id.msg_request_reenter_stage)
+        if (msg_id != global::common.protocol.message_id.g2c_rep_validate_stage)
         {
             // The header is written before the switch. An unmapped value therefore throws after
             // the header, leaving the destination unusable for this message.
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             // Enum-to-wire mapping. Each number must match the corresponding case in the Read
-            // switches, for example msg_reply_enter_map is 1001 on both sides.
+            // switches, for example local_internal_connected is 1001 on both sides.
             switch (msg_id)
             {
-                case global::common.protocol.message_id.msg_noop:
+                case global::common.protocol.message_id.none:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_enter_map:
+                case global::common.protocol.message_id.c2g_req_authentication:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case global::common.protocol.message_id.msg_broadcast_avatar_sync:
+                case global::common.protocol.message_id.c2g_req_join_stage:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_set_finger:
+                case global::common.protocol.message_id.c2g_req_enter_room:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_leave_map:
+                case global::common.protocol.message_id.c2g_rep_player_action:
                     global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_reenter:
+                case global::common.protocol.message_id.c2g_req_auto_play:
                     global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_reset_stage:
+                case global::common.protocol.message_id.c2g_req_emoticon:
                     global::ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                     break;
-                case global::common.protocol.message_id.msg_heart_beat:
+                case global::common.protocol.message_id.c2g_req_exit_game:
                     global::ProtoBuf.ProtoWriter.WriteInt32(20, dest);
                     break;
-                case global::common.protocol.message_id.msg_register_user:
+                case global::common.protocol.message_id.c2g_req_ping:
                     global::ProtoBuf.ProtoWriter.WriteInt32(60, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_user_info:
+                case global::common.protocol.message_id.c2g_req_cheat_open:
                     global::ProtoBuf.ProtoWriter.WriteInt32(90, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_friends_diamoend:
+                case global::common.protocol.message_id.c2g_req_cheat_addcmd:
                     global::ProtoBuf.ProtoWriter.WriteInt32(91, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_fingers:
+                case global::common.protocol.message_id.c2g_req_cheat_close:
                     global::ProtoBuf.ProtoWriter.WriteInt32(92, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_finger_orders:
+                case global::common.protocol.message_id.c2g_req_reenter_stage:
                     global::ProtoBuf.ProtoWriter.WriteInt32(93, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_game_history:
+                case global::common.protocol.message_id.c2g_req_validate_stage:
                     global::ProtoBuf.ProtoWriter.WriteInt32(94, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_user_info:
+                case global::common.protocol.message_id.g2c_ntf_start_authentication:
                     global::ProtoBuf.ProtoWriter.WriteInt32(100, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_create_user:
+                case global::common.protocol.message_id.g2c_rep_authentication:
                     global::ProtoBuf.ProtoWriter.WriteInt32(101, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_reenter_stage:
+                case global::common.protocol.message_id.g2c_rep_validate_stage:
                     global::ProtoBuf.ProtoWriter.WriteInt32(102, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_shop:
+                case global::common.protocol.message_id.g2c_ntf_join_stage:
                     global::ProtoBuf.ProtoWriter.WriteInt32(103, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_redeem_code:
+                case global::common.protocol.message_id.g2c_rep_join_stage:
                     global::ProtoBuf.ProtoWriter.WriteInt32(104, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_avatars:
+                case global::common.protocol.message_id.g2c_ntf_start_game_reenter:
                     global::ProtoBuf.ProtoWriter.WriteInt32(105, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_use_avatar:
+                case global::common.protocol.message_id.g2c_rep_reenter_stage:
                     global::ProtoBuf.ProtoWriter.WriteInt32(106, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_buy_finger:
+                case global::common.protocol.message_id.g2c_rep_enter_room:
                     global::ProtoBuf.ProtoWriter.WriteInt32(200, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_use_finger:
+                case global::common.protocol.message_id.g2c_ntf_enter_room:
                     global::ProtoBuf.ProtoWriter.WriteInt32(201, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_sell_finger:
+                case global::common.protocol.message_id.g2c_ntf_cheat_list:
                     global::ProtoBuf.ProtoWriter.WriteInt32(202, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_avatar:
+                case global::common.protocol.message_id.g2c_ntf_loading_wait:
                     global::ProtoBuf.ProtoWriter.WriteInt32(203, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_wear_avatar:
+                case global::common.protocol.message_id.g2c_ntf_ready_game:
                     global::ProtoBuf.ProtoWriter.WriteInt32(204, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_unwear_avatar:
+                case global::common.protocol.message_id.g2c_ntf_show_all_player:
                     global::ProtoBuf.ProtoWriter.WriteInt32(205, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_build_avatar:
+                case global::common.protocol.message_id.g2c_ntf_select_player_turn_order:
                     global::ProtoBuf.ProtoWriter.WriteInt32(206, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_destroy_avatar:
+                case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                     global::ProtoBuf.ProtoWriter.WriteInt32(207, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_upgrade_avatar:
+                case global::common.protocol.message_id.g2c_ntf_start_game:
                     global::ProtoBuf.ProtoWriter.WriteInt32(208, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_clear_score:
+                case global::common.protocol.message_id.g2c_ntf_user_bankruptcy:
                     global::ProtoBuf.ProtoWriter.WriteInt32(209, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_update_diamond:
+                case global::common.protocol.message_id.g2c_req_player_action:
                     global::ProtoBuf.ProtoWriter.WriteInt32(210, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_unwear_avatar_quality:
+                case global::common.protocol.message_id.g2c_rep_player_action_result:
                     global::ProtoBuf.ProtoWriter.WriteInt32(211, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_buy_finger_without_own:
+                case global::common.protocol.message_id.g2c_ntf_player_action:
                     global::ProtoBuf.ProtoWriter.WriteInt32(212, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_unwear_finger_quality:
+                case global::common.protocol.message_id.g2c_ntf_player_action_result:
                     global::ProtoBuf.ProtoWriter.WriteInt32(213, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_update_score:
+                case global::common.protocol.message_id.g2c_ntf_auto_play:
                     global::ProtoBuf.ProtoWriter.WriteInt32(214, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_add_redeem_code:
+                case global::common.protocol.message_id.g2c_ntf_emoticon:
                     global::ProtoBuf.ProtoWriter.WriteInt32(215, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_update_finger_sec:
+                case global::common.protocol.message_id.g2c_ntf_exit_game:
                     global::ProtoBuf.ProtoWriter.WriteInt32(216, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_add_steam_finger:
+                case global::common.protocol.message_id.g2c_ntf_game_operation:
                     global::ProtoBuf.ProtoWriter.WriteInt32(217, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_update_wait_cut_pos:
+                case global::common.protocol.message_id.g2c_ntf_game_reward:
                     global::ProtoBuf.ProtoWriter.WriteInt32(218, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_update_passport_type:
+                case global::common.protocol.message_id.g2c_ntf_verify_gamestatus:
                     global::ProtoBuf.ProtoWriter.WriteInt32(219, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_add_passport_charge_data:
+                case global::common.protocol.message_id.g2c_ntf_system_message:
                     global::ProtoBuf.ProtoWriter.WriteInt32(220, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_add_amount_cwc_test:
+                case global::common.protocol.message_id.g2c_ntf_system_message_cheat:
                     global::ProtoBuf.ProtoWriter.WriteInt32(221, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_update_common_param:
+                case global::common.protocol.message_id.g2c_ntf_system_message_error:
                     global::ProtoBuf.ProtoWriter.WriteInt32(222, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_add_banner_data:
+                case global::common.protocol.message_id.g2c_rep_pong:
                     global::ProtoBuf.ProtoWriter.WriteInt32(260, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_game_pick:
+                case global::common.protocol.message_id.c2m_req_authentication:
                     global::ProtoBuf.ProtoWriter.WriteInt32(300, dest);
                     break;
-                case global::common.protocol.message_id.msg_broadcast_game_pick:
+                case global::common.protocol.message_id.c2m_req_join_match:
                     global::ProtoBuf.ProtoWriter.WriteInt32(301, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_fake_game_data:
+                case global::common.protocol.message_id.c2m_req_cancel_match:
                     global::ProtoBuf.ProtoWriter.WriteInt32(302, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_calc_exp:
+                case global::common.protocol.message_id.m2c_ntf_start_authentication:
                     global::ProtoBuf.ProtoWriter.WriteInt32(350, dest);
                     break;
-                case global::common.protocol.message_id.msg_broadcast_exp_data:
+                case global::common.protocol.message_id.m2c_rep_authentication:
                     global::ProtoBuf.ProtoWriter.WriteInt32(351, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_game_introduction:
+                case global::common.protocol.message_id.m2c_rep_join_match:
                     global::ProtoBuf.ProtoWriter.WriteInt32(352, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_banners:
+                case global::common.protocol.message_id.m2c_rep_cancel_match:
                     global::ProtoBuf.ProtoWriter.WriteInt32(353, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_query_galaxy_passport:
+                case global::common.protocol.message_id.m2c_ntf_cancel_match:
                     global::ProtoBuf.ProtoWriter.WriteInt32(354, dest);
                     break;
-                case global::common.protocol.message_id.msg_request_add_galaxy_passport_voucher:
+                case global::common.protocol.message_id.m2c_ntf_succeed_match:
                     global::ProtoBuf.ProtoWriter.WriteInt32(355, dest);
                     break;
-                case global::common.protocol.message_id.msg_reply_enter_map:
+                case global::common.protocol.message_id.local_internal_connected:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1001, dest);
                     break;
-                case global::common.protocol.message_id.msg_reply_set_finger:
+                case global::common.protocol.message_id.local_internal_session_closed:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1002, dest);
                     break;
-                case global::common.protocol.message_id.msg_reply_leave_map:
+                case global::common.protocol.message_id.local_internal_error_occurred:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1003, dest);
                     break;
-                case global::common.protocol.message_id.msg_push_quit_map:
+                case global::common.protocol.message_id.client_internal_ntf_connect:
                     global::ProtoBuf.ProtoWriter.WriteInt32(10001, dest);
                     break;
-                case global::common.protocol.message_id.msg_push_server_delay:
+                case global::common.protocol.message_id.client_internal_ntf_connected:
                     global::ProtoBuf.ProtoWriter.WriteInt32(10002, dest);
                     break;
-                case global::common.protocol.message_id.msg_push_game_pick:
+                case global::common.protocol.message_id.client_internal_ntf_disconnected:
                     global::ProtoBuf.ProtoWriter.WriteInt32(10003, dest);
                     break;
-                case global::common.protocol.message_id.msg_push_clear_up_map_data:
+                case global::common.protocol.message_id.client_internal_ntf_error:
                     global::ProtoBuf.ProtoWriter.WriteInt32(10009, dest);
                     break;
                 // An enum value outside the known list, such as a cast from an arbitrary integer,
@@ -703,283 +703,283 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
                     switch (enumValue)
                     {
                         case 0:
-                            msg_id = global::common.protocol.message_id.msg_noop;
+                            msg_id = global::common.protocol.message_id.none;
                             break;
                         case 1:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_enter_map;
+                                .c2g_req_authentication;
                             break;
                         case 2:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_broadcast_avatar_sync;
+                                .c2g_req_join_stage;
                             break;
                         case 3:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_set_finger;
+                                .c2g_req_enter_room;
                             break;
                         case 4:
-                            msg_id = global::common.protocol.message_id.msg_request_leave_map;
+                            msg_id = global::common.protocol.message_id.c2g_rep_player_action;
                             break;
                         case 5:
-                            msg_id = global::common.protocol.message_id.msg_request_reenter;
+                            msg_id = global::common.protocol.message_id.c2g_req_auto_play;
                             break;
                         case 6:
-                            msg_id = global::common.protocol.message_id.msg_request_reset_stage;
+                            msg_id = global::common.protocol.message_id.c2g_req_emoticon;
                             break;
                         case 20:
-                            msg_id = global::common.protocol.message_id.msg_heart_beat;
+                            msg_id = global::common.protocol.message_id.c2g_req_exit_game;
                             break;
                         case 60:
-                            msg_id = global::common.protocol.message_id.msg_register_user;
+                            msg_id = global::common.protocol.message_id.c2g_req_ping;
                             break;
                         case 90:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_user_info;
+                                .c2g_req_cheat_open;
                             break;
                         case 91:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_friends_diamoend;
+                                .c2g_req_cheat_addcmd;
                             break;
                         case 92:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_fingers;
+                                .c2g_req_cheat_close;
                             break;
                         case 93:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_finger_orders;
+                                .c2g_req_reenter_stage;
                             break;
                         case 94:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_game_history;
+                                .c2g_req_validate_stage;
                             break;
                         case 100:
-                            msg_id = global::common.protocol.message_id.msg_request_user_info;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_start_authentication;
                             break;
                         case 101:
-                            msg_id = global::common.protocol.message_id.msg_request_create_user;
+                            msg_id = global::common.protocol.message_id.g2c_rep_authentication;
                             break;
                         case 102:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_reenter_stage;
+                                .g2c_rep_validate_stage;
                             break;
                         case 103:
-                            msg_id = global::common.protocol.message_id.msg_request_query_shop;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_join_stage;
                             break;
                         case 104:
-                            msg_id = global::common.protocol.message_id.msg_request_redeem_code;
+                            msg_id = global::common.protocol.message_id.g2c_rep_join_stage;
                             break;
                         case 105:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_avatars;
+                                .g2c_ntf_start_game_reenter;
                             break;
                         case 106:
-                            msg_id = global::common.protocol.message_id.msg_request_use_avatar;
+                            msg_id = global::common.protocol.message_id.g2c_rep_reenter_stage;
                             break;
                         case 200:
-                            msg_id = global::common.protocol.message_id.msg_request_buy_finger;
+                            msg_id = global::common.protocol.message_id.g2c_rep_enter_room;
                             break;
                         case 201:
-                            msg_id = global::common.protocol.message_id.msg_request_use_finger;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_enter_room;
                             break;
                         case 202:
-                            msg_id = global::common.protocol.message_id.msg_request_sell_finger;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_cheat_list;
                             break;
                         case 203:
-                            msg_id = global::common.protocol.message_id.msg_request_query_avatar;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_loading_wait;
                             break;
                         case 204:
-                            msg_id = global::common.protocol.message_id.msg_request_wear_avatar;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_ready_game;
                             break;
                         case 205:
-                            msg_id = global::common.protocol.message_id.msg_request_unwear_avatar;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_show_all_player;
                             break;
                         case 206:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_build_avatar;
+                                .g2c_ntf_select_player_turn_order;
                             break;
                         case 207:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_destroy_avatar;
+                                .g2c_ntf_select_player_turn_order_result;
                             break;
                         case 208:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_upgrade_avatar;
+                                .g2c_ntf_start_game;
                             break;
                         case 209:
-                            msg_id = global::common.protocol.message_id.msg_request_clear_score;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
                             break;
                         case 210:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_update_diamond;
+                                .g2c_req_player_action;
                             break;
                         case 211:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_unwear_avatar_quality;
+                                .g2c_rep_player_action_result;
                             break;
                         case 212:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_buy_finger_without_own;
+                                .g2c_ntf_player_action;
                             break;
                         case 213:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_unwear_finger_quality;
+                                .g2c_ntf_player_action_result;
                             break;
                         case 214:
-                            msg_id = global::common.protocol.message_id.msg_request_update_score;
+                            msg_id = global::common.protocol.message_id.g2c_ntf_auto_play;
                             break;
                         case 215:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_redeem_code;
+                                .g2c_ntf_emoticon;
                             break;
                         case 216:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_update_finger_sec;
+                                .g2c_ntf_exit_game;
                             break;
                         case 217:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_steam_finger;
+                                .g2c_ntf_game_operation;
                             break;
                         case 218:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_update_wait_cut_pos;
+                                .g2c_ntf_game_reward;
                             break;
                         case 219:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_update_passport_type;
+                                .g2c_ntf_verify_gamestatus;
                             break;
                         case 220:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_passport_charge_data;
+                                .g2c_ntf_system_message;
                             break;
                         case 221:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_amount_cwc_test;
+                                .g2c_ntf_system_message_cheat;
                             break;
                         case 222:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_update_common_param;
+                                .g2c_ntf_system_message_error;
                             break;
                         case 260:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_banner_data;
+                                .g2c_rep_pong;
                             break;
                         case 300:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_game_pick;
+                                .c2m_req_authentication;
                             break;
                         case 301:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_broadcast_game_pick;
+                                .c2m_req_join_match;
                             break;
                         case 302:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_fake_game_data;
+                                .c2m_req_cancel_match;
                             break;
                         case 350:
-                            msg_id = global::common.protocol.message_id.msg_request_calc_exp;
+                            msg_id = global::common.protocol.message_id.m2c_ntf_start_authentication;
                             break;
                         case 351:
-                            msg_id = global::common.protocol.message_id.msg_broadcast_exp_data;
+                            msg_id = global::common.protocol.message_id.m2c_rep_authentication;
                             break;
                         case 352:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_game_introduction;
+                                .m2c_rep_join_match;
                             break;
                         case 353:
-                            msg_id = global::common.protocol.message_id.msg_request_query_banners;
+                            msg_id = global::common.protocol.message_id.m2c_rep_cancel_match;
                             break;
                         case 354:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_query_galaxy_passport;
+                                .m2c_ntf_cancel_match;
                             break;
                         case 355:
                             msg_id = global::common
                                 .protocol
                                 .message_id
-                                .msg_request_add_galaxy_passport_voucher;
+                                .m2c_ntf_succeed_match;
                             break;
                         case 1001:
-                            msg_id = global::common.protocol.message_id.msg_reply_enter_map;
+                            msg_id = global::common.protocol.message_id.local_internal_connected;
                             break;
                         case 1002:
-                            msg_id = global::common.protocol.message_id.msg_reply_set_finger;
+                            msg_id = global::common.protocol.message_id.local_internal_session_closed;
                             break;
                         case 1003:
-                            msg_id = global::common.protocol.message_id.msg_reply_leave_map;
+                            msg_id = global::common.protocol.message_id.local_internal_error_occurred;
                             break;
                         case 10001:
-                            msg_id = global::common.protocol.message_id.msg_push_quit_map;
+                            msg_id = global::common.protocol.message_id.client_internal_ntf_connect;
                             break;
                         case 10002:
-                            msg_id = global::common.protocol.message_id.msg_push_server_delay;
+                            msg_id = global::common.protocol.message_id.client_internal_ntf_connected;
                             break;
                         case 10003:
-                            msg_id = global::common.protocol.message_id.msg_push_game_pick;
+                            msg_id = global::common.protocol.message_id.client_internal_ntf_disconnected;
                             break;
                         case 10009:
-                            msg_id = global::common.protocol.message_id.msg_push_clear_up_map_data;
+                            msg_id = global::common.protocol.message_id.client_internal_ntf_error;
                             break;
                         // Unknown wire values throw, as in the other reader.
                         default:

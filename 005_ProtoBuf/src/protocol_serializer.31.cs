@@ -2,7 +2,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 using common.protocol;
-using common.protocol.g2c;
+using static common.protocol.g2c;
 
 public sealed partial class protocol_serializer : TypeModel
 {
@@ -12,260 +12,260 @@ public sealed partial class protocol_serializer : TypeModel
       // subtype's extra members would be lost silently. Any subclass instance throws here.
       if(i.GetType() != typeof(req_player_action)) ThrowUnexpectedSubtype(typeof(req_player_action), i.GetType());
         var value = i.msg_id;
-        // NTF_REMOVE_WORLD_MARKER is the one value treated as the default, so field 1 is left out
+        // g2c_req_player_action is the one value treated as the default, so field 1 is left out
         // entirely when msg_id holds it. That is why the switch below has no case for it (wire
         // value 210), while Read does map 210 back.
-        if (value != message_id.NTF_REMOVE_WORLD_MARKER)
+        if (value != message_id.g2c_req_player_action)
         {
         // Each case writes a fixed wire number rather than the enum's own integer. Read must map
         // every number back to the same member. Adding a member means adding it to both switches,
         // or the write throws or the read fails.
         switch (value)
         {
-          case message_id._G2C_REQ_PLAYER_ACTION:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.none:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)0, o);
             break;
-          case message_id._C2G_REQ_PLAYER_ACTION:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_authentication:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)1, o);
             break;
-          case message_id.C2G_REQ_PLAYER_SKIP:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_join_stage:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)2, o);
             break;
-          case message_id.NTF_PLAYER_ACTION:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_enter_room:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)3, o);
             break;
-          case message_id.NTF_PLAYER_BATTLE_STRUCTURE:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_rep_player_action:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)4, o);
             break;
-          case message_id.NTF_PLAYER_HP_CHANGED:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_auto_play:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)5, o);
             break;
-          case message_id.NTF_PLAYER_MAX_HP_CHANGED:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_emoticon:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)6, o);
             break;
-          case message_id.NTF_PLAYER_SKIP:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_exit_game:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)20, o);
             break;
-          case message_id.NTF_RESPAWN_ENTITY_TO_SLOT:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_ping:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)60, o);
             break;
-          case message_id.NTF_ENTITIES_ENTER_VIEW:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_cheat_open:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)90, o);
             break;
-          case message_id.NTF_ENTITIES_LEAVE_VIEW:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_cheat_addcmd:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)91, o);
             break;
-          case message_id.NTF_NEW_ENTITY_ENTER_VIEW:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_cheat_close:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)92, o);
             break;
-          case message_id.NTF_ENTITIES_SPAWN:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_reenter_stage:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)93, o);
             break;
-          case message_id.NTF_ENTITIES_DESTROY:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2g_req_validate_stage:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)94, o);
             break;
-          case message_id._C2G_REQ_OP_MARKER:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_start_authentication:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)100, o);
             break;
-          case message_id._G2C_REQ_OP_MARKER:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_rep_authentication:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)101, o);
             break;
-          case message_id.NTF_OP_MARKER:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_rep_validate_stage:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)102, o);
             break;
-          case message_id.NTF_OP_MARKER_ATTEMPT_TIMES:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_join_stage:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)103, o);
             break;
-          case message_id.NTF_CREATE_PROJECTILE:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_rep_join_stage:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)104, o);
             break;
-          case message_id.NTF_DESTROY_PROJECTILE:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_start_game_reenter:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)105, o);
             break;
-          case message_id.NTF_PROJECTILE_HIT:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_rep_reenter_stage:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)106, o);
             break;
-          case message_id._G2C_REQ_ACTIVE_STATUS:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_rep_enter_room:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)200, o);
             break;
-          case message_id._C2G_REQ_ACTIVE_STATUS:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_enter_room:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)201, o);
             break;
-          case message_id._C2G_REQ_PLAYER_MOVE:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_cheat_list:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)202, o);
             break;
-          case message_id._C2G_NTF_PLAYER_DIRECTION:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_loading_wait:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)203, o);
             break;
-          case message_id._C2G_REQ_PLAYER_SKILL_CONFIGS:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_ready_game:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)204, o);
             break;
-          case message_id._G2C_REQ_PGI:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_show_all_player:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)205, o);
             break;
-          case message_id.LOGIN_AUTH:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_select_player_turn_order:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)206, o);
             break;
-          case message_id.REMOVE_INVALID_OBSTACLE:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_select_player_turn_order_result:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)207, o);
             break;
-          case message_id.BATTLE_STATISTICS:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_start_game:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)208, o);
             break;
-          case message_id.NTF_ADD_WORLD_MARKER:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_user_bankruptcy:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)209, o);
             break;
-          case message_id.NTF_MINIMAP_SCAN:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_rep_player_action_result:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)211, o);
             break;
-          case message_id.BATTLE_SINGLE_HP_ADD:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_player_action:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)212, o);
             break;
-          case message_id.NTF_EXTEND_SKILL_STORE:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_player_action_result:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)213, o);
             break;
-          case message_id.NTF_DEPRECATE_SKILL_STORE:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_auto_play:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)214, o);
             break;
-          case message_id.BATTLE_ONE_TIME_SKILL_USE_INFO:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_emoticon:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)215, o);
             break;
-          case message_id.NTF_ATTR:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_exit_game:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)216, o);
             break;
-          case message_id.NTF_PLAYER_BATTLE_ATTR:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_game_operation:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)217, o);
             break;
-          case message_id.NTF_ADD_BATTLE_DAMAGE_DURATION:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_game_reward:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)218, o);
             break;
-          case message_id.NTF_HIDE_HP_BAR:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_verify_gamestatus:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)219, o);
             break;
-          case message_id.NTF_ENTITIES_STATUS_CHANGED:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_system_message:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)220, o);
             break;
-          case message_id.NTF_SET_ENTITIES_COLOR:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_system_message_cheat:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)221, o);
             break;
-          case message_id.NTF_ADD_TRIGGER_MUSIC:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_ntf_system_message_error:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)222, o);
             break;
-          case message_id.NTF_PLAY_STORY:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.g2c_rep_pong:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)260, o);
             break;
-          case message_id.NTF_PLAY_INLINE_VIDEO:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2m_req_authentication:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)300, o);
             break;
-          case message_id.NTF_ENABLE_INLINE_VIDEO:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2m_req_join_match:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)301, o);
             break;
-          case message_id.NTF_DISABLE_INLINE_VIDEO:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.c2m_req_cancel_match:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)302, o);
             break;
-          case message_id.NTF_PLAYER_ENTER_BIOCHEMICAL_STATE:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.m2c_ntf_start_authentication:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)350, o);
             break;
-          case message_id.NTF_PLAYER_RESYNC_ENTITY_INFO:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.m2c_rep_authentication:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)351, o);
             break;
-          case message_id.NTF_DEBUG_VIEWER:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.m2c_rep_join_match:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)352, o);
             break;
-          case message_id.NTF_DEBUG_VIEWER_BULLET:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.m2c_rep_cancel_match:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)353, o);
             break;
-          case message_id.NTF_SERVER_GADGET_INFO:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.m2c_ntf_cancel_match:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)354, o);
             break;
-          case message_id.NTF_SSL_SKILL_OWNER_NO_LONGEER_ACTIVE:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.m2c_ntf_succeed_match:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)355, o);
             break;
-          case message_id.INTERNAL_CONNECTED:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.local_internal_connected:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)1001, o);
             break;
-          case message_id.INTERNAL_DISCONNECTED:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.local_internal_session_closed:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)1002, o);
             break;
-          case message_id.INTERNAL_DESTROYSERVER_REQ:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.local_internal_error_occurred:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)1003, o);
             break;
-          case message_id.NTF_V2CL:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.client_internal_ntf_connect:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)10001, o);
             break;
-          case message_id.C2V_REQ_PLAYER_DIRECTION:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.client_internal_ntf_connected:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)10002, o);
             break;
-          case message_id.V2C_REQ_PLAYER_DIRECTION:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.client_internal_ntf_disconnected:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)10003, o);
             break;
-          case message_id.C2V_REQ_PLAYER_MOVE:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          case message_id.client_internal_ntf_error:
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.WriteInt32((int)10009, o);
             break;
           // The header is already written when this throws. The writer is left mid-field, so the
           // output buffer must not be used after the exception.
           default:
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
             ProtoWriter.ThrowEnumException(o, value);
             break;
         }
@@ -274,16 +274,16 @@ public sealed partial class protocol_serializer : TypeModel
       // sees field 2 keeps whatever result the instance already had.
       if (i.result != default(int))
       {
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, o);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, o);
         ProtoWriter.WriteInt32(i.result, o);
       }
       // Fields 3 and 4 are written unconditionally, even when zero. So every encoded message
       // carries them, at least one byte of value each.
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, o);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, o);
       // The cast to long happens before the varint encoding. A value outside the long range would
       // not survive this cast.
       ProtoWriter.WriteInt64((long) i.action_expired_time_utc, o);
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, o);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, o);
       ProtoWriter.WriteInt32(i.action_id, o);
       // A null list and an empty list both write nothing for field 5. On the wire the two cannot
       // be told apart.
@@ -299,7 +299,7 @@ public sealed partial class protocol_serializer : TypeModel
                   // The list is written unpacked, with each element carrying its own field-5
                   // header. For example, three items cost three headers instead of one
                   // length-prefixed block.
-                  ProtoWriter.WriteFieldHeader(5, WireType.Varint, o);
+                  ProtoWriter.WriteFieldHeader(5, WireType.Variant, o);
                   ProtoWriter.WriteInt64(item, o);
               }
           }
@@ -334,187 +334,187 @@ public sealed partial class protocol_serializer : TypeModel
                 switch (value)
                 {
                   case 0:
-                      i.msg_id = message_id._G2C_REQ_PLAYER_ACTION;
+                      i.msg_id = message_id.none;
                     break;
                   case 1:
-                      i.msg_id = message_id._C2G_REQ_PLAYER_ACTION;
+                      i.msg_id = message_id.c2g_req_authentication;
                     break;
                   case 2:
-                      i.msg_id = message_id.C2G_REQ_PLAYER_SKIP;
+                      i.msg_id = message_id.c2g_req_join_stage;
                     break;
                   case 3:
-                      i.msg_id = message_id.NTF_PLAYER_ACTION;
+                      i.msg_id = message_id.c2g_req_enter_room;
                     break;
                   case 4:
-                      i.msg_id = message_id.NTF_PLAYER_BATTLE_STRUCTURE;
+                      i.msg_id = message_id.c2g_rep_player_action;
                     break;
                   case 5:
-                      i.msg_id = message_id.NTF_PLAYER_HP_CHANGED;
+                      i.msg_id = message_id.c2g_req_auto_play;
                     break;
                   case 6:
-                      i.msg_id = message_id.NTF_PLAYER_MAX_HP_CHANGED;
+                      i.msg_id = message_id.c2g_req_emoticon;
                     break;
                   case 20:
-                      i.msg_id = message_id.NTF_PLAYER_SKIP;
+                      i.msg_id = message_id.c2g_req_exit_game;
                     break;
                   case 60:
-                      i.msg_id = message_id.NTF_RESPAWN_ENTITY_TO_SLOT;
+                      i.msg_id = message_id.c2g_req_ping;
                     break;
                   case 90:
-                      i.msg_id = message_id.NTF_ENTITIES_ENTER_VIEW;
+                      i.msg_id = message_id.c2g_req_cheat_open;
                     break;
                   case 91:
-                      i.msg_id = message_id.NTF_ENTITIES_LEAVE_VIEW;
+                      i.msg_id = message_id.c2g_req_cheat_addcmd;
                     break;
                   case 92:
-                      i.msg_id = message_id.NTF_NEW_ENTITY_ENTER_VIEW;
+                      i.msg_id = message_id.c2g_req_cheat_close;
                     break;
                   case 93:
-                      i.msg_id = message_id.NTF_ENTITIES_SPAWN;
+                      i.msg_id = message_id.c2g_req_reenter_stage;
                     break;
                   case 94:
-                      i.msg_id = message_id.NTF_ENTITIES_DESTROY;
+                      i.msg_id = message_id.c2g_req_validate_stage;
                     break;
                   case 100:
-                      i.msg_id = message_id._C2G_REQ_OP_MARKER;
+                      i.msg_id = message_id.g2c_ntf_start_authentication;
                     break;
                   case 101:
-                      i.msg_id = message_id._G2C_REQ_OP_MARKER;
+                      i.msg_id = message_id.g2c_rep_authentication;
                     break;
                   case 102:
-                      i.msg_id = message_id.NTF_OP_MARKER;
+                      i.msg_id = message_id.g2c_rep_validate_stage;
                     break;
                   case 103:
-                      i.msg_id = message_id.NTF_OP_MARKER_ATTEMPT_TIMES;
+                      i.msg_id = message_id.g2c_ntf_join_stage;
                     break;
                   case 104:
-                      i.msg_id = message_id.NTF_CREATE_PROJECTILE;
+                      i.msg_id = message_id.g2c_rep_join_stage;
                     break;
                   case 105:
-                      i.msg_id = message_id.NTF_DESTROY_PROJECTILE;
+                      i.msg_id = message_id.g2c_ntf_start_game_reenter;
                     break;
                   case 106:
-                      i.msg_id = message_id.NTF_PROJECTILE_HIT;
+                      i.msg_id = message_id.g2c_rep_reenter_stage;
                     break;
                   case 200:
-                      i.msg_id = message_id._G2C_REQ_ACTIVE_STATUS;
+                      i.msg_id = message_id.g2c_rep_enter_room;
                     break;
                   case 201:
-                      i.msg_id = message_id._C2G_REQ_ACTIVE_STATUS;
+                      i.msg_id = message_id.g2c_ntf_enter_room;
                     break;
                   case 202:
-                      i.msg_id = message_id._C2G_REQ_PLAYER_MOVE;
+                      i.msg_id = message_id.g2c_ntf_cheat_list;
                     break;
                   case 203:
-                      i.msg_id = message_id._C2G_NTF_PLAYER_DIRECTION;
+                      i.msg_id = message_id.g2c_ntf_loading_wait;
                     break;
                   case 204:
-                      i.msg_id = message_id._C2G_REQ_PLAYER_SKILL_CONFIGS;
+                      i.msg_id = message_id.g2c_ntf_ready_game;
                     break;
                   case 205:
-                      i.msg_id = message_id._G2C_REQ_PGI;
+                      i.msg_id = message_id.g2c_ntf_show_all_player;
                     break;
                   case 206:
-                      i.msg_id = message_id.LOGIN_AUTH;
+                      i.msg_id = message_id.g2c_ntf_select_player_turn_order;
                     break;
                   case 207:
-                      i.msg_id = message_id.REMOVE_INVALID_OBSTACLE;
+                      i.msg_id = message_id.g2c_ntf_select_player_turn_order_result;
                     break;
                   case 208:
-                      i.msg_id = message_id.BATTLE_STATISTICS;
+                      i.msg_id = message_id.g2c_ntf_start_game;
                     break;
                   case 209:
-                      i.msg_id = message_id.NTF_ADD_WORLD_MARKER;
+                      i.msg_id = message_id.g2c_ntf_user_bankruptcy;
                     break;
                   case 210:
-                      i.msg_id = message_id.NTF_REMOVE_WORLD_MARKER;
+                      i.msg_id = message_id.g2c_req_player_action;
                     break;
                   case 211:
-                      i.msg_id = message_id.NTF_MINIMAP_SCAN;
+                      i.msg_id = message_id.g2c_rep_player_action_result;
                     break;
                   case 212:
-                      i.msg_id = message_id.BATTLE_SINGLE_HP_ADD;
+                      i.msg_id = message_id.g2c_ntf_player_action;
                     break;
                   case 213:
-                      i.msg_id = message_id.NTF_EXTEND_SKILL_STORE;
+                      i.msg_id = message_id.g2c_ntf_player_action_result;
                     break;
                   case 214:
-                      i.msg_id = message_id.NTF_DEPRECATE_SKILL_STORE;
+                      i.msg_id = message_id.g2c_ntf_auto_play;
                     break;
                   case 215:
-                      i.msg_id = message_id.BATTLE_ONE_TIME_SKILL_USE_INFO;
+                      i.msg_id = message_id.g2c_ntf_emoticon;
                     break;
                   case 216:
-                      i.msg_id = message_id.NTF_ATTR;
+                      i.msg_id = message_id.g2c_ntf_exit_game;
                     break;
                   case 217:
-                      i.msg_id = message_id.NTF_PLAYER_BATTLE_ATTR;
+                      i.msg_id = message_id.g2c_ntf_game_operation;
                     break;
                   case 218:
-                      i.msg_id = message_id.NTF_ADD_BATTLE_DAMAGE_DURATION;
+                      i.msg_id = message_id.g2c_ntf_game_reward;
                     break;
                   case 219:
-                      i.msg_id = message_id.NTF_HIDE_HP_BAR;
+                      i.msg_id = message_id.g2c_ntf_verify_gamestatus;
                     break;
                   case 220:
-                      i.msg_id = message_id.NTF_ENTITIES_STATUS_CHANGED;
+                      i.msg_id = message_id.g2c_ntf_system_message;
                     break;
                   case 221:
-                      i.msg_id = message_id.NTF_SET_ENTITIES_COLOR;
+                      i.msg_id = message_id.g2c_ntf_system_message_cheat;
                     break;
                   case 222:
-                      i.msg_id = message_id.NTF_ADD_TRIGGER_MUSIC;
+                      i.msg_id = message_id.g2c_ntf_system_message_error;
                     break;
                   case 260:
-                      i.msg_id = message_id.NTF_PLAY_STORY;
+                      i.msg_id = message_id.g2c_rep_pong;
                     break;
                   case 300:
-                      i.msg_id = message_id.NTF_PLAY_INLINE_VIDEO;
+                      i.msg_id = message_id.c2m_req_authentication;
                     break;
                   case 301:
-                      i.msg_id = message_id.NTF_ENABLE_INLINE_VIDEO;
+                      i.msg_id = message_id.c2m_req_join_match;
                     break;
                   case 302:
-                      i.msg_id = message_id.NTF_DISABLE_INLINE_VIDEO;
+                      i.msg_id = message_id.c2m_req_cancel_match;
                     break;
                   case 350:
-                      i.msg_id = message_id.NTF_PLAYER_ENTER_BIOCHEMICAL_STATE;
+                      i.msg_id = message_id.m2c_ntf_start_authentication;
                     break;
                   case 351:
-                      i.msg_id = message_id.NTF_PLAYER_RESYNC_ENTITY_INFO;
+                      i.msg_id = message_id.m2c_rep_authentication;
                     break;
                   case 352:
-                      i.msg_id = message_id.NTF_DEBUG_VIEWER;
+                      i.msg_id = message_id.m2c_rep_join_match;
                     break;
                   case 353:
-                      i.msg_id = message_id.NTF_DEBUG_VIEWER_BULLET;
+                      i.msg_id = message_id.m2c_rep_cancel_match;
                     break;
                   case 354:
-                      i.msg_id = message_id.NTF_SERVER_GADGET_INFO;
+                      i.msg_id = message_id.m2c_ntf_cancel_match;
                     break;
                   case 355:
-                      i.msg_id = message_id.NTF_SSL_SKILL_OWNER_NO_LONGEER_ACTIVE;
+                      i.msg_id = message_id.m2c_ntf_succeed_match;
                     break;
                   case 1001:
-                      i.msg_id = message_id.INTERNAL_CONNECTED;
+                      i.msg_id = message_id.local_internal_connected;
                     break;
                   case 1002:
-                      i.msg_id = message_id.INTERNAL_DISCONNECTED;
+                      i.msg_id = message_id.local_internal_session_closed;
                     break;
                   case 1003:
-                      i.msg_id = message_id.INTERNAL_DESTROYSERVER_REQ;
+                      i.msg_id = message_id.local_internal_error_occurred;
                     break;
                   case 10001:
-                      i.msg_id = message_id.NTF_V2CL;
+                      i.msg_id = message_id.client_internal_ntf_connect;
                     break;
                   case 10002:
-                      i.msg_id = message_id.C2V_REQ_PLAYER_DIRECTION;
+                      i.msg_id = message_id.client_internal_ntf_connected;
                     break;
                   case 10003:
-                      i.msg_id = message_id.V2C_REQ_PLAYER_DIRECTION;
+                      i.msg_id = message_id.client_internal_ntf_disconnected;
                     break;
                   case 10009:
-                      i.msg_id = message_id.C2V_REQ_PLAYER_MOVE;
+                      i.msg_id = message_id.client_internal_ntf_error;
                     break;
                   default:
                       // An unknown identifier fails the whole read. It is not kept as extension
@@ -564,7 +564,7 @@ public sealed partial class protocol_serializer : TypeModel
                       // In the packed form, StartSubItem and EndSubItem bound the block.
                       // EndSubItem checks that the whole declared length was consumed.
                       var tok = ProtoReader.StartSubItem(o);
-                      while(ProtoReader.HasSubValue(WireType.Varint, o))
+                      while(ProtoReader.HasSubValue(WireType.Variant, o))
                       {
                           arr.Add(o.ReadInt64());
                       }
@@ -617,82 +617,82 @@ public sealed partial class protocol_serializer : TypeModel
     }
 
     /// <summary>
-    /// Writes only msg_id and any extension data. INTERNAL_CONNECTED is the default, so it is left
+    /// Writes only msg_id and any extension data. local_internal_connected is the default, so it is left
     /// off the wire.
     /// </summary>
     private static void Write(local.internal_connected i, global::ProtoBuf.ProtoWriter o)
     {
       if(i.GetType() != typeof(local.internal_connected)) ThrowUnexpectedSubtype(typeof(local.internal_connected), i.GetType());
         var value = i.msg_id;
-        // Skipping the default means an instance holding INTERNAL_CONNECTED encodes to just its
+        // Skipping the default means an instance holding local_internal_connected encodes to just its
         // extension data, which may be zero bytes.
-        if (value != message_id.INTERNAL_CONNECTED)
+        if (value != message_id.local_internal_connected)
         {
           // Unlike the writer for req_player_action, the header is written before the value is
           // validated. An unlisted value therefore throws with a header already in the output.
-          ProtoWriter.WriteFieldHeader(1, WireType.Varint, o);
+          ProtoWriter.WriteFieldHeader(1, WireType.Variant, o);
           switch (value)
           {
-            case message_id._G2C_REQ_PLAYER_ACTION:
-            case message_id._C2G_REQ_PLAYER_ACTION:
-            case message_id.C2G_REQ_PLAYER_SKIP:
-            case message_id.NTF_PLAYER_ACTION:
-            case message_id.NTF_PLAYER_BATTLE_STRUCTURE:
-            case message_id.NTF_PLAYER_HP_CHANGED:
-            case message_id.NTF_PLAYER_MAX_HP_CHANGED:
-            case message_id.NTF_PLAYER_SKIP:
-            case message_id.NTF_RESPAWN_ENTITY_TO_SLOT:
-            case message_id.NTF_ENTITIES_ENTER_VIEW:
-            case message_id.NTF_ENTITIES_LEAVE_VIEW:
-            case message_id.NTF_NEW_ENTITY_ENTER_VIEW:
-            case message_id.NTF_ENTITIES_SPAWN:
-            case message_id.NTF_ENTITIES_DESTROY:
-            case message_id._C2G_REQ_OP_MARKER:
-            case message_id._G2C_REQ_OP_MARKER:
-            case message_id.NTF_OP_MARKER:
-            case message_id.NTF_OP_MARKER_ATTEMPT_TIMES:
-            case message_id.NTF_CREATE_PROJECTILE:
-            case message_id.NTF_DESTROY_PROJECTILE:
-            case message_id.NTF_PROJECTILE_HIT:
-            case message_id._G2C_REQ_ACTIVE_STATUS:
-            case message_id._C2G_REQ_ACTIVE_STATUS:
-            case message_id._C2G_REQ_PLAYER_MOVE:
-            case message_id._C2G_NTF_PLAYER_DIRECTION:
-            case message_id._C2G_REQ_PLAYER_SKILL_CONFIGS:
-            case message_id._G2C_REQ_PGI:
-            case message_id.LOGIN_AUTH:
-            case message_id.REMOVE_INVALID_OBSTACLE:
-            case message_id.BATTLE_STATISTICS:
-            case message_id.NTF_ADD_WORLD_MARKER:
-            case message_id.NTF_REMOVE_WORLD_MARKER:
-            case message_id.NTF_MINIMAP_SCAN:
-            case message_id.BATTLE_SINGLE_HP_ADD:
-            case message_id.NTF_EXTEND_SKILL_STORE:
-            case message_id.NTF_DEPRECATE_SKILL_STORE:
-            case message_id.BATTLE_ONE_TIME_SKILL_USE_INFO:
-            case message_id.NTF_ATTR:
-            case message_id.NTF_PLAYER_BATTLE_ATTR:
-            case message_id.NTF_ADD_BATTLE_DAMAGE_DURATION:
-            case message_id.NTF_HIDE_HP_BAR:
-            case message_id.NTF_ENTITIES_STATUS_CHANGED:
-            case message_id.NTF_SET_ENTITIES_COLOR:
-            case message_id.NTF_ADD_TRIGGER_MUSIC:
-            case message_id.NTF_PLAY_STORY:
-            case message_id.NTF_PLAY_INLINE_VIDEO:
-            case message_id.NTF_ENABLE_INLINE_VIDEO:
-            case message_id.NTF_DISABLE_INLINE_VIDEO:
-            case message_id.NTF_PLAYER_ENTER_BIOCHEMICAL_STATE:
-            case message_id.NTF_PLAYER_RESYNC_ENTITY_INFO:
-            case message_id.NTF_DEBUG_VIEWER:
-            case message_id.NTF_DEBUG_VIEWER_BULLET:
-            case message_id.NTF_SERVER_GADGET_INFO:
-            case message_id.NTF_SSL_SKILL_OWNER_NO_LONGEER_ACTIVE:
-            case message_id.INTERNAL_DISCONNECTED:
-            case message_id.INTERNAL_DESTROYSERVER_REQ:
-            case message_id.NTF_V2CL:
-            case message_id.C2V_REQ_PLAYER_DIRECTION:
-            case message_id.V2C_REQ_PLAYER_DIRECTION:
-            case message_id.C2V_REQ_PLAYER_MOVE:
+            case message_id.none:
+            case message_id.c2g_req_authentication:
+            case message_id.c2g_req_join_stage:
+            case message_id.c2g_req_enter_room:
+            case message_id.c2g_rep_player_action:
+            case message_id.c2g_req_auto_play:
+            case message_id.c2g_req_emoticon:
+            case message_id.c2g_req_exit_game:
+            case message_id.c2g_req_ping:
+            case message_id.c2g_req_cheat_open:
+            case message_id.c2g_req_cheat_addcmd:
+            case message_id.c2g_req_cheat_close:
+            case message_id.c2g_req_reenter_stage:
+            case message_id.c2g_req_validate_stage:
+            case message_id.g2c_ntf_start_authentication:
+            case message_id.g2c_rep_authentication:
+            case message_id.g2c_rep_validate_stage:
+            case message_id.g2c_ntf_join_stage:
+            case message_id.g2c_rep_join_stage:
+            case message_id.g2c_ntf_start_game_reenter:
+            case message_id.g2c_rep_reenter_stage:
+            case message_id.g2c_rep_enter_room:
+            case message_id.g2c_ntf_enter_room:
+            case message_id.g2c_ntf_cheat_list:
+            case message_id.g2c_ntf_loading_wait:
+            case message_id.g2c_ntf_ready_game:
+            case message_id.g2c_ntf_show_all_player:
+            case message_id.g2c_ntf_select_player_turn_order:
+            case message_id.g2c_ntf_select_player_turn_order_result:
+            case message_id.g2c_ntf_start_game:
+            case message_id.g2c_ntf_user_bankruptcy:
+            case message_id.g2c_req_player_action:
+            case message_id.g2c_rep_player_action_result:
+            case message_id.g2c_ntf_player_action:
+            case message_id.g2c_ntf_player_action_result:
+            case message_id.g2c_ntf_auto_play:
+            case message_id.g2c_ntf_emoticon:
+            case message_id.g2c_ntf_exit_game:
+            case message_id.g2c_ntf_game_operation:
+            case message_id.g2c_ntf_game_reward:
+            case message_id.g2c_ntf_verify_gamestatus:
+            case message_id.g2c_ntf_system_message:
+            case message_id.g2c_ntf_system_message_cheat:
+            case message_id.g2c_ntf_system_message_error:
+            case message_id.g2c_rep_pong:
+            case message_id.c2m_req_authentication:
+            case message_id.c2m_req_join_match:
+            case message_id.c2m_req_cancel_match:
+            case message_id.m2c_ntf_start_authentication:
+            case message_id.m2c_rep_authentication:
+            case message_id.m2c_rep_join_match:
+            case message_id.m2c_rep_cancel_match:
+            case message_id.m2c_ntf_cancel_match:
+            case message_id.m2c_ntf_succeed_match:
+            case message_id.local_internal_session_closed:
+            case message_id.local_internal_error_occurred:
+            case message_id.client_internal_ntf_connect:
+            case message_id.client_internal_ntf_connected:
+            case message_id.client_internal_ntf_disconnected:
+            case message_id.client_internal_ntf_error:
               // This writes the enum's own integer rather than a fixed table of numbers. It
               // matches the wire numbers used for req_player_action only while each member's
               // integer value equals its wire number.

@@ -43,187 +43,187 @@ public sealed partial class protocol_serializer : TypeModel
                 switch (value)
                 {
                     case 0:
-                        msgId = global::common.protocol.message_id.ping;
+                        msgId = global::common.protocol.message_id.none;
                         break;
                     case 1:
-                        msgId = global::common.protocol.message_id.pong;
+                        msgId = global::common.protocol.message_id.c2g_req_authentication;
                         break;
                     case 2:
-                        msgId = global::common.protocol.message_id.login;
+                        msgId = global::common.protocol.message_id.c2g_req_join_stage;
                         break;
                     case 3:
-                        msgId = global::common.protocol.message_id.logout;
+                        msgId = global::common.protocol.message_id.c2g_req_enter_room;
                         break;
                     case 4:
-                        msgId = global::common.protocol.message_id.send_chat;
+                        msgId = global::common.protocol.message_id.c2g_rep_player_action;
                         break;
                     case 5:
-                        msgId = global::common.protocol.message_id.get_time;
+                        msgId = global::common.protocol.message_id.c2g_req_auto_play;
                         break;
                     case 6:
-                        msgId = global::common.protocol.message_id.connected;
+                        msgId = global::common.protocol.message_id.c2g_req_emoticon;
                         break;
                     case 20:
-                        msgId = global::common.protocol.message_id.login_result;
+                        msgId = global::common.protocol.message_id.c2g_req_exit_game;
                         break;
                     case 60:
-                        msgId = global::common.protocol.message_id.logout_result;
+                        msgId = global::common.protocol.message_id.c2g_req_ping;
                         break;
                     case 90:
-                        msgId = global::common.protocol.message_id.user_login;
+                        msgId = global::common.protocol.message_id.c2g_req_cheat_open;
                         break;
                     case 91:
-                        msgId = global::common.protocol.message_id.user_logout;
+                        msgId = global::common.protocol.message_id.c2g_req_cheat_addcmd;
                         break;
                     case 92:
-                        msgId = global::common.protocol.message_id.send_chat_result;
+                        msgId = global::common.protocol.message_id.c2g_req_cheat_close;
                         break;
                     case 93:
-                        msgId = global::common.protocol.message_id.chat_recv_notice;
+                        msgId = global::common.protocol.message_id.c2g_req_reenter_stage;
                         break;
                     case 94:
-                        msgId = global::common.protocol.message_id.server_kicked;
+                        msgId = global::common.protocol.message_id.c2g_req_validate_stage;
                         break;
                     case 100:
-                        msgId = global::common.protocol.message_id.get_time_result;
+                        msgId = global::common.protocol.message_id.g2c_ntf_start_authentication;
                         break;
                     case 101:
-                        msgId = global::common.protocol.message_id.room_create_mine;
+                        msgId = global::common.protocol.message_id.g2c_rep_authentication;
                         break;
                     case 102:
-                        msgId = global::common.protocol.message_id.room_create_ok;
+                        msgId = global::common.protocol.message_id.g2c_rep_validate_stage;
                         break;
                     case 103:
-                        msgId = global::common.protocol.message_id.room_enter_resident;
+                        msgId = global::common.protocol.message_id.g2c_ntf_join_stage;
                         break;
                     case 104:
-                        msgId = global::common.protocol.message_id.room_leave_resident;
+                        msgId = global::common.protocol.message_id.g2c_rep_join_stage;
                         break;
                     case 105:
-                        msgId = global::common.protocol.message_id.room_list;
+                        msgId = global::common.protocol.message_id.g2c_ntf_start_game_reenter;
                         break;
                     case 106:
-                        msgId = global::common.protocol.message_id.room_init;
+                        msgId = global::common.protocol.message_id.g2c_rep_reenter_stage;
                         break;
                     case 200:
-                        msgId = global::common.protocol.message_id.friend_chat_msg;
+                        msgId = global::common.protocol.message_id.g2c_rep_enter_room;
                         break;
                     case 201:
-                        msgId = global::common.protocol.message_id.friend_add;
+                        msgId = global::common.protocol.message_id.g2c_ntf_enter_room;
                         break;
                     case 202:
-                        msgId = global::common.protocol.message_id.friend_remove;
+                        msgId = global::common.protocol.message_id.g2c_ntf_cheat_list;
                         break;
                     case 203:
-                        msgId = global::common.protocol.message_id.friend_online_notice;
+                        msgId = global::common.protocol.message_id.g2c_ntf_loading_wait;
                         break;
                     case 204:
-                        msgId = global::common.protocol.message_id.friend_stat_notice;
+                        msgId = global::common.protocol.message_id.g2c_ntf_ready_game;
                         break;
                     case 205:
-                        msgId = global::common.protocol.message_id.sys_notice;
+                        msgId = global::common.protocol.message_id.g2c_ntf_show_all_player;
                         break;
                     case 206:
-                        msgId = global::common.protocol.message_id.get_player_info;
+                        msgId = global::common.protocol.message_id.g2c_ntf_select_player_turn_order;
                         break;
                     case 207:
-                        msgId = global::common.protocol.message_id.login_in_other_place;
+                        msgId = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                         break;
                     case 208:
-                        msgId = global::common.protocol.message_id.add_friend_followerqq_number_end2;
+                        msgId = global::common.protocol.message_id.g2c_ntf_start_game;
                         break;
                     case 209:
-                        msgId = global::common.protocol.message_id.add_friend_followerqq_number_invalid;
+                        msgId = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
                         break;
                     case 210:
-                        msgId = global::common.protocol.message_id.add_friend_followerqq_success;
+                        msgId = global::common.protocol.message_id.g2c_req_player_action;
                         break;
                     case 211:
-                        msgId = global::common.protocol.message_id.add_friend_followerqq_limit;
+                        msgId = global::common.protocol.message_id.g2c_rep_player_action_result;
                         break;
                     case 212:
-                        msgId = global::common.protocol.message_id.remove_friend_success;
+                        msgId = global::common.protocol.message_id.g2c_ntf_player_action;
                         break;
                     case 213:
-                        msgId = global::common.protocol.message_id.get_userinfo_by_qq_fail;
+                        msgId = global::common.protocol.message_id.g2c_ntf_player_action_result;
                         break;
                     case 214:
-                        msgId = global::common.protocol.message_id.get_my_friends_info_success;
+                        msgId = global::common.protocol.message_id.g2c_ntf_auto_play;
                         break;
                     case 215:
-                        msgId = global::common.protocol.message_id.get_friend_stat_fail;
+                        msgId = global::common.protocol.message_id.g2c_ntf_emoticon;
                         break;
                     case 216:
-                        msgId = global::common.protocol.message_id.enter_user_room;
+                        msgId = global::common.protocol.message_id.g2c_ntf_exit_game;
                         break;
                     case 217:
-                        msgId = global::common.protocol.message_id.exit_user_room;
+                        msgId = global::common.protocol.message_id.g2c_ntf_game_operation;
                         break;
                     case 218:
-                        msgId = global::common.protocol.message_id.add_dig_gold;
+                        msgId = global::common.protocol.message_id.g2c_ntf_game_reward;
                         break;
                     case 219:
-                        msgId = global::common.protocol.message_id.add_dig_gold_result;
+                        msgId = global::common.protocol.message_id.g2c_ntf_verify_gamestatus;
                         break;
                     case 220:
-                        msgId = global::common.protocol.message_id.send_domino_task;
+                        msgId = global::common.protocol.message_id.g2c_ntf_system_message;
                         break;
                     case 221:
-                        msgId = global::common.protocol.message_id.send_puke_task;
+                        msgId = global::common.protocol.message_id.g2c_ntf_system_message_cheat;
                         break;
                     case 222:
-                        msgId = global::common.protocol.message_id.band_jdbl;
+                        msgId = global::common.protocol.message_id.g2c_ntf_system_message_error;
                         break;
                     case 260:
-                        msgId = global::common.protocol.message_id.shop_list;
+                        msgId = global::common.protocol.message_id.g2c_rep_pong;
                         break;
                     case 300:
-                        msgId = global::common.protocol.message_id.app_chk_ver;
+                        msgId = global::common.protocol.message_id.c2m_req_authentication;
                         break;
                     case 301:
-                        msgId = global::common.protocol.message_id.app_chk_ver_result;
+                        msgId = global::common.protocol.message_id.c2m_req_join_match;
                         break;
                     case 302:
-                        msgId = global::common.protocol.message_id.upload_file;
+                        msgId = global::common.protocol.message_id.c2m_req_cancel_match;
                         break;
                     case 350:
-                        msgId = global::common.protocol.message_id.tdf_config_param;
+                        msgId = global::common.protocol.message_id.m2c_ntf_start_authentication;
                         break;
                     case 351:
-                        msgId = global::common.protocol.message_id.tdf_table_info;
+                        msgId = global::common.protocol.message_id.m2c_rep_authentication;
                         break;
                     case 352:
-                        msgId = global::common.protocol.message_id.tdf_call_name;
+                        msgId = global::common.protocol.message_id.m2c_rep_join_match;
                         break;
                     case 353:
-                        msgId = global::common.protocol.message_id.tdf_call_action;
+                        msgId = global::common.protocol.message_id.m2c_rep_cancel_match;
                         break;
                     case 354:
-                        msgId = global::common.protocol.message_id.tdf_update_goods;
+                        msgId = global::common.protocol.message_id.m2c_ntf_cancel_match;
                         break;
                     case 355:
-                        msgId = global::common.protocol.message_id.tdf_son_goods;
+                        msgId = global::common.protocol.message_id.m2c_ntf_succeed_match;
                         break;
                     case 1001:
-                        msgId = global::common.protocol.message_id.db_req_tdr_search;
+                        msgId = global::common.protocol.message_id.local_internal_connected;
                         break;
                     case 1002:
-                        msgId = global::common.protocol.message_id.db_req_update_accounts;
+                        msgId = global::common.protocol.message_id.local_internal_session_closed;
                         break;
                     case 1003:
-                        msgId = global::common.protocol.message_id.db_rep_tdr_search;
+                        msgId = global::common.protocol.message_id.local_internal_error_occurred;
                         break;
                     case 10001:
-                        msgId = global::common.protocol.message_id.robot_set_earnings_rate;
+                        msgId = global::common.protocol.message_id.client_internal_ntf_connect;
                         break;
                     case 10002:
-                        msgId = global::common.protocol.message_id.robot_set_earnings_rate_result;
+                        msgId = global::common.protocol.message_id.client_internal_ntf_connected;
                         break;
                     case 10003:
-                        msgId = global::common.protocol.message_id.connect_ok;
+                        msgId = global::common.protocol.message_id.client_internal_ntf_disconnected;
                         break;
                     case 10009:
-                        msgId = global::common.protocol.message_id.ai_mj_start_result;
+                        msgId = global::common.protocol.message_id.client_internal_ntf_error;
                         break;
                     // An unlisted wire value aborts the whole read with an exception; it is not
                     // mapped to some fallback member. Adding a member to message_id therefore
@@ -279,205 +279,205 @@ public sealed partial class protocol_serializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.local.internal_error_occurred),obj.GetType());
         }
         global::common.protocol.message_id msgId = obj.msg_id;
-        // When msg_id is db_rep_tdr_search, field 1 is left out of the stream entirely. The
+        // When msg_id is local_internal_error_occurred, field 1 is left out of the stream entirely. The
         // matching Read never assigns msg_id when field 1 is missing, so after a round trip the
         // value comes from the constructor and not from the wire. Any change to which value is
         // skipped must keep that pairing in mind.
-        if (msgId != global::common.protocol.message_id.db_rep_tdr_search)
+        if (msgId != global::common.protocol.message_id.local_internal_error_occurred)
         {
             // Field 1 uses the varint wire type, so small numbers take fewer bytes. For example,
-            // ping (0) encodes as 1 byte after the header, shop_list (260) as 2 bytes, and
-            // connect_ok (10003) also as 2 bytes, because 10003 is still below 16384.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            // ping (0) encodes as 1 byte after the header, g2c_rep_pong (260) as 2 bytes, and
+            // client_internal_ntf_disconnected (10003) also as 2 bytes, because 10003 is still below 16384.
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             // These are the same wire numbers as in Read, in the same order. Changing a number
             // here without changing it in every Read table makes older or newer peers read a
             // different message type, without any error, whenever the new number also falls on a
             // listed value.
             switch (msgId)
             {
-                case global::common.protocol.message_id.@ping:
+                case global::common.protocol.message_id.@none:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::common.protocol.message_id.@pong:
+                case global::common.protocol.message_id.@c2g_req_authentication:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::common.protocol.message_id.@login:
+                case global::common.protocol.message_id.@c2g_req_join_stage:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
-                case global::common.protocol.message_id.@logout:
+                case global::common.protocol.message_id.@c2g_req_enter_room:
                     ProtoWriter.WriteInt32(3, writer);
                     break;
-                case global::common.protocol.message_id.@send_chat:
+                case global::common.protocol.message_id.@c2g_rep_player_action:
                     ProtoWriter.WriteInt32(4, writer);
                     break;
-                case global::common.protocol.message_id.@get_time:
+                case global::common.protocol.message_id.@c2g_req_auto_play:
                     ProtoWriter.WriteInt32(5, writer);
                     break;
-                case global::common.protocol.message_id.@connected:
+                case global::common.protocol.message_id.@c2g_req_emoticon:
                     ProtoWriter.WriteInt32(6, writer);
                     break;
-                case global::common.protocol.message_id.@login_result:
+                case global::common.protocol.message_id.@c2g_req_exit_game:
                     ProtoWriter.WriteInt32(20, writer);
                     break;
-                case global::common.protocol.message_id.@logout_result:
+                case global::common.protocol.message_id.@c2g_req_ping:
                     ProtoWriter.WriteInt32(60, writer);
                     break;
-                case global::common.protocol.message_id.@user_login:
+                case global::common.protocol.message_id.@c2g_req_cheat_open:
                     ProtoWriter.WriteInt32(90, writer);
                     break;
-                case global::common.protocol.message_id.@user_logout:
+                case global::common.protocol.message_id.@c2g_req_cheat_addcmd:
                     ProtoWriter.WriteInt32(91, writer);
                     break;
-                case global::common.protocol.message_id.@send_chat_result:
+                case global::common.protocol.message_id.@c2g_req_cheat_close:
                     ProtoWriter.WriteInt32(92, writer);
                     break;
-                case global::common.protocol.message_id.@chat_recv_notice:
+                case global::common.protocol.message_id.@c2g_req_reenter_stage:
                     ProtoWriter.WriteInt32(93, writer);
                     break;
-                case global::common.protocol.message_id.@server_kicked:
+                case global::common.protocol.message_id.@c2g_req_validate_stage:
                     ProtoWriter.WriteInt32(94, writer);
                     break;
-                case global::common.protocol.message_id.@get_time_result:
+                case global::common.protocol.message_id.@g2c_ntf_start_authentication:
                     ProtoWriter.WriteInt32(100, writer);
                     break;
-                case global::common.protocol.message_id.@room_create_mine:
+                case global::common.protocol.message_id.@g2c_rep_authentication:
                     ProtoWriter.WriteInt32(101, writer);
                     break;
-                case global::common.protocol.message_id.@room_create_ok:
+                case global::common.protocol.message_id.@g2c_rep_validate_stage:
                     ProtoWriter.WriteInt32(102, writer);
                     break;
-                case global::common.protocol.message_id.@room_enter_resident:
+                case global::common.protocol.message_id.@g2c_ntf_join_stage:
                     ProtoWriter.WriteInt32(103, writer);
                     break;
-                case global::common.protocol.message_id.@room_leave_resident:
+                case global::common.protocol.message_id.@g2c_rep_join_stage:
                     ProtoWriter.WriteInt32(104, writer);
                     break;
-                case global::common.protocol.message_id.@room_list:
+                case global::common.protocol.message_id.@g2c_ntf_start_game_reenter:
                     ProtoWriter.WriteInt32(105, writer);
                     break;
-                case global::common.protocol.message_id.@room_init:
+                case global::common.protocol.message_id.@g2c_rep_reenter_stage:
                     ProtoWriter.WriteInt32(106, writer);
                     break;
-                case global::common.protocol.message_id.@friend_chat_msg:
+                case global::common.protocol.message_id.@g2c_rep_enter_room:
                     ProtoWriter.WriteInt32(200, writer);
                     break;
-                case global::common.protocol.message_id.@friend_add:
+                case global::common.protocol.message_id.@g2c_ntf_enter_room:
                     ProtoWriter.WriteInt32(201, writer);
                     break;
-                case global::common.protocol.message_id.@friend_remove:
+                case global::common.protocol.message_id.@g2c_ntf_cheat_list:
                     ProtoWriter.WriteInt32(202, writer);
                     break;
-                case global::common.protocol.message_id.@friend_online_notice:
+                case global::common.protocol.message_id.@g2c_ntf_loading_wait:
                     ProtoWriter.WriteInt32(203, writer);
                     break;
-                case global::common.protocol.message_id.@friend_stat_notice:
+                case global::common.protocol.message_id.@g2c_ntf_ready_game:
                     ProtoWriter.WriteInt32(204, writer);
                     break;
-                case global::common.protocol.message_id.@sys_notice:
+                case global::common.protocol.message_id.@g2c_ntf_show_all_player:
                     ProtoWriter.WriteInt32(205, writer);
                     break;
-                case global::common.protocol.message_id.@get_player_info:
+                case global::common.protocol.message_id.@g2c_ntf_select_player_turn_order:
                     ProtoWriter.WriteInt32(206, writer);
                     break;
-                case global::common.protocol.message_id.@login_in_other_place:
+                case global::common.protocol.message_id.@g2c_ntf_select_player_turn_order_result:
                     ProtoWriter.WriteInt32(207, writer);
                     break;
-                case global::common.protocol.message_id.@add_friend_followerqq_number_end2:
+                case global::common.protocol.message_id.@g2c_ntf_start_game:
                     ProtoWriter.WriteInt32(208, writer);
                     break;
-                case global::common.protocol.message_id.@add_friend_followerqq_number_invalid:
+                case global::common.protocol.message_id.@g2c_ntf_user_bankruptcy:
                     ProtoWriter.WriteInt32(209, writer);
                     break;
-                case global::common.protocol.message_id.@add_friend_followerqq_success:
+                case global::common.protocol.message_id.@g2c_req_player_action:
                     ProtoWriter.WriteInt32(210, writer);
                     break;
-                case global::common.protocol.message_id.@add_friend_followerqq_limit:
+                case global::common.protocol.message_id.@g2c_rep_player_action_result:
                     ProtoWriter.WriteInt32(211, writer);
                     break;
-                case global::common.protocol.message_id.@remove_friend_success:
+                case global::common.protocol.message_id.@g2c_ntf_player_action:
                     ProtoWriter.WriteInt32(212, writer);
                     break;
-                case global::common.protocol.message_id.@get_userinfo_by_qq_fail:
+                case global::common.protocol.message_id.@g2c_ntf_player_action_result:
                     ProtoWriter.WriteInt32(213, writer);
                     break;
-                case global::common.protocol.message_id.@get_my_friends_info_success:
+                case global::common.protocol.message_id.@g2c_ntf_auto_play:
                     ProtoWriter.WriteInt32(214, writer);
                     break;
-                case global::common.protocol.message_id.@get_friend_stat_fail:
+                case global::common.protocol.message_id.@g2c_ntf_emoticon:
                     ProtoWriter.WriteInt32(215, writer);
                     break;
-                case global::common.protocol.message_id.@enter_user_room:
+                case global::common.protocol.message_id.@g2c_ntf_exit_game:
                     ProtoWriter.WriteInt32(216, writer);
                     break;
-                case global::common.protocol.message_id.@exit_user_room:
+                case global::common.protocol.message_id.@g2c_ntf_game_operation:
                     ProtoWriter.WriteInt32(217, writer);
                     break;
-                case global::common.protocol.message_id.@add_dig_gold:
+                case global::common.protocol.message_id.@g2c_ntf_game_reward:
                     ProtoWriter.WriteInt32(218, writer);
                     break;
-                case global::common.protocol.message_id.@add_dig_gold_result:
+                case global::common.protocol.message_id.@g2c_ntf_verify_gamestatus:
                     ProtoWriter.WriteInt32(219, writer);
                     break;
-                case global::common.protocol.message_id.@send_domino_task:
+                case global::common.protocol.message_id.@g2c_ntf_system_message:
                     ProtoWriter.WriteInt32(220, writer);
                     break;
-                case global::common.protocol.message_id.@send_puke_task:
+                case global::common.protocol.message_id.@g2c_ntf_system_message_cheat:
                     ProtoWriter.WriteInt32(221, writer);
                     break;
-                case global::common.protocol.message_id.@band_jdbl:
+                case global::common.protocol.message_id.@g2c_ntf_system_message_error:
                     ProtoWriter.WriteInt32(222, writer);
                     break;
-                case global::common.protocol.message_id.@shop_list:
+                case global::common.protocol.message_id.@g2c_rep_pong:
                     ProtoWriter.WriteInt32(260, writer);
                     break;
-                case global::common.protocol.message_id.@app_chk_ver:
+                case global::common.protocol.message_id.@c2m_req_authentication:
                     ProtoWriter.WriteInt32(300, writer);
                     break;
-                case global::common.protocol.message_id.@app_chk_ver_result:
+                case global::common.protocol.message_id.@c2m_req_join_match:
                     ProtoWriter.WriteInt32(301, writer);
                     break;
-                case global::common.protocol.message_id.@upload_file:
+                case global::common.protocol.message_id.@c2m_req_cancel_match:
                     ProtoWriter.WriteInt32(302, writer);
                     break;
-                case global::common.protocol.message_id.@tdf_config_param:
+                case global::common.protocol.message_id.@m2c_ntf_start_authentication:
                     ProtoWriter.WriteInt32(350, writer);
                     break;
-                case global::common.protocol.message_id.@tdf_table_info:
+                case global::common.protocol.message_id.@m2c_rep_authentication:
                     ProtoWriter.WriteInt32(351, writer);
                     break;
-                case global::common.protocol.message_id.@tdf_call_name:
+                case global::common.protocol.message_id.@m2c_rep_join_match:
                     ProtoWriter.WriteInt32(352, writer);
                     break;
-                case global::common.protocol.message_id.@tdf_call_action:
+                case global::common.protocol.message_id.@m2c_rep_cancel_match:
                     ProtoWriter.WriteInt32(353, writer);
                     break;
-                case global::common.protocol.message_id.@tdf_update_goods:
+                case global::common.protocol.message_id.@m2c_ntf_cancel_match:
                     ProtoWriter.WriteInt32(354, writer);
                     break;
-                case global::common.protocol.message_id.@tdf_son_goods:
+                case global::common.protocol.message_id.@m2c_ntf_succeed_match:
                     ProtoWriter.WriteInt32(355, writer);
                     break;
-                case global::common.protocol.message_id.@db_req_tdr_search:
+                case global::common.protocol.message_id.@local_internal_connected:
                     ProtoWriter.WriteInt32(1001, writer);
                     break;
-                case global::common.protocol.message_id.@db_req_update_accounts:
+                case global::common.protocol.message_id.@local_internal_session_closed:
                     ProtoWriter.WriteInt32(1002, writer);
                     break;
                 // This case can never run, because the check above has already kept
-                // db_rep_tdr_search out of this switch.
-                case global::common.protocol.message_id.@db_rep_tdr_search:
+                // local_internal_error_occurred out of this switch.
+                case global::common.protocol.message_id.@local_internal_error_occurred:
                     ProtoWriter.WriteInt32(1003, writer);
                     break;
-                case global::common.protocol.message_id.@robot_set_earnings_rate:
+                case global::common.protocol.message_id.@client_internal_ntf_connect:
                     ProtoWriter.WriteInt32(10001, writer);
                     break;
-                case global::common.protocol.message_id.@robot_set_earnings_rate_result:
+                case global::common.protocol.message_id.@client_internal_ntf_connected:
                     ProtoWriter.WriteInt32(10002, writer);
                     break;
-                case global::common.protocol.message_id.@connect_ok:
+                case global::common.protocol.message_id.@client_internal_ntf_disconnected:
                     ProtoWriter.WriteInt32(10003, writer);
                     break;
-                case global::common.protocol.message_id.@ai_mj_start_result:
+                case global::common.protocol.message_id.@client_internal_ntf_error:
                     ProtoWriter.WriteInt32(10009, writer);
                     break;
                 // A message_id value that has no listed wire number makes serialisation fail with
@@ -517,7 +517,7 @@ public sealed partial class protocol_serializer : TypeModel
                     obj = newObj;
                 }
                 // The varint read here must decode through exactly the table used by Write for
-                // this type. Write never emits field 1 for db_rep_tdr_search, so reading 1003 here
+                // this type. Write never emits field 1 for local_internal_error_occurred, so reading 1003 here
                 // only happens with data from another writer.
                 int value = reader.ReadInt32();
                 // The wire numbers are sparse. A value in a gap between bands, or a negative
@@ -525,187 +525,187 @@ public sealed partial class protocol_serializer : TypeModel
                 switch (value)
                 {
                     case 0:
-                        msgId = global::common.protocol.message_id.ping;
+                        msgId = global::common.protocol.message_id.none;
                         break;
                     case 1:
-                        msgId = global::common.protocol.message_id.pong;
+                        msgId = global::common.protocol.message_id.c2g_req_authentication;
                         break;
                     case 2:
-                        msgId = global::common.protocol.message_id.login;
+                        msgId = global::common.protocol.message_id.c2g_req_join_stage;
                         break;
                     case 3:
-                        msgId = global::common.protocol.message_id.logout;
+                        msgId = global::common.protocol.message_id.c2g_req_enter_room;
                         break;
                     case 4:
-                        msgId = global::common.protocol.message_id.send_chat;
+                        msgId = global::common.protocol.message_id.c2g_rep_player_action;
                         break;
                     case 5:
-                        msgId = global::common.protocol.message_id.get_time;
+                        msgId = global::common.protocol.message_id.c2g_req_auto_play;
                         break;
                     case 6:
-                        msgId = global::common.protocol.message_id.connected;
+                        msgId = global::common.protocol.message_id.c2g_req_emoticon;
                         break;
                     case 20:
-                        msgId = global::common.protocol.message_id.login_result;
+                        msgId = global::common.protocol.message_id.c2g_req_exit_game;
                         break;
                     case 60:
-                        msgId = global::common.protocol.message_id.logout_result;
+                        msgId = global::common.protocol.message_id.c2g_req_ping;
                         break;
                     case 90:
-                        msgId = global::common.protocol.message_id.user_login;
+                        msgId = global::common.protocol.message_id.c2g_req_cheat_open;
                         break;
                     case 91:
-                        msgId = global::common.protocol.message_id.user_logout;
+                        msgId = global::common.protocol.message_id.c2g_req_cheat_addcmd;
                         break;
                     case 92:
-                        msgId = global::common.protocol.message_id.send_chat_result;
+                        msgId = global::common.protocol.message_id.c2g_req_cheat_close;
                         break;
                     case 93:
-                        msgId = global::common.protocol.message_id.chat_recv_notice;
+                        msgId = global::common.protocol.message_id.c2g_req_reenter_stage;
                         break;
                     case 94:
-                        msgId = global::common.protocol.message_id.server_kicked;
+                        msgId = global::common.protocol.message_id.c2g_req_validate_stage;
                         break;
                     case 100:
-                        msgId = global::common.protocol.message_id.get_time_result;
+                        msgId = global::common.protocol.message_id.g2c_ntf_start_authentication;
                         break;
                     case 101:
-                        msgId = global::common.protocol.message_id.room_create_mine;
+                        msgId = global::common.protocol.message_id.g2c_rep_authentication;
                         break;
                     case 102:
-                        msgId = global::common.protocol.message_id.room_create_ok;
+                        msgId = global::common.protocol.message_id.g2c_rep_validate_stage;
                         break;
                     case 103:
-                        msgId = global::common.protocol.message_id.room_enter_resident;
+                        msgId = global::common.protocol.message_id.g2c_ntf_join_stage;
                         break;
                     case 104:
-                        msgId = global::common.protocol.message_id.room_leave_resident;
+                        msgId = global::common.protocol.message_id.g2c_rep_join_stage;
                         break;
                     case 105:
-                        msgId = global::common.protocol.message_id.room_list;
+                        msgId = global::common.protocol.message_id.g2c_ntf_start_game_reenter;
                         break;
                     case 106:
-                        msgId = global::common.protocol.message_id.room_init;
+                        msgId = global::common.protocol.message_id.g2c_rep_reenter_stage;
                         break;
                     case 200:
-                        msgId = global::common.protocol.message_id.friend_chat_msg;
+                        msgId = global::common.protocol.message_id.g2c_rep_enter_room;
                         break;
                     case 201:
-                        msgId = global::common.protocol.message_id.friend_add;
+                        msgId = global::common.protocol.message_id.g2c_ntf_enter_room;
                         break;
                     case 202:
-                        msgId = global::common.protocol.message_id.friend_remove;
+                        msgId = global::common.protocol.message_id.g2c_ntf_cheat_list;
                         break;
                     case 203:
-                        msgId = global::common.protocol.message_id.friend_online_notice;
+                        msgId = global::common.protocol.message_id.g2c_ntf_loading_wait;
                         break;
                     case 204:
-                        msgId = global::common.protocol.message_id.friend_stat_notice;
+                        msgId = global::common.protocol.message_id.g2c_ntf_ready_game;
                         break;
                     case 205:
-                        msgId = global::common.protocol.message_id.sys_notice;
+                        msgId = global::common.protocol.message_id.g2c_ntf_show_all_player;
                         break;
                     case 206:
-                        msgId = global::common.protocol.message_id.get_player_info;
+                        msgId = global::common.protocol.message_id.g2c_ntf_select_player_turn_order;
                         break;
                     case 207:
-                        msgId = global::common.protocol.message_id.login_in_other_place;
+                        msgId = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                         break;
                     case 208:
-                        msgId = global::common.protocol.message_id.add_friend_followerqq_number_end2;
+                        msgId = global::common.protocol.message_id.g2c_ntf_start_game;
                         break;
                     case 209:
-                        msgId = global::common.protocol.message_id.add_friend_followerqq_number_invalid;
+                        msgId = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
                         break;
                     case 210:
-                        msgId = global::common.protocol.message_id.add_friend_followerqq_success;
+                        msgId = global::common.protocol.message_id.g2c_req_player_action;
                         break;
                     case 211:
-                        msgId = global::common.protocol.message_id.add_friend_followerqq_limit;
+                        msgId = global::common.protocol.message_id.g2c_rep_player_action_result;
                         break;
                     case 212:
-                        msgId = global::common.protocol.message_id.remove_friend_success;
+                        msgId = global::common.protocol.message_id.g2c_ntf_player_action;
                         break;
                     case 213:
-                        msgId = global::common.protocol.message_id.get_userinfo_by_qq_fail;
+                        msgId = global::common.protocol.message_id.g2c_ntf_player_action_result;
                         break;
                     case 214:
-                        msgId = global::common.protocol.message_id.get_my_friends_info_success;
+                        msgId = global::common.protocol.message_id.g2c_ntf_auto_play;
                         break;
                     case 215:
-                        msgId = global::common.protocol.message_id.get_friend_stat_fail;
+                        msgId = global::common.protocol.message_id.g2c_ntf_emoticon;
                         break;
                     case 216:
-                        msgId = global::common.protocol.message_id.enter_user_room;
+                        msgId = global::common.protocol.message_id.g2c_ntf_exit_game;
                         break;
                     case 217:
-                        msgId = global::common.protocol.message_id.exit_user_room;
+                        msgId = global::common.protocol.message_id.g2c_ntf_game_operation;
                         break;
                     case 218:
-                        msgId = global::common.protocol.message_id.add_dig_gold;
+                        msgId = global::common.protocol.message_id.g2c_ntf_game_reward;
                         break;
                     case 219:
-                        msgId = global::common.protocol.message_id.add_dig_gold_result;
+                        msgId = global::common.protocol.message_id.g2c_ntf_verify_gamestatus;
                         break;
                     case 220:
-                        msgId = global::common.protocol.message_id.send_domino_task;
+                        msgId = global::common.protocol.message_id.g2c_ntf_system_message;
                         break;
                     case 221:
-                        msgId = global::common.protocol.message_id.send_puke_task;
+                        msgId = global::common.protocol.message_id.g2c_ntf_system_message_cheat;
                         break;
                     case 222:
-                        msgId = global::common.protocol.message_id.band_jdbl;
+                        msgId = global::common.protocol.message_id.g2c_ntf_system_message_error;
                         break;
                     case 260:
-                        msgId = global::common.protocol.message_id.shop_list;
+                        msgId = global::common.protocol.message_id.g2c_rep_pong;
                         break;
                     case 300:
-                        msgId = global::common.protocol.message_id.app_chk_ver;
+                        msgId = global::common.protocol.message_id.c2m_req_authentication;
                         break;
                     case 301:
-                        msgId = global::common.protocol.message_id.app_chk_ver_result;
+                        msgId = global::common.protocol.message_id.c2m_req_join_match;
                         break;
                     case 302:
-                        msgId = global::common.protocol.message_id.upload_file;
+                        msgId = global::common.protocol.message_id.c2m_req_cancel_match;
                         break;
                     case 350:
-                        msgId = global::common.protocol.message_id.tdf_config_param;
+                        msgId = global::common.protocol.message_id.m2c_ntf_start_authentication;
                         break;
                     case 351:
-                        msgId = global::common.protocol.message_id.tdf_table_info;
+                        msgId = global::common.protocol.message_id.m2c_rep_authentication;
                         break;
                     case 352:
-                        msgId = global::common.protocol.message_id.tdf_call_name;
+                        msgId = global::common.protocol.message_id.m2c_rep_join_match;
                         break;
                     case 353:
-                        msgId = global::common.protocol.message_id.tdf_call_action;
+                        msgId = global::common.protocol.message_id.m2c_rep_cancel_match;
                         break;
                     case 354:
-                        msgId = global::common.protocol.message_id.tdf_update_goods;
+                        msgId = global::common.protocol.message_id.m2c_ntf_cancel_match;
                         break;
                     case 355:
-                        msgId = global::common.protocol.message_id.tdf_son_goods;
+                        msgId = global::common.protocol.message_id.m2c_ntf_succeed_match;
                         break;
                     case 1001:
-                        msgId = global::common.protocol.message_id.db_req_tdr_search;
+                        msgId = global::common.protocol.message_id.local_internal_connected;
                         break;
                     case 1002:
-                        msgId = global::common.protocol.message_id.db_req_update_accounts;
+                        msgId = global::common.protocol.message_id.local_internal_session_closed;
                         break;
                     case 1003:
-                        msgId = global::common.protocol.message_id.db_rep_tdr_search;
+                        msgId = global::common.protocol.message_id.local_internal_error_occurred;
                         break;
                     case 10001:
-                        msgId = global::common.protocol.message_id.robot_set_earnings_rate;
+                        msgId = global::common.protocol.message_id.client_internal_ntf_connect;
                         break;
                     case 10002:
-                        msgId = global::common.protocol.message_id.robot_set_earnings_rate_result;
+                        msgId = global::common.protocol.message_id.client_internal_ntf_connected;
                         break;
                     case 10003:
-                        msgId = global::common.protocol.message_id.connect_ok;
+                        msgId = global::common.protocol.message_id.client_internal_ntf_disconnected;
                         break;
                     case 10009:
-                        msgId = global::common.protocol.message_id.ai_mj_start_result;
+                        msgId = global::common.protocol.message_id.client_internal_ntf_error;
                         break;
                     // An unlisted wire value stops the read with an exception. New message_id
                     // members need a case added to each of these tables.
@@ -731,7 +731,7 @@ public sealed partial class protocol_serializer : TypeModel
             reader.AppendExtensionData(obj);
         }
         // The stream was empty, so a new instance is returned. Its msg_id keeps the constructor's
-        // value, which is also how a message written with db_rep_tdr_search arrives here.
+        // value, which is also how a message written with local_internal_error_occurred arrives here.
         if(obj == null)
         {
             global::common.protocol.local.internal_error_occurred newObj = new global::common.protocol.local.internal_error_occurred();

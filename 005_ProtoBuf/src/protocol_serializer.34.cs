@@ -15,12 +15,12 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         Type type = ((object) instance).GetType();
         if (type != typeof (common.protocol.m2c.ntf_succeed_match))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.m2c.ntf_succeed_match), type);
-        // Field 1 is left out when msg_id equals msg_q_end. A reader that sees no field 1 keeps
+        // Field 1 is left out when msg_id equals m2c_ntf_succeed_match. A reader that sees no field 1 keeps
         // whatever msg_id the instance already holds, so the sender and receiver must agree on
         // that default. Changing the compared value changes which messages carry the field on the
         // wire.
         common.protocol.message_id msgId = instance.msg_id;
-        if (msgId != common.protocol.message_id.msg_q_end)
+        if (msgId != common.protocol.message_id.m2c_ntf_succeed_match)
         {
             // The header for field 1 with varint wire type is the single byte 0x08, because (1 <<
             // 3) | 0 = 8.
@@ -31,189 +31,189 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             // so none can be derived from its position.
             switch (msgId)
             {
-                case common.protocol.message_id.msg_none:
+                case common.protocol.message_id.none:
                     ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case common.protocol.message_id.msg_gw_notify_connected:
+                case common.protocol.message_id.c2g_req_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case common.protocol.message_id.msg_w2m_assign_uid:
+                case common.protocol.message_id.c2g_req_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case common.protocol.message_id.msg_w2m_authentication:
+                case common.protocol.message_id.c2g_req_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
-                case common.protocol.message_id.msg_w2m_broadcast:
+                case common.protocol.message_id.c2g_rep_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                     break;
-                case common.protocol.message_id.msg_w2m_disconnect:
+                case common.protocol.message_id.c2g_req_auto_play:
                     ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                     break;
-                case common.protocol.message_id.msg_w2m_reconnect:
+                case common.protocol.message_id.c2g_req_emoticon:
                     ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                     break;
-                case common.protocol.message_id.msg_m2w_ping:
+                case common.protocol.message_id.c2g_req_exit_game:
                     ProtoBuf.ProtoWriter.WriteInt32(20, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_match:
+                case common.protocol.message_id.c2g_req_ping:
                     ProtoBuf.ProtoWriter.WriteInt32(60, dest);
                     break;
-                case common.protocol.message_id.msg_q_notify_match:
+                case common.protocol.message_id.c2g_req_cheat_open:
                     ProtoBuf.ProtoWriter.WriteInt32(90, dest);
                     break;
-                case common.protocol.message_id.msg_q_fsm_stage_enter:
+                case common.protocol.message_id.c2g_req_cheat_addcmd:
                     ProtoBuf.ProtoWriter.WriteInt32(91, dest);
                     break;
-                case common.protocol.message_id.msg_q_forward_stage:
+                case common.protocol.message_id.c2g_req_cheat_close:
                     ProtoBuf.ProtoWriter.WriteInt32(92, dest);
                     break;
-                case common.protocol.message_id.msg_q_chat:
+                case common.protocol.message_id.c2g_req_reenter_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(93, dest);
                     break;
-                case common.protocol.message_id.msg_q_enter_stage_role:
+                case common.protocol.message_id.c2g_req_validate_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(94, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_create_stage:
+                case common.protocol.message_id.g2c_ntf_start_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(100, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_join_stage:
+                case common.protocol.message_id.g2c_rep_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(101, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_invite_enter_stage:
+                case common.protocol.message_id.g2c_rep_validate_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(102, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_enter_stage:
+                case common.protocol.message_id.g2c_ntf_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(103, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_invite_join_stage:
+                case common.protocol.message_id.g2c_rep_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(104, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_kick_stage_role:
+                case common.protocol.message_id.g2c_ntf_start_game_reenter:
                     ProtoBuf.ProtoWriter.WriteInt32(105, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_close_me:
+                case common.protocol.message_id.g2c_rep_reenter_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(106, dest);
                     break;
-                case common.protocol.message_id.msg_q_stage_role_basic:
+                case common.protocol.message_id.g2c_rep_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(200, dest);
                     break;
-                case common.protocol.message_id.msg_q_stage_room_basic:
+                case common.protocol.message_id.g2c_ntf_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(201, dest);
                     break;
-                case common.protocol.message_id.msg_q_stage_invite:
+                case common.protocol.message_id.g2c_ntf_cheat_list:
                     ProtoBuf.ProtoWriter.WriteInt32(202, dest);
                     break;
-                case common.protocol.message_id.msg_q_rep_create_stage:
+                case common.protocol.message_id.g2c_ntf_loading_wait:
                     ProtoBuf.ProtoWriter.WriteInt32(203, dest);
                     break;
-                case common.protocol.message_id.msg_q_rep_join_stage:
+                case common.protocol.message_id.g2c_ntf_ready_game:
                     ProtoBuf.ProtoWriter.WriteInt32(204, dest);
                     break;
-                case common.protocol.message_id.msg_q_notify_create_stage:
+                case common.protocol.message_id.g2c_ntf_show_all_player:
                     ProtoBuf.ProtoWriter.WriteInt32(205, dest);
                     break;
-                case common.protocol.message_id.msg_q_notify_stage_enter_role:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                     ProtoBuf.ProtoWriter.WriteInt32(206, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_enter:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                     ProtoBuf.ProtoWriter.WriteInt32(207, dest);
                     break;
-                case common.protocol.message_id.msg_q_notify_stage_state:
+                case common.protocol.message_id.g2c_ntf_start_game:
                     ProtoBuf.ProtoWriter.WriteInt32(208, dest);
                     break;
-                case common.protocol.message_id.msg_q_notify_stage_result:
+                case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                     ProtoBuf.ProtoWriter.WriteInt32(209, dest);
                     break;
-                case common.protocol.message_id.msg_q_ntf_chat:
+                case common.protocol.message_id.g2c_req_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(210, dest);
                     break;
-                case common.protocol.message_id.msg_q_ntf_room_list:
+                case common.protocol.message_id.g2c_rep_player_action_result:
                     ProtoBuf.ProtoWriter.WriteInt32(211, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_invite:
+                case common.protocol.message_id.g2c_ntf_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(212, dest);
                     break;
-                case common.protocol.message_id.msg_q_ntf_invite:
+                case common.protocol.message_id.g2c_ntf_player_action_result:
                     ProtoBuf.ProtoWriter.WriteInt32(213, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_join:
+                case common.protocol.message_id.g2c_ntf_auto_play:
                     ProtoBuf.ProtoWriter.WriteInt32(214, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_ntf_join:
+                case common.protocol.message_id.g2c_ntf_emoticon:
                     ProtoBuf.ProtoWriter.WriteInt32(215, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_invite_join:
+                case common.protocol.message_id.g2c_ntf_exit_game:
                     ProtoBuf.ProtoWriter.WriteInt32(216, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_ntf_invite_join:
+                case common.protocol.message_id.g2c_ntf_game_operation:
                     ProtoBuf.ProtoWriter.WriteInt32(217, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_kick_role:
+                case common.protocol.message_id.g2c_ntf_game_reward:
                     ProtoBuf.ProtoWriter.WriteInt32(218, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_ntf_kick_role:
+                case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                     ProtoBuf.ProtoWriter.WriteInt32(219, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_enter_role:
+                case common.protocol.message_id.g2c_ntf_system_message:
                     ProtoBuf.ProtoWriter.WriteInt32(220, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_req_close:
+                case common.protocol.message_id.g2c_ntf_system_message_cheat:
                     ProtoBuf.ProtoWriter.WriteInt32(221, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_close:
+                case common.protocol.message_id.g2c_ntf_system_message_error:
                     ProtoBuf.ProtoWriter.WriteInt32(222, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_exit_stage:
+                case common.protocol.message_id.g2c_rep_pong:
                     ProtoBuf.ProtoWriter.WriteInt32(260, dest);
                     break;
-                case common.protocol.message_id.msg_c2m_msg:
+                case common.protocol.message_id.c2m_req_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(300, dest);
                     break;
-                case common.protocol.message_id.msg_a2m_req_uid:
+                case common.protocol.message_id.c2m_req_join_match:
                     ProtoBuf.ProtoWriter.WriteInt32(301, dest);
                     break;
-                case common.protocol.message_id.msg_m2a_rep_uid:
+                case common.protocol.message_id.c2m_req_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(302, dest);
                     break;
-                case common.protocol.message_id.msg_m2c_rep_auth_error:
+                case common.protocol.message_id.m2c_ntf_start_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(350, dest);
                     break;
-                case common.protocol.message_id.msg_m2c_rep_authentication:
+                case common.protocol.message_id.m2c_rep_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(351, dest);
                     break;
-                case common.protocol.message_id.msg_m2c_ntf_login_finished:
+                case common.protocol.message_id.m2c_rep_join_match:
                     ProtoBuf.ProtoWriter.WriteInt32(352, dest);
                     break;
-                case common.protocol.message_id.msg_m2c_ntf_disconnect:
+                case common.protocol.message_id.m2c_rep_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(353, dest);
                     break;
-                case common.protocol.message_id.msg_m2c_succeed_match:
+                case common.protocol.message_id.m2c_ntf_cancel_match:
                     // 354 is written as the two varint bytes 0xE2 0x02. 354 = 2 * 128 + 98, the
                     // low byte is 98 | 0x80 = 0xE2, and the high byte is 2.
                     ProtoBuf.ProtoWriter.WriteInt32(354, dest);
                     break;
-                case common.protocol.message_id.msg_q_end:
+                case common.protocol.message_id.m2c_ntf_succeed_match:
                     ProtoBuf.ProtoWriter.WriteInt32(355, dest);
                     break;
-                case common.protocol.message_id.msg_end:
+                case common.protocol.message_id.local_internal_connected:
                     ProtoBuf.ProtoWriter.WriteInt32(1001, dest);
                     break;
-                case common.protocol.message_id.msg_cable_connected:
+                case common.protocol.message_id.local_internal_session_closed:
                     ProtoBuf.ProtoWriter.WriteInt32(1002, dest);
                     break;
-                case common.protocol.message_id.msg_cable_closed:
+                case common.protocol.message_id.local_internal_error_occurred:
                     ProtoBuf.ProtoWriter.WriteInt32(1003, dest);
                     break;
-                case common.protocol.message_id.msg_tcp_server_connected:
+                case common.protocol.message_id.client_internal_ntf_connect:
                     ProtoBuf.ProtoWriter.WriteInt32(10001, dest);
                     break;
-                case common.protocol.message_id.msg_tcp_client_connected:
+                case common.protocol.message_id.client_internal_ntf_connected:
                     ProtoBuf.ProtoWriter.WriteInt32(10002, dest);
                     break;
-                case common.protocol.message_id.msg_tcp_closed:
+                case common.protocol.message_id.client_internal_ntf_disconnected:
                     ProtoBuf.ProtoWriter.WriteInt32(10003, dest);
                     break;
-                case common.protocol.message_id.msg_tcp_write_complete:
+                case common.protocol.message_id.client_internal_ntf_error:
                     ProtoBuf.ProtoWriter.WriteInt32(10009, dest);
                     break;
                 // An enum value with no case, such as one produced by casting an arbitrary int,
@@ -265,7 +265,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     {
         // Holds the decoded enum for field 1. It is assigned in every non-throwing branch before
         // it is stored, so this initial value is never what gets stored.
-        common.protocol.message_id msgId = common.protocol.message_id.msg_none;
+        common.protocol.message_id msgId = common.protocol.message_id.none;
         int fieldNumber;
         // A field number of 0 ends the loop. A truncated or malformed stream surfaces as an
         // exception from the reader, not as a partly filled object being returned quietly.
@@ -293,189 +293,189 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     switch (rawMsgId)
                     {
                         case 0:
-                            msgId = common.protocol.message_id.msg_none;
+                            msgId = common.protocol.message_id.none;
                             break;
                         case 1:
-                            msgId = common.protocol.message_id.msg_gw_notify_connected;
+                            msgId = common.protocol.message_id.c2g_req_authentication;
                             break;
                         case 2:
-                            msgId = common.protocol.message_id.msg_w2m_assign_uid;
+                            msgId = common.protocol.message_id.c2g_req_join_stage;
                             break;
                         case 3:
-                            msgId = common.protocol.message_id.msg_w2m_authentication;
+                            msgId = common.protocol.message_id.c2g_req_enter_room;
                             break;
                         case 4:
-                            msgId = common.protocol.message_id.msg_w2m_broadcast;
+                            msgId = common.protocol.message_id.c2g_rep_player_action;
                             break;
                         case 5:
-                            msgId = common.protocol.message_id.msg_w2m_disconnect;
+                            msgId = common.protocol.message_id.c2g_req_auto_play;
                             break;
                         case 6:
-                            msgId = common.protocol.message_id.msg_w2m_reconnect;
+                            msgId = common.protocol.message_id.c2g_req_emoticon;
                             break;
                         case 20:
-                            msgId = common.protocol.message_id.msg_m2w_ping;
+                            msgId = common.protocol.message_id.c2g_req_exit_game;
                             break;
                         case 60:
-                            msgId = common.protocol.message_id.msg_q_req_match;
+                            msgId = common.protocol.message_id.c2g_req_ping;
                             break;
                         case 90:
-                            msgId = common.protocol.message_id.msg_q_notify_match;
+                            msgId = common.protocol.message_id.c2g_req_cheat_open;
                             break;
                         case 91:
-                            msgId = common.protocol.message_id.msg_q_fsm_stage_enter;
+                            msgId = common.protocol.message_id.c2g_req_cheat_addcmd;
                             break;
                         case 92:
-                            msgId = common.protocol.message_id.msg_q_forward_stage;
+                            msgId = common.protocol.message_id.c2g_req_cheat_close;
                             break;
                         case 93:
-                            msgId = common.protocol.message_id.msg_q_chat;
+                            msgId = common.protocol.message_id.c2g_req_reenter_stage;
                             break;
                         case 94:
-                            msgId = common.protocol.message_id.msg_q_enter_stage_role;
+                            msgId = common.protocol.message_id.c2g_req_validate_stage;
                             break;
                         case 100:
-                            msgId = common.protocol.message_id.msg_q_req_create_stage;
+                            msgId = common.protocol.message_id.g2c_ntf_start_authentication;
                             break;
                         case 101:
-                            msgId = common.protocol.message_id.msg_q_req_join_stage;
+                            msgId = common.protocol.message_id.g2c_rep_authentication;
                             break;
                         case 102:
-                            msgId = common.protocol.message_id.msg_q_req_invite_enter_stage;
+                            msgId = common.protocol.message_id.g2c_rep_validate_stage;
                             break;
                         case 103:
-                            msgId = common.protocol.message_id.msg_q_req_enter_stage;
+                            msgId = common.protocol.message_id.g2c_ntf_join_stage;
                             break;
                         case 104:
-                            msgId = common.protocol.message_id.msg_q_req_invite_join_stage;
+                            msgId = common.protocol.message_id.g2c_rep_join_stage;
                             break;
                         case 105:
-                            msgId = common.protocol.message_id.msg_q_req_kick_stage_role;
+                            msgId = common.protocol.message_id.g2c_ntf_start_game_reenter;
                             break;
                         case 106:
-                            msgId = common.protocol.message_id.msg_q_req_close_me;
+                            msgId = common.protocol.message_id.g2c_rep_reenter_stage;
                             break;
                         case 200:
-                            msgId = common.protocol.message_id.msg_q_stage_role_basic;
+                            msgId = common.protocol.message_id.g2c_rep_enter_room;
                             break;
                         case 201:
-                            msgId = common.protocol.message_id.msg_q_stage_room_basic;
+                            msgId = common.protocol.message_id.g2c_ntf_enter_room;
                             break;
                         case 202:
-                            msgId = common.protocol.message_id.msg_q_stage_invite;
+                            msgId = common.protocol.message_id.g2c_ntf_cheat_list;
                             break;
                         case 203:
-                            msgId = common.protocol.message_id.msg_q_rep_create_stage;
+                            msgId = common.protocol.message_id.g2c_ntf_loading_wait;
                             break;
                         case 204:
-                            msgId = common.protocol.message_id.msg_q_rep_join_stage;
+                            msgId = common.protocol.message_id.g2c_ntf_ready_game;
                             break;
                         case 205:
-                            msgId = common.protocol.message_id.msg_q_notify_create_stage;
+                            msgId = common.protocol.message_id.g2c_ntf_show_all_player;
                             break;
                         case 206:
-                            msgId = common.protocol.message_id.msg_q_notify_stage_enter_role;
+                            msgId = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                             break;
                         case 207:
-                            msgId = common.protocol.message_id.msg_q_step_rep_enter;
+                            msgId = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                             break;
                         case 208:
-                            msgId = common.protocol.message_id.msg_q_notify_stage_state;
+                            msgId = common.protocol.message_id.g2c_ntf_start_game;
                             break;
                         case 209:
-                            msgId = common.protocol.message_id.msg_q_notify_stage_result;
+                            msgId = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                             break;
                         case 210:
-                            msgId = common.protocol.message_id.msg_q_ntf_chat;
+                            msgId = common.protocol.message_id.g2c_req_player_action;
                             break;
                         case 211:
-                            msgId = common.protocol.message_id.msg_q_ntf_room_list;
+                            msgId = common.protocol.message_id.g2c_rep_player_action_result;
                             break;
                         case 212:
-                            msgId = common.protocol.message_id.msg_q_step_rep_invite;
+                            msgId = common.protocol.message_id.g2c_ntf_player_action;
                             break;
                         case 213:
-                            msgId = common.protocol.message_id.msg_q_ntf_invite;
+                            msgId = common.protocol.message_id.g2c_ntf_player_action_result;
                             break;
                         case 214:
-                            msgId = common.protocol.message_id.msg_q_step_rep_join;
+                            msgId = common.protocol.message_id.g2c_ntf_auto_play;
                             break;
                         case 215:
-                            msgId = common.protocol.message_id.msg_q_step_ntf_join;
+                            msgId = common.protocol.message_id.g2c_ntf_emoticon;
                             break;
                         case 216:
-                            msgId = common.protocol.message_id.msg_q_step_rep_invite_join;
+                            msgId = common.protocol.message_id.g2c_ntf_exit_game;
                             break;
                         case 217:
-                            msgId = common.protocol.message_id.msg_q_step_ntf_invite_join;
+                            msgId = common.protocol.message_id.g2c_ntf_game_operation;
                             break;
                         case 218:
-                            msgId = common.protocol.message_id.msg_q_step_rep_kick_role;
+                            msgId = common.protocol.message_id.g2c_ntf_game_reward;
                             break;
                         case 219:
-                            msgId = common.protocol.message_id.msg_q_step_ntf_kick_role;
+                            msgId = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                             break;
                         case 220:
-                            msgId = common.protocol.message_id.msg_q_step_rep_enter_role;
+                            msgId = common.protocol.message_id.g2c_ntf_system_message;
                             break;
                         case 221:
-                            msgId = common.protocol.message_id.msg_q_step_req_close;
+                            msgId = common.protocol.message_id.g2c_ntf_system_message_cheat;
                             break;
                         case 222:
-                            msgId = common.protocol.message_id.msg_q_step_rep_close;
+                            msgId = common.protocol.message_id.g2c_ntf_system_message_error;
                             break;
                         case 260:
-                            msgId = common.protocol.message_id.msg_q_req_exit_stage;
+                            msgId = common.protocol.message_id.g2c_rep_pong;
                             break;
                         case 300:
-                            msgId = common.protocol.message_id.msg_c2m_msg;
+                            msgId = common.protocol.message_id.c2m_req_authentication;
                             break;
                         case 301:
-                            msgId = common.protocol.message_id.msg_a2m_req_uid;
+                            msgId = common.protocol.message_id.c2m_req_join_match;
                             break;
                         case 302:
-                            msgId = common.protocol.message_id.msg_m2a_rep_uid;
+                            msgId = common.protocol.message_id.c2m_req_cancel_match;
                             break;
                         case 350:
-                            msgId = common.protocol.message_id.msg_m2c_rep_auth_error;
+                            msgId = common.protocol.message_id.m2c_ntf_start_authentication;
                             break;
                         case 351:
-                            msgId = common.protocol.message_id.msg_m2c_rep_authentication;
+                            msgId = common.protocol.message_id.m2c_rep_authentication;
                             break;
                         case 352:
-                            msgId = common.protocol.message_id.msg_m2c_ntf_login_finished;
+                            msgId = common.protocol.message_id.m2c_rep_join_match;
                             break;
                         case 353:
-                            msgId = common.protocol.message_id.msg_m2c_ntf_disconnect;
+                            msgId = common.protocol.message_id.m2c_rep_cancel_match;
                             break;
                         case 354:
-                            msgId = common.protocol.message_id.msg_m2c_succeed_match;
+                            msgId = common.protocol.message_id.m2c_ntf_cancel_match;
                             break;
-                        // 355 decodes to msg_q_end, which Write never sends for this message type.
+                        // 355 decodes to m2c_ntf_succeed_match, which Write never sends for this message type.
                         // A peer that does send it still gets the value applied here.
                         case 355:
-                            msgId = common.protocol.message_id.msg_q_end;
+                            msgId = common.protocol.message_id.m2c_ntf_succeed_match;
                             break;
                         case 1001:
-                            msgId = common.protocol.message_id.msg_end;
+                            msgId = common.protocol.message_id.local_internal_connected;
                             break;
                         case 1002:
-                            msgId = common.protocol.message_id.msg_cable_connected;
+                            msgId = common.protocol.message_id.local_internal_session_closed;
                             break;
                         case 1003:
-                            msgId = common.protocol.message_id.msg_cable_closed;
+                            msgId = common.protocol.message_id.local_internal_error_occurred;
                             break;
                         case 10001:
-                            msgId = common.protocol.message_id.msg_tcp_server_connected;
+                            msgId = common.protocol.message_id.client_internal_ntf_connect;
                             break;
                         case 10002:
-                            msgId = common.protocol.message_id.msg_tcp_client_connected;
+                            msgId = common.protocol.message_id.client_internal_ntf_connected;
                             break;
                         case 10003:
-                            msgId = common.protocol.message_id.msg_tcp_closed;
+                            msgId = common.protocol.message_id.client_internal_ntf_disconnected;
                             break;
                         case 10009:
-                            msgId = common.protocol.message_id.msg_tcp_write_complete;
+                            msgId = common.protocol.message_id.client_internal_ntf_error;
                             break;
                         // An unrecognised number throws instead of being kept as extension data. A
                         // newer peer that adds message ids will fail here until this table is
@@ -573,11 +573,11 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         if (type != typeof (common.protocol.m2c.rep_authentication))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.m2c.rep_authentication), type);
         common.protocol.message_id msgId = instance.msg_id;
-        // Here field 1 is skipped when msg_id is msg_m2c_rep_authentication, which is this
+        // Here field 1 is skipped when msg_id is m2c_rep_authentication, which is this
         // message's own id. A normal reply therefore sends no type field, and the reader must
         // default msg_id to that same value. This default differs from the one used for
         // ntf_succeed_match.
-        if (msgId != common.protocol.message_id.msg_m2c_rep_authentication)
+        if (msgId != common.protocol.message_id.m2c_rep_authentication)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             // This uses the same enum-to-number table as the ntf_succeed_match writer. Both
@@ -585,187 +585,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             // member.
             switch (msgId)
             {
-                case common.protocol.message_id.msg_none:
+                case common.protocol.message_id.none:
                     ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case common.protocol.message_id.msg_gw_notify_connected:
+                case common.protocol.message_id.c2g_req_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case common.protocol.message_id.msg_w2m_assign_uid:
+                case common.protocol.message_id.c2g_req_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case common.protocol.message_id.msg_w2m_authentication:
+                case common.protocol.message_id.c2g_req_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
-                case common.protocol.message_id.msg_w2m_broadcast:
+                case common.protocol.message_id.c2g_rep_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                     break;
-                case common.protocol.message_id.msg_w2m_disconnect:
+                case common.protocol.message_id.c2g_req_auto_play:
                     ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                     break;
-                case common.protocol.message_id.msg_w2m_reconnect:
+                case common.protocol.message_id.c2g_req_emoticon:
                     ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                     break;
-                case common.protocol.message_id.msg_m2w_ping:
+                case common.protocol.message_id.c2g_req_exit_game:
                     ProtoBuf.ProtoWriter.WriteInt32(20, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_match:
+                case common.protocol.message_id.c2g_req_ping:
                     ProtoBuf.ProtoWriter.WriteInt32(60, dest);
                     break;
-                case common.protocol.message_id.msg_q_notify_match:
+                case common.protocol.message_id.c2g_req_cheat_open:
                     ProtoBuf.ProtoWriter.WriteInt32(90, dest);
                     break;
-                case common.protocol.message_id.msg_q_fsm_stage_enter:
+                case common.protocol.message_id.c2g_req_cheat_addcmd:
                     ProtoBuf.ProtoWriter.WriteInt32(91, dest);
                     break;
-                case common.protocol.message_id.msg_q_forward_stage:
+                case common.protocol.message_id.c2g_req_cheat_close:
                     ProtoBuf.ProtoWriter.WriteInt32(92, dest);
                     break;
-                case common.protocol.message_id.msg_q_chat:
+                case common.protocol.message_id.c2g_req_reenter_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(93, dest);
                     break;
-                case common.protocol.message_id.msg_q_enter_stage_role:
+                case common.protocol.message_id.c2g_req_validate_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(94, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_create_stage:
+                case common.protocol.message_id.g2c_ntf_start_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(100, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_join_stage:
+                case common.protocol.message_id.g2c_rep_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(101, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_invite_enter_stage:
+                case common.protocol.message_id.g2c_rep_validate_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(102, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_enter_stage:
+                case common.protocol.message_id.g2c_ntf_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(103, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_invite_join_stage:
+                case common.protocol.message_id.g2c_rep_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(104, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_kick_stage_role:
+                case common.protocol.message_id.g2c_ntf_start_game_reenter:
                     ProtoBuf.ProtoWriter.WriteInt32(105, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_close_me:
+                case common.protocol.message_id.g2c_rep_reenter_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(106, dest);
                     break;
-                case common.protocol.message_id.msg_q_stage_role_basic:
+                case common.protocol.message_id.g2c_rep_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(200, dest);
                     break;
-                case common.protocol.message_id.msg_q_stage_room_basic:
+                case common.protocol.message_id.g2c_ntf_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(201, dest);
                     break;
-                case common.protocol.message_id.msg_q_stage_invite:
+                case common.protocol.message_id.g2c_ntf_cheat_list:
                     ProtoBuf.ProtoWriter.WriteInt32(202, dest);
                     break;
-                case common.protocol.message_id.msg_q_rep_create_stage:
+                case common.protocol.message_id.g2c_ntf_loading_wait:
                     ProtoBuf.ProtoWriter.WriteInt32(203, dest);
                     break;
-                case common.protocol.message_id.msg_q_rep_join_stage:
+                case common.protocol.message_id.g2c_ntf_ready_game:
                     ProtoBuf.ProtoWriter.WriteInt32(204, dest);
                     break;
-                case common.protocol.message_id.msg_q_notify_create_stage:
+                case common.protocol.message_id.g2c_ntf_show_all_player:
                     ProtoBuf.ProtoWriter.WriteInt32(205, dest);
                     break;
-                case common.protocol.message_id.msg_q_notify_stage_enter_role:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                     ProtoBuf.ProtoWriter.WriteInt32(206, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_enter:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                     ProtoBuf.ProtoWriter.WriteInt32(207, dest);
                     break;
-                case common.protocol.message_id.msg_q_notify_stage_state:
+                case common.protocol.message_id.g2c_ntf_start_game:
                     ProtoBuf.ProtoWriter.WriteInt32(208, dest);
                     break;
-                case common.protocol.message_id.msg_q_notify_stage_result:
+                case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                     ProtoBuf.ProtoWriter.WriteInt32(209, dest);
                     break;
-                case common.protocol.message_id.msg_q_ntf_chat:
+                case common.protocol.message_id.g2c_req_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(210, dest);
                     break;
-                case common.protocol.message_id.msg_q_ntf_room_list:
+                case common.protocol.message_id.g2c_rep_player_action_result:
                     ProtoBuf.ProtoWriter.WriteInt32(211, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_invite:
+                case common.protocol.message_id.g2c_ntf_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(212, dest);
                     break;
-                case common.protocol.message_id.msg_q_ntf_invite:
+                case common.protocol.message_id.g2c_ntf_player_action_result:
                     ProtoBuf.ProtoWriter.WriteInt32(213, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_join:
+                case common.protocol.message_id.g2c_ntf_auto_play:
                     ProtoBuf.ProtoWriter.WriteInt32(214, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_ntf_join:
+                case common.protocol.message_id.g2c_ntf_emoticon:
                     ProtoBuf.ProtoWriter.WriteInt32(215, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_invite_join:
+                case common.protocol.message_id.g2c_ntf_exit_game:
                     ProtoBuf.ProtoWriter.WriteInt32(216, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_ntf_invite_join:
+                case common.protocol.message_id.g2c_ntf_game_operation:
                     ProtoBuf.ProtoWriter.WriteInt32(217, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_kick_role:
+                case common.protocol.message_id.g2c_ntf_game_reward:
                     ProtoBuf.ProtoWriter.WriteInt32(218, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_ntf_kick_role:
+                case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                     ProtoBuf.ProtoWriter.WriteInt32(219, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_enter_role:
+                case common.protocol.message_id.g2c_ntf_system_message:
                     ProtoBuf.ProtoWriter.WriteInt32(220, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_req_close:
+                case common.protocol.message_id.g2c_ntf_system_message_cheat:
                     ProtoBuf.ProtoWriter.WriteInt32(221, dest);
                     break;
-                case common.protocol.message_id.msg_q_step_rep_close:
+                case common.protocol.message_id.g2c_ntf_system_message_error:
                     ProtoBuf.ProtoWriter.WriteInt32(222, dest);
                     break;
-                case common.protocol.message_id.msg_q_req_exit_stage:
+                case common.protocol.message_id.g2c_rep_pong:
                     ProtoBuf.ProtoWriter.WriteInt32(260, dest);
                     break;
-                case common.protocol.message_id.msg_c2m_msg:
+                case common.protocol.message_id.c2m_req_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(300, dest);
                     break;
-                case common.protocol.message_id.msg_a2m_req_uid:
+                case common.protocol.message_id.c2m_req_join_match:
                     ProtoBuf.ProtoWriter.WriteInt32(301, dest);
                     break;
-                case common.protocol.message_id.msg_m2a_rep_uid:
+                case common.protocol.message_id.c2m_req_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(302, dest);
                     break;
-                case common.protocol.message_id.msg_m2c_rep_auth_error:
+                case common.protocol.message_id.m2c_ntf_start_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(350, dest);
                     break;
-                case common.protocol.message_id.msg_m2c_rep_authentication:
+                case common.protocol.message_id.m2c_rep_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(351, dest);
                     break;
-                case common.protocol.message_id.msg_m2c_ntf_login_finished:
+                case common.protocol.message_id.m2c_rep_join_match:
                     ProtoBuf.ProtoWriter.WriteInt32(352, dest);
                     break;
-                case common.protocol.message_id.msg_m2c_ntf_disconnect:
+                case common.protocol.message_id.m2c_rep_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(353, dest);
                     break;
-                case common.protocol.message_id.msg_m2c_succeed_match:
+                case common.protocol.message_id.m2c_ntf_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(354, dest);
                     break;
-                case common.protocol.message_id.msg_q_end:
+                case common.protocol.message_id.m2c_ntf_succeed_match:
                     ProtoBuf.ProtoWriter.WriteInt32(355, dest);
                     break;
-                case common.protocol.message_id.msg_end:
+                case common.protocol.message_id.local_internal_connected:
                     ProtoBuf.ProtoWriter.WriteInt32(1001, dest);
                     break;
-                case common.protocol.message_id.msg_cable_connected:
+                case common.protocol.message_id.local_internal_session_closed:
                     ProtoBuf.ProtoWriter.WriteInt32(1002, dest);
                     break;
-                case common.protocol.message_id.msg_cable_closed:
+                case common.protocol.message_id.local_internal_error_occurred:
                     ProtoBuf.ProtoWriter.WriteInt32(1003, dest);
                     break;
-                case common.protocol.message_id.msg_tcp_server_connected:
+                case common.protocol.message_id.client_internal_ntf_connect:
                     ProtoBuf.ProtoWriter.WriteInt32(10001, dest);
                     break;
-                case common.protocol.message_id.msg_tcp_client_connected:
+                case common.protocol.message_id.client_internal_ntf_connected:
                     ProtoBuf.ProtoWriter.WriteInt32(10002, dest);
                     break;
-                case common.protocol.message_id.msg_tcp_closed:
+                case common.protocol.message_id.client_internal_ntf_disconnected:
                     ProtoBuf.ProtoWriter.WriteInt32(10003, dest);
                     break;
-                case common.protocol.message_id.msg_tcp_write_complete:
+                case common.protocol.message_id.client_internal_ntf_error:
                     ProtoBuf.ProtoWriter.WriteInt32(10009, dest);
                     break;
                 // An enum value with no case throws instead of being written as a raw number.

@@ -1,7 +1,7 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
 using global::System;
 
-public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
+public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Reads fields in whatever order they arrive and stops at the end of the message or group. A
@@ -39,184 +39,184 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
                         val = default(common.protocol.message_id);
                         break;
                     case 1:
-                        val = common.protocol.message_id.s2m_server;
+                        val = common.protocol.message_id.c2g_req_authentication;
                         break;
                     case 2:
-                        val = common.protocol.message_id.s2m_server_state;
+                        val = common.protocol.message_id.c2g_req_join_stage;
                         break;
                     case 3:
-                        val = common.protocol.message_id.m2s_game_start;
+                        val = common.protocol.message_id.c2g_req_enter_room;
                         break;
                     case 4:
-                        val = common.protocol.message_id.m2s_game_result;
+                        val = common.protocol.message_id.c2g_rep_player_action;
                         break;
                     case 5:
-                        val = common.protocol.message_id.m2s_game_end;
+                        val = common.protocol.message_id.c2g_req_auto_play;
                         break;
                     case 6:
-                        val = common.protocol.message_id.s2m_server_result;
+                        val = common.protocol.message_id.c2g_req_emoticon;
                         break;
                     case 20:
-                        val = common.protocol.message_id.c2m_authentication;
+                        val = common.protocol.message_id.c2g_req_exit_game;
                         break;
                     case 60:
-                        val = common.protocol.message_id.m2c_authentication;
+                        val = common.protocol.message_id.c2g_req_ping;
                         break;
                     case 90:
-                        val = common.protocol.message_id.c2m_do_match;
+                        val = common.protocol.message_id.c2g_req_cheat_open;
                         break;
                     case 91:
-                        val = common.protocol.message_id.c2m_group_match;
+                        val = common.protocol.message_id.c2g_req_cheat_addcmd;
                         break;
                     case 92:
-                        val = common.protocol.message_id.c2m_leave_chain_match;
+                        val = common.protocol.message_id.c2g_req_cheat_close;
                         break;
                     case 93:
-                        val = common.protocol.message_id.c2m_create_game;
+                        val = common.protocol.message_id.c2g_req_reenter_stage;
                         break;
                     case 94:
-                        val = common.protocol.message_id.c2m_enter_game;
+                        val = common.protocol.message_id.c2g_req_validate_stage;
                         break;
                     case 100:
-                        val = common.protocol.message_id.m2c_group_match_finished;
+                        val = common.protocol.message_id.g2c_ntf_start_authentication;
                         break;
                     case 101:
-                        val = common.protocol.message_id.m2c_server_state;
+                        val = common.protocol.message_id.g2c_rep_authentication;
                         break;
                     case 102:
-                        val = common.protocol.message_id.m2c_cancel_match;
+                        val = common.protocol.message_id.g2c_rep_validate_stage;
                         break;
                     case 103:
-                        val = common.protocol.message_id.m2c_create_game;
+                        val = common.protocol.message_id.g2c_ntf_join_stage;
                         break;
                     case 104:
-                        val = common.protocol.message_id.m2c_enter_game;
+                        val = common.protocol.message_id.g2c_rep_join_stage;
                         break;
                     case 105:
-                        val = common.protocol.message_id.m2c_game_start;
+                        val = common.protocol.message_id.g2c_ntf_start_game_reenter;
                         break;
                     case 106:
-                        val = common.protocol.message_id.m2c_game_end;
+                        val = common.protocol.message_id.g2c_rep_reenter_stage;
                         break;
                     case 200:
-                        val = common.protocol.message_id.c2s_authentication;
+                        val = common.protocol.message_id.g2c_rep_enter_room;
                         break;
                     case 201:
-                        val = common.protocol.message_id.s2c_authentication;
+                        val = common.protocol.message_id.g2c_ntf_enter_room;
                         break;
                     case 202:
-                        val = common.protocol.message_id.c2s_default;
+                        val = common.protocol.message_id.g2c_ntf_cheat_list;
                         break;
                     case 203:
-                        val = common.protocol.message_id.s2c_game_start;
+                        val = common.protocol.message_id.g2c_ntf_loading_wait;
                         break;
                     case 204:
-                        val = common.protocol.message_id.c2s_ping;
+                        val = common.protocol.message_id.g2c_ntf_ready_game;
                         break;
                     case 205:
-                        val = common.protocol.message_id.s2c_ping;
+                        val = common.protocol.message_id.g2c_ntf_show_all_player;
                         break;
                     case 206:
-                        val = common.protocol.message_id.c2s_ready_game_start_with_token;
+                        val = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                         break;
                     case 207:
-                        val = common.protocol.message_id.s2c_ready_game_start_with_token;
+                        val = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                         break;
                     case 208:
-                        val = common.protocol.message_id.c2s_ready_game_start;
+                        val = common.protocol.message_id.g2c_ntf_start_game;
                         break;
                     case 209:
-                        val = common.protocol.message_id.s2c_ready_game_start;
+                        val = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                         break;
                     case 210:
-                        val = common.protocol.message_id.c2s_player_response;
+                        val = common.protocol.message_id.g2c_req_player_action;
                         break;
                     case 211:
-                        val = common.protocol.message_id.s2s_player_results;
+                        val = common.protocol.message_id.g2c_rep_player_action_result;
                         break;
                     case 212:
-                        val = common.protocol.message_id.c2decide;
+                        val = common.protocol.message_id.g2c_ntf_player_action;
                         break;
                     case 213:
-                        val = common.protocol.message_id.decide2c;
+                        val = common.protocol.message_id.g2c_ntf_player_action_result;
                         break;
                     case 214:
-                        val = common.protocol.message_id.s2decide;
+                        val = common.protocol.message_id.g2c_ntf_auto_play;
                         break;
                     case 215:
-                        val = common.protocol.message_id.decide2s;
+                        val = common.protocol.message_id.g2c_ntf_emoticon;
                         break;
                     case 216:
-                        val = common.protocol.message_id.decide2s_all_response;
+                        val = common.protocol.message_id.g2c_ntf_exit_game;
                         break;
                     case 217:
-                        val = common.protocol.message_id.s2s_player_results_to_log;
+                        val = common.protocol.message_id.g2c_ntf_game_operation;
                         break;
                     case 218:
-                        val = common.protocol.message_id.c2s_ready_game_start_PVA_tutorial;
+                        val = common.protocol.message_id.g2c_ntf_game_reward;
                         break;
                     case 219:
-                        val = common.protocol.message_id.s2c_ready_game_start_PVA_tutorial;
+                        val = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                         break;
                     case 220:
-                        val = common.protocol.message_id.c2s_aura_collision;
+                        val = common.protocol.message_id.g2c_ntf_system_message;
                         break;
                     case 221:
-                        val = common.protocol.message_id.s2c_aura_collision;
+                        val = common.protocol.message_id.g2c_ntf_system_message_cheat;
                         break;
                     case 222:
-                        val = common.protocol.message_id.s2c_fire2bullet_count_request;
+                        val = common.protocol.message_id.g2c_ntf_system_message_error;
                         break;
                     case 260:
-                        val = common.protocol.message_id.s2s_ping;
+                        val = common.protocol.message_id.g2c_rep_pong;
                         break;
                     case 300:
-                        val = common.protocol.message_id.c2r_connect;
+                        val = common.protocol.message_id.c2m_req_authentication;
                         break;
                     case 301:
-                        val = common.protocol.message_id.c2r_reconnect;
+                        val = common.protocol.message_id.c2m_req_join_match;
                         break;
                     case 302:
-                        val = common.protocol.message_id.r2c_reconnect;
+                        val = common.protocol.message_id.c2m_req_cancel_match;
                         break;
                     case 350:
-                        val = common.protocol.message_id.c2r_global_chatting;
+                        val = common.protocol.message_id.m2c_ntf_start_authentication;
                         break;
                     case 351:
-                        val = common.protocol.message_id.r2c_global_chatting;
+                        val = common.protocol.message_id.m2c_rep_authentication;
                         break;
                     case 352:
-                        val = common.protocol.message_id.c2r_ready_game_start;
+                        val = common.protocol.message_id.m2c_rep_join_match;
                         break;
                     case 353:
-                        val = common.protocol.message_id.r2c_ready_game_start;
+                        val = common.protocol.message_id.m2c_rep_cancel_match;
                         break;
                     case 354:
-                        val = common.protocol.message_id.c2r_start_training;
+                        val = common.protocol.message_id.m2c_ntf_cancel_match;
                         break;
                     case 355:
-                        val = common.protocol.message_id.r2c_start_training;
+                        val = common.protocol.message_id.m2c_ntf_succeed_match;
                         break;
                     case 1001:
-                        val = common.protocol.message_id.s2s_init;
+                        val = common.protocol.message_id.local_internal_connected;
                         break;
                     case 1002:
-                        val = common.protocol.message_id.s2s_server_result;
+                        val = common.protocol.message_id.local_internal_session_closed;
                         break;
                     case 1003:
-                        val = common.protocol.message_id.s2m_internal_server_check;
+                        val = common.protocol.message_id.local_internal_error_occurred;
                         break;
                     case 10001:
-                        val = common.protocol.message_id.s2s_create_game;
+                        val = common.protocol.message_id.client_internal_ntf_connect;
                         break;
                     case 10002:
-                        val = common.protocol.message_id.s2s_ready_game_start_with_token;
+                        val = common.protocol.message_id.client_internal_ntf_connected;
                         break;
                     case 10003:
-                        val = common.protocol.message_id.s2s_ready_game_start;
+                        val = common.protocol.message_id.client_internal_ntf_disconnected;
                         break;
                     case 10009:
-                        val = common.protocol.message_id.s2s_pump_in_game_object;
+                        val = common.protocol.message_id.client_internal_ntf_error;
                         break;
                     default:
                         // An unknown wire number throws instead of being stored as a raw integer.
@@ -291,11 +291,11 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.m2c.rep_cancel_match), instance.GetType());
         }
         common.protocol.message_id msg_id = instance.msg_id;
-        // When msg_id equals r2c_ready_game_start, field 1 is left out entirely, so the bytes
+        // When msg_id equals m2c_rep_cancel_match, field 1 is left out entirely, so the bytes
         // carry no message type. On the read side an absent field 1 means msg_id is never assigned
         // and keeps whatever value the object was constructed with. Any change to this skipped
         // value must be matched by the reader and by the type's construction.
-        if (msg_id != common.protocol.message_id.r2c_ready_game_start)
+        if (msg_id != common.protocol.message_id.m2c_rep_cancel_match)
         {
             // The header goes out before the switch, so the default branch throws after a header
             // is already written. The caller has to treat the writer as unusable once this throws.
@@ -311,184 +311,184 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
                 case default(common.protocol.message_id):
                     ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case common.protocol.message_id.s2m_server:
+                case common.protocol.message_id.c2g_req_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case common.protocol.message_id.s2m_server_state:
+                case common.protocol.message_id.c2g_req_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case common.protocol.message_id.m2s_game_start:
+                case common.protocol.message_id.c2g_req_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
-                case common.protocol.message_id.m2s_game_result:
+                case common.protocol.message_id.c2g_rep_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                     break;
-                case common.protocol.message_id.m2s_game_end:
+                case common.protocol.message_id.c2g_req_auto_play:
                     ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                     break;
-                case common.protocol.message_id.s2m_server_result:
+                case common.protocol.message_id.c2g_req_emoticon:
                     ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                     break;
-                case common.protocol.message_id.c2m_authentication:
+                case common.protocol.message_id.c2g_req_exit_game:
                     ProtoBuf.ProtoWriter.WriteInt32(20, dest);
                     break;
-                case common.protocol.message_id.m2c_authentication:
+                case common.protocol.message_id.c2g_req_ping:
                     ProtoBuf.ProtoWriter.WriteInt32(60, dest);
                     break;
-                case common.protocol.message_id.c2m_do_match:
+                case common.protocol.message_id.c2g_req_cheat_open:
                     ProtoBuf.ProtoWriter.WriteInt32(90, dest);
                     break;
-                case common.protocol.message_id.c2m_group_match:
+                case common.protocol.message_id.c2g_req_cheat_addcmd:
                     ProtoBuf.ProtoWriter.WriteInt32(91, dest);
                     break;
-                case common.protocol.message_id.c2m_leave_chain_match:
+                case common.protocol.message_id.c2g_req_cheat_close:
                     ProtoBuf.ProtoWriter.WriteInt32(92, dest);
                     break;
-                case common.protocol.message_id.c2m_create_game:
+                case common.protocol.message_id.c2g_req_reenter_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(93, dest);
                     break;
-                case common.protocol.message_id.c2m_enter_game:
+                case common.protocol.message_id.c2g_req_validate_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(94, dest);
                     break;
-                case common.protocol.message_id.m2c_group_match_finished:
+                case common.protocol.message_id.g2c_ntf_start_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(100, dest);
                     break;
-                case common.protocol.message_id.m2c_server_state:
+                case common.protocol.message_id.g2c_rep_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(101, dest);
                     break;
-                case common.protocol.message_id.m2c_cancel_match:
+                case common.protocol.message_id.g2c_rep_validate_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(102, dest);
                     break;
-                case common.protocol.message_id.m2c_create_game:
+                case common.protocol.message_id.g2c_ntf_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(103, dest);
                     break;
-                case common.protocol.message_id.m2c_enter_game:
+                case common.protocol.message_id.g2c_rep_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(104, dest);
                     break;
-                case common.protocol.message_id.m2c_game_start:
+                case common.protocol.message_id.g2c_ntf_start_game_reenter:
                     ProtoBuf.ProtoWriter.WriteInt32(105, dest);
                     break;
-                case common.protocol.message_id.m2c_game_end:
+                case common.protocol.message_id.g2c_rep_reenter_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(106, dest);
                     break;
-                case common.protocol.message_id.c2s_authentication:
+                case common.protocol.message_id.g2c_rep_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(200, dest);
                     break;
-                case common.protocol.message_id.s2c_authentication:
+                case common.protocol.message_id.g2c_ntf_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(201, dest);
                     break;
-                case common.protocol.message_id.c2s_default:
+                case common.protocol.message_id.g2c_ntf_cheat_list:
                     ProtoBuf.ProtoWriter.WriteInt32(202, dest);
                     break;
-                case common.protocol.message_id.s2c_game_start:
+                case common.protocol.message_id.g2c_ntf_loading_wait:
                     ProtoBuf.ProtoWriter.WriteInt32(203, dest);
                     break;
-                case common.protocol.message_id.c2s_ping:
+                case common.protocol.message_id.g2c_ntf_ready_game:
                     ProtoBuf.ProtoWriter.WriteInt32(204, dest);
                     break;
-                case common.protocol.message_id.s2c_ping:
+                case common.protocol.message_id.g2c_ntf_show_all_player:
                     ProtoBuf.ProtoWriter.WriteInt32(205, dest);
                     break;
-                case common.protocol.message_id.c2s_ready_game_start_with_token:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                     ProtoBuf.ProtoWriter.WriteInt32(206, dest);
                     break;
-                case common.protocol.message_id.s2c_ready_game_start_with_token:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                     ProtoBuf.ProtoWriter.WriteInt32(207, dest);
                     break;
-                case common.protocol.message_id.c2s_ready_game_start:
+                case common.protocol.message_id.g2c_ntf_start_game:
                     ProtoBuf.ProtoWriter.WriteInt32(208, dest);
                     break;
-                case common.protocol.message_id.s2c_ready_game_start:
+                case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                     ProtoBuf.ProtoWriter.WriteInt32(209, dest);
                     break;
-                case common.protocol.message_id.c2s_player_response:
+                case common.protocol.message_id.g2c_req_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(210, dest);
                     break;
-                case common.protocol.message_id.s2s_player_results:
+                case common.protocol.message_id.g2c_rep_player_action_result:
                     ProtoBuf.ProtoWriter.WriteInt32(211, dest);
                     break;
-                case common.protocol.message_id.c2decide:
+                case common.protocol.message_id.g2c_ntf_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(212, dest);
                     break;
-                case common.protocol.message_id.decide2c:
+                case common.protocol.message_id.g2c_ntf_player_action_result:
                     ProtoBuf.ProtoWriter.WriteInt32(213, dest);
                     break;
-                case common.protocol.message_id.s2decide:
+                case common.protocol.message_id.g2c_ntf_auto_play:
                     ProtoBuf.ProtoWriter.WriteInt32(214, dest);
                     break;
-                case common.protocol.message_id.decide2s:
+                case common.protocol.message_id.g2c_ntf_emoticon:
                     ProtoBuf.ProtoWriter.WriteInt32(215, dest);
                     break;
-                case common.protocol.message_id.decide2s_all_response:
+                case common.protocol.message_id.g2c_ntf_exit_game:
                     ProtoBuf.ProtoWriter.WriteInt32(216, dest);
                     break;
-                case common.protocol.message_id.s2s_player_results_to_log:
+                case common.protocol.message_id.g2c_ntf_game_operation:
                     ProtoBuf.ProtoWriter.WriteInt32(217, dest);
                     break;
-                case common.protocol.message_id.c2s_ready_game_start_PVA_tutorial:
+                case common.protocol.message_id.g2c_ntf_game_reward:
                     ProtoBuf.ProtoWriter.WriteInt32(218, dest);
                     break;
-                case common.protocol.message_id.s2c_ready_game_start_PVA_tutorial:
+                case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                     ProtoBuf.ProtoWriter.WriteInt32(219, dest);
                     break;
-                case common.protocol.message_id.c2s_aura_collision:
+                case common.protocol.message_id.g2c_ntf_system_message:
                     ProtoBuf.ProtoWriter.WriteInt32(220, dest);
                     break;
-                case common.protocol.message_id.s2c_aura_collision:
+                case common.protocol.message_id.g2c_ntf_system_message_cheat:
                     ProtoBuf.ProtoWriter.WriteInt32(221, dest);
                     break;
-                case common.protocol.message_id.s2c_fire2bullet_count_request:
+                case common.protocol.message_id.g2c_ntf_system_message_error:
                     ProtoBuf.ProtoWriter.WriteInt32(222, dest);
                     break;
-                case common.protocol.message_id.s2s_ping:
+                case common.protocol.message_id.g2c_rep_pong:
                     ProtoBuf.ProtoWriter.WriteInt32(260, dest);
                     break;
-                case common.protocol.message_id.c2r_connect:
+                case common.protocol.message_id.c2m_req_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(300, dest);
                     break;
-                case common.protocol.message_id.c2r_reconnect:
+                case common.protocol.message_id.c2m_req_join_match:
                     ProtoBuf.ProtoWriter.WriteInt32(301, dest);
                     break;
-                case common.protocol.message_id.r2c_reconnect:
+                case common.protocol.message_id.c2m_req_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(302, dest);
                     break;
-                case common.protocol.message_id.c2r_global_chatting:
+                case common.protocol.message_id.m2c_ntf_start_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(350, dest);
                     break;
-                case common.protocol.message_id.r2c_global_chatting:
+                case common.protocol.message_id.m2c_rep_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(351, dest);
                     break;
-                case common.protocol.message_id.c2r_ready_game_start:
+                case common.protocol.message_id.m2c_rep_join_match:
                     ProtoBuf.ProtoWriter.WriteInt32(352, dest);
                     break;
-                case common.protocol.message_id.r2c_ready_game_start:
+                case common.protocol.message_id.m2c_rep_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(353, dest);
                     break;
-                case common.protocol.message_id.c2r_start_training:
+                case common.protocol.message_id.m2c_ntf_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(354, dest);
                     break;
-                case common.protocol.message_id.r2c_start_training:
+                case common.protocol.message_id.m2c_ntf_succeed_match:
                     ProtoBuf.ProtoWriter.WriteInt32(355, dest);
                     break;
-                case common.protocol.message_id.s2s_init:
+                case common.protocol.message_id.local_internal_connected:
                     ProtoBuf.ProtoWriter.WriteInt32(1001, dest);
                     break;
-                case common.protocol.message_id.s2s_server_result:
+                case common.protocol.message_id.local_internal_session_closed:
                     ProtoBuf.ProtoWriter.WriteInt32(1002, dest);
                     break;
-                case common.protocol.message_id.s2m_internal_server_check:
+                case common.protocol.message_id.local_internal_error_occurred:
                     ProtoBuf.ProtoWriter.WriteInt32(1003, dest);
                     break;
-                case common.protocol.message_id.s2s_create_game:
+                case common.protocol.message_id.client_internal_ntf_connect:
                     ProtoBuf.ProtoWriter.WriteInt32(10001, dest);
                     break;
-                case common.protocol.message_id.s2s_ready_game_start_with_token:
+                case common.protocol.message_id.client_internal_ntf_connected:
                     ProtoBuf.ProtoWriter.WriteInt32(10002, dest);
                     break;
-                case common.protocol.message_id.s2s_ready_game_start:
+                case common.protocol.message_id.client_internal_ntf_disconnected:
                     ProtoBuf.ProtoWriter.WriteInt32(10003, dest);
                     break;
-                case common.protocol.message_id.s2s_pump_in_game_object:
+                case common.protocol.message_id.client_internal_ntf_error:
                     ProtoBuf.ProtoWriter.WriteInt32(10009, dest);
                     break;
                 // A value with no case, such as a cast integer outside the enum, throws rather
@@ -537,7 +537,7 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
                 }
                 num2 = source.ReadInt32();
                 // This table must match the writer's table exactly. The writer never emits
-                // r2c_ready_game_start, but this reader still accepts 353 and stores it if a peer
+                // m2c_rep_cancel_match, but this reader still accepts 353 and stores it if a peer
                 // sends it.
                 switch (num2)
                 {
@@ -545,184 +545,184 @@ public sealed class protocol_serializer : ProtoBuf.Meta.TypeModel
                         val = default(common.protocol.message_id);
                         break;
                     case 1:
-                        val = common.protocol.message_id.s2m_server;
+                        val = common.protocol.message_id.c2g_req_authentication;
                         break;
                     case 2:
-                        val = common.protocol.message_id.s2m_server_state;
+                        val = common.protocol.message_id.c2g_req_join_stage;
                         break;
                     case 3:
-                        val = common.protocol.message_id.m2s_game_start;
+                        val = common.protocol.message_id.c2g_req_enter_room;
                         break;
                     case 4:
-                        val = common.protocol.message_id.m2s_game_result;
+                        val = common.protocol.message_id.c2g_rep_player_action;
                         break;
                     case 5:
-                        val = common.protocol.message_id.m2s_game_end;
+                        val = common.protocol.message_id.c2g_req_auto_play;
                         break;
                     case 6:
-                        val = common.protocol.message_id.s2m_server_result;
+                        val = common.protocol.message_id.c2g_req_emoticon;
                         break;
                     case 20:
-                        val = common.protocol.message_id.c2m_authentication;
+                        val = common.protocol.message_id.c2g_req_exit_game;
                         break;
                     case 60:
-                        val = common.protocol.message_id.m2c_authentication;
+                        val = common.protocol.message_id.c2g_req_ping;
                         break;
                     case 90:
-                        val = common.protocol.message_id.c2m_do_match;
+                        val = common.protocol.message_id.c2g_req_cheat_open;
                         break;
                     case 91:
-                        val = common.protocol.message_id.c2m_group_match;
+                        val = common.protocol.message_id.c2g_req_cheat_addcmd;
                         break;
                     case 92:
-                        val = common.protocol.message_id.c2m_leave_chain_match;
+                        val = common.protocol.message_id.c2g_req_cheat_close;
                         break;
                     case 93:
-                        val = common.protocol.message_id.c2m_create_game;
+                        val = common.protocol.message_id.c2g_req_reenter_stage;
                         break;
                     case 94:
-                        val = common.protocol.message_id.c2m_enter_game;
+                        val = common.protocol.message_id.c2g_req_validate_stage;
                         break;
                     case 100:
-                        val = common.protocol.message_id.m2c_group_match_finished;
+                        val = common.protocol.message_id.g2c_ntf_start_authentication;
                         break;
                     case 101:
-                        val = common.protocol.message_id.m2c_server_state;
+                        val = common.protocol.message_id.g2c_rep_authentication;
                         break;
                     case 102:
-                        val = common.protocol.message_id.m2c_cancel_match;
+                        val = common.protocol.message_id.g2c_rep_validate_stage;
                         break;
                     case 103:
-                        val = common.protocol.message_id.m2c_create_game;
+                        val = common.protocol.message_id.g2c_ntf_join_stage;
                         break;
                     case 104:
-                        val = common.protocol.message_id.m2c_enter_game;
+                        val = common.protocol.message_id.g2c_rep_join_stage;
                         break;
                     case 105:
-                        val = common.protocol.message_id.m2c_game_start;
+                        val = common.protocol.message_id.g2c_ntf_start_game_reenter;
                         break;
                     case 106:
-                        val = common.protocol.message_id.m2c_game_end;
+                        val = common.protocol.message_id.g2c_rep_reenter_stage;
                         break;
                     case 200:
-                        val = common.protocol.message_id.c2s_authentication;
+                        val = common.protocol.message_id.g2c_rep_enter_room;
                         break;
                     case 201:
-                        val = common.protocol.message_id.s2c_authentication;
+                        val = common.protocol.message_id.g2c_ntf_enter_room;
                         break;
                     case 202:
-                        val = common.protocol.message_id.c2s_default;
+                        val = common.protocol.message_id.g2c_ntf_cheat_list;
                         break;
                     case 203:
-                        val = common.protocol.message_id.s2c_game_start;
+                        val = common.protocol.message_id.g2c_ntf_loading_wait;
                         break;
                     case 204:
-                        val = common.protocol.message_id.c2s_ping;
+                        val = common.protocol.message_id.g2c_ntf_ready_game;
                         break;
                     case 205:
-                        val = common.protocol.message_id.s2c_ping;
+                        val = common.protocol.message_id.g2c_ntf_show_all_player;
                         break;
                     case 206:
-                        val = common.protocol.message_id.c2s_ready_game_start_with_token;
+                        val = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                         break;
                     case 207:
-                        val = common.protocol.message_id.s2c_ready_game_start_with_token;
+                        val = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                         break;
                     case 208:
-                        val = common.protocol.message_id.c2s_ready_game_start;
+                        val = common.protocol.message_id.g2c_ntf_start_game;
                         break;
                     case 209:
-                        val = common.protocol.message_id.s2c_ready_game_start;
+                        val = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                         break;
                     case 210:
-                        val = common.protocol.message_id.c2s_player_response;
+                        val = common.protocol.message_id.g2c_req_player_action;
                         break;
                     case 211:
-                        val = common.protocol.message_id.s2s_player_results;
+                        val = common.protocol.message_id.g2c_rep_player_action_result;
                         break;
                     case 212:
-                        val = common.protocol.message_id.c2decide;
+                        val = common.protocol.message_id.g2c_ntf_player_action;
                         break;
                     case 213:
-                        val = common.protocol.message_id.decide2c;
+                        val = common.protocol.message_id.g2c_ntf_player_action_result;
                         break;
                     case 214:
-                        val = common.protocol.message_id.s2decide;
+                        val = common.protocol.message_id.g2c_ntf_auto_play;
                         break;
                     case 215:
-                        val = common.protocol.message_id.decide2s;
+                        val = common.protocol.message_id.g2c_ntf_emoticon;
                         break;
                     case 216:
-                        val = common.protocol.message_id.decide2s_all_response;
+                        val = common.protocol.message_id.g2c_ntf_exit_game;
                         break;
                     case 217:
-                        val = common.protocol.message_id.s2s_player_results_to_log;
+                        val = common.protocol.message_id.g2c_ntf_game_operation;
                         break;
                     case 218:
-                        val = common.protocol.message_id.c2s_ready_game_start_PVA_tutorial;
+                        val = common.protocol.message_id.g2c_ntf_game_reward;
                         break;
                     case 219:
-                        val = common.protocol.message_id.s2c_ready_game_start_PVA_tutorial;
+                        val = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                         break;
                     case 220:
-                        val = common.protocol.message_id.c2s_aura_collision;
+                        val = common.protocol.message_id.g2c_ntf_system_message;
                         break;
                     case 221:
-                        val = common.protocol.message_id.s2c_aura_collision;
+                        val = common.protocol.message_id.g2c_ntf_system_message_cheat;
                         break;
                     case 222:
-                        val = common.protocol.message_id.s2c_fire2bullet_count_request;
+                        val = common.protocol.message_id.g2c_ntf_system_message_error;
                         break;
                     case 260:
-                        val = common.protocol.message_id.s2s_ping;
+                        val = common.protocol.message_id.g2c_rep_pong;
                         break;
                     case 300:
-                        val = common.protocol.message_id.c2r_connect;
+                        val = common.protocol.message_id.c2m_req_authentication;
                         break;
                     case 301:
-                        val = common.protocol.message_id.c2r_reconnect;
+                        val = common.protocol.message_id.c2m_req_join_match;
                         break;
                     case 302:
-                        val = common.protocol.message_id.r2c_reconnect;
+                        val = common.protocol.message_id.c2m_req_cancel_match;
                         break;
                     case 350:
-                        val = common.protocol.message_id.c2r_global_chatting;
+                        val = common.protocol.message_id.m2c_ntf_start_authentication;
                         break;
                     case 351:
-                        val = common.protocol.message_id.r2c_global_chatting;
+                        val = common.protocol.message_id.m2c_rep_authentication;
                         break;
                     case 352:
-                        val = common.protocol.message_id.c2r_ready_game_start;
+                        val = common.protocol.message_id.m2c_rep_join_match;
                         break;
                     case 353:
-                        val = common.protocol.message_id.r2c_ready_game_start;
+                        val = common.protocol.message_id.m2c_rep_cancel_match;
                         break;
                     case 354:
-                        val = common.protocol.message_id.c2r_start_training;
+                        val = common.protocol.message_id.m2c_ntf_cancel_match;
                         break;
                     case 355:
-                        val = common.protocol.message_id.r2c_start_training;
+                        val = common.protocol.message_id.m2c_ntf_succeed_match;
                         break;
                     case 1001:
-                        val = common.protocol.message_id.s2s_init;
+                        val = common.protocol.message_id.local_internal_connected;
                         break;
                     case 1002:
-                        val = common.protocol.message_id.s2s_server_result;
+                        val = common.protocol.message_id.local_internal_session_closed;
                         break;
                     case 1003:
-                        val = common.protocol.message_id.s2m_internal_server_check;
+                        val = common.protocol.message_id.local_internal_error_occurred;
                         break;
                     case 10001:
-                        val = common.protocol.message_id.s2s_create_game;
+                        val = common.protocol.message_id.client_internal_ntf_connect;
                         break;
                     case 10002:
-                        val = common.protocol.message_id.s2s_ready_game_start_with_token;
+                        val = common.protocol.message_id.client_internal_ntf_connected;
                         break;
                     case 10003:
-                        val = common.protocol.message_id.s2s_ready_game_start;
+                        val = common.protocol.message_id.client_internal_ntf_disconnected;
                         break;
                     case 10009:
-                        val = common.protocol.message_id.s2s_pump_in_game_object;
+                        val = common.protocol.message_id.client_internal_ntf_error;
                         break;
                     default:
                         // An unknown message type number aborts the read, the same as in the

@@ -10,7 +10,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel {
             // absent, so a new object must start at 352 to round-trip.
             if ((int)tmp != RepJoinMatchDefaultMessageId)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 // The field header is already written when an undefined kind throws, so the writer
                 // is left with a partial field.
                 if (System.Enum.IsDefined(typeof(common.protocol.message_id), tmp))
@@ -24,13 +24,13 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel {
             // value.
             if(val != 0)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
         { long val = value.estimate_time;
             // estimate_time is always written, even when it is 0.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt64(val, writer);
         }
         // Unknown fields kept by Read are written back after the known fields.
@@ -73,7 +73,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel {
 
     private static void Write(common.protocol.message_id value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         if (System.Enum.IsDefined(typeof(common.protocol.message_id), value))
             ProtoBuf.ProtoWriter.WriteInt32((int)value, writer);
         else

@@ -209,7 +209,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         {
             // The header goes out before the value is checked, so an unlisted value throws with
             // the header already written and the output is left partial.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             common.protocol.message_id __loc__pbn__value = __pbn__msg_id;
             // Mirrors the read-side list; the case for 5 is never reached because of the check
             // above, but keeps both lists identical.
@@ -286,12 +286,12 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // starts with.
         if (__pbn__result != default(int))
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(__pbn__result, writer);
         }
         // Written even when false, so the receiver always sees an explicit bAuto value.
         bool __pbn__bAuto = instance.bAuto;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(__pbn__bAuto, writer);
         // Extension data goes after the known fields, so the write order is msg_id, result, bAuto,
         // then kept unknown fields.

@@ -70,10 +70,10 @@ public sealed partial class protocol_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.c2g.req_exit_game), instance.GetType());
 		}
 		global::common.protocol.message_id msg_id = instance.msg_id;
-		// The default code CLI2GW_EXIT_GAME is left off the wire, so a reader that finds no field
+		// The default code c2g_req_exit_game is left off the wire, so a reader that finds no field
 		// 1 must treat the message as that code; this matches proto2-style default omission.
-		if(msg_id != global::common.protocol.message_id.CLI2GW_EXIT_GAME) {
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		if(msg_id != global::common.protocol.message_id.c2g_req_exit_game) {
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			if(Enum.IsDefined(typeof(global::common.protocol.message_id), msg_id)) {
 				ProtoWriter.WriteInt32((int)msg_id, dest);
 			} else {
@@ -85,7 +85,7 @@ public sealed partial class protocol_serializer : TypeModel {
 		// Zero is the default and is not written; readers then see result as 0.
 		if (result != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(result, dest);
 		}
 		

@@ -21,22 +21,22 @@ public sealed partial class protocol_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.block_buff), effectiveType);
 		}
 		System.Int64 val3 = obj.caster_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(val3, dest);
 		System.Int32 val4 = obj.buff_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val4, dest);
 		System.Int32 val5 = obj.buff_grade;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val5, dest);
 		System.Int32 val6 = obj.parameter;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val6, dest);
 		System.Int32 val7 = obj.remain_turn;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val7, dest);
 		System.Int64 val8 = obj.starcard_uid;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(val8, dest);
 		// Fields this model does not know, kept from an earlier read, are written back out so they
 		// survive a read and write round trip.
@@ -113,13 +113,13 @@ public sealed partial class protocol_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.char_item), effectiveType);
 		}
 		System.Int64 val3 = obj.id_instance;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(val3, dest);
 		System.Int32 val4 = obj.id_db;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val4, dest);
 		System.Int32 val5 = obj.grade;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val5, dest);
 		// A null string is omitted, unlike the numeric fields. On read, a missing field 4 leaves
 		// char_only at whatever the constructor set.
@@ -129,16 +129,16 @@ public sealed partial class protocol_serializer : TypeModel {
 			ProtoWriter.WriteString(val6, dest);
 		}
 		System.Int32 val7 = obj.item_skill_type;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val7, dest);
 		System.Int32 val8 = obj.item_skill_condition_type;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val8, dest);
 		System.Int32 val9 = obj.param;
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val9, dest);
 		System.Int32 val10 = obj.prob;
-		ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val10, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -218,10 +218,10 @@ public sealed partial class protocol_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.game_operation), effectiveType);
 		}
 		System.Int32 val3 = obj.sequence_no;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val3, dest);
 		System.Int32 val4 = obj.id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val4, dest);
 		// A null list writes nothing, and so does an empty list. The reader cannot tell these
 		// apart, so both come back as "no values".
@@ -229,7 +229,7 @@ public sealed partial class protocol_serializer : TypeModel {
 			foreach (var val5 in obj.param_list) {
 				// Each element gets its own header, which is the unpacked form. The reader's
 				// non-packed branch consumes it.
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt64(val5, dest);
 			}
 		}
@@ -266,7 +266,7 @@ public sealed partial class protocol_serializer : TypeModel {
 				if(source.WireType == WireType.String)
 				{
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					while(ProtoReader.HasSubValue(WireType.Varint, source))
+					while(ProtoReader.HasSubValue(WireType.Variant, source))
 					{
 						tmp.Add(source.ReadInt64());
 					}
@@ -439,19 +439,19 @@ public sealed partial class protocol_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.game_status_block), effectiveType);
 		}
 		System.Int32 val3 = obj.id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val3, dest);
 		System.Int64 val4 = obj.owner_user_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(val4, dest);
 		System.Int32 val5 = obj.current_grade;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val5, dest);
 		System.Int64 val6 = obj.star_card_instance_id;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(val6, dest);
 		System.Int32 val7 = obj.award_count;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val7, dest);
 		SubItemToken token;
 		if((object)obj.current_buff != null) {
@@ -469,26 +469,26 @@ public sealed partial class protocol_serializer : TypeModel {
 			ProtoWriter.EndSubItem(token, dest);
 		}
 		System.Int32 val10 = obj.resort_visit_count;
-		ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val10, dest);
 		System.Int32 val11 = obj.resort_power_up_count;
-		ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val11, dest);
 		bool val12 = obj.is_festival;
 		// Booleans go out as varints 0 or 1 and are read back with ReadBoolean.
-		ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 		ProtoWriter.WriteBoolean(val12, dest);
 		bool val13 = obj.is_monopoly;
-		ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 		ProtoWriter.WriteBoolean(val13, dest);
 		System.Int64 val14 = obj.ghostcity_owner_id;
-		ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(val14, dest);
 		System.Int64 val15 = obj.ghostcity_star_card_instance_id;
-		ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
 		ProtoWriter.WriteInt64(val15, dest);
 		System.Int32 val16 = obj.ghostcity_grade;
-		ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val16, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}

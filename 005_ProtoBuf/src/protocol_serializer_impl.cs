@@ -3,7 +3,7 @@ using ProtoBuf.Meta;
 
 using common;
 using common.protocol;
-using common.protocol.logic;
+using common.logic;
 
 public sealed partial class protocol_serializer : TypeModel
 {
@@ -18,202 +18,202 @@ public sealed partial class protocol_serializer : TypeModel
         if (obj.GetType() != typeof (common.protocol.local.@internal_session_closed)) TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.local.@internal_session_closed), obj.GetType());
         common.protocol.@message_id tmp1 = obj.@msg_id;
         // The kind is left out when it equals this message's own kind,
-        // MID_internal_session_closed. On read, an absent field 1 leaves msg_id untouched on the
+        // local_internal_session_closed. On read, an absent field 1 leaves msg_id untouched on the
         // target object. A round trip therefore gives back this kind only if the object being
         // filled already holds it.
-        if (tmp1 != common.protocol.@message_id.@MID_internal_session_closed)
+        if (tmp1 != common.protocol.@message_id.@local_internal_session_closed)
         {
             // Field 1 as a varint gives the tag byte 0x08, which is (1 << 3) | 0. The value is
             // always one of the codes below, never the enum's own underlying number.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // Each kind maps to a fixed wire code. This table must match the one in Read entry for
             // entry, or values will change meaning in transit. The codes have gaps, for example 6
             // to 20 and 355 to 1001, so a new kind needs its own explicit case on both sides.
             switch (tmp1) 
             {
-                case common.protocol.@message_id.@MID_ping:
+                case common.protocol.@message_id.@none:
                     ProtoWriter.WriteInt32((int) 0, dest);
                     break;
-                case common.protocol.@message_id.@MID_pong:
+                case common.protocol.@message_id.@c2g_req_authentication:
                     ProtoWriter.WriteInt32((int) 1, dest);
                     break;
-                case common.protocol.@message_id.@MID_error_code:
+                case common.protocol.@message_id.@c2g_req_join_stage:
                     ProtoWriter.WriteInt32((int) 2, dest);
                     break;
-                case common.protocol.@message_id.@MID_reconnect:
+                case common.protocol.@message_id.@c2g_req_enter_room:
                     ProtoWriter.WriteInt32((int) 3, dest);
                     break;
-                case common.protocol.@message_id.@MID_echo:
+                case common.protocol.@message_id.@c2g_rep_player_action:
                     ProtoWriter.WriteInt32((int) 4, dest);
                     break;
-                case common.protocol.@message_id.@MID_new_session:
+                case common.protocol.@message_id.@c2g_req_auto_play:
                     ProtoWriter.WriteInt32((int) 5, dest);
                     break;
-                case common.protocol.@message_id.@MID_session_closed:
+                case common.protocol.@message_id.@c2g_req_emoticon:
                     ProtoWriter.WriteInt32((int) 6, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_find_battle:
+                case common.protocol.@message_id.@c2g_req_exit_game:
                     // Codes up to 127 fit in one varint byte. From 128 onward they take two bytes:
                     // 354 encodes as 0xE2 0x02 and 10009 as 0x99 0x4E.
                     ProtoWriter.WriteInt32((int) 20, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_qurey_atk_ready:
+                case common.protocol.@message_id.@c2g_req_ping:
                     ProtoWriter.WriteInt32((int) 60, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_atk_ready:
+                case common.protocol.@message_id.@c2g_req_cheat_open:
                     ProtoWriter.WriteInt32((int) 90, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_atk_info:
+                case common.protocol.@message_id.@c2g_req_cheat_addcmd:
                     ProtoWriter.WriteInt32((int) 91, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_use_skill:
+                case common.protocol.@message_id.@c2g_req_cheat_close:
                     ProtoWriter.WriteInt32((int) 92, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_condition_update:
+                case common.protocol.@message_id.@c2g_req_reenter_stage:
                     ProtoWriter.WriteInt32((int) 93, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_pass_turn:
+                case common.protocol.@message_id.@c2g_req_validate_stage:
                     ProtoWriter.WriteInt32((int) 94, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_finish_match:
+                case common.protocol.@message_id.@g2c_ntf_start_authentication:
                     ProtoWriter.WriteInt32((int) 100, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_match_result:
+                case common.protocol.@message_id.@g2c_rep_authentication:
                     ProtoWriter.WriteInt32((int) 101, dest);
                     break;
-                case common.protocol.@message_id.@MID_qry_match_detail:
+                case common.protocol.@message_id.@g2c_rep_validate_stage:
                     ProtoWriter.WriteInt32((int) 102, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_current_matches_info:
+                case common.protocol.@message_id.@g2c_ntf_join_stage:
                     ProtoWriter.WriteInt32((int) 103, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_find_match:
+                case common.protocol.@message_id.@g2c_rep_join_stage:
                     ProtoWriter.WriteInt32((int) 104, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_cancel_match:
+                case common.protocol.@message_id.@g2c_ntf_start_game_reenter:
                     ProtoWriter.WriteInt32((int) 105, dest);
                     break;
-                case common.protocol.@message_id.@MID_modify_team:
+                case common.protocol.@message_id.@g2c_rep_reenter_stage:
                     ProtoWriter.WriteInt32((int) 106, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_score_update:
+                case common.protocol.@message_id.@g2c_rep_enter_room:
                     ProtoWriter.WriteInt32((int) 200, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_change_position:
+                case common.protocol.@message_id.@g2c_ntf_enter_room:
                     ProtoWriter.WriteInt32((int) 201, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_position_changed:
+                case common.protocol.@message_id.@g2c_ntf_cheat_list:
                     ProtoWriter.WriteInt32((int) 202, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_pass:
+                case common.protocol.@message_id.@g2c_ntf_loading_wait:
                     ProtoWriter.WriteInt32((int) 203, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_start:
+                case common.protocol.@message_id.@g2c_ntf_ready_game:
                     ProtoWriter.WriteInt32((int) 204, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_repeat_attack:
+                case common.protocol.@message_id.@g2c_ntf_show_all_player:
                     ProtoWriter.WriteInt32((int) 205, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_sync_think_time:
+                case common.protocol.@message_id.@g2c_ntf_select_player_turn_order:
                     ProtoWriter.WriteInt32((int) 206, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_sync_think_time:
+                case common.protocol.@message_id.@g2c_ntf_select_player_turn_order_result:
                     ProtoWriter.WriteInt32((int) 207, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_sync_game_mode:
+                case common.protocol.@message_id.@g2c_ntf_start_game:
                     ProtoWriter.WriteInt32((int) 208, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_one_player_retire:
+                case common.protocol.@message_id.@g2c_ntf_user_bankruptcy:
                     ProtoWriter.WriteInt32((int) 209, dest);
                     break;
-                case common.protocol.@message_id.@MID_retire_curr_match:
+                case common.protocol.@message_id.@g2c_req_player_action:
                     ProtoWriter.WriteInt32((int) 210, dest);
                     break;
-                case common.protocol.@message_id.@MID_qry_score_detail:
+                case common.protocol.@message_id.@g2c_rep_player_action_result:
                     ProtoWriter.WriteInt32((int) 211, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_score_detail:
+                case common.protocol.@message_id.@g2c_ntf_player_action:
                     ProtoWriter.WriteInt32((int) 212, dest);
                     break;
-                case common.protocol.@message_id.@MID_ack_comment:
+                case common.protocol.@message_id.@g2c_ntf_player_action_result:
                     ProtoWriter.WriteInt32((int) 213, dest);
                     break;
-                case common.protocol.@message_id.@MID_add_nearby_team_friend:
+                case common.protocol.@message_id.@g2c_ntf_auto_play:
                     ProtoWriter.WriteInt32((int) 214, dest);
                     break;
-                case common.protocol.@message_id.@MID_qurey_recommended_hero:
+                case common.protocol.@message_id.@g2c_ntf_emoticon:
                     ProtoWriter.WriteInt32((int) 215, dest);
                     break;
-                case common.protocol.@message_id.@MID_qurey_winning_stat:
+                case common.protocol.@message_id.@g2c_ntf_exit_game:
                     ProtoWriter.WriteInt32((int) 216, dest);
                     break;
-                case common.protocol.@message_id.@MID_qurey_most_played_hero:
+                case common.protocol.@message_id.@g2c_ntf_game_operation:
                     ProtoWriter.WriteInt32((int) 217, dest);
                     break;
-                case common.protocol.@message_id.@MID_modify_captain_hero:
+                case common.protocol.@message_id.@g2c_ntf_game_reward:
                     ProtoWriter.WriteInt32((int) 218, dest);
                     break;
-                case common.protocol.@message_id.@MID_gm_command:
+                case common.protocol.@message_id.@g2c_ntf_verify_gamestatus:
                     ProtoWriter.WriteInt32((int) 219, dest);
                     break;
-                case common.protocol.@message_id.@MID_gm_reload_config:
+                case common.protocol.@message_id.@g2c_ntf_system_message:
                     ProtoWriter.WriteInt32((int) 220, dest);
                     break;
-                case common.protocol.@message_id.@MID_gm_give_assets:
+                case common.protocol.@message_id.@g2c_ntf_system_message_cheat:
                     ProtoWriter.WriteInt32((int) 221, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_propose_draw:
+                case common.protocol.@message_id.@g2c_ntf_system_message_error:
                     ProtoWriter.WriteInt32((int) 222, dest);
                     break;
-                case common.protocol.@message_id.@MID_gm_dump_info:
+                case common.protocol.@message_id.@g2c_rep_pong:
                     ProtoWriter.WriteInt32((int) 260, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_query_team_score_ranking:
+                case common.protocol.@message_id.@c2m_req_authentication:
                     ProtoWriter.WriteInt32((int) 300, dest);
                     break;
-                case common.protocol.@message_id.@MID_query_team_score_ranking_list:
+                case common.protocol.@message_id.@c2m_req_join_match:
                     ProtoWriter.WriteInt32((int) 301, dest);
                     break;
-                case common.protocol.@message_id.@MID_rep_query_team_score_ranking_list:
+                case common.protocol.@message_id.@c2m_req_cancel_match:
                     ProtoWriter.WriteInt32((int) 302, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_match_found:
+                case common.protocol.@message_id.@m2c_ntf_start_authentication:
                     ProtoWriter.WriteInt32((int) 350, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_remain_match_ready_time:
+                case common.protocol.@message_id.@m2c_rep_authentication:
                     ProtoWriter.WriteInt32((int) 351, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_match_ready_complete:
+                case common.protocol.@message_id.@m2c_rep_join_match:
                     ProtoWriter.WriteInt32((int) 352, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_match_status:
+                case common.protocol.@message_id.@m2c_rep_cancel_match:
                     ProtoWriter.WriteInt32((int) 353, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_cancel_match:
+                case common.protocol.@message_id.@m2c_ntf_cancel_match:
                     ProtoWriter.WriteInt32((int) 354, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_psuh_recover:
+                case common.protocol.@message_id.@m2c_ntf_succeed_match:
                     ProtoWriter.WriteInt32((int) 355, dest);
                     break;
-                case common.protocol.@message_id.@MID_client_js_callback:
+                case common.protocol.@message_id.@local_internal_connected:
                     ProtoWriter.WriteInt32((int) 1001, dest);
                     break;
-                case common.protocol.@message_id.@MID_internal_session_closed:
+                case common.protocol.@message_id.@local_internal_session_closed:
                     ProtoWriter.WriteInt32((int) 1002, dest);
                     break;
-                case common.protocol.@message_id.@MID_internal_gm_command:
+                case common.protocol.@message_id.@local_internal_error_occurred:
                     ProtoWriter.WriteInt32((int) 1003, dest);
                     break;
-                case common.protocol.@message_id.@MID_update_team:
+                case common.protocol.@message_id.@client_internal_ntf_connect:
                     ProtoWriter.WriteInt32((int) 10001, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_set_match_status:
+                case common.protocol.@message_id.@client_internal_ntf_connected:
                     ProtoWriter.WriteInt32((int) 10002, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_update_team_score_ranking:
+                case common.protocol.@message_id.@client_internal_ntf_disconnected:
                     ProtoWriter.WriteInt32((int) 10003, dest);
                     break;
-                case common.protocol.@message_id.@MID_test_serialize:
+                case common.protocol.@message_id.@client_internal_ntf_error:
                     ProtoWriter.WriteInt32((int) 10009, dest);
                     break;
                 // Any kind with no case here, including an out-of-range value cast into the enum,
@@ -228,7 +228,7 @@ public sealed partial class protocol_serializer : TypeModel
         int val2 = obj.@reason;
         // Field 2 as a varint gives the tag byte 0x10. A negative reason written through
         // WriteInt32 takes the full ten-byte varint form.
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val2, dest);
         // Unknown fields are written last, after the known ones. This is how fields this build
         // does not understand survive a read followed by a write.
@@ -264,187 +264,187 @@ public sealed partial class protocol_serializer : TypeModel
                     switch (raw) 
                     {
                         case 0:
-                            val1 = common.protocol.@message_id.@MID_ping;
+                            val1 = common.protocol.@message_id.@none;
                             break;
                         case 1:
-                            val1 = common.protocol.@message_id.@MID_pong;
+                            val1 = common.protocol.@message_id.@c2g_req_authentication;
                             break;
                         case 2:
-                            val1 = common.protocol.@message_id.@MID_error_code;
+                            val1 = common.protocol.@message_id.@c2g_req_join_stage;
                             break;
                         case 3:
-                            val1 = common.protocol.@message_id.@MID_reconnect;
+                            val1 = common.protocol.@message_id.@c2g_req_enter_room;
                             break;
                         case 4:
-                            val1 = common.protocol.@message_id.@MID_echo;
+                            val1 = common.protocol.@message_id.@c2g_rep_player_action;
                             break;
                         case 5:
-                            val1 = common.protocol.@message_id.@MID_new_session;
+                            val1 = common.protocol.@message_id.@c2g_req_auto_play;
                             break;
                         case 6:
-                            val1 = common.protocol.@message_id.@MID_session_closed;
+                            val1 = common.protocol.@message_id.@c2g_req_emoticon;
                             break;
                         case 20:
-                            val1 = common.protocol.@message_id.@MID_ntf_find_battle;
+                            val1 = common.protocol.@message_id.@c2g_req_exit_game;
                             break;
                         case 60:
-                            val1 = common.protocol.@message_id.@MID_atk_qurey_atk_ready;
+                            val1 = common.protocol.@message_id.@c2g_req_ping;
                             break;
                         case 90:
-                            val1 = common.protocol.@message_id.@MID_ntf_atk_ready;
+                            val1 = common.protocol.@message_id.@c2g_req_cheat_open;
                             break;
                         case 91:
-                            val1 = common.protocol.@message_id.@MID_ntf_atk_info;
+                            val1 = common.protocol.@message_id.@c2g_req_cheat_addcmd;
                             break;
                         case 92:
-                            val1 = common.protocol.@message_id.@MID_ntf_use_skill;
+                            val1 = common.protocol.@message_id.@c2g_req_cheat_close;
                             break;
                         case 93:
-                            val1 = common.protocol.@message_id.@MID_ntf_condition_update;
+                            val1 = common.protocol.@message_id.@c2g_req_reenter_stage;
                             break;
                         case 94:
-                            val1 = common.protocol.@message_id.@MID_ntf_pass_turn;
+                            val1 = common.protocol.@message_id.@c2g_req_validate_stage;
                             break;
                         case 100:
-                            val1 = common.protocol.@message_id.@MID_ntf_finish_match;
+                            val1 = common.protocol.@message_id.@g2c_ntf_start_authentication;
                             break;
                         case 101:
-                            val1 = common.protocol.@message_id.@MID_ntf_match_result;
+                            val1 = common.protocol.@message_id.@g2c_rep_authentication;
                             break;
                         case 102:
-                            val1 = common.protocol.@message_id.@MID_qry_match_detail;
+                            val1 = common.protocol.@message_id.@g2c_rep_validate_stage;
                             break;
                         case 103:
-                            val1 = common.protocol.@message_id.@MID_ntf_current_matches_info;
+                            val1 = common.protocol.@message_id.@g2c_ntf_join_stage;
                             break;
                         case 104:
-                            val1 = common.protocol.@message_id.@MID_req_find_match;
+                            val1 = common.protocol.@message_id.@g2c_rep_join_stage;
                             break;
                         case 105:
-                            val1 = common.protocol.@message_id.@MID_req_cancel_match;
+                            val1 = common.protocol.@message_id.@g2c_ntf_start_game_reenter;
                             break;
                         case 106:
-                            val1 = common.protocol.@message_id.@MID_modify_team;
+                            val1 = common.protocol.@message_id.@g2c_rep_reenter_stage;
                             break;
                         case 200:
-                            val1 = common.protocol.@message_id.@MID_ntf_score_update;
+                            val1 = common.protocol.@message_id.@g2c_rep_enter_room;
                             break;
                         case 201:
-                            val1 = common.protocol.@message_id.@MID_atk_change_position;
+                            val1 = common.protocol.@message_id.@g2c_ntf_enter_room;
                             break;
                         case 202:
-                            val1 = common.protocol.@message_id.@MID_ntf_position_changed;
+                            val1 = common.protocol.@message_id.@g2c_ntf_cheat_list;
                             break;
                         case 203:
-                            val1 = common.protocol.@message_id.@MID_atk_pass;
+                            val1 = common.protocol.@message_id.@g2c_ntf_loading_wait;
                             break;
                         case 204:
-                            val1 = common.protocol.@message_id.@MID_atk_start;
+                            val1 = common.protocol.@message_id.@g2c_ntf_ready_game;
                             break;
                         case 205:
-                            val1 = common.protocol.@message_id.@MID_atk_repeat_attack;
+                            val1 = common.protocol.@message_id.@g2c_ntf_show_all_player;
                             break;
                         case 206:
-                            val1 = common.protocol.@message_id.@MID_atk_sync_think_time;
+                            val1 = common.protocol.@message_id.@g2c_ntf_select_player_turn_order;
                             break;
                         case 207:
-                            val1 = common.protocol.@message_id.@MID_ntf_sync_think_time;
+                            val1 = common.protocol.@message_id.@g2c_ntf_select_player_turn_order_result;
                             break;
                         case 208:
-                            val1 = common.protocol.@message_id.@MID_ntf_sync_game_mode;
+                            val1 = common.protocol.@message_id.@g2c_ntf_start_game;
                             break;
                         case 209:
-                            val1 = common.protocol.@message_id.@MID_ntf_one_player_retire;
+                            val1 = common.protocol.@message_id.@g2c_ntf_user_bankruptcy;
                             break;
                         case 210:
-                            val1 = common.protocol.@message_id.@MID_retire_curr_match;
+                            val1 = common.protocol.@message_id.@g2c_req_player_action;
                             break;
                         case 211:
-                            val1 = common.protocol.@message_id.@MID_qry_score_detail;
+                            val1 = common.protocol.@message_id.@g2c_rep_player_action_result;
                             break;
                         case 212:
-                            val1 = common.protocol.@message_id.@MID_ntf_score_detail;
+                            val1 = common.protocol.@message_id.@g2c_ntf_player_action;
                             break;
                         case 213:
-                            val1 = common.protocol.@message_id.@MID_ack_comment;
+                            val1 = common.protocol.@message_id.@g2c_ntf_player_action_result;
                             break;
                         case 214:
-                            val1 = common.protocol.@message_id.@MID_add_nearby_team_friend;
+                            val1 = common.protocol.@message_id.@g2c_ntf_auto_play;
                             break;
                         case 215:
-                            val1 = common.protocol.@message_id.@MID_qurey_recommended_hero;
+                            val1 = common.protocol.@message_id.@g2c_ntf_emoticon;
                             break;
                         case 216:
-                            val1 = common.protocol.@message_id.@MID_qurey_winning_stat;
+                            val1 = common.protocol.@message_id.@g2c_ntf_exit_game;
                             break;
                         case 217:
-                            val1 = common.protocol.@message_id.@MID_qurey_most_played_hero;
+                            val1 = common.protocol.@message_id.@g2c_ntf_game_operation;
                             break;
                         case 218:
-                            val1 = common.protocol.@message_id.@MID_modify_captain_hero;
+                            val1 = common.protocol.@message_id.@g2c_ntf_game_reward;
                             break;
                         case 219:
-                            val1 = common.protocol.@message_id.@MID_gm_command;
+                            val1 = common.protocol.@message_id.@g2c_ntf_verify_gamestatus;
                             break;
                         case 220:
-                            val1 = common.protocol.@message_id.@MID_gm_reload_config;
+                            val1 = common.protocol.@message_id.@g2c_ntf_system_message;
                             break;
                         case 221:
-                            val1 = common.protocol.@message_id.@MID_gm_give_assets;
+                            val1 = common.protocol.@message_id.@g2c_ntf_system_message_cheat;
                             break;
                         case 222:
-                            val1 = common.protocol.@message_id.@MID_req_propose_draw;
+                            val1 = common.protocol.@message_id.@g2c_ntf_system_message_error;
                             break;
                         case 260:
-                            val1 = common.protocol.@message_id.@MID_gm_dump_info;
+                            val1 = common.protocol.@message_id.@g2c_rep_pong;
                             break;
                         case 300:
-                            val1 = common.protocol.@message_id.@MID_req_query_team_score_ranking;
+                            val1 = common.protocol.@message_id.@c2m_req_authentication;
                             break;
                         case 301:
-                            val1 = common.protocol.@message_id.@MID_query_team_score_ranking_list;
+                            val1 = common.protocol.@message_id.@c2m_req_join_match;
                             break;
                         case 302:
-                            val1 = common.protocol.@message_id.@MID_rep_query_team_score_ranking_list;
+                            val1 = common.protocol.@message_id.@c2m_req_cancel_match;
                             break;
                         case 350:
-                            val1 = common.protocol.@message_id.@MID_notify_match_found;
+                            val1 = common.protocol.@message_id.@m2c_ntf_start_authentication;
                             break;
                         case 351:
-                            val1 = common.protocol.@message_id.@MID_notify_remain_match_ready_time;
+                            val1 = common.protocol.@message_id.@m2c_rep_authentication;
                             break;
                         case 352:
-                            val1 = common.protocol.@message_id.@MID_notify_match_ready_complete;
+                            val1 = common.protocol.@message_id.@m2c_rep_join_match;
                             break;
                         case 353:
-                            val1 = common.protocol.@message_id.@MID_notify_match_status;
+                            val1 = common.protocol.@message_id.@m2c_rep_cancel_match;
                             break;
                         case 354:
-                            val1 = common.protocol.@message_id.@MID_notify_cancel_match;
+                            val1 = common.protocol.@message_id.@m2c_ntf_cancel_match;
                             break;
                         case 355:
-                            val1 = common.protocol.@message_id.@MID_notify_psuh_recover;
+                            val1 = common.protocol.@message_id.@m2c_ntf_succeed_match;
                             break;
                         case 1001:
-                            val1 = common.protocol.@message_id.@MID_client_js_callback;
+                            val1 = common.protocol.@message_id.@local_internal_connected;
                             break;
                         case 1002:
-                            val1 = common.protocol.@message_id.@MID_internal_session_closed;
+                            val1 = common.protocol.@message_id.@local_internal_session_closed;
                             break;
                         case 1003:
-                            val1 = common.protocol.@message_id.@MID_internal_gm_command;
+                            val1 = common.protocol.@message_id.@local_internal_error_occurred;
                             break;
                         case 10001:
-                            val1 = common.protocol.@message_id.@MID_update_team;
+                            val1 = common.protocol.@message_id.@client_internal_ntf_connect;
                             break;
                         case 10002:
-                            val1 = common.protocol.@message_id.@MID_req_set_match_status;
+                            val1 = common.protocol.@message_id.@client_internal_ntf_connected;
                             break;
                         case 10003:
-                            val1 = common.protocol.@message_id.@MID_req_update_team_score_ranking;
+                            val1 = common.protocol.@message_id.@client_internal_ntf_disconnected;
                             break;
                         case 10009:
-                            val1 = common.protocol.@message_id.@MID_test_serialize;
+                            val1 = common.protocol.@message_id.@client_internal_ntf_error;
                             break;
                         // A code with no mapping, such as 7 or 50, makes the read fail with an
                         // exception. It is not kept as an unknown value.
@@ -517,198 +517,198 @@ public sealed partial class protocol_serializer : TypeModel
     {
         if (obj.GetType() != typeof (common.protocol.@m2c.@ntf_cancel_match)) TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.@m2c.@ntf_cancel_match), obj.GetType());
         common.protocol.@message_id tmp1 = obj.@msg_id;
-        // The kind is left out when it equals MID_notify_cancel_match, which is this message's own
+        // The kind is left out when it equals m2c_ntf_cancel_match, which is this message's own
         // kind. A reader that does not see field 1 keeps whatever kind its target object already
         // holds.
-        if (tmp1 != common.protocol.@message_id.@MID_notify_cancel_match)
+        if (tmp1 != common.protocol.@message_id.@m2c_ntf_cancel_match)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // This table must stay identical to the one used when reading this message's kind.
-            // Here MID_notify_cancel_match is written as 354 only when it is not the default case,
+            // Here m2c_ntf_cancel_match is written as 354 only when it is not the default case,
             // so this entry is reached only if the skip condition above changes.
             switch (tmp1) 
             {
-                case common.protocol.@message_id.@MID_ping:
+                case common.protocol.@message_id.@none:
                     ProtoWriter.WriteInt32((int) 0, dest);
                     break;
-                case common.protocol.@message_id.@MID_pong:
+                case common.protocol.@message_id.@c2g_req_authentication:
                     ProtoWriter.WriteInt32((int) 1, dest);
                     break;
-                case common.protocol.@message_id.@MID_error_code:
+                case common.protocol.@message_id.@c2g_req_join_stage:
                     ProtoWriter.WriteInt32((int) 2, dest);
                     break;
-                case common.protocol.@message_id.@MID_reconnect:
+                case common.protocol.@message_id.@c2g_req_enter_room:
                     ProtoWriter.WriteInt32((int) 3, dest);
                     break;
-                case common.protocol.@message_id.@MID_echo:
+                case common.protocol.@message_id.@c2g_rep_player_action:
                     ProtoWriter.WriteInt32((int) 4, dest);
                     break;
-                case common.protocol.@message_id.@MID_new_session:
+                case common.protocol.@message_id.@c2g_req_auto_play:
                     ProtoWriter.WriteInt32((int) 5, dest);
                     break;
-                case common.protocol.@message_id.@MID_session_closed:
+                case common.protocol.@message_id.@c2g_req_emoticon:
                     ProtoWriter.WriteInt32((int) 6, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_find_battle:
+                case common.protocol.@message_id.@c2g_req_exit_game:
                     ProtoWriter.WriteInt32((int) 20, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_qurey_atk_ready:
+                case common.protocol.@message_id.@c2g_req_ping:
                     ProtoWriter.WriteInt32((int) 60, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_atk_ready:
+                case common.protocol.@message_id.@c2g_req_cheat_open:
                     ProtoWriter.WriteInt32((int) 90, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_atk_info:
+                case common.protocol.@message_id.@c2g_req_cheat_addcmd:
                     ProtoWriter.WriteInt32((int) 91, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_use_skill:
+                case common.protocol.@message_id.@c2g_req_cheat_close:
                     ProtoWriter.WriteInt32((int) 92, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_condition_update:
+                case common.protocol.@message_id.@c2g_req_reenter_stage:
                     ProtoWriter.WriteInt32((int) 93, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_pass_turn:
+                case common.protocol.@message_id.@c2g_req_validate_stage:
                     ProtoWriter.WriteInt32((int) 94, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_finish_match:
+                case common.protocol.@message_id.@g2c_ntf_start_authentication:
                     ProtoWriter.WriteInt32((int) 100, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_match_result:
+                case common.protocol.@message_id.@g2c_rep_authentication:
                     ProtoWriter.WriteInt32((int) 101, dest);
                     break;
-                case common.protocol.@message_id.@MID_qry_match_detail:
+                case common.protocol.@message_id.@g2c_rep_validate_stage:
                     ProtoWriter.WriteInt32((int) 102, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_current_matches_info:
+                case common.protocol.@message_id.@g2c_ntf_join_stage:
                     ProtoWriter.WriteInt32((int) 103, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_find_match:
+                case common.protocol.@message_id.@g2c_rep_join_stage:
                     ProtoWriter.WriteInt32((int) 104, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_cancel_match:
+                case common.protocol.@message_id.@g2c_ntf_start_game_reenter:
                     ProtoWriter.WriteInt32((int) 105, dest);
                     break;
-                case common.protocol.@message_id.@MID_modify_team:
+                case common.protocol.@message_id.@g2c_rep_reenter_stage:
                     ProtoWriter.WriteInt32((int) 106, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_score_update:
+                case common.protocol.@message_id.@g2c_rep_enter_room:
                     ProtoWriter.WriteInt32((int) 200, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_change_position:
+                case common.protocol.@message_id.@g2c_ntf_enter_room:
                     ProtoWriter.WriteInt32((int) 201, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_position_changed:
+                case common.protocol.@message_id.@g2c_ntf_cheat_list:
                     ProtoWriter.WriteInt32((int) 202, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_pass:
+                case common.protocol.@message_id.@g2c_ntf_loading_wait:
                     ProtoWriter.WriteInt32((int) 203, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_start:
+                case common.protocol.@message_id.@g2c_ntf_ready_game:
                     ProtoWriter.WriteInt32((int) 204, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_repeat_attack:
+                case common.protocol.@message_id.@g2c_ntf_show_all_player:
                     ProtoWriter.WriteInt32((int) 205, dest);
                     break;
-                case common.protocol.@message_id.@MID_atk_sync_think_time:
+                case common.protocol.@message_id.@g2c_ntf_select_player_turn_order:
                     ProtoWriter.WriteInt32((int) 206, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_sync_think_time:
+                case common.protocol.@message_id.@g2c_ntf_select_player_turn_order_result:
                     ProtoWriter.WriteInt32((int) 207, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_sync_game_mode:
+                case common.protocol.@message_id.@g2c_ntf_start_game:
                     ProtoWriter.WriteInt32((int) 208, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_one_player_retire:
+                case common.protocol.@message_id.@g2c_ntf_user_bankruptcy:
                     ProtoWriter.WriteInt32((int) 209, dest);
                     break;
-                case common.protocol.@message_id.@MID_retire_curr_match:
+                case common.protocol.@message_id.@g2c_req_player_action:
                     ProtoWriter.WriteInt32((int) 210, dest);
                     break;
-                case common.protocol.@message_id.@MID_qry_score_detail:
+                case common.protocol.@message_id.@g2c_rep_player_action_result:
                     ProtoWriter.WriteInt32((int) 211, dest);
                     break;
-                case common.protocol.@message_id.@MID_ntf_score_detail:
+                case common.protocol.@message_id.@g2c_ntf_player_action:
                     ProtoWriter.WriteInt32((int) 212, dest);
                     break;
-                case common.protocol.@message_id.@MID_ack_comment:
+                case common.protocol.@message_id.@g2c_ntf_player_action_result:
                     ProtoWriter.WriteInt32((int) 213, dest);
                     break;
-                case common.protocol.@message_id.@MID_add_nearby_team_friend:
+                case common.protocol.@message_id.@g2c_ntf_auto_play:
                     ProtoWriter.WriteInt32((int) 214, dest);
                     break;
-                case common.protocol.@message_id.@MID_qurey_recommended_hero:
+                case common.protocol.@message_id.@g2c_ntf_emoticon:
                     ProtoWriter.WriteInt32((int) 215, dest);
                     break;
-                case common.protocol.@message_id.@MID_qurey_winning_stat:
+                case common.protocol.@message_id.@g2c_ntf_exit_game:
                     ProtoWriter.WriteInt32((int) 216, dest);
                     break;
-                case common.protocol.@message_id.@MID_qurey_most_played_hero:
+                case common.protocol.@message_id.@g2c_ntf_game_operation:
                     ProtoWriter.WriteInt32((int) 217, dest);
                     break;
-                case common.protocol.@message_id.@MID_modify_captain_hero:
+                case common.protocol.@message_id.@g2c_ntf_game_reward:
                     ProtoWriter.WriteInt32((int) 218, dest);
                     break;
-                case common.protocol.@message_id.@MID_gm_command:
+                case common.protocol.@message_id.@g2c_ntf_verify_gamestatus:
                     ProtoWriter.WriteInt32((int) 219, dest);
                     break;
-                case common.protocol.@message_id.@MID_gm_reload_config:
+                case common.protocol.@message_id.@g2c_ntf_system_message:
                     ProtoWriter.WriteInt32((int) 220, dest);
                     break;
-                case common.protocol.@message_id.@MID_gm_give_assets:
+                case common.protocol.@message_id.@g2c_ntf_system_message_cheat:
                     ProtoWriter.WriteInt32((int) 221, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_propose_draw:
+                case common.protocol.@message_id.@g2c_ntf_system_message_error:
                     ProtoWriter.WriteInt32((int) 222, dest);
                     break;
-                case common.protocol.@message_id.@MID_gm_dump_info:
+                case common.protocol.@message_id.@g2c_rep_pong:
                     ProtoWriter.WriteInt32((int) 260, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_query_team_score_ranking:
+                case common.protocol.@message_id.@c2m_req_authentication:
                     ProtoWriter.WriteInt32((int) 300, dest);
                     break;
-                case common.protocol.@message_id.@MID_query_team_score_ranking_list:
+                case common.protocol.@message_id.@c2m_req_join_match:
                     ProtoWriter.WriteInt32((int) 301, dest);
                     break;
-                case common.protocol.@message_id.@MID_rep_query_team_score_ranking_list:
+                case common.protocol.@message_id.@c2m_req_cancel_match:
                     ProtoWriter.WriteInt32((int) 302, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_match_found:
+                case common.protocol.@message_id.@m2c_ntf_start_authentication:
                     ProtoWriter.WriteInt32((int) 350, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_remain_match_ready_time:
+                case common.protocol.@message_id.@m2c_rep_authentication:
                     ProtoWriter.WriteInt32((int) 351, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_match_ready_complete:
+                case common.protocol.@message_id.@m2c_rep_join_match:
                     ProtoWriter.WriteInt32((int) 352, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_match_status:
+                case common.protocol.@message_id.@m2c_rep_cancel_match:
                     ProtoWriter.WriteInt32((int) 353, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_cancel_match:
+                case common.protocol.@message_id.@m2c_ntf_cancel_match:
                     ProtoWriter.WriteInt32((int) 354, dest);
                     break;
-                case common.protocol.@message_id.@MID_notify_psuh_recover:
+                case common.protocol.@message_id.@m2c_ntf_succeed_match:
                     ProtoWriter.WriteInt32((int) 355, dest);
                     break;
-                case common.protocol.@message_id.@MID_client_js_callback:
+                case common.protocol.@message_id.@local_internal_connected:
                     ProtoWriter.WriteInt32((int) 1001, dest);
                     break;
-                case common.protocol.@message_id.@MID_internal_session_closed:
+                case common.protocol.@message_id.@local_internal_session_closed:
                     ProtoWriter.WriteInt32((int) 1002, dest);
                     break;
-                case common.protocol.@message_id.@MID_internal_gm_command:
+                case common.protocol.@message_id.@local_internal_error_occurred:
                     ProtoWriter.WriteInt32((int) 1003, dest);
                     break;
-                case common.protocol.@message_id.@MID_update_team:
+                case common.protocol.@message_id.@client_internal_ntf_connect:
                     ProtoWriter.WriteInt32((int) 10001, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_set_match_status:
+                case common.protocol.@message_id.@client_internal_ntf_connected:
                     ProtoWriter.WriteInt32((int) 10002, dest);
                     break;
-                case common.protocol.@message_id.@MID_req_update_team_score_ranking:
+                case common.protocol.@message_id.@client_internal_ntf_disconnected:
                     ProtoWriter.WriteInt32((int) 10003, dest);
                     break;
-                case common.protocol.@message_id.@MID_test_serialize:
+                case common.protocol.@message_id.@client_internal_ntf_error:
                     ProtoWriter.WriteInt32((int) 10009, dest);
                     break;
                 // Kinds with no mapping throw instead of writing an invented code.
@@ -724,7 +724,7 @@ public sealed partial class protocol_serializer : TypeModel
         {
             // Field 2 as a varint gives the tag byte 0x10. A result of 5 then encodes as 0x10
             // 0x05.
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val2, dest);
         }
         // Unknown fields kept from an earlier read go last, after the known fields.

@@ -50,11 +50,11 @@ namespace GDS_ClientReader
             // Zero adds no rows.
             int nDataType = Reader.ReadInt16();
             if (nDataType != 5098)
-                throw new GDS_ManagerReader.NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
+                throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 
             int nDataVersion = Reader.ReadInt16();
             if (nDataVersion < 1)
-                throw new GDS_ManagerReader.NotMatchedVersionException("데이터 버젼이 낮습니다");
+                throw new NotMatchedVersionException("데이터 버젼이 낮습니다");
 
             int nCount = Reader.ReadInt32();
             for (int i = 0; i < nCount; ++i)
@@ -73,11 +73,11 @@ namespace GDS_ClientReader
 
             int nDataType = Reader.ReadInt16();
             if (nDataType != 5098)
-                throw new GDS_ManagerReader.NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
+                throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 
             int nDataVersion = Reader.ReadInt16();
             if (nDataVersion < 1)
-                throw new GDS_ManagerReader.NotMatchedVersionException("데이터 버젼이 낮습니다");
+                throw new NotMatchedVersionException("데이터 버젼이 낮습니다");
 
 
             int nCount = Reader.ReadInt32();

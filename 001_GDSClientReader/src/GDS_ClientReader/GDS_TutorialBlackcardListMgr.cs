@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GDE_ClientDefine;
 using GDS_ClientDefine;
 
 

@@ -5,7 +5,6 @@ using GDS_ClientReader;
 using GDS_ClientDefine;
 using GDE_Lib;
 using GDE_Lib.Util;
-using SGDPS;
 using System.Security.Cryptography;
 using common.util;
 
@@ -93,6 +92,7 @@ namespace common
 		public GDS_UserGradeMgr DB_UserGrade = new GDS_UserGradeMgr();
 		public GDS_AttendenceMgr DB_Attendance = new GDS_AttendenceMgr();
 		public GDS_OfficeMgr DB_Office = new GDS_OfficeMgr();
+		public GDS_InGame_BGMgr DB_InGameBG = new GDS_InGame_BGMgr();
 		#endregion
 
 		#region Character
@@ -621,6 +621,7 @@ namespace common
 			m_ILoader.LoadManager(DB_UserGrade, "UserGrade");
             m_ILoader.LoadManager(DB_Attendance, "Attendence");
             m_ILoader.LoadManager(DB_Office, "Office");
+            m_ILoader.LoadManager(DB_InGameBG, "InGame_BG");
         }
 
         /// <summary>
@@ -857,7 +858,7 @@ namespace common
         }
 
         /// <summary>
-        /// Picks uniformly among the character's animations, leaving out E_CHARACTER_ANIM_INVALID
+        /// Picks uniformly among the character's animations, leaving out GDE_ANISET_None
         /// rows.
         /// </summary>
         public GDS_CharacterAni FindCharacterRandomAni(int id)
@@ -868,7 +869,7 @@ namespace common
             {
                 if (pair.Value.CharacterID.Equals(id))
                 {
-                    if (pair.Value.Animation != E_CHARACTER_ANIM.E_CHARACTER_ANIM_INVALID)
+                    if (pair.Value.Animation != GDE_AnimationSet.GDE_ANISET_None)
                         AniList.Add(pair.Value);
                 }
             }
@@ -1819,14 +1820,14 @@ namespace common
         }
 
         /// <summary>
-        /// Rows with GDE_SMCT_INVALID type are left out.
+        /// Rows with GDE_SMCARD_None type are left out.
         /// </summary>
         public void GetAllSMCard(ref List<GDS_SMCard> AllSMCards)
         {
             AllSMCards.Clear();
             foreach (var pair in DB_SMCard.DataList)
             {
-                if (pair.Value.CardType != GDE_SMCardType.GDE_SMCT_INVALID)
+                if (pair.Value.CardType != GDE_SMCardType.GDE_SMCARD_None)
                 {
                     AllSMCards.Add(pair.Value);
                 }

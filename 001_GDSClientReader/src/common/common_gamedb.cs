@@ -84,7 +84,7 @@ namespace common {
 			
 			val = stack_frame( val );
 			
-			_interface.error( string.Format( val, args ) );
+			_interface.fatal( string.Format( val, args ) );
 		}
 		
 		public static void  exception( string val, params object[] args )

@@ -25,7 +25,7 @@ namespace common.module
                 return false;
             }
 
-            string[] legal_word_array = content.Split(new string[] { System.Environment.NewLine }, System.StringSplitOptions.None);
+            string[] legal_word_array = content.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < legal_word_array.Length; i++)
             {
                 add_curse_word(legal_word_array[i].ToString().ToLower());
@@ -40,7 +40,7 @@ namespace common.module
 
 			System.IO.StreamReader sr = new System.IO.StreamReader(System.IO.Path.Combine(file_path, filter_file_name));
 			string content = sr.ReadToEnd();
-			string[] legal_word_array = content.Split(new string[] { System.Environment.NewLine }, System.StringSplitOptions.None);
+			string[] legal_word_array = content.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
 
 			for (int i = 0; i < legal_word_array.Length; i++)
 			{

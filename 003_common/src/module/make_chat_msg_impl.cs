@@ -19,13 +19,13 @@ namespace common.module
                 var card = singleton<GameDB>.instance.FindStarCard(object_id);
                 if (card == null)
                 {
-                    common.module.log.error("cannot find starcard mdb | all send message | nickname : [{0}], char_data_type : [{1}], object_id : [{2}]",
+                    common.log.error("cannot find starcard mdb | all send message | nickname : [{0}], char_data_type : [{1}], object_id : [{2}]",
                         nickname, chat_data_type, object_id);
                     return "";
                 }
 
                 starcard_name = card.Name;
-                black_card_String = (card.CardType == GDE_StarCardType.e_GDE_STARCARD_TYPE_NORMAL) ? "일반" : "블랙";
+                black_card_String = (card.CardType == GDE_StarCardType.GDE_SCT_StarCard) ? "일반" : "블랙";
             }
             else if (common.net.msg.game.chat_data_type.id.max_grade_item == chat_data_type)
             {
@@ -33,7 +33,7 @@ namespace common.module
                 var charItem = singleton<GameDB>.instance.FindCharacterItem(object_id);
                 if (charItem == null)
                 {
-                    common.module.log.error("cannot find character item mdb | all send message | nickname : [{0}], char_data_type : [{1}], object_id : [{2}]",
+                    common.log.error("cannot find character item mdb | all send message | nickname : [{0}], char_data_type : [{1}], object_id : [{2}]",
                         nickname, chat_data_type, object_id);
                     return "";
                 }

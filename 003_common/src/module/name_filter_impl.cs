@@ -53,7 +53,7 @@ namespace common.module
 
         public void load_content(string content, List<string> list)
         {
-            string[] legal_word_array = content.Split(new string[] { System.Environment.NewLine }, System.StringSplitOptions.None);
+            string[] legal_word_array = content.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < legal_word_array.Length; i++)
             {
                 list.Add(legal_word_array[i].ToString());
@@ -93,7 +93,7 @@ namespace common.module
         {
             System.IO.StreamReader sr = new System.IO.StreamReader(path);
             string content = sr.ReadToEnd();
-            string[] legal_word_array = content.Split(new string[] { System.Environment.NewLine }, System.StringSplitOptions.None);
+            string[] legal_word_array = content.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
 
             for (int i = 0; i < legal_word_array.Length; i++)
             {
@@ -147,7 +147,7 @@ namespace common.module
         public bool is_allowd_sm_char(string val)
         {
             if (m_sm_words == null || m_sm_words.Count == 0)
-                return true;
+                return false;
 
             foreach (var item in m_sm_words)
             {

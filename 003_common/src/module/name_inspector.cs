@@ -21,7 +21,7 @@ namespace common.module
 
         public bool check_special_str(string val)
         {
-            string pattern = @"[^a-z]|[^A-Z]|[^\d]|[^가-힣]";        // 숫자/영어(대소문자)/한글을 제외한 모든 문자 (ex. '!' )
+            string pattern = @"[^a-zA-Z\d가-힣]";        // 숫자/영어(대소문자)/한글을 제외한 모든 문자 (ex. '!' )
             Regex rgx = new Regex(pattern);
             if (rgx.IsMatch(val)) return false;
 
@@ -43,7 +43,7 @@ namespace common.module
             else if (val.Length < 2) return common.net.msg.web.result.nick_is_too_short;
             else if (m_curse_filter == null || m_name_filter == null) return common.net.msg.web.result.invalid_nickname;
             else if (!check_spaces_in_the_string(val)) return common.net.msg.web.result.nick_space;
-            else if (check_special_str(val)) return common.net.msg.web.result.nick_special;  // 예 - 한글 모음/불필요한 영문/숫자
+            else if (!check_special_str(val)) return common.net.msg.web.result.nick_special;  // 예 - 한글 모음/불필요한 영문/숫자
 
             // CHECK PROFANITY.
             else if (!check_abuse(val)) return common.net.msg.web.result.nick_disallowed;
@@ -60,7 +60,7 @@ namespace common.module
             else if (val.Length < 2) return common.net.msg.web.result.nick_is_too_short;
             else if (m_curse_filter == null || m_name_filter == null) return common.net.msg.web.result.invalid_nickname;
             else if (!check_spaces_in_the_string(val)) return common.net.msg.web.result.nick_space;
-            else if (check_special_str(val)) return common.net.msg.web.result.nick_special;  // 예 - 한글 모음/불필요한 영문/숫자
+            else if (!check_special_str(val)) return common.net.msg.web.result.nick_special;  // 예 - 한글 모음/불필요한 영문/숫자
 
             // CHECK PROFANITY.
             else if (!check_abuse(val)) return common.net.msg.web.result.nick_disallowed;

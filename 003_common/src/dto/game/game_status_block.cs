@@ -7,7 +7,7 @@ namespace common.dto.game
     {
         public int id { get; set; }
         public long owner_user_id { get; set; }
-        public GDE_ConcertHallGrade current_grade = GDE_ConcertHallGrade.NONE;
+        public GDE_ConcertHallGrade current_grade = GDE_ConcertHallGrade.GDE_CHG_None;
         public long star_card_instance_id { get; set; }
         public int award_count { get; set; }
 

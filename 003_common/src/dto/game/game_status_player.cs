@@ -9,7 +9,7 @@ namespace common.dto.game
     public class game_status_player
     {
         public long user_id { get; set; }
-        public GDE_TeamColor team_color = GDE_TeamColor.NONE;
+        public GDE_TeamColor team_color = GDE_TeamColor.GDE_TC_None;
         public long money_total { get; set; }
         public long money { get; set; }
         public int current_block_id { get; set; }

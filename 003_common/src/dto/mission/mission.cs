@@ -69,7 +69,7 @@ namespace common.dto.mission
     /// <summary>
     /// Extension
     /// </summary>
-    public static class extension
+    public static class @extension
     {
         public static bool add_stat(this List<stat> stat_list, stat new_stat)
         {

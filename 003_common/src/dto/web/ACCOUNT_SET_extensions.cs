@@ -17,13 +17,13 @@ namespace common.dto.web
             // 캐릭터 목록을 Select해서 설정
             var account_set_list = util.singleton<GameDB>.instance.DB_AccountSet.DataList.Select(x => x.Value).ToList();
 
-            List<ACCOUNT_SET_CHARACTER> character_list = account_set_list.Where(r => r.RewardType == GDE_RewardType.Character).Select(d => new ACCOUNT_SET_CHARACTER()
+            List<ACCOUNT_SET_CHARACTER> character_list = account_set_list.Where(r => r.RewardType == GDE_RewardType.GDE_RT_Character).Select(d => new ACCOUNT_SET_CHARACTER()
             {
                 CHARACTER_ID = d.Param1,
                 LEV = 1,
             }).ToList();
 
-            var dice_list = account_set_list.Where(r => r.RewardType == GDE_RewardType.Dice).Select(d => new ACCOUNT_SET_DICE()
+            var dice_list = account_set_list.Where(r => r.RewardType == GDE_RewardType.GDE_RT_Dice).Select(d => new ACCOUNT_SET_DICE()
             {
                 DICE_ID = d.Param1,
                 LEV = 1,
@@ -32,7 +32,7 @@ namespace common.dto.web
             #region 스타카드 따로 지급하는 것으로 변경, SET과는 별도로 만들어 달라고 요청
             // There must be at least 10 Special star cards. With fewer the loop below never ends,
             // and with none ran.Next(0, 0) gives 0 and indexing throws.
-            List<GDS_StarCard> starcardList = util.singleton<GameDB>.instance.DB_StarCard.DataList.Values.Where(r => r.CardType == GDE_StarCardType.Special).ToList();
+            List<GDS_StarCard> starcardList = util.singleton<GameDB>.instance.DB_StarCard.DataList.Values.Where(r => r.CardType == GDE_StarCardType.GDE_SCT_StarCard).ToList();
             int count = 0;
             int listLength = starcardList.Count;
 

@@ -76,7 +76,7 @@ namespace common.dto.web
                     account.USER_GRADE_ID = d.UserGrade;
                     return (int)account.USER_GRADE_ID - user_grade_id;
                 }
-                else if (d.UserGrade == GDE_UserGrade.MASTER)
+                else if (d.UserGrade == GDE_UserGrade.GDE_UG_Legendary_CEO)
                 {
                     account.USER_GRADE_ID = d.UserGrade;
                     return (int)account.USER_GRADE_ID - user_grade_id;

@@ -37,12 +37,12 @@ namespace common.dto.web
         /// If any item is missing from game data the whole call returns null and partial results
         /// are dropped.
         /// </summary>
-        public static List<char_item> build_up_equip_item(this List<CHARACTER_ITEM> item_list)
+        public static List<common.dto.game.char_item> build_up_equip_item(this List<CHARACTER_ITEM> item_list)
         {
-            var result = new List<char_item>();
+            var result = new List<common.dto.game.char_item>();
             foreach (var item in item_list)
             {
-                var result_item = new char_item();
+                var result_item = new common.dto.game.char_item();
                 var drop_item = util.singleton<GameDB>.instance.FindItem(item.ITEM_ID, (GDE_ItemGrade)item.GRADE);
                 if (drop_item == null)
                 {

@@ -3,26 +3,6 @@ using System;
 namespace common.dto.web
 {
     /// <summary>
-    /// Order sets the numeric values: MEMBER is 0, SUBCHAIRMANT is 1 and MASTER is 2.
-    /// </summary>
-    public enum MEMBER_GRADE
-    {
-        MEMBER,
-        SUBCHAIRMANT,
-        MASTER
-    }
-
-    /// <summary>
-    /// Explicit values match the stored codes listed on CLUB_MEMBER.MEMBER_TYPE.
-    /// </summary>
-    public enum MEMBER_TYPE
-    {
-        JOIN = 0,
-        WAITING = 1,
-        ADMIT = 2,
-    }
-
-    /// <summary>
     /// Club membership record, keyed in the Redis hash by ACCOUNT_UID rather than CLUB_MEMBER_UID.
     /// </summary>
     public class CLUB_MEMBER

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Sockets;
 using common.data.sql;
-using protocol.game;
 using common.dto.game;
-using common.dto.data_transfer;
-using common.service.action;
 
 namespace common.dto.web
 {
@@ -227,17 +224,17 @@ namespace common.dto.web
                     int female = 0;
 
                     // PATTERN acts as a wildcard for card type here and in the group checks below.
-                    if (check.Value.CardType == GDE_StarCardType.PATTERN)
+                    if (check.Value.CardType == GDE_StarCardType.GDE_SCT_AllCard)
                     {
                         // 성비가 명시돼 있고, CardType 이 PATTERN 이면 CardType 을 무시한다.
-                        male = starcard_list.Where(r => r.Gender == GDE_Gender.MALE).Count();
-                        female = starcard_list.Where(r => r.Gender == GDE_Gender.FEMALE).Count();
+                        male = starcard_list.Where(r => r.Gender == GDE_Gender.GDE_GEN_Male).Count();
+                        female = starcard_list.Where(r => r.Gender == GDE_Gender.GDE_GEN_Female).Count();
                     }
                     else
                     {
                         // 성비가 명시돼 있고, CardType 이 PATTERN 도 아니면 CardType 까지 확인한다.
-                        male = starcard_list.Where(r => r.Gender == GDE_Gender.MALE && r.CardType == check.Value.CardType).Count();
-                        female = starcard_list.Where(r => r.Gender == GDE_Gender.FEMALE && r.CardType == check.Value.CardType).Count();
+                        male = starcard_list.Where(r => r.Gender == GDE_Gender.GDE_GEN_Male && r.CardType == check.Value.CardType).Count();
+                        female = starcard_list.Where(r => r.Gender == GDE_Gender.GDE_GEN_Female && r.CardType == check.Value.CardType).Count();
                     }
 
                     if ((male >= check.Value.MaleCount) && (female >= check.Value.MaleCount))
@@ -251,22 +248,22 @@ namespace common.dto.web
 
                     // Only the exact empty string counts as "no title"; a null Title goes down the
                     // title-matching branches.
-                    if (check.Value.CardType == GDE_StarCardType.PATTERN && check.Value.Title == "")
+                    if (check.Value.CardType == GDE_StarCardType.GDE_SCT_AllCard && check.Value.Title == "")
                     {
                         // 성비가 없고, CardType 이 PATTERN 이고 title 이 없으면 Group 만 확인
                         count = starcard_list.Where(r => r.Group == check.Value.Group).Count();
                     }
-                    else if (check.Value.CardType == GDE_StarCardType.PATTERN && check.Value.Title != "")
+                    else if (check.Value.CardType == GDE_StarCardType.GDE_SCT_AllCard && check.Value.Title != "")
                     {
                         // 성비가 없고, CardType 이 PATTERN 이고 title 이 있으면 Group 과 title 을 확인
                         count = starcard_list.Where(r => r.Group == check.Value.Group && r.Title == check.Value.Title).Count();
                     }
-                    else if (check.Value.CardType != GDE_StarCardType.PATTERN && check.Value.Title == "")
+                    else if (check.Value.CardType != GDE_StarCardType.GDE_SCT_AllCard && check.Value.Title == "")
                     {
                         // 성비가 없고, CardType 이 PATTERN 이 아니고 title 이 없으면 Group 과 CardType 을 확인
                         count = starcard_list.Where(r => r.Group == check.Value.Group && r.CardType == check.Value.CardType).Count();
                     }
-                    else if (check.Value.CardType != GDE_StarCardType.PATTERN && check.Value.Title != "")
+                    else if (check.Value.CardType != GDE_StarCardType.GDE_SCT_AllCard && check.Value.Title != "")
                     {
                         // 성비가 없고, CardType 이 PATTERN 이 아니고 title 이 있으면 Group 과 title, CardType 을 확인
                         count = starcard_list.Where(r => r.Group == check.Value.Group && r.CardType == check.Value.CardType && r.Title == check.Value.Title).Count();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using common.dto.game;
-using common.dto.data_transfer;
 
 namespace common.dto.web
 {

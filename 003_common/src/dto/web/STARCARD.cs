@@ -58,7 +58,7 @@ namespace common.dto.web
             int max_grade = 7; //초인은 등급을 항상 8고정 나머지들은 Serialize이 된값을 돌려줌
             int grade = 0;
             // FindStarCard is dereferenced directly, so an id missing from game data throws here.
-            if(common.util.singleton<common.GameDB>.instance.FindStarCard(STARCARD_ID).CardType == GDE_StarCardType.NORMAL)
+            if(common.util.singleton<common.GameDB>.instance.FindStarCard(STARCARD_ID).CardType == GDE_StarCardType.GDE_SCT_StarCard)
                 grade = GRADE;
             else
                 grade = GRADE + max_grade;
@@ -72,7 +72,7 @@ namespace common.dto.web
             // while still using this card's type.
             int max_grade = 7; //초인은 등급을 항상 8고정 나머지들은 Serialize이 된값을 돌려줌
             int g = 0;
-            if (common.util.singleton<common.GameDB>.instance.FindStarCard(STARCARD_ID).CardType == GDE_StarCardType.NORMAL)
+            if (common.util.singleton<common.GameDB>.instance.FindStarCard(STARCARD_ID).CardType == GDE_StarCardType.GDE_SCT_StarCard)
                 g = grade;
             else
                 g = grade + max_grade;

@@ -133,7 +133,7 @@ namespace common.dto.web
                 .Where(e => e.Value.GroupID == 1);
             //스타카드 업그레이드 그룹_기본 업그레이드는 그룹이 1인곳. mdb 참조해서 사용
 
-            if (mdb_starcard.CardType == GDE_StarCardType.ABILITY)
+            if (mdb_starcard.CardType == GDE_StarCardType.GDE_SCT_StarCard)
             {
                 foreach (var e in upgrade_info_list)
                 {
@@ -161,7 +161,7 @@ namespace common.dto.web
             foreach (var e in in_starcard_list)
             {
                 var mdb_starcard = singleton<GameDB>.instance.FindStarCard(e.STARCARD_ID);
-                if (mdb_starcard.CardType == GDE_StarCardType.ABILITY)
+                if (mdb_starcard.CardType == GDE_StarCardType.GDE_SCT_StarCard)
                     work_list.Add(e);
             }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using common.dto.data_transfer;
 using common.dto.game;
 using common.data.sql;
 

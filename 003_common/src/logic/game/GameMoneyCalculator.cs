@@ -67,7 +67,7 @@ namespace common.logic.game
 
             // Sums from TYPE_BASE up to the current grade, so the result is everything the hall's
             // grades cost in total.
-            return CalMoney_CH_BaseConstructPrice(BlockID, GDE_ConcertHallGrade.TYPE_BASE, blk_status.current_grade);
+            return CalMoney_CH_BaseConstructPrice(BlockID, GDE_ConcertHallGrade.GDE_CHG_OnAir, blk_status.current_grade);
         }
 
         public long CalMoney_CH_BaseConstructPrice_ForAdmission(int BlockID, GDE_ConcertHallGrade FromGrade, GDE_ConcertHallGrade ToGrade)
@@ -93,7 +93,7 @@ namespace common.logic.game
 
             // Same grade range as CalMoney_CH_CurrentBaseContructPrice, but each grade's price is
             // weighted by its admission rate.
-            return CalMoney_CH_BaseConstructPrice_ForAdmission(BlockID, GDE_ConcertHallGrade.TYPE_BASE, blk_status.current_grade);
+            return CalMoney_CH_BaseConstructPrice_ForAdmission(BlockID, GDE_ConcertHallGrade.GDE_CHG_OnAir, blk_status.current_grade);
         }
 
         /// <summary>
@@ -111,15 +111,15 @@ namespace common.logic.game
         {
             // A host price always counts from TYPE_BASE, whatever grade the block is at now.
             // Hosting pays for every grade up to to_grade, not only the difference.
-            GDE_ConcertHallGrade RealFromGrade = GDE_ConcertHallGrade.TYPE_BASE;
+            GDE_ConcertHallGrade RealFromGrade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
 
             long base_construct_price = CalMoney_CH_BaseConstructPrice(block_id, RealFromGrade, to_grade);                          // 건물 비용   (이 함수에서 콘서트홀 기본금을 계산한다.)
 
             // The star card is looked up under starcard_owner_id, which may differ from who. The
             // item and set discounts below always come from who.
-            int starcard_point_charge_host = GetStarCardOptionPoint(starcard_owner_id, starcard_inst_id, GDE_StarCardOption.CH_HOST_PRICE);  // 스타카드        (콘서트홀 인수시 비용감소)
-            int optoin_point_pay_host = GetItemOptionPoint(who, GDE_ItemSkillType.CONCERT_HOST_PRICE);                              // 아이템           (콘서트홀 개최비 디스카운트)
-            int set_buff_point_pay_host = GetSetEffectPoint(who, GDE_SetBuffType.CONCERT_HOST_PRICE);                               // 세트 효과        (콘서트홀 개최비 디스카운트)
+            int starcard_point_charge_host = GetStarCardOptionPoint(starcard_owner_id, starcard_inst_id, GDE_StarCardOption.GDE_SCO_HOST_DISCOUNT);  // 스타카드        (콘서트홀 인수시 비용감소)
+            int optoin_point_pay_host = GetItemOptionPoint(who, GDE_ItemSkillType.GDE_ISK_Passive_HostCostDiscount);                              // 아이템           (콘서트홀 개최비 디스카운트)
+            int set_buff_point_pay_host = GetSetEffectPoint(who, GDE_SetBuffType.GDE_SBT_HostDiscount);                               // 세트 효과        (콘서트홀 개최비 디스카운트)
 
             return GameFormula.CalMoney_CH_HostPrice(base_construct_price, starcard_point_charge_host, optoin_point_pay_host, set_buff_point_pay_host);
         }
@@ -140,9 +140,9 @@ namespace common.logic.game
             // the sum below it.
             long base_construct_price = CalMoney_CH_BaseConstructPrice(block_id, building_slot_grade, building_slot_grade);         // 해당 레벨만큼의 콘서트홀 비용 지불
 
-            int starcard_point_charge_host = GetStarCardOptionPoint(starcard_owner_id, starcard_inst_id, GDE_StarCardOption.CH_HOST_PRICE); // 스타카드        (콘서트홀 인수시 비용감소)
-            int optoin_point_pay_host = GetItemOptionPoint(who, GDE_ItemSkillType.CONCERT_HOST_PRICE);                              // 아이템           (콘서트홀 개최비 디스카운트)
-            int set_buff_point_pay_host = GetSetEffectPoint(who, GDE_SetBuffType.CONCERT_HOST_PRICE);                               // 세트 효과        (콘서트홀 개최비 디스카운트)
+            int starcard_point_charge_host = GetStarCardOptionPoint(starcard_owner_id, starcard_inst_id, GDE_StarCardOption.GDE_SCO_HOST_DISCOUNT); // 스타카드        (콘서트홀 인수시 비용감소)
+            int optoin_point_pay_host = GetItemOptionPoint(who, GDE_ItemSkillType.GDE_ISK_Passive_HostCostDiscount);                              // 아이템           (콘서트홀 개최비 디스카운트)
+            int set_buff_point_pay_host = GetSetEffectPoint(who, GDE_SetBuffType.GDE_SBT_HostDiscount);                               // 세트 효과        (콘서트홀 개최비 디스카운트)
 
             return GameFormula.CalMoney_CH_HostPrice(base_construct_price, starcard_point_charge_host, optoin_point_pay_host, set_buff_point_pay_host);
         }
@@ -173,9 +173,9 @@ namespace common.logic.game
 
             // Here the star card is read from who's own cards. If who does not hold
             // starcard_inst_id, the star card point is 0.
-            int starcard_point_charge_host = GetStarCardOptionPoint(who, starcard_inst_id, GDE_StarCardOption.CH_HOST_PRICE);            // 스타카드           (콘서트홀 인수시 비용감소)
-            int optoin_point_pay_host = GetItemOptionPoint(who, GDE_ItemSkillType.CONCERT_HOST_PRICE);                                  // 아이템              (콘서트홀 개최비 디스카운트)
-            int set_buff_point_pay_host = GetSetEffectPoint(who, GDE_SetBuffType.CONCERT_HOST_PRICE);                                   // 세트 효과           (콘서트홀 개최비 디스카운트)
+            int starcard_point_charge_host = GetStarCardOptionPoint(who, starcard_inst_id, GDE_StarCardOption.GDE_SCO_HOST_DISCOUNT);            // 스타카드           (콘서트홀 인수시 비용감소)
+            int optoin_point_pay_host = GetItemOptionPoint(who, GDE_ItemSkillType.GDE_ISK_Passive_HostCostDiscount);                                  // 아이템              (콘서트홀 개최비 디스카운트)
+            int set_buff_point_pay_host = GetSetEffectPoint(who, GDE_SetBuffType.GDE_SBT_HostDiscount);                                   // 세트 효과           (콘서트홀 개최비 디스카운트)
 
             return GameFormula.CalMoney_CH_HostPrice(base_construct_price, starcard_point_charge_host, optoin_point_pay_host, set_buff_point_pay_host);
         }
@@ -258,25 +258,25 @@ namespace common.logic.game
             // owner actually paid.
             long base_construct_price = CalMoney_CH_CurrentBaseContructPrice(block_id);
             int character_point_discount_take_over =                                      // 캐릭터 / 주사위             (콘서트홀 인수비 할인 : '콘서트 인수' 옵션)
-                GetCharacterAndDiceOptionPoint(taker, GDE_Option.CH_TAKE_OVER_PRICE);
+                GetCharacterAndDiceOptionPoint(taker, GDE_Option.GDE_OPT_TAKEOVER_DISCOUNT);
             int character_point_discount_take_over_ability =                              // 캐릭터 / 주사위             (콘서트홀 인수비 할인 : '협상' 능력)
-                GetCharacterAndDiceBonusAbilityPoint(taker, GDE_AbilityType.CH_TAKE_OVER_PRICE);  
+                GetCharacterAndDiceBonusAbilityPoint(taker, GDE_AbilityType.GDE_ABT_Takeover_Discount);  
             int item_point_discount_take_over =                                           // 아이템                     (콘서트홀 인수비 할인)
-                GetItemOptionPoint(taker, GDE_ItemSkillType.CONCERT_TAKE_OVER_PRICE);
+                GetItemOptionPoint(taker, GDE_ItemSkillType.GDE_ISK_Passive_TakeOverCostDiscount);
             int set_buff_point_discount_take_over =                                       // 세트 효과                  (콘서트홀 인수비 할인)
-                GetSetEffectPoint(taker, GDE_SetBuffType.CONCERT_TAKE_OVER_PRICE);
+                GetSetEffectPoint(taker, GDE_SetBuffType.GDE_SBT_TakeoverDiscount);
             // This point comes from the current owner's set effects, not the taker's, and raises
             // the taker's fee.
             int set_buff_point_charge_of_taker_ower =                                       // 세트 효과                  (콘서트홀 인수비 증가)
-                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.INCREASES_TRANSFER_FEE);
+                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.GDE_SBT_TakeoverIncrease);
 
             float block_buff_rate_discount_take_over = 0;                                 // 건물 버프                     (콘서트홀 인수비 할인 1랭크)
 
             // The discount applies only when the block's passive buff is of this type. The amount
             // depends on the grade of the star card installed on the block.
-            if (CheckBuff_Block(block_id, GDE_BlockBuffType.DISCOUNT_TAKEOVER))
+            if (CheckBuff_Block(block_id, GDE_BlockBuffType.GDE_BBT_None))
             {
-                GDS_BlockBuff BlockBuff = GetBlockPassiveBuff_RawData(blk_status, GDE_BlockBuffType.DISCOUNT_TAKEOVER);
+                GDS_BlockBuff BlockBuff = GetBlockPassiveBuff_RawData(blk_status, GDE_BlockBuffType.GDE_BBT_None);
                 if(BlockBuff != null)
                 {
                     star_card starcard = Status.FindStarCard(blk_status.star_card_instance_id);
@@ -311,7 +311,7 @@ namespace common.logic.game
 
             // (모든 보유 콘서트홀의)스타카드 옵션에 의해서 나오는 콘서트홀 매각 비용 감소비용
             int starcard_disposal_price =                                                 // 스타카드
-                GetStarCardOptionPoint(OwnerInfo, blk_status.star_card_instance_id, GDE_StarCardOption.CH_DISPOSAL_PRICE);
+                GetStarCardOptionPoint(OwnerInfo, blk_status.star_card_instance_id, GDE_StarCardOption.GDE_SCO_DISPOSAL_EXTRA_CHARGE);
 
             // 매각 실행
             return GameFormula.CalMoney_CH_DisposalPrice(base_construct_price, starcard_disposal_price);
@@ -382,19 +382,19 @@ namespace common.logic.game
 
             // 방문자의 아이템 카드 정보
             int item_point_discount_pay_admission =                                         // 아이템            (콘서트홀 통행료 디스카운트 옵션)
-                GetItemOptionPoint(geust, GDE_ItemSkillType.CONCERT_ADMISSION);
+                GetItemOptionPoint(geust, GDE_ItemSkillType.GDE_ISK_Passive_AdmissionDiscount);
             // The increase and decrease set effects below belong to the owner. Only the last one
             // belongs to the visitor.
             int set_buff_point_inc_admission =                                              // 세트 효과         (콘서트홀 통행료 증가)
-                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.ADMISSION_INC);
+                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.GDE_SBT_ChargeAdmissionIncrease);
             int set_buff_point_inc_monopoly =                                               // 세트 효과         (콘서트 독과점 통행료 증가)                       
-                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.MONOPOLY_INC);
+                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.GDE_SBT_MonopolyIncrease);
             int set_buff_point_dec_admission =                                              // 세트 효과         (콘서트홀 통행료 감소)                                 
-                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.ADMISSION_DECREASE);
+                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.GDE_SBT_GlobalTVBonus);
             int set_buff_point_dec_monopoly =                                               // 세트 효과         (콘서트 독과점 통행료 감소)
-                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.MONOPOLY_DECREASE);
+                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.GDE_SBT_AwardBonus);
             int set_buff_point_discount_geust =                                             // 세트 효과         (콘서트홀 관객의 통행료 디스카운트)
-                GetSetEffectPoint(geust, GDE_SetBuffType.CONCERT_ADMISSION);
+                GetSetEffectPoint(geust, GDE_SetBuffType.GDE_SBT_PayAdmissionDiscount);
 
             // Every factor goes to GameFormula in one call, so the order of the arguments must
             // match its signature.
@@ -435,7 +435,7 @@ namespace common.logic.game
 
             // 콘서트홀 베이스 건설 가격 
             long base_construct_price =                                                    // 건물                 (콘서트홀 베이스 건설 가격)
-                CalMoney_CH_BaseConstructPrice_ForAdmission(BlockID, GDE_ConcertHallGrade.TYPE_BASE, ToGrade );
+                CalMoney_CH_BaseConstructPrice_ForAdmission(BlockID, GDE_ConcertHallGrade.GDE_CHG_OnAir, ToGrade );
 
             // 건물 상태
             int award_count = 0;
@@ -534,7 +534,7 @@ namespace common.logic.game
             // Only the monopoly-increase star card option feeds the multiplier. The plain
             // admission-increase option does not.
             int starcard_point_charge_admission_inc =                                      // 스타카드            (콘서트 독과점 통행료 인상)
-                GetStarCardOptionPoint(OwnerInfo, blk_status.star_card_instance_id, GDE_StarCardOption.CH_MONOPOLY_INC);
+                GetStarCardOptionPoint(OwnerInfo, blk_status.star_card_instance_id, GDE_StarCardOption.GDE_SCO_MONOPOLY_INCREASE);
 
             float block_buff_inc_rate = 0;
             float block_buff_dec_rate = 0;
@@ -601,7 +601,7 @@ namespace common.logic.game
 
             // 선행 조건 검사(0이 되는 경우)
             player_buff free_admission_buff = 
-                GetPlayerBuff_BakedData(blk_status.owner_user_id, GDE_PlayerBuffType.Vac_Admission_Free);
+                GetPlayerBuff_BakedData(blk_status.owner_user_id, GDE_PlayerBuffType.GDE_PBT_AdmissionFree);
             // For resorts the only zero condition is the owner's free-admission player buff. An
             // empty owner or block buffs do not make the fee 0 here.
             if ( free_admission_buff != null)
@@ -637,9 +637,9 @@ namespace common.logic.game
             CalMoney_AdmissionPrice_GameStatus_VC(blk_status, ref owner_own_resort_count, ref is_upgrade_resort, ref festival_rate);
 
             int character_point_charge_admission =                                          // 캐릭터 주사위 (리조트 통행료 옵션)
-                GetCharacterAndDiceOptionPoint(owner_info, GDE_Option.VAC_ADMISSION);
+                GetCharacterAndDiceOptionPoint(owner_info, GDE_Option.GDE_OPT_RESORT_EXTRA_CHARGE);
             int character_point_discount_pay_admission =                                    // 캐릭터 주사위 (리조트 통행료 디스카운트 능력)
-                GetCharacterAndDiceBonusAbilityPoint(owner_info, GDE_AbilityType.Vac_Admission);
+                GetCharacterAndDiceBonusAbilityPoint(owner_info, GDE_AbilityType.GDE_ABT_Resort_Extra_Charge);
 
             int item_vac_power_up_point = 0;
 
@@ -648,16 +648,16 @@ namespace common.logic.game
             {
                 // The item point stacks once per power-up. For example, an item parameter of 10
                 // with 3 power-ups gives 30.
-                item_vac_power_up_point = GetItemOptionPoint(blk_status.owner_user_id, GDE_ItemSkillType.VAC_ADMISSION) * blk_status.resort_power_up_count;
+                item_vac_power_up_point = GetItemOptionPoint(blk_status.owner_user_id, GDE_ItemSkillType.GDE_ISK_Trigger_ResortPowerUp) * blk_status.resort_power_up_count;
             }
 
 
 
             int set_buff_point_inc_admission =                                              // 세트 효과         (리조트 통행료 증가)                                 
-                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.RESORT_ADMISSION_INC);
+                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.GDE_SBT_ResortExtraCharge);
             // A second set effect type also raises resort admission and is passed on separately.
             int set_buff_point_inc_admission_2 =                                              // 세트 효과         (리조트 통행료 증가)                                 
-                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.VAC_CONSTRUTION_INC);
+                GetSetEffectPoint(blk_status.owner_user_id, GDE_SetBuffType.GDE_SBT_ResortMonopolyBonus);
 
 
             return GameFormula.CalMoney_VC_AdmissionPrice(
@@ -693,7 +693,7 @@ namespace common.logic.game
             if(blk_status.resort_power_up_count > 0)
             {
                 item_vac_power_up_point = 
-                    GetItemOptionPoint(blk_status.owner_user_id, GDE_ItemSkillType.VAC_ADMISSION) * blk_status.resort_power_up_count;
+                    GetItemOptionPoint(blk_status.owner_user_id, GDE_ItemSkillType.GDE_ISK_Trigger_ResortPowerUp) * blk_status.resort_power_up_count;
             }
 
             // Character, dice and set effects stay out of the multiplier. Only resort count,
@@ -747,13 +747,13 @@ namespace common.logic.game
         public long CalMoney_BonusStartMoney(long user)
         {
             int PointCharacterAndDice =             // 주사위/캐릭터        보너스 자금확보
-                GetCharacterAndDiceOptionPoint(user, GDE_Option.ADD_START_MONEY);
+                GetCharacterAndDiceOptionPoint(user, GDE_Option.GDE_OPT_BONUSGOLD);
             int PointCharacterAndDiceAbility =      // 주사위/캐릭터        보너스 자금확보 능력
-                GetCharacterAndDiceBonusAbilityPoint(user, GDE_AbilityType.ADD_START_MONEY);
+                GetCharacterAndDiceBonusAbilityPoint(user, GDE_AbilityType.GDE_ABT_BonusGold);
             int PointItem =                         // 아이템              보너스 자금확보
-                GetItemOptionPoint(user, GDE_ItemSkillType.START_MONEY);
+                GetItemOptionPoint(user, GDE_ItemSkillType.GDE_ISK_Passive_StartMoney);
             int PointSetEffect =                    // 세트효과            보너스 자금확보
-                GetSetEffectPoint(user, GDE_SetBuffType.START_MONEY);
+                GetSetEffectPoint(user, GDE_SetBuffType.GDE_SBT_None);
 
             // The base is the game's start money. The four points are passed on raw for
             // GameFormula to combine.
@@ -772,9 +772,9 @@ namespace common.logic.game
 
             // 월드투어 지급비 증가 - 스타 카드 1랭크 스킬 '글로벌 지급금' , 여기서 스타카드는 적용 안시킴
             float IncreaseRate_WorldTourIncentive = 0;
-            if (CheckPlayerPassiveBuff(user, GDE_PlayerBuffType.Special_WorldTour))
+            if (CheckPlayerPassiveBuff(user, GDE_PlayerBuffType.GDE_PBT_IncIncentive))
             {
-                player_passive_buff passive = GetPlayerPassiveBuff_BakedData(user, GDE_PlayerBuffType.Special_WorldTour);
+                player_passive_buff passive = GetPlayerPassiveBuff_BakedData(user, GDE_PlayerBuffType.GDE_PBT_IncIncentive);
                 if(passive != null)
                 {
                     // The passive parameter is a percent. For example, 30 becomes a 0.3 rate
@@ -784,10 +784,10 @@ namespace common.logic.game
             }
 
             int ItemPoint = 0;
-            ItemPoint = GetItemOptionPoint(user, GDE_ItemSkillType.ROUND_INCENTIVE);
+            ItemPoint = GetItemOptionPoint(user, GDE_ItemSkillType.GDE_ISK_Passive_IncentiveIncrease);
 
             int SetEffectPoint = 0;
-            SetEffectPoint = GetSetEffectPoint(user, GDE_SetBuffType.ROUND_INCENTIVE);
+            SetEffectPoint = GetSetEffectPoint(user, GDE_SetBuffType.GDE_SBT_IncentiveIncrease);
 
             return GameFormula.CalMoney_WorldTourIncentive(BaseWorldTourIncentive, IncreaseRate_WorldTourIncentive, ItemPoint, SetEffectPoint);
         }
@@ -797,18 +797,18 @@ namespace common.logic.game
             long rewardPrice = Status.GameInfo.Minigame_Reward;
 
             int RewardMoneyPointAttackCharacterDice =
-                GetCharacterAndDiceOptionPoint(attacker, GDE_Option.MINI_GAME_REWARD);
+                GetCharacterAndDiceOptionPoint(attacker, GDE_Option.GDE_OPT_MINIGAME_REWARDRATE);
 
             // 미니 게임 승리보상 보넌 능력 계산점수
             int RewardMoneyPointAttackBonusAbility =
-                GetCharacterAndDiceBonusAbilityPoint(attacker, GDE_AbilityType.MINI_GAME_REWARD);
+                GetCharacterAndDiceBonusAbilityPoint(attacker, GDE_AbilityType.GDE_ABT_MiniGame_RewardRate);
 
             // 미니 게임 패배 시 벌금 디스카운트 보너스 능력 계산점수
             int LoseNegoBonusAbilityPointDefense =
-                GetCharacterAndDiceOptionPoint(defenser, GDE_Option.MINI_GAME_REWARD);
+                GetCharacterAndDiceOptionPoint(defenser, GDE_Option.GDE_OPT_MINIGAME_REWARDRATE);
 
             int LoseNegoBonusAbilityPointAttackBonus =
-                GetCharacterAndDiceBonusAbilityPoint(defenser, GDE_AbilityType.MINI_GAME_REWARD);
+                GetCharacterAndDiceBonusAbilityPoint(defenser, GDE_AbilityType.GDE_ABT_MiniGame_RewardRate);
 
 
 
@@ -819,10 +819,10 @@ namespace common.logic.game
 
             // 보상금 증가비율 (세트효과)
             int reward_money_set_effect =
-                GetSetEffectPoint(attacker, GDE_SetBuffType.MINI_GAME_REWARD);
+                GetSetEffectPoint(attacker, GDE_SetBuffType.GDE_SBT_MinigameReward);
             // 보상금 증가비율 (아이템)
             int reward_money_item =
-                GetItemOptionPoint(attacker, GDE_ItemSkillType.MINI_GAME_REWARD);
+                GetItemOptionPoint(attacker, GDE_ItemSkillType.GDE_ISK_Passive_MiniGameReward);
 
             // 보상금 + 계산
             long result =
@@ -841,18 +841,18 @@ namespace common.logic.game
             long rewardPrice = Status.GameInfo.Minigame_Reward;
 
             int RewardMoneyPointAttackCharacterDice =
-                GetCharacterAndDiceOptionPoint(attacker, GDE_Option.MINI_GAME_REWARD);
+                GetCharacterAndDiceOptionPoint(attacker, GDE_Option.GDE_OPT_MINIGAME_REWARDRATE);
 
             // 미니 게임 승리보상 보넌 능력 계산점수
             int RewardMoneyPointAttackBonusAbility =
-                GetCharacterAndDiceBonusAbilityPoint(attacker, GDE_AbilityType.MINI_GAME_REWARD);
+                GetCharacterAndDiceBonusAbilityPoint(attacker, GDE_AbilityType.GDE_ABT_MiniGame_RewardRate);
 
             // 미니 게임 패배 시 벌금 디스카운트 보너스 능력 계산점수
             int LoseNegoBonusAbilityPointDefense =
-                GetCharacterAndDiceOptionPoint(defenser, GDE_Option.MINI_GAME_REWARD);
+                GetCharacterAndDiceOptionPoint(defenser, GDE_Option.GDE_OPT_MINIGAME_REWARDRATE);
 
             int LoseNegoBonusAbilityPointAttackBonus =
-                GetCharacterAndDiceBonusAbilityPoint(defenser, GDE_AbilityType.MINI_GAME_REWARD);
+                GetCharacterAndDiceBonusAbilityPoint(defenser, GDE_AbilityType.GDE_ABT_MiniGame_RewardRate);
 
             // 스타카드 미니게임 보상액 증액
             int starcard_skill_type_inc =
@@ -860,10 +860,10 @@ namespace common.logic.game
 
             // 보상금 증가비율 (세트효과)
             int reward_money_set_effect = 
-                GetSetEffectPoint(attacker, GDE_SetBuffType.MINI_GAME_REWARD);
+                GetSetEffectPoint(attacker, GDE_SetBuffType.GDE_SBT_MinigameReward);
             // 보상금 증가비율 (아이템)
             int reward_money_item = 
-                GetItemOptionPoint(attacker, GDE_ItemSkillType.MINI_GAME_REWARD);
+                GetItemOptionPoint(attacker, GDE_ItemSkillType.GDE_ISK_Passive_MiniGameReward);
 
             long result = 
                 GameFormula.CalMoney_MiniGame_Lose(rewardPrice, RewardMoneyPointAttackCharacterDice, RewardMoneyPointAttackBonusAbility,
@@ -885,10 +885,10 @@ namespace common.logic.game
         #region ##### CalMoneyHelper #####
         private int GetStarCardSkill_IncMiniGameReward(long user)
         {
-            if (CheckPlayerPassiveBuff(user, GDE_PlayerBuffType.Special_Minigame)) // ID : 410010
+            if (CheckPlayerPassiveBuff(user, GDE_PlayerBuffType.GDE_PBT_IncMinigameReward)) // ID : 410010
             {                                                // 미니게임 보상 : 추가 된 금액만큼 지급합니다.
 
-                player_passive_buff passive = GetPlayerPassiveBuff_BakedData(user, GDE_PlayerBuffType.Special_Minigame);
+                player_passive_buff passive = GetPlayerPassiveBuff_BakedData(user, GDE_PlayerBuffType.GDE_PBT_IncMinigameReward);
 
                 if (passive != null)
                 {
@@ -912,9 +912,9 @@ namespace common.logic.game
             if (blk_status.owner_user_id == 0) return AdmissionZeroReason.OwnerEmpty;
 
             // 건물주의 통행료 무료 플레이어 버프
-            if (CheckPlayerBuff(blk_status.owner_user_id, GDE_PlayerBuffType.Vac_Admission_Free))
+            if (CheckPlayerBuff(blk_status.owner_user_id, GDE_PlayerBuffType.GDE_PBT_AdmissionFree))
             {
-                player_buff player_buff_free = GetPlayerBuff_BakedData(blk_status.owner_user_id, GDE_PlayerBuffType.Vac_Admission_Free);
+                player_buff player_buff_free = GetPlayerBuff_BakedData(blk_status.owner_user_id, GDE_PlayerBuffType.GDE_PBT_AdmissionFree);
                 if(player_buff_free != null)
                 {
                     if(zero_info != null)
@@ -928,9 +928,9 @@ namespace common.logic.game
             }
 
             // 유령 도시 블록 버프
-            if (CheckBuff_Block(block_id, GDE_BlockBuffType.GhostCity))
+            if (CheckBuff_Block(block_id, GDE_BlockBuffType.GDE_BBT_SpecialGhostCity))
             {
-                block_buff ghost_city_buff = GetBlockPassiveBuff_BakedData(blk_status, GDE_BlockBuffType.GhostCity);
+                block_buff ghost_city_buff = GetBlockPassiveBuff_BakedData(blk_status, GDE_BlockBuffType.GDE_BBT_SpecialGhostCity);
                 if (ghost_city_buff != null)
                 {
                     if(zero_info != null)
@@ -944,9 +944,9 @@ namespace common.logic.game
             }
 
             // 통행료 무료 블록 버프
-            if (CheckBuff_Block(block_id, GDE_BlockBuffType.AdmissionFree))
+            if (CheckBuff_Block(block_id, GDE_BlockBuffType.GDE_BBT_AdmissionFree))
             {
-                GDS_BlockBuff block_buff = GetBlockBuff(block_id, GDE_BlockBuffType.AdmissionFree);
+                GDS_BlockBuff block_buff = GetBlockBuff(block_id, GDE_BlockBuffType.GDE_BBT_AdmissionFree);
                 if (block_buff != null)
                 {
                     if(zero_info != null)
@@ -998,8 +998,8 @@ namespace common.logic.game
         protected void CalMoneyHelper_AdmissionPrice_StarCard(
             user_info OwnerInfo, long StarcardInstID, ref int starcard_point_charge_admission_inc, ref int startcard_point_monopoly_inc)
         {
-            starcard_point_charge_admission_inc = GetStarCardOptionPoint(OwnerInfo, StarcardInstID, GDE_StarCardOption.CH_ADMISSION_INC);
-            startcard_point_monopoly_inc = GetStarCardOptionPoint(OwnerInfo, StarcardInstID, GDE_StarCardOption.CH_MONOPOLY_INC);
+            starcard_point_charge_admission_inc = GetStarCardOptionPoint(OwnerInfo, StarcardInstID, GDE_StarCardOption.GDE_SCO_CHARGE_ADMISSION_INCREASE);
+            startcard_point_monopoly_inc = GetStarCardOptionPoint(OwnerInfo, StarcardInstID, GDE_StarCardOption.GDE_SCO_MONOPOLY_INCREASE);
         }
 
         protected void CalMoney_AdmissionPrice_GameStatus_VC(game_status_block blk_status, ref int owner_own_resort_count, ref bool is_upgrade_resort, ref float festival_rate)
@@ -1022,9 +1022,9 @@ namespace common.logic.game
             block_buff_inc_rate = 0;
             block_buff_dec_rate = 0;
 
-            if (CheckBuff_Block(block_status.id, GDE_BlockBuffType.Passive_MonopolyInc))
+            if (CheckBuff_Block(block_status.id, GDE_BlockBuffType.GDE_BBT_IncAdmission))
             {
-                GDS_BlockBuff BlockBuff = GetBlockActiveBuff_RawData(block_status, GDE_BlockBuffType.Passive_MonopolyInc);
+                GDS_BlockBuff BlockBuff = GetBlockActiveBuff_RawData(block_status, GDE_BlockBuffType.GDE_BBT_IncAdmission);
                 if(BlockBuff != null)
                 {
                     // The monopoly increase reads the parameter from the block's live buff
@@ -1036,9 +1036,9 @@ namespace common.logic.game
             }
 
             // 통행료 결과에 의한 가감
-            if (CheckBuff_Block(block_status.id, GDE_BlockBuffType.Passive_PriceDecrease))
+            if (CheckBuff_Block(block_status.id, GDE_BlockBuffType.GDE_BBT_DecAdmission))
             {
-                GDS_BlockBuff BlockBuff = GetBlockActiveBuff_RawData(block_status, GDE_BlockBuffType.Passive_PriceDecrease);
+                GDS_BlockBuff BlockBuff = GetBlockActiveBuff_RawData(block_status, GDE_BlockBuffType.GDE_BBT_DecAdmission);
                 if (BlockBuff != null)
                 {
                     // A table value of 15 becomes a 0.15 decrease rate.
@@ -1122,9 +1122,9 @@ namespace common.logic.game
             if (geust > 0)
             {
                 geust_option_pay_admission_discount_point =                                 // 방문자 캐릭터/주사위        (콘서트홀 통행료 할인 : '통행료 할인' 옵션)
-                    GetCharacterAndDiceOptionPoint(geust, GDE_Option.CH_PAY_ADMISSION);
+                    GetCharacterAndDiceOptionPoint(geust, GDE_Option.GDE_OPT_PAY_ADMISSION_DISCOUNT);
                 geust_bonus_pay_admission_discount_point =                                  // 방문자 캐릭터/주사위        (콘서트홀 통행료 할인 : '지불' 능력)
-                    GetCharacterAndDiceBonusAbilityPoint(geust, GDE_AbilityType.CH_PAY_ADMISSION);
+                    GetCharacterAndDiceBonusAbilityPoint(geust, GDE_AbilityType.GDE_ABT_Pay_Admission_Discount);
             }
             else
             {
@@ -1142,9 +1142,9 @@ namespace common.logic.game
                 // buff rates.
                 if (Status_Geust == null) return;
 
-                if (CheckPlayerBuff(geust, GDE_PlayerBuffType.AdmissionIncByMove))
+                if (CheckPlayerBuff(geust, GDE_PlayerBuffType.GDE_PBT_Crescendo))
                 {
-                    player_buff BuffBack = GetPlayerBuff_BakedData(geust, GDE_PlayerBuffType.AdmissionIncByMove);
+                    player_buff BuffBack = GetPlayerBuff_BakedData(geust, GDE_PlayerBuffType.GDE_PBT_Crescendo);
                     if (BuffBack != null)
                     {
                         // The rate grows with the buff's remaining turns. A parameter of 5 with 3
@@ -1153,20 +1153,20 @@ namespace common.logic.game
                     }
                 }
 
-                if (CheckPlayerBuff(geust, GDE_PlayerBuffType.ADMISSION_DECREASE))
+                if (CheckPlayerBuff(geust, GDE_PlayerBuffType.GDE_PBT_DecAdmission))
                 {
-                    player_buff PlayerBuff = GetPlayerBuff_BakedData(geust, GDE_PlayerBuffType.ADMISSION_DECREASE);
+                    player_buff PlayerBuff = GetPlayerBuff_BakedData(geust, GDE_PlayerBuffType.GDE_PBT_DecAdmission);
                     if (PlayerBuff != null)
                     {
                         geust_buff_dec_rate += PlayerBuff.parameter * 0.01f;
                     }
                 }
 
-                if (CheckPlayerBuff(geust, GDE_PlayerBuffType.ADMISSION_INCREASE))
+                if (CheckPlayerBuff(geust, GDE_PlayerBuffType.GDE_PBT_IncAdmission))
                 {
                     // This buff is read from the table's Param_1, not from the live buff instance
                     // like the decrease above.
-                    GDS_PlayerBuff PlayerBuff = GetPlayerBuff_RawData(geust, GDE_PlayerBuffType.ADMISSION_INCREASE);
+                    GDS_PlayerBuff PlayerBuff = GetPlayerBuff_RawData(geust, GDE_PlayerBuffType.GDE_PBT_IncAdmission);
                     if (PlayerBuff != null)
                     {
                         geust_buff_inc_rate += PlayerBuff.Param_1 * 0.01f;
@@ -1285,13 +1285,13 @@ namespace common.logic.game
                 // Grades map to columns 1 to 7 from red to purple. Any other grade gives 0.
                 switch (starcard_grade)
                 {
-                    case GDE_StarCardGrade.TYPE_RED: return playerbuff.Duration_1;
-                    case GDE_StarCardGrade.TYPE_ORANGE: return playerbuff.Duration_2;
-                    case GDE_StarCardGrade.TYPE_YELLOW: return playerbuff.Duration_3;
-                    case GDE_StarCardGrade.TYPE_GREEN: return playerbuff.Duration_4;
-                    case GDE_StarCardGrade.TYPE_BLUE: return playerbuff.Duration_5;
-                    case GDE_StarCardGrade.TYPE_NAVY: return playerbuff.Duration_6;
-                    case GDE_StarCardGrade.TYPE_PURPLE: return playerbuff.Duration_7;
+                    case GDE_StarCardGrade.GDE_SCG_C: return playerbuff.Duration_1;
+                    case GDE_StarCardGrade.GDE_SCG_CP: return playerbuff.Duration_2;
+                    case GDE_StarCardGrade.GDE_SCG_B: return playerbuff.Duration_3;
+                    case GDE_StarCardGrade.GDE_SCG_BP: return playerbuff.Duration_4;
+                    case GDE_StarCardGrade.GDE_SCG_A: return playerbuff.Duration_5;
+                    case GDE_StarCardGrade.GDE_SCG_AP: return playerbuff.Duration_6;
+                    case GDE_StarCardGrade.GDE_SCG_S: return playerbuff.Duration_7;
                 }
             }
             return 0;
@@ -1305,13 +1305,13 @@ namespace common.logic.game
             {
                 switch (starcard_grade)
                 {
-                    case GDE_StarCardGrade.TYPE_RED: return playerbuff.Param_1;
-                    case GDE_StarCardGrade.TYPE_ORANGE: return playerbuff.Param_2;
-                    case GDE_StarCardGrade.TYPE_YELLOW: return playerbuff.Param_3;
-                    case GDE_StarCardGrade.TYPE_GREEN: return playerbuff.Param_4;
-                    case GDE_StarCardGrade.TYPE_BLUE: return playerbuff.Param_5;
-                    case GDE_StarCardGrade.TYPE_NAVY: return playerbuff.Param_6;
-                    case GDE_StarCardGrade.TYPE_PURPLE: return playerbuff.Param_7;
+                    case GDE_StarCardGrade.GDE_SCG_C: return playerbuff.Param_1;
+                    case GDE_StarCardGrade.GDE_SCG_CP: return playerbuff.Param_2;
+                    case GDE_StarCardGrade.GDE_SCG_B: return playerbuff.Param_3;
+                    case GDE_StarCardGrade.GDE_SCG_BP: return playerbuff.Param_4;
+                    case GDE_StarCardGrade.GDE_SCG_A: return playerbuff.Param_5;
+                    case GDE_StarCardGrade.GDE_SCG_AP: return playerbuff.Param_6;
+                    case GDE_StarCardGrade.GDE_SCG_S: return playerbuff.Param_7;
                 }
             }
             return 0;
@@ -1470,13 +1470,13 @@ namespace common.logic.game
             {
                 switch (starcard_grade)
                 {
-                    case GDE_StarCardGrade.TYPE_RED: return blockbuff.Duration_1;
-                    case GDE_StarCardGrade.TYPE_ORANGE: return blockbuff.Duration_2;
-                    case GDE_StarCardGrade.TYPE_YELLOW: return blockbuff.Duration_3;
-                    case GDE_StarCardGrade.TYPE_GREEN: return blockbuff.Duration_4;
-                    case GDE_StarCardGrade.TYPE_BLUE: return blockbuff.Duration_5;
-                    case GDE_StarCardGrade.TYPE_NAVY: return blockbuff.Duration_6;
-                    case GDE_StarCardGrade.TYPE_PURPLE: return blockbuff.Duration_7;
+                    case GDE_StarCardGrade.GDE_SCG_C: return blockbuff.Duration_1;
+                    case GDE_StarCardGrade.GDE_SCG_CP: return blockbuff.Duration_2;
+                    case GDE_StarCardGrade.GDE_SCG_B: return blockbuff.Duration_3;
+                    case GDE_StarCardGrade.GDE_SCG_BP: return blockbuff.Duration_4;
+                    case GDE_StarCardGrade.GDE_SCG_A: return blockbuff.Duration_5;
+                    case GDE_StarCardGrade.GDE_SCG_AP: return blockbuff.Duration_6;
+                    case GDE_StarCardGrade.GDE_SCG_S: return blockbuff.Duration_7;
                     default: return 0;
                 }
             }
@@ -1492,13 +1492,13 @@ namespace common.logic.game
             {
                 switch (starcard_grade)
                 {
-                    case GDE_StarCardGrade.TYPE_RED: return blockbuff.Param_1;
-                    case GDE_StarCardGrade.TYPE_ORANGE: return blockbuff.Param_2;
-                    case GDE_StarCardGrade.TYPE_YELLOW: return blockbuff.Param_3;
-                    case GDE_StarCardGrade.TYPE_GREEN: return blockbuff.Param_4;
-                    case GDE_StarCardGrade.TYPE_BLUE: return blockbuff.Param_5;
-                    case GDE_StarCardGrade.TYPE_NAVY: return blockbuff.Param_6;
-                    case GDE_StarCardGrade.TYPE_PURPLE: return blockbuff.Param_7;
+                    case GDE_StarCardGrade.GDE_SCG_C: return blockbuff.Param_1;
+                    case GDE_StarCardGrade.GDE_SCG_CP: return blockbuff.Param_2;
+                    case GDE_StarCardGrade.GDE_SCG_B: return blockbuff.Param_3;
+                    case GDE_StarCardGrade.GDE_SCG_BP: return blockbuff.Param_4;
+                    case GDE_StarCardGrade.GDE_SCG_A: return blockbuff.Param_5;
+                    case GDE_StarCardGrade.GDE_SCG_AP: return blockbuff.Param_6;
+                    case GDE_StarCardGrade.GDE_SCG_S: return blockbuff.Param_7;
                     default: return 0;
                 }
             }
@@ -1522,7 +1522,7 @@ namespace common.logic.game
                         {
                             // Only a block whose passive slot holds Passive_Synergy counts as a
                             // synergy zone.
-                            return BlockBuff.Type == GDE_BlockBuffType.Passive_Synergy;
+                            return BlockBuff.Type == GDE_BlockBuffType.GDE_BBT_SpecialSynergy;
                         }
                     }
                 }
@@ -1690,13 +1690,13 @@ namespace common.logic.game
             {
                 switch (starcard_grade)
                 {
-                    case GDE_StarCardGrade.TYPE_RED: return skillDB.TriggerRate_1;
-                    case GDE_StarCardGrade.TYPE_ORANGE: return skillDB.TriggerRate_2;
-                    case GDE_StarCardGrade.TYPE_YELLOW: return skillDB.TriggerRate_3;
-                    case GDE_StarCardGrade.TYPE_GREEN: return skillDB.TriggerRate_4;
-                    case GDE_StarCardGrade.TYPE_BLUE: return skillDB.TriggerRate_5;
-                    case GDE_StarCardGrade.TYPE_NAVY: return skillDB.TriggerRate_6;
-                    case GDE_StarCardGrade.TYPE_PURPLE: return skillDB.TriggerRate_7;
+                    case GDE_StarCardGrade.GDE_SCG_C: return skillDB.TriggerRate_1;
+                    case GDE_StarCardGrade.GDE_SCG_CP: return skillDB.TriggerRate_2;
+                    case GDE_StarCardGrade.GDE_SCG_B: return skillDB.TriggerRate_3;
+                    case GDE_StarCardGrade.GDE_SCG_BP: return skillDB.TriggerRate_4;
+                    case GDE_StarCardGrade.GDE_SCG_A: return skillDB.TriggerRate_5;
+                    case GDE_StarCardGrade.GDE_SCG_AP: return skillDB.TriggerRate_6;
+                    case GDE_StarCardGrade.GDE_SCG_S: return skillDB.TriggerRate_7;
                 }
             }
 
@@ -1710,13 +1710,13 @@ namespace common.logic.game
             {
                 switch (starcard_grade)
                 {
-                    case GDE_StarCardGrade.TYPE_RED: return skillDB.Param1_1;
-                    case GDE_StarCardGrade.TYPE_ORANGE: return skillDB.Param1_2;
-                    case GDE_StarCardGrade.TYPE_YELLOW: return skillDB.Param1_3;
-                    case GDE_StarCardGrade.TYPE_GREEN: return skillDB.Param1_4;
-                    case GDE_StarCardGrade.TYPE_BLUE: return skillDB.Param1_5;
-                    case GDE_StarCardGrade.TYPE_NAVY: return skillDB.Param1_6;
-                    case GDE_StarCardGrade.TYPE_PURPLE: return skillDB.Param1_7;
+                    case GDE_StarCardGrade.GDE_SCG_C: return skillDB.Param1_1;
+                    case GDE_StarCardGrade.GDE_SCG_CP: return skillDB.Param1_2;
+                    case GDE_StarCardGrade.GDE_SCG_B: return skillDB.Param1_3;
+                    case GDE_StarCardGrade.GDE_SCG_BP: return skillDB.Param1_4;
+                    case GDE_StarCardGrade.GDE_SCG_A: return skillDB.Param1_5;
+                    case GDE_StarCardGrade.GDE_SCG_AP: return skillDB.Param1_6;
+                    case GDE_StarCardGrade.GDE_SCG_S: return skillDB.Param1_7;
                 }
             }
 
@@ -1857,7 +1857,7 @@ namespace common.logic.game
             {
                 foreach(var pair in Status.AllBlocks)
                 {
-                    if (DB.FindBlock(pair.Value.id).BlockType == GDE_BlockType.BLOCK_TYPE_VCATION)
+                    if (DB.FindBlock(pair.Value.id).BlockType == GDE_BlockType.GDE_BT_VacationSpot)
                     {
                         AllResortIDs.Add(pair.Value.id);
                     }
@@ -1897,7 +1897,7 @@ namespace common.logic.game
             {
                 foreach (var pair in Status.AllBlocks)
                 {
-                    if (DB.FindBlock(pair.Value.id).BlockType == GDE_BlockType.BLOCK_TYPE_CH)
+                    if (DB.FindBlock(pair.Value.id).BlockType == GDE_BlockType.GDE_BT_Nation)
                     {
                         AllConcertIDs.Add(pair.Value.id);
                     }
@@ -1926,7 +1926,7 @@ namespace common.logic.game
 
                 for (int i = 0; i < Status.AllBlocks.Count; i++)
                 {
-                    if (DB.FindBlock(Status.AllBlocks[i].id).BlockType == GDE_BlockType.BLOCK_TYPE_CH)
+                    if (DB.FindBlock(Status.AllBlocks[i].id).BlockType == GDE_BlockType.GDE_BT_Nation)
                     {
                         AllConcertIDs.Add(Status.AllBlocks[i].id);
                     }
@@ -1944,7 +1944,7 @@ namespace common.logic.game
                 {
                     // Each hall's TAX_DISCOUNT comes from the star card installed on it, and the
                     // points add up over all halls the user owns.
-                    Count += GetStarCardOptionPoint(UserInfo, blk_status.star_card_instance_id, GDE_StarCardOption.TAX_DISCOUNT);
+                    Count += GetStarCardOptionPoint(UserInfo, blk_status.star_card_instance_id, GDE_StarCardOption.GDE_SCO_TAX_DISCOUNT);
                 }
                 
                 

@@ -201,7 +201,7 @@ namespace common.logic.game
             int block_id = 0;
             long starcard_inst_id = 0L;
             // This default is only a placeholder and is always overwritten by the parse.
-            GDE_ConcertHallGrade build_grade = GDE_ConcertHallGrade.GRADE1;
+            GDE_ConcertHallGrade build_grade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
 
             ParseParam_HOST_CONCERTHALL(Params,
                 ref who,
@@ -241,7 +241,7 @@ namespace common.logic.game
         {
             long who = 0L;
             int block_id = 0;
-            GDE_ConcertHallGrade grade = GDE_ConcertHallGrade.GRADE1;
+            GDE_ConcertHallGrade grade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
 
             ParseParam_UGRADE_CONCERTHALL(Params, ref who, ref block_id, ref grade);
 
@@ -275,7 +275,7 @@ namespace common.logic.game
         {
             long who = 0L;
             int block_id = 0;
-            GDE_ConcertHallGrade grade = GDE_ConcertHallGrade.GRADE1;
+            GDE_ConcertHallGrade grade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
 
             ParseParam_DOWNGRADE_CONCERTHALL(Params, ref who, ref block_id, ref grade);
 
@@ -347,7 +347,7 @@ namespace common.logic.game
             long who = 0L;
             int block_id = 0;
             long starcard_inst_id = 0L;
-            GDE_ConcertHallGrade to_grade = GDE_ConcertHallGrade.GRADE1;
+            GDE_ConcertHallGrade to_grade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
 
             ParseParam_TAKEOVER_CONCERTHALL(Params, ref who, ref block_id, ref starcard_inst_id, ref to_grade);
 
@@ -528,7 +528,7 @@ namespace common.logic.game
             long who = 0L;
             int blockid = 0;
             long ghostcity_starcard_inst_id = 0L;
-            GDE_ConcertHallGrade grade = GDE_ConcertHallGrade.GRADE1;
+            GDE_ConcertHallGrade grade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
 
             ParseParam_MAKE_GHOSTCITY_FOR_GAMESTART(Params, ref who, ref blockid, ref ghostcity_starcard_inst_id, ref grade);
 
@@ -2133,7 +2133,7 @@ namespace common.logic.game
             int skill_id = 0;
             SkillActionType skill_type = SkillActionType.NONE;
             SkillActionResult skill_result = SkillActionResult.NONE;
-            GDE_StarCardGrade starcard_grade = GDE_StarCardGrade.GRADE1;
+            GDE_StarCardGrade starcard_grade = GDE_StarCardGrade.GDE_SCG_C;
 
             ParseParam_SKILL_MSG(Params, ref skill_id, ref skill_type, ref skill_result, ref starcard_grade);
 
@@ -2265,7 +2265,7 @@ namespace common.logic.game
             SkillActionType skill_type = SkillActionType.NONE;
             // These are only placeholders; ParseParam_NOTIFY_SKILL_EXECUTION overwrites all three
             // header fields.
-            GDE_SkillActionType action_type = GDE_SkillActionType.APPLY_BUFF_TO_UNIT;
+            GDE_SkillActionType action_type = GDE_SkillActionType.GDE_SA_ApplyBuffToPlayer;
             List<long> skill_action_execution_infos = new List<long>();
 
             ParseParam_NOTIFY_SKILL_EXECUTION(Params,
@@ -3614,7 +3614,7 @@ namespace common.logic.game
             {
                 return MakeGamePlayLog_SMCard(OptID, array_param);
             }
-            else if (OptID >= GameOperationID.BEGIN_OPT_TAXFREE && OptID < GameOperationID.END_OPT_TAXFREE)
+            else if (OptID >= GameOperationID.BEGIN_OPT_TAXFREE && OptID < GameOperationID.END_TAXFREE)
             {
                 return MakeGamePlayLog_TaxFree(OptID, array_param);
             }
@@ -3630,7 +3630,7 @@ namespace common.logic.game
             {
                 return MakeGamePlayLog_GlobalTV(OptID, array_param);
             }
-            else if (OptID >= GameOperationID.BEGIN_OPT_ROLLING_DICE && OptID < GameOperationID.END_OPT_ROLLING_DICE)
+            else if (OptID >= GameOperationID.BEGIN_OPT_ROLLINGDICE && OptID < GameOperationID.END_OPT_ROLLINGDICE)
             {
                 return MakeGamePlayLog_RollingDice(OptID, array_param);
             }

@@ -196,16 +196,16 @@ namespace common.logic.game
         /// </summary>
         public GDE_TeamColor GetFriendColor(GDE_TeamColor mycolor)
         {
-            if (mycolor == GDE_TeamColor.GDE_TEAMCOLOR_RED)
-                return GDE_TeamColor.GDE_TEAMCOLOR_YELLOW;
-            else if (mycolor == GDE_TeamColor.GDE_TEAMCOLOR_YELLOW)
-                return GDE_TeamColor.GDE_TEAMCOLOR_RED;
-            else if (mycolor == GDE_TeamColor.GDE_TEAMCOLOR_GREEN)
-                return GDE_TeamColor.GDE_TEAMCOLOR_BLUE;
-            else if (mycolor == GDE_TeamColor.GDE_TEAMCOLOR_BLUE)
-                return GDE_TeamColor.GDE_TEAMCOLOR_GREEN;
+            if (mycolor == GDE_TeamColor.GDE_TC_Red)
+                return GDE_TeamColor.GDE_TC_Yellow;
+            else if (mycolor == GDE_TeamColor.GDE_TC_Yellow)
+                return GDE_TeamColor.GDE_TC_Red;
+            else if (mycolor == GDE_TeamColor.GDE_TC_Green)
+                return GDE_TeamColor.GDE_TC_Blue;
+            else if (mycolor == GDE_TeamColor.GDE_TC_Blue)
+                return GDE_TeamColor.GDE_TC_Green;
             else
-                return GDE_TeamColor.GDE_TEAMCOLOR_NULL;
+                return GDE_TeamColor.GDE_TC_None;
         }
 
     }

@@ -733,96 +733,96 @@ namespace common.logic.game
             // trailing space.
             switch (ActionType)
             {
-                case GDE_SkillActionType.GDE_SkillAction_APPLY_BUFF_TO_BLOCK:
+                case GDE_SkillActionType.GDE_SA_ApplyBuffToBlock:
                     ParamString = MakeGamePlayLog_APPLY_BUFF_TO_BLOCK(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_APPLY_BUFF_TO_PLAYER:
+                case GDE_SkillActionType.GDE_SA_ApplyBuffToPlayer:
                     ParamString = MakeGamePlayLog_APPLY_BUFF_TO_PLAYER(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_APPLY_PASSIVEBUFF_TO_BLOCK:
+                case GDE_SkillActionType.GDE_SA_ApplyPassiveBuffToBlock:
                     ParamString = MakeGamePlayLog_APPLY_PASSIVEBUFF_TO_BLOCK(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_BONUS_MONEY:
+                case GDE_SkillActionType.GDE_SA_BonusMoney:
                     ParamString = MakeGamePlayLog_BONUS_MONEY(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_DISPOSAL_CONCERT:
+                case GDE_SkillActionType.GDE_SA_DisposalConcert:
                     ParamString = MakeGamePlayLog_DISPOSAL_CONCERT(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_DOWNGRADE_CONCERT:
+                case GDE_SkillActionType.GDE_SA_DownGradeConcert:
                     ParamString = MakeGamePlayLog_DOWNGRADE_CONCERT(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_EXCHANGE_CONCERT:
+                case GDE_SkillActionType.GDE_SA_ExchangeConcert:
                     ParamString = MakeGamePlayLog_EXCHANGE_CONCERT(Params);
                     break;
 
 
-                case GDE_SkillActionType.GDE_SkillAction_HOTLINE:
+                case GDE_SkillActionType.GDE_SA_HotLine:
                     ParamString = MakeGamePlayLog_HOTLINE(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_KNOCKBACK:
+                case GDE_SkillActionType.GDE_SA_KnockBackInRange:
                     ParamString = MakeGamePlayLog_KNOCKBACK(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_MOVE_CONCERT:
+                case GDE_SkillActionType.GDE_SA_MoveConcert:
                     ParamString = MakeGamePlayLog_MOVE_CONCERT(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_PULLPLAYER:
+                case GDE_SkillActionType.GDE_SA_PullPlayerInRange:
                     ParamString = MakeGamePlayLog_PULLPLAYER(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_REMOVE_ALLTYPE_BUFF_FROM_BLOCK:
+                case GDE_SkillActionType.GDE_SA_RemoveAllTypeBuffFromBlock:
                     ParamString = MakeGamePlayLog_REMOVE_ALLTYPE_BUFF_FROM_BLOCK(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_REMOVE_ALLTYPE_BUFF_FROM_PLAYER:
+                case GDE_SkillActionType.GDE_SA_RemoveAllTypeBuffFromPlayer:
                     ParamString = MakeGamePlayLog_REMOVE_ALLTYPE_BUFF_FROM_PLAYER(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_REMOVE_BUFF_FROM_BLOCK:
+                case GDE_SkillActionType.GDE_SA_RemoveBuffFromBlock:
                     ParamString = MakeGamePlayLog_REMOVE_BUFF_FROM_BLOCK(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_REMOVE_BUFF_FROM_PLAYER:
+                case GDE_SkillActionType.GDE_SA_RemoveBuffFromPlayer:
                     ParamString = MakeGamePlayLog_REMOVE_BUFF_FROM_PLAYER(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_REMOVE_DEBUFF_FROM_BLOCK:
+                case GDE_SkillActionType.GDE_SA_RemoveDeBuffFromBlock:
                     ParamString = MakeGamePlayLog_REMOVE_DEBUFF_FROM_BLOCK(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_REMOVE_DEBUFF_FROM_PLAYER:
+                case GDE_SkillActionType.GDE_SA_RemoveDeBuffFromPlayer:
                     ParamString = MakeGamePlayLog_REMOVE_DEBUFF_FROM_PLAYER(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_REMOVE_PASSIVE_BUFF_FROM_BLOCK:
+                case GDE_SkillActionType.GDE_SA_RemovePassiveBuffFromBlock:
                     ParamString = MakeGamePlayLog_REMOVE_PASSIVE_BUFF_FROM_BLOCK(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_STEALBLOCK:
+                case GDE_SkillActionType.GDE_SA_StealBlock:
                     ParamString = MakeGamePlayLog_STEALBLOCK(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_STEALBUFF_CONCERT:
+                case GDE_SkillActionType.GDE_SA_StealBuffConcert:
                     ParamString = MakeGamePlayLog_STEALBUFF_CONCERT(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_STEALMONEY:
+                case GDE_SkillActionType.GDE_SA_StealMoney:
                     ParamString = MakeGamePlayLog_STEALMONEY(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_TAX_EVASION:
+                case GDE_SkillActionType.GDE_SA_TaxEvasion:
                     ParamString = MakeGamePlayLog_TAX_EVASION(Params);
                     break;
 
-                case GDE_SkillActionType.GDE_SkillAction_TRANSFER_CONCERT:
+                case GDE_SkillActionType.GDE_SA_TransferConcert:
                     ParamString = MakeGamePlayLog_TRANSFER_CONCERT(Params);
                     break;
             }

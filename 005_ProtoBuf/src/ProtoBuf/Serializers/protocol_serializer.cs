@@ -1,10 +1,9 @@
+using ProtoBuf;
 using ProtoBuf.Meta;
 using ProtoBuf.Serializers;
 using System;
 using System.Collections.Generic;
 
-namespace ProtoBuf.Serializers
-{
     public sealed partial class protocol_serializer : TypeModel
     {
         /// <summary>
@@ -42,187 +41,187 @@ namespace ProtoBuf.Serializers
                         switch(regionValue1)
                         {
                             case 0:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_AUTH;
+                                regionValue = global::common.protocol.message_id.none;
                                 break;
                             case 1:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_AUTH;
+                                regionValue = global::common.protocol.message_id.c2g_req_authentication;
                                 break;
                             case 2:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_FIRST_LOGIN;
+                                regionValue = global::common.protocol.message_id.c2g_req_join_stage;
                                 break;
                             case 3:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_FIRST_LOGIN;
+                                regionValue = global::common.protocol.message_id.c2g_req_enter_room;
                                 break;
                             case 4:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_LOGIN;
+                                regionValue = global::common.protocol.message_id.c2g_rep_player_action;
                                 break;
                             case 5:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_LOGIN;
+                                regionValue = global::common.protocol.message_id.c2g_req_auto_play;
                                 break;
                             case 6:
-                                regionValue = global::common.protocol.message_id.C2S_NTF_DISCONNECT;
+                                regionValue = global::common.protocol.message_id.c2g_req_emoticon;
                                 break;
                             case 20:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_LOGOUT;
+                                regionValue = global::common.protocol.message_id.c2g_req_exit_game;
                                 break;
                             case 60:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_GAME_SERVER_CREATE_ROOM;
+                                regionValue = global::common.protocol.message_id.c2g_req_ping;
                                 break;
                             case 90:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_ENTER_ROOM;
+                                regionValue = global::common.protocol.message_id.c2g_req_cheat_open;
                                 break;
                             case 91:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_ENTER_ROOM;
+                                regionValue = global::common.protocol.message_id.c2g_req_cheat_addcmd;
                                 break;
                             case 92:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_EXIT_GAME;
+                                regionValue = global::common.protocol.message_id.c2g_req_cheat_close;
                                 break;
                             case 93:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_EXIT_GAME;
+                                regionValue = global::common.protocol.message_id.c2g_req_reenter_stage;
                                 break;
                             case 94:
-                                regionValue = global::common.protocol.message_id.NTF_ENTER_ROOM;
+                                regionValue = global::common.protocol.message_id.c2g_req_validate_stage;
                                 break;
                             case 100:
-                                regionValue = global::common.protocol.message_id.C2S_SIT_DOWN;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_start_authentication;
                                 break;
                             case 101:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_SIT_DOWN;
+                                regionValue = global::common.protocol.message_id.g2c_rep_authentication;
                                 break;
                             case 102:
-                                regionValue = global::common.protocol.message_id.C2S_STAND_UP;
+                                regionValue = global::common.protocol.message_id.g2c_rep_validate_stage;
                                 break;
                             case 103:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_STAND_UP;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_join_stage;
                                 break;
                             case 104:
-                                regionValue = global::common.protocol.message_id.C2S_READY;
+                                regionValue = global::common.protocol.message_id.g2c_rep_join_stage;
                                 break;
                             case 105:
-                                regionValue = global::common.protocol.message_id.C2S_CANCEL_READY;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_start_game_reenter;
                                 break;
                             case 106:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_RESET_TABLE;
+                                regionValue = global::common.protocol.message_id.g2c_rep_reenter_stage;
                                 break;
                             case 200:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_UPLOAD_HANDCARDLIST;
+                                regionValue = global::common.protocol.message_id.g2c_rep_enter_room;
                                 break;
                             case 201:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_UPLOAD_HANDCARDLIST;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_enter_room;
                                 break;
                             case 202:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_UPLOAD_INITIATIVE_BET;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_cheat_list;
                                 break;
                             case 203:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_UPLOAD_INITIATIVE_BET;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_loading_wait;
                                 break;
                             case 204:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_UPLOAD_AUTOMATIC_BET;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_ready_game;
                                 break;
                             case 205:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_UPLOAD_AUTOMATIC_BET;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_show_all_player;
                                 break;
                             case 206:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_CHECK_HANDCARDLIST;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_select_player_turn_order;
                                 break;
                             case 207:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_CHECK_HANDCARDLIST;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                                 break;
                             case 208:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_NTF_CONTINUE;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_start_game;
                                 break;
                             case 209:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_NTF_CONTINUE;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
                                 break;
                             case 210:
-                                regionValue = global::common.protocol.message_id.C2S_UPLOAD_GIVE_UP;
+                                regionValue = global::common.protocol.message_id.g2c_req_player_action;
                                 break;
                             case 211:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_GIVE_UP;
+                                regionValue = global::common.protocol.message_id.g2c_rep_player_action_result;
                                 break;
                             case 212:
-                                regionValue = global::common.protocol.message_id.C2S_UPLOAD_ALLIN;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_player_action;
                                 break;
                             case 213:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_ALLIN;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_player_action_result;
                                 break;
                             case 214:
-                                regionValue = global::common.protocol.message_id.C2S_UPLOAD_COMPARE_CARD;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_auto_play;
                                 break;
                             case 215:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_COMPARE_CARD;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_emoticon;
                                 break;
                             case 216:
-                                regionValue = global::common.protocol.message_id.NTF_EXIT_GAME;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_exit_game;
                                 break;
                             case 217:
-                                regionValue = global::common.protocol.message_id.C2S_UPLOAD_CARD_TYPE;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_game_operation;
                                 break;
                             case 218:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_CARD_TYPE;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_game_reward;
                                 break;
                             case 219:
-                                regionValue = global::common.protocol.message_id.NTF_COUNT_CARD;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_verify_gamestatus;
                                 break;
                             case 220:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_WATCH_CARD;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_system_message;
                                 break;
                             case 221:
-                                regionValue = global::common.protocol.message_id.S2C_ACK_WATCH_CARD;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_system_message_cheat;
                                 break;
                             case 222:
-                                regionValue = global::common.protocol.message_id.S2C_NTF_NO_AUTOMATIC;
+                                regionValue = global::common.protocol.message_id.g2c_ntf_system_message_error;
                                 break;
                             case 260:
-                                regionValue = global::common.protocol.message_id.NTF_CLIENT_CHAT;
+                                regionValue = global::common.protocol.message_id.g2c_rep_pong;
                                 break;
                             case 300:
-                                regionValue = global::common.protocol.message_id.C2S_NTF_QUICK_CHANGE_PLAZA;
+                                regionValue = global::common.protocol.message_id.c2m_req_authentication;
                                 break;
                             case 301:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_QUICK_CHANGE_PLAZA;
+                                regionValue = global::common.protocol.message_id.c2m_req_join_match;
                                 break;
                             case 302:
-                                regionValue = global::common.protocol.message_id.C2S_NTF_CHANGE_TABLE_SUCCESS;
+                                regionValue = global::common.protocol.message_id.c2m_req_cancel_match;
                                 break;
                             case 350:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_BEGIN_MATCH;
+                                regionValue = global::common.protocol.message_id.m2c_ntf_start_authentication;
                                 break;
                             case 351:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_BEGIN_MATCH;
+                                regionValue = global::common.protocol.message_id.m2c_rep_authentication;
                                 break;
                             case 352:
-                                regionValue = global::common.protocol.message_id.C2S_REQ_CANCEL_MATCH;
+                                regionValue = global::common.protocol.message_id.m2c_rep_join_match;
                                 break;
                             case 353:
-                                regionValue = global::common.protocol.message_id.C2S_ACK_GANCEL_MATCH;
+                                regionValue = global::common.protocol.message_id.m2c_rep_cancel_match;
                                 break;
                             case 354:
-                                regionValue = global::common.protocol.message_id.C2S_NTF_MATCH_RESULT;
+                                regionValue = global::common.protocol.message_id.m2c_ntf_cancel_match;
                                 break;
                             case 355:
-                                regionValue = global::common.protocol.message_id.S2S_NTF_DISCONNECT;
+                                regionValue = global::common.protocol.message_id.m2c_ntf_succeed_match;
                                 break;
                             case 1001:
-                                regionValue = global::common.protocol.message_id.G2T_REQ_REGIST;
+                                regionValue = global::common.protocol.message_id.local_internal_connected;
                                 break;
                             case 1002:
-                                regionValue = global::common.protocol.message_id.T2G_ACK_REGIST;
+                                regionValue = global::common.protocol.message_id.local_internal_session_closed;
                                 break;
                             case 1003:
-                                regionValue = global::common.protocol.message_id.S2S_NTF_HEART_BEAT;
+                                regionValue = global::common.protocol.message_id.local_internal_error_occurred;
                                 break;
                             case 10001:
-                                regionValue = global::common.protocol.message_id.REDIS_SAVE_INFO_JACKPOT_MAX_AMOUNT;
+                                regionValue = global::common.protocol.message_id.client_internal_ntf_connect;
                                 break;
                             case 10002:
-                                regionValue = global::common.protocol.message_id.REDIS_SAVE_INFO_SERIES_SCORE;
+                                regionValue = global::common.protocol.message_id.client_internal_ntf_connected;
                                 break;
                             case 10003:
-                                regionValue = global::common.protocol.message_id.REDIS_SAVE_INFO_SERIES_WIN;
+                                regionValue = global::common.protocol.message_id.client_internal_ntf_disconnected;
                                 break;
                             case 10009:
-                                regionValue = global::common.protocol.message_id.REDIS_SAVE_INFO_DEFEAT_SCORE;
+                                regionValue = global::common.protocol.message_id.client_internal_ntf_error;
                                 break;
                             default:
                                 // Any code outside the table throws instead of being stored as an
@@ -285,7 +284,7 @@ namespace ProtoBuf.Serializers
                             regiontoken = ProtoReader.StartSubItem(source);
                             // Values are read while varint data remains inside the block. An empty
                             // packed block adds nothing to the list.
-                            while(ProtoReader.HasSubValue(WireType.Varint, source))
+                            while(ProtoReader.HasSubValue(WireType.Variant, source))
                             {
                                 regionField.Add((long)source.ReadInt64());
                             }
@@ -326,203 +325,203 @@ namespace ProtoBuf.Serializers
 
             global::common.protocol.message_id regionValue;
             regionValue = obj.msg_id;
-            // The message id is left off the wire when it equals NTF_EXIT_GAME, so that value is
+            // The message id is left off the wire when it equals g2c_ntf_exit_game, so that value is
             // treated as the default. A reader that sees no field 1 keeps whatever msg_id the new
             // object already holds. Changing this skipped value without changing the type's own
             // default would silently alter the msg_id that readers see.
-            if(regionValue != global::common.protocol.message_id.NTF_EXIT_GAME)
+            if(regionValue != global::common.protocol.message_id.g2c_ntf_exit_game)
             {
                 // The header is written before the switch. If the enum value is unmapped, the
                 // exception in the default branch is raised after a header without a value has
                 // already gone to the output.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 global::common.protocol.message_id typedRegionValue = regionValue;
-                // Each enum member is written as its fixed wire code. For example, NTF_ENTER_ROOM
+                // Each enum member is written as its fixed wire code. For example, c2g_req_validate_stage
                 // is written as 94. This table is the inverse of the Read tables and must be kept
                 // in step with them.
                 switch(typedRegionValue)
                 {
-                    case global::common.protocol.message_id.C2S_REQ_AUTH:
+                    case global::common.protocol.message_id.none:
                         ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_AUTH:
+                    case global::common.protocol.message_id.c2g_req_authentication:
                         ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_FIRST_LOGIN:
+                    case global::common.protocol.message_id.c2g_req_join_stage:
                         ProtoWriter.WriteInt32(2, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_FIRST_LOGIN:
+                    case global::common.protocol.message_id.c2g_req_enter_room:
                         ProtoWriter.WriteInt32(3, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_LOGIN:
+                    case global::common.protocol.message_id.c2g_rep_player_action:
                         ProtoWriter.WriteInt32(4, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_LOGIN:
+                    case global::common.protocol.message_id.c2g_req_auto_play:
                         ProtoWriter.WriteInt32(5, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_NTF_DISCONNECT:
+                    case global::common.protocol.message_id.c2g_req_emoticon:
                         ProtoWriter.WriteInt32(6, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_LOGOUT:
+                    case global::common.protocol.message_id.c2g_req_exit_game:
                         ProtoWriter.WriteInt32(20, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_GAME_SERVER_CREATE_ROOM:
+                    case global::common.protocol.message_id.c2g_req_ping:
                         ProtoWriter.WriteInt32(60, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_ENTER_ROOM:
+                    case global::common.protocol.message_id.c2g_req_cheat_open:
                         ProtoWriter.WriteInt32(90, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_ENTER_ROOM:
+                    case global::common.protocol.message_id.c2g_req_cheat_addcmd:
                         ProtoWriter.WriteInt32(91, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_EXIT_GAME:
+                    case global::common.protocol.message_id.c2g_req_cheat_close:
                         ProtoWriter.WriteInt32(92, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_EXIT_GAME:
+                    case global::common.protocol.message_id.c2g_req_reenter_stage:
                         ProtoWriter.WriteInt32(93, dest);
                         break;
-                    case global::common.protocol.message_id.NTF_ENTER_ROOM:
+                    case global::common.protocol.message_id.c2g_req_validate_stage:
                         ProtoWriter.WriteInt32(94, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_SIT_DOWN:
+                    case global::common.protocol.message_id.g2c_ntf_start_authentication:
                         ProtoWriter.WriteInt32(100, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_SIT_DOWN:
+                    case global::common.protocol.message_id.g2c_rep_authentication:
                         ProtoWriter.WriteInt32(101, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_STAND_UP:
+                    case global::common.protocol.message_id.g2c_rep_validate_stage:
                         ProtoWriter.WriteInt32(102, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_STAND_UP:
+                    case global::common.protocol.message_id.g2c_ntf_join_stage:
                         ProtoWriter.WriteInt32(103, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_READY:
+                    case global::common.protocol.message_id.g2c_rep_join_stage:
                         ProtoWriter.WriteInt32(104, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_CANCEL_READY:
+                    case global::common.protocol.message_id.g2c_ntf_start_game_reenter:
                         ProtoWriter.WriteInt32(105, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_RESET_TABLE:
+                    case global::common.protocol.message_id.g2c_rep_reenter_stage:
                         ProtoWriter.WriteInt32(106, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_UPLOAD_HANDCARDLIST:
+                    case global::common.protocol.message_id.g2c_rep_enter_room:
                         ProtoWriter.WriteInt32(200, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_UPLOAD_HANDCARDLIST:
+                    case global::common.protocol.message_id.g2c_ntf_enter_room:
                         ProtoWriter.WriteInt32(201, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_UPLOAD_INITIATIVE_BET:
+                    case global::common.protocol.message_id.g2c_ntf_cheat_list:
                         ProtoWriter.WriteInt32(202, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_UPLOAD_INITIATIVE_BET:
+                    case global::common.protocol.message_id.g2c_ntf_loading_wait:
                         ProtoWriter.WriteInt32(203, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_UPLOAD_AUTOMATIC_BET:
+                    case global::common.protocol.message_id.g2c_ntf_ready_game:
                         ProtoWriter.WriteInt32(204, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_UPLOAD_AUTOMATIC_BET:
+                    case global::common.protocol.message_id.g2c_ntf_show_all_player:
                         ProtoWriter.WriteInt32(205, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_CHECK_HANDCARDLIST:
+                    case global::common.protocol.message_id.g2c_ntf_select_player_turn_order:
                         ProtoWriter.WriteInt32(206, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_CHECK_HANDCARDLIST:
+                    case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                         ProtoWriter.WriteInt32(207, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_NTF_CONTINUE:
+                    case global::common.protocol.message_id.g2c_ntf_start_game:
                         ProtoWriter.WriteInt32(208, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_NTF_CONTINUE:
+                    case global::common.protocol.message_id.g2c_ntf_user_bankruptcy:
                         ProtoWriter.WriteInt32(209, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_UPLOAD_GIVE_UP:
+                    case global::common.protocol.message_id.g2c_req_player_action:
                         ProtoWriter.WriteInt32(210, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_GIVE_UP:
+                    case global::common.protocol.message_id.g2c_rep_player_action_result:
                         ProtoWriter.WriteInt32(211, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_UPLOAD_ALLIN:
+                    case global::common.protocol.message_id.g2c_ntf_player_action:
                         ProtoWriter.WriteInt32(212, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_ALLIN:
+                    case global::common.protocol.message_id.g2c_ntf_player_action_result:
                         ProtoWriter.WriteInt32(213, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_UPLOAD_COMPARE_CARD:
+                    case global::common.protocol.message_id.g2c_ntf_auto_play:
                         ProtoWriter.WriteInt32(214, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_COMPARE_CARD:
+                    case global::common.protocol.message_id.g2c_ntf_emoticon:
                         ProtoWriter.WriteInt32(215, dest);
                         break;
-                    case global::common.protocol.message_id.NTF_EXIT_GAME:
+                    case global::common.protocol.message_id.g2c_ntf_exit_game:
                         ProtoWriter.WriteInt32(216, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_UPLOAD_CARD_TYPE:
+                    case global::common.protocol.message_id.g2c_ntf_game_operation:
                         ProtoWriter.WriteInt32(217, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_CARD_TYPE:
+                    case global::common.protocol.message_id.g2c_ntf_game_reward:
                         ProtoWriter.WriteInt32(218, dest);
                         break;
-                    case global::common.protocol.message_id.NTF_COUNT_CARD:
+                    case global::common.protocol.message_id.g2c_ntf_verify_gamestatus:
                         ProtoWriter.WriteInt32(219, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_WATCH_CARD:
+                    case global::common.protocol.message_id.g2c_ntf_system_message:
                         ProtoWriter.WriteInt32(220, dest);
                         break;
-                    case global::common.protocol.message_id.S2C_ACK_WATCH_CARD:
+                    case global::common.protocol.message_id.g2c_ntf_system_message_cheat:
                         ProtoWriter.WriteInt32(221, dest);
                         break;
-                    case global::common.protocol.message_id.S2C_NTF_NO_AUTOMATIC:
+                    case global::common.protocol.message_id.g2c_ntf_system_message_error:
                         ProtoWriter.WriteInt32(222, dest);
                         break;
-                    case global::common.protocol.message_id.NTF_CLIENT_CHAT:
+                    case global::common.protocol.message_id.g2c_rep_pong:
                         ProtoWriter.WriteInt32(260, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_NTF_QUICK_CHANGE_PLAZA:
+                    case global::common.protocol.message_id.c2m_req_authentication:
                         ProtoWriter.WriteInt32(300, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_QUICK_CHANGE_PLAZA:
+                    case global::common.protocol.message_id.c2m_req_join_match:
                         ProtoWriter.WriteInt32(301, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_NTF_CHANGE_TABLE_SUCCESS:
+                    case global::common.protocol.message_id.c2m_req_cancel_match:
                         ProtoWriter.WriteInt32(302, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_BEGIN_MATCH:
+                    case global::common.protocol.message_id.m2c_ntf_start_authentication:
                         ProtoWriter.WriteInt32(350, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_BEGIN_MATCH:
+                    case global::common.protocol.message_id.m2c_rep_authentication:
                         ProtoWriter.WriteInt32(351, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_REQ_CANCEL_MATCH:
+                    case global::common.protocol.message_id.m2c_rep_join_match:
                         ProtoWriter.WriteInt32(352, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_ACK_GANCEL_MATCH:
+                    case global::common.protocol.message_id.m2c_rep_cancel_match:
                         ProtoWriter.WriteInt32(353, dest);
                         break;
-                    case global::common.protocol.message_id.C2S_NTF_MATCH_RESULT:
+                    case global::common.protocol.message_id.m2c_ntf_cancel_match:
                         ProtoWriter.WriteInt32(354, dest);
                         break;
-                    case global::common.protocol.message_id.S2S_NTF_DISCONNECT:
+                    case global::common.protocol.message_id.m2c_ntf_succeed_match:
                         ProtoWriter.WriteInt32(355, dest);
                         break;
-                    case global::common.protocol.message_id.G2T_REQ_REGIST:
+                    case global::common.protocol.message_id.local_internal_connected:
                         ProtoWriter.WriteInt32(1001, dest);
                         break;
-                    case global::common.protocol.message_id.T2G_ACK_REGIST:
+                    case global::common.protocol.message_id.local_internal_session_closed:
                         ProtoWriter.WriteInt32(1002, dest);
                         break;
-                    case global::common.protocol.message_id.S2S_NTF_HEART_BEAT:
+                    case global::common.protocol.message_id.local_internal_error_occurred:
                         ProtoWriter.WriteInt32(1003, dest);
                         break;
-                    case global::common.protocol.message_id.REDIS_SAVE_INFO_JACKPOT_MAX_AMOUNT:
+                    case global::common.protocol.message_id.client_internal_ntf_connect:
                         ProtoWriter.WriteInt32(10001, dest);
                         break;
-                    case global::common.protocol.message_id.REDIS_SAVE_INFO_SERIES_SCORE:
+                    case global::common.protocol.message_id.client_internal_ntf_connected:
                         ProtoWriter.WriteInt32(10002, dest);
                         break;
-                    case global::common.protocol.message_id.REDIS_SAVE_INFO_SERIES_WIN:
+                    case global::common.protocol.message_id.client_internal_ntf_disconnected:
                         ProtoWriter.WriteInt32(10003, dest);
                         break;
-                    case global::common.protocol.message_id.REDIS_SAVE_INFO_DEFEAT_SCORE:
+                    case global::common.protocol.message_id.client_internal_ntf_error:
                         ProtoWriter.WriteInt32(10009, dest);
                         break;
                     default:
@@ -538,14 +537,14 @@ namespace ProtoBuf.Serializers
             // existing value.
             if(regionMinimum != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(regionMinimum, dest);
             }
             long regionField;
             regionField = obj.user_id;
             // user_id is written unconditionally, even when zero. This differs from fields 1 and
             // 2, so a zero user_id is still present on the wire as field 3.
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt64(regionField, dest);
             // Unknown fields captured on read are written back after the known fields, which lets
             // data from newer senders survive a round trip.
@@ -579,187 +578,187 @@ namespace ProtoBuf.Serializers
                         switch(regionValue)
                         {
                             case 0:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_AUTH;
+                                obj.msg_id = global::common.protocol.message_id.none;
                                 break;
                             case 1:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_AUTH;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_authentication;
                                 break;
                             case 2:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_FIRST_LOGIN;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_join_stage;
                                 break;
                             case 3:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_FIRST_LOGIN;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_enter_room;
                                 break;
                             case 4:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_LOGIN;
+                                obj.msg_id = global::common.protocol.message_id.c2g_rep_player_action;
                                 break;
                             case 5:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_LOGIN;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_auto_play;
                                 break;
                             case 6:
-                                obj.msg_id = global::common.protocol.message_id.C2S_NTF_DISCONNECT;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_emoticon;
                                 break;
                             case 20:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_LOGOUT;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_exit_game;
                                 break;
                             case 60:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_GAME_SERVER_CREATE_ROOM;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_ping;
                                 break;
                             case 90:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_ENTER_ROOM;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_cheat_open;
                                 break;
                             case 91:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_ENTER_ROOM;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_cheat_addcmd;
                                 break;
                             case 92:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_EXIT_GAME;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_cheat_close;
                                 break;
                             case 93:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_EXIT_GAME;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_reenter_stage;
                                 break;
                             case 94:
-                                obj.msg_id = global::common.protocol.message_id.NTF_ENTER_ROOM;
+                                obj.msg_id = global::common.protocol.message_id.c2g_req_validate_stage;
                                 break;
                             case 100:
-                                obj.msg_id = global::common.protocol.message_id.C2S_SIT_DOWN;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_start_authentication;
                                 break;
                             case 101:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_SIT_DOWN;
+                                obj.msg_id = global::common.protocol.message_id.g2c_rep_authentication;
                                 break;
                             case 102:
-                                obj.msg_id = global::common.protocol.message_id.C2S_STAND_UP;
+                                obj.msg_id = global::common.protocol.message_id.g2c_rep_validate_stage;
                                 break;
                             case 103:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_STAND_UP;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_join_stage;
                                 break;
                             case 104:
-                                obj.msg_id = global::common.protocol.message_id.C2S_READY;
+                                obj.msg_id = global::common.protocol.message_id.g2c_rep_join_stage;
                                 break;
                             case 105:
-                                obj.msg_id = global::common.protocol.message_id.C2S_CANCEL_READY;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_start_game_reenter;
                                 break;
                             case 106:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_RESET_TABLE;
+                                obj.msg_id = global::common.protocol.message_id.g2c_rep_reenter_stage;
                                 break;
                             case 200:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_UPLOAD_HANDCARDLIST;
+                                obj.msg_id = global::common.protocol.message_id.g2c_rep_enter_room;
                                 break;
                             case 201:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_UPLOAD_HANDCARDLIST;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_enter_room;
                                 break;
                             case 202:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_UPLOAD_INITIATIVE_BET;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_cheat_list;
                                 break;
                             case 203:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_UPLOAD_INITIATIVE_BET;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_loading_wait;
                                 break;
                             case 204:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_UPLOAD_AUTOMATIC_BET;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_ready_game;
                                 break;
                             case 205:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_UPLOAD_AUTOMATIC_BET;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_show_all_player;
                                 break;
                             case 206:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_CHECK_HANDCARDLIST;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_select_player_turn_order;
                                 break;
                             case 207:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_CHECK_HANDCARDLIST;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                                 break;
                             case 208:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_NTF_CONTINUE;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_start_game;
                                 break;
                             case 209:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_NTF_CONTINUE;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
                                 break;
                             case 210:
-                                obj.msg_id = global::common.protocol.message_id.C2S_UPLOAD_GIVE_UP;
+                                obj.msg_id = global::common.protocol.message_id.g2c_req_player_action;
                                 break;
                             case 211:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_GIVE_UP;
+                                obj.msg_id = global::common.protocol.message_id.g2c_rep_player_action_result;
                                 break;
                             case 212:
-                                obj.msg_id = global::common.protocol.message_id.C2S_UPLOAD_ALLIN;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_player_action;
                                 break;
                             case 213:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_ALLIN;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_player_action_result;
                                 break;
                             case 214:
-                                obj.msg_id = global::common.protocol.message_id.C2S_UPLOAD_COMPARE_CARD;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_auto_play;
                                 break;
                             case 215:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_COMPARE_CARD;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_emoticon;
                                 break;
                             case 216:
-                                obj.msg_id = global::common.protocol.message_id.NTF_EXIT_GAME;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_exit_game;
                                 break;
                             case 217:
-                                obj.msg_id = global::common.protocol.message_id.C2S_UPLOAD_CARD_TYPE;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_game_operation;
                                 break;
                             case 218:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_CARD_TYPE;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_game_reward;
                                 break;
                             case 219:
-                                obj.msg_id = global::common.protocol.message_id.NTF_COUNT_CARD;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_verify_gamestatus;
                                 break;
                             case 220:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_WATCH_CARD;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_system_message;
                                 break;
                             case 221:
-                                obj.msg_id = global::common.protocol.message_id.S2C_ACK_WATCH_CARD;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_system_message_cheat;
                                 break;
                             case 222:
-                                obj.msg_id = global::common.protocol.message_id.S2C_NTF_NO_AUTOMATIC;
+                                obj.msg_id = global::common.protocol.message_id.g2c_ntf_system_message_error;
                                 break;
                             case 260:
-                                obj.msg_id = global::common.protocol.message_id.NTF_CLIENT_CHAT;
+                                obj.msg_id = global::common.protocol.message_id.g2c_rep_pong;
                                 break;
                             case 300:
-                                obj.msg_id = global::common.protocol.message_id.C2S_NTF_QUICK_CHANGE_PLAZA;
+                                obj.msg_id = global::common.protocol.message_id.c2m_req_authentication;
                                 break;
                             case 301:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_QUICK_CHANGE_PLAZA;
+                                obj.msg_id = global::common.protocol.message_id.c2m_req_join_match;
                                 break;
                             case 302:
-                                obj.msg_id = global::common.protocol.message_id.C2S_NTF_CHANGE_TABLE_SUCCESS;
+                                obj.msg_id = global::common.protocol.message_id.c2m_req_cancel_match;
                                 break;
                             case 350:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_BEGIN_MATCH;
+                                obj.msg_id = global::common.protocol.message_id.m2c_ntf_start_authentication;
                                 break;
                             case 351:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_BEGIN_MATCH;
+                                obj.msg_id = global::common.protocol.message_id.m2c_rep_authentication;
                                 break;
                             case 352:
-                                obj.msg_id = global::common.protocol.message_id.C2S_REQ_CANCEL_MATCH;
+                                obj.msg_id = global::common.protocol.message_id.m2c_rep_join_match;
                                 break;
                             case 353:
-                                obj.msg_id = global::common.protocol.message_id.C2S_ACK_GANCEL_MATCH;
+                                obj.msg_id = global::common.protocol.message_id.m2c_rep_cancel_match;
                                 break;
                             case 354:
-                                obj.msg_id = global::common.protocol.message_id.C2S_NTF_MATCH_RESULT;
+                                obj.msg_id = global::common.protocol.message_id.m2c_ntf_cancel_match;
                                 break;
                             case 355:
-                                obj.msg_id = global::common.protocol.message_id.S2S_NTF_DISCONNECT;
+                                obj.msg_id = global::common.protocol.message_id.m2c_ntf_succeed_match;
                                 break;
                             case 1001:
-                                obj.msg_id = global::common.protocol.message_id.G2T_REQ_REGIST;
+                                obj.msg_id = global::common.protocol.message_id.local_internal_connected;
                                 break;
                             case 1002:
-                                obj.msg_id = global::common.protocol.message_id.T2G_ACK_REGIST;
+                                obj.msg_id = global::common.protocol.message_id.local_internal_session_closed;
                                 break;
                             case 1003:
-                                obj.msg_id = global::common.protocol.message_id.S2S_NTF_HEART_BEAT;
+                                obj.msg_id = global::common.protocol.message_id.local_internal_error_occurred;
                                 break;
                             case 10001:
-                                obj.msg_id = global::common.protocol.message_id.REDIS_SAVE_INFO_JACKPOT_MAX_AMOUNT;
+                                obj.msg_id = global::common.protocol.message_id.client_internal_ntf_connect;
                                 break;
                             case 10002:
-                                obj.msg_id = global::common.protocol.message_id.REDIS_SAVE_INFO_SERIES_SCORE;
+                                obj.msg_id = global::common.protocol.message_id.client_internal_ntf_connected;
                                 break;
                             case 10003:
-                                obj.msg_id = global::common.protocol.message_id.REDIS_SAVE_INFO_SERIES_WIN;
+                                obj.msg_id = global::common.protocol.message_id.client_internal_ntf_disconnected;
                                 break;
                             case 10009:
-                                obj.msg_id = global::common.protocol.message_id.REDIS_SAVE_INFO_DEFEAT_SCORE;
+                                obj.msg_id = global::common.protocol.message_id.client_internal_ntf_error;
                                 break;
                             default:
                                 // An unknown code throws rather than producing an undefined enum
@@ -810,4 +809,3 @@ namespace ProtoBuf.Serializers
             return obj;
         }
     }
-}

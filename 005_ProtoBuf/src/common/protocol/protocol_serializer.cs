@@ -1,7 +1,5 @@
 using ProtoBuf;
 using common.protocol;
-namespace common.protocol
-{
     public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     {
         private static void Write(global::common.protocol.g2c.rep_enter_room obj, ProtoWriter dest)
@@ -9,15 +7,15 @@ namespace common.protocol
             // Only the exact type is accepted. A subclass would carry members this writer never
             // emits, so it is rejected instead of being written incompletely.
             if (obj.GetType() != typeof(global::common.protocol.g2c.rep_enter_room)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.rep_enter_room), obj.GetType());
-            // MSG_ID_S2C_CREATE_STAGE_RESPONSE is treated as this message's default and is never
+            // g2c_rep_enter_room is treated as this message's default and is never
             // put on the wire. On read, field 1 is then absent and msg_id keeps whatever a new
             // rep_enter_room holds. The round trip only returns this value if the type's own
             // initial msg_id is that same member. Changing the default here or in the type alone
             // makes the two disagree silently.
-            if(obj.msg_id != global::common.protocol.message_id.MSG_ID_S2C_CREATE_STAGE_RESPONSE) {
+            if(obj.msg_id != global::common.protocol.message_id.g2c_rep_enter_room) {
                 // Field 1 uses the varint wire type. Codes up to 127 take one byte after the
                 // header, and larger codes such as 10009 take two.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 // The enum is copied into locals so the comparison chain reads one snapshot of
                 // obj.msg_id.
                 global::common.protocol.message_id val = obj.msg_id;
@@ -29,127 +27,127 @@ namespace common.protocol
                     // member is added, both this chain and the reader's chain must change
                     // together. Otherwise the value is rejected or decoded as a different message
                     // code.
-                    if(tmp == global::common.protocol.message_id.MSG_ID_C2S_REP_LOGIN)
+                    if(tmp == global::common.protocol.message_id.none)
                         ProtoWriter.WriteInt32((int)0, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_REP_CONNECT_G)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_authentication)
                         ProtoWriter.WriteInt32((int)1, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_REQ_HEARTBREAK)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_join_stage)
                         ProtoWriter.WriteInt32((int)2, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_REP_HEARTBREAK)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_enter_room)
                         ProtoWriter.WriteInt32((int)3, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2P_REP_HEARTBREAK)
+                    else if(tmp == global::common.protocol.message_id.c2g_rep_player_action)
                         ProtoWriter.WriteInt32((int)4, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_P2G_REP_HEARTBREAK)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_auto_play)
                         ProtoWriter.WriteInt32((int)5, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_LOGIC_REP_HEARTBREAK)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_emoticon)
                         ProtoWriter.WriteInt32((int)6, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_REQ_LOGIN)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_exit_game)
                         ProtoWriter.WriteInt32((int)20, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_P2P_EXIT_P2G)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_ping)
                         ProtoWriter.WriteInt32((int)60, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_QUEUEING_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_cheat_open)
                         ProtoWriter.WriteInt32((int)90, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2G_QUEUEING_REP)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_cheat_addcmd)
                         ProtoWriter.WriteInt32((int)91, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_QUEUEING_NOTIFY_UPDATE)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_cheat_close)
                         ProtoWriter.WriteInt32((int)92, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_TIMEOUT_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_reenter_stage)
                         ProtoWriter.WriteInt32((int)93, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2G_TIMEOUT_REP)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_validate_stage)
                         ProtoWriter.WriteInt32((int)94, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2G_GET_ROOM_LIST_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_start_authentication)
                         ProtoWriter.WriteInt32((int)100, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_GET_ROOM_LIST_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_authentication)
                         ProtoWriter.WriteInt32((int)101, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2G_CREATE_ROOM_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_validate_stage)
                         ProtoWriter.WriteInt32((int)102, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_CREATE_ROOM_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_join_stage)
                         ProtoWriter.WriteInt32((int)103, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2G_ENTER_ROOM_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_join_stage)
                         ProtoWriter.WriteInt32((int)104, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_ENTER_ROOM_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_start_game_reenter)
                         ProtoWriter.WriteInt32((int)105, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PLAYER_ENTER_ROOM_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_reenter_stage)
                         ProtoWriter.WriteInt32((int)106, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_CREATE_STAGE_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_enter_room)
                         ProtoWriter.WriteInt32((int)200, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_CREATE_STAGE_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_enter_room)
                         ProtoWriter.WriteInt32((int)201, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_JOIN_STAGE_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_cheat_list)
                         ProtoWriter.WriteInt32((int)202, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_JOIN_STAGE_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_loading_wait)
                         ProtoWriter.WriteInt32((int)203, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PLAYER_JOIN_STAGE_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_ready_game)
                         ProtoWriter.WriteInt32((int)204, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PLAYER_LEAVE_STAGE_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_show_all_player)
                         ProtoWriter.WriteInt32((int)205, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_QUERY_PLAYER_LIST_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_select_player_turn_order)
                         ProtoWriter.WriteInt32((int)206, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_QUERY_PLAYER_LIST_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result)
                         ProtoWriter.WriteInt32((int)207, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_QUERY_PLAYER_LIST_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_start_game)
                         ProtoWriter.WriteInt32((int)208, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_CONFIRM_ROLE_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_user_bankruptcy)
                         ProtoWriter.WriteInt32((int)209, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_CONFIRM_ROLE_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_req_player_action)
                         ProtoWriter.WriteInt32((int)210, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_CONFIRM_ROLE_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_player_action_result)
                         ProtoWriter.WriteInt32((int)211, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_GAME_START_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_player_action)
                         ProtoWriter.WriteInt32((int)212, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_GAME_START_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_player_action_result)
                         ProtoWriter.WriteInt32((int)213, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_GAME_START_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_auto_play)
                         ProtoWriter.WriteInt32((int)214, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_STAGE_INFO_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_emoticon)
                         ProtoWriter.WriteInt32((int)215, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_INFO_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_exit_game)
                         ProtoWriter.WriteInt32((int)216, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_STAGE_LOAD_PROGRESS_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_game_operation)
                         ProtoWriter.WriteInt32((int)217, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_PROGRESS_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_game_reward)
                         ProtoWriter.WriteInt32((int)218, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_PROGRESS_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_verify_gamestatus)
                         ProtoWriter.WriteInt32((int)219, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_STAGE_LOAD_COMPLETE_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message)
                         ProtoWriter.WriteInt32((int)220, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_COMPLETE_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message_cheat)
                         ProtoWriter.WriteInt32((int)221, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_COMPLETE_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message_error)
                         ProtoWriter.WriteInt32((int)222, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_START_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_pong)
                         ProtoWriter.WriteInt32((int)260, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_TIME_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.c2m_req_authentication)
                         ProtoWriter.WriteInt32((int)300, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_TIME_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.c2m_req_join_match)
                         ProtoWriter.WriteInt32((int)301, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_CM_ID_S2C_PK_FRAME_TIME_UPDATE)
+                    else if(tmp == global::common.protocol.message_id.c2m_req_cancel_match)
                         ProtoWriter.WriteInt32((int)302, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_ACTION_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.m2c_ntf_start_authentication)
                         ProtoWriter.WriteInt32((int)350, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_ACTION_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.m2c_rep_authentication)
                         ProtoWriter.WriteInt32((int)351, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_ACK_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.m2c_rep_join_match)
                         ProtoWriter.WriteInt32((int)352, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_ACK_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.m2c_rep_cancel_match)
                         ProtoWriter.WriteInt32((int)353, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_CACHE_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.m2c_ntf_cancel_match)
                         ProtoWriter.WriteInt32((int)354, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_CACHE_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.m2c_ntf_succeed_match)
                         ProtoWriter.WriteInt32((int)355, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_UPDATE_BATTLE_INFO_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.local_internal_connected)
                         ProtoWriter.WriteInt32((int)1001, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_BATTLE_REPORT_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.local_internal_session_closed)
                         ProtoWriter.WriteInt32((int)1002, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_BATTLE_REPORT_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.local_internal_error_occurred)
                         ProtoWriter.WriteInt32((int)1003, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_UDP_TEST_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.client_internal_ntf_connect)
                         ProtoWriter.WriteInt32((int)10001, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_UDP_TEST_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.client_internal_ntf_connected)
                         ProtoWriter.WriteInt32((int)10002, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_UDP_TEST_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.client_internal_ntf_disconnected)
                         ProtoWriter.WriteInt32((int)10003, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_UPDATE_NETWORK_STATUS_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.client_internal_ntf_error)
                         ProtoWriter.WriteInt32((int)10009, dest);
                     else ProtoWriter.ThrowEnumException(dest, val);
                 }
@@ -161,7 +159,7 @@ namespace common.protocol
             {
                 // Field number 2 must match case 2 in the reader. Renumbering one side without the
                 // other moves result into extension data.
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 // A negative result is written as a ten-byte varint, per the protobuf int32
                 // encoding. For example, -1 costs 10 bytes plus the header, while 5 costs 1.
                 ProtoWriter.WriteInt32((int)obj.result, dest);
@@ -201,128 +199,128 @@ namespace common.protocol
                             // Accepts only integers that match a declared message_id member. Any
                             // other value on the wire is an error here, not a pass-through of an
                             // undeclared enum value.
-                            if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_REP_LOGIN)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_REP_LOGIN;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_REP_CONNECT_G)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_REP_CONNECT_G;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_REQ_HEARTBREAK)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_REQ_HEARTBREAK;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_G2C_REP_HEARTBREAK)
-                                val = global::common.protocol.message_id.MSG_ID_G2C_REP_HEARTBREAK;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_G2P_REP_HEARTBREAK)
-                                val = global::common.protocol.message_id.MSG_ID_G2P_REP_HEARTBREAK;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_P2G_REP_HEARTBREAK)
-                                val = global::common.protocol.message_id.MSG_ID_P2G_REP_HEARTBREAK;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_LOGIC_REP_HEARTBREAK)
-                                val = global::common.protocol.message_id.MSG_ID_LOGIC_REP_HEARTBREAK;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_REQ_LOGIN)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_REQ_LOGIN;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_P2P_EXIT_P2G)
-                                val = global::common.protocol.message_id.MSG_ID_P2P_EXIT_P2G;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_G2C_QUEUEING_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_G2C_QUEUEING_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2G_QUEUEING_REP)
-                                val = global::common.protocol.message_id.MSG_ID_C2G_QUEUEING_REP;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_G2C_QUEUEING_NOTIFY_UPDATE)
-                                val = global::common.protocol.message_id.MSG_ID_G2C_QUEUEING_NOTIFY_UPDATE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_G2C_TIMEOUT_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_G2C_TIMEOUT_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2G_TIMEOUT_REP)
-                                val = global::common.protocol.message_id.MSG_ID_C2G_TIMEOUT_REP;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2G_GET_ROOM_LIST_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2G_GET_ROOM_LIST_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_G2C_GET_ROOM_LIST_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_G2C_GET_ROOM_LIST_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2G_CREATE_ROOM_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2G_CREATE_ROOM_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_G2C_CREATE_ROOM_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_G2C_CREATE_ROOM_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2G_ENTER_ROOM_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2G_ENTER_ROOM_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_G2C_ENTER_ROOM_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_G2C_ENTER_ROOM_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_PLAYER_ENTER_ROOM_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_PLAYER_ENTER_ROOM_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_CREATE_STAGE_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_CREATE_STAGE_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_CREATE_STAGE_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_CREATE_STAGE_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_JOIN_STAGE_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_JOIN_STAGE_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_JOIN_STAGE_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_JOIN_STAGE_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_PLAYER_JOIN_STAGE_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_PLAYER_JOIN_STAGE_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_PLAYER_LEAVE_STAGE_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_PLAYER_LEAVE_STAGE_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_QUERY_PLAYER_LIST_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_QUERY_PLAYER_LIST_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_QUERY_PLAYER_LIST_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_QUERY_PLAYER_LIST_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_QUERY_PLAYER_LIST_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_QUERY_PLAYER_LIST_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_CONFIRM_ROLE_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_CONFIRM_ROLE_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_CONFIRM_ROLE_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_CONFIRM_ROLE_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_CONFIRM_ROLE_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_CONFIRM_ROLE_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_GAME_START_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_GAME_START_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_GAME_START_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_GAME_START_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_GAME_START_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_GAME_START_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_STAGE_INFO_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_STAGE_INFO_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_STAGE_INFO_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_STAGE_INFO_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_STAGE_LOAD_PROGRESS_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_STAGE_LOAD_PROGRESS_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_PROGRESS_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_PROGRESS_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_PROGRESS_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_PROGRESS_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_STAGE_LOAD_COMPLETE_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_STAGE_LOAD_COMPLETE_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_COMPLETE_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_COMPLETE_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_COMPLETE_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_COMPLETE_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_STAGE_START_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_STAGE_START_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_TIME_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_TIME_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_TIME_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_TIME_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_CM_ID_S2C_PK_FRAME_TIME_UPDATE)
-                                val = global::common.protocol.message_id.MSG_CM_ID_S2C_PK_FRAME_TIME_UPDATE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_ACTION_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_ACTION_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_ACTION_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_ACTION_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_ACK_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_ACK_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_ACK_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_ACK_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_CACHE_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_CACHE_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_CACHE_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_CACHE_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_UPDATE_BATTLE_INFO_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_UPDATE_BATTLE_INFO_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_BATTLE_REPORT_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_BATTLE_REPORT_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_BATTLE_REPORT_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_BATTLE_REPORT_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_UDP_TEST_REQUEST)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_UDP_TEST_REQUEST;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_UDP_TEST_RESPONSE)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_UDP_TEST_RESPONSE;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_S2C_UDP_TEST_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_S2C_UDP_TEST_NOTIFY;
-                            else if(tmp == (int)global::common.protocol.message_id.MSG_ID_C2S_UPDATE_NETWORK_STATUS_NOTIFY)
-                                val = global::common.protocol.message_id.MSG_ID_C2S_UPDATE_NETWORK_STATUS_NOTIFY;
+                            if(tmp == (int)global::common.protocol.message_id.none)
+                                val = global::common.protocol.message_id.none;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_authentication)
+                                val = global::common.protocol.message_id.c2g_req_authentication;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_join_stage)
+                                val = global::common.protocol.message_id.c2g_req_join_stage;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_enter_room)
+                                val = global::common.protocol.message_id.c2g_req_enter_room;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_rep_player_action)
+                                val = global::common.protocol.message_id.c2g_rep_player_action;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_auto_play)
+                                val = global::common.protocol.message_id.c2g_req_auto_play;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_emoticon)
+                                val = global::common.protocol.message_id.c2g_req_emoticon;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_exit_game)
+                                val = global::common.protocol.message_id.c2g_req_exit_game;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_ping)
+                                val = global::common.protocol.message_id.c2g_req_ping;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_cheat_open)
+                                val = global::common.protocol.message_id.c2g_req_cheat_open;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_cheat_addcmd)
+                                val = global::common.protocol.message_id.c2g_req_cheat_addcmd;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_cheat_close)
+                                val = global::common.protocol.message_id.c2g_req_cheat_close;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_reenter_stage)
+                                val = global::common.protocol.message_id.c2g_req_reenter_stage;
+                            else if(tmp == (int)global::common.protocol.message_id.c2g_req_validate_stage)
+                                val = global::common.protocol.message_id.c2g_req_validate_stage;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_start_authentication)
+                                val = global::common.protocol.message_id.g2c_ntf_start_authentication;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_rep_authentication)
+                                val = global::common.protocol.message_id.g2c_rep_authentication;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_rep_validate_stage)
+                                val = global::common.protocol.message_id.g2c_rep_validate_stage;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_join_stage)
+                                val = global::common.protocol.message_id.g2c_ntf_join_stage;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_rep_join_stage)
+                                val = global::common.protocol.message_id.g2c_rep_join_stage;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_start_game_reenter)
+                                val = global::common.protocol.message_id.g2c_ntf_start_game_reenter;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_rep_reenter_stage)
+                                val = global::common.protocol.message_id.g2c_rep_reenter_stage;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_rep_enter_room)
+                                val = global::common.protocol.message_id.g2c_rep_enter_room;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_enter_room)
+                                val = global::common.protocol.message_id.g2c_ntf_enter_room;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_cheat_list)
+                                val = global::common.protocol.message_id.g2c_ntf_cheat_list;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_loading_wait)
+                                val = global::common.protocol.message_id.g2c_ntf_loading_wait;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_ready_game)
+                                val = global::common.protocol.message_id.g2c_ntf_ready_game;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_show_all_player)
+                                val = global::common.protocol.message_id.g2c_ntf_show_all_player;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_select_player_turn_order)
+                                val = global::common.protocol.message_id.g2c_ntf_select_player_turn_order;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result)
+                                val = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_start_game)
+                                val = global::common.protocol.message_id.g2c_ntf_start_game;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_user_bankruptcy)
+                                val = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_req_player_action)
+                                val = global::common.protocol.message_id.g2c_req_player_action;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_rep_player_action_result)
+                                val = global::common.protocol.message_id.g2c_rep_player_action_result;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_player_action)
+                                val = global::common.protocol.message_id.g2c_ntf_player_action;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_player_action_result)
+                                val = global::common.protocol.message_id.g2c_ntf_player_action_result;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_auto_play)
+                                val = global::common.protocol.message_id.g2c_ntf_auto_play;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_emoticon)
+                                val = global::common.protocol.message_id.g2c_ntf_emoticon;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_exit_game)
+                                val = global::common.protocol.message_id.g2c_ntf_exit_game;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_game_operation)
+                                val = global::common.protocol.message_id.g2c_ntf_game_operation;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_game_reward)
+                                val = global::common.protocol.message_id.g2c_ntf_game_reward;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_verify_gamestatus)
+                                val = global::common.protocol.message_id.g2c_ntf_verify_gamestatus;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_system_message)
+                                val = global::common.protocol.message_id.g2c_ntf_system_message;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_system_message_cheat)
+                                val = global::common.protocol.message_id.g2c_ntf_system_message_cheat;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_ntf_system_message_error)
+                                val = global::common.protocol.message_id.g2c_ntf_system_message_error;
+                            else if(tmp == (int)global::common.protocol.message_id.g2c_rep_pong)
+                                val = global::common.protocol.message_id.g2c_rep_pong;
+                            else if(tmp == (int)global::common.protocol.message_id.c2m_req_authentication)
+                                val = global::common.protocol.message_id.c2m_req_authentication;
+                            else if(tmp == (int)global::common.protocol.message_id.c2m_req_join_match)
+                                val = global::common.protocol.message_id.c2m_req_join_match;
+                            else if(tmp == (int)global::common.protocol.message_id.c2m_req_cancel_match)
+                                val = global::common.protocol.message_id.c2m_req_cancel_match;
+                            else if(tmp == (int)global::common.protocol.message_id.m2c_ntf_start_authentication)
+                                val = global::common.protocol.message_id.m2c_ntf_start_authentication;
+                            else if(tmp == (int)global::common.protocol.message_id.m2c_rep_authentication)
+                                val = global::common.protocol.message_id.m2c_rep_authentication;
+                            else if(tmp == (int)global::common.protocol.message_id.m2c_rep_join_match)
+                                val = global::common.protocol.message_id.m2c_rep_join_match;
+                            else if(tmp == (int)global::common.protocol.message_id.m2c_rep_cancel_match)
+                                val = global::common.protocol.message_id.m2c_rep_cancel_match;
+                            else if(tmp == (int)global::common.protocol.message_id.m2c_ntf_cancel_match)
+                                val = global::common.protocol.message_id.m2c_ntf_cancel_match;
+                            else if(tmp == (int)global::common.protocol.message_id.m2c_ntf_succeed_match)
+                                val = global::common.protocol.message_id.m2c_ntf_succeed_match;
+                            else if(tmp == (int)global::common.protocol.message_id.local_internal_connected)
+                                val = global::common.protocol.message_id.local_internal_connected;
+                            else if(tmp == (int)global::common.protocol.message_id.local_internal_session_closed)
+                                val = global::common.protocol.message_id.local_internal_session_closed;
+                            else if(tmp == (int)global::common.protocol.message_id.local_internal_error_occurred)
+                                val = global::common.protocol.message_id.local_internal_error_occurred;
+                            else if(tmp == (int)global::common.protocol.message_id.client_internal_ntf_connect)
+                                val = global::common.protocol.message_id.client_internal_ntf_connect;
+                            else if(tmp == (int)global::common.protocol.message_id.client_internal_ntf_connected)
+                                val = global::common.protocol.message_id.client_internal_ntf_connected;
+                            else if(tmp == (int)global::common.protocol.message_id.client_internal_ntf_disconnected)
+                                val = global::common.protocol.message_id.client_internal_ntf_disconnected;
+                            else if(tmp == (int)global::common.protocol.message_id.client_internal_ntf_error)
+                                val = global::common.protocol.message_id.client_internal_ntf_error;
                             else
                             {
                                 // Rejects a message code that no member matches. The whole read
@@ -369,139 +367,139 @@ namespace common.protocol
             // Exact-type check as for rep_enter_room. Subclasses are refused rather than written
             // with only the base fields.
             if (obj.GetType() != typeof(global::common.protocol.g2c.rep_join_stage)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.rep_join_stage), obj.GetType());
-            // The skipped default for rep_join_stage is MSG_ID_C2G_ENTER_ROOM_REQUEST, not the
+            // The skipped default for rep_join_stage is g2c_rep_join_stage, not the
             // value rep_enter_room skips. Each message type carries its own default. A join-stage
             // reply holding that member is sent with no field 1 at all, so the receiver gets it
             // only through the type's initial value.
-            if(obj.msg_id != global::common.protocol.message_id.MSG_ID_C2G_ENTER_ROOM_REQUEST) {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            if(obj.msg_id != global::common.protocol.message_id.g2c_rep_join_stage) {
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 // Copied into locals for the comparison chain, as in the rep_enter_room writer.
                 global::common.protocol.message_id val = obj.msg_id;
                 {
                     global::common.protocol.message_id tmp = val;
                     // Same mapping as in rep_enter_room's writer. Keep the two writers and the
                     // reader in step whenever message_id gains, loses or renumbers a member.
-                    if(tmp == global::common.protocol.message_id.MSG_ID_C2S_REP_LOGIN)
+                    if(tmp == global::common.protocol.message_id.none)
                         ProtoWriter.WriteInt32((int)0, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_REP_CONNECT_G)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_authentication)
                         ProtoWriter.WriteInt32((int)1, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_REQ_HEARTBREAK)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_join_stage)
                         ProtoWriter.WriteInt32((int)2, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_REP_HEARTBREAK)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_enter_room)
                         ProtoWriter.WriteInt32((int)3, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2P_REP_HEARTBREAK)
+                    else if(tmp == global::common.protocol.message_id.c2g_rep_player_action)
                         ProtoWriter.WriteInt32((int)4, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_P2G_REP_HEARTBREAK)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_auto_play)
                         ProtoWriter.WriteInt32((int)5, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_LOGIC_REP_HEARTBREAK)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_emoticon)
                         ProtoWriter.WriteInt32((int)6, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_REQ_LOGIN)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_exit_game)
                         ProtoWriter.WriteInt32((int)20, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_P2P_EXIT_P2G)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_ping)
                         ProtoWriter.WriteInt32((int)60, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_QUEUEING_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_cheat_open)
                         ProtoWriter.WriteInt32((int)90, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2G_QUEUEING_REP)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_cheat_addcmd)
                         ProtoWriter.WriteInt32((int)91, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_QUEUEING_NOTIFY_UPDATE)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_cheat_close)
                         ProtoWriter.WriteInt32((int)92, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_TIMEOUT_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_reenter_stage)
                         ProtoWriter.WriteInt32((int)93, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2G_TIMEOUT_REP)
+                    else if(tmp == global::common.protocol.message_id.c2g_req_validate_stage)
                         ProtoWriter.WriteInt32((int)94, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2G_GET_ROOM_LIST_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_start_authentication)
                         ProtoWriter.WriteInt32((int)100, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_GET_ROOM_LIST_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_authentication)
                         ProtoWriter.WriteInt32((int)101, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2G_CREATE_ROOM_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_validate_stage)
                         ProtoWriter.WriteInt32((int)102, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_CREATE_ROOM_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_join_stage)
                         ProtoWriter.WriteInt32((int)103, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2G_ENTER_ROOM_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_join_stage)
                         ProtoWriter.WriteInt32((int)104, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_G2C_ENTER_ROOM_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_start_game_reenter)
                         ProtoWriter.WriteInt32((int)105, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PLAYER_ENTER_ROOM_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_reenter_stage)
                         ProtoWriter.WriteInt32((int)106, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_CREATE_STAGE_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_enter_room)
                         ProtoWriter.WriteInt32((int)200, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_CREATE_STAGE_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_enter_room)
                         ProtoWriter.WriteInt32((int)201, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_JOIN_STAGE_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_cheat_list)
                         ProtoWriter.WriteInt32((int)202, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_JOIN_STAGE_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_loading_wait)
                         ProtoWriter.WriteInt32((int)203, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PLAYER_JOIN_STAGE_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_ready_game)
                         ProtoWriter.WriteInt32((int)204, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PLAYER_LEAVE_STAGE_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_show_all_player)
                         ProtoWriter.WriteInt32((int)205, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_QUERY_PLAYER_LIST_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_select_player_turn_order)
                         ProtoWriter.WriteInt32((int)206, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_QUERY_PLAYER_LIST_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result)
                         ProtoWriter.WriteInt32((int)207, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_QUERY_PLAYER_LIST_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_start_game)
                         ProtoWriter.WriteInt32((int)208, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_CONFIRM_ROLE_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_user_bankruptcy)
                         ProtoWriter.WriteInt32((int)209, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_CONFIRM_ROLE_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_req_player_action)
                         ProtoWriter.WriteInt32((int)210, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_CONFIRM_ROLE_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_player_action_result)
                         ProtoWriter.WriteInt32((int)211, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_GAME_START_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_player_action)
                         ProtoWriter.WriteInt32((int)212, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_GAME_START_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_player_action_result)
                         ProtoWriter.WriteInt32((int)213, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_GAME_START_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_auto_play)
                         ProtoWriter.WriteInt32((int)214, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_STAGE_INFO_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_emoticon)
                         ProtoWriter.WriteInt32((int)215, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_INFO_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_exit_game)
                         ProtoWriter.WriteInt32((int)216, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_STAGE_LOAD_PROGRESS_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_game_operation)
                         ProtoWriter.WriteInt32((int)217, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_PROGRESS_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_game_reward)
                         ProtoWriter.WriteInt32((int)218, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_PROGRESS_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_verify_gamestatus)
                         ProtoWriter.WriteInt32((int)219, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_STAGE_LOAD_COMPLETE_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message)
                         ProtoWriter.WriteInt32((int)220, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_COMPLETE_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message_cheat)
                         ProtoWriter.WriteInt32((int)221, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_LOAD_COMPLETE_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message_error)
                         ProtoWriter.WriteInt32((int)222, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_STAGE_START_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.g2c_rep_pong)
                         ProtoWriter.WriteInt32((int)260, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_TIME_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.c2m_req_authentication)
                         ProtoWriter.WriteInt32((int)300, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_TIME_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.c2m_req_join_match)
                         ProtoWriter.WriteInt32((int)301, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_CM_ID_S2C_PK_FRAME_TIME_UPDATE)
+                    else if(tmp == global::common.protocol.message_id.c2m_req_cancel_match)
                         ProtoWriter.WriteInt32((int)302, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_ACTION_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.m2c_ntf_start_authentication)
                         ProtoWriter.WriteInt32((int)350, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_ACTION_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.m2c_rep_authentication)
                         ProtoWriter.WriteInt32((int)351, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_ACK_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.m2c_rep_join_match)
                         ProtoWriter.WriteInt32((int)352, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_ACK_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.m2c_rep_cancel_match)
                         ProtoWriter.WriteInt32((int)353, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_PK_FRAME_CACHE_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.m2c_ntf_cancel_match)
                         ProtoWriter.WriteInt32((int)354, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_PK_FRAME_CACHE_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.m2c_ntf_succeed_match)
                         ProtoWriter.WriteInt32((int)355, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_UPDATE_BATTLE_INFO_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.local_internal_connected)
                         ProtoWriter.WriteInt32((int)1001, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_BATTLE_REPORT_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.local_internal_session_closed)
                         ProtoWriter.WriteInt32((int)1002, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_BATTLE_REPORT_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.local_internal_error_occurred)
                         ProtoWriter.WriteInt32((int)1003, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_UDP_TEST_REQUEST)
+                    else if(tmp == global::common.protocol.message_id.client_internal_ntf_connect)
                         ProtoWriter.WriteInt32((int)10001, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_UDP_TEST_RESPONSE)
+                    else if(tmp == global::common.protocol.message_id.client_internal_ntf_connected)
                         ProtoWriter.WriteInt32((int)10002, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_S2C_UDP_TEST_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.client_internal_ntf_disconnected)
                         ProtoWriter.WriteInt32((int)10003, dest);
-                    else if(tmp == global::common.protocol.message_id.MSG_ID_C2S_UPDATE_NETWORK_STATUS_NOTIFY)
+                    else if(tmp == global::common.protocol.message_id.client_internal_ntf_error)
                         ProtoWriter.WriteInt32((int)10009, dest);
                     else ProtoWriter.ThrowEnumException(dest, val);
                 }
@@ -512,11 +510,10 @@ namespace common.protocol
             {
                 // Field 2 is again result, so both reply types share the same field layout for
                 // their two members.
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)obj.result, dest);
             }
             // Preserves unknown fields captured on read, written after the known fields.
             ProtoWriter.AppendExtensionData(obj, dest);
         }
     }
-}

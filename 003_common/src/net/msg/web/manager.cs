@@ -4,7 +4,7 @@ namespace common.net.msg.web
     using System.Reflection;
     using System.Collections.Generic;
     using System.Linq;
-    using log = common.console;
+    using log = common.log;
 
     /// <summary>
     /// Registry of web messages. It holds the request/response pairing by type, the request and
@@ -50,19 +50,15 @@ namespace common.net.msg.web
         }
 
         /// <summary>
-        /// Pairs request and response types only by their position in GetExportedTypes. Pair i
-        /// holds only if both lists happen to come out in matching order. Equal counts are checked,
-        /// but names are never compared. Each pair is stored in both directions, so either side
-        /// finds the other.
+        /// Pairs each request type with the response type of the same name. Equal counts are
+        /// checked. Each pair is stored in both directions, so either side finds the other.
         /// </summary>
         public bool message_mapping()
         {
             var values = Assembly.GetExecutingAssembly();
 
-            // The base type is matched by a substring of its full name. Any type whose base name
-            // contains "web.request" or "web.response" is counted.
-            var requests = values.GetExportedTypes().Where(e => e.BaseType != null && e.BaseType.FullName.Contains("web.request")).ToList();
-            var responses = values.GetExportedTypes().Where(e => e.BaseType != null && e.BaseType.FullName.Contains("web.response")).ToList();
+            var requests = values.GetExportedTypes().Where(e => e.BaseType == typeof(request.header)).ToList();
+            var responses = values.GetExportedTypes().Where(e => e.BaseType == typeof(response.header)).ToList();
 
             if (requests.Count != responses.Count)
             {
@@ -81,8 +77,9 @@ namespace common.net.msg.web
                         m_cheat_list.Add(cheat_example(requests[i].Name));
                 }
 
-                m_mapped_message.Add(requests[i], responses[i]);
-                m_mapped_message.Add(responses[i], requests[i]);
+                var pair = responses.Find(e => e.Name == requests[i].Name);
+                m_mapped_message.Add(requests[i], pair);
+                m_mapped_message.Add(pair, requests[i]);
             }
 
             // buy_product is not named like a cheat request, so its command is added here by hand.

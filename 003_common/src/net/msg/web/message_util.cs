@@ -3,7 +3,7 @@ namespace common.net.msg.web
     using System;
     using System.Collections.Generic;
     using System.Reflection;
-    using log = common.console;
+    using log = common.log;
 
     /// <summary>
     /// Gives the relative URI path of a web message, for example "api/account/login". A request and
@@ -35,6 +35,16 @@ namespace common.net.msg.web
     {
         public permitted level = permitted.nobody;
         public accessAttribute(permitted level) { this.level = level; }
+    }
+
+    /// <summary>
+    /// Transaction kind of a request; get_transaction_type reads it.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+    public class transactionAttribute : Attribute
+    {
+        public trans type = trans.none;
+        public transactionAttribute(trans type) { this.type = type; }
     }
 
     /// <summary>

@@ -2,13 +2,10 @@ using System;
 using common;
 using common.def;
 using common.net.msg;
-using common.net.packet;
-using common.net.transceiver;
 using common.net.msg.game;
 using common.net.msg.web;
 using common.net.msg.web.request;
 using common.net.msg.web.response;
-using GameDB;
 
 
 

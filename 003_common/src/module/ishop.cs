@@ -1,0 +1,6 @@
+namespace common.module
+{
+    public interface ishop
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace common.net.msg.web.response
+{
+    [uri("api/club/attendance_club")]
+    [message(message_type.response)]
+    public class attendance_club : header
+    {
+        public dto.web.CLUB club_info;
+        public List<dto.web.CLUB_MEMBER> club_member_list = new List<dto.web.CLUB_MEMBER>();
+        public List<dto.web.CLUB_MEMBER> club_member_waiting_list = new List<dto.web.CLUB_MEMBER>();
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace common.net.msg.web.response
+{
+    [uri("api/club/exit_club")]
+    [message(message_type.response)]
+    public class exit_club : header
+    {
+        public dto.web.ACCOUNT account_info;
+        public dto.web.CLUB club_info;
+        public List<dto.web.CLUB_MEMBER> club_member_list = new List<dto.web.CLUB_MEMBER>();
+        public List<dto.web.CLUB_MEMBER> club_member_waiting_list = new List<dto.web.CLUB_MEMBER>();
+        public dto.web.CLUB_EXIT_TYPE exit_type;
+    }
+}

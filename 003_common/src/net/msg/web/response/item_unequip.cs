@@ -1,0 +1,10 @@
+namespace common.net.msg.web.response
+{
+    [uri("api/character/item_unequip")]
+    [message(message_type.response)]
+    public class item_unequip : header
+    {
+        public dto.web.ACCOUNT account_info;
+        public dto.web.CHARACTER_ITEM item_info;
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace common.net.msg.web.response
+{
+    [uri("api/club/join_club")]
+    [message(message_type.response)]
+    public class join_club : header
+    {
+        public dto.web.ACCOUNT account_info;
+        public dto.web.CLUB club_info;
+        public List<dto.web.CLUB_MEMBER> club_member_list = new List<dto.web.CLUB_MEMBER>();
+        public List<dto.web.CLUB_MEMBER> club_member_waiting_list = new List<dto.web.CLUB_MEMBER>();
+    }
+}
