@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Singleton.Data;
+using common.def;
 
 /// <summary>
 /// Airport plane on the map, driven by states: Ready plays the start animation, then Idle loops;

@@ -123,7 +123,7 @@ public class BlockBase : MonoBehaviour, IPointerClickHandler
 
 		// Only admission-type tiles get a multiply mark, so MultiplyMark stays null on every other
 		// tile.
-		if(DB_Block.BlockType == GDE_BlockType.ADMISSION || DB_Block.BlockType == GDE_BlockType.NATIONADMISSION)
+		if(DB_Block.BlockType == GDE_BlockType.GDE_BT_VacationSpot || DB_Block.BlockType == GDE_BlockType.GDE_BT_Nation)
 		{
 			AttachMultiplyMark(DB_Block.BlockType);
 		}
@@ -297,9 +297,9 @@ public class BlockBase : MonoBehaviour, IPointerClickHandler
 			GDS_ClientDefine.GDS_BlockBuff buff = common.util.singleton<common.GameDB>.instance.FindBlockBuff(blockstatus.current_passive_buff.buff_id);
 			if (buff != null)
 			{
-				// Synergy counts only when the neighbour's passive buff is of type NEIGHBOR;
+				// Synergy counts only when the neighbour's passive buff is of type synergy;
 				// active buffs are ignored.
-				return buff.Type == GDE_BlockBuffType.NEIGHBOR;
+				return buff.Type == GDE_BlockBuffType.GDE_BBT_SpecialSynergy;
 			}
 		}
 		return false;
@@ -570,7 +570,7 @@ public class BlockBase : MonoBehaviour, IPointerClickHandler
 
 	private string BlockNameLangTag()
 	{
-		if(Singleton.Data.SingletonData<Localization>.Instance.CurrentLang != Localization.eLanguage.KOREAN)
+		if(Singleton.Data.SingletonData<Localization>.Instance.CurrentLang != Language.KOREAN)
 			return "_En";
 		return string.Empty;
 	}
@@ -596,7 +596,7 @@ public class BlockBase : MonoBehaviour, IPointerClickHandler
 	//--------------------------
 	public void SetBlockSideTeamColor(GDE_TeamColor TC)
 	{
-		if(TC != GDE_TeamColor.NONE)
+		if(TC != GDE_TeamColor.GDE_TC_None)
 		{
 			BlockSideRenderer.gameObject.SetActive(true);
 
@@ -754,7 +754,7 @@ public class BlockBase : MonoBehaviour, IPointerClickHandler
 
 	protected class StatusUpdater_BlockSide
 	{
-		protected GDE_TeamColor view_tc = GDE_TeamColor.NONE;
+		protected GDE_TeamColor view_tc = GDE_TeamColor.GDE_TC_None;
 		protected BlockBase Block;
 		public StatusUpdater_BlockSide(BlockBase Block)
 		{
@@ -766,7 +766,7 @@ public class BlockBase : MonoBehaviour, IPointerClickHandler
 			// recreated every frame.
 			if(GameManager.Get().IsGameStarted == false)	return;
 
-			GDE_TeamColor block_tc = GDE_TeamColor.NONE;
+			GDE_TeamColor block_tc = GDE_TeamColor.GDE_TC_None;
 			if(Block.HasOwner())
 			{
 				block_tc = Block.Owner.TeamColor;

@@ -33,7 +33,7 @@ public class BlockGlobalTVStation : BlockBase
 	private void ChangeOwnerColor_Name(GDE_TeamColor TC)
 	{
 		string namesprite = "Block_GlobalTVStaion_L_Text";
-		if(TC != GDE_TeamColor.NONE)
+		if(TC != GDE_TeamColor.GDE_TC_None)
 		{
 			namesprite += GameDefine.SPRITE_NAMES_TAG_TEAMCOLOR.GetByIndex((int)(TC-1));
 		}
@@ -41,12 +41,12 @@ public class BlockGlobalTVStation : BlockBase
 		{
 			namesprite += "_None";
 		}
-		NameRenderer.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GLOBAL_TVSTATION, namesprite);
+		NameRenderer.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GDE_BT_Global_TV_Station, namesprite);
 	}
 	private void ChangeOwnerColor_Deco(GDE_TeamColor TC)
 	{
 		string decosprite = "BlockDeco_GlobalTVStaion_L";
-		if(TC != GDE_TeamColor.NONE)
+		if(TC != GDE_TeamColor.GDE_TC_None)
 		{
 			decosprite += GameDefine.SPRITE_NAMES_TAG_TEAMCOLOR.GetByIndex((int)(TC-1));
 		}
@@ -54,7 +54,7 @@ public class BlockGlobalTVStation : BlockBase
 		{
 			decosprite += "_None";
 		}
-		DecoRenderer.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GLOBAL_TVSTATION, decosprite);
+		DecoRenderer.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GDE_BT_Global_TV_Station, decosprite);
 
 	}
 	private void ChangeOnwerColor_Wave(GDE_TeamColor TC)
@@ -65,7 +65,7 @@ public class BlockGlobalTVStation : BlockBase
 			StopEffect(CurrentRadioEffectName);
 		}
 
-		if(TC != GDE_TeamColor.NONE)
+		if(TC != GDE_TeamColor.GDE_TC_None)
 		{
 			CurrentRadioEffectName = "Fx_Block_Global_TV_Radio" + GameDefine.SPRITE_NAMES_TAG_TEAMCOLOR.GetByIndex((int)(TC-1));
 			CreateEffect(CurrentRadioEffectName);
@@ -77,7 +77,7 @@ public class BlockGlobalTVStation : BlockBase
 
 	private class StatusUpdater
 	{
-		public GDE_TeamColor view_tc = GDE_TeamColor.NONE;
+		public GDE_TeamColor view_tc = GDE_TeamColor.GDE_TC_None;
 		protected BlockGlobalTVStation TVStation;
 		private bool IsFirstUpdate = true;
 		public StatusUpdater(BlockGlobalTVStation TVStation)
@@ -88,7 +88,7 @@ public class BlockGlobalTVStation : BlockBase
 		{
 			if(GameManager.Get().IsGameStarted == false)	return;
 
-			GDE_TeamColor block_tc = GDE_TeamColor.NONE;
+			GDE_TeamColor block_tc = GDE_TeamColor.GDE_TC_None;
 			if(TVStation.GetStatus().owner_user_id > 0)
 			{
 				block_tc = GamePlayerManager.Get().GetPlayer(TVStation.GetStatus().owner_user_id).TeamColor;

@@ -71,12 +71,12 @@ public class BlockMultiplyImgText : MonoBehaviour
 		{
 			CurrentImgTxt = CompTxt;
 
-			if (_OwnerBT == GDE_BlockType.NATION)
+			if (_OwnerBT == GDE_BlockType.GDE_BT_Nation)
 			{
 				CurrentGlyphInfo = AllImgTxtGlyphInfos_NATION[CompTxt];
 				RenderImgText.sprite = AllImgTxtSprite_NATION[CompTxt];
 			}
-			else if( _OwnerBT == GDE_BlockType.RESORT )
+			else if( _OwnerBT == GDE_BlockType.GDE_BT_VacationSpot )
 			{
 				CurrentGlyphInfo = AllImgTxtGlyphInfos_RESORT[CompTxt];
 				RenderImgText.sprite = AllImgTxtSprite_RESORT[CompTxt];
@@ -112,7 +112,7 @@ public class BlockMultiplyImgText : MonoBehaviour
 	
 	static void CacheImgTxtSprite(char CompTxt, string SpriteName, int ImgWidth, int BearingX, int Gap, float AdjustPosY)
 	{
-		Sprite spr = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.NATION, SpriteName);
+		Sprite spr = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GDE_BT_Nation, SpriteName);
 		if (spr == null)
 			common.log.error("CacheCompTxtSprite()  : Check SpriteName ({0})", SpriteName);
 		// Dictionary.Add throws on a duplicate key, so each character can be cached only once.
@@ -122,7 +122,7 @@ public class BlockMultiplyImgText : MonoBehaviour
 		GlyphInfo glyph = new GlyphInfo(ImgWidth, BearingX, Gap, AdjustPosY);
 		AllImgTxtGlyphInfos_NATION.Add(CompTxt, glyph);
 
-		spr = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.RESORT, SpriteName);
+		spr = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GDE_BT_VacationSpot, SpriteName);
 		if (spr == null)
 			common.log.error("CacheCompTxtSprite()  : Check SpriteName ({0})", SpriteName);
 		AllImgTxtSprite_RESORT.Add(CompTxt, spr);

@@ -71,7 +71,7 @@ public class BlockNation : BlockBase
             }
             goBlockIcon.SetActive(true);
             SpriteRenderer sprBlock = goBlockIcon.GetComponent<SpriteRenderer>();
-            Sprite sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.NATION, GetDB().Icon);
+            Sprite sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GDE_BT_Nation, GetDB().Icon);
             sprBlock.sprite = sprite;
         }
     }
@@ -158,16 +158,16 @@ public class BlockNation : BlockBase
     /// </summary>
     public override long CalMoney_Admission(long gesutID)
     {
-        AdmissionZeroReason reason = AdmissionZeroReason.Used_StarCard_Skill;
+        AdmissionZeroReason reason = AdmissionZeroReason.None;
         AdmissionZeroExtraInfo extra_info = null;
 
         if (gesutID == OwnerID)
         {
-            return AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_AdmissionPrice(BlockID, 0, out reason, out extra_info);
+            return AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_AdmissionPrice(BlockID, 0, ref reason, ref extra_info);
         }
         else
         {
-            return AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_AdmissionPrice(BlockID, gesutID, out reason, out extra_info);
+            return AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_AdmissionPrice(BlockID, gesutID, ref reason, ref extra_info);
         }
     }
 
@@ -378,7 +378,7 @@ public class BlockNation : BlockBase
         }
         bool HasChangedTeamColor()
         {
-            GDE_TeamColor tc = GDE_TeamColor.NONE;
+            GDE_TeamColor tc = GDE_TeamColor.GDE_TC_None;
 
             if (Block.HasOwner())
             {
@@ -399,11 +399,11 @@ public class BlockNation : BlockBase
         /// </summary>
         bool CheckHide(GDS.GDS_StarCardSkill skill, DTO.star_card card)
         {
-            if (skill.TriggerType == GDE_SCSK_TriggerType.TURN_PAY && card.remain_cool_turn_active_skill > 0)
+            if (skill.TriggerType == GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Active && card.remain_cool_turn_active_skill > 0)
             {
                 return true;
             }
-            if (skill.TriggerType == GDE_SCSK_TriggerType.BUFF_ACTIVE && Block.GetCurrentPassiveBuff() == null)
+            if (skill.TriggerType == GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Passive && Block.GetCurrentPassiveBuff() == null)
             {
                 return true;
             }
@@ -462,7 +462,7 @@ public class BlockNation : BlockBase
             GDS.GDS_BlockBuff db_buff = singleton<GameDB>.instance.FindBlockBuff(BuffID);
             // The effect key depends on the block's side. For example, a left-type GHOST_CITY
             // block gives "Fx_Skill_Block_GhostCity_L".
-            if (db_buff.Type == GDE_BlockBuffType.ANOTHER_CONCERTHALL_START)
+            if (db_buff.Type == GDE_BlockBuffType.GDE_BBT_SpecialAnotherStart)
             {
                 string key = "Fx_Skill_Block_AnotherStart";
                 if (Block.GetDB().IsLeftType)
@@ -475,7 +475,7 @@ public class BlockNation : BlockBase
                 }
                 Block.CreateEffect(key, 0.0f);
             }
-            else if (db_buff.Type == GDE_BlockBuffType.GHOST_CITY)
+            else if (db_buff.Type == GDE_BlockBuffType.GDE_BBT_SpecialGhostCity)
             {
                 string key = "Fx_Skill_Block_GhostCity";
 
@@ -489,7 +489,7 @@ public class BlockNation : BlockBase
                 }
                 Block.CreateEffect(key, 0.0f);
             }
-            else if (db_buff.Type == GDE_BlockBuffType.SYNERGY)
+            else if (db_buff.Type == GDE_BlockBuffType.GDE_BBT_SpecialSynergy)
             {
                 string key = "Fx_Skill_Block_Synergy_Half";
                 Block.CreateEffect(key, 0.0f);
@@ -503,7 +503,7 @@ public class BlockNation : BlockBase
         void ClearPassiveSkillEffect(int BuffID)
         {
             GDS.GDS_BlockBuff db_buff = singleton<GameDB>.instance.FindBlockBuff(BuffID);
-            if (db_buff.Type == GDE_BlockBuffType.ANOTHER_CONCERTHALL_START)
+            if (db_buff.Type == GDE_BlockBuffType.GDE_BBT_SpecialAnotherStart)
             {
                 string key = "Fx_Skill_Block_AnotherStart";
                 if (Block.GetDB().IsLeftType)
@@ -516,7 +516,7 @@ public class BlockNation : BlockBase
                 }
                 Block.StopEffect(key);
             }
-            else if (db_buff.Type == GDE_BlockBuffType.GHOST_CITY)
+            else if (db_buff.Type == GDE_BlockBuffType.GDE_BBT_SpecialGhostCity)
             {
                 string key = "Fx_Skill_Block_GhostCity";
 

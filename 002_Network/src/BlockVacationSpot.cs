@@ -32,7 +32,7 @@ public class BlockVacationSpot : BlockBase
     /// </summary>
     public override long CalMoney_Admission(long Geust)
     {
-        AdmissionZeroReason reason = AdmissionZeroReason.Min;
+        AdmissionZeroReason reason = AdmissionZeroReason.None;
         AdmissionZeroExtraInfo extra = null;
 
         // Geust is reassigned, so only the ID sent to the calculator changes.
@@ -41,7 +41,7 @@ public class BlockVacationSpot : BlockBase
             Geust = 0;
         }
 
-        return AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_VC_AdmissionPrice(BlockID, Geust, out reason, out extra);
+        return AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_VC_AdmissionPrice(BlockID, Geust, ref reason, ref extra);
     }
 
 

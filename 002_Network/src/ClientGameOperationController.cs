@@ -4,6 +4,7 @@ using UnityEngine;
 using common;
 using common.logic.game;
 using common.dto.game;
+using common.def;
 
 
 
@@ -23,105 +24,105 @@ public class ClientGameOperationController : AbstractGlobalInstance<ClientGameOp
         // recreated, so a handler can never run twice at once.
         Dictionary<GameOperationID, ClientGameOperationBase> SetOperations = new Dictionary<GameOperationID, ClientGameOperationBase>();
 
-        SetOperations.Add(GameOperationID.ID.DISPLAY_SYSTEMMSG, new ClientGameOpertation_SystemMessage());
-        SetOperations.Add(GameOperationID.ID.PLAYER_TURN_START, new ClientGameOpertation_PlayerTurnStart());
-        SetOperations.Add(GameOperationID.ID.ROLL_DICE, new ClientGameOpertation_RollingDice());
+        SetOperations.Add(GameOperationID.SYSTEM_MSG, new ClientGameOpertation_SystemMessage());
+        SetOperations.Add(GameOperationID.PLAYER_TURN_START, new ClientGameOpertation_PlayerTurnStart());
+        SetOperations.Add(GameOperationID.ROLLING_DICE, new ClientGameOpertation_RollingDice());
 
-        SetOperations.Add(GameOperationID.ID.MOVE_FORWARD, new ClientGameOpertation_MovePlayerForward());
-        SetOperations.Add(GameOperationID.ID.MOVE_BACKWARD, new ClientGameOperation_MovePlayerBackward());
-        SetOperations.Add(GameOperationID.ID.MOVE_DIRECT, new ClientGameOperation_MovePlayerDirect());
-        SetOperations.Add(GameOperationID.ID.MOVE_IMMEDIATELY, new ClientGameOperation_MovePlayerImmediately());
-        SetOperations.Add(GameOperationID.ID.SET_WORLDTOUR_COUNT, new ClientGameOperation_SetWorldTourCount());
+        SetOperations.Add(GameOperationID.MOVEPLAYER, new ClientGameOpertation_MovePlayerForward());
+        SetOperations.Add(GameOperationID.MOVEPLAYER_BACK, new ClientGameOperation_MovePlayerBackward());
+        SetOperations.Add(GameOperationID.MOVEPLAYER_DIRECT, new ClientGameOperation_MovePlayerDirect());
+        SetOperations.Add(GameOperationID.MOVEPLAYER_IMMEDIATELY, new ClientGameOperation_MovePlayerImmediately());
+        SetOperations.Add(GameOperationID.SET_WORLD_TOUR_COUNT, new ClientGameOperation_SetWorldTourCount());
 
-        SetOperations.Add(GameOperationID.ID.GIVE_MOENY,    new ClientGameOpertation_GiveMoney());
-        SetOperations.Add(GameOperationID.ID.TAKE_MONEY,    new ClientGameOpertation_TakeMoney());
-        SetOperations.Add(GameOperationID.ID.TAKE_AND_GIVE_MONEY,    new ClientGameOpertation_TakeAndGiveMoney());
+        SetOperations.Add(GameOperationID.GIVE_MONEY,    new ClientGameOpertation_GiveMoney());
+        SetOperations.Add(GameOperationID.TAKE_MONEY,    new ClientGameOpertation_TakeMoney());
+        SetOperations.Add(GameOperationID.TAKEGIVE_MONEY,    new ClientGameOpertation_TakeAndGiveMoney());
 
-        SetOperations.Add(GameOperationID.ID.HOST_CONCERTHALL,  new ClientGameOpertation_HostConcertHall());
-        SetOperations.Add(GameOperationID.ID.UPGRADE_CONCERTHALL,  new ClientGameOpertation_UpgradeConcertHall());
-        SetOperations.Add(GameOperationID.ID.DOWNGRADE_CONCERTHALL,  new ClientGameOpertation_DownGradeConcertHall());
-        SetOperations.Add(GameOperationID.ID.DISPOSAL_CONCERTHALL,  new ClientGameOpertation_DisposalConcertHall());
-        SetOperations.Add(GameOperationID.ID.TAKE_OVER_CONCERTHALL, new ClientGameOpertation_TakeOverConcertHall());
-        SetOperations.Add(GameOperationID.ID.TRANSTER_CONCERTHALL, new ClientGameOpertation_TransferConcertHall());
-        SetOperations.Add(GameOperationID.ID.TRANSFER_RESORT, new ClientGameOpertation_TransferResort());
-        SetOperations.Add(GameOperationID.ID.EXCHANGE_CONCERTHALL, new ClientGameOpertation_ExchangeConcertHall());
-        SetOperations.Add(GameOperationID.ID.MOVE_CONCERTHALL, new ClientGameOpertation_MoveConcertHall());
-        SetOperations.Add(GameOperationID.ID.STEAL_BUFF_CONCERTHALL, new ClientGameOpertation_StealBuffConcertHall());
-        SetOperations.Add(GameOperationID.ID.MAKE_GHOSTCITY_GAMESTART, new ClientGameOperation_MakeGhostCity_GameStart());
+        SetOperations.Add(GameOperationID.HOST_CONCERTHALL,  new ClientGameOpertation_HostConcertHall());
+        SetOperations.Add(GameOperationID.UGRADE_CONCERTHALL,  new ClientGameOpertation_UpgradeConcertHall());
+        SetOperations.Add(GameOperationID.DOWNGRADE_CONCERTHALL,  new ClientGameOpertation_DownGradeConcertHall());
+        SetOperations.Add(GameOperationID.DISPOSAL_CONCERTHALL,  new ClientGameOpertation_DisposalConcertHall());
+        SetOperations.Add(GameOperationID.TAKEOVER_CONCERTHALL, new ClientGameOpertation_TakeOverConcertHall());
+        SetOperations.Add(GameOperationID.TRANSFER_CONCERTHALL, new ClientGameOpertation_TransferConcertHall());
+        SetOperations.Add(GameOperationID.TRANSFER_RESORT, new ClientGameOpertation_TransferResort());
+        SetOperations.Add(GameOperationID.EXCHANGE_CONCERTHALL, new ClientGameOpertation_ExchangeConcertHall());
+        SetOperations.Add(GameOperationID.MOVE_CONCERTHALL, new ClientGameOpertation_MoveConcertHall());
+        SetOperations.Add(GameOperationID.STEAL_BUFF_CONCERTHALL, new ClientGameOpertation_StealBuffConcertHall());
+        SetOperations.Add(GameOperationID.MAKE_GHOSTCITY_FOR_GAMESTART, new ClientGameOperation_MakeGhostCity_GameStart());
 
-        SetOperations.Add(GameOperationID.ID.BUILD_RESORT,  new ClientGameOpertation_Build_Resort());
-        SetOperations.Add(GameOperationID.ID.DESPOSAL_RESORT, new ClientGameOpertation_Disposal_Resort());
-        SetOperations.Add(GameOperationID.ID.UPDATE_RESORT_VISIT_COUNT, new ClientGameOpertation_UpdateResortVisitCount());
+        SetOperations.Add(GameOperationID.BUILD_RESORT,  new ClientGameOpertation_Build_Resort());
+        SetOperations.Add(GameOperationID.DISPOSAL_RESORT, new ClientGameOpertation_Disposal_Resort());
+        SetOperations.Add(GameOperationID.UPDATE_RESORT_VISIT_COUNT, new ClientGameOpertation_UpdateResortVisitCount());
 
-        SetOperations.Add(GameOperationID.ID.OPEN_AWARD, new ClientGameOpertation_OpenAward());
-        SetOperations.Add(GameOperationID.ID.CANCLE_AWARD, new ClientGameOpertation_CancleAward());
+        SetOperations.Add(GameOperationID.OPEN_AWARD, new ClientGameOpertation_OpenAward());
+        SetOperations.Add(GameOperationID.CANCLE_AWARD, new ClientGameOpertation_CancleAward());
 
-        SetOperations.Add(GameOperationID.ID.REMOVE_STAR_CARD, new ClientGameOpertation_RemoveStarCards());
-        SetOperations.Add(GameOperationID.ID.GIVE_STAR_CARD, new ClientGameOpertation_GiveStarCards());
-        SetOperations.Add(GameOperationID.ID.MOVE_STAR_CARD, new ClientGameOpertation_MoveStarCards());
+        SetOperations.Add(GameOperationID.REMOVE_STARCARD, new ClientGameOpertation_RemoveStarCards());
+        SetOperations.Add(GameOperationID.GET_STARTCARD, new ClientGameOpertation_GiveStarCards());
+        SetOperations.Add(GameOperationID.MOVE_STARCARD, new ClientGameOpertation_MoveStarCards());
 
-        SetOperations.Add(GameOperationID.ID.USE_ACTIVE_SKILL, new ClientGameOpertation_UseActiveSkill());
+        SetOperations.Add(GameOperationID.USE_ACTIVE_SKILL, new ClientGameOpertation_UseActiveSkill());
 
-        SetOperations.Add(GameOperationID.ID.PLAYER_BANKRUPTCY, new ClientGameOpertation_PlayerBankruptcy());
+        SetOperations.Add(GameOperationID.PLAYER_BANKRUPTCY, new ClientGameOpertation_PlayerBankruptcy());
 
-        SetOperations.Add(GameOperationID.ID.DISPOSAL_ALL_BLOCKS_FOR_BANKRUPTCY, new ClientGameOperation_DispoalAllBlockForBankruptcy());
+        SetOperations.Add(GameOperationID.DISPOSAL_ALL_BLOCKS_FOR_BANKRUPTCY, new ClientGameOperation_DispoalAllBlockForBankruptcy());
 
-        SetOperations.Add(GameOperationID.ID.SKILL_MESSAGE, new ClientGameOpertation_SkillMessage());
+        SetOperations.Add(GameOperationID.SKILL_MSG, new ClientGameOpertation_SkillMessage());
 
-        SetOperations.Add(GameOperationID.ID.APPLY_BUFF_TO_PLAYER, new ClientGameOpertation_ApplyBuffToPlayer());
-        SetOperations.Add(GameOperationID.ID.REMOVE_BUFF_FROM_PLAYER, new ClientGameOpertation_RemoveBuffFromPlayer());
-        SetOperations.Add(GameOperationID.ID.REDUCE_BUFF_REMAIN_TURN_FOR_PLAYER, new ClientGameOpertation_ReduceBuffRemainTurn_Player());
-        SetOperations.Add(GameOperationID.ID.APPLY_PASSIVE_BUFF_TO_PLAYER, new ClientGameOpertation_ApplyPassiveBuffToPlayer());
-        SetOperations.Add(GameOperationID.ID.REMOVE_PASSIVE_BUFF_FROM_PLAYER, new ClientGameOpertation_RemovePassiveBuffFromPlayer());
-        SetOperations.Add(GameOperationID.ID.TELEPORT_PLAYER, new ClientGameOperation_TeleportPlayer());
-        SetOperations.Add(GameOperationID.ID.TELEPORT_PLAYER_FOR_KNOCKBACK, new ClientGameOpertation_TeleportPlayer_KnockBack());
+        SetOperations.Add(GameOperationID.APPLY_BUFF_TO_PLAYER, new ClientGameOpertation_ApplyBuffToPlayer());
+        SetOperations.Add(GameOperationID.REMOVE_BUFF_FROM_PLAYER, new ClientGameOpertation_RemoveBuffFromPlayer());
+        SetOperations.Add(GameOperationID.REDUCE_BUFF_REMAIN_TURN_PLAYER, new ClientGameOpertation_ReduceBuffRemainTurn_Player());
+        SetOperations.Add(GameOperationID.APPLY_PASSIVE_BUFF_TO_PLAYER, new ClientGameOpertation_ApplyPassiveBuffToPlayer());
+        SetOperations.Add(GameOperationID.REMOVE_PASSIVE_BUFF_FROM_PLAYER, new ClientGameOpertation_RemovePassiveBuffFromPlayer());
+        SetOperations.Add(GameOperationID.TELEPORT_PLAYER_SKILL, new ClientGameOperation_TeleportPlayer());
+        SetOperations.Add(GameOperationID.TELEPORT_PLAYER_SKILL_KNOCKBACK, new ClientGameOpertation_TeleportPlayer_KnockBack());
 
 
-        SetOperations.Add(GameOperationID.ID.APPLY_BUFF_TO_BLOCK, new ClientGameOpertation_ApplyBuffToBlock());
-        SetOperations.Add(GameOperationID.ID.REMOVE_BUFF_FROM_BLOCK, new ClientGameOpertation_RemoveBuffFromBlock());
-        SetOperations.Add(GameOperationID.ID.REDUCE_BUFF_REMAIN_TURN_FOR_BLOCK, new ClientGameOpertation_ReduceBuffRemainTurn_Block());
-        SetOperations.Add(GameOperationID.ID.APPLY_PASSIVE_BUFF_TO_BLOCK, new ClientGameOpertation_ApplyPassiveBuffToBlock());
-        SetOperations.Add(GameOperationID.ID.REMOVE_PASSIVE_BUFF_FROM_BLOCK, new ClientGameOpertation_RemovePassiveBuffFromBlock());
-        SetOperations.Add(GameOperationID.ID.NOTIFY_SKILL_EXECUTION, new ClientGameOperation_NotifySkillExecution());
-        SetOperations.Add(GameOperationID.ID.NOTIFY_ITEM_SKILL_EXECUTION, new ClientGameOperation_NotifyItemSkillExecution());
-        SetOperations.Add(GameOperationID.ID.NOTIFY_SETEFFECT_SKILL_EXECUTION, new ClientGameOperation_NotifySetEffectSkillExecution());
-        SetOperations.Add(GameOperationID.ID.NOTIFY_BUFF_EFFECT_FOR_PLAYER, new ClientGameOpertation_NotifyBuffEffect_Player());
-        SetOperations.Add(GameOperationID.ID.NOTIFY_BUFF_EFFECT_FOR_BLOCK, new ClientGameOpertation_NotifyBuffEffect_Block());
+        SetOperations.Add(GameOperationID.APPLY_BUFF_TO_BLOCK, new ClientGameOpertation_ApplyBuffToBlock());
+        SetOperations.Add(GameOperationID.REMOVE_BUFF_FROM_BLOCK, new ClientGameOpertation_RemoveBuffFromBlock());
+        SetOperations.Add(GameOperationID.REDUCE_BUFF_REMAIN_TURN_BLOCK, new ClientGameOpertation_ReduceBuffRemainTurn_Block());
+        SetOperations.Add(GameOperationID.APPLY_PASSIVE_BUFF_TO_BLOCK, new ClientGameOpertation_ApplyPassiveBuffToBlock());
+        SetOperations.Add(GameOperationID.REMOVE_PASSIVE_BUFF_FROM_BLOCK, new ClientGameOpertation_RemovePassiveBuffFromBlock());
+        SetOperations.Add(GameOperationID.NOTIFY_SKILL_EXECUTION, new ClientGameOperation_NotifySkillExecution());
+        SetOperations.Add(GameOperationID.NOTIFY_ITEM_SKILL_EXECUTION, new ClientGameOperation_NotifyItemSkillExecution());
+        SetOperations.Add(GameOperationID.NOTIFY_SETEFFECT_SKILL_EXECUTION, new ClientGameOperation_NotifySetEffectSkillExecution());
+        SetOperations.Add(GameOperationID.NOTIFY_PLAYER_BUFF_EFFECT, new ClientGameOpertation_NotifyBuffEffect_Player());
+        SetOperations.Add(GameOperationID.NOTIFY_BLOCK_BUFF_EFFECT, new ClientGameOpertation_NotifyBuffEffect_Block());
 
-        SetOperations.Add(GameOperationID.ID.REWARD_STARCARD, new ClientGameOpertation_GetSMCard());
-        SetOperations.Add(GameOperationID.ID.USE_STARCARD, new ClientGameOpertation_UseSMCard());
-        SetOperations.Add(GameOperationID.ID.STORE_STARCARD, new ClientGameOpertation_StoreSMCard());
-        SetOperations.Add(GameOperationID.ID.REMOVE_STARCARD, new ClientGameOpertation_RemoveSMCard());
+        SetOperations.Add(GameOperationID.GET_SMCARD, new ClientGameOpertation_GetSMCard());
+        SetOperations.Add(GameOperationID.USE_SMCARD, new ClientGameOpertation_UseSMCard());
+        SetOperations.Add(GameOperationID.STORE_SMCARD, new ClientGameOpertation_StoreSMCard());
+        SetOperations.Add(GameOperationID.REMOVE_SMCARD, new ClientGameOpertation_RemoveSMCard());
 
-        SetOperations.Add(GameOperationID.ID.BANK_OPEN_TAXFREECHANGE, new ClientGameOpertation_OpenTaxFreeChance());
-        SetOperations.Add(GameOperationID.ID.BANK_CLOSE_TAXFREECHANGE, new ClientGameOpertation_CloseTaxFreeChance());
+        SetOperations.Add(GameOperationID.OPEN_TAX_FREE_CHANCE, new ClientGameOpertation_OpenTaxFreeChance());
+        SetOperations.Add(GameOperationID.CLOSE_TAX_FREE_CHANCE, new ClientGameOpertation_CloseTaxFreeChance());
 
-        SetOperations.Add(GameOperationID.ID.GAME_INFO_MINIGAME, new ClientGameOperation_GAME_INFO_MINIGAME());
-        SetOperations.Add(GameOperationID.ID.OPEN_STRT_MINIGMAE, new ClientGameOperation_OPEN_START_MINIGAME());
-        SetOperations.Add(GameOperationID.ID.NEXT_START_MINIGAMGE, new ClientGameOperation_NEXT_START_MINIGAME());
-        SetOperations.Add(GameOperationID.ID.END_MINIGMAE, new ClientGameOperation_END_MINIGAME());
-        SetOperations.Add(GameOperationID.ID.CLOSE_MINIGAME, new ClientGameOperation_CLOSE_MINGAME());
+        SetOperations.Add(GameOperationID.GAME_INFO_MINIGAME, new ClientGameOperation_GAME_INFO_MINIGAME());
+        SetOperations.Add(GameOperationID.OPEN_START_MINIGAME, new ClientGameOperation_OPEN_START_MINIGAME());
+        SetOperations.Add(GameOperationID.NEXT_START_MINIGAME, new ClientGameOperation_NEXT_START_MINIGAME());
+        SetOperations.Add(GameOperationID.END_MINIGAME, new ClientGameOperation_END_MINIGAME());
+        SetOperations.Add(GameOperationID.CLOSE_MINGAME, new ClientGameOperation_CLOSE_MINGAME());
 
-        SetOperations.Add(GameOperationID.ID.OPEN_FESTIVAL, new ClientGameOpertation_OpenFestival());
+        SetOperations.Add(GameOperationID.OPEN_FESTIVAL, new ClientGameOpertation_OpenFestival());
 
-        SetOperations.Add(GameOperationID.ID.SET_MONOPOLY, new ClientGameOpertation_SetMonopoly());
-        SetOperations.Add(GameOperationID.ID.CLEAR_MONOPOLY, new ClientGameOpertation_ClearMonopoly());
+        SetOperations.Add(GameOperationID.SET_MONOPOLY, new ClientGameOpertation_SetMonopoly());
+        SetOperations.Add(GameOperationID.CLEAR_MONOPOLY, new ClientGameOpertation_ClearMonopoly());
 
-        SetOperations.Add(GameOperationID.ID.OPEN_GLOBALTV, new ClientGameOpertation_OpenGlobalTV());
-        SetOperations.Add(GameOperationID.ID.CANCLE_GLOBALTV, new ClientGameOpertation_CancleGlobalTV());
+        SetOperations.Add(GameOperationID.OPEN_GLOBAL_TV, new ClientGameOpertation_OpenGlobalTV());
+        SetOperations.Add(GameOperationID.CANCLE_GLOBAL_TV, new ClientGameOpertation_CancleGlobalTV());
 
-        SetOperations.Add(GameOperationID.ID.GAME_RESULT, new ClientGameOpertation_GameResult());
+        SetOperations.Add(GameOperationID.ENDGAME_RESULT, new ClientGameOpertation_GameResult());
 
-        SetOperations.Add(GameOperationID.ID.FORCE_SYNC, new ClientGameOpertation_ForceSync());
+        SetOperations.Add(GameOperationID.FORCE_SYNC, new ClientGameOpertation_ForceSync());
 
-        SetOperations.Add(GameOperationID.ID.SET_TAXBANK_DATA, new ClientGameOpertation_SetTaxBankData());
+        SetOperations.Add(GameOperationID.SET_TAXBANK_DATA, new ClientGameOpertation_SetTaxBankData());
 
-        SetOperations.Add(GameOperationID.ID.NOTIFY_END_RESORT, new ClientGameOpertation_EndGameWarning_Resort());
-        SetOperations.Add(GameOperationID.ID.NOTIFY_END_DOME6, new ClientGameOpertation_EndGameWarning_Dome6());
-        SetOperations.Add(GameOperationID.ID.NOTIFY_END_CITYBRAND, new ClientGameOpertation_EndGameWarning_Monopoly());
+        SetOperations.Add(GameOperationID.ENDGAME_WARNING_RESORT, new ClientGameOpertation_EndGameWarning_Resort());
+        SetOperations.Add(GameOperationID.ENDGAME_WARNING_DOME_6, new ClientGameOpertation_EndGameWarning_Dome6());
+        SetOperations.Add(GameOperationID.ENDGAME_WARNING_MONOPOLY_3, new ClientGameOpertation_EndGameWarning_Monopoly());
 
-        SetOperations.Add(GameOperationID.ID.SET_CANCLEAIRPLANE, new ClientGameOpertation_SetCancleAirplane());
-        SetOperations.Add(GameOperationID.ID.CLEAR_CANCLEAIRPLANE, new ClientGameOpertation_ClearCancleAirplane());
+        SetOperations.Add(GameOperationID.SET_CANCLE_AIRPLANE, new ClientGameOpertation_SetCancleAirplane());
+        SetOperations.Add(GameOperationID.CLEAR_CANCLE_AIRPLANE, new ClientGameOpertation_ClearCancleAirplane());
         _Operations = SetOperations;
     }
 

@@ -15,7 +15,7 @@ public class ClientGameOperation_DispoalAllBlockForBankruptcy : ClientGameOperat
     protected long AfterTotalMoney = 0;
     protected List<int> BankruptcyBlocks = new List<int>();
 
-    public ClientGameOperation_DispoalAllBlockForBankruptcy() : base(GameOperationID.ID.DISPOSAL_ALL_BLOCKS_FOR_BANKRUPTCY, 0, 0)
+    public ClientGameOperation_DispoalAllBlockForBankruptcy() : base(GameOperationID.DISPOSAL_ALL_BLOCKS_FOR_BANKRUPTCY, 0, 0)
     {
     }
 

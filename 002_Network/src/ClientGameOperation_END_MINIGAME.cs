@@ -18,15 +18,15 @@ public class ClientGameOperation_END_MINIGAME : ClientGameOperationBase_OneShot
 	{
 		base.ParseParam(Params);
 
-		GameOperationParam.ParseParam_END_MINIGAME(Params,out AttakerChoice, out DefenserChoice);
+		GameOperationParam.ParseParam_END_MINIGAME(Params,ref AttakerChoice, ref DefenserChoice);
 	}
 
 	protected override void ResetParamData()
 	{
 		base.ResetParamData();
 		// INVALIDE marks "no choice parsed", so a reused instance does not replay an old result.
-		AttakerChoice = MiniGame_RockPaperScissor.INVALIDE;
-		DefenserChoice = MiniGame_RockPaperScissor.INVALIDE;
+		AttakerChoice = MiniGame_RockPaperScissor.None;
+		DefenserChoice = MiniGame_RockPaperScissor.None;
 	}
 
 	protected override void ApplyStatus()

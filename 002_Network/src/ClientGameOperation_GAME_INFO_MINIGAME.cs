@@ -19,7 +19,7 @@ public class ClientGameOperation_GAME_INFO_MINIGAME : ClientGameOperationBase_On
 		base.ParseParam(Params);
 		// The list is cleared before parsing because the out parameter may be given a new list.
 		Defensers.Clear();
-		GameOperationParam.ParseParam_GAME_INFO_MINIGAME(Params, out Attacker, out Defensers);
+		GameOperationParam.ParseParam_GAME_INFO_MINIGAME(Params, ref Attacker, ref Defensers);
 	}
 
 	protected override void ResetParamData()

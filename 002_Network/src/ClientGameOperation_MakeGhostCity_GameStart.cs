@@ -14,7 +14,7 @@ public class ClientGameOperation_MakeGhostCity_GameStart : ClientGameOperationBa
     long starcard_inst_id;
     GDE_ConcertHallGrade ghostcity_grade;
 
-    public ClientGameOperation_MakeGhostCity_GameStart() : base(GameOperationID.ID.MAKE_GHOSTCITY_GAMESTART, 0, 0)
+    public ClientGameOperation_MakeGhostCity_GameStart() : base(GameOperationID.MAKE_GHOSTCITY_FOR_GAMESTART, 0, 0)
     {
     }
 
@@ -33,7 +33,7 @@ public class ClientGameOperation_MakeGhostCity_GameStart : ClientGameOperationBa
         who = 0;
         blockid = 0;
         starcard_inst_id = 0;
-        ghostcity_grade = GDE_ConcertHallGrade.section;
+        ghostcity_grade = GDE_ConcertHallGrade.GDE_CHG_None;
     }
 
     protected override void ApplyStatus()

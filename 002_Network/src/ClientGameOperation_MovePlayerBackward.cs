@@ -7,7 +7,7 @@ using common.logic.game;
 public class ClientGameOperation_MovePlayerBackward : ClientGameOpertation_MovePlayerBase
 {
 	public ClientGameOperation_MovePlayerBackward()
-		: base(GameOperationID.MOVE_PLAYER_BACKWARD)
+		: base(GameOperationID.MOVEPLAYER_BACK)
 	{
 	}
 

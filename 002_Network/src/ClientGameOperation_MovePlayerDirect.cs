@@ -7,7 +7,7 @@ using common.logic.game;
 public class ClientGameOperation_MovePlayerDirect : ClientGameOperation_TeleportPlayer_Base
 {
     public ClientGameOperation_MovePlayerDirect()
-        : base(GameOperationID.MovePlayerDirect)
+        : base(GameOperationID.MOVEPLAYER_DIRECT)
     {
     }
 

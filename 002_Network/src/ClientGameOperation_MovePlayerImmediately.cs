@@ -11,7 +11,7 @@ public class ClientGameOperation_MovePlayerImmediately : ClientGameOperationBase
     int BlockID = 0;
 
     public ClientGameOperation_MovePlayerImmediately()
-        : base(GameOperationID.MovePlayerImmediately, 0, 0)
+        : base(GameOperationID.MOVEPLAYER_IMMEDIATELY, 0, 0)
     {
     }
 

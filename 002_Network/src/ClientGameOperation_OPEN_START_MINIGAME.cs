@@ -18,7 +18,7 @@ public class ClientGameOperation_OPEN_START_MINIGAME : ClientGameOperationBase_O
 	{
 		base.ParseParam(Params);
 
-		GameOperationParam.ParseParam_OPEN_START_MINIGAME( Params, out Attacker, out Defenser);
+		GameOperationParam.ParseParam_OPEN_START_MINIGAME( Params, ref Attacker, ref Defenser);
 	}
 
 	protected override void ResetParamData()

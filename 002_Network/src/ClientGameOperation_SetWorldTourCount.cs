@@ -14,7 +14,7 @@ public class ClientGameOperation_SetWorldTourCount : ClientGameOperationBase_One
     int WorldTourCount = 0;
 
     public ClientGameOperation_SetWorldTourCount()
-        : base(GameOperationID.SetWorldTourCount, 0, 0)
+        : base(GameOperationID.SET_WORLD_TOUR_COUNT, 0, 0)
     {
     }
 

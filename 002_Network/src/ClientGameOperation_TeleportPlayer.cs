@@ -3,7 +3,7 @@ using System.Collections.Generic;
 public class ClientGameOperation_TeleportPlayer : ClientGameOperation_TeleportPlayer_Base
 {
     public ClientGameOperation_TeleportPlayer()
-        : base(common.logic.game.GameOperationID.TeleportPlayer)
+        : base(common.logic.game.GameOperationID.TELEPORT_PLAYER_SKILL)
     {
     }
 

@@ -92,14 +92,14 @@ public class ClientGameOperation_TeleportPlayer_Base : ClientGameOperationBase
 		{
 			Who.CreateEffect( "Fx_Player_Teleport_Out", 0.0f );
 		}
-		else if ( Why == WhyTeleport.SKILL_HOTLINE )
+		else if ( Why == WhyTeleport.HOTLINE )
 		{
 			Who.CreateEffect( "Fx_Skill_Player_Hotline_Out", 0.0f );
 
 			BlockBase FocusBlock = GameMapManager.Get().GetBlock( BlockID );
 			FocusBlock.CreateEffect( "Fx_Skill_Block_HotLine", 0.0f );
 		}
-		else if ( Why == WhyTeleport.SKILL_KNOCKBACK )
+		else if ( Why == WhyTeleport.KNOCKBACK )
 		{
 			Who.CreateEffect( "Fx_Skill_Player_KnockBack", 0.0f );
 		}
@@ -145,7 +145,7 @@ public class ClientGameOperation_TeleportPlayer_Base : ClientGameOperationBase
 		{
 			Who.CreateEffect( "Fx_Player_Teleport_In", 0.0f );
 		}
-		else if ( Why == WhyTeleport.SKILL_HOTLINE )
+		else if ( Why == WhyTeleport.HOTLINE )
 		{
 			Who.CreateEffect( "Fx_Skill_Player_Hotline_In", 0.0f );
 		}

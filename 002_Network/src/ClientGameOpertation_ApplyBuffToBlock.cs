@@ -4,6 +4,7 @@ using UnityEngine;
 using common;
 using common.util;
 using common.logic.game;
+using common.dto.game;
 
 /// <summary>
 /// Flow: FocusIn, AttachBuffMark, FocusOut, then Complete. The status is written only in
@@ -28,7 +29,7 @@ public class ClientGameOpertation_ApplyBuffToBlock : ClientGameOperationBase_Flo
 		
 		ApplyBuffInfos.Clear();
 		// The parser replaces the list through the out parameter.
-		GameOperationParam.ParseParam_APPLY_BUFF_TO_BLOCK( Params, out ApplyBuffInfos );
+		GameOperationParam.ParseParam_APPLY_BUFF_TO_BLOCK( Params, ref ApplyBuffInfos );
 	}
 
 	protected override void ResetParamData()
@@ -156,7 +157,7 @@ public class ClientGameOpertation_ApplyBuffToBlock : ClientGameOperationBase_Flo
 				GDS_ClientDefine.GDS_BlockBuff BlockBuffData = singleton<GameDB>.instance.FindBlockBuff( ApplyBuffInfos[ i ].BuffID );
 				if( BlockBuffData != null )
 				{
-					if( BlockBuffData.Type == GDE_BlockBuffType.INC_ENTRANCE_FEE )
+					if( BlockBuffData.Type == GDE_BlockBuffType.GDE_BBT_IncAdmission )
 					{
 						Block.CreateEffect( "Fx_Block_ImageFont_IncAdmission", 0.0f );
 						OnceCreateffect = true;

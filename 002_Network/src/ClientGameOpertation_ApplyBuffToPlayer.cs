@@ -29,7 +29,7 @@ public class ClientGameOpertation_ApplyBuffToPlayer : ClientGameOperationBase_Fl
 	protected override void ParseParam( System.Collections.Generic.List< long > Params )
 	{
 		base.ParseParam( Params );
-		GameOperationParam.ParseParam_APPLY_BUFF_TO_PLAYER( Params, out Who, out CasterID, out BuffID, out BuffGrade, out Parameter, out RemainTurn );
+		GameOperationParam.ParseParam_APPLY_BUFF_TO_PLAYER( Params, ref Who, ref CasterID, ref BuffID, ref BuffGrade, ref Parameter, ref RemainTurn );
 
 		// TargetPlayer is needed by the first step, for the camera zoom.
 		TargetPlayer = GamePlayerManager.Get().GetPlayer( Who );
@@ -66,12 +66,12 @@ public class ClientGameOpertation_ApplyBuffToPlayer : ClientGameOperationBase_Fl
 			GDS_ClientDefine.GDS_PlayerBuff BuffData = singleton<GameDB>.instance.FindPlayerBuff( BuffID );
 			if( BuffData != null )
 			{
-				if( BuffData.Type == GDE_PlayerBuffType.OPPONENT_TURN_SKIP )
+				if( BuffData.Type == GDE_PlayerBuffType.GDE_PBT_CantRollDice )
 				{
 					// The turn-skip message is shown only on the affected player's own client.
 					if( GamePlayerManager.Get().MyAccountID == Status.user_id )
 					{
-						GameUI.Get().DisplaySystemMessage( SystemMessageID.BUFF_OPENTURN_SKIP  );
+						GameUI.Get().DisplaySystemMessage( SystemMessageID.SKILL_CANT_ROLL_DICE  );
 					}
 				}
 			}

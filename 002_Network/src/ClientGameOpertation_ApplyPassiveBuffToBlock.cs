@@ -3,6 +3,7 @@ using UnityEngine;
 using common;
 using common.util;
 using common.logic.game;
+using common.dto.game;
 
 /// <summary>
 /// Sets the block's passive buff slot directly, with no camera step. The active current_buff is
@@ -23,7 +24,7 @@ public class ClientGameOpertation_ApplyPassiveBuffToBlock : ClientGameOperationB
 
 		// ApplyBuffInfo is replaced by the out parameter, so the field reset below acts on
 		// whichever object is current.
-		GameOperationParam.ParseParam_APPLY_PASSIVE_BUFF_TO_BLOCK( Params, out ApplyBuffInfo );
+		GameOperationParam.ParseParam_APPLY_PASSIVE_BUFF_TO_BLOCK( Params, ref ApplyBuffInfo );
 	}
 
 	protected override void ResetParamData()

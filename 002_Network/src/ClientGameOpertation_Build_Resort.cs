@@ -25,7 +25,7 @@ public class ClientGameOpertation_Build_Resort : ClientGameOperationBase_OneShot
 		base.ParseParam( Params );
 
 		long PlayerID = 0;
-		GameOperationParam.ParseParam_BUILD_RESORT( Params, out PlayerID, out BlockID );
+		GameOperationParam.ParseParam_BUILD_RESORT( Params, ref PlayerID, ref BlockID );
 
 		Who = GamePlayerManager.Get().GetPlayer( PlayerID );
 		BlockResort = GameMapManager.Get().GetBlock(BlockID) as BlockVacationSpot;

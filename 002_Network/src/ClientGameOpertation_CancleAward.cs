@@ -18,7 +18,7 @@ public class ClientGameOpertation_CancleAward : ClientGameOperationBase_OneShot
 
         long WhoID = 0;
 
-        GameOperationParam.ParseParam_CANCLE_AWARD(Params, out WhoID, out BlockID);
+        GameOperationParam.ParseParam_CANCLE_AWARD(Params, ref WhoID, ref BlockID);
         Who = GamePlayerManager.Get().GetPlayer(WhoID);
     }
 

@@ -19,7 +19,7 @@ public class ClientGameOpertation_CancleGlobalTV : ClientGameOperationBase_OneSh
 		base.ParseParam(Params);
 
 		long PlayerID = 0;
-		GameOperationParam.ParseParam_CANCLE_GLOBAL_TV(Params, out PlayerID);
+		GameOperationParam.ParseParam_CANCLE_GLOBAL_TV(Params, ref PlayerID);
 		Who = GamePlayerManager.Get().GetPlayer(PlayerID);
 	}
 	protected override void ResetParamData()

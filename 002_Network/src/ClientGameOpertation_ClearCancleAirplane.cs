@@ -18,7 +18,7 @@ public class ClientGameOpertation_ClearCancleAirplane : ClientGameOperationBase_
 	{
 		base.ParseParam(Params);
 
-		GameOperationParam.ParseParam_CLEAR_CANCLE_AIRPLANE(Params, out Who);
+		GameOperationParam.ParseParam_CLEAR_CANCLE_AIRPLANE(Params, ref Who);
 	}
 	protected override void ResetParamData()
 	{

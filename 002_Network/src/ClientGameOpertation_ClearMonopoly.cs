@@ -17,7 +17,7 @@ public class ClientGameOpertation_ClearMonopoly : ClientGameOperationBase_OneSho
 	{
 		base.ParseParam(Params);
 
-		GameOperationParam.ParseParam_CLEAR_MONOPOLY(Params ,out Blocks);
+		GameOperationParam.ParseParam_CLEAR_MONOPOLY(Params ,ref Blocks);
 	}
 	protected override void ResetParamData()
 	{

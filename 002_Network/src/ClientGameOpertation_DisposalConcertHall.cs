@@ -12,7 +12,7 @@ public class ClientGameOpertation_DisposalConcertHall : ClientGameOperationBase_
     protected List<int> BlockIDs = new List<int>();
 
     public ClientGameOpertation_DisposalConcertHall()
-        : base(GameOperationID.ID.DISPOSAL_CONCERTHALL, 0, 0)
+        : base(GameOperationID.DISPOSAL_CONCERTHALL, 0, 0)
     {
     }
 
@@ -43,7 +43,7 @@ public class ClientGameOpertation_DisposalConcertHall : ClientGameOperationBase_
             common.dto.game.game_status_block BlockStatus = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
             BlockStatus.owner_user_id = 0;
             BlockStatus.star_card_instance_id = 0;
-            BlockStatus.current_grade = GDE_ConcertHallGrade.section;
+            BlockStatus.current_grade = GDE_ConcertHallGrade.GDE_CHG_None;
             BlockStatus.current_buff.buff_id = 0;
             BlockStatus.current_buff.remain_turn = 0;
         }

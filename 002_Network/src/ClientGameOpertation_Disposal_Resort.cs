@@ -25,7 +25,7 @@ public class ClientGameOpertation_Disposal_Resort : ClientGameOperationBase_OneS
 
 		// The parser replaces BlockIDs through the out parameter, so the Clear above only affects
 		// the previous list object.
-		GameOperationParam.ParseParam_DISPOSAL_RESORT( Params, out BlockIDs );
+		GameOperationParam.ParseParam_DISPOSAL_RESORT( Params, ref BlockIDs );
 	}
 
 	protected override void ResetParamData()

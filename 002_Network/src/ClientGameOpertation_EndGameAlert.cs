@@ -29,7 +29,7 @@ public class ClientGameOpertation_EndGameWarning : ClientGameOperationBase_OneSh
 /// </summary>
 public class ClientGameOpertation_EndGameWarning_Resort : ClientGameOpertation_EndGameWarning
 {
-    public ClientGameOpertation_EndGameWarning_Resort() : base(GameOperationID.ID.NOTIFY_END_RESORT)
+    public ClientGameOpertation_EndGameWarning_Resort() : base(GameOperationID.ENDGAME_WARNING_RESORT)
     {
     }
 }
@@ -37,14 +37,14 @@ public class ClientGameOpertation_EndGameWarning_Resort : ClientGameOpertation_E
 
 public class ClientGameOpertation_EndGameWarning_Dome6 : ClientGameOpertation_EndGameWarning
 {
-    public ClientGameOpertation_EndGameWarning_Dome6() : base(GameOperationID.ID.NOTIFY_END_DOME6)
+    public ClientGameOpertation_EndGameWarning_Dome6() : base(GameOperationID.ENDGAME_WARNING_DOME_6)
     {
     }
 }
 
 public class ClientGameOpertation_EndGameWarning_Monopoly : ClientGameOpertation_EndGameWarning
 {
-    public ClientGameOpertation_EndGameWarning_Monopoly() : base(GameOperationID.ID.NOTIFY_END_CITYBRAND)
+    public ClientGameOpertation_EndGameWarning_Monopoly() : base(GameOperationID.ENDGAME_WARNING_MONOPOLY_3)
     {
     }
 }

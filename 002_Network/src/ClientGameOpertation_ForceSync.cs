@@ -10,7 +10,7 @@ using common.logic.game;
 public class ClientGameOpertation_ForceSync : ClientGameOperationBase_OneShot
 {
     public ClientGameOpertation_ForceSync()
-        : base(GameOperationID.ID.FORCE_SYNC, 0, 0)
+        : base(GameOperationID.FORCE_SYNC, 0, 0)
     {
     }
 

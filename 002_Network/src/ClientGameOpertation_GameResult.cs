@@ -7,7 +7,7 @@ using common.logic.game;
 public class ClientGameOpertation_GameResult : ClientGameOperationBase_OneShot
 {
 	public ClientGameOpertation_GameResult()
-		: base(GameOperationID.GAME_RESULT, 0, 0)
+		: base(GameOperationID.ENDGAME_RESULT, 0, 0)
 	{
 	}
 

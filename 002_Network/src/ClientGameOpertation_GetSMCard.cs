@@ -21,7 +21,7 @@ public class ClientGameOpertation_GetSMCard : ClientGameOperationBase_OneShot
 		base.ParseParam( Params );
 
 		long PlayerID = 0;
-		GameOperationParam.ParseParam_GET_SMCARD( Params, out PlayerID, out SMCardID );
+		GameOperationParam.ParseParam_GET_SMCARD( Params, ref PlayerID, ref SMCardID );
 
 		Who = GamePlayerManager.Get().GetPlayer( PlayerID );
 	}

@@ -20,13 +20,13 @@ public class ClientGameOpertation_GiveMoney : ClientGameOperationBase_FlowStep
 	{
 		base.ParseParam(Params);
 		MoneyInfo_To.Clear();
-		GameOperationParam.ParseParam_GIVE_MONEY(Params, out why, out MoneyInfo_To);
+		GameOperationParam.ParseParam_GIVE_MONEY(Params, ref why, ref MoneyInfo_To);
 	}
 
 	protected override void ResetParamData()
 	{
 		base.ResetParamData();
-		why = WhatMoney.INVALIDE;
+		why = WhatMoney.NONE;
 		MoneyInfo_To.Clear();
 	}
 
@@ -41,11 +41,7 @@ public class ClientGameOpertation_GiveMoney : ClientGameOperationBase_FlowStep
 
 	private bool IsAniType()
 	{
-		// Gift, admission spending and part-time job awards are applied without the animation.
-		if (why == WhatMoney.GIFT || why == WhatMoney.ADMISSION_SPENT ||  why == WhatMoney.PART_TIME_JOB_AWARD)
-		{
-			return false;
-		}
+		// Every money reason of this game is given with the animation.
 		return true;
 	}
 	protected override void ApplyStatus()

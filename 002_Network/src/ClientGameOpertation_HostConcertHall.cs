@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using common;
 using common.logic.game;
+using common.def;
 
 /// <summary>
 /// Runs as timed steps: card UI for 1s, install effect for 1s, then the status change, so the board
@@ -13,12 +14,12 @@ public class ClientGameOpertation_HostConcertHall : ClientGameOperationBase_Flow
     protected GamePlayer Who = null;
     protected int BlockID;
     protected long StarcardInstanceID;
-    protected GDE_ConcertHallGrade BuildGrade = GDE_ConcertHallGrade.section;
+    protected GDE_ConcertHallGrade BuildGrade = GDE_ConcertHallGrade.GDE_CHG_None;
 
     protected BlockNation BlockCH = null;
     protected int StarCardDB_ID;
 
-    public ClientGameOpertation_HostConcertHall() : base(GameOperationID.ID.HOST_CONCERTHALL)
+    public ClientGameOpertation_HostConcertHall() : base(GameOperationID.HOST_CONCERTHALL)
     {
     }
 
@@ -43,7 +44,7 @@ public class ClientGameOpertation_HostConcertHall : ClientGameOperationBase_Flow
         StarcardInstanceID = -1;
         BlockCH = null;
         StarCardDB_ID = -1;
-        BuildGrade = GDE_ConcertHallGrade.section;
+        BuildGrade = GDE_ConcertHallGrade.GDE_CHG_None;
     }
 
     protected override void ApplyStatus()
@@ -53,11 +54,11 @@ public class ClientGameOpertation_HostConcertHall : ClientGameOperationBase_Flow
         common.dto.game.game_status_block BlockStatus = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
         BlockStatus.owner_user_id = Who.UserID;
         // Overwritten two lines down by BuildGrade; only the final value is kept.
-        BlockStatus.current_grade = GDE_ConcertHallGrade.section;
+        BlockStatus.current_grade = GDE_ConcertHallGrade.GDE_CHG_None;
         BlockStatus.star_card_instance_id = StarcardInstanceID;
         BlockStatus.current_grade = BuildGrade;
         // Hosting clears any ghost city data on the block.
-        BlockStatus.ghostcity_grade = GDE_ConcertHallGrade.section;
+        BlockStatus.ghostcity_grade = GDE_ConcertHallGrade.GDE_CHG_None;
         BlockStatus.ghostcity_owner_id = 0;
         BlockStatus.ghostcity_star_card_instance_id = 0;
 
@@ -80,7 +81,7 @@ public class ClientGameOpertation_HostConcertHall : ClientGameOperationBase_Flow
 
     void DoStep_ShowStarCardAni()
     {
-        GameUI.Get().PlayGameOperationAni(GameOperationID.ID.HOST_CONCERTHALL, CopyParams, null);
+        GameUI.Get().PlayGameOperationAni(GameOperationID.HOST_CONCERTHALL, CopyParams, null);
     }
 
     void DoStep_ShowStarCardEffect()

@@ -184,7 +184,7 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
     private void ParseParam(List<long> Params)
     {
         long WhoUID = 0;
-        if (ID == GameOperationID.MovePlayerForward || ID == GameOperationID.MovePlayerBackward)
+        if (ID == GameOperationID.MOVEPLAYER || ID == GameOperationID.MOVEPLAYER_BACK)
         {
             PassEvts.Clear();
             GameOperationParam.ParseParam_MOVEPLAYER(Params, ref Why, ref WhoUID, ref DestBlockID, ref PassEvts);
@@ -192,7 +192,7 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
             // direct move marks it invalid instead.
             FinalDestBlockID = DestBlockID;
         }
-        else if(ID == GameOperationID.MovePlayerDirect)
+        else if(ID == GameOperationID.MOVEPLAYER_DIRECT)
         {
             GameOperationParam.ParseParam_MOVEPLAYER_DIRECT(Params, ref Why, ref WhoUID, ref DestBlockID);
             FinalDestBlockID = Protocol.InvalidObjectID;
@@ -568,8 +568,8 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
     {
         switch (evt.EvtType)
         {
-            case MovePassEventType.EXPERIENCE_FARM:
-            case MovePassEventType.EXPERIENCE_ASSET:
+            case MovePassEventType.PASS_STARTPOS:
+            case MovePassEventType.PASS_ANOTHER_STARTPOS:
                 {
                     BlockBase block = AbstractGlobalInstance<GameMapManager>.Get().GetBlock(evt.BlockID);
                     // WorldTourCount picks a numbered effect for counts 0 to 2; any higher count
@@ -586,7 +586,7 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
 					PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_STARTPOS_WORLDTOUR_COMPLETE);
                 }
                 break;
-            case MovePassEventType.PLAYER_EFFECT:
+            case MovePassEventType.PASS_STARCARD_SKILL_PASS_ENEMY:
             {
                     // ExtraParams must hold at least one entry, or indexing it throws.
                     if (evt.ExtraParams[0] == 20005L)
@@ -596,9 +596,9 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
                     }             
                 }
                 break;
-            case MovePassEventType.CAMP_ARRIVED:
+            case MovePassEventType.PASS_STARCARD_SKILL_PASS_SELF:
                 break;
-            case MovePassEventType.CANCEL_ATTACK:
+            case MovePassEventType.PASS_ITEM_SKILL_PASS_ENEMY:
             {
                     if ((int)evt.ExtraParams[0] == 9)
                     {
@@ -608,13 +608,13 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
                     }
             }
                 break;
-            case MovePassEventType.DESTROY_ROADBLOCK:
+            case MovePassEventType.PASS_ENEMY_BLOCK:
                 {
                     BlockBase block = AbstractGlobalInstance<GameMapManager>.Get().GetBlock(evt.BlockID);
                     block.CreateEffect("Fx_Skill_Block_PassEnemyBlock", 1.20f);
                 }
                 break;
-            case MovePassEventType.GET_STOP_MOVE_CARD:
+            case MovePassEventType.MOVE_STOP:
                 {
                     BlockBase block = AbstractGlobalInstance<GameMapManager>.Get().GetBlock(evt.BlockID);
                     // Any StopMark other than TL, BL or TR falls through to the R_Over effect.
@@ -643,17 +643,17 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
     {
         switch (evt.EvtType)
         {
-            case MovePassEventType.EXPERIENCE_FARM:
-            case MovePassEventType.EXPERIENCE_ASSET:
+            case MovePassEventType.PASS_STARTPOS:
+            case MovePassEventType.PASS_ANOTHER_STARTPOS:
                 {
                     AbstractGlobalInstance<GameUI>.Get().HideHUD_PlayerBubbleMsg();
                 }
                 break;
-            case MovePassEventType.PLAYER_EFFECT:
+            case MovePassEventType.PASS_STARCARD_SKILL_PASS_ENEMY:
             {
                 }
                 break;
-            case MovePassEventType.CAMP_ARRIVED:
+            case MovePassEventType.PASS_STARCARD_SKILL_PASS_SELF:
                 break;
         }
     }
@@ -667,7 +667,7 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
     {
         Who.Model.SetLandAniType(false);
 
-        if (next_step_block.GetDB().BlockType == GDE_BlockType.CH)
+        if (next_step_block.GetDB().BlockType == GDE_BlockType.GDE_BT_Nation)
         {
             if (next_step_block.HasOwner())
             {
@@ -678,7 +678,7 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
                     AdmissionZeroExtraInfo zero_extra_info = null;
                     // The zero reason and extra info that come out of the call are not used here;
                     // only the price is compared.
-                    long AdmissionPrice = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_AdmissionPrice(next_step_block.BlockID, Who.UserID, out zero_reason, out zero_extra_info);
+                    long AdmissionPrice = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_AdmissionPrice(next_step_block.BlockID, Who.UserID, ref zero_reason, ref zero_extra_info);
                     if (Who.Money < AdmissionPrice)
                     {
                         Who.Model.SetLandAniType(true);
@@ -686,7 +686,7 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
                 }
             }
         }
-        else if (next_step_block.GetDB().BlockType == GDE_BlockType.VC)
+        else if (next_step_block.GetDB().BlockType == GDE_BlockType.GDE_BT_VacationSpot)
         {
             if (next_step_block.HasOwner() && next_step_block.OwnerID != Who.UserID)
             {
@@ -695,7 +695,7 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
                 {
                     AdmissionZeroReason zero_reason = AdmissionZeroReason.None;
                     AdmissionZeroExtraInfo zero_extra_info = null;
-                    long AdmissionPrice = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_VC_AdmissionPrice(next_step_block.BlockID, Who.UserID, out zero_reason, out zero_extra_info);
+                    long AdmissionPrice = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_VC_AdmissionPrice(next_step_block.BlockID, Who.UserID, ref zero_reason, ref zero_extra_info);
                     if (Who.Money < AdmissionPrice)
                     {
                         Who.Model.SetLandAniType(true);
@@ -707,7 +707,7 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
 
     private void CheckAndDoSocialAni_Angry()
     {
-        if (Who.GetCurrentBlock().GetDB().BlockType == GDE_BlockType.CH || Who.GetCurrentBlock().GetDB().BlockType == GDE_BlockType.VC)
+        if (Who.GetCurrentBlock().GetDB().BlockType == GDE_BlockType.GDE_BT_Nation || Who.GetCurrentBlock().GetDB().BlockType == GDE_BlockType.GDE_BT_VacationSpot)
         {
             if (Who.GetCurrentBlock().HasOwner() && Who.GetCurrentBlock().OwnerID != Who.UserID)
             {
@@ -720,16 +720,12 @@ public class ClientGameOpertation_MovePlayerBase : ClientGameOperationBase
                 }
             }
         }
-        else if (Who.GetCurrentBlock().GetDB().BlockType == GDE_BlockType.LAND_MARK)
-        {
-            Who.Model.DoSocialAni(GamePlayerModelBase.SocialAniType.Angry);
-        }
     }
 
     private void SayArrived(int BlockID)
     {
         GDS_ClientDefine.GDS_Block NextBlockData = singleton<GameDB>.instance.FindBlock(BlockID);
-        if (NextBlockData.BlockType == GDE_BlockType.START)
+        if (NextBlockData.BlockType == GDE_BlockType.GDE_BT_StartPos)
             PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_STARTPOS_ARRIVED);
     }
     #endregion

@@ -5,7 +5,7 @@
 public class ClientGameOpertation_MovePlayerForward : ClientGameOpertation_MovePlayerBase
 {
     public ClientGameOpertation_MovePlayerForward()
-        : base(common.logic.game.GameOperationID.MovePlayerForward)
+        : base(common.logic.game.GameOperationID.MOVEPLAYER)
     {
     }
 

@@ -22,7 +22,7 @@ public class ClientGameOpertation_OpenAward : ClientGameOperationBase_FlowStep
 
         long WhoID = 0;
 
-        GameOperationParam.ParseParam_OPEN_AWARD(Params, out WhoID, out BlockID, out award_count, out BeforeBlockID);
+        GameOperationParam.ParseParam_OPEN_AWARD(Params, ref WhoID, ref BlockID, ref award_count, ref BeforeBlockID);
         Who = GamePlayerManager.Get().GetPlayer(WhoID);
         TargetBlock = GameMapManager.Get().GetBlock(BlockID);
 

@@ -11,7 +11,7 @@ public class ClientGameOpertation_OpenFestival : ClientGameOperationBase_OneShot
 {
     protected List<int> FestivalBlocks = new List<int>();
 
-    public ClientGameOpertation_OpenFestival() : base(GameOperationID.ID.OPEN_FESTIVAL, 0, 0)
+    public ClientGameOpertation_OpenFestival() : base(GameOperationID.OPEN_FESTIVAL, 0, 0)
     {
     }
 

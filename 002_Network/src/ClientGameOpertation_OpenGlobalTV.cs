@@ -19,7 +19,7 @@ public class ClientGameOpertation_OpenGlobalTV : ClientGameOperationBase_OneShot
 		base.ParseParam(Params);
 
 		long PlayerID = 0;
-		GameOperationParam.ParseParam_OPEN_GLOBAL_TV(Params, out PlayerID);
+		GameOperationParam.ParseParam_OPEN_GLOBAL_TV(Params, ref PlayerID);
 		Who = GamePlayerManager.Get().GetPlayer(PlayerID);
 
 		// The voice plays at parse time, so it is heard before ApplyStatus runs, even if

@@ -13,7 +13,7 @@ public class ClientGameOpertation_PlayerBankruptcy : ClientGameOperationBase_One
     protected GamePlayer Who = null;
 
     public ClientGameOpertation_PlayerBankruptcy()
-        : base(GameOperationID.ID.PLAYER_BANKRUPTCY, 2.25f, 0)
+        : base(GameOperationID.PLAYER_BANKRUPTCY, 2.25f, 0)
     {
     }
 

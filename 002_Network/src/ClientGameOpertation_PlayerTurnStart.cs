@@ -19,7 +19,7 @@ public class ClientGameOpertation_PlayerTurnStart : ClientGameOperationBase_OneS
 		base.ParseParam(Params);
 
 		long PlayerID = 0;
-		GameOperationParam.ParseParam_PLAYER_TURN_START(Params, out PlayerID, out TurnNo);
+		GameOperationParam.ParseParam_PLAYER_TURN_START(Params, ref PlayerID, ref TurnNo);
 		Who = GamePlayerManager.Get().GetPlayer(PlayerID);
 	}
 	protected override void ResetParamData()

@@ -21,7 +21,7 @@ public class ClientGameOpertation_RemoveSMCard : ClientGameOperationBase_OneShot
 		base.ParseParam( Params );
 
 		long PlayerID = 0;
-		GameOperationParam.ParseParam_REMOVE_SMCARD( Params, out PlayerID, out SMCardID );
+		GameOperationParam.ParseParam_REMOVE_SMCARD( Params, ref PlayerID, ref SMCardID );
 
 		Who = GamePlayerManager.Get().GetPlayer( PlayerID );
 	}

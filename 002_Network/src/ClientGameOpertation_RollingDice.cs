@@ -25,7 +25,7 @@ public class ClientGameOpertation_RollingDice : ClientGameOperationBase_OneShot
 		base.ParseParam( Params );
 
 		long player_id = 0;
-        GameOperationParam.ParseParam_ROLLING_DICE( Params, out player_id, out DiceNo_1, out DiceNo_2, out DiceControl, out TaxFree, out DiceCount );
+        GameOperationParam.ParseParam_ROLLING_DICE( Params, ref player_id, ref DiceNo_1, ref DiceNo_2, ref DiceControl, ref TaxFree, ref DiceCount );
 		Who = GamePlayerManager.Get().GetPlayer( player_id );
 		// The roll is started during parsing, so it shows before ApplyStatus runs.
 		RollDice();
@@ -50,9 +50,9 @@ public class ClientGameOpertation_RollingDice : ClientGameOperationBase_OneShot
 
         // Only 1 or 2 dice are supported. Any other count only logs an error and shows no roll.
         if (DiceCount == 1)
-            Who.Dice.Roll_Single(DiceNo_1);
+            Who.Dice.Roll_Single(DiceNo_1, null);
         else if(DiceCount == 2)
-            Who.Dice.Roll_Double( DiceNo_1, DiceNo_2 );
+            Who.Dice.Roll_Double( DiceNo_1, DiceNo_2, null );
         else
             common.log.error("Check Dice Count!!!!");
 	}

@@ -16,7 +16,7 @@ public class ClientGameOpertation_SetCancleAirplane : ClientGameOperationBase_On
 	protected override void ParseParam(List<long> Params)
 	{
 		// Unlike the other operations here, base.ParseParam is not called.
-		GameOperationParam.ParseParam_SET_CANCLE_AIRPLANE(Params, out Who);
+		GameOperationParam.ParseParam_SET_CANCLE_AIRPLANE(Params, ref Who);
 	}
 	protected override void ResetParamData()
 	{

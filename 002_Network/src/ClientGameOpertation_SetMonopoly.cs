@@ -17,7 +17,7 @@ public class ClientGameOpertation_SetMonopoly : ClientGameOperationBase_OneShot
 	{
 		base.ParseParam(Params);
 
-		GameOperationParam.ParseParam_SET_MONOPOLY(Params,out Blocks);
+		GameOperationParam.ParseParam_SET_MONOPOLY(Params,ref Blocks);
 	}
 	protected override void ResetParamData()
 	{

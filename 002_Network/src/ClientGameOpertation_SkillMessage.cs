@@ -15,7 +15,7 @@ public class ClientGameOpertation_SkillMessage : ClientGameOperationBase_OneShot
     protected GDE_StarCardGrade StarCardGrade;
 
     public ClientGameOpertation_SkillMessage()
-        : base(GameOperationID.NOTIFY_SKILL_MSG)
+        : base(GameOperationID.SKILL_MSG)
     {
 
     }
@@ -47,11 +47,11 @@ public class ClientGameOpertation_SkillMessage : ClientGameOperationBase_OneShot
         BeginApplyStatus();
 
         // SAR_NO_USE_SKILL is checked first and goes to the information UI for any skill type.
-        if (ActionResult == SkillActionResult.SAR_NO_USE_SKILL) //스킬 발동 조건이 되지 않습니다.
+        if (ActionResult == SkillActionResult.IGNORE_BY_TRIGGERRATE) //스킬 발동 조건이 되지 않습니다.
         {
             GameUI.Get().InformationUI_ShowSkillMessage(SkillID, SkillType, ActionResult, StarCardGrade);
         }
-        else if (SkillType == SkillActionType.SAT_SMCARD) //sm
+        else if (SkillType == SkillActionType.SMCARD_SKILL) //sm
         {
             // SM card and star card skills come from separate tables, and an unknown ID shows no
             // message.
@@ -60,27 +60,27 @@ public class ClientGameOpertation_SkillMessage : ClientGameOperationBase_OneShot
             {
                 // Only no-target and no-block failures produce a message; any other result shows
                 // nothing.
-                if (ActionResult == SkillActionResult.SAR_FAIL_NO_TARGET) //스킬을 활성화하지 못하였습니다.
+                if (ActionResult == SkillActionResult.NO_VALID_TARGET_PLAYER) //스킬을 활성화하지 못하였습니다.
                 {
                     GameUI.Get().DisplaySystemMessage_SMCardSkillFailed("SYSTEM_FAILSELECTTARGET_NOTARGET", skillData.Name);
                 }
-                else if(ActionResult == SkillActionResult.SAR_FAIL_NO_BLOCK)
+                else if(ActionResult == SkillActionResult.NO_VALID_TARGET_BLOCK)
                 {
                     GameUI.Get().DisplaySystemMessage_SMCardSkillFailed("SYSTEM_FAILSELECTBLOCK_NOBLOCK", skillData.Name);
                 }
             }
         }
-        else if (SkillType == SkillActionType.SAT_STARCARD)
+        else if (SkillType == SkillActionType.STARCARD_SKILL)
         {
             // Star card names come from the UIMain lookup, not the SM card table.
             GDS_ClientDefine.GDS_StarCardSkill skillData = GameDB.instance.FindStarCardSkill_UIMain(SkillID);
             if (skillData != null)
             {
-                if (ActionResult == SkillActionResult.SAR_FAIL_NO_BLOCK) //스킬을 활성화하지 못하였습니다.
+                if (ActionResult == SkillActionResult.NO_VALID_TARGET_BLOCK) //스킬을 활성화하지 못하였습니다.
                 {
                     GameUI.Get().DisplaySystemMessage_StarCardSkillFailed("SYSTEM_FAILSELECTBLOCK_NOBLOCK", skillData.Name);
                 }
-                else if (ActionResult == SkillActionResult.SAR_FAIL_NO_TARGET)
+                else if (ActionResult == SkillActionResult.NO_VALID_TARGET_PLAYER)
                 {
                     GameUI.Get().DisplaySystemMessage_StarCardSkillFailed("SYSTEM_FAILSELECTTARGET_NOTARGET", skillData.Name);
                 }

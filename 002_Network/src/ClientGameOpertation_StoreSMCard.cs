@@ -23,7 +23,7 @@ public class ClientGameOpertation_StoreSMCard : ClientGameOperationBase_OneShot
 	{
 		long PlayerID = 0;
 		// Store parameters are read with the REMOVE_SMCARD parser.
-		GameOperationParam.ParseParam_REMOVE_SMCARD( Params, out PlayerID, out SMCardID );
+		GameOperationParam.ParseParam_REMOVE_SMCARD( Params, ref PlayerID, ref SMCardID );
 
 		Who = GamePlayerManager.Get().GetPlayer( PlayerID );
 

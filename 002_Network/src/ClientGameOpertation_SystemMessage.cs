@@ -20,8 +20,8 @@ public class ClientGameOpertation_SystemMessage : ClientGameOperationBase_OneSho
 		base.ParseParam(Params);
 
 		WhoID = 0;
-		MsgID = SystemMessageID.INVALIDE;
-		GameOperationParam.ParseParam_SYSTEM_MSG(Params, out WhoID, out MsgID);
+		MsgID = SystemMessageID.NONE;
+		GameOperationParam.ParseParam_SYSTEM_MSG(Params, ref WhoID, ref MsgID);
 
 
 	}
@@ -29,7 +29,7 @@ public class ClientGameOpertation_SystemMessage : ClientGameOperationBase_OneSho
 	{
 		base.ResetParamData();
 		WhoID = 0;
-		MsgID = SystemMessageID.INVALIDE;
+		MsgID = SystemMessageID.NONE;
 	}
 
 	protected override void ApplyStatus()
@@ -37,8 +37,8 @@ public class ClientGameOpertation_SystemMessage : ClientGameOperationBase_OneSho
 		base.BeginApplyStatus();
 
 		//销售提示要显示在玩家头上
-		if ( (int)MsgID > (int)SystemMessageID.HUD_DEVELOP_FOR_SALE_BASE 
-		&& (int)MsgID < (int)SystemMessageID.HUD_DEVELOP_FOR_SALE_BASE + 3 )
+		if ( (int)MsgID > (int)SystemMessageID.BEGIN_PLAYER_TOOLTIP 
+		&& (int)MsgID < (int)SystemMessageID.BEGIN_PLAYER_TOOLTIP + 3 )
 		{
 			// A sale message with no player (WhoID of zero or less) is dropped, not shown as a
 			// general message.

@@ -28,7 +28,7 @@ public class ClientGameOpertation_TakeAndGiveMoney : ClientGameOperationBase
 	private InternalStep CurStep;
 
 	public ClientGameOpertation_TakeAndGiveMoney()
-		: base(GameOperationID.TAKE_AND_GIVE_MONEY)
+		: base(GameOperationID.TAKEGIVE_MONEY)
 	{
 	}
 
@@ -46,7 +46,7 @@ public class ClientGameOpertation_TakeAndGiveMoney : ClientGameOperationBase
 	}
 	public override void Reset()
 	{
-		why = WhatMoney.INVALIDE;
+		why = WhatMoney.NONE;
 		MoneyInfo_From.Clear();
 		MoneyInfo_To.Clear();
 	}
@@ -55,7 +55,7 @@ public class ClientGameOpertation_TakeAndGiveMoney : ClientGameOperationBase
 	{
 		MoneyInfo_From.Clear();
 		MoneyInfo_To.Clear();
-		GameOperationParam.ParseParam_TAKEGIVE_MONEY(Params, out why, out MoneyInfo_From,out MoneyInfo_To);
+		GameOperationParam.ParseParam_TAKEGIVE_MONEY(Params, ref why, ref MoneyInfo_From,ref MoneyInfo_To);
 	}
 
 	protected override void ApplyStatus()
@@ -126,7 +126,7 @@ public class ClientGameOpertation_TakeAndGiveMoney : ClientGameOperationBase
 	{
 
 		//コンサートやグローバルTVの収入時は受け取ったプレイヤーが笑顔になる
-		if (why == WhatMoney.CONCERT || why == WhatMoney.GLOBAL_TV)
+		if (why == WhatMoney.ADMISSION_CONCERT)
 		{
 			for (int MoneyInfoIter = 0; MoneyInfoIter < MoneyInfo_To.Count; MoneyInfoIter++)
 			{

@@ -48,14 +48,14 @@ public class ClientGameOpertation_TakeMoney : ClientGameOperationBase
 	}
 	public override void Reset()
 	{
-		why = WhatMoney.INVALIDE;
+		why = WhatMoney.NONE;
 		MoneyInfo_From.Clear();
 	}
 
 	private void ParseParam(List<long> Params)
 	{
 		MoneyInfo_From.Clear();
-		GameOperationParam.ParseParam_TAKE_MONEY(Params, out why, out MoneyInfo_From);
+		GameOperationParam.ParseParam_TAKE_MONEY(Params, ref why, ref MoneyInfo_From);
 	}
 
 	protected override void ApplyStatus()
@@ -78,14 +78,7 @@ public class ClientGameOpertation_TakeMoney : ClientGameOperationBase
 	}
 	private bool IsAniType()
 	{
-		// These three reasons take money with no animation.
-		if (why == WhatMoney.ALL_PLAYERS_PAY_FEE
-		|| why == WhatMoney.MONEY_PURCHASED_ITEM
-		|| why == WhatMoney.FEE_LOST_BY_SABOTAGE)
-		{
-
-			return false;
-		}
+		// Every money reason of this game is taken with the animation.
 		return true;
 	}
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using common;
 using common.logic.game;
+using common.def;
 
 /// <summary>
 /// Drives its own step flow instead of a base flow class, so Begin, Update and the completion flag
@@ -15,7 +16,7 @@ public class ClientGameOpertation_TakeOverConcertHall : ClientGameOperationBase
     protected BlockNation BlockCH = null;
     protected long StarcardInstanceID;
     protected int StarCardDB_ID;
-    protected GDE_ConcertHallGrade ToGrade = GDE_ConcertHallGrade.section;
+    protected GDE_ConcertHallGrade ToGrade = GDE_ConcertHallGrade.GDE_CHG_None;
 
 
     protected bool IsAniDone_ShowStarCard = false;
@@ -23,7 +24,7 @@ public class ClientGameOpertation_TakeOverConcertHall : ClientGameOperationBase
     bool IsComplete = false;
     protected FlowController_InternalStep FlowControl = new FlowController_InternalStep();
 
-    public ClientGameOpertation_TakeOverConcertHall() : base(GameOperationID.ID.TAKE_OVER_CONCERTHALL)
+    public ClientGameOpertation_TakeOverConcertHall() : base(GameOperationID.TAKEOVER_CONCERTHALL)
     {
         // Steps are built once per reused instance; Begin only replays them.
         MakeInternalStep();
@@ -109,7 +110,7 @@ public class ClientGameOpertation_TakeOverConcertHall : ClientGameOperationBase
         common.dto.game.game_status_block BlockStatus = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
         BlockStatus.owner_user_id = 0;
         BlockStatus.star_card_instance_id = 0;
-        BlockStatus.current_grade = GDE_ConcertHallGrade.section;
+        BlockStatus.current_grade = GDE_ConcertHallGrade.GDE_CHG_None;
 
         PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_CONCERT_TAKEN_OVER);
     }
@@ -118,7 +119,7 @@ public class ClientGameOpertation_TakeOverConcertHall : ClientGameOperationBase
     {
         ApplyStatus();
         IsAniDone_ShowStarCard = false;
-        GameUI.Get().PlayGameOperationAni(GameOperationID.ID.TAKE_OVER_CONCERTHALL, CopyParams, OnAniDone_ShowStarCard);
+        GameUI.Get().PlayGameOperationAni(GameOperationID.TAKEOVER_CONCERTHALL, CopyParams, OnAniDone_ShowStarCard);
     }
 
     void OnAniDone_ShowStarCard()

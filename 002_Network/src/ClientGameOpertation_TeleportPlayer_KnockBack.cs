@@ -42,7 +42,7 @@ public class ClientGameOpertation_TeleportPlayer_KnockBack : ClientGameOperation
 	const float KnockBack_MovingTime = 0.15f;
 
 	public ClientGameOpertation_TeleportPlayer_KnockBack()
-		: base( GameOperationID.TP_SKILL_KNOCKBACK )
+		: base( GameOperationID.TELEPORT_PLAYER_SKILL_KNOCKBACK )
 	{
 	}
 
@@ -99,7 +99,7 @@ public class ClientGameOpertation_TeleportPlayer_KnockBack : ClientGameOperation
 	void ParseParam( System.Collections.Generic.List< long > Params )
 	{
 		long PlayerID = 0;
-		GameOperationParam.ParseParam_TELEPORT_PLAYER_SKILL_KNOCKBACK( Params, out PlayerID, out DestBlockID, out Why );
+		GameOperationParam.ParseParam_TELEPORT_PLAYER_SKILL_KNOCKBACK( Params, ref PlayerID, ref DestBlockID, ref Why );
 
 		Who = GamePlayerManager.Get().GetPlayer( PlayerID );
 	}

@@ -24,7 +24,7 @@ public class ClientGameOpertation_UpdateResortVisitCount : ClientGameOperationBa
 	{
 		base.ParseParam( Params );
 
-		GameOperationParam.ParseParam_UPDATE_RESORT_VISIT_COUNT( Params, out BlockID, out VisitCount, out PowerUpCount );
+		GameOperationParam.ParseParam_UPDATE_RESORT_VISIT_COUNT( Params, ref BlockID, ref VisitCount, ref PowerUpCount );
 		BlockResort = GameMapManager.Get().GetBlock(BlockID) as BlockVacationSpot;
 	}
 

@@ -11,10 +11,10 @@ public class ClientGameOpertation_UpgradeConcertHall : ClientGameOperationBase_O
 {
     protected GamePlayer Who = null;
     protected int BlockID;
-    protected GDE_ConcertHallGrade ToGrade = GDE_ConcertHallGrade.section;
+    protected GDE_ConcertHallGrade ToGrade = GDE_ConcertHallGrade.GDE_CHG_None;
 
     public ClientGameOpertation_UpgradeConcertHall()
-        : base(GameOperationID.ID.UPGRADE_CONCERTHALL, 0, 0)
+        : base(GameOperationID.UGRADE_CONCERTHALL, 0, 0)
     {
     }
 

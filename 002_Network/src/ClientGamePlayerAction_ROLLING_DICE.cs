@@ -10,7 +10,7 @@ public class ClientGamePlayerAction_ROLLING_DICE : ClientGamePlayerActionBase
 {
 	private UI_Window_PlayerAction_RollDice action_ui;
 
-    public ClientGamePlayerAction_ROLLING_DICE() : base(PlayerActionID.INGAME_ROLLING_DICE)
+    public ClientGamePlayerAction_ROLLING_DICE() : base(PlayerActionID.ROLLING_DICE)
 	{
 
 	}

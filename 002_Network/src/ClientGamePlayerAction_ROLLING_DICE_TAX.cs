@@ -10,7 +10,7 @@ public class ClientGamePlayerAction_ROLLING_DICE_TAX : ClientGamePlayerActionBas
 {
 	private UI_Window_PlayerAction_RollDice_Tax action_ui;
 
-    public ClientGamePlayerAction_ROLLING_DICE_TAX() : base(PlayerActionID.INGAME_ROLLING_DICE_TAX)
+    public ClientGamePlayerAction_ROLLING_DICE_TAX() : base(PlayerActionID.ROLLING_DICE_TAX)
 	{
 
 	}

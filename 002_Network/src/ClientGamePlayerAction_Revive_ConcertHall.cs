@@ -26,7 +26,7 @@ public class ClientGamePlayerAction_REVIVE_CONCERTHALL : ClientGamePlayerActionB
 
         long reviveCost = 0;
         long purificationCost = 0;
-        GDE_ConcertHallGrade reviveGrade = GDE_ConcertHallGrade.INVALID;
+        GDE_ConcertHallGrade reviveGrade = GDE_ConcertHallGrade.GDE_CHG_None;
         // The costs and grade shown in the window come only from the server parameters.
         PlayerActionParam.ParseParam_REVIVE_CONCERTHALL(Params, ref reviveCost, ref purificationCost, ref reviveGrade);
 

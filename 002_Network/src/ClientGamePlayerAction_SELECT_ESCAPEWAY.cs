@@ -9,7 +9,7 @@ public class ClientGamePlayerAction_SELECT_ESCAPEWAY : ClientGamePlayerActionBas
 {
 	private UI_Window_PlayerAction_SelectEscapeWay action_ui;
 
-    public ClientGamePlayerAction_SELECT_ESCAPEWAY() : base(PlayerActionID.SELECT_ESCAPEWAY)
+    public ClientGamePlayerAction_SELECT_ESCAPEWAY() : base(PlayerActionID.ESCAPE_WAY_SELECT)
 	{
 
 	}

@@ -9,7 +9,7 @@ public class ClientGamePlayerAction_SELECT_MINIGAME : ClientGamePlayerActionBase
 {
 	private UI_Window_PlayerAction_SelectMiniGame action_ui;
 
-	public ClientGamePlayerAction_SELECT_MINIGAME() : base(PlayerActionID.SELECT_MINIGAME)
+	public ClientGamePlayerAction_SELECT_MINIGAME() : base(PlayerActionID.MINIGAME_SELECT)
 	{
 
 	}

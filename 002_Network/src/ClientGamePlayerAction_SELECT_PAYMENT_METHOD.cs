@@ -9,7 +9,7 @@ public class ClientGamePlayerAction_SELECT_PAYMENT_METHOD : ClientGamePlayerActi
 {
 	private UI_Window_PlayerAction_SelectPaymentMethod action_ui;
 
-    public ClientGamePlayerAction_SELECT_PAYMENT_METHOD() : base(PlayerActionID.INGAME_DEAL_PAYMENT_METHOD)
+    public ClientGamePlayerAction_SELECT_PAYMENT_METHOD() : base(PlayerActionID.PAYMENT_METHOD_SELECT)
 	{
 
 	}

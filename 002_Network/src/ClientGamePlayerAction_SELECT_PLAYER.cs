@@ -11,7 +11,7 @@ public class ClientGamePlayerAction_SELECT_PLAYER : ClientGamePlayerActionBase
 {
 	private UI_Window_PlayerAction_SelectPlayer action_ui;
 
-    public ClientGamePlayerAction_SELECT_PLAYER() : base(PlayerActionID.INGAME_SELECT_PLAYER)
+    public ClientGamePlayerAction_SELECT_PLAYER() : base(PlayerActionID.SELECT_SKILL_TARGET_PLAYER)
 	{
 	}
 

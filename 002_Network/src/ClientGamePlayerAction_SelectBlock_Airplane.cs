@@ -9,14 +9,14 @@ using common.logic.game;
 /// </summary>
 public class ClientGamePlayerAction_SelectBlock_Airplane : ClientGamePlayerAction_SelectBlockBase
 {
-	public ClientGamePlayerAction_SelectBlock_Airplane() : base(PlayerActionID.INGAME_SELECT_BLOCK_AIRPLANE)
+	public ClientGamePlayerAction_SelectBlock_Airplane() : base(PlayerActionID.AIRPLANE_DESTINATION_BLOCK_SELECT)
 	{
 	}
 
 	protected override void SetSelectableBlock(List<long> Params)
 	{
 		//상태, 블럭ID 설정
-		this.SetSelectReason(WhySelectBlock.AirplaneLanding, SkillActionType.NONE, 0L);
+		this.SetSelectReason(WhySelectBlock.AIRPLANE_MOVE, SkillActionType.NONE, 0L);
 
 		List<int> airplaneLandingBlocks = new List<int>();
 

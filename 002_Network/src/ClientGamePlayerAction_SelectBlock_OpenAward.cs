@@ -8,13 +8,13 @@ using common.logic.game;
 /// </summary>
 public class ClientGamePlayerAction_SelectBlock_OpenAward : ClientGamePlayerAction_SelectBlockBase
 {
-    public ClientGamePlayerAction_SelectBlock_OpenAward() : base(PlayerActionID.INGAME_SELECT_BLOCK_OPEN_AWARD)
+    public ClientGamePlayerAction_SelectBlock_OpenAward() : base(PlayerActionID.OPEN_AWARD_CONCERTHALL_BLOCK_SELECT)
 	{
 	}
 
 	protected override void SetSelectableBlock(List<long> Params)
 	{
-        this.SetSelectReason(WhySelectBlock.BankruptOpenAwardConcert, SkillActionType.NONE, 0L);
+        this.SetSelectReason(WhySelectBlock.AWARD_HOLD, SkillActionType.NONE, 0L);
 
 		List<int> openCandidates = new List<int>();
         PlayerActionParam.ParseParam_OPEN_AWARD_CONCERTHALL_SELECT(Params, ref openCandidates);

@@ -9,7 +9,7 @@ using RenneRa.Window;
 /// </summary>
 public class ClientGamePlayerAction_SelectBlock_SkillTarget : ClientGamePlayerAction_SelectBlockBase
 {
-    public ClientGamePlayerAction_SelectBlock_SkillTarget() : base(PlayerActionID.INGAME_SELECT_BLOCK_BY_SKILL)
+    public ClientGamePlayerAction_SelectBlock_SkillTarget() : base(PlayerActionID.SELECT_SKILL_TARGET_BLOCK)
 	{
 	}
 

@@ -8,13 +8,13 @@ using common.logic.game;
 /// </summary>
 public class ClientGamePlayerAction_SelectBlock_UpgradeConcertHall : ClientGamePlayerAction_SelectBlockBase
 {
-    public ClientGamePlayerAction_SelectBlock_UpgradeConcertHall() : base(PlayerActionID.INGAME_SELECT_BLOCK_UPGRADE_CONCERTHALL)
+    public ClientGamePlayerAction_SelectBlock_UpgradeConcertHall() : base(PlayerActionID.UPGRADE_CONCERT_HALL_BLOCK_SELECT)
 	{
 	}
 
 	protected override void SetSelectableBlock(List<long> Params)
 	{
-        this.SetSelectReason(WhySelectBlock.UpgradeConcertHall, SkillActionType.NONE, 0L);
+        this.SetSelectReason(WhySelectBlock.UPGRADE_CONCERTHALL, SkillActionType.NONE, 0L);
 
 		List<int> upgradeTargetBlocks = new List<int>();
 

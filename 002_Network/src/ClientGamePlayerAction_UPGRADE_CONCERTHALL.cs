@@ -23,8 +23,8 @@ public class ClientGamePlayerAction_UPGRADE_CONCERTHALL : ClientGamePlayerAction
             common.log.error("ClientGamePlayerAction_HOST_CONCERTHALL.Handle_OnStartAction() ==> CurBlock is not Nation..");
         }
      
-        WhyCantBuild whyCantUpgradeBlockX = WhyCantBuild.INVALIDVALUE;
-        WhyCantBuild whyCantUpgradeBlockEvent = WhyCantBuild.INVALIDVALUE;
+        WhyCantBuild whyCantUpgradeBlockX = WhyCantBuild.NONE;
+        WhyCantBuild whyCantUpgradeBlockEvent = WhyCantBuild.NONE;
         // The two reasons default to INVALIDVALUE when parsing does not set them.
         PlayerActionParam.ParseParam_UPGRADE_CONCERTHALL(Params, ref whyCantUpgradeBlockX, ref whyCantUpgradeBlockEvent);
 

@@ -9,7 +9,7 @@ public class ClientGamePlayerAction_USE_SMCARD : ClientGamePlayerActionBase
 {
 	private UI_Window_PlayerAction_UseSMCard action_ui;
 
-	public ClientGamePlayerAction_USE_SMCARD() : base(PlayerActionID.INGAME_USE_SMCARD)
+	public ClientGamePlayerAction_USE_SMCARD() : base(PlayerActionID.USE_SMCARD_YESNO)
 	{
 
 	}

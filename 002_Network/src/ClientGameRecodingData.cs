@@ -9,7 +9,7 @@ using MsgPack.Serialization;
 using common;
 using common.util;
 using common.protocol;
-using common.protocol.g2c;
+using static common.protocol.g2c;
 using common.logic.game;
 
 using LitJson;
@@ -108,9 +108,9 @@ public class ClientGameRecodingData
 
     /// <summary>
     /// The Record folder sits next to the project's data folder; file calls fail if it does not
-    /// exist.
+    /// exist, so the recorder records only where it exists.
     /// </summary>
-    private String BaseDir = Application.dataPath + "/../Record/";
+    public static readonly String BaseDir = Application.dataPath + "/../Record/";
     public void SaveAllRecodingData()
     {      
         String SaveFile = BaseDir + "GameOperations.json";
@@ -181,10 +181,9 @@ public class ClientGameRecodingData
     }
     public void LoadAllFrameSnapshots()
     {
-        // Expects one snapshot per 10 recorded operations, rounded down: 25 operations load
-        // Frame_0 and Frame_10. With fewer than 10 operations none load, and START_REPLAY then
-        // indexes an empty list.
-        int TotalFrameCount = AllRecordDatas.Count / 10;
+        // One snapshot was taken before every 10th operation: 25 operations load Frame_0, Frame_10
+        // and Frame_20.
+        int TotalFrameCount = (AllRecordDatas.Count + 9) / 10;
         for (int i = 0; i < TotalFrameCount; ++i)
         {
             string LoadPath = BaseDir + String.Format("Frame_{0}.snapshot", i * 10);

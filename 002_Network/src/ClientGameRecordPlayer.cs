@@ -1,7 +1,7 @@
 using System;
 
 using common.logic.game;
-using common.protocol.g2c;
+using static common.protocol.g2c;
 using common.protocol;
 
 using UnityEngine;
@@ -175,6 +175,7 @@ public class ClientGameRecordPlayer
     private void UpdateStep_POP_AND_PLAY_RECDATA()
     {
         ntf_game_operation gameOpt = new ntf_game_operation();
+        gameOpt.game_operation = new common.dto.game_operation();
 
         gameOpt.game_operation.id           = (int)RecodingData.AllRecordDatas[0].OptID;
         gameOpt.game_operation.param_list   .AddRange( RecodingData.AllRecordDatas[0].OptParams);

@@ -11,7 +11,9 @@ using common.dto.game;
 
 
 /// <summary>
-/// Recorder entry points; the shown methods have empty bodies.
+/// Records a live match for replay: every game operation with its time since the start, a status
+/// snapshot before every 10th operation and a readable log, in the Record folder when there is one;
+/// the files are saved when the game result arrives.
 /// </summary>
 public class ClientGameRecorder
 {
@@ -30,14 +32,40 @@ public class ClientGameRecorder
         this.GM = GM;
     }
 
+    protected bool                  IsRecording = false;
+
     public void SetStartGame()
     {
+        IsRecording = System.IO.Directory.Exists(ClientGameRecodingData.BaseDir);
+        NextFrameNo = 0;
+        RecordStartTime = UnityEngine.Time.time;
+        if (IsRecording)
+            RecordData.ClearAllRecodingData();
     }
     public void AddGameRecodingData(GameOperationID OptID, List<long> Params)
     {
+        if (IsRecording == false)
+            return;
+
+        // The snapshot is the status before this operation, so a replay can start from it.
+        if (NextFrameNo % 10 == 0)
+            RecordData.AddNewFrameSnaphot(GM.GameStatus);
+
+        ClientGameRecodingData.RecData Data = new ClientGameRecodingData.RecData();
+        Data.FrameNo = NextFrameNo++;
+        Data.RecTime = UnityEngine.Time.time - RecordStartTime;
+        Data.OptID = OptID;
+        Data.OptParams.AddRange(Params);
+        RecordData.AllRecordDatas.Add(Data);
+        RecordData.WriteLog(OptID, Params);
+
+        if (OptID == GameOperationID.ENDGAME_RESULT)
+            SaveRecodingData();
     }
     public void SaveRecodingData()
     {
+        RecordData.SaveAllRecodingData();
+        RecordData.SaveAllFrameSnapshots();
     }
 
 }

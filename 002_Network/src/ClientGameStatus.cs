@@ -142,14 +142,14 @@ public class ClientGameStatus : GameStatus_NetData
 				continue;
 
 			// 공연장, 주최의 행운 및 기타 상태 정리
-			if ( GDE_BlockType.CONCERT == blkType )
+			if ( GDE_BlockType.GDE_BT_Nation == blkType )
 			{
 				// blk_status is a reference to the same entry in AllBlocks, so changes made
 				// through it land in the stored state.
 				ProcessBankruptcyBlock_ConcertHall( ref blk_status );
 				BankruptcyBlockList.Add( block.Value.id );
 			}
-			else if ( GDE_BlockType.VACATION_SPOT == blkType )
+			else if ( GDE_BlockType.GDE_BT_VacationSpot == blkType )
 			{
 				ProcessBankruptcyBlock_Resort( ref blk_status );
 				BankruptcyBlockList.Add( block.Value.id );
@@ -200,7 +200,7 @@ public class ClientGameStatus : GameStatus_NetData
 
 		blk_status.owner_user_id = 0;
 		blk_status.star_card_instance_id = 0;
-		blk_status.current_grade = GDE_ConcertHallGrade.NONE;
+		blk_status.current_grade = GDE_ConcertHallGrade.GDE_CHG_None;
 
 		// buff 초기화
 		blk_status.current_buff.caster_id = 0;
@@ -319,7 +319,7 @@ public class ClientGameStatus : GameStatus_NetData
 				// during bankruptcy.
 				GDE_BlockType blkType = singleton<common.GameDB>.instance.FindBlock( BlockID ).BlockType;
 
-				if (blkType == GDE_BlockType.CONCERT)
+				if (blkType == GDE_BlockType.GDE_BT_Nation)
 				{
 					count++;
 				}
@@ -341,7 +341,7 @@ public class ClientGameStatus : GameStatus_NetData
 			{
 				GDE_BlockType blkType = singleton<common.GameDB>.instance.FindBlock( BlockID ).BlockType;
 
-				if (blkType == GDE_BlockType.VACATION_SPOT)
+				if (blkType == GDE_BlockType.GDE_BT_VacationSpot)
 				{
 					count++;
 				}
@@ -419,7 +419,7 @@ public class ClientGameStatus : GameStatus_NetData
 		//------------
 		SrcBlock.owner_user_id = 0;
 		SrcBlock.star_card_instance_id = 0;
-		SrcBlock.current_grade = GDE_ConcertHallGrade.NONE;
+		SrcBlock.current_grade = GDE_ConcertHallGrade.GDE_CHG_None;
 		SrcBlock.award_count = 0;
 		// buff
 		SrcBlock.current_buff.caster_id = 0;
@@ -439,7 +439,7 @@ public class ClientGameStatus : GameStatus_NetData
 		// 단순 버림
 		SrcBlock.ghostcity_owner_id = 0;
 		SrcBlock.ghostcity_star_card_instance_id = 0;
-		SrcBlock.ghostcity_grade = GDE_ConcertHallGrade.NONE;
+		SrcBlock.ghostcity_grade = GDE_ConcertHallGrade.GDE_CHG_None;
 
 		DestBlock.owner_user_id = OwnerID;
 		DestBlock.current_grade = Grade;
@@ -463,7 +463,7 @@ public class ClientGameStatus : GameStatus_NetData
 		// The destination's old ghost city record is cleared so it now holds only the moved hall.
 		DestBlock.ghostcity_owner_id = 0;
 		DestBlock.ghostcity_star_card_instance_id = 0;
-		DestBlock.ghostcity_grade = GDE_ConcertHallGrade.NONE;
+		DestBlock.ghostcity_grade = GDE_ConcertHallGrade.GDE_CHG_None;
 	}
 
 	public void StealBuffConcertHall( int SrcBlockID, int DestBlockID )

@@ -11,7 +11,7 @@ public class ClientGameOpertation_GiveStarCards : ClientGameOperationBase_OneSho
 	protected GamePlayer Who;
     protected List <Int64> GetStarCardInstanceLists = new List<Int64>();
 
-    public ClientGameOpertation_GiveStarCards() : base(GameOperationID.GIVE_STARCARD) 
+    public ClientGameOpertation_GiveStarCards() : base(GameOperationID.GET_STARTCARD) 
     {
     }
 

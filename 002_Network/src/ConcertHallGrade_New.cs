@@ -84,7 +84,7 @@ public class ConcertHallGrade_New : BlockAttachObject
 		public StatusUpdater(ConcertHallGrade_New building)
 		{
 			// Starts at None so the first real grade counts as a change and triggers a transition.
-			view_grade = ConvertToViewGrade(GDE_ConcertHallGrade.None, false, GDE_ConcertHallGrade.None);
+			view_grade = ConvertToViewGrade(GDE_ConcertHallGrade.GDE_CHG_None, false, GDE_ConcertHallGrade.GDE_CHG_None);
 			Building = building;
 		}
 		
@@ -94,7 +94,7 @@ public class ConcertHallGrade_New : BlockAttachObject
 			if (false == AbstractGlobalInstance<GameManager>.Get().IsGameStarted)
 				return;
 			
-			GDE_TeamColor owner_team_color = GDE_TeamColor.None;
+			GDE_TeamColor owner_team_color = GDE_TeamColor.GDE_TC_None;
 			
 			int	owner_starcard_db_id = 0;
 			
@@ -168,7 +168,7 @@ public class ConcertHallGrade_New : BlockAttachObject
 		// recolored later.
 		AddAllTeamColorSprites();
 		
-		_ViewGrade = ConvertToViewGrade(GDE_ConcertHallGrade.None, false, GDE_ConcertHallGrade.None);
+		_ViewGrade = ConvertToViewGrade(GDE_ConcertHallGrade.GDE_CHG_None, false, GDE_ConcertHallGrade.GDE_CHG_None);
 	}
 	
 	void Update()
@@ -202,7 +202,7 @@ public class ConcertHallGrade_New : BlockAttachObject
 
 	void SetTeamColor(GDE_TeamColor team_color)
 	{
-		if (team_color == GDE_TeamColor.None)
+		if (team_color == GDE_TeamColor.GDE_TC_None)
 		{
 			return ;
 		}
@@ -217,8 +217,8 @@ public class ConcertHallGrade_New : BlockAttachObject
 	{
 		if (false == string.IsNullOrEmpty(LogoName))
 		{
-			Logo.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.ConcertHall, LogoName);
-			Logo_Shadow.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.ConcertHall, LogoName);
+			Logo.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GDE_BT_Nation, LogoName);
+			Logo_Shadow.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GDE_BT_Nation, LogoName);
 		}
 		else
 		{
@@ -254,7 +254,7 @@ public class ConcertHallGrade_New : BlockAttachObject
 	{
 		string changedspname = GetTeamColorChangedSpriteName(spRen.sprite.name, TC);
 		
-		spRen.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.ConcertHall, changedspname);
+		spRen.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GDE_BT_Nation, changedspname);
 	}
 	
 	string GetTeamColorChangedSpriteName(string spritename, GDE_TeamColor TC)

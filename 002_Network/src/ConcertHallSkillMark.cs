@@ -11,6 +11,7 @@ using GameTable.Member;
 using GameTable.System;
 using GameTable.Interface;
 using GameTable.GlobalImpl;
+using common.def;
 
 /// <summary>
 /// Skill icon on a block. Its visibility and animation are driven by a state machine: READY hides
@@ -133,8 +134,8 @@ public class ConcertHallSkillMark : BlockAttachObject
 			}
 		}
 		
-		_Icon.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.ConcertHall, SpriteName);
-		_IconFX.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.ConcertHall, SpriteName);
+		_Icon.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GDE_BT_Nation, SpriteName);
+		_IconFX.sprite = BlockSpriteLoader.LoadBlockSprite(GDE_BlockType.GDE_BT_Nation, SpriteName);
 
 		//color값 변경
 		for(int i=0; i < ChangeHueSprites.Length; ++i)
@@ -155,19 +156,19 @@ public class ConcertHallSkillMark : BlockAttachObject
 	{
 		switch(TC)
 		{
-		case GDE_TeamColor.Red : 
+		case GDE_TeamColor.GDE_TC_Red : 
 			return TeamColor_Hue_R /255f;
-		case GDE_TeamColor.Blue : 
+		case GDE_TeamColor.GDE_TC_Blue : 
 			return TeamColor_Hue_B /255f;
-		case GDE_TeamColor.Green : 
+		case GDE_TeamColor.GDE_TC_Green : 
 			return TeamColor_Hue_G /255f;
-		case GDE_TeamColor.Yellow : 
+		case GDE_TeamColor.GDE_TC_Yellow : 
 			return TeamColor_Hue_Y /255f;
 		/* PinkPurple */
-		case GDE_TeamColor.PinkPurple :
+		case GDE_TeamColor.GDE_TC_Pink :
 			return TeamColor_Hue_P /255f;
 		/* Silver */
-		case GDE_TeamColor.SilverWhite :
+		case GDE_TeamColor.GDE_TC_SkyBlue :
 			return TeamColor_Hue_S /255f;
 		}
 

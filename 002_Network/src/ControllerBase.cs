@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ControllerBase<T> : AbstractGlobalInstance<T>
+public class ControllerBase<T> : AbstractGlobalInstance<T> where T : MonoBehaviour
 {
 	public ControllerBase()
 	{}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using common.def;
 
 public class FlowController_State<STATE_ID> where STATE_ID : struct, System.IConvertible
 {
@@ -62,7 +63,7 @@ public class FlowController_State<STATE_ID> where STATE_ID : struct, System.ICon
 		InitState();
 	}
 	
-	public void AddState(STATE_ID state_id, CallbackEmpty OnEnter, CallbackEmpty OnUpdate, CallbackEmpty OnExit)
+	public void AddState(STATE_ID state_id, CallbackEmpty OnEnter, CallbackEmpty OnUpdate = null, CallbackEmpty OnExit = null)
 	{
 		if(AllState.ContainsKey(state_id) == true)
 		{

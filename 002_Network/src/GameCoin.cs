@@ -1,6 +1,7 @@
 using TILED.Common;
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 /// <summary>
 /// One coin in a stack. It switches between a hidden ready state, a putting flight, a getting

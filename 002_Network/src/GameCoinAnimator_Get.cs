@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 /// <summary>
 /// Flies the coin image along a spline from the stack to a target transform, then hides it and

@@ -1,4 +1,5 @@
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// Flies from a source transform to a fixed world position. The state flow and timing are the same

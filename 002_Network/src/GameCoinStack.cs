@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using TILED.Common;
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// A stack of GameCoin children under "Stack". Per-coin commands are queued with delays, and the

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using TILED.Common;
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// Splits money across GameCoinStack children by weight. Gold counts 7, silver 3 and bronze 1.

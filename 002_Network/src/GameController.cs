@@ -3,7 +3,6 @@ using Facebook.Unity;
 
 using common;
 using Singleton;
-using Singleton.Controller;
 using Singleton.Component;
 using Singleton.Data;
 using common.util;
@@ -116,9 +115,9 @@ public class GameController : ControllerBase<GameController>
 	{
 		switch (type)
 		{
-		case GDE_InGame_BG.BG_1:	return "map_1";
-		case GDE_InGame_BG.BG_2:	return "map_2";
-		case GDE_InGame_BG.BG_3:	return "map_3";
+		case GDE_InGame_BG.GDE_BG_Basic:	return "map_1";
+		case GDE_InGame_BG.GDE_BG_Holiday:	return "map_2";
+		case GDE_InGame_BG.GDE_BG_Holloween:	return "map_3";
 		}
 		
 		return string.Empty;

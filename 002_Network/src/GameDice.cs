@@ -2,6 +2,7 @@ using UnityEngine;
 using protocol.game;
 using GameRule;
 using common;
+using common.def;
 
 /// <summary>
 /// White or Blue Dice

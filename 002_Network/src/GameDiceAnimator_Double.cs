@@ -2,6 +2,8 @@ using GameRule;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
+using common;
+using common.def;
 
 /// <summary>
 /// 주사위 애니메이션을 제어하는 class

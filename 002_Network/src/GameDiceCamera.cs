@@ -1,4 +1,5 @@
 using UnityEngine;
+using common;
 
 /// <summary>
 /// GameDiceCamera

@@ -1,7 +1,17 @@
 using UnityEngine;
+using common.def;
 
 public class GameEffect : DepthController
 {
+    /// <summary>
+    /// Effect prefabs named by type; the name is the member's name.
+    /// </summary>
+    public enum eType
+    {
+        Fx_Block_Global_TV_Station, Fx_Block_ImageFont_GlobalStation, Fx_Block_ImageFont_IncAdmission,
+        Fx_Block_ImageFont_Monopoly, Fx_Block_Monopoly, Fx_Special_Global_TV_Missile,
+    }
+
     public string                               EffectNameKey { get; protected set; }
     protected CallbackString                    OnComplete;
     public GameEffect()                 { }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using common;
+using common.def;
 
 public class GameEffect_Animation : GameEffect
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using common.def;
 
 public class GameEffect_Particle : GameEffect {
 	protected ParticleSystem PS;

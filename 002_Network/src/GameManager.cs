@@ -5,7 +5,7 @@ using Network;
 using common.net.msg;
 using common.net.msg.game;
 using common.protocol;
-using common.protocol.g2c;
+using static common.protocol.g2c;
 
 using Protocol_AllMsg_Game;
 
@@ -405,9 +405,9 @@ public class GameManager : AbstractGlobalInstance<GameManager>
 	{
 		switch ((result_code)data.result)
 		{
-		case result_code.SUCCEEDED:
+		case result_code.succeed:
 			break;
-		case result_code.PLAY_TIME_NOT_IN:
+		case result_code.try_again_reenter:
 			CurStep = PlayStep.TRY_AGAIN_REENTER;
 			break;
 		default:
@@ -494,7 +494,7 @@ public class GameManager : AbstractGlobalInstance<GameManager>
 		ReenterRequested = false;
 		switch((result_code)info.result)
 		{
-		case result_code.SUCCEEDED:
+		case result_code.succeed:
 			if(CurStep == PlayStep.WAIT_READYGAME
 			|| CurStep == PlayStep.TRY_AGAIN_REENTER)
 			{
@@ -507,7 +507,7 @@ public class GameManager : AbstractGlobalInstance<GameManager>
 			}
 			break;
 
-		case result_code.PLAY_TIME_NOT_IN:
+		case result_code.try_again_reenter:
 			CurStep = PlayStep.TRY_AGAIN_REENTER;
 			break;
 			

@@ -8,6 +8,7 @@ using common;
 using common.logic.game;
 
 using common.util;
+using common.def;
 
 public class GameMapManager : AbstractGlobalInstance<GameMapManager>
 {
@@ -83,37 +84,37 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     {
         // Takes the first block of this type in load order; the cast throws if that block's
         // component is not the expected subclass.
-        return (BlockStartPos)AllBlocksByType[GDE_BlockType.StartPos][0];
+        return (BlockStartPos)AllBlocksByType[GDE_BlockType.GDE_BT_StartPos][0];
     }
 
     /// <summary> 세금 블록 </summary>
     public BlockTax GetBlock_Tax()
     {
-        return (BlockTax)AllBlocksByType[GDE_BlockType.Tax][0];
+        return (BlockTax)AllBlocksByType[GDE_BlockType.GDE_BT_Tax][0];
     }
 
     /// <summary> 별국 블록 </summary>
     public BlockGlobalTVStation GetBlock_GlobalTVStation()
     {
-        return (BlockGlobalTVStation)AllBlocksByType[GDE_BlockType.GlobalTvStation][0];
+        return (BlockGlobalTVStation)AllBlocksByType[GDE_BlockType.GDE_BT_Global_TV_Station][0];
     }
 
     /// <summary> 보너스 블록 </summary>
     public BlockAward GetBlock_Award()
     {
-        return (BlockAward)AllBlocksByType[GDE_BlockType.Award][0];
+        return (BlockAward)AllBlocksByType[GDE_BlockType.GDE_BT_Award][0];
     }
 
     /// <summary> 스튜디오 블록 </summary>
     public BlockStudio GetBlock_Studio()
     {
-        return (BlockStudio)AllBlocksByType[GDE_BlockType.Studio][0];
+        return (BlockStudio)AllBlocksByType[GDE_BlockType.GDE_BT_Studio][0];
     }
 
     /// <summary> 비행기 블록 </summary>
     public BlockAirplane GetBlock_Airplane()
     {
-        return (BlockAirplane)AllBlocksByType[GDE_BlockType.Airplane][0];
+        return (BlockAirplane)AllBlocksByType[GDE_BlockType.GDE_BT_Airplane][0];
     }
 
 
@@ -121,7 +122,7 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     public int GetAllUserOwnConcertHalls(long userID, ref List<BlockBase> ownConcertHalls)
     {
 		ownConcertHalls.Clear();
-        List<BlockBase> allConcertHalls = GetAllBlocksByType(GDE_BlockType.ConcertHall);
+        List<BlockBase> allConcertHalls = GetAllBlocksByType(GDE_BlockType.GDE_BT_Nation);
         for (int i = 0; i < allConcertHalls.Count; i++)
         {
             if (allConcertHalls[i].GetBlockOwnerID() == userID)
@@ -135,7 +136,7 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     public int GetAllTeamOwnConcertHalls(long userID, ref List<BlockBase> ownConcertHalls)
     {
 		ownConcertHalls.Clear();
-        List<BlockBase> allConcertHalls = GetAllBlocksByType(GDE_BlockType.ConcertHall);
+        List<BlockBase> allConcertHalls = GetAllBlocksByType(GDE_BlockType.GDE_BT_Nation);
 
         for (int i = 0; i < allConcertHalls.Count; i++)
         {
@@ -152,7 +153,7 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     public int GetAllUserOwnVacationSpot(long userID, ref List<BlockBase> ownVacationSpot)
     {
 		ownVacationSpot.Clear();
-        List<BlockBase> allVacationSpot = GetAllBlocksByType(GDE_BlockType.VacationSpot);
+        List<BlockBase> allVacationSpot = GetAllBlocksByType(GDE_BlockType.GDE_BT_VacationSpot);
         for (int i = 0; i < allVacationSpot.Count; i++)
         {
             if (allVacationSpot[i].GetBlockOwnerID() == userID)
@@ -178,7 +179,7 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
         foreach (KeyValuePair<int, BlockBase> item in AllBlocksByID)
         {
             // Collects every block id except airplane blocks, in dictionary order.
-            if (item.Value.GetDB().BlockType != GDE_BlockType.Airplane)
+            if (item.Value.GetDB().BlockType != GDE_BlockType.GDE_BT_Airplane)
             {
                 allblockids.Add(item.Key);
             }
@@ -189,7 +190,7 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     {
         BlockBase awardBlock = null;
 
-        List<BlockBase> allConcertHalls = GetAllBlocksByType(GDE_BlockType.ConcertHall);
+        List<BlockBase> allConcertHalls = GetAllBlocksByType(GDE_BlockType.GDE_BT_Nation);
         for (int i = 0; i < allConcertHalls.Count; i++)
         {
             // Returns the first concert hall in load order with a positive award count, or null if
@@ -234,7 +235,7 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     /// <summary> 플레이어 카드 맵오브젝트 받기 </summary>
     public MapObject_PlayerCard GetMapObject_PlayerCard(GameDefine.BoardPosition BPos)
     {
-        List<MapObjectBase> mapObjects = AllMapObjectsByType[GDE_MapObjectType.PlayerCard];
+        List<MapObjectBase> mapObjects = AllMapObjectsByType[GDE_MapObjectType.GDE_MOT_PlayerCard];
         for (int i = 0; i < mapObjects.Count; ++i)
         {
             MapObject_PlayerCard card = (MapObject_PlayerCard)mapObjects[i];
@@ -250,7 +251,7 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     /// <summary> 가운데 홀더 Tax Free Stage 받기</summary>
     public MapObject_CenterStage_TaxFree GetMapObject_TaxFreeStage()
     {
-        List<MapObjectBase> mapObjects = AllMapObjectsByType[GDE_MapObjectType.CenterStage_TaxFree];
+        List<MapObjectBase> mapObjects = AllMapObjectsByType[GDE_MapObjectType.GDE_MOT_TaxFreeChanceStage];
         // The "as" cast yields null instead of throwing if the first object of this type is a
         // different class.
         return mapObjects[0] as MapObject_CenterStage_TaxFree;
@@ -259,14 +260,14 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     /// <summary> 가운데 홀더 Minigame Stage 받기</summary>
     public MapObject_CenterStage_Minigame GetMapObject_MiniGameStage()
     {
-        List<MapObjectBase> mapObjects = AllMapObjectsByType[GDE_MapObjectType.CenterStage_Minigame];
+        List<MapObjectBase> mapObjects = AllMapObjectsByType[GDE_MapObjectType.GDE_MOT_Minigame];
         return mapObjects[0] as MapObject_CenterStage_Minigame;
     }
 
     /// <summary> 가운데 홀더 CenterCover 받기</summary>
     public MapObject_CenterStage_Default GetMapObject_CenterCover()
     {
-        List<MapObjectBase> mapObjects = AllMapObjectsByType[GDE_MapObjectType.CenterStage_Cover];
+        List<MapObjectBase> mapObjects = AllMapObjectsByType[GDE_MapObjectType.GDE_MOT_CenterStage];
         return mapObjects[0] as MapObject_CenterStage_Default;
     }
 
@@ -274,19 +275,19 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     {
         // Exactly one of the three centre stages stays active; any other type leaves all three as
         // they were.
-        if (CenterType == GDE_MapObjectType.CenterStage_Cover)
+        if (CenterType == GDE_MapObjectType.GDE_MOT_CenterStage)
         {
             GetMapObject_CenterCover().gameObject.SetActive(true);
             GetMapObject_TaxFreeStage().gameObject.SetActive(false);
             GetMapObject_MiniGameStage().gameObject.SetActive(false);
         }
-        else if (CenterType == GDE_MapObjectType.CenterStage_TaxFree)
+        else if (CenterType == GDE_MapObjectType.GDE_MOT_TaxFreeChanceStage)
         {
             GetMapObject_CenterCover().gameObject.SetActive(false);
             GetMapObject_TaxFreeStage().gameObject.SetActive(true);
             GetMapObject_MiniGameStage().gameObject.SetActive(false);
         }
-        else if (CenterType == GDE_MapObjectType.CenterStage_Minigame)
+        else if (CenterType == GDE_MapObjectType.GDE_MOT_Minigame)
         {
             GetMapObject_CenterCover().gameObject.SetActive(false);
             GetMapObject_TaxFreeStage().gameObject.SetActive(false);
@@ -298,26 +299,26 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     {
         if (OptID == GameOperationID.OPEN_START_MINIGAME)
         {
-            ToggleCenterStage(GDE_MapObjectType.CenterStage_Minigame);
+            ToggleCenterStage(GDE_MapObjectType.GDE_MOT_Minigame);
             // These values are filled by the parse call; the starting zeros only satisfy definite
             // assignment.
             long mgid = 0, dice = 0;
-            GameOperationParam.ParseParam_OPEN_START_MINIGAME(Params, out mgid, out dice);
+            GameOperationParam.ParseParam_OPEN_START_MINIGAME(Params, ref mgid, ref dice);
             GetMapObject_MiniGameStage().OpenStage(mgid, dice);
             GameMapManager.Get().AllNotSelectableBlocks();
         }
         else if (OptID == GameOperationID.OPEN_TAX_FREE_CHANCE)
         {
-            ToggleCenterStage(GDE_MapObjectType.CenterStage_TaxFree);
+            ToggleCenterStage(GDE_MapObjectType.GDE_MOT_TaxFreeChanceStage);
             int dice = 0;
             long amount = 0;
-            GameOperationParam.ParseParam_OPEN_TAX_FREE_CHANCE(Params, out dice, out amount);
+            GameOperationParam.ParseParam_OPEN_TAX_FREE_CHANCE(Params, ref dice, ref amount);
             GetMapObject_TaxFreeStage().OpenStage(dice);
             GameMapManager.Get().AllNotSelectableBlocks();
         }
         else
         {
-            ToggleCenterStage(GDE_MapObjectType.CenterStage_Cover);
+            ToggleCenterStage(GDE_MapObjectType.GDE_MOT_CenterStage);
             GameMapManager.Get().ClearSelectableBlocks();
         }
     }
@@ -325,7 +326,7 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     public void CloseCenterStage()
     {
         GameMapManager.Get().ClearSelectableBlocks();
-        ToggleCenterStage(GDE_MapObjectType.CenterStage_Cover);
+        ToggleCenterStage(GDE_MapObjectType.GDE_MOT_CenterStage);
     }
 
 
@@ -340,15 +341,15 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
         // state, the tax-free stage wins.
         if (GetMapObject_TaxFreeStage().OnStartGame_TaxFree() == true)
         {
-            ToggleCenterStage(GDE_MapObjectType.CenterStage_TaxFree);
+            ToggleCenterStage(GDE_MapObjectType.GDE_MOT_TaxFreeChanceStage);
         }
         else if (GetMapObject_MiniGameStage().OnStartGame_MiniGame() == true)
         {
-            ToggleCenterStage(GDE_MapObjectType.CenterStage_Minigame);
+            ToggleCenterStage(GDE_MapObjectType.GDE_MOT_Minigame);
         }
         else
         {   
-            ToggleCenterStage(GDE_MapObjectType.CenterStage_Cover);
+            ToggleCenterStage(GDE_MapObjectType.GDE_MOT_CenterStage);
             GetMapObject_CenterCover().OnStartGame_DefaultCover();
         }
     }
@@ -407,19 +408,19 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
 
             // 1a - 1. 스텝 블로그에 스타카드가 들어가있는지 확인
             if (nextBlock.HasOwner() == true
-                && nextBlock.GetDB().BlockType == GDE_BlockType.ConcertHall)
+                && nextBlock.GetDB().BlockType == GDE_BlockType.GDE_BT_Nation)
             {
                 // 1a - 3 . 우리팀 카드가 스텝카드와 경고될것인지 첵크
                 int starCardDBID = nextBlock.Owner.GetStarCard(nextBlock.CH_StarCardInstID).id_db;
 
                 var DBSC = singleton<GameDB>.instance.FindStarCard(starCardDBID);
 
-                if (DBSC.CardType == GDE_StarCardType.Stage)
+                if (DBSC.SkillID > 0)
                 {
                     // 1a - 2. 적팀인지 우리팀인지확인
 
                     // 1a - 2 - 1 . ( = 우리팀 ) 아군이 슛 , 아군이 펑크 , 적이 셋
-                    GDS_ClientDefine.GDS_StarCardSkill dbScsk_Enemy = singleton<GameDB>.instance.FindStarCardSkill(DBSC.SkillID, GDE_SCSK_TriggerType.StageCountTurn);
+                    GDS_ClientDefine.GDS_StarCardSkill dbScsk_Enemy = singleton<GameDB>.instance.FindStarCardSkill(DBSC.SkillID, GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Arrival_Enemy);
 
                     GDS_ClientDefine.GDS_StarCardSkill dbScsk_MyTeam_Shoot = null;
                     GDS_ClientDefine.GDS_StarCardSkill dbScsk_MyTeam_Puncture = null;
@@ -427,13 +428,13 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
 
                     if (GameManager.Get().GameStatus.IsSameTeam(nextBlock.OwnerID, me.UserID) == true)
                     {
-                        dbScsk_MyTeam_Shoot = singleton<GameDB>.instance.FindStarCardSkill(DBSC.SkillID, GDE_SCSK_TriggerType.MoveNextBlockShoot);
-                        dbScsk_PaticipantsEnemy_Setting = singleton<GameDB>.instance.FindStarCardSkill(DBSC.SkillID, GDE_SCSK_TriggerType.StageSettingParticipantsEnemy);
+                        dbScsk_MyTeam_Shoot = singleton<GameDB>.instance.FindStarCardSkill(DBSC.SkillID, GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Arrival_Friendly);
+                        dbScsk_PaticipantsEnemy_Setting = singleton<GameDB>.instance.FindStarCardSkill(DBSC.SkillID, GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Pass_Self);
                     }
                     else // 적팀
                     {
-                        dbScsk_Enemy = singleton<GameDB>.instance.FindStarCardSkill(DBSC.SkillID, GDE_SCSK_TriggerType.MoveNextBlockPunctureEnemy);
-                        dbScsk_MyTeam_Puncture = singleton<GameDB>.instance.FindStarCardSkill(DBSC.SkillID, GDE_SCSK_TriggerType.MoveNextPuncture);
+                        dbScsk_Enemy = singleton<GameDB>.instance.FindStarCardSkill(DBSC.SkillID, GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Pass_Enemy);
+                        dbScsk_MyTeam_Puncture = singleton<GameDB>.instance.FindStarCardSkill(DBSC.SkillID, GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Arrival_Self);
                     }
 
                     // Any one matching skill is enough to warn on this square.
@@ -655,7 +656,7 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
         MapInfo mapinfo = new MapInfo();
         // Only the bare file name is used, so any directory or extension in filename is dropped
         // before loading.
-        MapInfoXml.LoadMapInfo(Path.GetFileNameWithoutExtension(filename), out mapinfo);
+        MapInfoXml.LoadMapInfo(Path.GetFileNameWithoutExtension(filename), ref mapinfo);
 
         //맵 배경 만들기.
         GameObject obj = MapFactory.CreateMapBackground(mapinfo.BGInfo.ImageName, gameObject, mapinfo.BGInfo.Pos.x, mapinfo.BGInfo.Pos.y);
@@ -741,7 +742,7 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
 
         // Only concert halls are grouped by MonopolyID; other block types never appear in that
         // map.
-        if( type == GDE_BlockType.ConcertHall )
+        if( type == GDE_BlockType.GDE_BT_Nation )
         {
             if (!AllBlocksByMonopolyGroupID.ContainsKey(block.GetDB().MonopolyID))
             {
@@ -795,11 +796,11 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     {
         GDE_BlockType type = GetBlock(BlockID).GetDB().BlockType;
 
-        if (type == GDE_BlockType.Studio)
+        if (type == GDE_BlockType.GDE_BT_Studio)
         {
             OnPlayerArriveBlock_Studio(Who);
         }
-        else if (type == GDE_BlockType.Airplane)
+        else if (type == GDE_BlockType.GDE_BT_Airplane)
         {
             OnPlayerArriveBlock_Airplane(Who);
         }
@@ -809,11 +810,11 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
     {
         GDE_BlockType type = GetBlock(BlockID).GetDB().BlockType;
 
-        if (type == GDE_BlockType.Studio)
+        if (type == GDE_BlockType.GDE_BT_Studio)
         {
             OnPlayerLeaveBlock_Studio(Who);
         }
-        else if (type == GDE_BlockType.Airplane)
+        else if (type == GDE_BlockType.GDE_BT_Airplane)
         {
             OnPlayerLeaveBlock_Airplane(Who);
         }
@@ -924,9 +925,10 @@ public class GameMapManager : AbstractGlobalInstance<GameMapManager>
         pTex.ReadPixels(new Rect(0, 0, Cam_BlockPicture.targetTexture.width, Cam_BlockPicture.targetTexture.height), 0, 0);
         pTex.Apply();
 
-        // The target texture is released but left assigned, and RenderTexture.active is not reset
-        // here.
+        // The target texture is released and unassigned, so the next queued picture can be taken;
+        // RenderTexture.active is not reset here.
         RenderTexture.ReleaseTemporary(Cam_BlockPicture.targetTexture);
+        Cam_BlockPicture.targetTexture = null;
 
         Destroy(go);
 

@@ -5,6 +5,7 @@ using UnityEngine.UI;
 using common.logic.game;
 using EasyMobile;
 using common;
+using common.def;
 
 /// <summary>
 /// Animates one money transfer as a row of bill stacks: stacks are put down from the payers, then

@@ -46,7 +46,7 @@ public class DefaultGameOption
     public const bool PERFORMANCE_SHOW_SKILL_DIRECTION = true;
     public const bool PERFORMANCE_BATTERY_SAVE_MODE = false;
     public const Language LANGUAGE_SELECTED = Language.None;
-    public const GDE_InGame_BG INGAME_BG_SELECTED = GDE_InGame_BG.GREAT_EARTHQUAKE;
+    public const GDE_InGame_BG INGAME_BG_SELECTED = GDE_InGame_BG.GDE_BG_Basic;
 
     //! app induce
     public const int INCUDE_NEED_GAME_REVIEW = /*bool*/1;
@@ -616,7 +616,7 @@ public static class GameOption
         {
             get
             {
-                // HasKey is checked so that a missing key returns the GREAT_EARTHQUAKE id instead
+                // HasKey is checked so that a missing key returns the basic background id instead
                 // of 0.
                 if ( PlayerPrefs.HasKey(DefGameOptionKey.KEY_INGAME_BG_SELECTED) == true )
                     return PlayerPrefs.GetInt(DefGameOptionKey.KEY_INGAME_BG_SELECTED);

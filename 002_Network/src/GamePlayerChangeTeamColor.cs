@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class GamePlayerChangeTeamColor : MonoBehaviour
 {
-    public virtual void SetTeamColor( gamedb.GDE_TeamColor TC )
+    public virtual void SetTeamColor( GDE_TeamColor TC )
     {
 
     }

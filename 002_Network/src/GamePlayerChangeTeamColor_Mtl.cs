@@ -28,7 +28,7 @@ public class GamePlayerChangeTeamColor_Mtl : GamePlayerChangeTeamColor
         }
     }
 
-    public override void SetTeamColor(gamedb.GDE_TeamColor TC)
+    public override void SetTeamColor(GDE_TeamColor TC)
     {
         if (_TeamColorMtl == null)
         {
@@ -54,7 +54,7 @@ public class GamePlayerChangeTeamColor_Mtl : GamePlayerChangeTeamColor
         }
     }
 
-    void ChangeIfTeamColorTexture(Material mtl, gamedb.GDE_TeamColor TC)
+    void ChangeIfTeamColorTexture(Material mtl, GDE_TeamColor TC)
     {
         if (mtl != null && mtl.mainTexture != null)
         {
@@ -69,11 +69,11 @@ public class GamePlayerChangeTeamColor_Mtl : GamePlayerChangeTeamColor
     {
         return GameDefine.SPRITE_NAMES_TAG_TEAMCOLOR.HasEndsWith(texname) || texname.EndsWith("_N");
     }
-    string ConvertTeamColorTextrueNameColorTag(string texname, gamedb.GDE_TeamColor TC)
+    string ConvertTeamColorTextrueNameColorTag(string texname, GDE_TeamColor TC)
     {
         // The enum value minus 1 indexes the tag array, so the tags must be in the same order as
         // GDE_TeamColor after None.
-        if (TC != gamedb.GDE_TeamColor.None)
+        if (TC != GDE_TeamColor.GDE_TC_None)
         {
             SArray TagArray = GameDefine.SPRITE_NAMES_TAG_TEAMCOLOR;
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class GamePlayerChangeTeamColor_Sprite : GamePlayerChangeTeamColor
 {
-    public override void SetTeamColor( gamedb.GDE_TeamColor TC )
+    public override void SetTeamColor( GDE_TeamColor TC )
     {
         // Only active children are included here, since the overload without includeInactive is
         // used.
@@ -17,7 +17,7 @@ public class GamePlayerChangeTeamColor_Sprite : GamePlayerChangeTeamColor
         }
     }
     
-    void ChangeIfTeamColorTexture(SpriteRenderer sp, gamedb.GDE_TeamColor TC)
+    void ChangeIfTeamColorTexture(SpriteRenderer sp, GDE_TeamColor TC)
     {
         if (sp != null && sp.sprite != null)
         {
@@ -32,9 +32,9 @@ public class GamePlayerChangeTeamColor_Sprite : GamePlayerChangeTeamColor
     {
         return GameDefine.SPRITE_NAMES_TAG_TEAMCOLOR.HasEndsWith(texname) || texname.EndsWith("_N");
     }
-    string ConvertTeamColorTextrueNameColorTag(string texname, gamedb.GDE_TeamColor TC)
+    string ConvertTeamColorTextrueNameColorTag(string texname, GDE_TeamColor TC)
     {
-        if (TC != gamedb.GDE_TeamColor.None)
+        if (TC != GDE_TeamColor.GDE_TC_None)
         {
             SArray TagArray = GameDefine.SPRITE_NAMES_TAG_TEAMCOLOR;
 

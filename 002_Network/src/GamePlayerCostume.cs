@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class GamePlayerCostume : MonoBehaviour
 {
-    public void SetTeamColor( gamedb.GDE_TeamColor TC )
+    public void SetTeamColor( GDE_TeamColor TC )
     {
         for ( int i=0; i<this.transform.childCount; ++i )
         {
@@ -14,7 +14,7 @@ public class GamePlayerCostume : MonoBehaviour
         }
     }
 
-    void ChangeIfTeamColorTexture(Renderer r, gamedb.GDE_TeamColor TC)
+    void ChangeIfTeamColorTexture(Renderer r, GDE_TeamColor TC)
     {
         // The material property creates a per-renderer instance, so the texture swap never changes
         // the shared asset.
@@ -31,7 +31,7 @@ public class GamePlayerCostume : MonoBehaviour
     {
         return GameDefine.SPRITE_NAMES_TAG_TEAMCOLOR.HasEndsWith(texname);
     }
-    string ConvertTeamColorTextrueNameColorTag(string texname, gamedb.GDE_TeamColor TC)
+    string ConvertTeamColorTextrueNameColorTag(string texname, GDE_TeamColor TC)
     {
         SArray TagArray = GameDefine.SPRITE_NAMES_TAG_TEAMCOLOR;
 
@@ -45,7 +45,7 @@ public class GamePlayerCostume : MonoBehaviour
         return "CheckError";
     }
 
-    public static GamePlayerCostume CreateGamePlayerCostume( Transform parent, gamedb.GDE_TeamColor TC, string CostumeName )
+    public static GamePlayerCostume CreateGamePlayerCostume( Transform parent, GDE_TeamColor TC, string CostumeName )
     {
         GameObject prefab = ResourceMgr.Instance.Load<GameObject>(ResourceMgr.ResType.CHARACTER_PREFAB, CostumeName);
 

@@ -219,7 +219,7 @@ public class GamePlayerManager : AbstractGlobalInstance<GamePlayerManager>
         int Count=0;
         foreach ( var pair in AllPlayers )
         {
-            if ( pair.Value.GetCurrentBlock().GetDB().BlockType == GDE_BlockType.STUDIO )
+            if ( pair.Value.GetCurrentBlock().GetDB().BlockType == GDE_BlockType.GDE_BT_Studio )
             {
                 ++Count;
             }
@@ -235,7 +235,7 @@ public class GamePlayerManager : AbstractGlobalInstance<GamePlayerManager>
         int Count=0;
         foreach ( var pair in AllPlayers )
         {
-            if ( pair.Value.GetCurrentBlock().GetDB().BlockType == GDE_BlockType.AIR_PORT )
+            if ( pair.Value.GetCurrentBlock().GetDB().BlockType == GDE_BlockType.GDE_BT_Airplane )
             {
                 Passengers.Add(pair.Key);
                 ++Count;

@@ -407,7 +407,7 @@ public class GamePlayerModel : GamePlayerModelBase
         AnimController.AddState(AnimStateID.STAND, State_STAND_OnEnter, State_STAND_OnUpdate);
         AnimController.AddState(AnimStateID.IDLE, State_IDLE_OnEnter, State_IDLE_OnUdate);
         AnimController.AddState(AnimStateID.SOCIAL_ANI, State_SOCIAL_ANI_OnEnter, State_SOCIAL_ANI_OnUpdate);
-        AnimController.AddState(AnimStateID.MOVING);
+        AnimController.AddState(AnimStateID.MOVING, null);
         AnimController.AddState(AnimStateID.OFFICE_ANI, State_OFFICE_ANI_OnEnter, State_OFFICE_ANI_OnUpdate);
     }
 

@@ -61,7 +61,7 @@ public class GameRTMgr : AbstractGlobalInstance<GameRTMgr>
         RTCharacterInformation.Go.transform.localPosition = new Vector3(0f, 0f, 2400f);
         RTCharacterInformation.Go.transform.localScale = Vector3.one;
         RTCharacterInformation.Go.transform.SetParent(this.transform, false);
-        RTCharacterInformation.Model = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.RED, spell_char.ModelName, RTCharacterInformation.Go.transform, false) as GamePlayerModel;
+        RTCharacterInformation.Model = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.GDE_TC_Red, spell_char.ModelName, RTCharacterInformation.Go.transform, false) as GamePlayerModel;
         RTCharacterInformation.Model.transform.localScale = new Vector3(1f, 1f, 1f);
         RTCharacterInformation.Model.transform.localPosition = new Vector3(0f, 0.1f, 0f);
         

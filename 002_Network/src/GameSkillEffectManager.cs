@@ -223,32 +223,32 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 			// Action types with no case here produce no execution effect. The special background
 			// check in the caller still runs regardless.
 			switch (actionType) {
-			case GDE_SkillActionType.APPLY_BUFF_TO_BLOCK:			_CreateSkillExecutionEffect_ApplyBuffToBlock (skillID, skillType, actionType, skillExecutionParams);			break;
-			case GDE_SkillActionType.APPLY_BUFF_TO_PLAYER:			_CreateSkillExecutionEffect_ApplyBuffToPlayer (skillID, skillType, actionType, skillExecutionParams);		break;
-			case GDE_SkillActionType.APPLY_PASSIVEBUFF_TO_BLOCK:	_CreateSkillExecutionEffect_ApplyPassiveBuffToBlock (skillID, skillType, actionType, skillExecutionParams);	break;
-			case GDE_SkillActionType.BONUS_MONEY:					_CreateSkillExecutionEffect_BonusMoney (skillID, skillType, actionType, skillExecutionParams);				break;
-			case GDE_SkillActionType.DISPOSAL_CONCERT:				_CreateSkillExecutionEffect_DisposalConcert (skillID, skillType, actionType, skillExecutionParams);			break;
-			case GDE_SkillActionType.DOWNGRADE_CONCERT:				_CreateSkillExecutionEffect_DownGradeConcert(skillID, skillType, actionType, skillExecutionParams);			break;
-			case GDE_SkillActionType.EXCHANGE_CONCERT:				_CreateSkillExecutionEffect_ExchangeConcert (skillID, skillType, actionType, skillExecutionParams);			break;
-			case GDE_SkillActionType.HOT_LINE:						_CreateSkillExecutionEffect_HotLine (skillID, skillType, actionType, skillExecutionParams);					break;
-			case GDE_SkillActionType.KNOCKBACK_IN_RANGE:			_CreateSkillExecutionEffect_KnockBackInRange (skillID, skillType, actionType, skillExecutionParams);			break;
-			case GDE_SkillActionType.MOVE_CONCERT:					_CreateSkillExecutionEffect_MoveConcert (skillID, skillType, actionType, skillExecutionParams);				break;
-			case GDE_SkillActionType.MOVE_PLAYER:					_CreateSkillExecutionEffect_MovePlayer (skillID, skillType, actionType, skillExecutionParams);				break;
-			case GDE_SkillActionType.ONE_MORE_DICE:					_CreateSkillExecutionEffect_OneMoreDice (skillID, skillType, actionType, skillExecutionParams);				break;
-			case GDE_SkillActionType.ONE_MORE_DICE_BELOW_GOTOSTUDIO:_CreateSkillExecutionEffect_OneMoreDice_BelowGotoStudio(skillID, skillType, actionType, skillExecutionParams);	break;
-			case GDE_SkillActionType.PULLPLAYER_IN_RANGE_TO_PLAYER:	_CreateSkillExecutionEffect_PullPlayerInRange (skillID, skillType, actionType, skillExecutionParams);		break;
-			case GDE_SkillActionType.REMOVE_ALLTYPE_BUFF_FROM_BLOCK:_CreateSkillExecutionEffect_RemoveAllTypeBuffFromBlock (skillID, skillType, actionType, skillExecutionParams);	break;
-			case GDE_SkillActionType.REMOVE_ALLTYPE_BUFF_FROM_PLAYER:	_CreateSkillExecutionEffect_RemoveAllTypeBuffFromPlayer (skillID, skillType, actionType, skillExecutionParams);	break;
-			case GDE_SkillActionType.REMOVE_BUFF_FROM_BLOCK:			_CreateSkillExecutionEffect_RemoveBuffFromBlock (skillID, skillType, actionType, skillExecutionParams);			break;
-			case GDE_SkillActionType.REMOVE_BUFF_FROM_PLAYER:			_CreateSkillExecutionEffect_RemoveBuffFromPlayer (skillID, skillType, actionType, skillExecutionParams);		break;
-			case GDE_SkillActionType.REMOVE_DEBUFF_FROM_BLOCK:			_CreateSkillExecutionEffect_RemoveDeBuffFromBlock (skillID, skillType, actionType, skillExecutionParams);		break;
-			case GDE_SkillActionType.REMOVE_DEBUFF_FROM_PLAYER:		_CreateSkillExecutionEffect_RemoveDeBuffFromPlayer (skillID, skillType, actionType, skillExecutionParams);		break;
-			case GDE_SkillActionType.REMOVE_PASSIVE_BUFF_FROM_BLOCK:	_CreateSkillExecutionEffect_RemovePassiveBuffFromBlock (skillID, skillType, actionType, skillExecutionParams);break;
-			case GDE_SkillActionType.STEALBUFF_CONCERT:				_CreateSkillExecutionEffect_StealBuffConcert (skillID, skillType, actionType, skillExecutionParams);			break;
-			case GDE_SkillActionType.STEALMONEY:					_CreateSkillExecutionEffect_StealMoney (skillID, skillType, actionType, skillExecutionParams);				break;
-			case GDE_SkillActionType.TAX_EVASION:					_CreateSkillExecutionEffect_TaxEvasion (skillID, skillType, actionType, skillExecutionParams);					break;
-			case GDE_SkillActionType.TELEPORT_PLAYER:				_CreateSkillExecutionEffect_TeleportPlayer (skillID, skillType, actionType, skillExecutionParams);			break;
-			case GDE_SkillActionType.TRANSFER_CONCERT:				_CreateSkillExecutionEffect_TransferConcert (skillID, skillType, actionType, skillExecutionParams);			break;
+			case GDE_SkillActionType.GDE_SA_ApplyBuffToBlock:			_CreateSkillExecutionEffect_ApplyBuffToBlock (skillID, skillType, actionType, skillExecutionParams);			break;
+			case GDE_SkillActionType.GDE_SA_ApplyBuffToPlayer:			_CreateSkillExecutionEffect_ApplyBuffToPlayer (skillID, skillType, actionType, skillExecutionParams);		break;
+			case GDE_SkillActionType.GDE_SA_ApplyPassiveBuffToBlock:	_CreateSkillExecutionEffect_ApplyPassiveBuffToBlock (skillID, skillType, actionType, skillExecutionParams);	break;
+			case GDE_SkillActionType.GDE_SA_BonusMoney:					_CreateSkillExecutionEffect_BonusMoney (skillID, skillType, actionType, skillExecutionParams);				break;
+			case GDE_SkillActionType.GDE_SA_DisposalConcert:				_CreateSkillExecutionEffect_DisposalConcert (skillID, skillType, actionType, skillExecutionParams);			break;
+			case GDE_SkillActionType.GDE_SA_DownGradeConcert:				_CreateSkillExecutionEffect_DownGradeConcert(skillID, skillType, actionType, skillExecutionParams);			break;
+			case GDE_SkillActionType.GDE_SA_ExchangeConcert:				_CreateSkillExecutionEffect_ExchangeConcert (skillID, skillType, actionType, skillExecutionParams);			break;
+			case GDE_SkillActionType.GDE_SA_HotLine:						_CreateSkillExecutionEffect_HotLine (skillID, skillType, actionType, skillExecutionParams);					break;
+			case GDE_SkillActionType.GDE_SA_KnockBackInRange:			_CreateSkillExecutionEffect_KnockBackInRange (skillID, skillType, actionType, skillExecutionParams);			break;
+			case GDE_SkillActionType.GDE_SA_MoveConcert:					_CreateSkillExecutionEffect_MoveConcert (skillID, skillType, actionType, skillExecutionParams);				break;
+			case GDE_SkillActionType.GDE_SA_MovePlayer:					_CreateSkillExecutionEffect_MovePlayer (skillID, skillType, actionType, skillExecutionParams);				break;
+			case GDE_SkillActionType.GDE_SA_OneMoreDice:					_CreateSkillExecutionEffect_OneMoreDice (skillID, skillType, actionType, skillExecutionParams);				break;
+			case GDE_SkillActionType.GDE_SA_OneMoreDice_BelowGoToStudio:_CreateSkillExecutionEffect_OneMoreDice_BelowGotoStudio(skillID, skillType, actionType, skillExecutionParams);	break;
+			case GDE_SkillActionType.GDE_SA_PullPlayerInRange:	_CreateSkillExecutionEffect_PullPlayerInRange (skillID, skillType, actionType, skillExecutionParams);		break;
+			case GDE_SkillActionType.GDE_SA_RemoveAllTypeBuffFromBlock:_CreateSkillExecutionEffect_RemoveAllTypeBuffFromBlock (skillID, skillType, actionType, skillExecutionParams);	break;
+			case GDE_SkillActionType.GDE_SA_RemoveAllTypeBuffFromPlayer:	_CreateSkillExecutionEffect_RemoveAllTypeBuffFromPlayer (skillID, skillType, actionType, skillExecutionParams);	break;
+			case GDE_SkillActionType.GDE_SA_RemoveBuffFromBlock:			_CreateSkillExecutionEffect_RemoveBuffFromBlock (skillID, skillType, actionType, skillExecutionParams);			break;
+			case GDE_SkillActionType.GDE_SA_RemoveBuffFromPlayer:			_CreateSkillExecutionEffect_RemoveBuffFromPlayer (skillID, skillType, actionType, skillExecutionParams);		break;
+			case GDE_SkillActionType.GDE_SA_RemoveDeBuffFromBlock:			_CreateSkillExecutionEffect_RemoveDeBuffFromBlock (skillID, skillType, actionType, skillExecutionParams);		break;
+			case GDE_SkillActionType.GDE_SA_RemoveDeBuffFromPlayer:		_CreateSkillExecutionEffect_RemoveDeBuffFromPlayer (skillID, skillType, actionType, skillExecutionParams);		break;
+			case GDE_SkillActionType.GDE_SA_RemovePassiveBuffFromBlock:	_CreateSkillExecutionEffect_RemovePassiveBuffFromBlock (skillID, skillType, actionType, skillExecutionParams);break;
+			case GDE_SkillActionType.GDE_SA_StealBuffConcert:				_CreateSkillExecutionEffect_StealBuffConcert (skillID, skillType, actionType, skillExecutionParams);			break;
+			case GDE_SkillActionType.GDE_SA_StealMoney:					_CreateSkillExecutionEffect_StealMoney (skillID, skillType, actionType, skillExecutionParams);				break;
+			case GDE_SkillActionType.GDE_SA_TaxEvasion:					_CreateSkillExecutionEffect_TaxEvasion (skillID, skillType, actionType, skillExecutionParams);					break;
+			case GDE_SkillActionType.GDE_SA_TeleportPlayer:				_CreateSkillExecutionEffect_TeleportPlayer (skillID, skillType, actionType, skillExecutionParams);			break;
+			case GDE_SkillActionType.GDE_SA_TransferConcert:				_CreateSkillExecutionEffect_TransferConcert (skillID, skillType, actionType, skillExecutionParams);			break;
 			}
 		}
 		
@@ -263,7 +263,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		private void CheckAndCreateEffect_SpecialContolSkill_NotifySkillExecution (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
 		{
 			// * 원격조종스킬 - 원격조종조이스틱으로 스캔들 스타로 이동.
-			if (GDE_SkillActionType.ONE_MORE_DICE_BELOW_GOTOSTUDIO == actionType)
+			if (GDE_SkillActionType.GDE_SA_OneMoreDice_BelowGoToStudio == actionType)
 				AbstractGlobalInstance<GameMapManager>.Get ().CreateEffect ("Fx_Skill_BG_MoveScandal");
 		}
 
@@ -298,10 +298,10 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_ApplyBuffToBlock ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.APPLY_BUFF_TO_BLOCK, 10001, "Fx_Skill_Block_ChargeAdmission");		// 유료관람
-			RegistSkillEffect_StarCard (GDE_SkillActionType.APPLY_BUFF_TO_BLOCK, 30001, "Fx_Skill_Block_PremiumConcert");		// 전용공연
-			RegistSkillEffect_SMCard (GDE_SkillActionType.APPLY_BUFF_TO_BLOCK, 2004, "Fx_Skill_Block_Influenza");				// 유행성 감기
-			RegistSkillEffect_SMCard (GDE_SkillActionType.APPLY_BUFF_TO_BLOCK, 2005, "Fx_Skill_Block_TrafficCongestion");		// 교통체증
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_ApplyBuffToBlock, 10001, "Fx_Skill_Block_ChargeAdmission");		// 유료관람
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_ApplyBuffToBlock, 30001, "Fx_Skill_Block_PremiumConcert");		// 전용공연
+			RegistSkillEffect_SMCard (GDE_SkillActionType.GDE_SA_ApplyBuffToBlock, 2004, "Fx_Skill_Block_Influenza");				// 유행성 감기
+			RegistSkillEffect_SMCard (GDE_SkillActionType.GDE_SA_ApplyBuffToBlock, 2005, "Fx_Skill_Block_TrafficCongestion");		// 교통체증
 		}
 		
 		private void _CreateSkillExecutionEffect_ApplyBuffToPlayer (int skillID, SkillActionType skilltype, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -326,9 +326,9 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_ApplyBuffToPlayer ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.APPLY_BUFF_TO_PLAYER, 20003, "Fx_Skill_Player_AfterParty");			// 뒷풀이
-			RegistSkillEffect_StarCard (GDE_SkillActionType.APPLY_BUFF_TO_PLAYER, 30003, "Fx_Skill_Player_PayAdmission");		// 관람료납부
-			RegistSkillEffect_SMCard (GDE_SkillActionType.APPLY_BUFF_TO_PLAYER, 2003, "Fx_Skill_Player_IllegalTicket");		// 무효티켓
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_ApplyBuffToPlayer, 20003, "Fx_Skill_Player_AfterParty");			// 뒷풀이
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_ApplyBuffToPlayer, 30003, "Fx_Skill_Player_PayAdmission");		// 관람료납부
+			RegistSkillEffect_SMCard (GDE_SkillActionType.GDE_SA_ApplyBuffToPlayer, 2003, "Fx_Skill_Player_IllegalTicket");		// 무효티켓
 		}
 		
 		private void _CreateSkillExecutionEffect_ApplyPassiveBuffToBlock (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -377,8 +377,8 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_BonusMoney ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.BONUS_MONEY, 10002, "Fx_Skill_Player_ExtraGold");				// 특별수입
-			RegistSkillEffect_SMCard (GDE_SkillActionType.BONUS_MONEY, 1002, "Fx_Skill_Player_Lottery");					// 소리소문없이
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_BonusMoney, 10002, "Fx_Skill_Player_ExtraGold");				// 특별수입
+			RegistSkillEffect_SMCard (GDE_SkillActionType.GDE_SA_BonusMoney, 1002, "Fx_Skill_Player_Lottery");					// 소리소문없이
 		}
 		
 		private void _CreateSkillExecutionEffect_DisposalConcert (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -412,7 +412,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_DownGradeConcert ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.DOWNGRADE_CONCERT, 20004, "Fx_Skill_Block_Trap");		// 덫
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_DownGradeConcert, 20004, "Fx_Skill_Block_Trap");		// 덫
 		}
 		
 		private void _CreateSkillExecutionEffect_ExchangeConcert (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -437,7 +437,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_ExchangeConcert ()
 		{
-			RegistSkillEffect_SMCard (GDE_SkillActionType.EXCHANGE_CONCERT, 3001, "Fx_Skill_Block_ConcertTrade");			// 공연교류
+			RegistSkillEffect_SMCard (GDE_SkillActionType.GDE_SA_ExchangeConcert, 3001, "Fx_Skill_Block_ConcertTrade");			// 공연교류
 		}
 
 		private void _CreateSkillExecutionEffect_HotLine (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -506,11 +506,11 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_MovePlayer ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.MOVE_PLAYER, 10005, "Fx_Skill_Player_CatchUp");				// 따라잡기
-			RegistSkillEffect_StarCard (GDE_SkillActionType.MOVE_PLAYER, 50001, "Fx_Skill_Player_Frontier");				// 개척
-			RegistSkillEffect_SMCard (GDE_SkillActionType.MOVE_PLAYER, 1001, "Fx_Skill_Player_VisitTaxBank");				// 국세청방문
-			RegistSkillEffect_SMCard (GDE_SkillActionType.MOVE_PLAYER, 1003, "Fx_Skill_Player_AirplaneTicket");				// 비행기티켓
-			RegistSkillEffect_SMCard (GDE_SkillActionType.MOVE_PLAYER, 2001, "Fx_Skill_Player_Exaction");					// 추징금
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_MovePlayer, 10005, "Fx_Skill_Player_CatchUp");				// 따라잡기
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_MovePlayer, 50001, "Fx_Skill_Player_Frontier");				// 개척
+			RegistSkillEffect_SMCard (GDE_SkillActionType.GDE_SA_MovePlayer, 1001, "Fx_Skill_Player_VisitTaxBank");				// 국세청방문
+			RegistSkillEffect_SMCard (GDE_SkillActionType.GDE_SA_MovePlayer, 1003, "Fx_Skill_Player_AirplaneTicket");				// 비행기티켓
+			RegistSkillEffect_SMCard (GDE_SkillActionType.GDE_SA_MovePlayer, 2001, "Fx_Skill_Player_Exaction");					// 추징금
 		}
 
 		private void _CreateSkillExecutionEffect_OneMoreDice (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -532,7 +532,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_OneMoreDice ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.ONE_MORE_DICE, 30009, "Fx_Skill_Player_OneMoreDice");		// 한번 더~
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_OneMoreDice, 30009, "Fx_Skill_Player_OneMoreDice");		// 한번 더~
 		}
 		
 		private void _CreateSkillExecutionEffect_OneMoreDice_BelowGotoStudio (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -574,7 +574,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_PullPlayerInRange ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.PULLPLAYER_IN_RANGE_TO_PLAYER, 50002, "Fx_Skill_Player_Tout");			// 호객
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_PullPlayerInRange, 50002, "Fx_Skill_Player_Tout");			// 호객
 		}
 		
 		private void _CreateSkillExecutionEffect_RemoveAllTypeBuffFromBlock (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -597,7 +597,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_RemoveAllTypeBuffFromBlock ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.REMOVE_ALLTYPE_BUFF_FROM_BLOCK, 50009, "Fx_Skill_Block_Cleanse_BlockBuff");	// 블럭버프클리어
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_RemoveAllTypeBuffFromBlock, 50009, "Fx_Skill_Block_Cleanse_BlockBuff");	// 블럭버프클리어
 		}
 		
 		private void _CreateSkillExecutionEffect_RemoveAllTypeBuffFromPlayer (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -621,7 +621,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		protected void RegistAllSkillEffect_RemoveAllTypeBuffFromPlayer ()
 		{
 
-			RegistSkillEffect_StarCard (GDE_SkillActionType.REMOVE_ALLTYPE_BUFF_FROM_PLAYER, 50010, "Fx_Skill_Player_Cleanse_PlayerBuff");	// 플레이어버프클리어
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_RemoveAllTypeBuffFromPlayer, 50010, "Fx_Skill_Player_Cleanse_PlayerBuff");	// 플레이어버프클리어
 		}
 
 		private void _CreateSkillExecutionEffect_RemoveBuffFromBlock (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -647,7 +647,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 			// The name "Fx_Skill_Block_Dispell" is shared with 30005 under
 			// REMOVE_DEBUFF_FROM_BLOCK. This does not collide, because the tables are keyed by
 			// action type first.
-			RegistSkillEffect_StarCard (GDE_SkillActionType.REMOVE_BUFF_FROM_BLOCK, 30006, "Fx_Skill_Block_Dispell");			// 해제불능
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_RemoveBuffFromBlock, 30006, "Fx_Skill_Block_Dispell");			// 해제불능
 		}
 		
 		private void _CreateSkillExecutionEffect_RemoveBuffFromPlayer (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -695,7 +695,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		{
 			// Skill ID 30005 here is a skill key, separate from the player buff ID 30005 that
 			// triggers the traffic-jam background; the two tables never meet.
-			RegistSkillEffect_StarCard (GDE_SkillActionType.REMOVE_DEBUFF_FROM_BLOCK, 30005, "Fx_Skill_Block_Dispell");		// 마법방지
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_RemoveDeBuffFromBlock, 30005, "Fx_Skill_Block_Dispell");		// 마법방지
 		}
 		
 		private void _CreateSkillExecutionEffect_RemoveDeBuffFromPlayer (int skillID, SkillActionType skilltype, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -772,7 +772,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_StealBuffConcert ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.STEALBUFF_CONCERT, 30008, "Fx_Skill_Block_BenchMarking");		// 벤치마킹
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_StealBuffConcert, 30008, "Fx_Skill_Block_BenchMarking");		// 벤치마킹
 		}
 		
 		private void _CreateSkillExecutionEffect_StealMoney (int skillID, SkillActionType skillType, GDE_SkillActionType actionType, List<long> skillExecutionParams)
@@ -800,7 +800,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_StealMoney ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.STEALMONEY, 10003, "Fx_Skill_Player_StealGold");				// 돈벼락
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_StealMoney, 10003, "Fx_Skill_Player_StealGold");				// 돈벼락
 		}
 		
 		
@@ -827,7 +827,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_TaxEvasion ()
 		{
-			RegistSkillEffect_StarCard (GDE_SkillActionType.TAX_EVASION, 30010, "Fx_Skill_Player_TaxEvasion");			// 탈세
+			RegistSkillEffect_StarCard (GDE_SkillActionType.GDE_SA_TaxEvasion, 30010, "Fx_Skill_Player_TaxEvasion");			// 탈세
 		}
 		
 		
@@ -853,7 +853,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_TeleportPlayer ()
 		{
-			RegistSkillEffect_SMCard (GDE_SkillActionType.TELEPORT_PLAYER, 3002, "Fx_Skill_Player_PracticeGame");			// 연습게임
+			RegistSkillEffect_SMCard (GDE_SkillActionType.GDE_SA_TeleportPlayer, 3002, "Fx_Skill_Player_PracticeGame");			// 연습게임
 		}
 		
 		
@@ -880,7 +880,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		protected void RegistAllSkillEffect_TransferConcert ()
 		{
-			RegistSkillEffect_SMCard (GDE_SkillActionType.TRANSFER_CONCERT, 2002, "Fx_Skill_Block_ConcertTransfer");		// 공연양도
+			RegistSkillEffect_SMCard (GDE_SkillActionType.GDE_SA_TransferConcert, 2002, "Fx_Skill_Block_ConcertTransfer");		// 공연양도
 		}
 
 		///////////////////////////////////////////////////////////////////////////////////////////////
@@ -961,7 +961,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 		/// </summary>
 		private string GetSkillEffectName (int skillID, SkillActionType skillType, GDE_SkillActionType actionType)
 		{
-			if (SkillActionType.SMCARD == skillType)
+			if (SkillActionType.SMCARD_SKILL == skillType)
 				{
 				// Both keys are checked before indexing because the inner table for an action type
 				// exists only if at least one effect was registered for it. Action types with
@@ -970,7 +970,7 @@ public class GameSkillEffectManager : AbstractGlobalInstance<GameSkillEffectMana
 				if (RegistedSkillEffect_SMCard.ContainsKey (actionType) && RegistedSkillEffect_SMCard[actionType].ContainsKey (skillID))
 					return RegistedSkillEffect_SMCard[actionType][skillID];
 			}
-			else if (SkillActionType.STARCARD == skillType)
+			else if (SkillActionType.STARCARD_SKILL == skillType)
 				{
 				if (RegistedSkillEffect_StarCard.ContainsKey (actionType) && RegistedSkillEffect_StarCard[actionType].ContainsKey (skillID))
 					return RegistedSkillEffect_StarCard[actionType][skillID];

@@ -1,4 +1,5 @@
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// Base for special effects spawned by GameSpecialEffectManager; a subclass calls DestroyEffect

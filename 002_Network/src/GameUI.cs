@@ -3,8 +3,9 @@ using UnityEngine;
 
 using common.game;
 using RenneRa.Window;
-using common.protocol.g2c;
+using static common.protocol.g2c;
 using common.logic.game;
+using common.def;
 
 public class GameUI : AbstractGlobalInstance<GameUI> 
 {
@@ -65,32 +66,32 @@ public class GameUI : AbstractGlobalInstance<GameUI>
 	//=========================================================================
 	// Game Operation
 	//=========================================================================
-	public void PlayGameOperationAni(GameOperationID OptID, List<long> Params, CallbackEmpty OnComplete)
+	public void PlayGameOperationAni(GameOperationID OptID, List<long> Params, CallbackEmpty OnComplete = null)
 	{
 		WindowID WndID	= WindowID.NONE;
 
 		switch(OptID)
 		{
-		case GameOperationID.GET_STARCARD:
+		case GameOperationID.GET_STARTCARD:
 			WndID	= WindowID.GAMEOPERATION_GET_STARCARDS;
 			break;
-		case GameOperationID.ON_ACTIVESKILLED:
+		case GameOperationID.USE_ACTIVE_SKILL:
 			WndID	= WindowID.GAMEOPERATION_USE_ACTIVESKILL;
 			break;
-		case GameOperationID.SHOW_DICE_NUMBER:
+		case GameOperationID.ROLLING_DICE:
 			WndID	= WindowID.GAMEOPERATION_SHOW_DICE_NUMBER;
 			break;
-		case GameOperationID.MOVE_MONEY:
-		case GameOperationID.SELF_ADD_MONEY:
-		case GameOperationID.SELF_SUB_MONEY:
+		case GameOperationID.TAKEGIVE_MONEY:
+		case GameOperationID.GIVE_MONEY:
+		case GameOperationID.TAKE_MONEY:
 			WndID	= WindowID.GAMEOPERATION_MOVE_MONEY;
 			break;
 		case GameOperationID.HOST_CONCERTHALL:
-		case GameOperationID.ENDGAME_IGNORE_PAYMONEY:
+		case GameOperationID.TAKEOVER_CONCERTHALL:
 			WndID	= WindowID.GAMEOPERATION_HOST_CONCERTHALL;
 			break;
 		case GameOperationID.TRANSFER_CONCERTHALL:
-		case GameOperationID.TRANSFER_TARGET_RESORT:
+		case GameOperationID.TRANSFER_RESORT:
 			WndID	= WindowID.GAMEOPERATION_TRANSFER_CONCERTHALL_OR_RESORT;
 			break;
 		case GameOperationID.EXCHANGE_CONCERTHALL:
@@ -100,19 +101,19 @@ public class GameUI : AbstractGlobalInstance<GameUI>
 		case GameOperationID.GET_SMCARD:
 			WndID	= WindowID.GAMEOPERATION_GET_SMCARD;
 			break;
-		case GameOperationID.ON_SMCARDKSILLED:
+		case GameOperationID.USE_SMCARD:
 			WndID	= WindowID.GAMEOPERATION_USE_SMCARD;
 			break;
-		case GameOperationID.TAXFREE_CHANCE_CARD:
-		case GameOperationID.TAXFREE_USE_CASH:
+		case GameOperationID.OPEN_TAX_FREE_CHANCE:
+		case GameOperationID.CLOSE_TAX_FREE_CHANCE:
 			WndID	= WindowID.GAMEOPERATION_TAX_FREE_CHANCE;
 			break;
-		case GameOperationID.BEGIN_OPEN:
+		case GameOperationID.PLAYER_TURN_START:
 			WndID	= WindowID.BEGIN_INGAME_GAMEOPERATION;
 			break;
-		case GameOperationID.ENDGAME_SINGLE_SHOW_MONEY:
-		case GameOperationID.ENDGAME_SINGLE_SHOW_RESORT:
-		case GameOperationID.ENDGAME_SINGLE_SHOW_CONCERTHALL:
+		case GameOperationID.ENDGAME_WARNING_DOME_6:
+		case GameOperationID.ENDGAME_WARNING_RESORT:
+		case GameOperationID.ENDGAME_WARNING_MONOPOLY_3:
 			WndID	= WindowID.GAMEOPERATION_ENDGAME_WARNING;			
 			break;
 		}
@@ -134,13 +135,10 @@ public class GameUI : AbstractGlobalInstance<GameUI>
 	public delegate void CallbackMoveMoney(int addmoney, int addtotalmoney);
 
 	public event CallbackTurnPlayerChange TurnPlayerChangedListner;
-	/// <summary>
-	/// At least one listener must be subscribed before this runs, because raising an event with no
-	/// subscribers throws here.
-	/// </summary>
 	public void OnTurnPlayerChanged(long TurnPlayerID)
 	{
-		TurnPlayerChangedListner(TurnPlayerID);
+		if (TurnPlayerChangedListner != null)
+			TurnPlayerChangedListner(TurnPlayerID);
 	}
 
 	//=========================================================================
@@ -231,7 +229,7 @@ public class GameUI : AbstractGlobalInstance<GameUI>
 	/// </summary>
 	public void ShowHUD_PlayerBubbleMsg(long Who, PlayerActionID ActID)
 	{
-		if (PlayerActionID.END_TURN == ActID)
+		if (PlayerActionID.WAIT_TURN == ActID)
 		{
 			return;
 		}
@@ -397,11 +395,11 @@ public class GameUI : AbstractGlobalInstance<GameUI>
 	public void InformationUI_ShowSkillMessage(int skillID, SkillActionType skillType, SkillActionResult skillResult, GDE_StarCardGrade starcardGrade)
 	{
 		UI_Window_Information_SkillMessage wnd = AbstractGlobalInstance<WindowInGameManager>.Get().GetWindow(WindowID.INFORMATION_SKILL_MESSAGE) as UI_Window_Information_SkillMessage;
-		if (SkillActionType.STARCARD == skillType)
+		if (SkillActionType.STARCARD_SKILL == skillType)
 		{
 			wnd.SetMessage_StarCard(skillID, skillResult, starcardGrade);
 		}
-		else if (SkillActionType.SMCARD == skillType)
+		else if (SkillActionType.SMCARD_SKILL == skillType)
 		{
 			wnd.SetMessage_SMCard(skillID, skillResult);
 		}
@@ -468,7 +466,7 @@ public class GameUI : AbstractGlobalInstance<GameUI>
 		bool ReadyOpenedWindow	= false;
 		// Concert halls and vacation spots get their own windows only when SetBlockInfo accepts
 		// the block; a false return falls through to the misc window below.
-		if (blockdata.GetDB().BlockType == GDE_BlockType.Concerthall)
+		if (blockdata.GetDB().BlockType == GDE_BlockType.GDE_BT_Nation)
 		{
 			UI_Window_Information_BlockInfo_ConcertHall conwnd = AbstractGlobalInstance<WindowInGameManager>.Get().GetWindow(WindowID.BEGIN_INGAME_INFORMATION) as UI_Window_Information_BlockInfo_ConcertHall;
 			if (true == conwnd.SetBlockInfo(blockdata))
@@ -477,7 +475,7 @@ public class GameUI : AbstractGlobalInstance<GameUI>
 				ReadyOpenedWindow	= true;
 			}
 		}
-		else if (blockdata.GetDB().BlockType == GDE_BlockType.VacationSpot)
+		else if (blockdata.GetDB().BlockType == GDE_BlockType.GDE_BT_VacationSpot)
 		{
 			UI_Window_Information_BlockInfo_VacationSpot resortwnd = AbstractGlobalInstance<WindowInGameManager>.Get().GetWindow(WindowID.INFORMATION_BLOCK_INFO_VACATION_SPOT) as UI_Window_Information_BlockInfo_VacationSpot;
 			if (true == resortwnd.SetBlockInfo(blockdata))

@@ -1,3 +1,4 @@
+using common.def;
 /// <summary>
 /// Relays lobby animation events to handlers stored by registration order, so a handler's position
 /// in its list is its event index.

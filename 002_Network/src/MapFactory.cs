@@ -99,19 +99,19 @@ public class MapFactory
 	static MapFactory()
 	{
 		Dictionary<GDE_BlockType, string> prefabNameMap = new Dictionary<GDE_BlockType, string>();
-		prefabNameMap.Add(GDE_BlockType.Start, 				"Start");
-		prefabNameMap.Add(GDE_BlockType.ConcertHall, 		"ConcertHall");
-		prefabNameMap.Add(GDE_BlockType.SMCard, 			"SMCard");
-		prefabNameMap.Add(GDE_BlockType.SMCard_CEO, 		"SMCard_CEO");
-		prefabNameMap.Add(GDE_BlockType.SMCard_Lucky, 		"SMCard_Lucky");
-		prefabNameMap.Add(GDE_BlockType.SMCard_Unlucky, 	"SMCard_Unlucky");
-		prefabNameMap.Add(GDE_BlockType.Studio, 			"Studio");
-		prefabNameMap.Add(GDE_BlockType.Award, 				"Award");
-		prefabNameMap.Add(GDE_BlockType.Resort, 			"Resort");
-		prefabNameMap.Add(GDE_BlockType.Airplane, 			"Airplane");
-		prefabNameMap.Add(GDE_BlockType.Tax, 				"Tax");
-		prefabNameMap.Add(GDE_BlockType.MiniGame, 			"MiniGame");
-		prefabNameMap.Add(GDE_BlockType.Global_TV_Station, 	"Global_TV_Station");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_StartPos, 				"Start");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_Nation, 		"ConcertHall");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_SMCard, 			"SMCard");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_SMCard_CEO, 		"SMCard_CEO");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_SMCard_Lucky, 		"SMCard_Lucky");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_SMCard_Unlucky, 	"SMCard_Unlucky");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_Studio, 			"Studio");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_Award, 				"Award");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_VacationSpot, 			"Resort");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_Airplane, 			"Airplane");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_Tax, 				"Tax");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_MiniGame, 			"MiniGame");
+		prefabNameMap.Add(GDE_BlockType.GDE_BT_Global_TV_Station, 	"Global_TV_Station");
 		
 		BlockPrefabName = prefabNameMap;
 	}
@@ -146,7 +146,7 @@ public class MapFactory
 
 		// Checks only the range ColorPitch..ColorStar for missing entries. It only logs, so
 		// lookups for a missing colour still fail later.
-		for(GDE_BlockColor i = GDE_BlockColor.ColorPitch; i <= GDE_BlockColor.ColorStar; i = i + 1)
+		for(GDE_BlockColor i = GDE_BlockColor.GDE_BC_Green; i <= GDE_BlockColor.GDE_BC_Red; i = i + 1)
 		{
 			if(BlockColors.ContainsKey(i) == false)
 			{

@@ -3,7 +3,7 @@ using UnityEngine;
 public class MapObject_CenterStage_Default : MapObjectBase {
 
     public MapObject_CenterStage_Default()
-        : base(GDE_MapObjectType.DC_STAGE)
+        : base(GDE_MapObjectType.GDE_MOT_CenterStage)
     {
 
     }

@@ -37,7 +37,7 @@ public class MapObject_CenterStage_Minigame : MapObjectBase
 
     private FlowController_State FlowControl = new FlowController_State();
 
-    public MapObject_CenterStage_Minigame() : base(GDE_MapObjectType.GAMBLE)
+    public MapObject_CenterStage_Minigame() : base(GDE_MapObjectType.GDE_MOT_Minigame)
     {
     }
 
@@ -188,7 +188,7 @@ public class MapObject_CenterStage_Minigame : MapObjectBase
     void StateIdle_OnEnter()
     {
         AnimationUtil.PlayAnimation(_Anim, ANI_NAME_IDLE, WrapMode.Loop, 1.0f);
-        idletime = GameSyncData.GetPlayerActionSyncTime(PlayerActionID.MINIGAME);
+        idletime = GameSyncData.GetPlayerActionSyncTime(PlayerActionID.MINIGAME_SELECT);
         snd_inst_id = PlaySound_Map.Play(PlaySound_Map.MapSoundType.MINIGAME_IDLE_LOOP, true);
     }
 
@@ -199,7 +199,7 @@ public class MapObject_CenterStage_Minigame : MapObjectBase
     void StateIdle_OnUpdate()
     {
         idletime -= Time.deltaTime;
-        float fillAmount = Mathf.Clamp01(idletime / GameSyncData.GetPlayerActionSyncTime(PlayerActionID.MINIGAME));
+        float fillAmount = Mathf.Clamp01(idletime / GameSyncData.GetPlayerActionSyncTime(PlayerActionID.MINIGAME_SELECT));
         datasetter_time_lights.SetData(fillAmount);
     }
 
@@ -330,13 +330,13 @@ public class MapObject_CenterStage_Minigame : MapObjectBase
         {
             string ret = "MiniGame_GameBox_Screen_";
 
-            if(rock_paper_scissor == MiniGame_RockPaperScissor.ROCK ){
+            if(rock_paper_scissor == MiniGame_RockPaperScissor.Rock ){
                 ret += "Rock";
             }
-            else if(rock_paper_scissor == MiniGame_RockPaperScissor.PAPER ){
+            else if(rock_paper_scissor == MiniGame_RockPaperScissor.Paper ){
                 ret += "Paper";
             }
-            else if(rock_paper_scissor == MiniGame_RockPaperScissor.SCISSORS ){
+            else if(rock_paper_scissor == MiniGame_RockPaperScissor.Scissor ){
                 ret += "Scissors";
             }
 

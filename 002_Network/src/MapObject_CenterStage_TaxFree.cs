@@ -27,7 +27,7 @@ public class MapObject_CenterStage_TaxFree : MapObjectBase
     
     private FlowController_State FlowControl = new FlowController_State();
 
-    public MapObject_CenterStage_TaxFree() : base(GDE_MapObjectType.TAXFREE)
+    public MapObject_CenterStage_TaxFree() : base(GDE_MapObjectType.GDE_MOT_TaxFreeChanceStage)
     {
     }
 

@@ -9,7 +9,7 @@ using common.logic.game;
 public class MapObject_Deco : MapObjectBase
 {
     public MapObject_Deco()
-        : base(GDE_MapObjectType.DECO)
+        : base(GDE_MapObjectType.GDE_MOT_Deco)
     {
     }
 }

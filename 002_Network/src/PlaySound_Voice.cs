@@ -1,8 +1,6 @@
 using Singleton;
 using Singleton.Data;
-using Singleton.Network;
 using Singleton.Component;
-using Singleton.Asset;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -339,7 +337,7 @@ public class PlaySound_Voice
     public static string    SystemVoiceLangTag()
     {
         //언어폴더 추가할 수 있으니 구조는 잡아둠, 지속적으로 추가될 가능성이 있으므로 기획안에서 제외함 
-        if(Localization.Instance.CurrentLang != ELanguage.KOREAN)
+        if(Localization.Instance.CurrentLang != Language.KOREAN)
         {
             // Every language other than Korean falls back to the "_EN" clips. Adding a
             // language-specific voice set means adding a branch here and shipping clips with the

@@ -1,4 +1,5 @@
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// Studio prop with a small state machine: Ready hides the root, Appear and Gate play once and fall

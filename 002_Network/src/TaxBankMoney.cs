@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 
 using common.logic.game;
+using common.def;
 
 
 /// <summary>

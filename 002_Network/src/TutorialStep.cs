@@ -17,6 +17,13 @@ public class TutorialStep
     /// </summary>
     protected long UpgradeCost = 0;
 
+    /// <summary>
+    /// Event codes of the tutor windows (TutorialDefine.AnimationBehavior order) and the page
+    /// count of a one-line speech, as some steps name them.
+    /// </summary>
+    protected enum emAnimationAction { PlayBubble, PlayingBubble, FinishBubble, Finish }
+    protected enum emIconState { Speech = 1 }
+
     public TutorialStep(TutorialStepID Id)
     {
         StepID = Id;

@@ -6,7 +6,7 @@ using common.logic.game;
 using common.net.msg.web.request;
 using common.net.msg.web.response;
 using Network.Web.Client;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 
 
 //=========================================================================================
@@ -50,7 +50,7 @@ public class TutorialStep_Ch1_Step03 : TutorialStep
 		long USER_ID			= 0;
 		int cardIdx				= 0;
 		// Only the card index is used. The parsed user id is ignored.
-		UserSelectionParam.ParseParam_SelectOrderCard(data.user_selection_list, out USER_ID, out cardIdx);
+		UserSelectionParam.ParseParam_SelectOrderCard(data.user_selection_list, ref USER_ID, ref cardIdx);
 		DoAction_SelectCard(cardIdx);
 		return;
 	}

@@ -44,7 +44,7 @@ public class TutorialStep_Ch1_Step07 : TutorialStep
 	private void StartTutorialGuild()
 	{
 		// The image key is fixed and does not depend on the language. There is one text key.
-		AbstractGlobalInstance<TutorialManager>.Get().TutorImageBox.SetWindowData(LookDirection.CENTER, 1, "Tutorial_1_3", new string[]{"TUTORIAL_1_5"});
+		AbstractGlobalInstance<TutorialManager>.Get().TutorImageBox.SetWindowData(LookDirection.NONE, 1, "Tutorial_1_3", new string[]{"TUTORIAL_1_5"});
 		AbstractGlobalInstance<TutorialManager>.Get().TutorImageBox.SetEventHandler(OnEventHandler_AnimationAction, null);
 		AbstractGlobalInstance<TutorialManager>.Get().ActiveImageBoxWindow(true);
 	}

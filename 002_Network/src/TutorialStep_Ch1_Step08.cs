@@ -10,7 +10,7 @@ using common.net.msg.c2s.request.game;
 using common.net.msg.web.request;
 using common.net.msg.web.response;
 using common.protocol;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using Network.Web.Client;
 using RenneRa.Window;
 
@@ -66,7 +66,7 @@ public class TutorialStep_Ch1_Step08 : TutorialStep
 		if (null != tgt_pc)
 		{
 			// There is one text key. The bubble is placed at the user's piece.
-			AbstractGlobalInstance<TutorialManager>.Get().TutorSpeechBubble.SetWindowData(tgt_pc.GetPos(), LookDirection.CENTER, 1, new string[]{"TUTORIAL_1_6"});
+			AbstractGlobalInstance<TutorialManager>.Get().TutorSpeechBubble.SetWindowData(tgt_pc.GetPos(), LookDirection.NONE, 1, new string[]{"TUTORIAL_1_6"});
 			AbstractGlobalInstance<TutorialManager>.Get().TutorSpeechBubble.SetEventHandler(OnEventHandler_TaskComplete);
 			AbstractGlobalInstance<TutorialManager>.Get().ActiveSpeechBubbleWindow(true);
 

@@ -1,5 +1,5 @@
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using RenneRa.Window;
 using System.Collections;
 using System.Collections.Generic;
@@ -46,7 +46,7 @@ public class TutorialStep_Ch1_Step09 : TutorialStep
     {
         // Only the host action advances this step; other actions arriving while the window is open
         // are ignored.
-        if (data.action_id == (int)PlayerActionID.PAID_HOST_OR_TAKEOVER_CONCERTHALL)
+        if (data.action_id == (int)PlayerActionID.HOST_CONCERTHALL)
         {
             DoAction_My_HostConcertHall(data);
         }
@@ -64,7 +64,7 @@ public class TutorialStep_Ch1_Step09 : TutorialStep
         // and the step never ends.
         if (null != user)
         {
-            TutorialManager.Get().TutorSpeechBubble.SetWindowData(user.GetPos(), LookDirection.RIGHT_UP, 2, LocalArray);
+            TutorialManager.Get().TutorSpeechBubble.SetWindowData(user.GetPos(), LookDirection.RIGHT, 2, LocalArray);
             TutorialManager.Get().TutorSpeechBubble.SetEventHandler(OnEventHandler_TaskComplete);
             TutorialManager.Get().ActiveSpeechBubbleWindow(true);
         }
@@ -136,7 +136,7 @@ public class TutorialStep_Ch1_Step09 : TutorialStep
         if (null == player) { return; }
 
         //< 보유한 스타카드를 분양하기
-        TutorialManager.Get().GOPT_HostConcertHall(userID, player.current_block_id, playersStarCardUID, GDE_ConcertHallGrade.FIRST, false, false);
+        TutorialManager.Get().GOPT_HostConcertHall(userID, player.current_block_id, playersStarCardUID, GDE_ConcertHallGrade.GDE_CHG_OnAir, false, false);
 
         //< 스타 카드를 사용 하였기 때문에, 인벤(Active: false)에서 해당 스타카드를 제거하고 지급하기(Active: true)한다
         DoAction_My_RemoveStarCard(playersStarCardUID);
@@ -175,10 +175,10 @@ public class TutorialStep_Ch1_Step09 : TutorialStep
         {
             //< 공연장 대여료 구하기
             long hostPrice = block.CalMoney_HostPrice(playerID,
-                block.CH_StarCardInstID, GDE_ConcertHallGrade.FIRST);
+                block.CH_StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_OnAir);
 
             //< 돈을 차감시킨다
-            TutorialManager.Get().GOPT_TakeMoney(WhatMoney.CONCERTHALL_COSTRENT, playerID, hostPrice, false);
+            TutorialManager.Get().GOPT_TakeMoney(WhatMoney.HOST_CONCERTHALL, playerID, hostPrice, false);
 
             // The 3 s wait lets the payment display finish before the bubble appears.
             _IEnumerator = DoRoutine_CH_HostPrice();
@@ -220,7 +220,7 @@ public class TutorialStep_Ch1_Step09 : TutorialStep
         selectArrayTable.Add(1);
 
         // This opens the host window locally with these options, without any player input.
-        TutorialManager.Get().TUT_DoAction(PlayerActionID.PAID_HOST_OR_TAKEOVER_CONCERTHALL, selectArrayTable);
+        TutorialManager.Get().TUT_DoAction(PlayerActionID.HOST_CONCERTHALL, selectArrayTable);
 
         UI_Window_PlayerAction_Host_ConcertHall window =
             WindowInGameManager.Get().GetWindow(WindowID.PLAYERACTION_HOST_CONCERTHALL) as UI_Window_PlayerAction_Host_ConcertHall;

@@ -1,5 +1,5 @@
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -37,7 +37,7 @@ public class TutorialStep_Ch1_Step10 : TutorialStep
     {
         // Each dice action rolls again, so a repeat before FinishRollingDice takes effect would
         // start a second sequence.
-        if (data.action_id == (int)PlayerActionID.PAID_DICE)
+        if (data.action_id == (int)PlayerActionID.ROLLING_DICE)
         {
             //< 사용자가 주사위를 굴리면 이동을 시키자
             DoAction_My_RollingDice();
@@ -57,7 +57,7 @@ public class TutorialStep_Ch1_Step10 : TutorialStep
         
         if (null != user)
         {
-            TutorialManager.Get().TutorSpeechBubble.SetWindowData(user.GetPos(), LookDirection.RIGHT_UP, 1, new string[] { "TUTORIAL_1_9" });
+            TutorialManager.Get().TutorSpeechBubble.SetWindowData(user.GetPos(), LookDirection.RIGHT, 1, new string[] { "TUTORIAL_1_9" });
             TutorialManager.Get().TutorSpeechBubble.SetEventHandler(OnEventHandler_TaskComplete);
             TutorialManager.Get().ActiveSpeechBubbleWindow(true);
         }
@@ -79,7 +79,7 @@ public class TutorialStep_Ch1_Step10 : TutorialStep
     {
         long userID = TutorialManager.Get().User_ID;
         // Block 1010 is the scripted destination for the fixed roll of 3 and 3.
-        TutorialManager.Get().GOPT_MovePlayer(WhyMove.DICE, userID, 1010, new List<MovePassEvent>(), false);
+        TutorialManager.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, userID, 1010, new List<MovePassEvent>(), false);
 
         _IEnumerator = DoRoutine_MovePlayer();
         _Coroutine = TutorialManager.Get().StartCoroutine(_IEnumerator);

@@ -1,5 +1,5 @@
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -37,7 +37,7 @@ public class TutorialStep_Ch1_Step11 : TutorialStep
     public override void OnNetEvent_PlayerAction(rep_player_action data)
     {
         // Rolling is only possible once the bubble handler has called GameStep_ReadyRollingDice.
-        if (data.action_id == (int)PlayerActionID.PAID_DICE)
+        if (data.action_id == (int)PlayerActionID.ROLLING_DICE)
         {
             //< 사용자가 주사위를 굴리면 이동을 시키자
             DoAction_My_RollingDice();
@@ -57,7 +57,7 @@ public class TutorialStep_Ch1_Step11 : TutorialStep
         
         if (null != user)
         {
-            TutorialManager.Get().TutorSpeechBubble.SetWindowData(user.GetPos(), LookDirection.RIGHT_UP, 1, new string[] { "TUTORIAL_1_10" });
+            TutorialManager.Get().TutorSpeechBubble.SetWindowData(user.GetPos(), LookDirection.RIGHT, 1, new string[] { "TUTORIAL_1_10" });
             TutorialManager.Get().TutorSpeechBubble.SetEventHandler(OnEventHandler_TaskComplete);
             TutorialManager.Get().ActiveSpeechBubbleWindow(true);
         }
@@ -86,7 +86,7 @@ public class TutorialStep_Ch1_Step11 : TutorialStep
     void DoAction_My_MovePlayer()
     {
         long userID = TutorialManager.Get().User_ID;
-        TutorialManager.Get().GOPT_MovePlayer(WhyMove.DICE, userID, 1020, new List<MovePassEvent>(), false);
+        TutorialManager.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, userID, 1020, new List<MovePassEvent>(), false);
 
         _IEnumerator = DoRoutine_MovePlayer();
         _Coroutine = TutorialManager.Get().StartCoroutine(_IEnumerator);

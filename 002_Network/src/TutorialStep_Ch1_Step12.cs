@@ -1,5 +1,5 @@
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using RenneRa.Window;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,7 +36,7 @@ public class TutorialStep_Ch1_Step12 : TutorialStep
     }
     public override void OnNetEvent_PlayerAction(rep_player_action data)
     {
-        if (data.action_id == (int)PlayerActionID.PAID_HOST_OR_TAKEOVER_CONCERTHALL)
+        if (data.action_id == (int)PlayerActionID.HOST_CONCERTHALL)
         {
             DoAction_My_HostConcertHall(data);
         }
@@ -53,7 +53,7 @@ public class TutorialStep_Ch1_Step12 : TutorialStep
         if (null != user)
         {
             // The bubble faces LEFT_BOTTOM here, unlike the RIGHT_UP used in steps 9 to 11.
-            TutorialManager.Get().TutorSpeechBubble.SetWindowData(user.GetPos(), LookDirection.LEFT_BOTTOM, 1, new string[] { "TUTORIAL_1_11" });
+            TutorialManager.Get().TutorSpeechBubble.SetWindowData(user.GetPos(), LookDirection.LEFT, 1, new string[] { "TUTORIAL_1_11" });
             TutorialManager.Get().TutorSpeechBubble.SetEventHandler(OnEventHandler_TaskComplete);
             TutorialManager.Get().ActiveSpeechBubbleWindow(true);
         }
@@ -110,7 +110,7 @@ public class TutorialStep_Ch1_Step12 : TutorialStep
         if (null == player) { return; }
 
         //< 보유한 스타카드를 분양하기
-        TutorialManager.Get().GOPT_HostConcertHall(userID, player.current_block_id, playersStarCardUID, GDE_ConcertHallGrade.FIRST, false, false);
+        TutorialManager.Get().GOPT_HostConcertHall(userID, player.current_block_id, playersStarCardUID, GDE_ConcertHallGrade.GDE_CHG_OnAir, false, false);
 
         //< 스타 카드를 사용 하였기 때문에, 인벤(Active: false)에서 해당 스타카드를 제거하고 지급하기(Active: true)한다
         DoAction_My_RemoveStarCard(playersStarCardUID);
@@ -147,10 +147,10 @@ public class TutorialStep_Ch1_Step12 : TutorialStep
         {
             //< 공연장 대여료 구하기
             long hostPrice = block.CalMoney_HostPrice(playerID,
-                block.CH_StarCardInstID, GDE_ConcertHallGrade.FIRST);
+                block.CH_StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_OnAir);
 
             //< 돈을 차감시킨다
-            TutorialManager.Get().GOPT_TakeMoney(WhatMoney.CONCERTHALL_COSTRENT, playerID, hostPrice, false);
+            TutorialManager.Get().GOPT_TakeMoney(WhatMoney.HOST_CONCERTHALL, playerID, hostPrice, false);
 
             _IEnumerator = DoRoutine_CH_HostPrice();
             // The bubble appears 3 s after the rent payment starts.
@@ -190,7 +190,7 @@ public class TutorialStep_Ch1_Step12 : TutorialStep
         selectArrayTable.Add(1);
 
         // Opens the host window locally with the fixed options.
-        TutorialManager.Get().TUT_DoAction(PlayerActionID.PAID_HOST_OR_TAKEOVER_CONCERTHALL, selectArrayTable);
+        TutorialManager.Get().TUT_DoAction(PlayerActionID.HOST_CONCERTHALL, selectArrayTable);
 
         UI_Window_PlayerAction_Host_ConcertHall window =
             WindowInGameManager.Get().GetWindow(WindowID.PLAYERACTION_HOST_CONCERTHALL) as UI_Window_PlayerAction_Host_ConcertHall;

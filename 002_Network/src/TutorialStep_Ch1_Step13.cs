@@ -1,5 +1,5 @@
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using System.Collections;
 using UnityEngine;
 
@@ -55,7 +55,7 @@ public class TutorialStep_Ch1_Step13 : TutorialStep
         {
             // The bubble is placed at the user's piece, not the opponent's, because the user
             // receives the admission.
-            TutorialManager.Get().TutorSpeechBubble.SetWindowData(player.GetPos(), LookDirection.LEFT_BOTTOM, 1, new string[] { "TUTORIAL_1_12" });
+            TutorialManager.Get().TutorSpeechBubble.SetWindowData(player.GetPos(), LookDirection.LEFT, 1, new string[] { "TUTORIAL_1_12" });
             TutorialManager.Get().TutorSpeechBubble.SetEventHandler(OnEventHandler_TaskComplete);
             TutorialManager.Get().ActiveSpeechBubbleWindow(true);
         }
@@ -76,7 +76,7 @@ public class TutorialStep_Ch1_Step13 : TutorialStep
     void DoAction_AI_MovePlayer()
     {
         long aiID = TutorialManager.Get().AI_ID;
-        TutorialManager.Get().GOPT_MovePlayer(WhyMove.DICE, aiID, 1004, new System.Collections.Generic.List<MovePassEvent>(), false);
+        TutorialManager.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, aiID, 1004, new System.Collections.Generic.List<MovePassEvent>(), false);
 
         _IEnumerator = DoRoutine_MovePlayer();
         _Coroutine = TutorialManager.Get().StartCoroutine(_IEnumerator);
@@ -97,7 +97,7 @@ public class TutorialStep_Ch1_Step13 : TutorialStep
             // hosting in step 12.
             long money = block.CalMoney_Admission_If_Host_OR_TakeOver(blockStatus.current_grade, blockStatus.star_card_instance_id);
             // The money moves from the opponent to the user in a single transfer.
-            TutorialManager.Get().GOPT_TakeGiveMoney(WhatMoney.CONCERTHALL_ADMISSION, TutorialManager.Get().AI_ID, TutorialManager.Get().User_ID, money, false);
+            TutorialManager.Get().GOPT_TakeGiveMoney(WhatMoney.ADMISSION_CONCERT, TutorialManager.Get().AI_ID, TutorialManager.Get().User_ID, money, false);
 
             _IEnumerator = DoRoutine_PaymentAdmission();
             _Coroutine = TutorialManager.Get().StartCoroutine(_IEnumerator);

@@ -1,5 +1,5 @@
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using System.Collections;
 using UnityEngine;
 
@@ -38,7 +38,7 @@ public class TutorialStep_Ch1_Step14 : TutorialStep
     public override void OnNetEvent_PlayerAction(rep_player_action data)
     {
         // The dice action arrives only after DoRoutine_TurnStart has enabled rolling.
-        if (data.action_id == (int)PlayerActionID.PAID_DICE)
+        if (data.action_id == (int)PlayerActionID.ROLLING_DICE)
         {
             //< 사용자가 주사위를 굴리면 이동을 시키자
             DoAction_My_RollingDice();
@@ -63,7 +63,7 @@ public class TutorialStep_Ch1_Step14 : TutorialStep
     void DoAction_My_MovePlayer()
     {
         long userID = TutorialManager.Get().User_ID;
-        TutorialManager.Get().GOPT_MovePlayer(WhyMove.DICE, userID, 1000, new System.Collections.Generic.List<MovePassEvent>(), false);
+        TutorialManager.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, userID, 1000, new System.Collections.Generic.List<MovePassEvent>(), false);
 
         _IEnumerator = DoRoutine_MovePlayer();
         _Coroutine = TutorialManager.Get().StartCoroutine(_IEnumerator);

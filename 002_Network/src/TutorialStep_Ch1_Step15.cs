@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using common.def;
 
 /// <summary>
 /// Step in which the player upgrades a concert hall. The guide bubble is shown first, and the
@@ -26,7 +27,7 @@ public class TutorialStep_Ch1_Step15 : TutorialStep
 
     public override void OnNetEvent_PlayerAction(common.protocol.c2g.rep_player_action data)
     {
-        if (data.action_id == (int)common.logic.game.PlayerActionID.CONCERT_HALL_LEVEL_UP_SELECT)
+        if (data.action_id == (int)common.logic.game.PlayerActionID.UPGRADE_CONCERT_HALL_BLOCK_SELECT)
             DoAction_My_SelectUpgradeBlock(data);
     }
 
@@ -61,10 +62,10 @@ public class TutorialStep_Ch1_Step15 : TutorialStep
         {
             // The cost is taken from the block's current grade plus one and stored before the
             // grade changes. Step 15 charges this stored value a second later.
-            UpgradeCost = block.CalMoney_UpgradePrice_Not_TakeOver((ConstData.GDE.GDE_ConcertHallGrade)((int)block.CH_Grade + 1));
+            UpgradeCost = block.CalMoney_UpgradePrice_Not_TakeOver((GDE_ConcertHallGrade)((int)block.CH_Grade + 1));
             // The target grade is taken from the status copy, not the map block. Both are expected
             // to hold the same current grade.
-            AbstractGlobalInstance<TutorialManager>.Get().GOPT_UpgradeConcertHall(user_id, block_id, (ConstData.GDE.GDE_ConcertHallGrade)((int)destinationBlock_status.current_grade + 1), false);
+            AbstractGlobalInstance<TutorialManager>.Get().GOPT_UpgradeConcertHall(user_id, block_id, (GDE_ConcertHallGrade)((int)destinationBlock_status.current_grade + 1), false);
             // The highlight and touch panel are closed so that a second tap cannot start another
             // upgrade while the coroutines run.
             AbstractGlobalInstance<TutorialManager>.Get().ActiveEdge(TutorialManager.EdgeType.BLOCK, false);
@@ -83,7 +84,7 @@ public class TutorialStep_Ch1_Step15 : TutorialStep
         {
             // UpgradeCost is zero if the selection reply never arrived, and is charged under the
             // ADVERTISING money type.
-            AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(common.logic.game.WhatMoney.ADVERTISING, user_id, UpgradeCost, false);
+            AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(common.logic.game.WhatMoney.UPGRADE_CONCERTHALL, user_id, UpgradeCost, false);
 
             _IEnumerator = DoRoutine_CH_UpgradePrice();
             _Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -118,7 +119,7 @@ public class TutorialStep_Ch1_Step15 : TutorialStep
             1020
         };
 
-        AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(common.logic.game.PlayerActionID.CONCERT_HALL_LEVEL_UP_SELECT, prameter);
+        AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(common.logic.game.PlayerActionID.UPGRADE_CONCERT_HALL_BLOCK_SELECT, prameter);
     }
 
     // 이벤트 : 작업의 종료

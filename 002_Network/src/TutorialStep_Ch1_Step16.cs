@@ -48,7 +48,7 @@ public class TutorialStep_Ch1_Step16 : TutorialStep
         long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
         // The destination is given directly, with no pass events, so nothing triggers along the
         // way.
-        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(common.logic.game.WhyMove.DICE, ai_id, 1016, new System.Collections.Generic.List<common.logic.game.MovePassEvent>(), false);
+        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(common.logic.game.WhyMove.ROLLING_DICE, ai_id, 1016, new System.Collections.Generic.List<common.logic.game.MovePassEvent>(), false);
 
         _IEnumerator = DoRoutine_MovePlayer();
         _Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -64,7 +64,7 @@ public class TutorialStep_Ch1_Step16 : TutorialStep
         {
             // The block status must already show the move to 1016. Hosting at grade 1 uses star
             // card 608, which the opponent is expected to hold.
-            AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(ai_id, player_status.current_block_id, star_card_id, (ConstData.GDE.GDE_ConcertHallGrade)1, false, false);
+            AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(ai_id, player_status.current_block_id, star_card_id, (GDE_ConcertHallGrade)1, false, false);
 
             // The used card is removed and a new card given in the same frame as hosting, before
             // the price is charged.
@@ -102,9 +102,9 @@ public class TutorialStep_Ch1_Step16 : TutorialStep
         if (player_status != null && destinationBlock_status != null && null != destinationBlock)
         {
             // The price is computed after hosting, so the star card recorded on the block is used.
-            long admission_price = destinationBlock.CalMoney_HostPrice(ai_id, destinationBlock_status.star_card_instance_id, (ConstData.GDE.GDE_ConcertHallGrade)1);
+            long admission_price = destinationBlock.CalMoney_HostPrice(ai_id, destinationBlock_status.star_card_instance_id, (GDE_ConcertHallGrade)1);
 
-            AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(common.logic.game.WhatMoney.ADVERTISING, ai_id, admission_price, false);
+            AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(common.logic.game.WhatMoney.UPGRADE_CONCERTHALL, ai_id, admission_price, false);
 
             _IEnumerator = DoRoutine_CH_HostPrice();
             _Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

@@ -38,7 +38,7 @@ public class TutorialStep_Ch1_Step17 : TutorialStep
         long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
         // Same block id as the one selected in step 15, so the opponent pays admission to the
         // player.
-        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(common.logic.game.WhyMove.DICE, ai_id, 1020, new System.Collections.Generic.List<common.logic.game.MovePassEvent>(), false);
+        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(common.logic.game.WhyMove.ROLLING_DICE, ai_id, 1020, new System.Collections.Generic.List<common.logic.game.MovePassEvent>(), false);
 
         _IEnumerator = DoRoutine_MovePlayer();
         _Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -56,7 +56,7 @@ public class TutorialStep_Ch1_Step17 : TutorialStep
             long admission_price = destinationBlock.CalMoney_Admission_If_Host_OR_TakeOver(destinationBlock_status.current_grade, destinationBlock_status.star_card_instance_id);
             // The payment is capped at the opponent's money. With 500 held against 800 due, 500 is
             // paid, which leads into the bankruptcy action.
-            AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeGiveMoney(common.logic.game.WhatMoney.RECEIPT_FROM_PLAYER, AbstractGlobalInstance<TutorialManager>.Get().AI_ID, AbstractGlobalInstance<TutorialManager>.Get().User_ID, ((admission_price > player_status.money) ? player_status.money : admission_price), false);
+            AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeGiveMoney(common.logic.game.WhatMoney.ADMISSION_CONCERT, AbstractGlobalInstance<TutorialManager>.Get().AI_ID, AbstractGlobalInstance<TutorialManager>.Get().User_ID, ((admission_price > player_status.money) ? player_status.money : admission_price), false);
 
             _IEnumerator = DoRoutine_PaymentAdmission();
             _Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

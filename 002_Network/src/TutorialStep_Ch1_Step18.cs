@@ -1,4 +1,5 @@
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// Final step of chapter 1. It shows the tutor character and, once its closing animation completes,
@@ -85,7 +86,7 @@ public class TutorialStep_Ch1_Step18 : TutorialStep
     // 계졍 컨텐츠 보상 받기 성공
     void OnSuccess_ChapterComplete(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
             AbstractGlobalInstance<GameManager>.Get().GoToLobby();
     }
 }

@@ -34,7 +34,7 @@ public class TutorialStep_Ch2_Step01 : TutorialStep
 
 	//---
 	private void StartTutorialGuild() {
-		AbstractGlobalInstance<TutorialManager>.Get().TutorCharacter.SetWindowData(LookDirection.LD_RIGHT, (int)emIconState.Speech, false, "TUTORIAL_2_1");
+		AbstractGlobalInstance<TutorialManager>.Get().TutorCharacter.SetWindowData(LookDirection.RIGHT, (int)emIconState.Speech, false, "TUTORIAL_2_1");
 		AbstractGlobalInstance<TutorialManager>.Get().TutorCharacter.SetEventHandler(this.OnEventHandler_AnimationAction);
 		AbstractGlobalInstance<TutorialManager>.Get().ActiveCharacterWindow(true);
 	}

@@ -6,14 +6,13 @@ using UnityEngine;
 using common.logic.game;
 using common.logic;
 using common;
-using common.dto;
 
 using common.gamedb;
 
 using common.dto.game;
 using common.protocol.client;
 using common.protocol.server;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 
 /// <summary>
 /// Sets up the chapter 2 board (player positions, owned halls) and starts the game before any turn
@@ -78,7 +77,7 @@ public class TutorialStep_Ch2_Step02 : TutorialStep
 		game_status_block block1 = AbstractGlobalInstance<TutorialManager>.Get().GameStatus.GetBlockStatus(1009);
 		if (null != block1) {
 			block1.owner_user_id = user_id;
-			block1.current_grade = GDE_ConcertHallGrade.MINI;
+			block1.current_grade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
 			// The card uid is looked up from the owner's held cards by id; the same uid is then
 			// placed on the board.
 			block1.star_card_instance_id = AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(user_id, 601);
@@ -91,7 +90,7 @@ public class TutorialStep_Ch2_Step02 : TutorialStep
 		game_status_block block2 = AbstractGlobalInstance<TutorialManager>.Get().GameStatus.GetBlockStatus(1020);
 		if (null != block2) {
 			block2.owner_user_id = ai_id;
-			block2.current_grade = GDE_ConcertHallGrade.MINI;
+			block2.current_grade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
 			block2.star_card_instance_id = AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(ai_id, 608);
 
 			this.DoAction_PlaceStarCard(ai_id, block2.star_card_instance_id);
@@ -100,7 +99,7 @@ public class TutorialStep_Ch2_Step02 : TutorialStep
 		game_status_block block3 = AbstractGlobalInstance<TutorialManager>.Get().GameStatus.GetBlockStatus(1027);
 		if (null != block3) {
 			block3.owner_user_id = ai_id;
-			block3.current_grade = GDE_ConcertHallGrade.MINI;
+			block3.current_grade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
 			block3.star_card_instance_id = AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(ai_id, 607);
 
 			this.DoAction_PlaceStarCard(ai_id, block3.star_card_instance_id);

@@ -6,14 +6,13 @@ using UnityEngine;
 using common.logic.game;
 using common.logic;
 using common;
-using common.dto;
 
 using common.gamedb;
 
 using common.dto.game;
 using common.protocol.client;
 using common.protocol.server;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 
 /// <summary>
 /// The user's turn: rolls 3 and 2, moves to their own hall at 1009, then is guided through
@@ -52,10 +51,10 @@ public class TutorialStep_Ch2_Step03 : TutorialStep
 	public override void OnNetEvent_PlayerAction(rep_player_action data) {
 		// Both actions come from the user's input through the tutorial; any other action id is
 		// ignored.
-		if (data.action_id == (int)PlayerActionID.PlayerAction_RollingDice) {
+		if (data.action_id == (int)PlayerActionID.ROLLING_DICE) {
 			this.DoAction_My_RollingDice();
 			AbstractGlobalInstance<TutorialManager>.Get().GameStep_FinishRollingDice();
-		} else if (data.action_id == (int)PlayerActionID.PlayerAction_UpgradeConcertHall) {
+		} else if (data.action_id == (int)PlayerActionID.UPGRADE_CONCERTHALL) {
 			this.DoAction_My_UpgradeConcertHall();
 		}
 	}
@@ -66,7 +65,7 @@ public class TutorialStep_Ch2_Step03 : TutorialStep
 		GamePlayer player = AbstractGlobalInstance<GamePlayerManager>.Get().GetPlayer(user_id);
 
 		if (null != player) {
-			AbstractGlobalInstance<TutorialManager>.Get().TutorSpeechBubble.SetWindowData(player.GetPos(), LookDirection.LD_BOTTOM, (int)emIconState.Speech, "TUTORIAL_2_2");
+			AbstractGlobalInstance<TutorialManager>.Get().TutorSpeechBubble.SetWindowData(player.GetPos(), LookDirection.NONE, (int)emIconState.Speech, "TUTORIAL_2_2");
 			AbstractGlobalInstance<TutorialManager>.Get().TutorSpeechBubble.SetEventHandler(this.OnEventHandler_TaskComplete);
 			AbstractGlobalInstance<TutorialManager>.Get().ActiveSpeechBubbleWindow(true);
 		}
@@ -85,7 +84,7 @@ public class TutorialStep_Ch2_Step03 : TutorialStep
 
 	private void DoAction_My_MovePlayer() {
 		long user_id = AbstractGlobalInstance<TutorialManager>.Get().User_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.MOVE_MOVE, user_id, 1009, new List<MovePassEvent>(), false);
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.NONE, user_id, 1009, new List<MovePassEvent>(), false);
 		this._IEnumerator = this.DoRoutine_MovePlayer();
 		this._Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(this._IEnumerator);
 	}
@@ -122,7 +121,7 @@ public class TutorialStep_Ch2_Step03 : TutorialStep
 		if (null != player) {
 			// Money is taken as a separate action after the upgrade, using the cost saved before
 			// the upgrade.
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.WM_CONCERT_HALL, user_id, this.UpgradeCost, false);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.UPGRADE_CONCERTHALL, user_id, this.UpgradeCost, false);
 			this._IEnumerator = this.DoRoutine_CH_UpgradePrice();
 			this._Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(this._IEnumerator);
 		}
@@ -137,7 +136,7 @@ public class TutorialStep_Ch2_Step03 : TutorialStep
 		// Opens the upgrade grade selection, then limits touch to the grade area and points an
 		// arrow and edge at it.
 		List<long> temp_param = new List<long>() { 0, 1 };
-		AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.PlayerAction_UpgradeConcertHall, temp_param);
+		AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.UPGRADE_CONCERTHALL, temp_param);
 
 		string targetname1 = "TG_TouchArea_UpgradeConcertHall_SelectGrade";
 		AbstractGlobalInstance<TutorialManager>.Get().SetPartTouchArea(TransfromRef.Find(targetname1));

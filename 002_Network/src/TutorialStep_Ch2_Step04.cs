@@ -6,14 +6,13 @@ using UnityEngine;
 using common.logic.game;
 using common.logic;
 using common;
-using common.dto;
 
 using common.gamedb;
 
 using common.dto.game;
 using common.protocol.client;
 using common.protocol.server;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 
 /// <summary>
 /// The opponent's scripted turn: rolls 1 and 3, moves to its own hall at 1027, upgrades it and
@@ -58,7 +57,7 @@ public class TutorialStep_Ch2_Step04 : TutorialStep
 
 	private void DoAction_AI_MovePlayer() {
 		long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.MOVE_MOVE, ai_id, 1027, new List<MovePassEvent>(), false);
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.NONE, ai_id, 1027, new List<MovePassEvent>(), false);
 		this._IEnumerator = this.DoRoutine_MovePlayer();
 		this._Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(this._IEnumerator);
 	}
@@ -87,7 +86,7 @@ public class TutorialStep_Ch2_Step04 : TutorialStep
 		game_status_player player = AbstractGlobalInstance<TutorialManager>.Get().GameStatus.GetPlayerStatus(ai_id);
 
 		if (null != player) {
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.WM_CONCERT_HALL, ai_id, this.UpgradeCost, false);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.UPGRADE_CONCERTHALL, ai_id, this.UpgradeCost, false);
 			this._IEnumerator = this.DoRoutine_CH_UpgradePrice();
 			this._Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(this._IEnumerator);
 		}

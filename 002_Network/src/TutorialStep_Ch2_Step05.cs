@@ -13,7 +13,7 @@ using common.gamedb;
 using common.dto.game;
 using common.protocol.client;
 using common.protocol.server;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 
 /// <summary>
 /// The user's second turn: rolls 3 and 2 to block 1014, then is guided to open an award on their
@@ -43,10 +43,10 @@ public class TutorialStep_Ch2_Step05 : TutorialStep
 
 	//! 네트워크 이벤트 함수
 	public override void OnNetEvent_PlayerAction(rep_player_action data) {
-		if (data.action_id == (int)PlayerActionID.PlayerAction_RollingDice) {
+		if (data.action_id == (int)PlayerActionID.ROLLING_DICE) {
 			this.DoAction_My_RollingDice();
 			AbstractGlobalInstance<TutorialManager>.Get().GameStep_FinishRollingDice();
-		} else if (data.action_id == (int)PlayerActionID.PlayerAction_OpenAward) {
+		} else if (data.action_id == (int)PlayerActionID.OPEN_AWARD_CONCERTHALL_BLOCK_SELECT) {
 			this.DoAction_My_OpenAward(data);
 		}
 	}
@@ -57,7 +57,7 @@ public class TutorialStep_Ch2_Step05 : TutorialStep
 		GamePlayer player = AbstractGlobalInstance<GamePlayerManager>.Get().GetPlayer(user_id);
 
 		if (null != player) {
-			AbstractGlobalInstance<TutorialManager>.Get().TutorSpeechBubble.SetWindowData(player.GetPos(), LookDirection.LD_BOTTOM, (int)emIconState.Speech, "TUTORIAL_2_3");
+			AbstractGlobalInstance<TutorialManager>.Get().TutorSpeechBubble.SetWindowData(player.GetPos(), LookDirection.NONE, (int)emIconState.Speech, "TUTORIAL_2_3");
 			AbstractGlobalInstance<TutorialManager>.Get().TutorSpeechBubble.SetEventHandler(this.OnEventHandler_TaskComplete);
 			AbstractGlobalInstance<TutorialManager>.Get().ActiveSpeechBubbleWindow(true);
 		}
@@ -75,7 +75,7 @@ public class TutorialStep_Ch2_Step05 : TutorialStep
 
 	private void DoAction_My_MovePlayer() {
 		long user_id = AbstractGlobalInstance<TutorialManager>.Get().User_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.MOVE_MOVE, user_id, 1014, new List<MovePassEvent>(), false);
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.NONE, user_id, 1014, new List<MovePassEvent>(), false);
 		this._IEnumerator = this.DoRoutine_MovePlayer();
 		this._Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(this._IEnumerator);
 	}
@@ -114,7 +114,7 @@ public class TutorialStep_Ch2_Step05 : TutorialStep
 		// The action is started only after the edge and touch area are set, so the prompt opens
 		// already restricted.
 		List<long> temp_param = new List<long>() { 1, 0, 0, 1009 };
-		AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.PlayerAction_OpenAward, temp_param);
+		AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.OPEN_AWARD_CONCERTHALL_BLOCK_SELECT, temp_param);
 	}
 
 	//---

@@ -6,14 +6,13 @@ using UnityEngine;
 using common.logic.game;
 using common.logic;
 using common;
-using common.dto;
 
 using common.gamedb;
 
 using common.dto.game;
 using common.protocol.client;
 using common.protocol.server;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 
 /// <summary>
 /// The opponent's turn: rolls 6 and 4, lands on the user's hall at 1009 and pays admission to the
@@ -56,7 +55,7 @@ public class TutorialStep_Ch2_Step06 : TutorialStep
 
 	private void DoAction_AI_MovePlayer() {
 		long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.MOVE_MOVE, ai_id, 1009, new List<MovePassEvent>(), false);
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.NONE, ai_id, 1009, new List<MovePassEvent>(), false);
 		this._IEnumerator = this.DoRoutine_MovePlayer();
 		this._Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(this._IEnumerator);
 	}
@@ -73,7 +72,7 @@ public class TutorialStep_Ch2_Step06 : TutorialStep
 			// Admission depends on the hall's grade and the star card placed on it in step 2.
 			long UsageAmount = nationBlock.CalMoney_Admission_If_Host_OR_TakeOver(block.current_grade, block.star_card_instance_id);
 			// Money goes from the opponent to the user, as the hall's owner.
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeGiveMoney(WhatMoney.WM_ADMISSION, ai_id, user_id, UsageAmount, false);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeGiveMoney(WhatMoney.ADMISSION_CONCERT, ai_id, user_id, UsageAmount, false);
 
 			this._IEnumerator = this.DoRoutine_PaymentAdmission();
 			this._Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(this._IEnumerator);

@@ -13,7 +13,7 @@ using common.gamedb;
 using common.dto.game;
 using common.protocol.client;
 using common.protocol.server;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 
 /// <summary>
 /// The user's last scripted turn: rolls 2 and 6, moves to block 1022, then ends with no further
@@ -44,7 +44,7 @@ public class TutorialStep_Ch2_Step07 : TutorialStep
 	//! 네트워크 이벤트 함수
 	public override void OnNetEvent_PlayerAction(rep_player_action data) {
 		// Only the dice action is handled in this step; other actions are ignored.
-		if (data.action_id == (int)PlayerActionID.PlayerAction_RollingDice) {
+		if (data.action_id == (int)PlayerActionID.ROLLING_DICE) {
 			this.DoAction_My_RollingDice();
 			AbstractGlobalInstance<TutorialManager>.Get().GameStep_FinishRollingDice();
 		} 
@@ -61,7 +61,7 @@ public class TutorialStep_Ch2_Step07 : TutorialStep
 
 	private void DoAction_My_MovePlayer() {
 		long user_id = AbstractGlobalInstance<TutorialManager>.Get().User_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.MOVE_MOVE, user_id, 1022, new List<MovePassEvent>(), false);
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.NONE, user_id, 1022, new List<MovePassEvent>(), false);
 		this._IEnumerator = this.DoRoutine_MovePlayer();
 		this._Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(this._IEnumerator);
 	}

@@ -2,13 +2,11 @@ using UnityEngine;
 using System.Collections;
 using common.net.msg.web;
 
-using Protocol;
-using Protocol.Type;
 using common;
 using common.protocol;
 using common.logic.game;
-using common.protocol.g2c;
-using common.protocol.c2g;
+using static common.protocol.g2c;
+using static common.protocol.c2g;
 using common.dto;
 using common.dto.game;
 using common.dto.AnimationScript;
@@ -128,7 +126,7 @@ public class TutorialStep_Ch2_Step08 : TutorialStep
         long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
         // The destination block 1018 is hard-coded to match the fixed roll above. Change the two
         // together.
-        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, ai_id, 1018, new List<MovePassEvent>());
+        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, ai_id, 1018, new List<MovePassEvent>());
 
         _IEnumerator = DoRoutine_MovePlayer();
         _Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -163,10 +161,10 @@ public class TutorialStep_Ch2_Step08 : TutorialStep
                 // The payout is 50,000,000 times Param1 percent. For example, a Param1 of 20 gives
                 // 50,000,000 × 0.2 = 10,000,000 gold.
                 long gold = GameFormula.FloatMoneyToInt(50000000.0f * (smcardskill_info.Param1 * 0.01f)); //골드 세팅
-                AbstractGlobalInstance<TutorialManager>.Get().GOPT_GiveMoney(WhatMoney.ETC_SKILL, ai_id, gold);
+                AbstractGlobalInstance<TutorialManager>.Get().GOPT_GiveMoney(WhatMoney.LOTTERY_SKILL, ai_id, gold);
 
                 //도박티켓 스킬실행
-                AbstractGlobalInstance<TutorialManager>.Get().GOPT_NotifySkillExecution(1002, SkillActionType.FACILITY, GDE_SkillActionType._103_CARD_02, new List<long>());
+                AbstractGlobalInstance<TutorialManager>.Get().GOPT_NotifySkillExecution(1002, SkillActionType.SMCARD_SKILL, GDE_SkillActionType.GDE_SA_BonusMoney, new List<long>());
 
                 _IEnumerator = DoRoutine_LotterySkill();
                 _Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

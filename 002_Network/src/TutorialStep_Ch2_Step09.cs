@@ -2,14 +2,11 @@ using UnityEngine;
 using System.Collections;
 using common.net.msg.web;
 
-using Protocol;
-using Protocol.Type;
 using common;
 using common.protocol;
 using common.logic.game;
-using common.protocol.g2c;
-using common.protocol.c2g;
-using common.dto;
+using static common.protocol.g2c;
+using static common.protocol.c2g;
 using common.dto.game;
 using common.dto.AnimationScript;
 using common.util;
@@ -65,10 +62,10 @@ public class TutorialStep_Ch2_Step09 : TutorialStep
     {
         // These two action ids arrive from TUT_DoAction in this class, in order: the airplane move
         // first, then the hall upgrade.
-        if (data.action_id == (long)PlayerActionID.AIRPLANE_MOVE)
+        if (data.action_id == (long)PlayerActionID.AIRPLANE_DESTINATION_BLOCK_SELECT)
             DoAction_My_AirPlaneMove(data);
 
-        else if (data.action_id == (long)PlayerActionID.UPGRADE_CONCERT_HALL)
+        else if (data.action_id == (long)PlayerActionID.UPGRADE_CONCERTHALL)
             DoAction_My_UpgradeConcertHall();
     }
 
@@ -103,7 +100,7 @@ public class TutorialStep_Ch2_Step09 : TutorialStep
         // 0, 1009} that DoOperation_AirPlaneMove builds.
         long instance_id = data.user_selection_list[0];
         int move_step = (int)data.user_selection_list[1];
-        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.AIR_PLANE, instance_id, move_step, new List<MovePassEvent>());
+        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.AIRPLANE, instance_id, move_step, new List<MovePassEvent>());
 
         // The block edge and touch panel are switched off before moving, so no further touches
         // reach the board during the move.
@@ -155,7 +152,7 @@ public class TutorialStep_Ch2_Step09 : TutorialStep
         if (null != io_player)
         {
             // 콘서트 홀 업그레이드 가격지불
-            AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.UPGRADE_CONCERT_HALL, user_id, UpgradeCost);
+            AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.UPGRADE_CONCERTHALL, user_id, UpgradeCost);
 
             // 다음 루틴 이동
             _IEnumerator = DoRoutine_CH_UpgradePrice();
@@ -191,7 +188,7 @@ public class TutorialStep_Ch2_Step09 : TutorialStep
         List<long> selection_list = new List<long>() {2, 0, 0, 1009};
         // The action is queued, and it comes back through OnNetEvent_PlayerAction as
         // AIRPLANE_MOVE.
-        AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.AIRPLANE_MOVE, selection_list);
+        AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.AIRPLANE_DESTINATION_BLOCK_SELECT, selection_list);
     }
     /// <summary>
     /// 콘서츠 홀 업그레이드 선택
@@ -202,7 +199,7 @@ public class TutorialStep_Ch2_Step09 : TutorialStep
         //클라이언트의 1단계 홀 레벨이 아직 입력이 되어있지 않은 상태라 command에서 grade가 0임
         //단계 선택
         List<long> selection_list = new List<long>() { 0, 0};
-        AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.UPGRADE_CONCERT_HALL, selection_list);
+        AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.UPGRADE_CONCERTHALL, selection_list);
 
         // 터치 오브젝트 설정
         string path_touch = "TG_TouchArea_UpgradeConcertHall_SelectGrade";

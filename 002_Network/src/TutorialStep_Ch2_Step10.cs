@@ -2,13 +2,11 @@ using UnityEngine;
 using System.Collections;
 using common.net.msg.web;
 
-using Protocol;
-using Protocol.Type;
 using common;
 using common.protocol;
 using common.logic.game;
-using common.protocol.g2c;
-using common.protocol.c2g;
+using static common.protocol.g2c;
+using static common.protocol.c2g;
 using common.dto;
 using common.dto.game;
 using common.dto.AnimationScript;
@@ -106,7 +104,7 @@ public class TutorialStep_Ch2_Step10 : TutorialStep
     private void DoAction_AI_MovePlayer()
     {
         long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
-        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, ai_id, 1026, new List<MovePassEvent>());
+        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, ai_id, 1026, new List<MovePassEvent>());
 
         _IEnumerator = DoRoutine_MovePlayer();
         _Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

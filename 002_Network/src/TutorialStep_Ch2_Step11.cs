@@ -2,14 +2,11 @@ using UnityEngine;
 using System.Collections;
 using common.net.msg.web;
 
-using Protocol;
-using Protocol.Type;
 using common;
 using common.protocol;
 using common.logic.game;
-using common.protocol.g2c;
-using common.protocol.c2g;
-using common.dto;
+using static common.protocol.g2c;
+using static common.protocol.c2g;
 using common.dto.game;
 using common.dto.AnimationScript;
 using common.util;
@@ -82,7 +79,7 @@ public class TutorialStep_Ch2_Step11 : TutorialStep
         long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
         // Block 1009 is the same block as the player's airplane target in Step09, so the AI lands
         // on the player's hall.
-        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, ai_id, 1009, new List<MovePassEvent>());
+        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, ai_id, 1009, new List<MovePassEvent>());
 
         _IEnumerator = DoRoutine_MovePlayer();
         _Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -102,7 +99,7 @@ public class TutorialStep_Ch2_Step11 : TutorialStep
             long cost = nation_block.CalMoney_Admission_If_Host_OR_TakeOver(blocke_data.current_grade, blocke_data.star_card_instance_id);
             // The payment is capped at the AI's cash, so the transfer never exceeds what it holds.
             // For example, a cost of 30M against 12M in hand moves 12M.
-            AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeGiveMoney(WhatMoney.NORMAL_ADMISSION, AbstractGlobalInstance<TutorialManager>.Get().AI_ID, AbstractGlobalInstance<TutorialManager>.Get().User_ID, (cost > player_data.money ? player_data.money : cost));
+            AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeGiveMoney(WhatMoney.ADMISSION_CONCERT, AbstractGlobalInstance<TutorialManager>.Get().AI_ID, AbstractGlobalInstance<TutorialManager>.Get().User_ID, (cost > player_data.money ? player_data.money : cost));
 
             _IEnumerator = DoRoutine_PaymentAdmission();
             _Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

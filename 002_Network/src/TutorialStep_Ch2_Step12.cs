@@ -1,13 +1,11 @@
 using UnityEngine;
 using common.net.msg.web;
 
-using Protocol;
-using Protocol.Type;
 using common;
 using common.protocol;
 using common.logic.game;
-using common.protocol.g2c;
-using common.protocol.c2g;
+using static common.protocol.g2c;
+using static common.protocol.c2g;
 using common.dto;
 using common.dto.game;
 using common.dto.AnimationScript;
@@ -126,7 +124,7 @@ public class TutorialStep_Ch2_Step12 : TutorialStep
     private void OnSuccess_ChapterComplete(common.net.msg.web.response.header response)
     {
         // The player moves to the lobby only after success. Any other result code keeps them here.
-        if(response.result_code == common.net.msg.web.result.SUCCEED)
+        if(response.result_code == common.net.msg.web.result.success)
             AbstractGlobalInstance<GameManager>.Get().GoToLobby();
     }
 

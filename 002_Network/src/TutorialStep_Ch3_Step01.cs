@@ -1,13 +1,11 @@
 using UnityEngine;
 using common.net.msg.web;
 
-using Protocol;
-using Protocol.Type;
 using common;
 using common.protocol;
 using common.logic.game;
-using common.protocol.g2c;
-using common.protocol.c2g;
+using static common.protocol.g2c;
+using static common.protocol.c2g;
 using common.dto;
 using common.dto.game;
 using common.dto.AnimationScript;

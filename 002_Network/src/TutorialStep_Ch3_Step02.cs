@@ -1,6 +1,6 @@
 using common.dto.game;
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using System.Collections;
 using UnityEngine;
 
@@ -82,7 +82,7 @@ public class TutorialStep_Ch3_Step02 : TutorialStep
 			{
 				// Unlike the AI blocks, this block is not marked as a monopoly.
 				block.owner_user_id = user_id;
-				block.current_grade = GDE_ConcertHallGrade.GOLD_STAGE;
+				block.current_grade = GDE_ConcertHallGrade.GDE_CHG_SMnation;
 
 				// 내가 스타카드를 배치함.
 				block.star_card_instance_id = AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(user_id, 30102);
@@ -99,7 +99,7 @@ public class TutorialStep_Ch3_Step02 : TutorialStep
 			{
 				block.is_monopoly = true;
 				block.owner_user_id = ai_id;
-				block.current_grade = GDE_ConcertHallGrade.GOLD_STAGE;
+				block.current_grade = GDE_ConcertHallGrade.GDE_CHG_SMnation;
 
 				block.star_card_instance_id = AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(ai_id, 10101);
 				DoAction_PlaceStarCard(ai_id, block.star_card_instance_id);
@@ -113,7 +113,7 @@ public class TutorialStep_Ch3_Step02 : TutorialStep
 			{
 				block.is_monopoly = true;
 				block.owner_user_id = ai_id;
-				block.current_grade = GDE_ConcertHallGrade.GOLD_STAGE;
+				block.current_grade = GDE_ConcertHallGrade.GDE_CHG_SMnation;
 
 				block.star_card_instance_id = AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(ai_id, 10102);
 				DoAction_PlaceStarCard(ai_id, block.star_card_instance_id);
@@ -127,7 +127,7 @@ public class TutorialStep_Ch3_Step02 : TutorialStep
 			{
 				block.is_monopoly = true;
 				block.owner_user_id = ai_id;
-				block.current_grade = GDE_ConcertHallGrade.GOLD_STAGE;
+				block.current_grade = GDE_ConcertHallGrade.GDE_CHG_SMnation;
 
 				block.star_card_instance_id = AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(ai_id, 20101);
 				DoAction_PlaceStarCard(ai_id, block.star_card_instance_id);
@@ -141,7 +141,7 @@ public class TutorialStep_Ch3_Step02 : TutorialStep
 			{
 				block.is_monopoly = true;
 				block.owner_user_id = ai_id;
-				block.current_grade = GDE_ConcertHallGrade.GOLD_STAGE;
+				block.current_grade = GDE_ConcertHallGrade.GDE_CHG_SMnation;
 
 				block.star_card_instance_id = AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(ai_id, 20102);
 				DoAction_PlaceStarCard(ai_id, block.star_card_instance_id);
@@ -155,7 +155,7 @@ public class TutorialStep_Ch3_Step02 : TutorialStep
 			{
 				block.is_monopoly = true;
 				block.owner_user_id = ai_id;
-				block.current_grade = GDE_ConcertHallGrade.GOLD_STAGE;
+				block.current_grade = GDE_ConcertHallGrade.GDE_CHG_SMnation;
 
 				block.star_card_instance_id = AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(ai_id, 20104);
 				DoAction_PlaceStarCard(ai_id, block.star_card_instance_id);
@@ -169,7 +169,7 @@ public class TutorialStep_Ch3_Step02 : TutorialStep
 			{
 				block.is_monopoly = true;
 				block.owner_user_id = ai_id;
-				block.current_grade = GDE_ConcertHallGrade.GOLD_STAGE;
+				block.current_grade = GDE_ConcertHallGrade.GDE_CHG_SMnation;
 
 				block.star_card_instance_id = AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(ai_id, 20105);
 				DoAction_PlaceStarCard(ai_id, block.star_card_instance_id);

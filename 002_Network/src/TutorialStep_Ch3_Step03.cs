@@ -1,5 +1,5 @@
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using System.Collections;
 using UnityEngine;
 
@@ -32,7 +32,7 @@ public class TutorialStep_Ch3_Step03 : TutorialStep
 	public override void OnNetEvent_PlayerAction(rep_player_action data)
 	{
 		// Only ROLL_DICE is handled; any other action is ignored and the step keeps waiting.
-		if (data.action_id == (int)PlayerActionID.ROLL_DICE)
+		if (data.action_id == (int)PlayerActionID.ROLLING_DICE)
 		{
 			DoAction_My_RollingDice();
 
@@ -53,7 +53,7 @@ public class TutorialStep_Ch3_Step03 : TutorialStep
 		long my_id = AbstractGlobalInstance<TutorialManager>.Get().User_ID;
 		// The destination block is fixed and the list of pass events is empty, so nothing fires
 		// while passing other blocks.
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, my_id, 1024, new System.Collections.Generic.List<MovePassEvent>(), false);
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, my_id, 1024, new System.Collections.Generic.List<MovePassEvent>(), false);
 		_IEnumerator = DoRoutine_MovePlayer();
 		_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
 	}

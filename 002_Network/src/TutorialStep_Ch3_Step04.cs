@@ -1,6 +1,6 @@
 using common.dto.game;
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using RenneRa.UI;
 using RenneRa.Window;
 using System.Collections;
@@ -78,7 +78,7 @@ public class TutorialStep_Ch3_Step04 : TutorialStep
 		{
 			// The hall is hosted before the card is removed from the hand and a new card is dealt.
 			// If player status is missing, nothing is hosted and the step never advances.
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(my_id, player.current_block_id, my_starcard_id, GDE_ConcertHallGrade.GOLD_STAGE, false, false);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(my_id, player.current_block_id, my_starcard_id, GDE_ConcertHallGrade.GDE_CHG_SMnation, false, false);
 			DoAction_My_RemoveStarCard(my_starcard_id);
 			DoAction_My_GiveStarCard();
 
@@ -110,8 +110,8 @@ public class TutorialStep_Ch3_Step04 : TutorialStep
 		{
 			// The price is taken from the star card now placed on the block, which is why this
 			// runs only after the hosting delay.
-			long ticket = block.CalMoney_HostPrice(my_id, block.CH_StarCardInstID, GDE_ConcertHallGrade.GOLD_STAGE);
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.CONCERT_PRICE, my_id, ticket, false);
+			long ticket = block.CalMoney_HostPrice(my_id, block.CH_StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_SMnation);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.HOST_CONCERTHALL, my_id, ticket, false);
 
 			_IEnumerator = DoRoutine_CH_HostPrice();
 			_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

@@ -1,6 +1,6 @@
 using common.dto.game;
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using System.Collections;
 using UnityEngine;
 
@@ -45,7 +45,7 @@ public class TutorialStep_Ch3_Step05 : TutorialStep
 	private void DoAction_AI_MovePlayer()
 	{
 		long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, ai_id, 1027, new System.Collections.Generic.List<MovePassEvent>(), false);
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, ai_id, 1027, new System.Collections.Generic.List<MovePassEvent>(), false);
 		_IEnumerator = DoRoutine_MovePlayer();
 		_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
 	}
@@ -58,7 +58,7 @@ public class TutorialStep_Ch3_Step05 : TutorialStep
 		game_status_player player = AbstractGlobalInstance<TutorialManager>.Get().GameStatus.GetPlayerStatus(ai_id);
 		if (null != player)
 		{
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(ai_id, player.current_block_id, random_starcard_id, GDE_ConcertHallGrade.SILVER_STAGE, false, false);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(ai_id, player.current_block_id, random_starcard_id, GDE_ConcertHallGrade.GDE_CHG_Concert, false, false);
 			DoAction_AI_RemoveStarCard(random_starcard_id);
 			DoAction_AI_GiveStarCard();
 
@@ -90,8 +90,8 @@ public class TutorialStep_Ch3_Step05 : TutorialStep
 		{
 			// The price uses the star card stored in the block status, not the block's
 			// CH_StarCardInstID as in the user steps.
-			long ticket = block.CalMoney_HostPrice(ai_id, block_status.star_card_instance_id, GDE_ConcertHallGrade.SILVER_STAGE);
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.CONCERT_PRICE, ai_id, ticket, false);
+			long ticket = block.CalMoney_HostPrice(ai_id, block_status.star_card_instance_id, GDE_ConcertHallGrade.GDE_CHG_Concert);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.HOST_CONCERTHALL, ai_id, ticket, false);
 
 			_IEnumerator = DoRoutine_CH_HostPrice();
 			_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

@@ -1,5 +1,5 @@
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using System.Collections;
 using UnityEngine;
 
@@ -31,7 +31,7 @@ public class TutorialStep_Ch3_Step06 : TutorialStep
 	public override void OnNetEvent_PlayerAction(rep_player_action data)
 	{
 		// Only ROLL_DICE starts the roll; other actions are ignored.
-		if (data.action_id == (int)PlayerActionID.ROLL_DICE)
+		if (data.action_id == (int)PlayerActionID.ROLLING_DICE)
 		{
 			DoAction_My_RollingDice();
 
@@ -49,7 +49,7 @@ public class TutorialStep_Ch3_Step06 : TutorialStep
 	private void DoAction_My_MovePlayer()
 	{
 		long my_id = AbstractGlobalInstance<TutorialManager>.Get().User_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, my_id, 1005, new System.Collections.Generic.List<MovePassEvent>(), false);
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, my_id, 1005, new System.Collections.Generic.List<MovePassEvent>(), false);
 		_IEnumerator = DoRoutine_MovePlayer();
 		_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
 	}

@@ -1,6 +1,6 @@
 using common.dto.game;
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using RenneRa.UI;
 using RenneRa.Window;
 using System.Collections;
@@ -74,7 +74,7 @@ public class TutorialStep_Ch3_Step07 : TutorialStep
 		{
 			// Hosting comes first, then the card is removed and a replacement dealt. If player
 			// status is missing, nothing is hosted and the step never advances.
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(my_id, player.current_block_id, my_starcard_id, GDE_ConcertHallGrade.GOLD_STAGE, false, false);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(my_id, player.current_block_id, my_starcard_id, GDE_ConcertHallGrade.GDE_CHG_SMnation, false, false);
 			DoAction_My_RemoveStarCard(my_starcard_id);
 			DoAction_My_GiveStarCard();
 
@@ -105,8 +105,8 @@ public class TutorialStep_Ch3_Step07 : TutorialStep
 		{
 			// The price is read from the star card now on the block, after the 3.25 s hosting
 			// delay.
-			long ticket = block.CalMoney_HostPrice(my_id, block.CH_StarCardInstID, GDE_ConcertHallGrade.GOLD_STAGE);
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.CONCERT_PRICE, my_id, ticket, false);
+			long ticket = block.CalMoney_HostPrice(my_id, block.CH_StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_SMnation);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.HOST_CONCERTHALL, my_id, ticket, false);
 
 			_IEnumerator = DoRoutine_CH_HostPrice();
 			_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using common.dto.game;
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using UnityEngine;
 
 /// <summary>
@@ -62,7 +62,7 @@ public class TutorialStep_Ch3_Step08 : TutorialStep
 		long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
 		// The target block is hardcoded rather than computed from the dice, so changing the roll
 		// alone does not move the piece elsewhere.
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, ai_id, 1007, new List<MovePassEvent>());
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, ai_id, 1007, new List<MovePassEvent>());
 
 		_IEnumerator = DoRoutine_MovePlayer();
 		_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -97,7 +97,7 @@ public class TutorialStep_Ch3_Step08 : TutorialStep
 			// The fee is computed from the block after the resort build, so it must run after
 			// DoAction_AI_BuildResort.
 			long money = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_VC_BuildPrice(player_status.current_block_id);
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.RESORT, ai_id, money);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.BUILD_RESORT, ai_id, money);
 			
 			_IEnumerator = DoRoutine_VC_BuilcPrice();
 			_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

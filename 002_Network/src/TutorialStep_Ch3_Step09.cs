@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using common.dto.game;
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using RenneRa.Window;
 using UnityEngine;
 
@@ -38,7 +38,7 @@ public class TutorialStep_Ch3_Step09 : TutorialStep
 	public override void OnNetEvent_PlayerAction(rep_player_action data)
 	{
 		// Only the roll and host actions advance this step; any other action id is ignored.
-		if ((int)PlayerActionID.ROLL_DICE == data.action_id)
+		if ((int)PlayerActionID.ROLLING_DICE == data.action_id)
 		{
 			// The roll is replayed with fixed faces regardless of what the player actually rolled.
 			DoAction_My_RollingDice();
@@ -83,7 +83,7 @@ public class TutorialStep_Ch3_Step09 : TutorialStep
 	{
 		// Despite its name, ai_id holds the user's id here.
 		long ai_id = AbstractGlobalInstance<TutorialManager>.Get().User_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, ai_id, 1009, new List<MovePassEvent>());
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, ai_id, 1009, new List<MovePassEvent>());
 
 		_IEnumerator = DoRoutine_MovePlayer();
 		_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -106,7 +106,7 @@ public class TutorialStep_Ch3_Step09 : TutorialStep
 		if (player_status != null)
 		{
 			AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(my_id, player_status.current_block_id, 
-																				star_card_uid, GDE_ConcertHallGrade.GRADE_3, false, false);
+																				star_card_uid, GDE_ConcertHallGrade.GDE_CHG_SMnation, false, false);
 			DoAction_My_RemoveStarCard(star_card_uid);
 			DoAction_My_GiveStarCard();
 
@@ -144,8 +144,8 @@ public class TutorialStep_Ch3_Step09 : TutorialStep
 		{
 			// The fee reads the star card from the block, so it must run after hosting has placed
 			// the card there.
-			long money = _block.CalMoney_HostPrice(my_id, _block.CH_StarCardInstID, GDE_ConcertHallGrade.GRADE_3);
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.COST_HOST, my_id, money);
+			long money = _block.CalMoney_HostPrice(my_id, _block.CH_StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_SMnation);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.HOST_CONCERTHALL, my_id, money);
 
 			_IEnumerator = DoRoutine_CH_HostPrice();
 			_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -166,7 +166,7 @@ public class TutorialStep_Ch3_Step09 : TutorialStep
 		List<long> list = new List<long>();
 		// The list starts with the grade, then three groups of four values, each a held card uid
 		// (40101, 40102, 40103) followed by three zeros.
-		list.Add((int)GDE_ConcertHallGrade.GRADE_3);
+		list.Add((int)GDE_ConcertHallGrade.GDE_CHG_SMnation);
 		list.Add(AbstractGlobalInstance<TutorialManager>.Get().GetHoldStarCardUID(my_id, 40101));
 		list.Add(0);
 		list.Add(0);

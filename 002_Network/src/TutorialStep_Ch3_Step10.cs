@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using common.dto.game;
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using UnityEngine;
 
 /// <summary>
@@ -53,7 +53,7 @@ public class TutorialStep_Ch3_Step10 : TutorialStep
 	{
 		long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
 		// Block 1016 is hardcoded; keep it in step with later steps that expect the AI there.
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, ai_id, 1016, new List<MovePassEvent>());
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, ai_id, 1016, new List<MovePassEvent>());
 
 		_IEnumerator = DoRoutine_MovePlayer();
 		_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

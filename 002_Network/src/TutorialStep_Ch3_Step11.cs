@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using common.dto.game;
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using RenneRa.Window;
 using UnityEngine;
 
@@ -101,7 +101,7 @@ public class TutorialStep_Ch3_Step11 : TutorialStep
 	{
 		int block_id = 1024;
 		long my_id = AbstractGlobalInstance<TutorialManager>.Get().User_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_TeleportPlayers(my_id, block_id, WhyTeleport.STARCARD_SKILL_TELEPORT, false);
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_TeleportPlayers(my_id, block_id, WhyTeleport.PULLPLAYER, false);
 
 		_IEnumerator = DoRoutine_StarCardSkill_HotLine();
 		_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

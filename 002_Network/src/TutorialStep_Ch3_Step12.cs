@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using common.dto.game;
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using RenneRa.Window;
 using UnityEngine;
 
@@ -53,7 +53,7 @@ public class TutorialStep_Ch3_Step12 : TutorialStep
 	private void DoAction_AI_MovePlayer()
 	{
 		long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, ai_id, 1000, new List<MovePassEvent>());
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, ai_id, 1000, new List<MovePassEvent>());
 
 		_IEnumerator = DoRoutine_MovePlayer();
 		_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -91,7 +91,7 @@ public class TutorialStep_Ch3_Step12 : TutorialStep
 		{
 			// UpgradeCost must be set by DoAction_AI_SelectUpgradeBlock earlier in the chain, and
 			// is paid as COST_HOST.
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.COST_HOST, ai_id, UpgradeCost);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(WhatMoney.HOST_CONCERTHALL, ai_id, UpgradeCost);
 			
 			_IEnumerator = DoRoutine_CH_UpgradePrice();
 			_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

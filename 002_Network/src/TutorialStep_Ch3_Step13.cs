@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using common.dto.game;
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using UnityEngine;
 
 /// <summary>
@@ -46,7 +46,7 @@ public class TutorialStep_Ch3_Step13 : TutorialStep
 	private void DoAction_AI_MovePlayer()
 	{
 		long ai_id = AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.DICE, ai_id, 1005, new List<MovePassEvent>());
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.ROLLING_DICE, ai_id, 1005, new List<MovePassEvent>());
 
 		_IEnumerator = DoRoutine_MovePlayer();
 		_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -69,7 +69,7 @@ public class TutorialStep_Ch3_Step13 : TutorialStep
 			// upgrade made in Step 12.
 			long money = _block.CalMoney_Admission_If_Host_OR_TakeOver(block_status.current_grade, block_status.star_card_instance_id);
 			// The money moves from the AI to the user, the hall's owner.
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeGiveMoney(WhatMoney.AMISSION, ai_id, my_id, money);
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeGiveMoney(WhatMoney.ADMISSION_CONCERT, ai_id, my_id, money);
 
 			_IEnumerator = DoRoutine_PaymentAdmission();
 			_Coroutine = AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);

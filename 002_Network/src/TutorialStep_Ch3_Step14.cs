@@ -10,7 +10,7 @@ using common.net.msg.c2s.request.game;
 using common.net.msg.web.request;
 using common.net.msg.web.response;
 using common.protocol;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using Network.Web.Client;
 using RenneRa.Window;
 
@@ -54,7 +54,7 @@ public class TutorialStep_Ch3_Step14 : TutorialStep
 		// A USE_ACTIVE_SKILL action plays the scripted skill sequence. Any other action is
 		// answered by DoOperation_SelectPlayer, which itself issues a USE_ACTIVE_SKILL action
 		// through TUT_DoAction.
-		if (data.action_id == (int)PlayerActionID.USE_ACTIVE_SKILL)
+		if (data.action_id == (int)PlayerActionID.SELECT_SKILL_TARGET_PLAYER)
 		{
 			DoAction_My_UseActiveSkill();
 			AbstractGlobalInstance<TutorialManager>.Get().GameStep_FinishActiveSkill();
@@ -118,7 +118,7 @@ public class TutorialStep_Ch3_Step14 : TutorialStep
 		long AI_ID						= AbstractGlobalInstance<TutorialManager>.Get().AI_ID;
 		// The AI is moved to block 1004 with the tutorial knock-back reason. The final false is
 		// passed as it stands.
-		AbstractGlobalInstance<TutorialManager>.Get().GOPT_TeleportPlayers(AI_ID, BLOCK_ID, WhyTeleport.KNACK_BACK_IN_TUTORIAL, false);
+		AbstractGlobalInstance<TutorialManager>.Get().GOPT_TeleportPlayers(AI_ID, BLOCK_ID, WhyTeleport.KNOCKBACK, false);
 		
 		_IEnumerator					= DoRoutine_StarCardSkill_KnockBack();
 		_Coroutine						= AbstractGlobalInstance<TutorialManager>.Get().StartCoroutine(_IEnumerator);
@@ -169,7 +169,7 @@ public class TutorialStep_Ch3_Step14 : TutorialStep
 											tgt_block.CH_StarCardInstID,
 											AI_ID,
 										};
-			AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.USE_ACTIVE_SKILL, param_list);
+			AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.SELECT_SKILL_TARGET_PLAYER, param_list);
 		}
 		return;
 	}

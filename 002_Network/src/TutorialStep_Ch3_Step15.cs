@@ -10,7 +10,7 @@ using common.net.msg.c2s.request.game;
 using common.net.msg.web.request;
 using common.net.msg.web.response;
 using common.protocol;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using Network.Web.Client;
 using RenneRa.Window;
 
@@ -63,7 +63,7 @@ public class TutorialStep_Ch3_Step15 : TutorialStep
 			long calc_fee			= block_no.CalMoney_Admission_If_Host_OR_TakeOver(status_block.current_grade, status_block.star_card_instance_id);
 			// The payment is capped at the AI's money. For example, a fee of 500 with 300 on hand
 			// pays 300.
-			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeGiveMoney(WhatMoney.ADMISSION
+			AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeGiveMoney(WhatMoney.ADMISSION_CONCERT
 																			, AbstractGlobalInstance<TutorialManager>.Get().AI_ID
 																			, AbstractGlobalInstance<TutorialManager>.Get().User_ID
 																			, (calc_fee > status_player.money ? status_player.money : calc_fee)

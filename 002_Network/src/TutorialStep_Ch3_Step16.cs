@@ -9,7 +9,7 @@ using common.net.msg.web;
 using common.net.msg.web.request;
 using common.net.msg.web.response;
 using common.protocol;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using Network.Web.Client;
 using RenneRa.Window;
 
@@ -49,7 +49,7 @@ public class TutorialStep_Ch3_Step16 : TutorialStep
 	private void StartTutorialGuild()
 	{
 		// There is one text key, matching the page count 1.
-		AbstractGlobalInstance<TutorialManager>.Get().TutorCharacter.SetWindowData(LookDirection.CENTER, 1, true, new string[]{"TUTORIAL_3_17"});
+		AbstractGlobalInstance<TutorialManager>.Get().TutorCharacter.SetWindowData(LookDirection.NONE, 1, true, new string[]{"TUTORIAL_3_17"});
 		AbstractGlobalInstance<TutorialManager>.Get().TutorCharacter.SetEventHandler(OnEventHandler_AnimationAction);
 		AbstractGlobalInstance<TutorialManager>.Get().ActiveCharacterWindow(true);
 	}
@@ -89,7 +89,7 @@ public class TutorialStep_Ch3_Step16 : TutorialStep
 	{
 		// IsNextStep is never set here. This step ends only by leaving for the lobby after the
 		// server confirms.
-		tutorial_update client_request	= new tutorial_update();
+		common.net.msg.web.request.tutorial_update client_request	= new common.net.msg.web.request.tutorial_update();
 		if (null != client_request)
 		{
 			// The chapter reported is the one stored in SceneSharedData, not a fixed value.

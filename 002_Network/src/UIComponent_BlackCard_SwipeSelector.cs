@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;
 using protocol.game;
+using common.def;
 
 /// <summary>
 /// Shows up to five upgrade stages of a card in a wrapping carousel. A press starts DRAG; releasing

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 /// <summary>
 /// List slot for one character. An owned slot is keyed by CharacterUID with CharacterID 0; a

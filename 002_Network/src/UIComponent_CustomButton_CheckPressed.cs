@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
+using common.def;
 
 /// <summary>
 /// Tracks press state and raises the release callback exactly once per press, on pointer up or on

@@ -3,6 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using Singleton.Data;
+using common.def;
 
 /// <summary>
 /// List slot for one die; owned dice are keyed by DiceUID, buyable ones by DiceID.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
+using common.def;
 
 /// <summary>
 /// Experience bar that can animate from one total to another, stopping at each level boundary to

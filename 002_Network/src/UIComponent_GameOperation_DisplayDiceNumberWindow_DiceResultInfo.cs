@@ -1,5 +1,6 @@
 using Singleton.Data;
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// Shows the summed dice result, plays one result animation picked from tax-free, double and

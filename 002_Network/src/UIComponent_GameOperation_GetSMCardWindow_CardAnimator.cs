@@ -4,6 +4,7 @@ using Singleton.Data;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 /// <summary>
 /// Plays the draw animation for a drawn card, holds it on screen, then flies it toward the card

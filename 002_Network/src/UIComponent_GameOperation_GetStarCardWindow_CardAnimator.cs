@@ -3,6 +3,7 @@ using Singleton.Data;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 /// <summary>
 /// Shows a gained star card, then waits until the caller asks for the hide before playing the out

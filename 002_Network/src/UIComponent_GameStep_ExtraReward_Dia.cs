@@ -1,6 +1,7 @@
 using Singleton.Data;
 using System;
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// A diamond reward tile showing a count and passing touches to the handler set in SetupInfo.

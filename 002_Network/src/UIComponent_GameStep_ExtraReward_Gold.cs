@@ -1,6 +1,7 @@
 using Singleton.Data;
 using System;
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// A gold reward tile. It shows the base amount, or base plus bonus through a localized string.

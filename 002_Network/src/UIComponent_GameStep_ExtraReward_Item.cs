@@ -2,6 +2,7 @@ using Singleton.Data;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 /// <summary>
 /// An item reward tile filled from the item table by ID and grade.

@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using common.dto.game;
 using common.dto.web;
 using common.util;
+using common.def;
 
 /// <summary>
 /// 장착된 장비 정보를 담은 슬롯 컴포넌트

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 /// <summary>
 /// Shows a lobby character through a render texture drawn into this RawImage.

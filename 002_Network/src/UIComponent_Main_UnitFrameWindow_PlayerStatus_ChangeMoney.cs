@@ -1,4 +1,5 @@
 using UnityEngine;
+using common.def;
 
 
 [AddComponentMenu("RenneRa/UIComponent/Main_UnitFrameWindow/PlayerStatus_ChangeMoney")]

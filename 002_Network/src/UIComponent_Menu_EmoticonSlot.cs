@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 
 public class UIComponent_Menu_EmoticonSlot : UIComponent_EmoticonSetter

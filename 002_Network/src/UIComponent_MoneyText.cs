@@ -1,6 +1,7 @@
 using UnityEngine;
 using common.util;
 using UnityEngine.UI;
+using common.def;
 
 [AddComponentMenu("RenneRa/UIComponent/MoneyText")]
 public class UIComponent_MoneyText : MonoBehaviour

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using common.def;
 
 /// <summary>
 /// Deck slot for an owned star card, showing its exp bar, card, new mark and upgrade or evolution

@@ -1,5 +1,6 @@
 using UnityEngine;
 using common.logic.game;
+using common.def;
 
 /// <summary>
 /// One purchasable building grade; the button toggles selection unless the slot is already held,

@@ -1,4 +1,5 @@
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// Winning order card: opens, loops until the game starts and the game UI exists, then flies to the

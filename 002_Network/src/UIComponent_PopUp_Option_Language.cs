@@ -6,7 +6,7 @@
 	{
 		public UIComponent_ToggleGroup	toggleGroup		= null;
 
-		Language						_curLanguage	= Language.English;
+		Language						_curLanguage	= Language.ENGLISH;
 
 		public override void OpenSubWindow()
 		{

@@ -142,7 +142,7 @@
 			System.DateTime now = AbstractGlobalInstance<LobbyManager>.Get().CurrentServerTime;
 			StringBuilder builder = new StringBuilder();
 			// 영문
-			if (Language.English == GameOption.SelectedLanguage)
+			if (Language.ENGLISH == GameOption.SelectedLanguage)
 				builder.AppendFormat("{0}.{1}.{2}", now.Year, now.Month, now.Day);
 			else
 				builder.AppendFormat("{0}.{1}.{2}", now.Day, now.Month, now.Year);

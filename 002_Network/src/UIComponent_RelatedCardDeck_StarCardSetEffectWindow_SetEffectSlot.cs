@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine_UI = UnityEngine.UI;
 using System;
 using common;
+using common.def;
 
 /// <summary>
 /// Scroll list entry for a set effect, reused through Clear.

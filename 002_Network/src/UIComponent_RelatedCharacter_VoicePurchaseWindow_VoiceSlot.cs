@@ -3,6 +3,7 @@ using RenneRa;
 using common;
 using common.util;
 using Singleton.Data;
+using common.def;
 
 /// <summary>
 /// 보이스 탭 - 보이스 슬롯 

@@ -3,6 +3,7 @@ using RenneRa;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 /// <summary>
 /// Roster slot in the deploy picker: owned characters are keyed by UID, others by character ID, and

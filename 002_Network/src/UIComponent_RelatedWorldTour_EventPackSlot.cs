@@ -6,6 +6,7 @@ using UnityEngine.UI;
 using EnumHelper;
 
 using RenneRa.Window;
+using common.def;
 
 public class UIComponent_RelatedWorldTour_EventPackSlot : ScrollListItem
 {

@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using common.dto;
+using common.def;
 
 /// <summary>
 /// Grade choice slot for starting a tour: shows start cost and entry limit, and greys itself out

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 using common.dto.game;
 using common.util;
+using common.def;
 
 /// <summary>
 /// Card view for an SM card; needs both the card row and its skill row in GameDB.

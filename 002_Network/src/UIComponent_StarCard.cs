@@ -2,6 +2,7 @@ using UnityEngine;
 using common.dto.game;
 
 using common.util;
+using common.def;
 
 [AddComponentMenu("RenneRa/UIComponent/StarCard")]
 public class UIComponent_StarCard : MonoBehaviour

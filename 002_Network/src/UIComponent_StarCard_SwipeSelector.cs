@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System.Runtime.CompilerServices;
+using common.def;
 
 
 // 스와이프로 카드 선택. UI_SwitchCard.prefab 참고.

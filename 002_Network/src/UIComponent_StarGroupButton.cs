@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using common;
+using common.def;
 
 /// <summary>
 /// One selectable group button with "On" and "Off" child roots, only one of which is visible.

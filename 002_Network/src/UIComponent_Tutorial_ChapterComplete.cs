@@ -1,6 +1,7 @@
 using Singleton.Data;
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 /// <summary>
 /// Chapter-complete banner. It plays the intro clip once, reports the end through the handler, then

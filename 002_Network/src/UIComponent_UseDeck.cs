@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using common.def;
 
 /// <summary>
 /// Deck slot for a card in the active deck at a given Index, with a looping select animation during

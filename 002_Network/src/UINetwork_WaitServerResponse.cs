@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using common.def;
 
 
 public class UINetwork_WaitServerResponse : AbstractGlobalInstance<UINetwork_WaitServerResponse>

@@ -19,7 +19,6 @@ using Protocol;
 using Com.Bradevik.Protocol;
 
 using Singleton.Data;
-using Singleton.Notification;
 
 public class UI_PopUpWindow_Club_Weekly_Reward : UI_AutoPopupWindow_Base
 {

@@ -7,7 +7,6 @@ using common.util;
 using common.dto.web;
 
 using Singleton.Data;
-using Singleton.Notification;
 
 using GDS_ClientDefine;
 

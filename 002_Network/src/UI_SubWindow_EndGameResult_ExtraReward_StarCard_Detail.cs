@@ -3,6 +3,7 @@ using UnityEngine;
 using GameDB.Member;
 
 using RenneRa.Window;
+using common.def;
 
 /// <summary>
 /// Sub-window that shows a reward star card in detail, with a confirm button.

@@ -9,6 +9,7 @@ using common.protocol.g2c;
 
 using UnityEngine.UI;
 using Singleton;
+using common.def;
 
 public class UI_SubWindow_EndGameResult_Reward : SubWindowBase
 {

@@ -2,6 +2,7 @@ using UnityEngine;
 using common.protocol.g2c;
 using Singleton.Component;
 using Singleton.Data;
+using common.def;
 
 /// <summary>
 /// Breakdown popup for end-of-match reward money; each setter owns one child object of the prefab

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Singleton.Data;
+using common.def;
 
 /// <summary>
 /// Banner for a special victory condition. The clear animation plays once, and the completion

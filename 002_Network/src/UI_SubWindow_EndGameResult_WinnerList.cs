@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using common.dto.game;
 using Singleton.Data;
+using common.def;
 
 /// <summary>
 /// Ranked result list with up to four fixed slots. The slot index is the rank, and the index into

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Singleton.Component;
+using common.def;
 
 /// <summary>
 /// Exit confirmation dialog. The back key acts like Cancel.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Singleton.Component;
+using common.def;
 
 /// <summary>
 /// Music and sound-effect volume dialog. The sliders show the values stored in GameOption, and

@@ -5,6 +5,7 @@ using RenneRa.Window;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
+using common.def;
 
 #region [#UISubWindow_SelectCharacter_New] 캐릭터 선택 하위 윈도우
 /// <summary>

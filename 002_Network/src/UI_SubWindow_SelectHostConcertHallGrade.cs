@@ -3,6 +3,7 @@ using common.logic.game;
 using UnityEngine;
 using UnityEngine.UI;
 using Singleton.Component;
+using common.def;
 
 /// <summary>
 /// 콘서트 홀 건설 등급 선택 서브 윈도우
@@ -90,13 +91,13 @@ public class UI_SubWindow_SelectHostConcertHallGrade : SubWindowBase
     {
         // OnAir is the fallback: when neither Concert nor SMNation reports selected, the grade is
         // OnAir, even if no slot is selected at all.
-        GDE_ConcertHallGrade SelectedGrade = GDE_ConcertHallGrade.OnAir;
+        GDE_ConcertHallGrade SelectedGrade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
         
         // BRITEVEX Nation 슬롯이 선택되면 BRITEVEX Nation 등급
-        if(SMNationBuildingSlot.IsSelected == true) { SelectedGrade = GDE_ConcertHallGrade.SMNation; }
+        if(SMNationBuildingSlot.IsSelected == true) { SelectedGrade = GDE_ConcertHallGrade.GDE_CHG_SMnation; }
         
         // Concert 슬롯이 선택되면 Concert 등급
-        else if (ConcertBuildingSlot.IsSelected == true) { SelectedGrade = GDE_ConcertHallGrade.Concert; }
+        else if (ConcertBuildingSlot.IsSelected == true) { SelectedGrade = GDE_ConcertHallGrade.GDE_CHG_Concert; }
 
         // SMNation is checked before Concert, so if both report selected, SMNation wins; the cost
         // methods below use the same order so the shown figures match this grade.
@@ -140,18 +141,18 @@ public class UI_SubWindow_SelectHostConcertHallGrade : SubWindowBase
         long CurrentPlayerID = AbstractGlobalInstance<GamePlayerManager>.Get().GetMe().UserID;
         
         // OnAir, Concert, BRITEVEX Nation 가격 계산
-        long OnAirPrice = TargetBlock.CalMoney_HostPrice_ForBuildingSlot(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.OnAir);
+        long OnAirPrice = TargetBlock.CalMoney_HostPrice_ForBuildingSlot(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_OnAir);
         // These are the per-slot prices for the local player and the chosen star card; TargetBlock
         // must be a BlockNation here, or the cast above yields null and this throws.
-        long ConcertPrice = TargetBlock.CalMoney_HostPrice_ForBuildingSlot(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.Concert);
-        long SMNationPrice = TargetBlock.CalMoney_HostPrice_ForBuildingSlot(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.SMNation);
+        long ConcertPrice = TargetBlock.CalMoney_HostPrice_ForBuildingSlot(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_Concert);
+        long SMNationPrice = TargetBlock.CalMoney_HostPrice_ForBuildingSlot(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_SMnation);
         
         // 슬롯 데이터 설정
-        OnAirBuildingSlot.SetData(OnAirPrice, GDE_ConcertHallGrade.OnAir, TargetBlock.CH_Grade, common.logic.game.WhyCantBuild.NONE, false);
+        OnAirBuildingSlot.SetData(OnAirPrice, GDE_ConcertHallGrade.GDE_CHG_OnAir, TargetBlock.CH_Grade, common.logic.game.WhyCantBuild.NONE, false);
         // OnAir is always passed WhyCantBuild.NONE, while Concert and SMNation take the reasons
         // supplied in the host param.
-        ConcertBuildingSlot.SetData(ConcertPrice, GDE_ConcertHallGrade.Concert, TargetBlock.CH_Grade, HostParam.Concert_Reason, false);
-        SMNationBuildingSlot.SetData(SMNationPrice, GDE_ConcertHallGrade.SMNation, TargetBlock.CH_Grade, HostParam.SMNation_Resaon, false);
+        ConcertBuildingSlot.SetData(ConcertPrice, GDE_ConcertHallGrade.GDE_CHG_Concert, TargetBlock.CH_Grade, HostParam.Concert_Reason, false);
+        SMNationBuildingSlot.SetData(SMNationPrice, GDE_ConcertHallGrade.GDE_CHG_SMnation, TargetBlock.CH_Grade, HostParam.SMNation_Resaon, false);
     }
 
     /// <summary>
@@ -163,9 +164,9 @@ public class UI_SubWindow_SelectHostConcertHallGrade : SubWindowBase
         long AddmissionPrice = 0;
 
         // 선택된 등급에 따른 관람료 계산
-        if (SMNationBuildingSlot.IsSelected == true) { AddmissionPrice = TargetBlock.CalMoney_Admission_If_Host_OR_TakeOver(GDE_ConcertHallGrade.SMNation, HostParam.StarCardInstID); }
-        else if (ConcertBuildingSlot.IsSelected == true) { AddmissionPrice = TargetBlock.CalMoney_Admission_If_Host_OR_TakeOver(GDE_ConcertHallGrade.Concert, HostParam.StarCardInstID); }
-        else { AddmissionPrice = TargetBlock.CalMoney_Admission_If_Host_OR_TakeOver(GDE_ConcertHallGrade.OnAir, HostParam.StarCardInstID); }
+        if (SMNationBuildingSlot.IsSelected == true) { AddmissionPrice = TargetBlock.CalMoney_Admission_If_Host_OR_TakeOver(GDE_ConcertHallGrade.GDE_CHG_SMnation, HostParam.StarCardInstID); }
+        else if (ConcertBuildingSlot.IsSelected == true) { AddmissionPrice = TargetBlock.CalMoney_Admission_If_Host_OR_TakeOver(GDE_ConcertHallGrade.GDE_CHG_Concert, HostParam.StarCardInstID); }
+        else { AddmissionPrice = TargetBlock.CalMoney_Admission_If_Host_OR_TakeOver(GDE_ConcertHallGrade.GDE_CHG_OnAir, HostParam.StarCardInstID); }
         // "Admission" here is the ticket price the hall would charge after hosting with this grade
         // and card.
         Helper_Linker.SetMoney(CompLinker, "Admission", AddmissionPrice);
@@ -184,9 +185,9 @@ public class UI_SubWindow_SelectHostConcertHallGrade : SubWindowBase
         long HostPrice = 0;
         // The undiscounted price takes no player or card, so any star card effect is left out of
         // this figure.
-        if (SMNationBuildingSlot.IsSelected == true) { HostPrice = TargetBlock.CalMoney_HostPrice_NoDicount(GDE_ConcertHallGrade.SMNation); }
-        else if (ConcertBuildingSlot.IsSelected == true) { HostPrice = TargetBlock.CalMoney_HostPrice_NoDicount(GDE_ConcertHallGrade.Concert); }
-        else { HostPrice = TargetBlock.CalMoney_HostPrice_NoDicount(GDE_ConcertHallGrade.OnAir); }
+        if (SMNationBuildingSlot.IsSelected == true) { HostPrice = TargetBlock.CalMoney_HostPrice_NoDicount(GDE_ConcertHallGrade.GDE_CHG_SMnation); }
+        else if (ConcertBuildingSlot.IsSelected == true) { HostPrice = TargetBlock.CalMoney_HostPrice_NoDicount(GDE_ConcertHallGrade.GDE_CHG_Concert); }
+        else { HostPrice = TargetBlock.CalMoney_HostPrice_NoDicount(GDE_ConcertHallGrade.GDE_CHG_OnAir); }
         // This shows the list price; the discounted figure goes to separate fields in
         // CalculateHostPrice.
         Helper_Linker.SetMoney(CompLinker, "Host_Price", HostPrice);
@@ -207,9 +208,9 @@ public class UI_SubWindow_SelectHostConcertHallGrade : SubWindowBase
         long CurrentPlayerID = AbstractGlobalInstance<GamePlayerManager>.Get().GetMe().UserID;
 
         // 選択された建設ブロックに応じた等級を選ぶ。 BRITEVEX Nationを基準にした条件選択。
-        if (SMNationBuildingSlot.IsSelected == true) { HostPrice = TargetBlock.CalMoney_HostPrice(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.SMNation); }
-        else if (ConcertBuildingSlot.IsSelected == true) { HostPrice = TargetBlock.CalMoney_HostPrice(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.Concert); }
-        else { HostPrice = TargetBlock.CalMoney_HostPrice(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.OnAir); }
+        if (SMNationBuildingSlot.IsSelected == true) { HostPrice = TargetBlock.CalMoney_HostPrice(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_SMnation); }
+        else if (ConcertBuildingSlot.IsSelected == true) { HostPrice = TargetBlock.CalMoney_HostPrice(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_Concert); }
+        else { HostPrice = TargetBlock.CalMoney_HostPrice(CurrentPlayerID, HostParam.StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_OnAir); }
 
         // Host cost and total concert cost show the same value, since no other charge is added
         // here.

@@ -2,6 +2,7 @@ using common;
 using UnityEngine;
 using UnityEngine.UI;
 using Singleton.Component;
+using common.def;
 
 /// <summary>
 /// 호스트용 스타카드 선택 서브 윈도우
@@ -112,8 +113,8 @@ public class UI_SubWindow_SelectHostStarCard : SubWindowBase
         // 스타카드 포인트 관련 정보 가져오기
         float StarCard_MaxStarCardPoint = common.util.singleton<common.GameDB>.instance.FindConstance("AbilityBar_MaxLv_StarCard");
         // The discount and ticket-increase points depend on the card's grade and its DB ability.
-        float UiUtility_GetStarCard_OptionPoint = UIUtility.GetStarCard_OptionPoint(GDE_StarCardOption.ConcertHostPriceDiscountRate, SelectedStarCard.grade, SelectedStarCard_Data.AbilityID);
-        float UiUtility_GetStarCard_OptionPoint2 = UIUtility.GetStarCard_OptionPoint(GDE_StarCardOption.ConcertAdmissionIncreaseRate, SelectedStarCard.grade, SelectedStarCard_Data.AbilityID);
+        float UiUtility_GetStarCard_OptionPoint = UIUtility.GetStarCard_OptionPoint(GDE_StarCardOption.GDE_SCO_HOST_DISCOUNT, SelectedStarCard.grade, SelectedStarCard_Data.AbilityID);
+        float UiUtility_GetStarCard_OptionPoint2 = UIUtility.GetStarCard_OptionPoint(GDE_StarCardOption.GDE_SCO_CHARGE_ADMISSION_INCREASE, SelectedStarCard.grade, SelectedStarCard_Data.AbilityID);
 
         // UI 텍스트 설정
         Helper_Linker.SetText(Linker, "ConcertDiscount_Value_Text", Mathf.RoundToInt(UiUtility_GetStarCard_OptionPoint).ToString());

@@ -2,6 +2,7 @@ using common;
 using common.logic.game; // WhyCanNotLoanMoney 사용
 using Singleton.Component; // WindowEscapeMgr 사용
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// 납입 수단 선택 서브 윈도우

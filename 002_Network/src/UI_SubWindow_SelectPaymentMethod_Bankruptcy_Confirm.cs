@@ -1,6 +1,7 @@
 using common;
 using Singleton.Component;
 using UnityEngine;
+using common.def;
 
 public class UI_SubWindow_SelectPaymentMethod_Bankruptcy_Confirm : SubWindowBase
 {

@@ -3,6 +3,7 @@ using common.logic.game; // SelectPaymentMethodParam 사용
 using Singleton.Component; // WindowEscapeMgr 사용
 using System.Collections.Generic; // List, Dictionary 사용
 using UnityEngine;
+using common.def;
 
 /// <summary>
 /// 처분 블록 선택 서브 윈도우
@@ -188,7 +189,7 @@ public class UI_SubWindow_SelectPaymentMethod_DisposalBlock_Select : SubWindowBa
     private void CacheAllBlockCheckMarks()
     {
         // 도시 블록 처리
-        List<BlockBase> CityBlocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.City);
+        List<BlockBase> CityBlocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.GDE_BT_VacationSpot);
         for (int i = 0; i != CityBlocks.Count; ++i)
         {
             // One mark is made per City and Nation block; a block ID appearing twice makes
@@ -202,7 +203,7 @@ public class UI_SubWindow_SelectPaymentMethod_DisposalBlock_Select : SubWindowBa
         }
 
         // 내셔널 블록 처리
-        List<BlockBase> NationBlocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.Nation);
+        List<BlockBase> NationBlocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.GDE_BT_Nation);
         for (int j = 0; j != NationBlocks.Count; ++j)
         {
             UIComponent_HUD_DisposalBlockSelectWindow_BlockCheck NationBlockCheckComponent = UIComponent_HUD_DisposalBlockSelectWindow_BlockCheck.CreateComponent(TrBlockCheckMarkRoot);

@@ -2,7 +2,7 @@ using UnityEngine;
 using common.logic.game;
 using common.dto.game;
 using System;
-using GameDB;
+using common.def;
 
 /// <summary>
 /// 콘서트 홀로 만들 때 업그레이드시 일반, 스매, 매니저를 선택하는 팝업서브 윈도우.
@@ -86,11 +86,11 @@ public class UI_SubWindow_SelectUpgradeConcertHallGrade : SubWindowBase {
 	public GDE_ConcertHallGrade GetSelectedGrade() {
 		// Selection is checked from the highest grade down, so if several slots report IsSelected
 		// the highest wins; with none selected the result falls back to ON_AIR.
-		GDE_ConcertHallGrade selectGrade = GDE_ConcertHallGrade.ON_AIR;
+		GDE_ConcertHallGrade selectGrade = GDE_ConcertHallGrade.GDE_CHG_OnAir;
 		if(SMNationBuildingSlot.IsSelected) {
-			selectGrade = GDE_ConcertHallGrade.SM_NATION;
+			selectGrade = GDE_ConcertHallGrade.GDE_CHG_SMnation;
 		} else if(ConcertBuildingSlot.IsSelected) {
-			selectGrade = GDE_ConcertHallGrade.CONCERT;
+			selectGrade = GDE_ConcertHallGrade.GDE_CHG_Concert;
 		}
 		return selectGrade;
 	}
@@ -120,16 +120,16 @@ public class UI_SubWindow_SelectUpgradeConcertHallGrade : SubWindowBase {
 		
 		game_status_block blockStatuts = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetBlockStatus(TargetBlock.BlockID);
 		
-		long priceOnAir = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_ForBuildingSlot(GDE_ConcertHallGrade.ON_AIR);
-		long priceConcert = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_ForBuildingSlot(GDE_ConcertHallGrade.CONCERT);
-		long priceSMNation = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_ForBuildingSlot(GDE_ConcertHallGrade.SM_NATION);
+		long priceOnAir = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_ForBuildingSlot(GDE_ConcertHallGrade.GDE_CHG_OnAir);
+		long priceConcert = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_ForBuildingSlot(GDE_ConcertHallGrade.GDE_CHG_Concert);
+		long priceSMNation = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_ForBuildingSlot(GDE_ConcertHallGrade.GDE_CHG_SMnation);
 
 
-		// ON_AIR is always passed WhyCantBuild.None, so only the two higher grades can be shown as
+		// ON_AIR is always passed WhyCantBuild.NONE, so only the two higher grades can be shown as
 		// blocked.
-		OnAirBuildingSlot.SetData(priceOnAir, GDE_ConcertHallGrade.ON_AIR, TargetBlock.CH_Grade, common.logic.game.WhyCantBuild.None, false);
-		ConcertBuildingSlot.SetData(priceConcert, GDE_ConcertHallGrade.CONCERT, TargetBlock.CH_Grade, ReasonConcerlt, false);
-		SMNationBuildingSlot.SetData(priceSMNation, GDE_ConcertHallGrade.SM_NATION, TargetBlock.CH_Grade, ReasonSMNation, false);
+		OnAirBuildingSlot.SetData(priceOnAir, GDE_ConcertHallGrade.GDE_CHG_OnAir, TargetBlock.CH_Grade, common.logic.game.WhyCantBuild.NONE, false);
+		ConcertBuildingSlot.SetData(priceConcert, GDE_ConcertHallGrade.GDE_CHG_Concert, TargetBlock.CH_Grade, ReasonConcerlt, false);
+		SMNationBuildingSlot.SetData(priceSMNation, GDE_ConcertHallGrade.GDE_CHG_SMnation, TargetBlock.CH_Grade, ReasonSMNation, false);
 	}
 
 	/// <summary>
@@ -140,12 +140,12 @@ public class UI_SubWindow_SelectUpgradeConcertHallGrade : SubWindowBase {
 		// grade that GetSelectedGrade returns.
 		long admissionPrice = 0;
 		if(SMNationBuildingSlot.IsSelected) {
-			admissionPrice = TargetBlock.CalMoney_Admission_If_Upgrade(GDE_ConcertHallGrade.SM_NATION);
+			admissionPrice = TargetBlock.CalMoney_Admission_If_Upgrade(GDE_ConcertHallGrade.GDE_CHG_SMnation);
 		} else {
 			if(ConcertBuildingSlot.IsSelected) {
-				admissionPrice = TargetBlock.CalMoney_Admission_If_Upgrade(GDE_ConcertHallGrade.CONCERT);
+				admissionPrice = TargetBlock.CalMoney_Admission_If_Upgrade(GDE_ConcertHallGrade.GDE_CHG_Concert);
 			} else {
-				admissionPrice = TargetBlock.CalMoney_Admission_If_Upgrade(GDE_ConcertHallGrade.ON_AIR);
+				admissionPrice = TargetBlock.CalMoney_Admission_If_Upgrade(GDE_ConcertHallGrade.GDE_CHG_OnAir);
 			}
 		}
 		Helper_Linker.SetMoney(CompLinker, "Admission", admissionPrice);
@@ -157,12 +157,12 @@ public class UI_SubWindow_SelectUpgradeConcertHallGrade : SubWindowBase {
 	private long CalculateUpgradePrice_NoDiscount() {
 		long price = 0;
 		if(SMNationBuildingSlot.IsSelected) {
-			price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_NoDiscout(GDE_ConcertHallGrade.SM_NATION);
+			price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_NoDiscout(GDE_ConcertHallGrade.GDE_CHG_SMnation);
 		} else {
 			if(ConcertBuildingSlot.IsSelected) {
-				price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_NoDiscout(GDE_ConcertHallGrade.CONCERT);
+				price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_NoDiscout(GDE_ConcertHallGrade.GDE_CHG_Concert);
 			} else {
-				price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_NoDiscout(GDE_ConcertHallGrade.ON_AIR);
+				price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver_NoDiscout(GDE_ConcertHallGrade.GDE_CHG_OnAir);
 			}
 		}
 
@@ -179,12 +179,12 @@ public class UI_SubWindow_SelectUpgradeConcertHallGrade : SubWindowBase {
 		long myID = AbstractGlobalInstance<GamePlayerManager>.Get().GetMe().UserID;
 
 		if(SMNationBuildingSlot.IsSelected) {
-			price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver(GDE_ConcertHallGrade.SM_NATION);
+			price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver(GDE_ConcertHallGrade.GDE_CHG_SMnation);
 		} else {
 			if(ConcertBuildingSlot.IsSelected) {
-				price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver(GDE_ConcertHallGrade.CONCERT);
+				price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver(GDE_ConcertHallGrade.GDE_CHG_Concert);
 			} else {
-				price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver(GDE_ConcertHallGrade.ON_AIR);
+				price = TargetBlock.CalMoney_UpgradePrice_Not_TakeOver(GDE_ConcertHallGrade.GDE_CHG_OnAir);
 			}
 		}
 

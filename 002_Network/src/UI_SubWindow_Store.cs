@@ -183,7 +183,7 @@ public class UI_SubWindow_Store : SubWindowBase
             }
 
             // お知らせコンポーネントを作成（日本語のみ）
-            if (Localization.Language.Japanese == Singleton.Data.SingletonData<Localization>.Instance.CurrentLang)
+            if (Language.JAPANESE == Singleton.Data.SingletonData<Localization>.Instance.CurrentLang)
             {
                 // The notice block is created only when scrollRect is set. AddProductGroup checks
                 // this, but this line does not.

@@ -3,6 +3,7 @@ using RenneRa.Window;
 using HutongGames.PlayMaker;
 using UnityEngine;
 using common.logic.game;
+using common.def;
 
 /// <summary>
 /// 这是所有游戏内事件动画窗口的基类

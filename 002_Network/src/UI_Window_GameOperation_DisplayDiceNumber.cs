@@ -35,7 +35,7 @@ public class UI_Window_GameOperation_DisplayDiceNumber : UI_Window_GameOperation
 		long Who = 0; int Reason = 0; int RestMovement = 0; int Buff_Score = 0;
 		bool Buff_ScoreIsPercent = false;
 		bool Buff_IsCash = false;
-		common.logic.game.GameOperationParam.ParseParam_ROLLING_DICE( Params , out Who , out Reason , out RestMovement , out Buff_ScoreIsPercent , out Buff_IsCash , out Buff_Score );
+		common.logic.game.GameOperationParam.ParseParam_ROLLING_DICE( Params , ref Who , ref Reason , ref RestMovement , ref Buff_ScoreIsPercent , ref Buff_IsCash , ref Buff_Score );
 		DiceResultAnimator.StartAnim( Who , Reason , RestMovement , Buff_ScoreIsPercent , Buff_IsCash , OnCompleteAniDone );
 	}
 

@@ -80,20 +80,20 @@ public class UI_Window_GameOperation_EndGameWarning : UI_Window_GameOperation
 		// Cleared first because the metropolitan case adds no spaces and must not show spaces from
 		// a previous warning.
 		TargetBlocks.Clear( );
-		if( OptID == GameOperationID.DECISION_METROPOLITAN_3inLINE )
+		if( OptID == GameOperationID.ENDGAME_WARNING_DOME_6 )
 		{
-			common.logic.game.GameOperationParam.ParseParam_ENDGAME_WARNING_DOME_6( Params , out WhoID );
+			common.logic.game.GameOperationParam.ParseParam_ENDGAME_WARNING_DOME_6( Params , ref WhoID );
 		}
-		else if( OptID == GameOperationID.DECISION_MONOPOLY_3inLINE )
+		else if( OptID == GameOperationID.ENDGAME_WARNING_MONOPOLY_3 )
 		{
-			common.logic.game.GameOperationParam.ParseParam_ENDGAME_WARNING_MONOPOLY_3( Params , out WhoID , out TargetBlocks );
+			common.logic.game.GameOperationParam.ParseParam_ENDGAME_WARNING_MONOPOLY_3( Params , ref WhoID , ref TargetBlocks );
 		}
-		else if( OptID == GameOperationID.DECISION_MEGARESORT_4inLINE )
+		else if( OptID == GameOperationID.ENDGAME_WARNING_RESORT )
 		{
 			// The resort case reports one space. It goes into the same list so later steps handle
 			// every case alike.
 			int Blockid = 0;
-			common.logic.game.GameOperationParam.ParseParam_ENDGAME_WARNING_RESORT( Params , out WhoID , out Blockid );
+			common.logic.game.GameOperationParam.ParseParam_ENDGAME_WARNING_RESORT( Params , ref WhoID , ref Blockid );
 			TargetBlocks.Add( Blockid );
 		}
 	}
@@ -102,17 +102,17 @@ public class UI_Window_GameOperation_EndGameWarning : UI_Window_GameOperation
 	{
 		// Any operation other than the two checked falls back to METROPOLITAN.
 		WarningType winningType = WarningType.NONE;
-		if( OptID == GameOperationID.DECISION_MONOPOLY_3inLINE )
+		if( OptID == GameOperationID.ENDGAME_WARNING_MONOPOLY_3 )
 		{
-			winningType = WarningType.MONOPOLY3;
+			winningType = WarningType.MONOPOLY_CONCERT;
 		}
-		else if( OptID == GameOperationID.DECISION_MEGARESORT_4inLINE )
+		else if( OptID == GameOperationID.ENDGAME_WARNING_RESORT )
 		{
-			winningType = WarningType.MEGARESORT;
+			winningType = WarningType.MONOPOLY_RESORT;
 		}
 		else
 		{
-			winningType = WarningType.METROPOLITAN;
+			winningType = WarningType.DOME_6;
 		}
 
 		// True when the nearly winning player is on the local team. This selects the _WIN text and
@@ -150,11 +150,11 @@ public class UI_Window_GameOperation_EndGameWarning : UI_Window_GameOperation
 	{
 		switch( WT )
 		{
-			case WarningType.METROPOLITAN:
+			case WarningType.DOME_6:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "POPUP_ALARMGAMEOVER_DOMEFEST" );
-			case WarningType.MONOPOLY3:
+			case WarningType.MONOPOLY_CONCERT:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "POPUP_ALARMGAMEOVER_MONOPOLYTRIPLE" );
-			case WarningType.MEGARESORT:
+			case WarningType.MONOPOLY_RESORT:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "POPUP_ALARMGAMEOVER_RESORTQUADRA" );
 			default:
 				return string.Empty;
@@ -170,11 +170,11 @@ public class UI_Window_GameOperation_EndGameWarning : UI_Window_GameOperation
 		{
 			switch( WT )
 			{
-				case WarningType.METROPOLITAN:
+				case WarningType.DOME_6:
 					return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "POPUP_ALARMGAMEOVER_DOMEFEST_WIN" );
-				case WarningType.MONOPOLY3:
+				case WarningType.MONOPOLY_CONCERT:
 					return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "POPUP_ALARMGAMEOVER_MONOPOLYTRIPLE_WIN" );
-				case WarningType.MEGARESORT:
+				case WarningType.MONOPOLY_RESORT:
 					return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "POPUP_ALARMGAMEOVER_RESORTQUADRA_WIN" );
 			}
 		}
@@ -182,11 +182,11 @@ public class UI_Window_GameOperation_EndGameWarning : UI_Window_GameOperation
 		{
 			switch( WT )
 			{
-				case WarningType.METROPOLITAN:
+				case WarningType.DOME_6:
 					return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "POPUP_ALARMGAMEOVER_DOMEFEST_LOSE" );
-				case WarningType.MONOPOLY3:
+				case WarningType.MONOPOLY_CONCERT:
 					return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "POPUP_ALARMGAMEOVER_MONOPOLYTRIPLE_LOSE" );
-				case WarningType.MEGARESORT:
+				case WarningType.MONOPOLY_RESORT:
 					return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "POPUP_ALARMGAMEOVER_RESORTQUADRA_LOSE" );
 			}
 		}

@@ -54,11 +54,11 @@ public class UI_Window_GameOperation_ExchangeConcertHall : UI_Window_GameOperati
 		// For any other operation, the IDs from the previous use remain.
 		if( OptID == GameOperationID.MOVE_CONCERTHALL )
 		{
-			common.logic.game.GameOperationParam.ParseParam_MOVE_CONCERTHALL( Params , out this.WhoID , out this.SrcBlockID , out this.DestBlockID );
+			common.logic.game.GameOperationParam.ParseParam_MOVE_CONCERTHALL( Params , ref this.WhoID , ref this.SrcBlockID , ref this.DestBlockID );
 		}
 		else if( OptID == GameOperationID.EXCHANGE_CONCERTHALL )
 		{
-			common.logic.game.GameOperationParam.ParseParam_EXCHANGE_CONCERTHALL( Params , out this.WhoID , out this.SrcBlockID , out this.DestBlockID );
+			common.logic.game.GameOperationParam.ParseParam_EXCHANGE_CONCERTHALL( Params , ref this.WhoID , ref this.SrcBlockID , ref this.DestBlockID );
 		}
 	}
 

@@ -47,7 +47,7 @@ public class UI_Window_GameOperation_GetSMCard : UI_Window_GameOperation
 		long Who = 0;
 		int SMCardID = 0;
 
-		common.logic.game.GameOperationParam.ParseParam_GET_SMCARD( Params , out Who , out SMCardID );
+		common.logic.game.GameOperationParam.ParseParam_GET_SMCARD( Params , ref Who , ref SMCardID );
 		CardAnimator.SetCardInfo( Who , SMCardID );
 		// Kept inactive until StartCardAnim, so the card is not seen before its animation begins.
 		CardAnimator.gameObject.SetActive( false );
@@ -92,15 +92,15 @@ public class UI_Window_GameOperation_GetSMCard : UI_Window_GameOperation
 	private void SayGetCard( int SMCardID )
 	{
 		GDS_ClientDefine.GDS_SMCard card = common.util.singleton<common.GameDB>.instance.FindSMCard( SMCardID );
-		if( card.CardType == GDE_SMCardType.CEO )
+		if( card.CardType == GDE_SMCardType.GDE_SMCARD_CEO )
 		{
 			PlaySound_Voice.Play_SystemVoice( PlaySound_Voice.VoiceType.SYSTEM_SMCARD_GET_CEO );
 		}
-		else if( card.CardType == GDE_SMCardType.UNLUCKEY )
+		else if( card.CardType == GDE_SMCardType.GDE_SMCARD_Unlucky )
 		{
 			PlaySound_Voice.Play_SystemVoice( PlaySound_Voice.VoiceType.SYSTEM_SMCARD_GET_UNLUCKEY );
 		}
-		else if( card.CardType == GDE_SMCardType.LUCKEY )
+		else if( card.CardType == GDE_SMCardType.GDE_SMCARD_Lucky )
 		{
 			PlaySound_Voice.Play_SystemVoice( PlaySound_Voice.VoiceType.SYSTEM_SMCARD_GET_LUCKEY );
 		}

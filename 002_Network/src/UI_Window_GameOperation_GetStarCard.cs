@@ -72,7 +72,7 @@ public class UI_Window_GameOperation_GetStarCard : UI_Window_GameOperation
 		GetStarCardInstanceLists.Clear( );
 		
 		long Who = 0;
-		common.logic.game.GameOperationParam.ParseParam_GET_STARTCARD( Params , out Who , out GetStarCardInstanceLists );
+		common.logic.game.GameOperationParam.ParseParam_GET_STARTCARD( Params , ref Who , ref GetStarCardInstanceLists );
 
 		for( int i = 0 ; i < GetStarCardInstanceLists.Count ; ++i )
 		{

@@ -71,11 +71,11 @@ public class UI_Window_GameOperation_HostConcertHall : UI_Window_GameOperation
 	protected void ParseParam( List<long> Params )
 	{
 		// For any other operation ID, these defaults stay in place.
-		long Who = 0; int ConcertHallID = 0; long InstIDOfStarCard = 0L; GDE_ConcertHallGrade HostedConcertHallGrade = GDE_ConcertHallGrade.NORMAL;
+		long Who = 0; int ConcertHallID = 0; long InstIDOfStarCard = 0L; GDE_ConcertHallGrade HostedConcertHallGrade = GDE_ConcertHallGrade.GDE_CHG_None;
 		if( this.OptID == GameOperationID.HOST_CONCERTHALL )
-			common.logic.game.GameOperationParam.ParseParam_HOST_CONCERTHALL( Params , out Who , out ConcertHallID , out InstIDOfStarCard , out HostedConcertHallGrade );
+			common.logic.game.GameOperationParam.ParseParam_HOST_CONCERTHALL( Params , ref Who , ref ConcertHallID , ref InstIDOfStarCard , ref HostedConcertHallGrade );
 		else if( this.OptID == GameOperationID.TAKEOVER_CONCERTHALL )
-			common.logic.game.GameOperationParam.ParseParam_TAKEOVER_CONCERTHALL( Params , out Who , out ConcertHallID , out InstIDOfStarCard , out HostedConcertHallGrade );
+			common.logic.game.GameOperationParam.ParseParam_TAKEOVER_CONCERTHALL( Params , ref Who , ref ConcertHallID , ref InstIDOfStarCard , ref HostedConcertHallGrade );
 
 		CompStarcard.SetOwnedStarCard( Who , InstIDOfStarCard );
 		SetFXCardFrame( Who , InstIDOfStarCard );
@@ -104,7 +104,7 @@ public class UI_Window_GameOperation_HostConcertHall : UI_Window_GameOperation
 
 		// Only the back matching the card type gets a sprite; the other image keeps whatever it
 		// had.
-		if( scDef.CardType == GDE_StarCardType.BLACK )
+		if( scDef.CardType == GDE_StarCardType.GDE_SCT_BlackCard )
 			CardBack_Black.sprite = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<Sprite>( ResourceMgr.ResType.UI_TEXTURE_STARCARD_BACK , STARCARD_BACK+scBackDef.BlackCardBack );
 		else
 			CardBack_Normal.sprite = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<Sprite>( ResourceMgr.ResType.UI_TEXTURE_STARCARD_BACK , STARCARD_BACK + scBackDef.StarCardBack );
@@ -131,7 +131,7 @@ public class UI_Window_GameOperation_HostConcertHall : UI_Window_GameOperation
 
 	private void UpdateStep_START_ANIM( )
 	{
-		string AnimName = CardType == GDE_StarCardType.BLACK ? "StarCard_Black_Activate" : "StarCard_Normal_Activate";
+		string AnimName = CardType == GDE_StarCardType.GDE_SCT_BlackCard ? "StarCard_Black_Activate" : "StarCard_Normal_Activate";
 		// The wait is the clip length, counted down in DOING_ANIM, rather than a check of the
 		// animation state.
 		this.RemainTime = this._Animation.GetClip( AnimName ).length;
@@ -139,7 +139,7 @@ public class UI_Window_GameOperation_HostConcertHall : UI_Window_GameOperation
 		this.CompStarcard.gameObject.SetActive( true );
 		AnimationUtil.PlayAnimation( this._Animation , AnimName , WrapMode.Once , 1f );
 
-		if( CardType == GDE_StarCardType.BLACK )
+		if( CardType == GDE_StarCardType.GDE_SCT_BlackCard )
 			PlaySound_UI.Play( PlaySound_UI.UISoundType.INGAME_OPT_WINDOW_STARCARD_BLACK );
 		else
 			PlaySound_UI.Play( PlaySound_UI.UISoundType.INGAME_OPT_WINDOW_STARCARD_NORMAL );

@@ -128,7 +128,7 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
         }
 
         // Every open restarts from round one, whatever round was last shown.
-        CurrentRound = MiniGame_ProgressRound.FIRSTROUND;
+        CurrentRound = MiniGame_ProgressRound.First;
 
         FlowControl.ChangeState(StateID.OPENING);
 
@@ -143,7 +143,7 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
     /// </summary>
     public void NextGame()
     {
-        CurrentRound = MiniGame_ProgressRound.SECONDROUND;
+        CurrentRound = MiniGame_ProgressRound.Second;
 
         FlowControl.ChangeState( StateID.NEXT_GAME );      
     }
@@ -178,7 +178,7 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
     /// </summary>
     public void OnAnimation_FirstResult()
     {
-        if( CurrentRound == MiniGame_ProgressRound.FIRSTROUND )
+        if( CurrentRound == MiniGame_ProgressRound.First )
         {
             Setter_RoundInfo.SetFirstRoundResult( Attacker_Result, Defenser_Result );
             Setter_RoundResult.SetFirstRoundResult( Attacker_Result, Defenser_Result );
@@ -187,7 +187,7 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
 
     public void OnAnimation_SecondResult()
     {
-        if( CurrentRound == MiniGame_ProgressRound.SECONDROUND )
+        if( CurrentRound == MiniGame_ProgressRound.Second )
         {
             Setter_RoundInfo.SetSecondRoundResult( Attacker_Result, Defenser_Result );
             Setter_RoundResult.SetSecondRoundResult( Attacker_Result, Defenser_Result );
@@ -227,11 +227,11 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
 
     void StateNextGame_OnEnter()
     {
-        if( CurrentRound == MiniGame_ProgressRound.FIRSTROUND )
+        if( CurrentRound == MiniGame_ProgressRound.First )
         {
             AnimationUtil.PlayAnimation( MiniGameAnim, ANI_NAME_FIRST_ROUND_READY, WrapMode.Once, 1.0f);
         }
-        else if( CurrentRound == MiniGame_ProgressRound.SECONDROUND )
+        else if( CurrentRound == MiniGame_ProgressRound.Second )
         {
             AnimationUtil.PlayAnimation( MiniGameAnim, ANI_NAME_SECOND_ROUND_READY, WrapMode.Once, 1.0f);
         }
@@ -243,7 +243,7 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
     /// </summary>
     void StateNextGame_OnUpdate()
     {
-        if( CurrentRound == MiniGame_ProgressRound.FIRSTROUND )
+        if( CurrentRound == MiniGame_ProgressRound.First )
         {
             if( AnimationUtil.IsPlayingAnimation( MiniGameAnim, ANI_NAME_FIRST_ROUND_READY ) == false )
             {
@@ -251,7 +251,7 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
                 FlowControl.ChangeState( StateID.IDLE );
             }
         }
-        else if( CurrentRound == MiniGame_ProgressRound.SECONDROUND )
+        else if( CurrentRound == MiniGame_ProgressRound.Second )
         {
             if( AnimationUtil.IsPlayingAnimation( MiniGameAnim, ANI_NAME_SECOND_ROUND_READY ) == false )
             {
@@ -263,11 +263,11 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
     
     void StateIdle_OnEnter()
     {
-        if( CurrentRound == MiniGame_ProgressRound.FIRSTROUND )
+        if( CurrentRound == MiniGame_ProgressRound.First )
         {
             AnimationUtil.PlayAnimation(MiniGameAnim, ANI_NAME_FIRST_ROUND_IDLE, WrapMode.Loop, 1.0f);
         }
-        else if( CurrentRound == MiniGame_ProgressRound.SECONDROUND )
+        else if( CurrentRound == MiniGame_ProgressRound.Second )
         {
             AnimationUtil.PlayAnimation(MiniGameAnim, ANI_NAME_SECOND_ROUND_IDLE, WrapMode.Loop, 1.0f);
         }
@@ -279,11 +279,11 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
     /// </summary>
     void StateResult_OnEnter()
     {
-        if( CurrentRound == MiniGame_ProgressRound.FIRSTROUND )
+        if( CurrentRound == MiniGame_ProgressRound.First )
         {
             AnimationUtil.PlayAnimation( MiniGameAnim, ANI_NAME_FIRST_ROUND_RESULT_START, WrapMode.Once, 1.0f);
         }
-        else if( CurrentRound == MiniGame_ProgressRound.SECONDROUND )
+        else if( CurrentRound == MiniGame_ProgressRound.Second )
         {
             AnimationUtil.PlayAnimation( MiniGameAnim, ANI_NAME_SECOND_ROUND_RESULT_START, WrapMode.Once, 1.0f);
         }
@@ -291,14 +291,14 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
 
     void StateResult_OnUpdate()
     {
-        if( CurrentRound == MiniGame_ProgressRound.FIRSTROUND )
+        if( CurrentRound == MiniGame_ProgressRound.First )
         {
             if( AnimationUtil.IsPlayingAnimation( MiniGameAnim, ANI_NAME_FIRST_ROUND_RESULT_START ) == false )
             {
                 FlowControl.ChangeState( StateID.RESULT_IDLE );
             }
         }
-        else if( CurrentRound == MiniGame_ProgressRound.SECONDROUND )
+        else if( CurrentRound == MiniGame_ProgressRound.Second )
         {
             if( AnimationUtil.IsPlayingAnimation( MiniGameAnim, ANI_NAME_SECOND_ROUND_RESULT_START ) == false )
             {
@@ -313,12 +313,12 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
     /// </summary>
     void StateResultIdle_OnEnter()
     {
-        if( CurrentRound == MiniGame_ProgressRound.FIRSTROUND )
+        if( CurrentRound == MiniGame_ProgressRound.First )
         {
             AnimationUtil.PlayAnimation( MiniGameAnim, ANI_NAME_FIRST_ROUND_RESULT_IDLE, WrapMode.Loop, 1.0f );
             Action_UI.InActiveUI();
         }
-        else if( CurrentRound == MiniGame_ProgressRound.SECONDROUND )
+        else if( CurrentRound == MiniGame_ProgressRound.Second )
         {
             AnimationUtil.PlayAnimation( MiniGameAnim, ANI_NAME_SECOND_ROUND_RESULT_IDLE, WrapMode.Loop, 1.0f );            
             Action_UI.InActiveUI();

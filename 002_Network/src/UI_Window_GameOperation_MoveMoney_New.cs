@@ -40,7 +40,7 @@ public class UI_Window_GameOperation_MoveMoney_New : UI_Window_GameOperation {
         if( (int)OptID == 300 )  // 돈을 받을때
         {
             // 돈 파라미터 및 관련 파라미터 파싱
-            GameOperationParam.ParseParam_GIVE_MONEY( Params, out MoneyReason, out MoneyInfo_To );
+            GameOperationParam.ParseParam_GIVE_MONEY( Params, ref MoneyReason, ref MoneyInfo_To );
 
             // 총금액 계산 및 From 정보 생성
             long Amount = 0;
@@ -51,7 +51,7 @@ public class UI_Window_GameOperation_MoveMoney_New : UI_Window_GameOperation {
         else if( (int)OptID == 301 ) // 돈을 지불할때
         {
             // 돈 파라미터 및 관련 파라미터 파싱
-            GameOperationParam.ParseParam_TAKE_MONEY( Params, out MoneyReason, out MoneyInfo_From );
+            GameOperationParam.ParseParam_TAKE_MONEY( Params, ref MoneyReason, ref MoneyInfo_From );
 
             // 총금액 계산 및 To 정보 생성
             long Amount = 0;
@@ -61,7 +61,7 @@ public class UI_Window_GameOperation_MoveMoney_New : UI_Window_GameOperation {
         }
         else if( (int)OptID == 302 ) // 돈을 주고 받을때 주의) Pivot Pos의 Player가 보내는 측임.
         {
-            GameOperationParam.ParseParam_TAKEGIVE_MONEY( Params, out MoneyReason, out MoneyInfo_From, out MoneyInfo_To );
+            GameOperationParam.ParseParam_TAKEGIVE_MONEY( Params, ref MoneyReason, ref MoneyInfo_From, ref MoneyInfo_To );
         }
 
         // 총 이동 금액 구해서 Stack의 Type 결정
@@ -213,7 +213,7 @@ public class UI_Window_GameOperation_MoveMoney_New : UI_Window_GameOperation {
     {
         switch( why )
         {
-        case WhatMoney.LAP_FINISH: // 한바퀴 월급 처리
+        case WhatMoney.START_MONEY: // 한바퀴 월급 처리
             PlaySound_Voice.Play_SystemVoice( PlaySound_Voice.VoiceType.SYSTEM_STARTPOS_GET_INCENTIVE );
             return;
 

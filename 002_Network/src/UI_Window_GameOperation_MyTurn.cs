@@ -57,7 +57,7 @@ public class UI_Window_GameOperation_MyTurn : UI_Window_GameOperation
 		string artistPrefix = GetArtistPrefix();
 		// An empty prefix selects the system voice. Otherwise the themed voice is played with that
 		// prefix.
-		PlaySound_Voice.VoiceType type = string.IsNullOrEmpty(artistPrefix) ? PlaySound_Voice.VoiceType.SYSTEM_DICE_ROLL_MY_TURN_003 : PlaySound_Voice.VoiceType.THEME_DICE_ROLL_MY_TURN_003;
+		PlaySound_Voice.VoiceType type = string.IsNullOrEmpty(artistPrefix) ? PlaySound_Voice.VoiceType.NORMAL_DICE_MY_TURN : PlaySound_Voice.VoiceType.ARTIST_DICE_MY_TURN;
         PlaySound_Voice.Play_DiceVoice(type, artistPrefix);
 	}
 

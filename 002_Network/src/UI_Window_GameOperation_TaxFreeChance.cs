@@ -53,7 +53,7 @@ public class UI_Window_GameOperation_TaxFreeChance : UI_Window_GameOperation
 		{
 			int OutCurDonatedTotal = 0;
 			long OutCanUsePrice = 0;
-			GameOperationParam.ParseParam_OPEN_TAX_FREE_CHANCE( Params, out OutCurDonatedTotal, out OutCanUsePrice );
+			GameOperationParam.ParseParam_OPEN_TAX_FREE_CHANCE( Params, ref OutCurDonatedTotal, ref OutCanUsePrice );
 			
 			_TaxMoney.SetMoney( OutCanUsePrice );
 
@@ -62,7 +62,7 @@ public class UI_Window_GameOperation_TaxFreeChance : UI_Window_GameOperation
         else if (OptID == GameOperationUIOptionCode.CLOSE_TAX_FREE_CHANCE)
         {
             // 행동 결정에 따라 결과가 달라진다..
-            GameOperationParam.ParseParam_CLOSE_TAX_FREE_CHANCE(Params, out Who, out IsSuccess);
+            GameOperationParam.ParseParam_CLOSE_TAX_FREE_CHANCE(Params, ref Who, ref IsSuccess);
 
             if (IsSuccess)
             {
@@ -87,7 +87,7 @@ public class UI_Window_GameOperation_TaxFreeChance : UI_Window_GameOperation
     public void SaySuccess()
     {
         string artistPrefix = GetArtistPrefix();
-        PlaySound_Voice.VoiceType type = string.IsNullOrEmpty(artistPrefix) ? PlaySound_Voice.VoiceType.SYSTEM_FUND_SUCCESS : PlaySound_Voice.VoiceType.THEME_FUND_SUCCESS;
+        PlaySound_Voice.VoiceType type = string.IsNullOrEmpty(artistPrefix) ? PlaySound_Voice.VoiceType.NORMAL_DICE_SUCCESS : PlaySound_Voice.VoiceType.ARTIST_DICE_SUCCESS;
         PlaySound_Voice.Play_DiceVoice(type, artistPrefix);
 
     }
@@ -95,7 +95,7 @@ public class UI_Window_GameOperation_TaxFreeChance : UI_Window_GameOperation
     public void SayFailed()
     {
         string artistPrefix = GetArtistPrefix();
-        PlaySound_Voice.VoiceType type = string.IsNullOrEmpty(artistPrefix) ? PlaySound_Voice.VoiceType.SYSTEM_FUND_FAILED : PlaySound_Voice.VoiceType.THEME_FUND_FAILED;
+        PlaySound_Voice.VoiceType type = string.IsNullOrEmpty(artistPrefix) ? PlaySound_Voice.VoiceType.NORMAL_DICE_FAILED : PlaySound_Voice.VoiceType.ARTIST_DICE_FAILED;
         PlaySound_Voice.Play_DiceVoice(type, artistPrefix);
     }
 

@@ -51,11 +51,11 @@ public class UI_Window_GameOperation_TransferConcertHall : UI_Window_GameOperati
     {        
         if( OptID == GameOperationUIOptionCode.TRANSFERRED_CONCERTHALL )
         {
-            GameOperationParam.ParseParam_TRANSFER_CONCERTHALL(Params, out Who, out WhoTo, out BlockID);
+            GameOperationParam.ParseParam_TRANSFER_CONCERTHALL(Params, ref Who, ref WhoTo, ref BlockID);
         }       
         else if (OptID == GameOperationUIOptionCode.TRANSFERRED_RESORT)
         {
-            GameOperationParam.ParseParam_TRANSFER_RESORT(Params, out Who, out WhoTo, out BlockID);
+            GameOperationParam.ParseParam_TRANSFER_RESORT(Params, ref Who, ref WhoTo, ref BlockID);
         }
         else 
             common.log.error("UI_Window_GameOperation_TransferConcertHall.ParseParam() ==> Ignore.. OptID ={0}", OptID.ToString());

@@ -64,9 +64,9 @@ public class UI_Window_GameOperation_UseActiveSkill : UI_Window_GameOperation
         int     activeNum       = 0;
         long    starcardID      = 0;
         // For any other operation id, who and starcardID stay 0.
-        if (OptID == GameOperationParam.OperationID.USE_ACTIVE_SKILL)
+        if (OptID == GameOperationID.USE_ACTIVE_SKILL)
         {
-            GameOperationParam.ParseParam_USE_ACTIVE_SKILL(Params, out who, out activeNum, out starcardID);
+            GameOperationParam.ParseParam_USE_ACTIVE_SKILL(Params, ref who, ref activeNum, ref starcardID);
         }
 
 	    CompStarcard.SetOwnedStarCard(who, starcardID);
@@ -109,7 +109,7 @@ public class UI_Window_GameOperation_UseActiveSkill : UI_Window_GameOperation
 	private void UpdateStep_START_ANIM()
 	{
         // Only TYPE_ATTACT uses the black clip; every other card type uses the normal one.
-        string      animName    = (CardType == GDE_StarCardType.TYPE_ATTACT) ? "StarCard_Black_Activate" : "StarCard_Normal_Activate";
+        string      animName    = (CardType == GDE_StarCardType.GDE_SCT_BlackCard) ? "StarCard_Black_Activate" : "StarCard_Normal_Activate";
         AnimationClip   animClip    = _Animation.GetClip(animName);
 
         // The countdown runs on the clip's length, so a 1.5-second clip ends after about 90 frames

@@ -57,9 +57,9 @@ public class UI_Window_GameOperation_UseSMCard : UI_Window_GameOperation {
     // 파라미터 파싱
     protected void ParseParam(List<long> Params)
     {
-        long OutWho;
-        int OutSMCardID;
-        GameOperationParam.ParseParam_USE_SMCARD(Params, out OutWho, out OutSMCardID);
+        long OutWho = 0;
+        int OutSMCardID = 0;
+        GameOperationParam.ParseParam_USE_SMCARD(Params, ref OutWho, ref OutSMCardID);
         CompSMCard.SetSMCard(OutSMCardID, null);
         CompSMCard.gameObject.SetActive(true);
 
@@ -75,8 +75,8 @@ public class UI_Window_GameOperation_UseSMCard : UI_Window_GameOperation {
     {
         GDS_ClientDefine.GDS_SMCard randomSMCard = common.util.singleton<common.GameDB>.instance.FindSMCard(SMCardID);
 
-        // Only ADDITIONALDICE cards trigger a voice line. Every other card type plays silently.
-        if (randomSMCard.CardType == GDE_SMCardType.ADDITIONALDICE)
+        // Only the dice-roll card triggers a voice line. Every other card plays silently.
+        if (common.util.singleton<common.GameDB>.instance.FindSMCardSkill(randomSMCard.SkillID).SkillType == GDE_SMSK_SkillType.GDE_SMSK_RollDice_Studio)
         {
             PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_SMCARD_USE);
         }

@@ -63,7 +63,7 @@ public class UI_Window_HUD_BlockToolTip : WindowInGame
 
     private void AttachComponent()
     {
-        List<BlockBase> AllBlocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.NATION_BLOCK);
+        List<BlockBase> AllBlocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.GDE_BT_Nation);
         
         for (int i = 0; i < AllBlocks.Count; i++)
         {
@@ -74,7 +74,7 @@ public class UI_Window_HUD_BlockToolTip : WindowInGame
             BlockSkillConfirmTooltipList[i].InitData(AllBlocks[i].BlockID);
         }
 
-        List<BlockBase> ConcertAllBlocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.CONCERT_BLOCK);
+        List<BlockBase> ConcertAllBlocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.GDE_BT_VacationSpot);
 
         for (int i = 0; i < ConcertAllBlocks.Count; i++)
         {

@@ -76,14 +76,14 @@ public class UI_Window_HUD_DiceStep : WindowInGame
         // Must be loaded before AttachContentBox instantiates it.
         ContentBoxPrefab = UIUtility.CreateComponent_Ingame("UIComponent_HUD_DiceStepWindow_ContentBox");
 
-        List<BlockBase> Nation_Blocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.NATION_BLOCK);
+        List<BlockBase> Nation_Blocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.GDE_BT_Nation);
 
         for (int i = 0; i < Nation_Blocks.Count; i++)
         {
             AttachContentBox(Nation_Blocks[i].BlockID);
         }
 
-        List<BlockBase> Concert_Blocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.CONCERT_BLOCK);
+        List<BlockBase> Concert_Blocks = AbstractGlobalInstance<GameMapManager>.Get().GetAllBlocksByType(GDE_BlockType.GDE_BT_VacationSpot);
 
         for (int i = 0; i < Concert_Blocks.Count; i++)
         {

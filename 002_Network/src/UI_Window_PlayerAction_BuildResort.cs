@@ -47,7 +47,7 @@ public class UI_Window_PlayerAction_BuildResort : UI_Window_PlayerAction
 	{
 		// Escape counts as cancel. The handler must be set before the window is shown, or this
 		// call throws.
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.CANCEL);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.NO);
 	}
 
 	#endregion
@@ -99,17 +99,17 @@ public class UI_Window_PlayerAction_BuildResort : UI_Window_PlayerAction
 
 	public void OnBtnClick_Build()
 	{
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.BUILD);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.YES);
 	}
 
 	public void OnBtnClick_Cancel()
 	{
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.CANCEL);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.NO);
 	}
 
 	public override void OnBtnClick_Close()
 	{
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.CANCEL);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.NO);
 	}
 
 	#endregion

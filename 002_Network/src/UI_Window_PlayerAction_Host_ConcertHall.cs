@@ -4,6 +4,7 @@ using common;
 
 using common.logic.game;
 using RenneRa.Window;
+using common.def;
 
 /// <summary>
 /// Two steps: pick a star card, then pick a grade. Prev goes back to the first step with the
@@ -70,7 +71,7 @@ public class UI_Window_PlayerAction_Host_ConcertHall : UI_Window_PlayerAction
 		}
 
 		SelectedStarCardUID = 0;
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.CANCEL, 0L, 0);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.NO, 0L, 0);
 	}
 
 	#endregion
@@ -139,7 +140,7 @@ public class UI_Window_PlayerAction_Host_ConcertHall : UI_Window_PlayerAction
 	public override void OnBtnClick_Close()
 	{
 		SelectedStarCardUID = 0;
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.CANCEL, 0L, 0);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.NO, 0L, 0);
 	}
 
 	/// <summary>
@@ -163,7 +164,7 @@ public class UI_Window_PlayerAction_Host_ConcertHall : UI_Window_PlayerAction
 	public void OnBtnClick_Cancle()
 	{
 		SelectedStarCardUID = 0;
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.CANCEL, 0L, 0);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.NO, 0L, 0);
 	}
 
 	public void OnBtnClick_Prev()
@@ -177,7 +178,7 @@ public class UI_Window_PlayerAction_Host_ConcertHall : UI_Window_PlayerAction
 	public void OnBtnClick_Host()
 	{
 		SelectedGrade = SubWindow_SelectGrade.GetSelectedGrade();
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.HOST, SelectedStarCardUID, SelectedGrade);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.YES, SelectedStarCardUID, SelectedGrade);
 	}
 
 	/// <summary>

@@ -58,7 +58,7 @@ public class UI_Window_PlayerAction_Revive_ConcertHall : UI_Window_PlayerAction
 
 	void OnEscape_Cancle()
 	{
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.CANCEL);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.NO);
 	}
 
 	#endregion
@@ -101,16 +101,16 @@ public class UI_Window_PlayerAction_Revive_ConcertHall : UI_Window_PlayerAction
 			long myUserID = AbstractGlobalInstance<GamePlayerManager>.Get().GetMe().UserID;
 
 			// Each slot is priced for its own grade, whether or not that grade can be chosen.
-			long price_OnAir		= NationBolck.CalMoney_GhostCityPrice_ForBuildingSlot(myUserID, GhostCity_OwnerID, GhostCity_StarCardInstID, GDE_ConcertHallGrade.OnAir);
-			long price_Concert		= NationBolck.CalMoney_GhostCityPrice_ForBuildingSlot(myUserID, GhostCity_OwnerID, GhostCity_StarCardInstID, GDE_ConcertHallGrade.Concert);
-			long price_SMNation		= NationBolck.CalMoney_GhostCityPrice_ForBuildingSlot(myUserID, GhostCity_OwnerID, GhostCity_StarCardInstID, GDE_ConcertHallGrade.SMNation);
+			long price_OnAir		= NationBolck.CalMoney_GhostCityPrice_ForBuildingSlot(myUserID, GhostCity_OwnerID, GhostCity_StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_OnAir);
+			long price_Concert		= NationBolck.CalMoney_GhostCityPrice_ForBuildingSlot(myUserID, GhostCity_OwnerID, GhostCity_StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_Concert);
+			long price_SMNation		= NationBolck.CalMoney_GhostCityPrice_ForBuildingSlot(myUserID, GhostCity_OwnerID, GhostCity_StarCardInstID, GDE_ConcertHallGrade.GDE_CHG_SMnation);
 
 			// 1) On Air Slot
-			BuildSlot_OnAir.SetData(price_OnAir, GDE_ConcertHallGrade.OnAir, GhostCity_Grade, GhostCity_Grade >= common.GDE_ConcertHallGrade.OnAir ? common.logic.game.WhyCantBuild.BUILD_ENABLE : common.logic.game.WhyCantBuild.BUILD_FAIL_GHOSTCITY_GRADE_DOWN);
+			BuildSlot_OnAir.SetData(price_OnAir, GDE_ConcertHallGrade.GDE_CHG_OnAir, GhostCity_Grade, GhostCity_Grade >= GDE_ConcertHallGrade.GDE_CHG_OnAir ? common.logic.game.WhyCantBuild.NONE : common.logic.game.WhyCantBuild.GHOSTCITY);
 			// 2) Concert Slot
-			BuildSlot_Concert.SetData(price_Concert, GDE_ConcertHallGrade.Concert, GhostCity_Grade, GhostCity_Grade >= common.GDE_ConcertHallGrade.Concert ? common.logic.game.WhyCantBuild.BUILD_ENABLE : common.logic.game.WhyCantBuild.BUILD_FAIL_GHOSTCITY_GRADE_DOWN);
+			BuildSlot_Concert.SetData(price_Concert, GDE_ConcertHallGrade.GDE_CHG_Concert, GhostCity_Grade, GhostCity_Grade >= GDE_ConcertHallGrade.GDE_CHG_Concert ? common.logic.game.WhyCantBuild.NONE : common.logic.game.WhyCantBuild.GHOSTCITY);
 			// 3) SM Nation Slot
-			BuildSlot_SMNation.SetData(price_SMNation, GDE_ConcertHallGrade.SMNation, GhostCity_Grade, GhostCity_Grade >= common.GDE_ConcertHallGrade.SMNation ? common.logic.game.WhyCantBuild.BUILD_ENABLE : common.logic.game.WhyCantBuild.BUILD_FAIL_GHOSTCITY_GRADE_DOWN);
+			BuildSlot_SMNation.SetData(price_SMNation, GDE_ConcertHallGrade.GDE_CHG_SMnation, GhostCity_Grade, GhostCity_Grade >= GDE_ConcertHallGrade.GDE_CHG_SMnation ? common.logic.game.WhyCantBuild.NONE : common.logic.game.WhyCantBuild.GHOSTCITY);
 
 			// 4) Total Host Price
 			long priceHost			= NationBolck.CalMoney_GhostCityPrice(myUserID, GhostCity_OwnerID, GhostCity_StarCardInstID, GhostCity_Grade);
@@ -133,17 +133,17 @@ public class UI_Window_PlayerAction_Revive_ConcertHall : UI_Window_PlayerAction
 
 	public override void OnBtnClick_Close()
 	{
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.CANCEL);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.NO);
 	}
 
 	public void OnBtnClick_Cancle()
 	{
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.CANCEL);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.NO);
 	}
 
 	public void OnBtnClick_Host()
 	{
-		OnUserChoice_Handler(common.logic.game.UserSelectionID.HOST);
+		OnUserChoice_Handler(common.logic.game.UserSelectionID.YES);
 	}
 
 	#endregion

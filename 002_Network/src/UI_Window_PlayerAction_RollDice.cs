@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Singleton.App;
-using Singleton.Sound;
 using Singleton.Data;
 using RenneRa.Window;
+using common.def;
 
 /// <summary>
 /// Dice window for a regular turn: the player either holds and releases the gauge button to roll,

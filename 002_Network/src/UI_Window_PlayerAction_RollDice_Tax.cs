@@ -1,6 +1,6 @@
 using UnityEngine;
-using Singleton.Sound;
 using RenneRa.Window;
+using common.def;
 
 /// <summary>
 /// Dice window for a tax roll: hold and release the gauge button, with no skill option.

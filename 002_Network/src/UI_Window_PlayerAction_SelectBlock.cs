@@ -4,6 +4,7 @@ using common.util;
 using common;
 using common.logic.game;
 using common.predicate.act;
+using common.def;
 
 /// <summary>
 /// Window that asks the player to pick a board space, either for a plain reason (award, flight,
@@ -55,7 +56,7 @@ public class UI_Window_PlayerAction_SelectBlock : UI_Window_PlayerAction
 		{
 			if (Input.GetKeyDown(KeyCode.Escape))
 			{
-				if ( WhySelect == WhySelectBlock.AIRPLANE )
+				if ( WhySelect == WhySelectBlock.AIRPLANE_MOVE )
 				{
 					if ( OnBlockSelect_Handler != null )
 					{
@@ -126,7 +127,7 @@ public class UI_Window_PlayerAction_SelectBlock : UI_Window_PlayerAction
 		{
 			// Among non-skill reasons only a flight can be cancelled; the Escape key in Update
 			// matches this.
-			bool isShow = (WhySelect == WhySelectBlock.AIRPLANE);
+			bool isShow = (WhySelect == WhySelectBlock.AIRPLANE_MOVE);
 			Helper_Linker.SetActiveLinkedGO( Linker, "Btn_Cancel", isShow );
 			
 			FlowControl.ChangeState(StateID.NOT_SKILL);
@@ -137,15 +138,15 @@ public class UI_Window_PlayerAction_SelectBlock : UI_Window_PlayerAction
 	
 	private void SetupFaceCardComponent()
 	{
-		if ( SkillType == SkillActionType.STARCARD )
+		if ( SkillType == SkillActionType.STARCARD_SKILL )
 		{			
 			StarCard.SetOwnedStarCard(CasterID, ObjectID);
 			StarCard.gameObject.SetActive(true);
 			SMCard.gameObject.SetActive(false);
 		}
-		else if ( SkillType == SkillActionType.SM )
+		else if ( SkillType == SkillActionType.SMCARD_SKILL )
 		{
-			SMCard.SetSMCard( (int)ObjectID );
+			SMCard.SetSMCard( (int)ObjectID, null );
 			StarCard.gameObject.SetActive(false);
 			SMCard.gameObject.SetActive(true);
 		}
@@ -156,7 +157,7 @@ public class UI_Window_PlayerAction_SelectBlock : UI_Window_PlayerAction
 	/// </summary>
 	private long GetCasterID()
 	{
-		if ( SkillType == SkillActionType.STARCARD )
+		if ( SkillType == SkillActionType.STARCARD_SKILL )
 		{
 			return AbstractGlobalInstance<GamePlayerManager>.Get().GetCasterID(ObjectID);
 		}
@@ -168,13 +169,13 @@ public class UI_Window_PlayerAction_SelectBlock : UI_Window_PlayerAction
 	{
 		switch (WhySelect)
 		{
-			case WhySelectBlock.AWARD			:	return Localization.Instance.GetLocalizeStr("ACTION_AWARD_SELECTCONCERT");			
-			case WhySelectBlock.AIRPLANE		:	return Localization.Instance.GetLocalizeStr("ACTION_AIRPLANE_SELECTBLOCK");			
-			case WhySelectBlock.STARTUPGRADE	:	return Localization.Instance.GetLocalizeStr("ACTION_SELECTCONCERT_STARTPOS");			
-			case WhySelectBlock.USE_BANNER		: 	
-			case WhySelectBlock.USE_STARCARD	:					
-			case WhySelectBlock.USE_SM_CARD 	:	
-			case WhySelectBlock.ROADBLOCK 		: 	return Localization.Instance.GetLocalizeStr("ACTION_SELECTTARGET_BLOCK");
+			case WhySelectBlock.AWARD_HOLD			:	return Localization.Instance.GetLocalizeStr("ACTION_AWARD_SELECTCONCERT");			
+			case WhySelectBlock.AIRPLANE_MOVE		:	return Localization.Instance.GetLocalizeStr("ACTION_AIRPLANE_SELECTBLOCK");			
+			case WhySelectBlock.UPGRADE_CONCERTHALL	:	return Localization.Instance.GetLocalizeStr("ACTION_SELECTCONCERT_STARTPOS");			
+			case WhySelectBlock.SKILL_TARGET_STARCARD_SECOND		: 	
+			case WhySelectBlock.SKILL_TARGET_STARCARD	:					
+			case WhySelectBlock.SKILL_TARGET_SMCARD 	:	
+			case WhySelectBlock.SKILL_TARGET_SMCARD_SECOND 		: 	return Localization.Instance.GetLocalizeStr("ACTION_SELECTTARGET_BLOCK");
 			// An unknown reason shows this literal text instead of throwing.
 			default								: 	return "<Undefined>";
 		}
@@ -184,22 +185,22 @@ public class UI_Window_PlayerAction_SelectBlock : UI_Window_PlayerAction
 	{
 		switch ( SkillType )
 		{
-			case SkillActionType.STARCARD		: return "Ingame_Img_BlackStarCard01";
-			case SkillActionType.SM				: 
+			case SkillActionType.STARCARD_SKILL		: return "Ingame_Img_BlackStarCard01";
+			case SkillActionType.SMCARD_SKILL				: 
 			{
 				GDS_ClientDefine.GDS_SMCard cardInfo = singleton<GameDB>.instance.FindSMCard( (int)ObjectID);
 				if (cardInfo != null)
 				{
-					if (cardInfo.CardType == GDE_SMCardType.CEO) return "Ingame_Img_CEOCard01";
-					if (cardInfo.CardType == GDE_SMCardType.Lucky) return "Ingame_Img_LuckyCard01";
-					if (cardInfo.CardType == GDE_SMCardType.Unlucky) return "Ingame_Img_UnluckyCard01";
+					if (cardInfo.CardType == GDE_SMCardType.GDE_SMCARD_CEO) return "Ingame_Img_CEOCard01";
+					if (cardInfo.CardType == GDE_SMCardType.GDE_SMCARD_Lucky) return "Ingame_Img_LuckyCard01";
+					if (cardInfo.CardType == GDE_SMCardType.GDE_SMCARD_Unlucky) return "Ingame_Img_UnluckyCard01";
 				}
 				
 				// An SM card missing from the database or of another type gives an empty sprite
 				// name.
 				return string.Empty;
 			}
-			case SkillActionType.BANNER			: return string.Empty;
+			case SkillActionType.ITEM_SKILL			: return string.Empty;
 			default								: return string.Empty;
 		}
 	}
@@ -212,14 +213,14 @@ public class UI_Window_PlayerAction_SelectBlock : UI_Window_PlayerAction
 	{
 		switch (WhySelect)
 		{
-			case WhySelectBlock.AWARD			:
-			case WhySelectBlock.AIRPLANE		:
-			case WhySelectBlock.STARTUPGRADE	: return false;
+			case WhySelectBlock.AWARD_HOLD			:
+			case WhySelectBlock.AIRPLANE_MOVE		:
+			case WhySelectBlock.UPGRADE_CONCERTHALL	: return false;
 				
-			case WhySelectBlock.USE_BANNER		:		
-			case WhySelectBlock.USE_STARCARD	:		
-			case WhySelectBlock.USE_SM_CARD 	:
-			case WhySelectBlock.ROADBLOCK 		: return true;
+			case WhySelectBlock.SKILL_TARGET_STARCARD_SECOND		:		
+			case WhySelectBlock.SKILL_TARGET_STARCARD	:		
+			case WhySelectBlock.SKILL_TARGET_SMCARD 	:
+			case WhySelectBlock.SKILL_TARGET_SMCARD_SECOND 		: return true;
 			default								: return false;
 		}
 	}
@@ -382,22 +383,22 @@ public class UI_Window_PlayerAction_SelectBlock : UI_Window_PlayerAction
 	{
 		switch (WhySelect)
 		{
-			case WhySelectBlock.AWARD			:	
+			case WhySelectBlock.AWARD_HOLD			:	
 				PlaySound_Voice.Play_SystemVoice( PlaySound_Voice.VoiceType.SYSTEM_AWARD_CHOOSE_A_CONCERT_TO_HOLD_THE_AWARDS_CEREMONY_AT );		
 				break;
 				
-			case WhySelectBlock.AIRPLANE			:	
+			case WhySelectBlock.AIRPLANE_MOVE			:	
 				PlaySound_Voice.Play_SystemVoice( PlaySound_Voice.VoiceType.SYSTEM_AIRPLANE_CHOOSE_A_PLACE_TO_FLY );		
 				break;
 				
-			case WhySelectBlock.STARTUPGRADE		:	
+			case WhySelectBlock.UPGRADE_CONCERTHALL		:	
 				PlaySound_Voice.Play_SystemVoice( PlaySound_Voice.VoiceType.SYSTEM_CONCERT_CHOOSE_THE_CONCERT_TO_UPGRADE );		
 				break;
 				
-			case WhySelectBlock.USE_SM_CARD 		:	
-			case WhySelectBlock.ROADBLOCK 			: 	
+			case WhySelectBlock.SKILL_TARGET_SMCARD 		:	
+			case WhySelectBlock.SKILL_TARGET_SMCARD_SECOND 			: 	
 				
-				if ( SkillType == SkillActionType.SM )
+				if ( SkillType == SkillActionType.SMCARD_SKILL )
 				{
 					GDS_ClientDefine.GDS_SMCard cardInfo = singleton<GameDB>.instance.FindSMCard( (int)ObjectID);
 					// Unlike GetBackSideCard_SP, this reads cardInfo with no null check, so
@@ -416,8 +417,8 @@ public class UI_Window_PlayerAction_SelectBlock : UI_Window_PlayerAction
 
 				break;
 				
-			case WhySelectBlock.USE_STARCARD 		:	
-			case WhySelectBlock.USE_BANNER 			: 	
+			case WhySelectBlock.SKILL_TARGET_STARCARD 		:	
+			case WhySelectBlock.SKILL_TARGET_STARCARD_SECOND 			: 	
 				PlaySound_Voice.Play_SystemVoice( PlaySound_Voice.VoiceType.SYSTEM_SKILL_CHOOSE_BLOCK );		
 				break;
 				

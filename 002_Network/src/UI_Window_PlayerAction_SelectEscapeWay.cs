@@ -51,7 +51,7 @@ public class UI_Window_PlayerAction_SelectEscapeWay : UI_Window_PlayerAction
 	{
 		// The handler is called without a null check, so SetUserChoiceHandler must run before the
 		// window can be closed or clicked.
-		OnUserChoice_Handler( UserSelectionID.PLAYERESCAPE_DICE_DOUBLE );
+		OnUserChoice_Handler( UserSelectionID.ESCAPE_WAY_DICE_DOUBLE );
 		
 		base.OnBtnClick_Close();
 	}	
@@ -79,17 +79,17 @@ public class UI_Window_PlayerAction_SelectEscapeWay : UI_Window_PlayerAction
 	
 	public void OnBtnClick_DiceDouble()
 	{		
-		OnUserChoice_Handler( UserSelectionID.PLAYERESCAPE_DICE_DOUBLE );
+		OnUserChoice_Handler( UserSelectionID.ESCAPE_WAY_DICE_DOUBLE );
 	}
 	
 	public void OnBtnClick_Payment()
 	{
-		OnUserChoice_Handler( UserSelectionID.PLAYERESCAPE_PAYMENT );
+		OnUserChoice_Handler( UserSelectionID.ESCAPE_WAY_PAY );
 	}
 	
 	public override void OnBtnClick_Close()
 	{
-		OnUserChoice_Handler( UserSelectionID.PLAYERESCAPE_DICE_DOUBLE );
+		OnUserChoice_Handler( UserSelectionID.ESCAPE_WAY_DICE_DOUBLE );
 		
 		base.OnBtnClick_Close ();
 	}	

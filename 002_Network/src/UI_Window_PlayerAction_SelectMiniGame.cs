@@ -44,17 +44,17 @@ public class UI_Window_PlayerAction_SelectMiniGame : UI_Window_PlayerAction
 	public void OnBtnClick_Rock()
 	{		
 		// No null check: a handler must be set before the buttons can be clicked.
-		OnUserChoice_Handler( MiniGame_RockPaperScissor.RPS_ROCK );
+		OnUserChoice_Handler( MiniGame_RockPaperScissor.Rock );
 	}
 	
 	public void OnBtnClick_Paper()
 	{
-		OnUserChoice_Handler( MiniGame_RockPaperScissor.RPS_PAPER );
+		OnUserChoice_Handler( MiniGame_RockPaperScissor.Paper );
 	}
 	
 	public void OnBtnClick_Scissor()
 	{
-		OnUserChoice_Handler( MiniGame_RockPaperScissor.RPS_SCISSORS );
+		OnUserChoice_Handler( MiniGame_RockPaperScissor.Scissor );
 	}
 	
 	#endregion

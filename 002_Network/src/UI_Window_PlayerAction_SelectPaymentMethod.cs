@@ -238,7 +238,7 @@ public class UI_Window_PlayerAction_SelectPaymentMethod : UI_Window_PlayerAction
     private void BtnClick_Main_Loan()
     {
         // Any other reason value leaves the main screen unchanged.
-        if(PaymentParam.CanLoanMoney == common.logic.game.WhyCanNotLoanMoney.ENABLE)
+        if(PaymentParam.CanLoanMoney == common.logic.game.WhyCanNotLoanMoney.NONE)
         {
             OpenSubWindow(SubWindowID.Loan);
         }
@@ -274,7 +274,7 @@ public class UI_Window_PlayerAction_SelectPaymentMethod : UI_Window_PlayerAction
     private void BtnClick_Loan_Yes()
     {
         // Handler must be set via SetUserChoiceHandler first; a null handler throws here.
-        OnUserChoice_Handler(common.logic.game.UserSelectionID.BORROW, null);
+        OnUserChoice_Handler(common.logic.game.UserSelectionID.PAYMENT_METHOD_LOAN, null);
     }
 
     private void BtnClick_Loan_No()
@@ -288,7 +288,7 @@ public class UI_Window_PlayerAction_SelectPaymentMethod : UI_Window_PlayerAction
     #region BankruptySubWindowEvent
     private void BtnClick_Bankruptcy_Yes()
     {
-        OnUserChoice_Handler(common.logic.game.UserSelectionID.BANKRUPT, null);
+        OnUserChoice_Handler(common.logic.game.UserSelectionID.PAYMENT_METHOD_BANKRUPTCY, null);
     }
 
     private void BtnClick_Bankruptcy_No()
@@ -308,7 +308,7 @@ public class UI_Window_PlayerAction_SelectPaymentMethod : UI_Window_PlayerAction
         // in blocks covers 500.
         if ((SelectedBlockValue + PaymentParam.CurrentMoney) >= PaymentParam.Payment)
         {
-            OnUserChoice_Handler(common.logic.game.UserSelectionID.SELL, Result);
+            OnUserChoice_Handler(common.logic.game.UserSelectionID.PAYMENT_METHOD_DISPOSAL, Result);
         }
         else
         {

@@ -308,7 +308,7 @@ public class UI_Window_PlayerAction_SelectPlayOrderCard : UI_Window_PlayerAction
     {
         // Shown time is one second below the sync time, so the countdown reaches zero before the
         // action deadline.
-        float time = GameSyncData.GetPlayerActionSyncTime(PlayerActionID.SELECT_ORDER_CARD) - 1.0f;
+        float time = GameSyncData.GetPlayerActionSyncTime(PlayerActionID.PLAYORDER_CARD_SELECT) - 1.0f;
         return time;
     }
 
@@ -356,6 +356,6 @@ public class UI_Window_PlayerAction_SelectPlayOrderCard : UI_Window_PlayerAction
     {
         // Voice types are assumed consecutive from SYSTEM_ORDER_FIRST by order index; call only
         // after the result sets ResultOrder, not while it is 1000.
-        PlaySound_Voice.Play_SystemVoice((PlaySound_Voice.VoiceType)((int)PlaySound_Voice.VoiceType.SYSTEM_ORDER_FIRST + ResultOrder));
+        PlaySound_Voice.Play_SystemVoice((PlaySound_Voice.VoiceType)((int)PlaySound_Voice.VoiceType.SYSTEM_ORDER_1 + ResultOrder));
     }
 }

@@ -18,7 +18,7 @@ using Singleton.Data;
 using Singleton.Component;
 
 
-using GameDB.Member;
+using common.def;
 
 /// <summary>
 /// Lets the caster pick one target player from SelectPlayerList. The chosen player's ID goes to
@@ -157,7 +157,7 @@ public class UI_Window_PlayerAction_SelectPlayer : UI_Window_PlayerAction
     /// </summary>
     protected void SetupFaceCardComponent()
     {
-        if (SkillType == SkillActionType.STAR_CARD)
+        if (SkillType == SkillActionType.STARCARD_SKILL)
         {
             SMCard.gameObject.SetActive(false);
             StarCard.gameObject.SetActive(true);
@@ -169,11 +169,11 @@ public class UI_Window_PlayerAction_SelectPlayer : UI_Window_PlayerAction
             // Selections started by an SM card cannot be cancelled.
             Helper_Linker.SetActiveLinkedGO(Linker, "Btn_Cancel", isStarCardSkill_CatchUp);
         }
-        else if (SkillType == SkillActionType.SM_CARD)
+        else if (SkillType == SkillActionType.SMCARD_SKILL)
         {
             SMCard.gameObject.SetActive(true);
             StarCard.gameObject.SetActive(false);
-            SMCard.SetSMCard((Int32)ObjectID);
+            SMCard.SetSMCard((Int32)ObjectID, null);
 
             Helper_Linker.SetActiveLinkedGO(Linker, "Btn_Cancel", false);
         }
@@ -211,7 +211,7 @@ public class UI_Window_PlayerAction_SelectPlayer : UI_Window_PlayerAction
     /// </summary>
     Int64 GetCasterID()
     {
-        if (SkillType == SkillActionType.STAR_CARD)
+        if (SkillType == SkillActionType.STARCARD_SKILL)
         {
             return AbstractGlobalInstance<GamePlayerManager>.Get().GetCasterID(ObjectID);
         }
@@ -225,7 +225,7 @@ public class UI_Window_PlayerAction_SelectPlayer : UI_Window_PlayerAction
     /// </summary>
     bool IsStarCardSkill_CatchUp()
     {
-        if (SkillType == SkillActionType.STAR_CARD)
+        if (SkillType == SkillActionType.STARCARD_SKILL)
         {
             GamePlayer player = AbstractGlobalInstance<GamePlayerManager>.Get().GetPlayer(CasterID);
 
@@ -239,7 +239,7 @@ public class UI_Window_PlayerAction_SelectPlayer : UI_Window_PlayerAction
 
                     if (null != starcard_DB)
                     {
-                        if (starcard_DB.CardType == GDE_StarCardType.MAIN)
+                        if (starcard_DB.CardType == GDE_StarCardType.GDE_SCT_StarCard)
                         {
                             GDS_ClientDefine.GDS_StarCardSkill starcardSkill_DB = singleton<common.GameDB>.instance.FindStarCardSkill_Main(starcard_DB.SkillID);
 
@@ -267,30 +267,30 @@ public class UI_Window_PlayerAction_SelectPlayer : UI_Window_PlayerAction
     {
         switch (SkillType)
         {
-            case SkillActionType.STAR_CARD:
+            case SkillActionType.STARCARD_SKILL:
                 return "Ingame_Img_BlackStarCard01";
 
-            case SkillActionType.SM_CARD:
+            case SkillActionType.SMCARD_SKILL:
                 GDS_ClientDefine.GDS_SMCard smcard = singleton<common.GameDB>.instance.FindSMCard((Int32)ObjectID);
 
                 if (null != smcard)
                 {
-                    if(smcard.CardType == GDE_SMCardType.CEO)
+                    if(smcard.CardType == GDE_SMCardType.GDE_SMCARD_CEO)
                     {
                         return "Ingame_Img_CEOCard01";
                     }
-                    else if (smcard.CardType == GDE_SMCardType.LUCKY)
+                    else if (smcard.CardType == GDE_SMCardType.GDE_SMCARD_Lucky)
                     {
                         return "Ingame_Img_LuckyCard01";
                     }
-                    else if (smcard.CardType == GDE_SMCardType.UNLUCKY)
+                    else if (smcard.CardType == GDE_SMCardType.GDE_SMCARD_Unlucky)
                     {
                         return "Ingame_Img_UnluckyCard01";
                     }
                 }
                 return string.Empty;
 
-            case SkillActionType.BUILD:
+            case SkillActionType.ITEM_SKILL:
                 return string.Empty;
                 
 

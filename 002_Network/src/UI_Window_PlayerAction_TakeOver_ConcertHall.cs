@@ -15,7 +15,6 @@ using RenneRa.Window;
 using Singleton.Data;
 using Singleton.Component;
 
-using GameDB.Member;
 
 /// <summary>
 /// Two-step takeover: the player picks a star card, then a concert hall grade. The result goes to
@@ -80,7 +79,7 @@ public class UI_Window_PlayerAction_TakeOver_ConcertHall : UI_Window_PlayerActio
         if (false == SceneSharedData.Instance.IsTutorial)
         {
             SelectedStarCardUID = 0;
-            OnUserChoice_Handler(UserSelectionID.Cancel, 0, GDE_ConcertHallGrade.GRADE0);
+            OnUserChoice_Handler(UserSelectionID.NO, 0, GDE_ConcertHallGrade.GDE_CHG_None);
         }
     }
 
@@ -121,7 +120,7 @@ public class UI_Window_PlayerAction_TakeOver_ConcertHall : UI_Window_PlayerActio
     public override void StartAction()
     {
         SelectedStarCardUID = 0;
-        SelectedGrade = GDE_ConcertHallGrade.GRADE0;
+        SelectedGrade = GDE_ConcertHallGrade.GDE_CHG_None;
 
         SubWindow_SelectStarCard.SetButtonHandler(OnBtnClick_Cancle, OnBtnClick_Next);
         SubWindow_SelectStarCard.OpenSubWindow();
@@ -140,7 +139,7 @@ public class UI_Window_PlayerAction_TakeOver_ConcertHall : UI_Window_PlayerActio
     {
         SelectedStarCardUID = 0;
 
-        OnUserChoice_Handler(UserSelectionID.Cancel, 0, GDE_ConcertHallGrade.GRADE0);
+        OnUserChoice_Handler(UserSelectionID.NO, 0, GDE_ConcertHallGrade.GDE_CHG_None);
     }
 
 
@@ -164,7 +163,7 @@ public class UI_Window_PlayerAction_TakeOver_ConcertHall : UI_Window_PlayerActio
     public void OnBtnClick_Cancle()
     {
         SelectedStarCardUID = 0;
-        OnUserChoice_Handler(UserSelectionID.Cancel, 0, GDE_ConcertHallGrade.GRADE0);
+        OnUserChoice_Handler(UserSelectionID.NO, 0, GDE_ConcertHallGrade.GDE_CHG_None);
     }
 
     /// <summary>
@@ -183,7 +182,7 @@ public class UI_Window_PlayerAction_TakeOver_ConcertHall : UI_Window_PlayerActio
     {
         SelectedGrade = SubWindow_SelectGrade.GetSelectedGrade();
 
-        OnUserChoice_Handler(UserSelectionID.Confirm, SelectedStarCardUID, SelectedGrade);
+        OnUserChoice_Handler(UserSelectionID.YES, SelectedStarCardUID, SelectedGrade);
     }
 
 

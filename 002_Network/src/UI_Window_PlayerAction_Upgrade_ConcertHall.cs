@@ -3,7 +3,6 @@ using UnityEngine;
 using common.util;
 using common.logic.game;
 
-using GameDB.Member;
 
 using RenneRa.Window;
 
@@ -66,7 +65,7 @@ public class UI_Window_PlayerAction_Upgrade_ConcertHall : UI_Window_PlayerAction
         if (false == SceneSharedData.Instance.IsTutorial)
         {
             // On cancel the grade argument is 0, which converts to the grade enum's zero value.
-            OnUserChoice_Handler(UserSelectionID.Cancel, 0);
+            OnUserChoice_Handler(UserSelectionID.NO, 0);
         }
     }
 
@@ -104,7 +103,7 @@ public class UI_Window_PlayerAction_Upgrade_ConcertHall : UI_Window_PlayerAction
     public override void StartAction()
     {
         // Clears the grade picked in an earlier upgrade.
-        SelectedGrade = GDE_ConcertHallGrade.GRADE0;
+        SelectedGrade = GDE_ConcertHallGrade.GDE_CHG_None;
 
         SubWindow_SelectGrade.SetHostInfo(NationBolck.BlockID, Arena_Reason, Dome_Reason);
         SubWindow_SelectGrade.SetButtonHandler(OnBtnClick_Cancel, OnBtnClick_Upgrade);
@@ -120,18 +119,18 @@ public class UI_Window_PlayerAction_Upgrade_ConcertHall : UI_Window_PlayerAction
 
     public override void OnBtnClick_Close()
     {
-        OnUserChoice_Handler(UserSelectionID.Cancel, 0);
+        OnUserChoice_Handler(UserSelectionID.NO, 0);
     }
 
     public void OnBtnClick_Upgrade()
     {
         SelectedGrade = SubWindow_SelectGrade.GetSelectedGrade();
 
-        OnUserChoice_Handler(UserSelectionID.Confirm, SelectedGrade);
+        OnUserChoice_Handler(UserSelectionID.YES, SelectedGrade);
     }
 
     public void OnBtnClick_Cancel()
     {
-        OnUserChoice_Handler(UserSelectionID.Cancel, 0);
+        OnUserChoice_Handler(UserSelectionID.NO, 0);
     }
 }

@@ -58,7 +58,7 @@ public class UI_Window_PlayerAction_UseSMCard : UI_Window_PlayerAction
     /// </summary>
     void OnEscape_Cancle()
     {
-        OnUserChoice_Handler(UserSelectionID.Cancel);
+        OnUserChoice_Handler(UserSelectionID.NO);
     }
 
     public void SetWindowData(int smcardID)
@@ -91,7 +91,7 @@ public class UI_Window_PlayerAction_UseSMCard : UI_Window_PlayerAction
 
                 TitleText.text = popupname;
 
-                SMCard.SetSMCard(SMCardID);
+                SMCard.SetSMCard(SMCardID, null);
             }
         }
     }
@@ -110,17 +110,17 @@ public class UI_Window_PlayerAction_UseSMCard : UI_Window_PlayerAction
 
     public override void OnBtnClick_Close()
     {
-        OnUserChoice_Handler(UserSelectionID.Cancel);
+        OnUserChoice_Handler(UserSelectionID.NO);
     }
 
     public void OnBtnClick_Confirm()
     {
-        OnUserChoice_Handler(UserSelectionID.Confirm);
+        OnUserChoice_Handler(UserSelectionID.YES);
     }
 
     public void OnBtnClick_Cancel()
     {
-        OnUserChoice_Handler(UserSelectionID.Cancel);
+        OnUserChoice_Handler(UserSelectionID.NO);
     }
 
     void AttachComponent()

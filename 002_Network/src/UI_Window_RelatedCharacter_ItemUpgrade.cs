@@ -456,14 +456,14 @@ public class UI_Window_RelatedCharacter_ItemUpgrade : UI_Window_RelatedCharacter
 	/// </summary>
 	public override void OnBtnClick_Close()
 	{
-		if (!UpgradeAnim.IsPlayingAnimation("Item_Upgrade"))
+		if (!AnimationUtil.IsPlayingAnimation(UpgradeAnim, "Item_Upgrade"))
 		{
 			base.OnBtnClick_Close();
 		}
 	}
 	public void OnBtnClick_Cancel()
 	{
-		if (!UpgradeAnim.IsPlayingAnimation("Item_Upgrade"))
+		if (!AnimationUtil.IsPlayingAnimation(UpgradeAnim, "Item_Upgrade"))
 		{
 			HideWindow();
 		}
@@ -471,7 +471,7 @@ public class UI_Window_RelatedCharacter_ItemUpgrade : UI_Window_RelatedCharacter
 
 	public void OnBtnClick_Upgrade()
 	{
-		if (!UpgradeAnim.IsPlayingAnimation("Item_Upgrade") && IsFullMaterialItem())
+		if (!AnimationUtil.IsPlayingAnimation(UpgradeAnim, "Item_Upgrade") && IsFullMaterialItem())
 		{
 			if (LobbyManager.Get().LobbyStatus.IsItemAnUpgradebleMoney(UpgradeItemUID))
 			{
@@ -533,7 +533,7 @@ public class UI_Window_RelatedCharacter_ItemUpgrade : UI_Window_RelatedCharacter
 	/// </summary>
 	protected void StateUpgrade_OnUpdate()
 	{
-		if (!UpgradeAnim.IsPlayingAnimation("Item_Upgrade"))
+		if (!AnimationUtil.IsPlayingAnimation(UpgradeAnim, "Item_Upgrade"))
 		{
 			FlowControl.ChangeState(StateID.CLOSED);
 

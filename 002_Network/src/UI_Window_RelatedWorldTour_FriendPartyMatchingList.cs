@@ -1,3 +1,4 @@
+using common.def;
 /// <summary>
 /// Party version of the grade match list: the slots show only team-play game infos, and the poly
 /// shown is the smaller of the two members' poly.

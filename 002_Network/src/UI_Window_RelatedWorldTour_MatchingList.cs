@@ -1,3 +1,4 @@
+using common.def;
 /// <summary>
 /// Solo match list: it shows game infos whose player count and team flag match the chosen scheme,
 /// excluding Local grade and Singer mode.

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Singleton.Data;
+using common.def;
 
 #pragma warning disable 0649 // 클래스 내의 변수가 초기화되지 않았다는 프리팹의 경고를 무시한다.
 

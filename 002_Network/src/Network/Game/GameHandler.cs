@@ -12,6 +12,7 @@ using System.Linq;
 using System.Text;
 using UnityEngine;
 using ErrorEventArgs = SuperSocket.ClientEngine.ErrorEventArgs;
+using common.def;
 
 namespace Network.Game
 {

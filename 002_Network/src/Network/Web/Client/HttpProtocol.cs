@@ -67,12 +67,12 @@ namespace Network.Web.Client
             }
             else
             {
-                string localizationString = Singleton.Data.SingletonData<Data.Localization>.Instance.GetLocalizeStr("LOBBY_CONNECTION_ERROR");
-                string description = Singleton.Data.SingletonData<Data.Localization>.Instance.GetLocalizeStr("LOBBY_CONNECTION_FAILTOCONNECT");
+                string localizationString = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_CONNECTION_ERROR");
+                string description = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_CONNECTION_FAILTOCONNECT");
                 description += "\n";
                 description += string.Format("WP({0}) - {1}", GetType().ToString(), (int)errorcode);
 
-                Common.Helper_Msgbox.Show_Restart(localizationString, description);
+                Helper_Msgbox.Show_Restart(localizationString, description);
             }
         }
 

@@ -1,0 +1,2 @@
+/// <summary>Callback handing over a texture, e.g. a block picture taken by GameMapManager.</summary>
+public delegate void CallbackTexture(UnityEngine.Texture texture);

@@ -1,0 +1,6 @@
+/// <summary>Buttons of a common popup.</summary>
+public enum EMessageButtonType
+{
+	OK,
+	OK_Cancel,
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Google Mobile Ads SDK types that the vendored interfaces in 002_Network/src/GoogleMobileAds name: plain types; no ad is shown.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdRequest { }
+    public class AdSize { }
+    public class AdFailedToLoadEventArgs : EventArgs { }
+    public class CustomNativeEventArgs : EventArgs { }
+}
