@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using _Log = Log;
+using _Log = common.log;
 
 //================================================================
 // 채팅 제한

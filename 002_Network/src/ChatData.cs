@@ -81,7 +81,7 @@ public class ChatData
         ChatDataPool.Unload(this);
         // Type is reset after the unload, so this instance must not be used by the caller after
         // Release.
-        chatType = common.net.msg.game.chat_data_type.id.NONE;
+        chatType = common.net.msg.game.chat_data_type.id.none;
     }
 
     public void AddElement_User(long _serial_id, string _nick_name)
@@ -139,7 +139,7 @@ public class ChatData
         switch(chatType) {
             // Club chat colors the user name apart from the text; every other element type gets
             // the general club color.
-            case chat_data_type.id.CHAT_CLUB:
+            case chat_data_type.id.club_chat:
                 Color applyColor = Color.clear;
                 switch(_element.elementType) {
                     case ChatElementType.User:
@@ -152,11 +152,11 @@ public class ChatData
                 _element.SetColor(applyColor);
                 break;
             
-            case chat_data_type.id.CHAT_SYSTEM:
+            case chat_data_type.id.system:
                 _element.SetColor(DefChatColor.DEF_COLOR_SYSTEM);
                 break;
             
-            case chat_data_type.id.CHAT_NOTICE:
+            case chat_data_type.id.notice:
                 _element.SetColor(DefChatColor.DEF_COLOR_NOTICE);
                 break;
             

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 using common.combat;
 using common.net.msg.game;
-using common.net.msg.game.c2ch;
+using static common.net.msg.game.c2ch;
 using common.random;
 using Network;
 using Network.Chat;
@@ -18,7 +18,7 @@ using Network.Web;
 using Singleton;
 using Singleton.Component;
 using Singleton.Data;
-using _Log = Log;
+using _Log = common.log;
 
 public class ChatDataMgr : SingletonComponent<ChatDataMgr> 
 {
@@ -80,7 +80,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
     // Member => Properties 
     //
     
-    public static int normalChannelID { get { return GetChannelID(chat_group_type.id.CHAT_GROUP_NORMAL); } }
+    public static int normalChannelID { get { return GetChannelID(chat_group_type.id.normal); } }
 
     //
     // Component => Overrides
@@ -166,7 +166,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
 		if(0 < clubUID) {
 			var reqMsg = new req_enter_channel();
 			reqMsg.channel_uid = clubUID;
-			reqMsg.chat_group_type = chat_group_type.id.CHAT_GROUP_CLUB;
+			reqMsg.chat_group_type = chat_group_type.id.club;
 			reqMsg.web_session_id = SingletonComponent<WebHandler>.Instance.session_id();
 			SingletonComponent<ChatHandler>.Instance.try_send(reqMsg);
 		}
@@ -179,7 +179,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
 		if(0 < clubUID) {
             var reqMsg = new req_leave_channel();
             reqMsg.channel_uid = clubUID;
-			reqMsg.chat_group_type = chat_group_type.id.CHAT_GROUP_CLUB;
+			reqMsg.chat_group_type = chat_group_type.id.club;
 			reqMsg.web_session_id = SingletonComponent<WebHandler>.Instance.session_id();
             SingletonComponent<ChatHandler>.Instance.try_send(reqMsg);
 		}
@@ -194,11 +194,11 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
     public static int GetChannelID(chat_data_type.id _chat_data_type)
     {
         // Every data type but club chat maps to the normal group's channel.
-        chat_group_type.id groupType = chat_group_type.id.CHAT_GROUP_NORMAL;
+        chat_group_type.id groupType = chat_group_type.id.normal;
 
         switch (_chat_data_type) {
-            case chat_data_type.id.CHAT_CLUB:
-                groupType = chat_group_type.id.CHAT_GROUP_CLUB;
+            case chat_data_type.id.club_chat:
+                groupType = chat_group_type.id.club;
                 break;
         }
 
@@ -210,8 +210,8 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
         // While quitting, or for a group outside NONE..MAX, this answers -1 instead of reading the
         // array.
         if (!SingletonComponent<ChatDataMgr>.IsQuitting()
-            && _channel_type > chat_group_type.id.NONE
-            && _channel_type < chat_group_type.id.CHAT_GROUP_MAX)
+            && _channel_type > chat_group_type.id.none
+            && _channel_type < chat_group_type.id.End)
         {
             return _channels[(int)_channel_type];
         }
@@ -238,21 +238,21 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
     {
         Debug.LogFormat("DoEnterChannel() groupType = '{0}', channel = '{1}'", _channel_type, _new_channel);
         
-        if (_channel_type > chat_group_type.id.NONE
-            && _channel_type < chat_group_type.id.CHAT_GROUP_MAX) {
+        if (_channel_type > chat_group_type.id.none
+            && _channel_type < chat_group_type.id.End) {
             // Group type is used as the array index, which is why it must be strictly between NONE
             // and CHAT_GROUP_MAX.
             _channels[(int)_channel_type] = _new_channel;
 
-            if (_channel_type == chat_group_type.id.CHAT_GROUP_NORMAL) {
+            if (_channel_type == chat_group_type.id.normal) {
                 DispatchChangedChannel();
                 // Only normal-channel entry notifies listeners of a channel change; both groups
                 // add the entry line to the chat.
-                OnReceiveChatData(common.net.msg.game.chat_data_type.id.CHAT_CHANNEL_IN, 0, string.Empty, string.Empty, _new_channel, null);
+                OnReceiveChatData(common.net.msg.game.chat_data_type.id.channel_in, 0, string.Empty, string.Empty, _new_channel, null);
             }
-            else if (_channel_type == chat_group_type.id.CHAT_GROUP_CLUB) {
+            else if (_channel_type == chat_group_type.id.club) {
                 // 접속 했으니 로그는 필요함
-                OnReceiveChatData(common.net.msg.game.chat_data_type.id.CHAT_CHANNEL_IN, 0, string.Empty, string.Empty, _new_channel, null);
+                OnReceiveChatData(common.net.msg.game.chat_data_type.id.channel_in, 0, string.Empty, string.Empty, _new_channel, null);
             }
         }
     }
@@ -262,10 +262,10 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
         // A move to the channel already held is ignored, so no duplicate notice or entry line is
         // shown.
         if(ChatDataMgr.normalChannelID != _new_channel) {
-            _channels[(int)chat_group_type.id.CHAT_GROUP_NORMAL] = _new_channel;
+            _channels[(int)chat_group_type.id.normal] = _new_channel;
             
             DispatchChangedChannel();
-            OnReceiveChatData(common.net.msg.game.chat_data_type.id.CHAT_CHANNEL_IN, 0, string.Empty, string.Empty, _new_channel, null);
+            OnReceiveChatData(common.net.msg.game.chat_data_type.id.channel_in, 0, string.Empty, string.Empty, _new_channel, null);
         }
     }
 
@@ -477,7 +477,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
     private bool IsBlockableChatDataType(chat_data_type.id _data_type)
     {
         // Only club chat goes through the spam block; every other type is sent without that check.
-        if (_data_type == chat_data_type.id.CHAT_CLUB) {
+        if (_data_type == chat_data_type.id.club_chat) {
             return true;
         }
 
@@ -584,8 +584,8 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
     {
         if (_data != null) {
             switch (_data.chatType) {
-                case chat_data_type.id.CHAT_CLUB:			// 장원 대화
-                case chat_data_type.id.CHAT_CHANNEL_IN:		// 입장 문구
+                case chat_data_type.id.club_chat:			// 장원 대화
+                case chat_data_type.id.channel_in:		// 입장 문구
                     return true;
             }
         }
@@ -663,19 +663,19 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
         }
 
         switch (_data_type) {
-            case common.net.msg.game.chat_data_type.id.CHAT_NORMAL:			// 일반 대화
+            case common.net.msg.game.chat_data_type.id.normal_chat:			// 일반 대화
                 AddChatData_NormalChat(_serial_id, _nick_name, _msg);
                 break;
-            case common.net.msg.game.chat_data_type.id.CHAT_CLUB:			// 장원 대화
+            case common.net.msg.game.chat_data_type.id.club_chat:			// 장원 대화
                 AddChatData_GuildChat(_serial_id, _nick_name, _msg);
                 break;
-            case common.net.msg.game.chat_data_type.id.CHAT_NOTICE:			// 공지
+            case common.net.msg.game.chat_data_type.id.notice:			// 공지
                 AddChatData_Notice(_notice);
                 break;
-            case common.net.msg.game.chat_data_type.id.CHAT_SYSTEM:			// 시스템 메시지
+            case common.net.msg.game.chat_data_type.id.system:			// 시스템 메시지
                 AddChatData_System(_msg);
                 break;
-            case common.net.msg.game.chat_data_type.id.CHAT_CHANNEL_IN:		// 입장 문구
+            case common.net.msg.game.chat_data_type.id.channel_in:		// 입장 문구
                 AddChatData_ChannelIn(_param1);
                 break;
             default:
@@ -693,7 +693,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
             return;
         }
 
-        ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.CHAT_NORMAL);
+        ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.normal_chat);
         if (chat_data != null) {
             chat_data.AddElement_User(_serial_id, _nick_name);
             chat_data.AddElement_String(_msg);
@@ -712,7 +712,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
             return;
         }
 
-        ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.CHAT_CLUB);
+        ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.club_chat);
         if (chat_data != null) {
             chat_data.AddElement_User(_serial_id, _nick_name);
             chat_data.AddElement_String(_msg);
@@ -749,7 +749,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
 
         count = _tempNotice.Count;
         for(int i = 0; i < count; ++i) {
-            ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.CHAT_SYSTEM);
+            ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.system);
             if (chat_data != null) {
                 chat_data.AddElement_String(MiniChatParser.MakeNoticeMsg(_tempNotice[i]));
                 PushChatData(ChatGroupType.TopNotice, chat_data);
@@ -767,7 +767,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
             return;
         }
 
-        ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.CHAT_SYSTEM);
+        ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.system);
         if (chat_data != null) {
             chat_data.AddElement_String(MiniChatParser.MakeNoticeMsg(clubNotice));
             PushChatData(ChatGroupType.GuildNotice, chat_data);
@@ -784,7 +784,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
             return;
         }
 
-        ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.CHAT_SYSTEM);
+        ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.system);
         if (chat_data != null) {
             chat_data.AddElement_String(_msg);
 
@@ -799,7 +799,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
     //
     private void AddChatData_ChannelIn(int _channel_id)
     {
-        ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.CHAT_CHANNEL_IN);
+        ChatData chat_data = ChatData.Make(common.net.msg.game.chat_data_type.id.channel_in);
         if (chat_data != null) {
             chat_data.AddElement_String(MiniChatParser.MakeChannelInMsg(_channel_id));
 
@@ -820,23 +820,23 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
     //
 
     public void Send_Guild(string _msg) {
-        SendChatData(chat_data_type.id.CHAT_CLUB, _msg);
+        SendChatData(chat_data_type.id.club_chat, _msg);
     }
 
     // 채팅에 최고 등급 카드 정보 추가
     public void Send_MaxGradeCard(int _card_id) {  
-        SendChatData(chat_data_type.id.CHAT_MAX_GRADE_DATA_CARD, string.Empty, _card_id);
+        SendChatData(chat_data_type.id.max_grade_card, string.Empty, _card_id);
     }
 
     // 머니클럽 최고카드
     public void Send_MakeBlackCard(int _card_id)
     {
-        SendChatData(chat_data_type.id.CHAT_MAX_CLUB_DATA_CARD, string.Empty, _card_id);
+        SendChatData(chat_data_type.id.make_black_card, string.Empty, _card_id);
     }
 
     // 채팅에 최고 가치 아이템 데이터 추가
     public void Send_MaxItem(int _item_id) {
-        SendChatData(chat_data_type.id.CHAT_MAX_DATA_ITEM, string.Empty, _item_id);
+        SendChatData(chat_data_type.id.max_grade_item, string.Empty, _item_id);
     }
 
     //
@@ -845,7 +845,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
     private void SendChatData(chat_data_type.id _data_type, string _msg, int _param1 = 0) 
     {
         // Entry lines are only made locally and are never sent.
-        if(common.net.msg.game.chat_data_type.id.CHAT_CHANNEL_IN == _data_type) {
+        if(common.net.msg.game.chat_data_type.id.channel_in == _data_type) {
             return;
         }
 
@@ -863,7 +863,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
                 string chatBlockMsg = SingletonData<Localization>.Instance.GetLocalizeStr("CHAT_BAN_CHAT_DESC", remainBlockSecStr);
                 // While blocked, the send is dropped and a local system line shows the remaining
                 // seconds.
-                OnReceiveChatData(chat_data_type.id.CHAT_SYSTEM, 0, string.Empty, chatBlockMsg, -1, null);
+                OnReceiveChatData(chat_data_type.id.system, 0, string.Empty, chatBlockMsg, -1, null);
                 return;
             }
             else {
@@ -891,12 +891,12 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
     private bool IsValidSendParameter(chat_data_type.id _data_type, string _msg, int _param1)
     {
         switch (_data_type) {
-            case common.net.msg.game.chat_data_type.id.CHAT_NORMAL:		// 일반 대화
-            case common.net.msg.game.chat_data_type.id.CHAT_CLUB:		// 장원 대화
+            case common.net.msg.game.chat_data_type.id.normal_chat:		// 일반 대화
+            case common.net.msg.game.chat_data_type.id.club_chat:		// 장원 대화
                 return !string.IsNullOrEmpty(_msg);
-            case common.net.msg.game.chat_data_type.id.CHAT_MAX_GRADE_DATA_CARD:		// 최고등급카드
-            case common.net.msg.game.chat_data_type.id.CHAT_MAX_CLUB_DATA_CARD:
-            case common.net.msg.game.chat_data_type.id.CHAT_MAX_DATA_ITEM:		// 최고 가치 아이템
+            case common.net.msg.game.chat_data_type.id.max_grade_card:		// 최고등급카드
+            case common.net.msg.game.chat_data_type.id.make_black_card:
+            case common.net.msg.game.chat_data_type.id.max_grade_item:		// 최고 가치 아이템
                 // Card and item shares need a positive id; the message text is not checked for
                 // them.
                 return _param1 > 0;
@@ -911,5 +911,5 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
     //
     //===============================================================================
 
-    private static int[] _channels = new int[(int)chat_group_type.id.CHAT_GROUP_MAX];
+    private static int[] _channels = new int[(int)chat_group_type.id.End];
 }

@@ -87,7 +87,7 @@ public class ChatElementGroupUI : MonoBehaviour
 				width = _maxWidth;
 
 				// 내용이 들어가는 element만 maxWidth 값 조정
-				if(chatData.chatType == chat_data_type.id.GUILD_RANK || chatData.chatType == chat_data_type.id.GUILD_NOTICE)
+				if(chatData.chatType == chat_data_type.id.notice)
 				{
 					elementUI.SetSizeMaxWidth(width - startPosX);
 				}
@@ -146,7 +146,7 @@ public class ChatElementGroupUI : MonoBehaviour
 				}
 
 				// 코멘트 중앙 정렬 (중앙에생성하고 왼쪽으로 사이즈의 0.5배 이동)
-				if(chatData.chatType == chat_data_type.id.GUILD_NOTICE && current.chatElementType == ChatElementType.String)
+				if(chatData.chatType == chat_data_type.id.notice && current.chatElementType == ChatElementType.String)
 				{
 					// Centres GUILD_NOTICE text. For example, with a width of 400 and text 100
 					// wide, x shifts by −200 + 50 = −150.

@@ -213,7 +213,7 @@ public sealed class ChatElementUI_String : ChatElementUI
 		if (starcard != null)
 		{
 			// Only Companion cards open a card view. Other card types ignore the tap.
-			if (starcard.CardType == GDE_StarCardType.Companion )
+			if (starcard.CardType == GDE_StarCardType.GDE_SCT_BlackCard )
 			{
 				// 여행의 동반자 인 경우
 				AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowCollectionCardInfo(StarCardID);

@@ -26,11 +26,11 @@ public partial class ClientLobbyStatus
 		{
 			return false;
 		}
-		if(_character.PriceType == GDE_PriceType.CASH)
+		if(_character.PriceType == GDE_PriceType.GDE_PT_Dia)
 		{
 			return GetAccountCashSum() >= _character.Price;
 		}
-		if(_character.PriceType == GDE_PriceType.GOLD)
+		if(_character.PriceType == GDE_PriceType.GDE_PT_Gold)
 		{
 			return GetAccountGold() >= _character.Price;
 		}
@@ -42,15 +42,15 @@ public partial class ClientLobbyStatus
 	/// </summary>
 	public bool IsPurchaseCharacter(GDE_PriceType PriceType, long Price)
 	{
-		if(PriceType == GDE_PriceType.CASH)
+		if(PriceType == GDE_PriceType.GDE_PT_Dia)
 		{
 			return GetAccountCashSum() >= Price;
 		}
-		if(PriceType == GDE_PriceType.GOLD)
+		if(PriceType == GDE_PriceType.GDE_PT_Gold)
 		{
 			return GetAccountGold() >= Price;
 		}
-		if(PriceType == GDE_PriceType.POLY)
+		if(PriceType == GDE_PriceType.GDE_PT_Poly)
 		{
 			return GetAccountPoly() >= Price;
 		}
@@ -332,7 +332,7 @@ public partial class ClientLobbyStatus
 	}
 	public bool isClub_MemberGrade_Master
 	{ 
-		get { return isClub_MemberInfo ? (MEMBER_GRADE.MASTER == myMemberInfo.MEMBER_GRADE) : false; }
+		get { return isClub_MemberInfo ? (MEMBER_GRADE.owner == myMemberInfo.MEMBER_GRADE) : false; }
 	}
 	//-----------------------------------------------------------------------------------------------------------------
 	#region ##### Check data #####
@@ -369,7 +369,7 @@ public partial class ClientLobbyStatus
 		int _cost = singleton<GameDB>.instance.FindConstance("ClubCreatCost");		
 		// When gold is short, this goes through the shared not-enough-gold flow, which returns to
 		// the community window afterwards.
-		if(!CheckStore_Currency(GDE_PriceType.GOLD, _cost) )
+		if(!CheckStore_Currency(GDE_PriceType.GDE_PT_Gold, _cost) )
 		{ 
 			AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryBuy_NotEnouchGold(_cost, 
 																						PopUpID.NOT_ENOUCH_GOLD_CREATE_CLUB, 
@@ -384,14 +384,14 @@ public partial class ClientLobbyStatus
 	{ 
 		switch(_club_reward_type)
 		{ 
-		case CLUB_REWARD_TYPE.ATTENDANCE:
+		case CLUB_REWARD_TYPE.attendance:
 			if(!isClub_AttendanceReward && IsClub_PrevAttendance())
 			{
 				return true;
 			}
 			break;
 			
-		case CLUB_REWARD_TYPE.DAILY_TROPHY:
+		case CLUB_REWARD_TYPE.daily_trophy:
 			if(!isClub_DailyTrophyReward && IsClub_DailyTrophy())
 			{
 				return true;
@@ -551,7 +551,7 @@ public partial class ClientLobbyStatus
 	{ 
 		if(_btn_type == ButtonID.BUTTON_CONFIRM)
 		{ 
-			TryClub_ClubExit(CLUB_EXIT_TYPE.SELF_EXIT, 0L);
+			TryClub_ClubExit(CLUB_EXIT_TYPE.withdrawal, 0L);
 			SetMsgKeyAndDesc("LOBBY_CLUB_EDIT_LEAVECLUB", SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_CLUB_LEAVECLUB_COMPLETE"));
 		}
 	}
@@ -578,35 +578,35 @@ public partial class ClientLobbyStatus
 	{ 
 		switch(_error_code)
 		{
-		case common.net.msg.web.result.CLUB_CREATECLUB_EXIST_CLUBNAME_ERROR:
+		case common.net.msg.web.result.failed_to_create_club_exists_club_name:
 			AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(null, 
 																			LobbyUI.ButtonState.ONE_BTN_CONFIRM, 
 																			true, 
 																			new string[] {_title_key, "LOBBY_CLUB_CREATECLUB_FAILTONAME_EXIST"});
 			break;
 
-		case common.net.msg.web.result.CLUB_CREATECLUB_BLACKLIST_CLUBNAME_ERROR:
+		case common.net.msg.web.result.failed_to_create_club_not_use_club_name:
 			AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(null, 
 																			LobbyUI.ButtonState.ONE_BTN_CONFIRM, 
 																			true, 
 																			new string[] {_title_key, "LOBBY_CLUB_CREATECLUB_FAILTONAME_BANNED"});
 			break;
 
-		case common.net.msg.web.result.CLUB_CREATECLUB_DENIED:
+		case common.net.msg.web.result.failed_to_create_club_invalid_club_name:
 			AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(null, 
 																			LobbyUI.ButtonState.ONE_BTN_CONFIRM, 
 																			true, 
 																			new string[] {_title_key, "LOBBY_CLUB_CREATECLUB_FAILTONAME_BANNED_DESC"});
 			break;
 
-		case common.net.msg.web.result.CLUB_REQJOIN_CLUB_JOINED:
+		case common.net.msg.web.result.failed_to_accept_join_club_already_join:
 			AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(null, 
 																			LobbyUI.ButtonState.ONE_BTN_CONFIRM, 
 																			true, 
 																			new string[] {_title_key, "LOBBY_CLUB_REQJOIN_ALLOW_FAILTOJOINED"});
 			break;
 
-		case common.net.msg.web.result.CLUB_REQJOIN_CLUB_FULL:
+		case common.net.msg.web.result.failed_to_accept_join_limit_member_count:
 			AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(null, 
 																			LobbyUI.ButtonState.ONE_BTN_CONFIRM, 
 																			true, 
@@ -827,7 +827,7 @@ public partial class ClientLobbyStatus
  		{ 
 			OnRequestClub_ClubDailyReward(_club_reward_type);
 		}
-		else if(_club_reward_type == CLUB_REWARD_TYPE.ATTENDANCE)
+		else if(_club_reward_type == CLUB_REWARD_TYPE.attendance)
 		{ 
 			// Chooses the failure text. If the reward was already taken and the threshold is met,
 			// it reports already claimed. Otherwise the threshold was not reached.
@@ -847,11 +847,11 @@ public partial class ClientLobbyStatus
 
 		// The reward popup is shown only for the two daily reward types. The asset refresh below
 		// always runs.
-		if(_response.club_reward_type == CLUB_REWARD_TYPE.ATTENDANCE || 
-		   _response.club_reward_type == CLUB_REWARD_TYPE.DAILY_TROPHY)
+		if(_response.club_reward_type == CLUB_REWARD_TYPE.attendance || 
+		   _response.club_reward_type == CLUB_REWARD_TYPE.daily_trophy)
 		{ 
-			string _title = (_response.club_reward_type == CLUB_REWARD_TYPE.ATTENDANCE) ? "LOBBY_CLUB_ATTENDANCE_REWARD" : "LOBBY_CLUB_MAIN_DAILYREWARD";
-			string _desc = (_response.club_reward_type == CLUB_REWARD_TYPE.ATTENDANCE) ? "LOBBY_CLUB_ATTENDANCE_REWARD_GETGOLD" : "LOBBY_CLUB_ATTENDANCE_REWARD_GETSTARDUST";
+			string _title = (_response.club_reward_type == CLUB_REWARD_TYPE.attendance) ? "LOBBY_CLUB_ATTENDANCE_REWARD" : "LOBBY_CLUB_MAIN_DAILYREWARD";
+			string _desc = (_response.club_reward_type == CLUB_REWARD_TYPE.attendance) ? "LOBBY_CLUB_ATTENDANCE_REWARD_GETGOLD" : "LOBBY_CLUB_ATTENDANCE_REWARD_GETSTARDUST";
 			AbstractGlobalInstance<LobbyUI>.Get().CreateMessageBox_Reward(null,
 																		  LobbyUI.ButtonState.ONE_BTN_CONFIRM,
 																		  true, 
@@ -868,6 +868,7 @@ public partial class ClientLobbyStatus
 	}
 	private void DoClub_WeeklyReward(common.net.msg.web.response.get_club_ranking_reward _response)
 	{ 
+		isClubRewardFlag = false;
 		SetAccount 
 		(_response.account_info);
 		// The window is shown before Init, so it already exists when the rank data is applied.

@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using common;
 using common.dto.web;
 using common.net.msg.game;
-using common.net.msg.game.c2cm;
-using common.net.msg.game.cm2c;
+using static common.net.msg.game.c2cm;
+using static common.net.msg.game.cm2c;
 using common.net.msg.web;
 using common.net.msg.web.request;
 using common.net.msg.web.response;
+using account_login = common.net.msg.web.response.account_login;
+using account_login_dev = common.net.msg.web.response.account_login_dev;
+using account_relogin = common.net.msg.web.response.account_relogin;
 using common.util;
 using Network.Game;
 using Network.Web;
@@ -27,7 +30,7 @@ public partial class ClientLobbyStatus {
 		// Only the codes listed here show a popup. Any other failure code falls through and shows
 		// nothing.
 		switch (_error_code) {
-			case common.net.msg.game.result_code.FRIEND_DELETE_LIMIT:		// 친구 데일리 삭제 횟수 초과
+			case common.net.msg.game.result_code.failed_to_delete_friend_count_limit:		// 친구 데일리 삭제 횟수 초과
 				{
 					string desc = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_FRIEND_MYFRIEND_DELETEFRIEND_FAIL", GameDB.instance.FindConstance("FriendsDayDeleteLimit").ToString());
 					// The limit is formatted into the text, so this popup passes false and a ready
@@ -36,11 +39,11 @@ public partial class ClientLobbyStatus {
 					AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(null, LobbyUI.ButtonState.ONE_BTN_CONFIRM, false, new string[] { "LOBBY_FRIEND_MYFRIEND_DELETEFRIEND", desc });
 				}
 				break;
-			case common.net.msg.game.result_code.FRIEND_FULL_REQ_CNT:		// 친구 요청 목록 full
+			case common.net.msg.game.result_code.failed_to_request_friend_request_count_limit:		// 친구 요청 목록 full
 				AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(null, LobbyUI.ButtonState.ONE_BTN_CONFIRM, true, new string[] { _title_key, "LOBBY_FRIEND_ADDFRIEND_REQUEST_MYLISTFUL" });
 				break;
-			case common.net.msg.game.result_code.FRIEND_FULL_REQ:			// 상대방에게 친구 요청시 요청 목록 full
-			case common.net.msg.game.result_code.FRIEND_FULL:				// 상대방에게 친구 요청시 친구 목록 full
+			case common.net.msg.game.result_code.failed_to_request_friend_response_count_limit:			// 상대방에게 친구 요청시 요청 목록 full
+			case common.net.msg.game.result_code.failed_to_accept_friend_target_max_limit:				// 상대방에게 친구 요청시 친구 목록 full
 				{
 					// _errorNickName is read here, before the OnSuccess_* callers clear it.
 					// Resetting it before this call would show an empty name.
@@ -48,19 +51,19 @@ public partial class ClientLobbyStatus {
 					AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(null, LobbyUI.ButtonState.ONE_BTN_CONFIRM, false, new string[] { _title_key, desc });
 				}
 				break;
-			case common.net.msg.game.result_code.FRIEND_FULL_MY:			// 친구 수락하기에 내 친구 목록이 full
+			case common.net.msg.game.result_code.failed_to_accept_friend_max_limit:			// 친구 수락하기에 내 친구 목록이 full
 				AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(null, LobbyUI.ButtonState.ONE_BTN_CONFIRM, true, new string[] { _title_key, "LOBBY_FRIEND_REQUESTFRIEND_CONFIRM_FAILTOFULL" });
 				break;
-			case common.net.msg.game.result_code.FRIEND_DATA:               // 검색한 친구가 없다.
+			case common.net.msg.game.result_code.failed_to_friend_search_invalid_nickname:               // 검색한 친구가 없다.
 				NotifyMsgBox_Desc(_errorNickName, "LOBBY_FRIEND_ADDFRIEND_FINDFRIEND");
 				break;
-			case common.net.msg.game.result_code.FRIEND_SEARCH_MYSELF:
-			case common.net.msg.game.result_code.FRIEND_SEARCH_MY_ID:
+			case common.net.msg.game.result_code.failed_to_friend_search_it_is_me:
+			case common.net.msg.game.result_code.failed_to_friend_request_it_is_me:
 				// Both codes mean the search hit the player's own account and share one message.
 				// CheckFriend_Search shows the same message locally before any request is sent.
 				NotifyMsgBox_Key_Desc("LOBBY_FRIEND_ADDFRIEND_FINDFRIEND", "LOBBY_FRIEND_ADDFRIEND_FINDFRIEND_MYSELF");
 				break;
-			case common.net.msg.game.result_code.FRIEND_NO_PARTY: {
+			case common.net.msg.game.result_code.failed_to_make_party_not_a_friend: {
 					// These three party failures also close the party matching popup, so no stale
 					// invitation stays on screen.
 					NotifyMsgBox_Key_Desc(_errorNickName, _title_key, "LOBBY_FRIEND_PARTY_NOTFIRENDANYMORE");
@@ -70,7 +73,7 @@ public partial class ClientLobbyStatus {
 					}
 				}
 				break;
-			case common.net.msg.game.result_code.FRIEND_PARTY_PLAY: {		// 파티 중
+			case common.net.msg.game.result_code.failed_to_make_party_friend_not_online: {		// 파티 중
 						NotifyMsgBox_Key_Desc(_errorNickName, _title_key, "LOBBY_MATCHING_PARTYMATCH_REQUESTPARTY_FAILTOOFF");
 					{
 						WindowOutGameManager manager = AbstractGlobalInstance<WindowOutGameManager>.Get();
@@ -78,7 +81,7 @@ public partial class ClientLobbyStatus {
 					}
 				}
 				break;
-			case common.net.msg.game.result_code.FRIEND_ALREADY_GROUP: {		// 이미 파티에 있을 때..
+			case common.net.msg.game.result_code.failed_to_make_party_friend_already_join_party: {		// 이미 파티에 있을 때..
 						NotifyMsgBox_Key_Desc(_title_key, "LOBBY_FRIEND_PARTY_ALEADY");
 					{
 						WindowOutGameManager manager = AbstractGlobalInstance<WindowOutGameManager>.Get();
@@ -185,7 +188,7 @@ public partial class ClientLobbyStatus {
 
 	// 최소 봉당수 체크
 	private bool CheckFriend_MinPoly(long _poly, string _nick_name) {
-		GDS_ClientDefine.GDS_UserGrade _user_grade = GameDB.instance.FindUserGrade(GDE_UserGrade.PARTY_MIN);
+		GDS_ClientDefine.GDS_UserGrade _user_grade = GameDB.instance.FindUserGrade(GDE_UserGrade.GDE_UG_Manager);
 		// The party minimum comes from the PARTY_MIN grade row. A friend with MinPoly or more
 		// passes, and one below it gets the lack-of-money popup.
 		if (_poly < _user_grade.MinPoly) {
@@ -301,7 +304,7 @@ public partial class ClientLobbyStatus {
 	private void OnSuccess_FriendAllList(common.net.msg.web.response.header response) {
 		// On failure the account and lists are left as they were, but isNotifyFriendInfo is still
 		// reset below.
-		if (response.result_code == common.net.msg.web.result.ACCOUNT_SUCCESS) {
+		if (response.result_code == common.net.msg.web.result.success) {
 			var comp_response = response as common.net.msg.web.response.friend_get_list;
 			AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.SetAccount(comp_response.account_info);
 
@@ -331,7 +334,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_Add(rep_request_friend response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_Add(response.request_frined_info);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, "LOBBY_FRIEND_ADDFRIEND_REQUEST");
@@ -362,7 +365,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_FriendSearch(rep_friend_search response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_Search(response.search_friend_info);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, string.Empty);
@@ -385,7 +388,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_RecommendRefresh(rep_recommend_friend_list response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_RecommendRefresh(response.recommend_list);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, string.Empty);
@@ -412,7 +415,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_FriendAccept(rep_accept_friend response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_Accept(response.friend_info);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, "LOBBY_FRIEND_REQUESTFRIEND_CONFIRM");
@@ -436,7 +439,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_FriendReject(rep_reject_friend response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_Reject(response.delete_friend_account_uid);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, "LOBBY_FRIEND_REQUESTFRIEND_NO");
@@ -462,7 +465,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_FriendRemove(rep_delete_friend response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_Remove(response.delete_friend_account_uid);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, "LOBBY_FRIEND_MYFRIEND_DELETEFRIEND");
@@ -486,7 +489,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_SendPresent(rep_present response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_SendPresent(response.friend_account_uid, response.gold, response.present_count, response.last_present_date);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, string.Empty);
@@ -508,7 +511,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_AllSendPresent(rep_all_present response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_AllSendPresent(response.present_list, response.gold, response.delta_gold, response.last_present_date);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, string.Empty);
@@ -531,7 +534,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_ReceiveDia(rep_reward_dia response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_ReceiveDia(response.friend_account_uid, response.free_dia, response.present_count);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, string.Empty);
@@ -549,7 +552,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_FriendOnline(rep_friend_is_online response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_Online(response.friend_is_online_list);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, string.Empty);
@@ -576,7 +579,7 @@ public partial class ClientLobbyStatus {
 	/// </summary>
 	/// <param name="response"></param>
 	public void OnSuccess_FriendPartyMatching_Receive(common.net.msg.game.cm2c.req_make_party response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			// This handles an invitation from another player. Its result code still goes through
 			// the shared error popups.
 			DoFriend_PartyMatching_Receive(response.friend_info, response.request_time);
@@ -595,7 +598,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_FriendPartyMatching_Response(common.net.msg.game.cm2c.rep_make_party response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_PartyMatching_Response(response.friend_account_uid, response.accept);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, "LOBBY_MATCHING_PARTYMATCH_REQUESTPARTY");
@@ -603,7 +606,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	public void OnSuccess_FriendPartyMatching(common.net.msg.game.cm2c.rep_make_party response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_PartyMatching(response.friend_account_uid, response.accept);
 		} else {
 			NotifyMsgBox_Server_Error(response.result, "LOBBY_MATCHING_PARTYMATCH_REQUESTPARTY");
@@ -622,7 +625,7 @@ public partial class ClientLobbyStatus {
 	/// </summary>
 	/// <param name="response"></param>
 	public void OnSuccess_FriendPartyMatching_Cancel(common.net.msg.game.cm2c.ntf_cancel_party response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_PartyMatching_Cancel();
 		} else {
 			NotifyMsgBox_Server_Error(response.result, string.Empty);
@@ -641,7 +644,7 @@ public partial class ClientLobbyStatus {
 	/// </summary>
 	/// <param name="response"></param>
 	public void OnSuccess_FriendParty_Destroy(common.net.msg.game.cm2c.ntf_destroy_party response) {
-		if (response.result == common.net.msg.game.result_code.eRESULT_SUCC) {
+		if (response.result == common.net.msg.game.result_code.succeed) {
 			DoFriend_PartyDestroy();
 		} else {
 			NotifyMsgBox_Server_Error(response.result, string.Empty);

@@ -25,7 +25,7 @@ public partial class ClientLobbyStatus
 			{
 				// Upgradable only while the grade is below GRADE_A; an item at or above that grade
 				// returns false.
-				if ((int)GDE_ItemGrade.GRADE_A > ItemInfo.GRADE)
+				if ((int)GDE_ItemGrade.GDE_CIG_A > ItemInfo.GRADE)
 					return true;
 			}
 		}
@@ -339,13 +339,13 @@ public partial class ClientLobbyStatus
 			return false;
 
 		// Only cash and gold prices are checked; any other price type counts as not purchasable.
-		if (AllOffice.PriceType == GDE_PriceType.PRICE_CASH)
+		if (AllOffice.PriceType == GDE_PriceType.GDE_PT_Dia)
 		{
 			if (AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountCashSum() >= AllOffice.Price)
 				return true;
 
 		}
-		else if (AllOffice.PriceType == GDE_PriceType.PRICE_GOLD)
+		else if (AllOffice.PriceType == GDE_PriceType.GDE_PT_Gold)
 		{
 			if (AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountGold() >= AllOffice.Price)
 				return true;
@@ -911,7 +911,7 @@ public partial class ClientLobbyStatus
 				{
 					// True only for a grade-7 Starting card; a grade-7 Evolve card is not treated
 					// as maximum because it can still evolve.
-					if (StarCard.GRADE == (int)GDE_StarCardGrade.GRADE_7 && gds.CardType == GDE_StarCardType.Starting)
+					if (StarCard.GRADE == (int)GDE_StarCardGrade.GDE_SCG_S && gds.CardType == GDE_StarCardType.GDE_SCT_BlackCard)
 						return true;
 				}
 			}
@@ -940,7 +940,7 @@ public partial class ClientLobbyStatus
 				{
 					// Evolution needs both grade 7 and the Evolve card type, plus enough stacked
 					// copies from the evolve table.
-					if (StarCard.GRADE == (int)GDE_StarCardGrade.GRADE_7 && gds.CardType == GDE_StarCardType.Evolve)
+					if (StarCard.GRADE == (int)GDE_StarCardGrade.GDE_SCG_S && gds.CardType == GDE_StarCardType.GDE_SCT_StarCard)
 					{
 						List<GDS_StarCardEvolve> evolve = common.util.singleton<common.GameDB>.instance.FindStarCardEvolve(gds.EvolveID);
 						if (evolve != null)
@@ -993,7 +993,7 @@ public partial class ClientLobbyStatus
 				GDS_StarCard gds = common.util.singleton<common.GameDB>.instance.FindStarCard(StarCard.STARCARD_ID);
 				if (gds != null)
 				{
-					if (StarCard.GRADE == (int)GDE_StarCardGrade.GRADE_7 && gds.CardType == GDE_StarCardType.Evolve)
+					if (StarCard.GRADE == (int)GDE_StarCardGrade.GDE_SCG_S && gds.CardType == GDE_StarCardType.GDE_SCT_StarCard)
 						return true;
 				}
 			}

@@ -10,6 +10,11 @@ using common.logic.game;
 using common.net.msg.web;
 using common.net.msg.web.request;
 using common.net.msg.web.response;
+using buy_random_starcard = common.net.msg.web.response.buy_random_starcard;
+using buy_rotation_pack = common.net.msg.web.response.buy_rotation_pack;
+using shop_get_list = common.net.msg.web.response.shop_get_list;
+using buy_gacha = common.net.msg.web.response.buy_gacha;
+using buy_dia = common.net.msg.web.response.buy_dia;
 using GDS_ClientDefine;
 using Network;
 using Network.Game.Client;
@@ -49,7 +54,7 @@ public partial class ClientLobbyStatus
                 return (GDE_StarCardGrade)starcard.GRADE;
         }
         // Cards that are not owned, or whose UID cannot be found, count as one-star.
-        return GDE_StarCardGrade.ONE_STAR;
+        return GDE_StarCardGrade.GDE_SCG_C;
     }
 
     //스타카드 스택 수
@@ -110,15 +115,15 @@ public partial class ClientLobbyStatus
                     {
                         // Sets with no group count male and female cards of the matching card
                         // type. Cards of any other gender add to neither count.
-                        if (SetEffect.Group == GDE_StarGroup.NO_GROUP)	//특정 소속사 전용 세트 보너스가 아니면(여캐, 남캐만 체크) 
+                        if (SetEffect.Group == GDE_StarGroup.GDE_SG_None)	//특정 소속사 전용 세트 보너스가 아니면(여캐, 남캐만 체크) 
                         {
-                            if (SetEffect.CardType == card.CardType || SetEffect.CardType == GDE_StarCardType.ALL_TYPE)    //캐릭터 조건
+                            if (SetEffect.CardType == card.CardType || SetEffect.CardType == GDE_StarCardType.GDE_SCT_AllCard)    //캐릭터 조건
                             {
-                                if (card.Gender == GDE_Gender.MALE)
+                                if (card.Gender == GDE_Gender.GDE_GEN_Male)
                                 {
                                     MaleCount++;
                                 }
-                                else if (card.Gender == GDE_Gender.FEMALE)
+                                else if (card.Gender == GDE_Gender.GDE_GEN_Female)
                                 {
                                     FemaleCount++;
                                 }
@@ -135,7 +140,7 @@ public partial class ClientLobbyStatus
                             //선택 캐릭터, 스타카드 소속사 체크
                             if (SetEffect.Group == card.Group)
                             {
-                                if (SetEffect.CardType == card.CardType || SetEffect.CardType == GDE_StarCardType.ALL_TYPE)    //캐릭터 조건
+                                if (SetEffect.CardType == card.CardType || SetEffect.CardType == GDE_StarCardType.GDE_SCT_AllCard)    //캐릭터 조건
                                 {
                                     // An empty Title on the set matches any title. Otherwise the
                                     // card's Title must be equal to it.
@@ -568,7 +573,7 @@ public partial class ClientLobbyStatus
     public void SetEventProductList()
     {
         EventProductList.Clear();
-        EventProductList.AddRange( GameDB.instance.FindSubCategoryGoods( GDE_ShopSubCategoryType.EVENT ) );
+        EventProductList.AddRange( GameDB.instance.FindSubCategoryGoods( GDE_ShopSubCategoryType.GDE_SCT_LobbyEvent ) );
     }
 
     public List<GDS_Shop> GetEventProductList()
@@ -646,7 +651,7 @@ public partial class ClientLobbyStatus
     {
         if (null != ProductList && 0 < ProductList.Count)
         {
-            return ProductList.Find(data => (data.GoodsValue == _goods_value && data.GoodsType == GDE_GoodsType.CARD));
+            return ProductList.Find(data => (data.GoodsValue == _goods_value && data.GoodsType == GDE_GoodsType.GDE_GT_StarCard));
         }
 
         return null;
@@ -672,7 +677,7 @@ public partial class ClientLobbyStatus
         {
             // Ruler-type cards use the "RandomCardShop_Rcard_Count" limit, and all others use
             // "RandomCardShop_Limit". An unknown card gives 0.
-            return (_start_card_info.CardType == GDE_StarCardType.RULER)
+            return (_start_card_info.CardType == GDE_StarCardType.GDE_SCT_BlackCard)
                     ? GameDB.instance.FindConstance("RandomCardShop_Rcard_Count")
                     : GameDB.instance.FindConstance("RandomCardShop_Limit");
         }
@@ -748,7 +753,7 @@ public partial class ClientLobbyStatus
                 int _buy_count_limit = GetBuyStarCardLimitCount(_web_shop.GoodsValue);    //제한수가 -1 일 수가 있음.
                 // Ruler-type cards take their unit price from the "RandomCardShop_Rcard_Price"
                 // constant. Every other card uses the shop row's own Price.
-                long _cost_gold = (_start_card_info.CardType == GDE_StarCardType.RULER)
+                long _cost_gold = (_start_card_info.CardType == GDE_StarCardType.GDE_SCT_BlackCard)
                     ? GameDB.instance.FindConstance("RandomCardShop_Rcard_Price")  //통수 카드
                     : _get_shop_info.Price; //일반 카드
                 // The loop runs from _remain_buy_count up to the limit, and step k adds (k + 1) ×
@@ -1060,14 +1065,14 @@ public partial class ClientLobbyStatus
         // REAL-price products go through in-app purchase or the server-side receipt check. Gold
         // exchange needs the CHANGE_MONEY subcategory. Any other product falls through and does
         // nothing.
-        if(shop_data.PriceType == GDE_PriceType.REAL)   //Dia
+        if(shop_data.PriceType == GDE_PriceType.GDE_PT_RealCash)   //Dia
         {
             if (HSPMgr.useInapp == true)
                 PurchaseUtil.Purchase(shop_data.ID);   
             else
                 OnRequest_CheckPurchaseDia(_shop_id);
         }
-        else if( shop_data.SubCategoryType == GDE_ShopSubCategoryType.CHANGE_MONEY )    //Gold(Only GoodsValue type Gold)
+        else if( shop_data.SubCategoryType == GDE_ShopSubCategoryType.GDE_SCT_Gold )    //Gold(Only GoodsValue type Gold)
         {
             if( true == CheckStore_Currency_ShopID(_shop_id))
             {
@@ -1102,7 +1107,7 @@ public partial class ClientLobbyStatus
     }
     private void DoCheckPurchaseDia(common.net.msg.web.response.header response)
     {
-        if (response.result_code != common.net.msg.web.result.NONE)
+        if (response.result_code != common.net.msg.web.result.success)
         {
             Debug.Log("ResCheckPurchase() invalid result code.");
             return;
@@ -1135,7 +1140,7 @@ public partial class ClientLobbyStatus
         UI_Window_Main_Controller controller = AbstractGlobalInstance<WindowOutGameManager>.Get().GetWindow(RenneRa.Window.WindowID.MAIN_WINDOW_CONTROLLER) as UI_Window_Main_Controller;
         // The money animation delay is set before UpdateStoreUI redraws the amounts, so the new
         // balance plays out after the hold time.
-        controller.SetMoneyAniTime( hold_time:0.8f, play_time:1f );    //자료 없는 연출 시간 딜레이 대기
+        controller.SetMoneyAniTime( delay:0.8f, duration:1f );    //자료 없는 연출 시간 딜레이 대기
         UpdateStoreUI();
 
         Singleton.Data.SingletonData<MissionMgr>.Instance.TryMission_Completeion(false);

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Network.Web.Client;
-using common.GameDB.Model;
 using protocol;
 using System.Collections;
 using RenneRa.Window;
 using Singleton.Data;
 using RenneRa.Data;
-using common.GameDB;
+using common;
 using common.user;
 using DG.Tweening;
 using Singleton.Component;
@@ -89,7 +88,7 @@ public partial class ClientLobbyStatus
 		int needGold = _not_enough_gold < diaConst ? diaConst : diaConst * costDia;
 		// The diamond cost is checked before any request is sent; when the player lacks diamonds
 		// the diamond shortage pop-up opens instead of the exchange.
-		if (CheckStore_Currency(GDE_PriceType.DIA, costDia) == true)
+		if (CheckStore_Currency(GDE_PriceType.GDE_PT_Dia, costDia) == true)
 		{
 			OnRequest_ExchangeGold(needGold);
 		}
@@ -195,7 +194,7 @@ public partial class ClientLobbyStatus
 	}
 
 	//상점 상품 목록 업데이트(재화구매가격,상품정보)
-	public void OnRequest_ShopProductList(bool _is_entry_lobby = false)
+	public void OnRequest_ShopProductList(bool _is_entry_lobby = true)
 	{
 		common.net.msg.web.request.shop_get_list _request = new common.net.msg.web.request.shop_get_list();
 		if (_request != null)
@@ -211,7 +210,7 @@ public partial class ClientLobbyStatus
 	{
 		// On failure the star card purchase window is closed and the pending star card id cleared,
 		// so a later list update does not reopen it.
-		if (response.result_code == common.net.msg.web.result.OK)
+		if (response.result_code == common.net.msg.web.result.success)
 		{
 			common.net.msg.web.response.shop_get_list _response = response as common.net.msg.web.response.shop_get_list;
 			DoShop_ProductList(_response);
@@ -224,7 +223,7 @@ public partial class ClientLobbyStatus
 	}
 	public void OnSuccess_ShopProductList_EntryLobby(common.net.msg.web.response.header response)
 	{
-		if (response.result_code == common.net.msg.web.result.OK)
+		if (response.result_code == common.net.msg.web.result.success)
 		{
 			common.net.msg.web.response.shop_get_list _response = response as common.net.msg.web.response.shop_get_list;
 			DoShop_ProductList(_response);
@@ -407,18 +406,18 @@ public partial class ClientLobbyStatus
 	{
 		switch (_type)
 		{
-			case GDE_PriceType.GOLD:
+			case GDE_PriceType.GDE_PT_Gold:
 				{
 					// Affordable when the price equals the balance exactly; price types other than
 					// gold, dia and poly, including real cash, always give false.
 					return _price <= GetAccountGold();
 				}
-			case GDE_PriceType.DIA:
+			case GDE_PriceType.GDE_PT_Dia:
 				{
 					// Diamonds are checked against the cash sum, not a single wallet.
 					return _price <= GetAccountCashSum();
 				}
-			case GDE_PriceType.POLY:
+			case GDE_PriceType.GDE_PT_Poly:
 				{
 					return _price <= GetAccountPoly();
 				}
@@ -430,17 +429,17 @@ public partial class ClientLobbyStatus
 	{
 		switch (_price_type)
 		{
-		case GDE_PriceType.GOLD:
+		case GDE_PriceType.GDE_PT_Gold:
 			{
-				return GDE_ShopSubCategoryType.GOLD;
+				return GDE_ShopSubCategoryType.GDE_SCT_Gold;
 			}
-		case GDE_PriceType.DIA:
+		case GDE_PriceType.GDE_PT_Dia:
 			{
-				return GDE_ShopSubCategoryType.DIA;
+				return GDE_ShopSubCategoryType.GDE_SCT_Dia;
 			}
 		}
 		// Only gold and dia map to a sub-category; poly and every other type give NONE.
-		return GDE_ShopSubCategoryType.NONE;
+		return GDE_ShopSubCategoryType.GDE_SCT_None;
 	}
 
 	/// <summary>
@@ -467,7 +466,7 @@ public partial class ClientLobbyStatus
 		GDS_ClientDefine.GDS_Shop _shop_data = GetProduct_ID(_shop_id);
 		if (_shop_data != null)
 		{
-			return _shop_data.PriceType == GDE_PriceType.REAL_CASH;
+			return _shop_data.PriceType == GDE_PriceType.GDE_PT_RealCash;
 		}
 		return false;
 	}
@@ -521,19 +520,19 @@ public partial class ClientLobbyStatus
 
 			switch (_notEnoughPriceType)
 			{
-			case GDE_PriceType.GOLD:
+			case GDE_PriceType.GDE_PT_Gold:
 				{
 					// Uses the count-aware price, so a multi-buy star card is compared at its full
 					// cost; with the default count 0 the price depends on GetBuyShopPrice.
 					this.TryBuy_NotEnouchGold(GetBuyShopPrice(_shop_data, _count), PopUpID.NOT_ENOUGH_GOLD_PURCHASE_DICE);
 				}
 				break;
-			case GDE_PriceType.DIA:
+			case GDE_PriceType.GDE_PT_Dia:
 				{
 					this.TryBuy_NotEnouchDia(PopUpID.NOT_ENOUCH_DIA_PURCHASE_DICE);
 				}
 				break;
-			case GDE_PriceType.POLY:
+			case GDE_PriceType.GDE_PT_Poly:
 				{
 					AbstractGlobalInstance<LobbyUI>.Get().CreateMessageBox(PopUpID.NOT_ENOUCH_POLY_PURCHASE, LobbyUI.ButtonState.ONE_BTN_CONFIRM);
 				}
@@ -564,7 +563,7 @@ public partial class ClientLobbyStatus
 			// sub-category.
 			SingletonComponent<WindowEscapeMgr>.Instance.HideAllWindow();
 			AbstractGlobalInstance<LobbyUI>.Get()._Controller.SetDirectPagingScrollView(WindowID.SWIPE_WINDOW_STORE);
-			SetSelectSubCategory(GDE_ShopSubCategoryType.DIA);
+			SetSelectSubCategory(GDE_ShopSubCategoryType.GDE_SCT_Dia);
 		}
 	}
 
@@ -889,7 +888,7 @@ public partial class ClientLobbyStatus
 		{
 			switch (_SortType)
 			{
-				case SortType.ON_BY_TIME:
+				case SortType.GetOrder:
 					{
 						// Oldest creation date first; equal dates put the higher item id first.
 						if (id1.CREATE_DATE.CompareTo(id2.CREATE_DATE) == 0)
@@ -898,7 +897,7 @@ public partial class ClientLobbyStatus
 						}
 						return id1.CREATE_DATE.CompareTo(id2.CREATE_DATE);
 					}
-				case SortType.ON_BY_GRADE:
+				case SortType.GradeOrder:
 					{
 						if (id2.GRADE.CompareTo(id1.GRADE) == 0)
 						{
@@ -962,7 +961,7 @@ public partial class ClientLobbyStatus
 
 			switch (_SortType)
 			{
-				case SortType.ON_BY_GRADE:
+				case SortType.GradeOrder:
 					{
 						// Higher card type first, then higher grade, then larger stack, then
 						// ascending star card id.
@@ -980,7 +979,7 @@ public partial class ClientLobbyStatus
 						}
 						return _db_star_card2.CardType.CompareTo(_db_star_card1.CardType);
 					}
-				case SortType.ON_BY_INDEX:
+				case SortType.AgeOrder:
 					{
 						return id1.STARCARD_ID.CompareTo(id2.STARCARD_ID);
 					}

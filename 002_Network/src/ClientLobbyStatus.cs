@@ -231,7 +231,7 @@ public partial class ClientLobbyStatus
 	{
 		withdrawal withdrawal = response as withdrawal;
 		// Any other result code leaves the client as it is, with no popup.
-		if (withdrawal.result_code == common.net.msg.web.result.result_success)
+		if (withdrawal.result_code == common.net.msg.web.result.success)
 		{
 			this.DoResetAccount();
 		}
@@ -537,21 +537,19 @@ public partial class ClientLobbyStatus
 		GDE_RewardType gde_RewardType = (GDE_RewardType)_response.remove_mail_info.ATTACH_TYPE;
 		switch (gde_RewardType)
 		{
-		case GDE_RewardType.INVEN_CHARACTER:
+		case GDE_RewardType.GDE_RT_Character:
 			this.AddCharacter(_response.character_info);
 			break;
-		case GDE_RewardType.INVEN_DICE:
+		case GDE_RewardType.GDE_RT_Dice:
 			this.AddDice(_response.dice_info);
 			break;
-		case GDE_RewardType.INVEN_STARCARD:
-		// Package mails share the star card branch and read starcard_info from the response.
-		case GDE_RewardType.INVEN_PACKAGE:
+		case GDE_RewardType.GDE_RT_StarCard:
 			this.AddStarCard(_response.starcard_info);
 			break;
-		case GDE_RewardType.INVEN_ITEM:
+		case GDE_RewardType.GDE_RT_CharItem:
 			this.SetOwnedItem(_response.item_info);
 			break;
-		case GDE_RewardType.INVEN_STARCARDBACK:
+		case GDE_RewardType.GDE_RT_CardBack:
 			this.SetOwnedStarCardBack(_response.starcard_back_info);
 			break;
 		default:
@@ -631,15 +629,8 @@ public partial class ClientLobbyStatus
 	{
 		switch (_reward_type)
 		{
-		case GDE_RewardType.INVEN_COLLECTION:
-		case GDE_RewardType.INVEN_CHARACTER_TEMP:
-		case GDE_RewardType.INVEN_DICE_TEMP:
-		case GDE_RewardType.INVEN_EXP_BOOSTER:
-		case GDE_RewardType.INVEN_GOLD_BOOSTER:
-		case GDE_RewardType.INVEN_OFFICE:
-		case GDE_RewardType.INVEN_PACKCAGE_NO_DESC:
-		case GDE_RewardType.INVEN_PACKAGE:
-		case GDE_RewardType.INVEN_MYSTIKA:
+		case GDE_RewardType.GDE_RT_Gacha:
+		case GDE_RewardType.GDE_RT_RCardSelect:
 			return true;
 		}
 		return false;
@@ -679,28 +670,21 @@ public partial class ClientLobbyStatus
 		long result = 0L;
 		switch (_type)
 		{
-		case GDE_RewardType.INVEN_POLY:
-		case GDE_RewardType.INVEN_GOLD:
-		case GDE_RewardType.INVEN_CASH_DIA:
-		case GDE_RewardType.INVEN_STAMINA:
-		case GDE_RewardType.INVEN_MENTAL:
-		case GDE_RewardType.INVEN_HONOR_POINT:
+		case GDE_RewardType.GDE_RT_Poly:
+		case GDE_RewardType.GDE_RT_Gold:
+		case GDE_RewardType.GDE_RT_CashDia:
+		case GDE_RewardType.GDE_RT_Dia:
+		case GDE_RewardType.GDE_RT_FreeDia:
+		case GDE_RewardType.GDE_RT_Stardust:
 			return _value1;
-		case GDE_RewardType.INVEN_CHARACTER:
-		case GDE_RewardType.INVEN_DICE:
-		case GDE_RewardType.INVEN_ITEM:
-		case GDE_RewardType.INVEN_COLLECTION:
-		case GDE_RewardType.INVEN_CHARACTER_TEMP:
-		case GDE_RewardType.INVEN_DICE_TEMP:
-		case GDE_RewardType.INVEN_EXP_BOOSTER:
-		case GDE_RewardType.INVEN_GOLD_BOOSTER:
-		case GDE_RewardType.INVEN_OFFICE:
-		case GDE_RewardType.INVEN_STARCARDBACK:
-		case GDE_RewardType.INVEN_PACKCAGE_NO_DESC:
+		case GDE_RewardType.GDE_RT_Character:
+		case GDE_RewardType.GDE_RT_Dice:
+		case GDE_RewardType.GDE_RT_CharItem:
+		case GDE_RewardType.GDE_RT_CardBack:
 			return 1L;
-		case GDE_RewardType.INVEN_STARCARD:
+		case GDE_RewardType.GDE_RT_StarCard:
 			return _value2;
-		case GDE_RewardType.INVEN_RANDOM_REWARD_BOX:
+		case GDE_RewardType.GDE_RT_RcardRandom:
 			return _value2;
 		}
 		return result;
@@ -715,12 +699,12 @@ public partial class ClientLobbyStatus
 		long result = 0L;
 		switch (_type)
 		{
-		case GDE_RewardType.INVEN_CHARACTER:
-		case GDE_RewardType.INVEN_DICE:
-		case GDE_RewardType.INVEN_STARCARD:
-		case GDE_RewardType.INVEN_ITEM:
-		case GDE_RewardType.INVEN_STARCARDBACK:
-		case GDE_RewardType.INVEN_RANDOM_REWARD_BOX:
+		case GDE_RewardType.GDE_RT_Character:
+		case GDE_RewardType.GDE_RT_Dice:
+		case GDE_RewardType.GDE_RT_StarCard:
+		case GDE_RewardType.GDE_RT_CharItem:
+		case GDE_RewardType.GDE_RT_CardBack:
+		case GDE_RewardType.GDE_RT_RcardRandom:
 			return _value1;
 		}
 		return result;

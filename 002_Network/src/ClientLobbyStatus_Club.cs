@@ -118,7 +118,7 @@ public partial class ClientLobbyStatus
     {
         // The chat channel is left only when the player leaves on their own. Removing someone else
         // keeps the player's own chat membership.
-        if (_response.exit_type == CLUB_EXIT_TYPE.MYSELF)
+        if (_response.exit_type == CLUB_EXIT_TYPE.withdrawal)
         {
             Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.TryChat_LeaveClub();
         }
@@ -131,7 +131,7 @@ public partial class ClientLobbyStatus
         // After leaving yourself, the view goes back to the community swipe and the club option
         // window closes. After removing someone else, the member editor stays open and is
         // refreshed.
-        if (_response.exit_type == CLUB_EXIT_TYPE.MYSELF)
+        if (_response.exit_type == CLUB_EXIT_TYPE.withdrawal)
         {
             UpdateUI_SwipeCommunity();
             WindowOutGameManager.Get().HideWindowLobby(RenneRa.Window.WindowID.RELATED_CLUB_WINDOW_OPTION, true);
@@ -249,7 +249,7 @@ public partial class ClientLobbyStatus
     /// </summary>
     private void OnSuccessClub_ClubInfo(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             club_get_info success_response = response as club_get_info;
 
@@ -282,7 +282,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_RecommendClubList(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             club_recommend_list success_response = response as club_recommend_list;
 
@@ -326,7 +326,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ClubSearch(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             search_club success_response = response as search_club;
 
@@ -364,7 +364,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ClubJoin(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             join_club success_response = response as join_club;
 
@@ -407,7 +407,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ClubCreate(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             create_club success_response = response as create_club;
 
@@ -444,7 +444,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ClubAttendance(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             attendance_club success_response = response as attendance_club;
 
@@ -480,7 +480,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ClubDailyReward(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             club_reward success_response = response as club_reward;
 
@@ -514,7 +514,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_WeeklyReward(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             get_club_ranking_reward success_response = response as get_club_ranking_reward;
 
@@ -550,7 +550,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ClubIntro(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             update_club_intro success_response = response as update_club_intro;
 
@@ -586,7 +586,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ClubNotice(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             update_club_notice success_response = response as update_club_notice;
 
@@ -621,7 +621,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ClubDestroy(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             destroy_club success_response = response as destroy_club;
 
@@ -669,7 +669,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ClubOption(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             update_club_option success_response = response as update_club_option;
 
@@ -706,7 +706,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ClubExit(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             exit_club success_response = response as exit_club;
 
@@ -749,7 +749,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_ChangeMemberGrade(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             change_member_grade success_response = response as change_member_grade;
 
@@ -790,7 +790,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_AcceptClubJoin(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             accept_club_join success_response = response as accept_club_join;
 
@@ -826,7 +826,7 @@ public partial class ClientLobbyStatus
 
     private void OnSuccessClub_RejectClubJoin(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             reject_club_join success_response = response as reject_club_join;
 

@@ -379,7 +379,7 @@ public partial class ClientLobbyStatus
 		{
 			return false;
 		}
-		else if (false == CheckStore_Currency(GDE_PriceType.RAY, _price))
+		else if (false == CheckStore_Currency(GDE_PriceType.GDE_PT_Gold, _price))
 		{
 			AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryBuy_NotEnouchGold(_price
 				, PopUpID.NOT_ENOUCH_GOLD_UPGRADE_STARCARD
@@ -944,7 +944,7 @@ public partial class ClientLobbyStatus
 				GDS_Character gdsCharacter = GameDB.instance.FindCharacter(character.CHARACTER_ID);
 				if(null != gdsCharacter)
 				{
-					return GDE_AbilityType.NONE != gdsCharacter.BonusAbility;
+					return GDE_AbilityType.GDE_ABT_None != gdsCharacter.BonusAbility;
 				}
 			}
 		}
@@ -962,11 +962,11 @@ public partial class ClientLobbyStatus
 			GDS_Character character = GameDB.instance.FindCharacter(CharacterID);
 			if(null != character)
 			{
-				if(GDE_PriceType.CASH == character.VoicePriceType)
+				if(GDE_PriceType.GDE_PT_Dia == character.VoicePriceType)
 				{
 					return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountCashSum() >= character.VoicePrice;
 				}
-				else if(GDE_PriceType.RAY == character.VoicePriceType)
+				else if(GDE_PriceType.GDE_PT_Gold == character.VoicePriceType)
 				{
 					return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountGold() >= character.VoicePrice;
 				}
@@ -1011,3 +1011,9 @@ public partial class ClientLobbyStatus
 	}
 	#endregion
 }
+
+/// <summary>CHARACTER.ISUSE_CHARACTER: 1 for the character in use.</summary>
+public enum CharacterUse { USE = 1 }
+
+/// <summary>CHARACTER.BUYING_VOICE: 1 once the voice is bought.</summary>
+public enum CharacterPurchaseVoice { PURCHASED = 1 }

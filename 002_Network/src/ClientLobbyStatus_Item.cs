@@ -266,7 +266,7 @@ public partial class ClientLobbyStatus
                 GDS_Dice DBDice = common.util.singleton<common.GameDB>.instance.FindDice(dice.DICE_ID);
                 if (null != DBDice)
                 {
-                    return (GDE_AbilityType.NONE != DBDice.BonusAbility);
+                    return (GDE_AbilityType.GDE_ABT_None != DBDice.BonusAbility);
                 }
             }
         }
@@ -422,12 +422,12 @@ public partial class ClientLobbyStatus
 		
 		// Cash is checked against the cash sum and gold against gold. Any other price type is
 		// never affordable.
-		if( dice.PriceType == GDE_PriceType.CASH )
+		if( dice.PriceType == GDE_PriceType.GDE_PT_Dia )
 		{
 			if( AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountCashSum() >= dice.Price )
 				return true;
 		}
-		else if (dice.PriceType == GDE_PriceType.GOLD)
+		else if (dice.PriceType == GDE_PriceType.GDE_PT_Gold)
 		{
 			if( AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountGold() >= dice.Price )
 				return true;
@@ -438,14 +438,14 @@ public partial class ClientLobbyStatus
 
     public bool IsPurchaseDice(GDE_PriceType PriceType, long Price)
     {
-        if (GDE_PriceType.CASH == PriceType)
+        if (GDE_PriceType.GDE_PT_Dia == PriceType)
         {
             if (AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountCashSum() >= Price)
             {
                 return true;
             }
         }
-        else if (GDE_PriceType.GOLD == PriceType)
+        else if (GDE_PriceType.GDE_PT_Gold == PriceType)
         {
             if (AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountGold() >= Price)
             {

@@ -126,7 +126,7 @@ public class CouponMgr : SingletonComponent<CouponMgr>
         Debug.LogErrorFormat("[CouponMgr] Response use coupon. tried = '{0}'", coupon_key);
 
         // 예외처리.
-        if (packet.result_code == common.net.msg.web.result.SUCCESS)
+        if (packet.result_code == common.net.msg.web.result.success)
         {
             // On success the reward mail is added and the lobby view refreshed before the result
             // popup is shown.
@@ -174,19 +174,19 @@ public class CouponMgr : SingletonComponent<CouponMgr>
         string message = string.Empty;
         switch(_result)
         {
-        case common.net.msg.web.result.SUCCESS:
+        case common.net.msg.web.result.success:
 			message = "POPUP_EVENT_COUPON_GIVE";
             break;
-        case common.net.msg.web.result.COUPON_EXPIRE_ERROR:
+        case common.net.msg.web.result.failed_to_use_coupon_invalid_time:
             message = "POPUP_EVENT_ERROR_TIME";
             break;
-        case common.net.msg.web.result.COUPON_NONE_ERROR:
+        case common.net.msg.web.result.failed_to_use_coupon_invalid_coupon:
             message = "POPUP_EVENT_ERROR_COUPON_CODE";
             break;
-        case common.net.msg.web.result.COUPON_ALREADY_USED_ERROR:
+        case common.net.msg.web.result.failed_to_use_coupon_already_use_coupon:
             message = "POPUP_EVENT_ERROR_COUPON_USED_CODE";
             break;
-        case common.net.msg.web.result.COUPON_ALREADY_USED_USER_ERROR:
+        case common.net.msg.web.result.failed_to_use_coupon_already_use:
             message = "POPUP_EVENT_ERROR_COUPON_USED_USER";
             break;
         default:

@@ -67,6 +67,15 @@ public class GameController : ControllerBase<GameController>
 	private void CheckReplayMode()
 	{
 		PlayMode = GameManager.GamePlayMode.PLAY;
+
+		// A game scene entered with no match to join (no game server, no tutorial) plays back the
+		// recording the Record folder holds, from its start.
+		if (SceneSharedData.Instance.GameSrvInfo == null && !SceneSharedData.Instance.IsTutorial
+			&& System.IO.File.Exists(ClientGameRecodingData.BaseDir + "GameOperations.json"))
+		{
+			PlayMode = GameManager.GamePlayMode.REPLAY;
+			SkipFrameNo = -1;
+		}
 	}
 	
 	private void CreateManagers()

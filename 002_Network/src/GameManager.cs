@@ -595,10 +595,18 @@ public class GameManager : AbstractGlobalInstance<GameManager>
 
 	public void OnNetEvent_SystemCheatMsg(ntf_system_message_cheat msg)
 	{
+		// The game server's answer to a console command, in its colour (0xRRGGBB).
+		UIDevConsole console = UIDevConsole.Get();
+		if (null != console)
+			console.AddConsoleMessage(msg.msg, new Color32((byte)(msg.color >> 16), (byte)(msg.color >> 8), (byte)msg.color, 255));
 	}
 
 	public void OnNetEvent_GetCheatList(ntf_cheat_list msg)
 	{
+		// The game server's commands, sent when the console opens, join the console with their usage.
+		UIDevConsole console = UIDevConsole.Get();
+		for (int i = 0; null != console && i < msg.all_cheat_commands.Count; ++i)
+			console.AddCommand(msg.all_cheat_commands[i], i < msg.all_cheat_examples.Count ? msg.all_cheat_examples[i] : string.Empty);
 	}
 
 	public void OnNetEvent_LoadingWait(ntf_loading_wait msg)

@@ -113,6 +113,13 @@ public static class Helper_Linker
 			money.SetMoney(_money);
 	}
 
+	public static void SetMoney(UILinker _linker, string _name, string _money)
+	{
+		UIComponent_MoneyText money = GetMoneyText(_linker, _name);
+		if (null != money)
+			money.SetMoney(_money);
+	}
+
 	public static void SetMoneyColor(UILinker _linker, string _name, Color _color)
 	{
 		UIComponent_MoneyText money = GetMoneyText(_linker, _name);

@@ -3,6 +3,8 @@ using Network.Web.Client;
 using common;
 using common.net;
 using common.net.msg.web;
+using request = common.net.msg.web.request;
+using response = common.net.msg.web.response;
 
 /// <summary>
 /// Sample of sending a request through HttpProtocolManager.

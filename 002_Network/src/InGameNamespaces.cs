@@ -30,3 +30,17 @@ namespace common.game { }
 namespace common.factories.logic { }
 namespace common.GDE { }
 namespace gamedb { }
+namespace common.menu { }
+namespace common.systemmessage { }
+namespace common.chat.data { }
+namespace common.logic.game.skill { }
+namespace common.util.game { }
+namespace common.util.network { }
+namespace common.msg.game { }
+namespace common.GameDBExt { }
+namespace Common.Game.Definition { }
+namespace RenneRa.Social.Util { }
+namespace UI.Protocol { }
+namespace GDEnumType { }
+namespace UIAni { }
+namespace ui { }

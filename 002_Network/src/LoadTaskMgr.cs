@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using Protocol.Common.GameDB;
 using Singleton;
 using Singleton.Data;
 using Singleton.Component;

@@ -1,6 +1,5 @@
 using System.Collections;
 
-using Protocol.Common.GameDB;
 using Singleton;
 using Singleton.Data;
 using UnityEngine;

@@ -199,7 +199,7 @@ public class LobbyRTMgr : AbstractGlobalInstance<LobbyRTMgr>
 			RTCharacterPreview.Go.transform.localPosition = new Vector3(0f, 0f, 1200f);
 			RTCharacterPreview.Go.transform.localScale = Vector3.one;
 			RTCharacterPreview.Go.transform.SetParent(transform, false);
-			RTCharacterPreview.Model = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.NORMAL, DB_Char.ModelName, RTCharacterPreview.Go.transform) as GamePlayerModel;
+			RTCharacterPreview.Model = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.GDE_TC_None, DB_Char.ModelName, RTCharacterPreview.Go.transform, false) as GamePlayerModel;
 			RTCharacterPreview.Model.transform.localScale = GetLobbyCharacterRT_Scale((int)characterID);
 			RTCharacterPreview.Model.transform.localPosition = GetLobbyCharacterRT_Pos((int)characterID);
 
@@ -267,7 +267,7 @@ public class LobbyRTMgr : AbstractGlobalInstance<LobbyRTMgr>
 			RTCharacterPurchase.Go.transform.localPosition = new Vector3(0f, 0f, 2400f);
 			RTCharacterPurchase.Go.transform.localScale = Vector3.one;
 			RTCharacterPurchase.Go.transform.SetParent(transform, false);
-			RTCharacterPurchase.Model = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.NORMAL, DB_Char.ModelName, RTCharacterPurchase.Go.transform) as GamePlayerModel;
+			RTCharacterPurchase.Model = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.GDE_TC_None, DB_Char.ModelName, RTCharacterPurchase.Go.transform, false) as GamePlayerModel;
 			RTCharacterPurchase.Model.transform.localScale = GetLobbyCharacterRT_Scale((int)characterID);
 			RTCharacterPurchase.Model.transform.localPosition = GetLobbyCharacterRT_Pos((int)characterID);
 
@@ -384,7 +384,7 @@ public class LobbyRTMgr : AbstractGlobalInstance<LobbyRTMgr>
 			info.go.transform.localPosition = new Vector3(0f, rt_id*100f, 0f);
 			info.go.transform.localScale = Vector3.one;
 			info.go.transform.SetParent(transform, false);
-			info.model = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.NORMAL, DB_Char.ModelName, info.go.transform) as GamePlayerModel;
+			info.model = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.GDE_TC_None, DB_Char.ModelName, info.go.transform, false) as GamePlayerModel;
 			info.model.transform.localScale = GetLobbyCharacterRT_Scale((int)CharacterID);
 			info.model.transform.localPosition = GetLobbyCharacterRT_Pos((int)CharacterID);
 
@@ -566,7 +566,7 @@ public class LobbyRTMgr : AbstractGlobalInstance<LobbyRTMgr>
 	/// </summary>
 	GamePlayerModel MakeNewPlayerModel(int CharacterID, string ModelName, Transform trParent)
 	{
-		GamePlayerModel pm = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.NORMAL, ModelName, trParent, true) as GamePlayerModel;
+		GamePlayerModel pm = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.GDE_TC_None, ModelName, trParent, true) as GamePlayerModel;
 		pm.transform.localScale = GetLobbyCharacterRT_Scale((int)CharacterID);
 		pm.transform.localPosition = GetLobbyCharacterRT_Pos((int)CharacterID);	
 		pm.gameObject.SetActive(false);
@@ -580,7 +580,7 @@ public class LobbyRTMgr : AbstractGlobalInstance<LobbyRTMgr>
 	IEnumerator MakeNewPlayerModel_Async(int CharacterID, string ModelName, Transform trParent, Action<GamePlayerModel> OnCreate)
 	{
 		GamePlayerModel pm = null;
-		yield return GamePlayerModel.CreateGamePlayerModel_ForUI_Async(GDE_TeamColor.NORMAL, ModelName, trParent, true, (GamePlayerModelBase m) =>
+		yield return GamePlayerModel.CreateGamePlayerModel_ForUI_Async(GDE_TeamColor.GDE_TC_None, ModelName, trParent, true, (GamePlayerModelBase m) =>
 		{
 			pm = m as GamePlayerModel;
 		});
@@ -775,7 +775,7 @@ public class LobbyRTMgr : AbstractGlobalInstance<LobbyRTMgr>
             RTVoicePurchase.Go.transform.localPosition = new Vector3(0f, 0f, 3600f);
             RTVoicePurchase.Go.transform.localScale = Vector3.one;
             RTVoicePurchase.Go.transform.SetParent(transform, false);
-            RTVoicePurchase.Model = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.NORMAL, DB_Char.ModelName, RTVoicePurchase.Go.transform) as GamePlayerModel;
+            RTVoicePurchase.Model = GamePlayerModel.CreateGamePlayerModel_ForUI(GDE_TeamColor.GDE_TC_None, DB_Char.ModelName, RTVoicePurchase.Go.transform, false) as GamePlayerModel;
             RTVoicePurchase.Model.transform.localScale = GetLobbyCharacterRT_Scale((int)characterID);
             RTVoicePurchase.Model.transform.localPosition = GetLobbyCharacterRT_Pos((int)characterID);
 

@@ -11,10 +11,10 @@ public static class MiniChatParser
     {
         switch (_data_type)
         {
-            case chat_data_type.id.SYSTEM_MSG_MAX_STAR_CARD:
-            case chat_data_type.id.SYSTEM_MSG_MAX_BLACK_CARD:
-            case chat_data_type.id.SYSTEM_MSG_MAX_ITEM:
-            case chat_data_type.id.SYSTEM_MSG:
+            case chat_data_type.id.max_grade_card:
+            case chat_data_type.id.make_black_card:
+            case chat_data_type.id.max_grade_item:
+            case chat_data_type.id.system:
                 return true;
         }
 
@@ -28,10 +28,10 @@ public static class MiniChatParser
 
         switch ( _type )
         {
-            case chat_data_type.id.SYSTEM_MSG            : msg = MakeColorTag( DefChatColor.COLOR_SYSTEM, _msg ); break;
-            case chat_data_type.id.SYSTEM_MSG_MAX_STAR_CARD   : msg = MakeMsg_MaxGradeCard( _nick_name, _param1 ); break;
-            case chat_data_type.id.SYSTEM_MSG_MAX_BLACK_CARD  : msg = MakeMsg_MakeBlackCard( _nick_name, _param1 ); break;
-            case chat_data_type.id.SYSTEM_MSG_MAX_ITEM      : msg = MakeMsg_MaxGradeItem( _nick_name, _param1 ); break;
+            case chat_data_type.id.system            : msg = MakeColorTag( DefChatColor.COLOR_SYSTEM, _msg ); break;
+            case chat_data_type.id.max_grade_card   : msg = MakeMsg_MaxGradeCard( _nick_name, _param1 ); break;
+            case chat_data_type.id.make_black_card  : msg = MakeMsg_MakeBlackCard( _nick_name, _param1 ); break;
+            case chat_data_type.id.max_grade_item      : msg = MakeMsg_MaxGradeItem( _nick_name, _param1 ); break;
 
             default : 
                 Debug.LogErrorFormat("Failed ChatDataParser::Parse() not defined chat data type. used type='{0}'", _type);
@@ -63,10 +63,10 @@ public static class MiniChatParser
 
             switch ( starCardScript.CardType )
             {
-                case GDE_StarCardType.Black : 
+                case GDE_StarCardType.GDE_SCT_BlackCard : 
                     return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("CHAT_ATTACHMENT_BLACKCARD_MAX", nickName, cardName); 
                 
-                case GDE_StarCardType.Star  : 
+                case GDE_StarCardType.GDE_SCT_StarCard  : 
                     return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("CHAT_ATTACHMENT_STARCARD_MAX", nickName, cardName); 
             }
 

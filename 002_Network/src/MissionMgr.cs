@@ -7,6 +7,7 @@ using Network;
 using Network.Web.Client;
 using RenneRa.Window;
 
+using common;
 using common.dto;
 using common.util;
 using common.net.msg.web;
@@ -59,7 +60,7 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
         AlingGDSMission(); 
 
         //! 로비리스트 카테고리에 리스트 추가, 미리 데이터 할당.
-        _missionCategoryDic.Add(GDE_Mission_Category.None, new MissionCategoryData());
+        _missionCategoryDic.Add(GDE_Mission_Category.GDE_MSCT_None, new MissionCategoryData());
     }
 
     private void Init_ViewData() {
@@ -70,7 +71,7 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
         foreach (var category in _missionCategoryDic) {
             // The None category is skipped because it has no definitions of its own; it is filled
             // only as a side effect of building the other categories.
-            if (GDE_Mission_Category.None != category.Key)
+            if (GDE_Mission_Category.GDE_MSCT_None != category.Key)
                 SetVewList(category.Value);
         }
 
@@ -104,7 +105,7 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
                     if (IsMissionComplete(missionList[i].ID)) {
                         // A completed daily mission stays in its own category instead of moving to
                         // the lobby list, and the walk goes on to the next ID.
-                        if (missionList[i].RepeatType == GDE_MissionRepeatType.Day)
+                        if (missionList[i].RepeatType == GDE_MissionRepeatType.GDE_MRT_Repeat)
                         {
                             _category_data.AddViewData(missionList[i]);
                         }
@@ -117,7 +118,7 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
                         _category_data.AddViewData(missionList[i]);
                         // Stops at the first unfinished step of a non-MagicBook chain, so later
                         // steps stay hidden; a MagicBook category lists every mission.
-                        if (GDE_Mission_Category.MagicBook != missionList[i].MissionCategory)
+                        if (GDE_Mission_Category.GDE_MSCT_Management != missionList[i].MissionCategory)
                             break;
                     }
                 }
@@ -131,7 +132,7 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
     /// </summary>
     private void AddviewData_Reward(MissionCategoryData _category_data, GDS_ClientDefine.GDS_Mission _script) {
         if (IsMissionReward(_script.ID)) {
-            if (GDE_Mission_Category.MagicBook == _script.MissionCategory)
+            if (GDE_Mission_Category.GDE_MSCT_Management == _script.MissionCategory)
                 _category_data.AddViewData(_script);
             else
                 AddViewData_Complete(_script);
@@ -141,19 +142,15 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
     }
 
     private void AddViewData_Complete(GDS_ClientDefine.GDS_Mission _script) {
-        //! 히스토리 미션에 추가하지 않는다 .
-        if (GDE_Mission_Category.HistoryMission == _script.MissionCategory)
-            return;
-
         MissionCategoryData missionCategoryData;
         // Matches by ID, so missions of the same type each get their own row in the lobby list.
-        if (_missionCategoryDic.TryGetValue(GDE_Mission_Category.None, out missionCategoryData)) {
+        if (_missionCategoryDic.TryGetValue(GDE_Mission_Category.GDE_MSCT_None, out missionCategoryData)) {
             //! 로비리스트 카테고리에는 중복 리스트 추가가 가능
             missionCategoryData.AddViewData(_script, true);
         } else {
             missionCategoryData = new MissionCategoryData();
             missionCategoryData.AddViewData(_script, true);
-            _missionCategoryDic.Add(GDE_Mission_Category.None, missionCategoryData);
+            _missionCategoryDic.Add(GDE_Mission_Category.GDE_MSCT_None, missionCategoryData);
         }
     }
 
@@ -241,7 +238,7 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
 
     private void SetRepeatStatValue(int _misison_id) {
         var missionScript = GameDB.instance.GetMissionByID(_misison_id);
-        if (null != missionScript && GDE_MissionRepeatType.Day == missionScript.RepeatType) {
+        if (null != missionScript && GDE_MissionRepeatType.GDE_MRT_Repeat == missionScript.RepeatType) {
             var findIndex = _statList.FindIndex(data => { return data.stat_enum == missionScript.StatEnum; });
             if (0 <= findIndex)
                 _statList[findIndex].stat_value = _statList[findIndex].stat_value % missionScript.Count;
@@ -377,9 +374,8 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
     public long GetMissionCurCount(GDE_MissionType _mission_type, GDE_Mission_Stat _mission_stat, GDE_MissionRepeatType _repeat_type) {
         if (!IsGradeMission(_mission_type))
         {
-            var mission_stat = GDE_Mission_Stat.GD;
-            if(_mission_type == GDE_MissionType.ClientFinishedEvent1 
-                || _mission_type == GDE_MissionType.ClientFinishedEvent2)
+            var mission_stat = GDE_Mission_Stat.GDE_MS_NONE;
+            if(_mission_type == GDE_MissionType.GDE_MST_Event_GameWin_100)
             {
                 mission_stat = _mission_stat;
             }
@@ -420,7 +416,7 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
     }
 
     public bool IsMissionProcessig(GDE_MissionType _mission_type, GDE_MissionRepeatType _repeat_type) {
-        return 0 < GetMissionCurCount(_mission_type, GDE_Mission_Stat.GD, _repeat_type);
+        return 0 < GetMissionCurCount(_mission_type, GDE_Mission_Stat.GDE_MS_NONE, _repeat_type);
     }
 
     public bool IsMissionViewDataState(GDE_Mission_Category _category_type, MissionState _state) {
@@ -451,7 +447,7 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
     /// </summary>
     public bool IsFinishedEventMission(GDE_Mission_Stat missionStat)
     {
-        if (missionStat == GDE_Mission_Stat.ClientFinishedEvent1)
+        if (missionStat == GDE_Mission_Stat.GDE_MS_EVENT_GAME_WIN)
         {
             DateTime Date1 = DateTime.Parse("2017-7-13 23:59:59");
             DateTime Date2 = DateTime.UtcNow.AddHours(9);
@@ -465,21 +461,7 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
                 return false;
             }
         }
-        else if (missionStat == GDE_Mission_Stat.ClientFinishedEvent2)
-        {
-            DateTime Date1 = DateTime.Parse("2017-11-05 23:59:59");
-            DateTime Date2 = DateTime.UtcNow.AddHours(9);
-
-            if (Date2.Ticks >= Date1.Ticks)
-            {
-                return true;
-            }
-            else
-            {
-                return false;
-            }
-        }
-        else if (missionStat == GDE_Mission_Stat.ClientFinishedEvent3)
+        else if (missionStat == GDE_Mission_Stat.GDE_MS_GAME_WIN_REPEAT)
         {
             DateTime Date1 = DateTime.Parse("2017-11-05 23:59:59");
             DateTime Date2 = DateTime.UtcNow.AddHours(9);
@@ -499,7 +481,7 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
 
     public bool IsGradeMission(GDE_MissionType type)
     {
-        if (type == GDE_MissionType.ClientReachGradeStudent || type == GDE_MissionType.ClientReachGradeAcademian)
+        if (type == GDE_MissionType.GDE_MST_UserGrade || type == GDE_MissionType.GDE_MST_CardGrade)
             return true;
 
         return false;
@@ -582,110 +564,117 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
     /// </summary>
     private GDE_Mission_Stat ConvertMissionTypeToStat(GDE_MissionType _mission_type, GDE_MissionRepeatType _repeat_type) {
         switch (_mission_type) {
-            case GDE_MissionType.ClientReachGradeStudent:
-                return GDE_Mission_Stat.Acc007;
+            case GDE_MissionType.GDE_MST_Attendance:
+            case GDE_MissionType.GDE_MST_Game_Login:
+                return GDE_Mission_Stat.GDE_MS_GAME_LOGIN;
 
-            case GDE_MissionType.AccountDailyJoinCountInDungeon_Easy:
-                return (GDE_MissionRepeatType.Day == _repeat_type) ? GDE_Mission_Stat.DailyAcc020 : GDE_Mission_Stat.ACC016;
+            case GDE_MissionType.GDE_MST_UserGrade:
+                return GDE_Mission_Stat.GDE_MS_USER_GRADE;
 
-            case GDE_MissionType.AccountDailyJoinCountInDungeon_Normal:
-                return (GDE_MissionRepeatType.Day == _repeat_type) ? GDE_Mission_Stat.DailyAcc021 : GDE_Mission_Stat.ACC023;
+            case GDE_MissionType.GDE_MST_GainGold:
+                return GDE_Mission_Stat.GDE_MS_GOLD_GAIN;
 
-            case GDE_MissionType.AccountDailyJoinCountInDungeon_Hard:
-                return (GDE_MissionRepeatType.Day == _repeat_type) ? GDE_Mission_Stat.DailyAcc019 : GDE_Mission_Stat.ACC009;
+            case GDE_MissionType.GDE_MST_GainPoly:
+                return GDE_Mission_Stat.GDE_MS_POLY_GAIN;
 
-            case GDE_MissionType.ClientReachGradeAcademian:
-                return (GDE_MissionRepeatType.Day == _repeat_type) ? GDE_Mission_Stat.DailyAcc018 : GDE_Mission_Stat.ACC008;
+            case GDE_MissionType.GDE_MST_GainCard:
+                return GDE_Mission_Stat.GDE_MS_CARD_GAIN;
 
-            case GDE_MissionType.AccountLoginAttendCount:
-                return GDE_Mission_Stat.ACC006;
+            case GDE_MissionType.GDE_MST_CardGrade:
+                return GDE_Mission_Stat.GDE_MS_CARD_GRADE;
 
-            case GDE_MissionType.AccountDailyJoinCountInDungeon_Hell:
-                return (GDE_MissionRepeatType.Day == _repeat_type) ? GDE_Mission_Stat.DailyAcc010 : GDE_Mission_Stat.ACC011;
+            case GDE_MissionType.GDE_MST_CharacterLv:
+                return GDE_Mission_Stat.GDE_MS_CHARACTER_LEVEL;
 
-            case GDE_MissionType.AccountDailyJoinCountInRank:
-                return (GDE_MissionRepeatType.Day == _repeat_type) ? GDE_Mission_Stat.DailyAcc022 : GDE_Mission_Stat.ACC024;
+            case GDE_MissionType.GDE_MST_GamePlay:
+                return GDE_Mission_Stat.GDE_MS_GAME_PLAY;
 
-            case GDE_MissionType.ClientIsLoggedInToday:
-                return GDE_Mission_Stat.DailyAcc008;
+            case GDE_MissionType.GDE_MST_GameWin:
+                return GDE_Mission_Stat.GDE_MS_GAME_WIN;
 
-            case GDE_MissionType.AccountTotalDungeonHellClCount:
-                return GDE_Mission_Stat.ACC017;
+            case GDE_MissionType.GDE_MST_GameLose:
+                return GDE_Mission_Stat.GDE_MS_GAME_LOSE;
 
-            case GDE_MissionType.AccountTotalRankDungeonWonCount:
-                return GDE_Mission_Stat.ACC018;
+            case GDE_MissionType.GDE_MST_InGame_Concert_Open_1:
+                return GDE_Mission_Stat.GDE_MS_INGAME_CONCERT_1;
 
-            case GDE_MissionType.AccountMailCount:
-                return GDE_Mission_Stat.ACC003;
+            case GDE_MissionType.GDE_MST_InGame_Concert_Open_2:
+                return GDE_Mission_Stat.GDE_MS_INGAME_CONCERT_2;
 
-            case GDE_MissionType.AccountTotalRankDungeonPlayingCount:
-                return GDE_Mission_Stat.ACC004;
+            case GDE_MissionType.GDE_MST_InGame_Concert_Open_3:
+                return GDE_Mission_Stat.GDE_MS_INGAME_CONCERT_3;
 
-            case GDE_MissionType.AccountTotalDungeonHellKillBossCount:
-                return GDE_Mission_Stat.ACC020;
+            case GDE_MissionType.GDE_MST_InGame_Concert_Open_4:
+                return GDE_Mission_Stat.GDE_MS_INGAME_CONCERT_4;
 
-            case GDE_MissionType.AccountTotalDungeonHellKillCount:
-                return GDE_Mission_Stat.ACC005;
+            case GDE_MissionType.GDE_MST_InGame_Vacation_Open:
+                return GDE_Mission_Stat.GDE_MS_INGAME_VACATION;
 
-            case GDE_MissionType.AccountTotalWorldTourProceedTurnCount:
-                return GDE_Mission_Stat.ACC012;
+            case GDE_MissionType.GDE_MST_InGame_Award_Open:
+                return GDE_Mission_Stat.GDE_MS_INGAME_AWARD;
 
-            case GDE_MissionType.AccountTotalWorldTourReceivedGoldCount:
-                return GDE_Mission_Stat.ACC013;
+            case GDE_MissionType.GDE_MST_InGame_LuckyCard:
+                return GDE_Mission_Stat.GDE_MS_INGAME_LUCKYCARD;
 
-            case GDE_MissionType.AccountTotalWorldTourStoreOpenCount:
-                return GDE_Mission_Stat.ACC014;
+            case GDE_MissionType.GDE_MST_InGame_UnLuckyCard:
+                return GDE_Mission_Stat.GDE_MS_INGAME_UNLUCKYCARD;
 
-            case GDE_MissionType.AccountTotalWorldTourGotRelicCount:
-                return GDE_Mission_Stat.ACC022;
+            case GDE_MissionType.GDE_MST_InGame_CEOCard:
+                return GDE_Mission_Stat.GDE_MS_INGAME_CEOCARD;
 
-            case GDE_MissionType.AccountTotalWorldTourBuildCardPowerupCount:
-                return GDE_Mission_Stat.ACC015;
+            case GDE_MissionType.GDE_MST_InGame_Airport:
+                return GDE_Mission_Stat.GDE_MS_INGAME_AIRPORT;
 
-            case GDE_MissionType.AccountTotalWorldTourCompleted:
-                return GDE_Mission_Stat.ACC010;
+            case GDE_MissionType.GDE_MST_InGame_MiniGame_Win:
+                return GDE_Mission_Stat.GDE_MS_INGAME_MINIGAME_WIN;
 
-            case GDE_MissionType.AccountEscapedCountInWorldTour:
-                return GDE_Mission_Stat.ACC019;
+            case GDE_MissionType.GDE_MST_InGame_Foundation:
+                return GDE_Mission_Stat.GDE_MS_INGAME_FOUNDATION;
 
-            case GDE_MissionType.AccountTotalCount_ACC025:
-                return GDE_Mission_Stat.ACC025;
+            case GDE_MissionType.GDE_MST_InGame_OneRound:
+                return GDE_Mission_Stat.GDE_MS_INGAME_ONEROUND;
 
-            case GDE_MissionType.AccountTotalCount_ACC026:
-                return GDE_Mission_Stat.ACC026;
+            case GDE_MissionType.GDE_MST_InGame_TVstation:
+                return GDE_Mission_Stat.GDE_MS_INGAME_TVSTATION;
 
-            case GDE_MissionType.AccountTotalCount_ACC027:
-                return GDE_Mission_Stat.ACC027;
+            case GDE_MissionType.GDE_MST_InGame_Skillactive:
+                return GDE_Mission_Stat.GDE_MS_INGAME_SKILLACTIVE;
 
-            case GDE_MissionType.AccountTotalCount_ACC028:
-                return GDE_Mission_Stat.ACC028;
+            case GDE_MissionType.GDE_MST_InGame_Concert_TakeOver:
+                return GDE_Mission_Stat.GDE_MS_INGAME_CONCERT_TAKEOVER;
 
-            case GDE_MissionType.AccountTotalCount_ACC029:
-                return GDE_Mission_Stat.ACC029;
+            case GDE_MissionType.GDE_MST_InGame_Concert_Upgrade:
+                return GDE_Mission_Stat.GDE_MS_INGAME_CONCERT_UPGRADE;
 
-            case GDE_MissionType.AccountTotalCount_ACC030:
-                return GDE_Mission_Stat.ACC030;
+            case GDE_MissionType.GDE_MST_DailyMission_complete:
+                return GDE_Mission_Stat.GDE_MS_GAME_DAILYMISIIONCOMPLETE;
 
-            case GDE_MissionType.AccountTotalCount_ACC031:
-                return GDE_Mission_Stat.ACC031;
+            case GDE_MissionType.GDE_MST_Daily_Game_Login:
+                return GDE_Mission_Stat.GDE_MS_DAILY_GAME_LOGIN;
 
-            case GDE_MissionType.AccountTotalCount_ACC032:
-                return GDE_Mission_Stat.ACC032;
+            case GDE_MissionType.GDE_MST_Daily_GamePlay:
+                return GDE_Mission_Stat.GDE_MS_DAILY_GAME_PLAY_ACCUM;
 
-            case GDE_MissionType.AccountTotalCount_ACC033:
-                return GDE_Mission_Stat.ACC033;
+            case GDE_MissionType.GDE_MST_Daily_InGame_Concert_Open_4:
+                return GDE_Mission_Stat.GDE_MS_DAILY_INGAME_CONCERT_4;
 
-            case GDE_MissionType.AccountTotalCount_ACC034:
-                return GDE_Mission_Stat.ACC034;
+            case GDE_MissionType.GDE_MST_Daily_InGame_Concert_TakeOver:
+                return GDE_Mission_Stat.GDE_MS_DAILY_INGAME_CONCERT_TAKEOVER;
 
-            case GDE_MissionType.AccountTotalCount_ACC035:
-                return GDE_Mission_Stat.ACC035;
+            case GDE_MissionType.GDE_MST_Daily_InGame_Concert_Upgrade:
+                return GDE_Mission_Stat.GDE_MS_DAILY_INGAME_CONCERT_UPGRADE;
 
-            case GDE_MissionType.AccountTotalCount_ACC036:
-                return GDE_Mission_Stat.ACC036;
+            case GDE_MissionType.GDE_MST_Daily_InGame_Vacation_Open:
+                return GDE_Mission_Stat.GDE_MS_DAILY_INGAME_VACATION;
+
+            case GDE_MissionType.GDE_MST_Daily_InGame_Tvstation:
+                return GDE_Mission_Stat.GDE_MS_DAILY_INGAME_TVSTATION;
+
+            case GDE_MissionType.GDE_MST_Event_GameWin_100:
+                return GDE_Mission_Stat.GDE_MS_EVENT_GAME_WIN;
 
             default:
-                return GDE_Mission_Stat.GD;
+                return GDE_Mission_Stat.GDE_MS_NONE;
         }
     }
 }

@@ -68,9 +68,9 @@ public class PlayerCardSetter_SMCard : MonoBehaviour {
             string card_back_name = string.Empty;
             // Any card type other than these three leaves the name empty, so only the direction
             // suffix is looked up.
-            if(_smType == GDE_SMCardType.CEO)             card_back_name = "SMCard_block_CEO";
-            else if (_smType == GDE_SMCardType.SOSO_LUCKY) card_back_name = "SMCard_block_Lucky";
-            else if (_smType == GDE_SMCardType.SOSO_BAD)   card_back_name = "SMCard_block_UnLucky";
+            if(_smType == GDE_SMCardType.GDE_SMCARD_CEO)             card_back_name = "SMCard_block_CEO";
+            else if (_smType == GDE_SMCardType.GDE_SMCARD_Lucky) card_back_name = "SMCard_block_Lucky";
+            else if (_smType == GDE_SMCardType.GDE_SMCARD_Unlucky)   card_back_name = "SMCard_block_UnLucky";
 
             card_back_name += GetSpriteDirection();
             sprite_renderer.sprite = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<Sprite>

@@ -70,7 +70,7 @@ public class PlayerCardSetter_StarCard : MonoBehaviour {
     string GetCardBackSpriteName(GDE_StarCardType starcardType)
     {
         GDS_ClientDefine.GDS_StarCardBack _backId = common.util.singleton<common.GameDB>.instance.FindStarCardBack(Player.GetStarCardBackID());
-        if (starcardType == GDE_StarCardType.BLACK)
+        if (starcardType == GDE_StarCardType.GDE_SCT_BlackCard)
             return "StarCard_Back_" + _backId.BlackCardBack;
         else
             return "StarCard_Back_" + _backId.StarCardBack;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using Protocol.Common.GameDB;
 using Singleton;
 using Singleton.Component;
 using Singleton.Data;

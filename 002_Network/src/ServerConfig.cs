@@ -53,7 +53,7 @@ public static class ServerConfig
 	/// <summary>Web server base address; request paths are appended to it.</summary>
 	public static string CurSecondGameServerIP()
 	{
-		return Setting("RENNERA_WEB_SERVER", "http://127.0.0.1:8080");
+		return Setting("RENNERA_WEB_SERVER", "http://127.0.0.1:8080/");
 	}
 
 	public static string CurCommunityServerIP()

@@ -69,7 +69,7 @@ public class UIColorDefine : MonoBehaviour
 	private static void SetAllBulkData(ref Dictionary<UIColorKey, Color> defcolors)
 	{
 		defcolors.Clear();
-		for (UIColorKey uIColorKey = UIColorKey.TEAM_COLOR_RED; uIColorKey < UIColorKey.COUNT; uIColorKey++)
+		for (UIColorKey uIColorKey = UIColorKey.TEAM_COLOR_RED; uIColorKey < UIColorKey.END; uIColorKey++)
 		{
 			defcolors.Add(uIColorKey, Color.white);
 		}

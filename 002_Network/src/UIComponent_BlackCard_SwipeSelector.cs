@@ -264,7 +264,7 @@ public class UIComponent_BlackCard_SwipeSelector : MonoBehaviour, IPointerDownHa
 			for(int i=0; i< _AllPromotionBlackCardList.Count; i++)
 			{
 				if(i < CachedBlackCardList.Length)
-					CachedBlackCardList[i].SetNotOwnedStarCard(_AllPromotionBlackCardList[i], GDE_StarCardGrade.GDS_STARCARD_GRADE_1);
+					CachedBlackCardList[i].SetNotOwnedStarCard(_AllPromotionBlackCardList[i], GDE_StarCardGrade.GDE_SCG_C);
 				else
 					common.log.error("************* Check Logic !!!!");
 				

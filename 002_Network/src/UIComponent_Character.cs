@@ -117,22 +117,22 @@ public class UIComponent_Character : MonoBehaviour
     {
         switch (animSet)
         {
-            case GDE_AnimationSet.STAND:
+            case GDE_AnimationSet.GDE_ANISET_Stand:
                 return GamePlayerModel.PlayerAnimID.STAND;
 
-            case GDE_AnimationSet.STAND_IDLE:
+            case GDE_AnimationSet.GDE_ANISET_Idle_1:
                 return GamePlayerModel.PlayerAnimID.STAND_IDLE;
 
-            case GDE_AnimationSet.SOCIAL_SMILE:
+            case GDE_AnimationSet.GDE_ANISET_Social_Smile:
                 return GamePlayerModel.PlayerAnimID.SOCIAL_SMILE;
 
-            case GDE_AnimationSet.SOCIAL_ANGRY:
+            case GDE_AnimationSet.GDE_ANISET_Social_Angry:
                 return GamePlayerModel.PlayerAnimID.SOCIAL_ANGRY;
 
-            case GDE_AnimationSet.SOCIAL_SAD:
+            case GDE_AnimationSet.GDE_ANISET_Social_Sad:
                 return GamePlayerModel.PlayerAnimID.SOCIAL_SAD;
 
-            case GDE_AnimationSet.SOCIAL_MYTURN:
+            case GDE_AnimationSet.GDE_ANISET_Social_MyTurn:
                 return GamePlayerModel.PlayerAnimID.SOCIAL_MYTURN;
 
             default:
@@ -148,16 +148,16 @@ public class UIComponent_Character : MonoBehaviour
     {
         switch (animSet)
         {
-            case GDE_AnimationSet.STAND_IDLE:
+            case GDE_AnimationSet.GDE_ANISET_Idle_1:
                 return PlaySound_Character.SocialVoiceType.ARTIST_SOCIAL_IDLE;
 
-            case GDE_AnimationSet.SOCIAL_SMILE:
+            case GDE_AnimationSet.GDE_ANISET_Social_Smile:
                 return PlaySound_Character.SocialVoiceType.ARTIST_SOCIAL_SMILE;
 
-            case GDE_AnimationSet.SOCIAL_ANGRY:
+            case GDE_AnimationSet.GDE_ANISET_Social_Angry:
                 return PlaySound_Character.SocialVoiceType.ARTIST_SOCIAL_ANGRY;
 
-            case GDE_AnimationSet.SOCIAL_SAD:
+            case GDE_AnimationSet.GDE_ANISET_Social_Sad:
                 return PlaySound_Character.SocialVoiceType.ARTIST_SOCIAL_SAD;
 
             default:
@@ -197,7 +197,7 @@ public class UIComponent_Character : MonoBehaviour
             {
                 var tGDAnimation = common.util.singleton<common.GameDB>.instance.FindCharacterRandomAni(CharacterID);
 
-                if (tGDAnimation != null && tGDAnimation.Animation != GDE_AnimationSet.NONE)
+                if (tGDAnimation != null && tGDAnimation.Animation != GDE_AnimationSet.GDE_ANISET_None)
                 {
                     float length = 0;
                     string voicePath = string.Empty;
@@ -210,7 +210,7 @@ public class UIComponent_Character : MonoBehaviour
                         voicePath = tGDAnimation.ArtistVoiceFile;
                         length = PlaySound_Character.Length(voicePath, true);
 
-                        PlaySound_Character.Play_ArtistVoice(voicePath);    // 아티스트 목소리
+                        PlaySound_Character.Play_ArtistVoice(voicePath, false);    // 아티스트 목소리
                     }
                     else
                     {
@@ -228,9 +228,9 @@ public class UIComponent_Character : MonoBehaviour
                         else
                         {
                             voicePath = tGDAnimation.VoiceFile;
-                            length = PlaySound_Character.Length(voicePath);
+                            length = PlaySound_Character.Length(voicePath, false);
 
-                            PlaySound_Character.Play_NormalVoice(voicePath);
+                            PlaySound_Character.Play_NormalVoice(voicePath, false);
                         }
                     }
 

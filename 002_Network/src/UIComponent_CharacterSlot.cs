@@ -210,7 +210,7 @@ public class UIComponent_CharacterSlot : ScrollListItem
     {
       Helper_Linker.ToggleLinkedObject( this, "Lv", "None" );
 
-      if( GDE_PriceType.DualPrice == GDS.PriceType )
+      if( GDE_PriceType.GDE_PT_DualPrice == GDS.PriceType )
       {
         SetDualPrice();
       }
@@ -238,7 +238,7 @@ public class UIComponent_CharacterSlot : ScrollListItem
 
     if( null != GDS )
     {
-      if( GDE_PriceType.DualPrice == GDS.PriceType )
+      if( GDE_PriceType.GDE_PT_DualPrice == GDS.PriceType )
       {
         var dualPrice_info = common.util.singleton<common.GameDB>.instance.FindDualPriceList( GDS.Price );
 
@@ -262,7 +262,7 @@ public class UIComponent_CharacterSlot : ScrollListItem
     GDS_ClientDefine.GDS_Character GDS = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetDBCharacter( CharacterUID, CharacterID );
     if( null != GDS )
     {
-      if ( GDE_PriceType.DualPrice == GDS.PriceType )
+      if ( GDE_PriceType.GDE_PT_DualPrice == GDS.PriceType )
       {
         var dualPrice_info = common.util.singleton<common.GameDB>.instance.FindDualPriceList( GDS.Price );
 

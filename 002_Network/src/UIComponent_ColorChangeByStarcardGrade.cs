@@ -14,7 +14,7 @@ public class UIComponent_ColorChangeByStarcardGrade : MonoBehaviour
     {
         Color newColor = Color.white;
         // Audition cards take one colour whatever their grade; every tint uses alpha 0.77.
-        if (cardType==GDE_StarCardType.TAG_2_AUDITION)
+        if (cardType==GDE_StarCardType.GDE_SCT_BlackCard)
         {
             newColor = UIUtility.HexToColor("C3582D", 0.77f);
         }
@@ -22,19 +22,19 @@ public class UIComponent_ColorChangeByStarcardGrade : MonoBehaviour
         {
             switch(Grade)
             {
-                case GDE_StarCardGrade.TAG_1_BRONZE:    
-                case GDE_StarCardGrade.TAG_2_SILVER:
+                case GDE_StarCardGrade.GDE_SCG_C:    
+                case GDE_StarCardGrade.GDE_SCG_CP:
                     newColor = UIUtility.HexToColor("321F18", 0.77f);
                     break;
-                case GDE_StarCardGrade.TAG_3_GOLD:
-                case GDE_StarCardGrade.TAG_4_PLATINUM:
+                case GDE_StarCardGrade.GDE_SCG_B:
+                case GDE_StarCardGrade.GDE_SCG_BP:
                     newColor = UIUtility.HexToColor("1E803F", 0.77f);
                     break;
-                case GDE_StarCardGrade.TAG_5_DIAMOND:
-                case GDE_StarCardGrade.TAG_6_RUBY:
+                case GDE_StarCardGrade.GDE_SCG_A:
+                case GDE_StarCardGrade.GDE_SCG_AP:
                     newColor = UIUtility.HexToColor("C32D2D", 0.77f);
                     break;
-                case GDE_StarCardGrade.TAG_7_GOD:
+                case GDE_StarCardGrade.GDE_SCG_S:
                     newColor = UIUtility.HexToColor("542DC3", 0.77f);
                     break;
             }

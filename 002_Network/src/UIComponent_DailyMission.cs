@@ -30,7 +30,7 @@ public class UIComponent_DailyMission : MonoBehaviour {
         long curCount = Singleton.Data.SingletonData<MissionMgr>.Instance.GetMissionCurCount( GDS, missionState );
         // Grade missions show a target of 1; otherwise the target is the number of daily missions,
         // e.g. "3/5".
-        int missionCount = (Singleton.Data.SingletonData<MissionMgr>.Instance.IsGradeMission( GDS.MissionType )) ? 1 : Singleton.Data.SingletonData<MissionMgr>.Instance.GetMissionCount( GDE_Mission_Category.Daily );
+        int missionCount = (Singleton.Data.SingletonData<MissionMgr>.Instance.IsGradeMission( GDS.MissionType )) ? 1 : Singleton.Data.SingletonData<MissionMgr>.Instance.GetMissionCount( GDE_Mission_Category.GDE_MSCT_Daily );
 
         missionCountText.text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "LOBBY_COMMON_COUNT", curCount.ToString(), missionCount.ToString() );
       }
@@ -44,7 +44,7 @@ public class UIComponent_DailyMission : MonoBehaviour {
 
     // The reward marker shows whether any daily mission is complete and waiting, independent of
     // the tracker mission.
-    bool isReward = Singleton.Data.SingletonData<MissionMgr>.Instance.IsMissionViewDataState( GDE_Mission_Category.Daily, Client_MissionData.MissionState.Complete );
+    bool isReward = Singleton.Data.SingletonData<MissionMgr>.Instance.IsMissionViewDataState( GDE_Mission_Category.GDE_MSCT_Daily, Client_MissionData.MissionState.Complete );
     if( null != rewardObj )
     {
       Helper_UI.SetActive( rewardObj, isReward );

@@ -124,7 +124,7 @@ public class UIComponent_DiceSlot : ScrollListItem
     {
       Helper_Linker.ToggleLinkedObject( this, "Lv", "None" );
 
-      if( GDE_PriceType.DualPrice == GDS.PriceType )
+      if( GDE_PriceType.GDE_PT_DualPrice == GDS.PriceType )
       {
         // Draws the next price at once, then restarts the 3 second cycle; the old coroutine is
         // stopped first so a reused slot never runs two cycles.
@@ -146,12 +146,12 @@ public class UIComponent_DiceSlot : ScrollListItem
           StopCoroutine( _Coroutine );
         }
 
-        Sprite _icon = UIUtility.LoadSprite_PriceIcon( GDS.PriceType );
+        Sprite _priceIcon = UIUtility.LoadSprite_PriceIcon( GDS.PriceType );
         string buyCoinColorCode = ( true == LOBBYSTATUS.IsPurchaseDice( DiceID ) ) ? "FBE444" : "DB3D3D";
         Color _color = UIUtility.HexToColor( buyCoinColorCode, 1.0f );
 
 
-        Helper_Linker.SetSprite( this, "CoinIcon_Image", _icon );
+        Helper_Linker.SetSprite( this, "CoinIcon_Image", _priceIcon );
         Helper_Linker.SetMoneyColor( this, "BuyCost_Text", _color );
         Helper_Linker.SetMoney_Notation( this, "BuyCost_Text", GDS.Price );
       }
@@ -168,7 +168,7 @@ public class UIComponent_DiceSlot : ScrollListItem
     
     if ( null != GDS )
     {
-      if ( GDE_PriceType.DualPrice == GDS.PriceType )
+      if ( GDE_PriceType.GDE_PT_DualPrice == GDS.PriceType )
       {
         var dualPrice_info = common.util.singleton<common.GameDB>.instance.FindDualPriceList( GDS.Price );
         

@@ -61,11 +61,11 @@ public class UIComponent_GameOperation_DisplayDiceNumberWindow_DiceResultInfo : 
 			PlaySound_Voice.VoiceType voiceType;
 			if (string.IsNullOrEmpty(artistPrefix))
 			{
-				voiceType = PlaySound_Voice.VoiceType.DICE_PROPERTY_DOUBLE;
+				voiceType = PlaySound_Voice.VoiceType.NORMAL_DICE_DOUBLE;
 			}
 			else
 			{
-				voiceType = PlaySound_Voice.VoiceType.Artist_DICE_PROPERTY_DOUBLE;
+				voiceType = PlaySound_Voice.VoiceType.ARTIST_DICE_DOUBLE;
 			}
 			PlaySound_Voice.Play_DiceVoice(voiceType, artistPrefix);
 		}
@@ -79,11 +79,11 @@ public class UIComponent_GameOperation_DisplayDiceNumberWindow_DiceResultInfo : 
 			PlaySound_Voice.VoiceType voiceType;
 			if (string.IsNullOrEmpty(artistPrefix))
 			{
-				voiceType = PlaySound_Voice.VoiceType.DICE_PROPERTY_DICECONTROL;
+				voiceType = PlaySound_Voice.VoiceType.NORMAL_DICE_CONTROL;
 			}
 			else
 			{
-				voiceType = PlaySound_Voice.VoiceType.Artist_DICE_PROPERTY_DICECONTROL;
+				voiceType = PlaySound_Voice.VoiceType.ARTIST_DICE_CONTROL;
 			}
 			PlaySound_Voice.Play_DiceVoice(voiceType, artistPrefix);
 		}
@@ -94,7 +94,7 @@ public class UIComponent_GameOperation_DisplayDiceNumberWindow_DiceResultInfo : 
 		string artistPrefix = this.GetArtistPrefix();
 		// Voice types are laid out in sum order from the START entry, so sum 2 maps to START + 1
 		// and sum 12 to START + 11. The artist and plain ranges use the same offset.
-		PlaySound_Voice.VoiceType voiceType = (!string.IsNullOrEmpty(artistPrefix)) ? (PlaySound_Voice.VoiceType.Artist_DICE_RESULT_START + (this.DiceNumber01 + this.DiceNumber02 - 1)) : (PlaySound_Voice.VoiceType.DICE_RESULT_START + (this.DiceNumber01 + this.DiceNumber02 - 1));
+		PlaySound_Voice.VoiceType voiceType = (!string.IsNullOrEmpty(artistPrefix)) ? (PlaySound_Voice.VoiceType.ARTIST_DICE_NO_1 + (this.DiceNumber01 + this.DiceNumber02 - 1)) : (PlaySound_Voice.VoiceType.NORMAL_DICE_NO_1 + (this.DiceNumber01 + this.DiceNumber02 - 1));
 		PlaySound_Voice.Play_DiceVoice(voiceType, artistPrefix);
 	}
 

@@ -75,15 +75,15 @@ public class UIComponent_GameOperation_GetSMCardWindow_CardAnimator : MonoBehavi
 	{
 		// Types other than CEO, LUCK and UNLUCK leave the id empty for the sprite load.
 		string id = string.Empty;
-		if (smtype == GDE_SMCardType.CEO)
+		if (smtype == GDE_SMCardType.GDE_SMCARD_CEO)
 		{
 			id = "SMCard_Back_CEO";
 		}
-		else if (smtype == GDE_SMCardType.LUCK)
+		else if (smtype == GDE_SMCardType.GDE_SMCARD_Lucky)
 		{
 			id = "SMCard_Back_Luck";
 		}
-		else if (smtype == GDE_SMCardType.UNLUCK)
+		else if (smtype == GDE_SMCardType.GDE_SMCARD_Unlucky)
 		{
 			id = "SMCard_Back_UnLuck";
 		}

@@ -92,7 +92,7 @@ public class UIComponent_GameOperation_GetStarCardWindow_CardAnimator : MonoBeha
 		GDS_ClientDefine.GDS_StarCard gds_StarCard = common.util.singleton<GameDB>.instance.FindStarCard(ownedStarCard.id_db);
 		// Every type but UNLUCK uses the default back.
 		string id = "StarCard_Back";
-		if (gds_StarCard.CardType == GDE_StarCardType.UNLUCK)
+		if (gds_StarCard.CardType == GDE_StarCardType.GDE_SCT_BlackCard)
 		{
 			id = "StarCard_Back_Black";
 		}

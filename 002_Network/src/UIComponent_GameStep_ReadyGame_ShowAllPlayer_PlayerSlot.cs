@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using common;
 using common.dto.game;
 using common.util;
-using GDE_TeamColor = GDEnumType.TeamColor;
+using util = common.util;
 
 public class UIComponent_GameStep_ReadyGame_ShowAllPlayer_PlayerSlot : UILinker
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GDEnumType;
-using GDE_SCSKTriggerType = GDEnumType.StarCardSkillTriggerType;
+using GDE_SCSKTriggerType = GDE_SCSK_TriggerType;
 using common;
 using common.logic.game;
 using common.util;
@@ -24,13 +24,13 @@ public class UIComponent_HUD_ActiveSkillInfo : UILinker
         UpdatePosition();
     }
 
-    public void SetActiveSkillInfo(int blockID, int starcardSkillId, GDEnumType.StarCardGrade starcardGrade)
+    public void SetActiveSkillInfo(int blockID, int starcardSkillId, GDE_StarCardGrade starcardGrade)
     {
         BlockOwner = AbstractGlobalInstance<GameMapManager>.Get().GetBlock(blockID);
 
         // Only ACTIVE skills are looked up; if none is found, the Name and Desc texts keep their
         // previous values.
-        var sc = singleton<GameDB>.instance.FindStarCardSkill(starcardSkillId, GDE_SCSKTriggerType.ACTIVE);
+        var sc = singleton<GameDB>.instance.FindStarCardSkill(starcardSkillId, GDE_SCSKTriggerType.GDE_SCSK_TRIGGER_Active);
 
         if (null != sc)
         {

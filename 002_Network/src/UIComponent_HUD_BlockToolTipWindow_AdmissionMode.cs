@@ -5,7 +5,6 @@ using common.dto.game;
 using common.logic.game;
 using common.util;
 using GDEnumType;
-using GDE_BlockType = GDEnumType.BlockType;
 
 [AddComponentMenu("RenneRa/UIComponent/HUD_BlockToolTipWindow/AdmissionMode")]
 public class UIComponent_HUD_BlockToolTipWindow_AdmissionMode : UILinker
@@ -74,11 +73,11 @@ public class UIComponent_HUD_BlockToolTipWindow_AdmissionMode : UILinker
 
             // Only CONCERT and VACATION tiles fill in content; other owned types just show the
             // container.
-            if (CurrentBlock.GetDB().BlockType == GDE_BlockType.CONCERT)
+            if (CurrentBlock.GetDB().BlockType == GDE_BlockType.GDE_BT_Nation)
             {
                 SetupNationComponent();
             }
-            else if (CurrentBlock.GetDB().BlockType == GDE_BlockType.VACATION)
+            else if (CurrentBlock.GetDB().BlockType == GDE_BlockType.GDE_BT_VacationSpot)
             {
                 SetupVacationSpotComponent();
             }
@@ -124,7 +123,7 @@ public class UIComponent_HUD_BlockToolTipWindow_AdmissionMode : UILinker
         // at minus half the icon width plus half the box width.
         float extraWidth = 55;
 
-        if (CurrentBlock.GetDB().BlockType == GDE_BlockType.CONCERT)
+        if (CurrentBlock.GetDB().BlockType == GDE_BlockType.GDE_BT_Nation)
         {
             // 자리를 차지할 당시의 특수 스킬을 구분해야합니다.
 
@@ -149,7 +148,7 @@ public class UIComponent_HUD_BlockToolTipWindow_AdmissionMode : UILinker
                 WarnningIcon.localPosition = new Vector2(-(WarnningIcon.rect.width * 0.5f + NoneSkillRT.rect.width * 0.5f), WarnningIcon.localPosition.y);
             }
         }
-        else if (CurrentBlock.GetDB().BlockType == GDE_BlockType.VACATION)
+        else if (CurrentBlock.GetDB().BlockType == GDE_BlockType.GDE_BT_VacationSpot)
         {
             float width = admissionText.preferredWidth + extraWidth;
             VacationSpotRT.sizeDelta = new Vector2(width, VacationSpotRT.sizeDelta.y);

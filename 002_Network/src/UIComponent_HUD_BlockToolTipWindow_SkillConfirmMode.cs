@@ -53,7 +53,7 @@ public class UIComponent_HUD_BlockToolTipWindow_SkillConfirmMode : UILinker
             }
 
             //얻을 수 있는 스킬인 경우 다르게
-            if (CurrentBlock.GetDB().BlockType == GDEnumType.BlockType.CONCERT)
+            if (CurrentBlock.GetDB().BlockType == GDE_BlockType.GDE_BT_Nation)
             {
                 // Unlike the admission tooltip, every lookup here is null-checked, and a missing
                 // card or DB entry leaves the content as it was.

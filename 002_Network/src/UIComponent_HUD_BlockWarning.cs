@@ -113,11 +113,11 @@ public class UIComponent_HUD_BlockWarning : MonoBehaviour
     {
         switch (wt)
         {
-            case WarningType.DOMEFEST:
+            case WarningType.DOME_6:
                 return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("POPUP_ALARMGAMEOVER_DOMEFEST");
-            case WarningType.MONOPOLY_TRIPLE:
+            case WarningType.MONOPOLY_CONCERT:
                 return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("POPUP_ALARMGAMEOVER_MONOPOLYTRIPLE");
-            case WarningType.RESORT_QUADRA:
+            case WarningType.MONOPOLY_RESORT:
                 return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("POPUP_ALARMGAMEOVER_RESORTQUADRA");
         }
 

@@ -77,7 +77,7 @@ public class UIComponent_HUD_DiceStepWindow_ContentBox : UILinker
         long MyAccountID = GamePlayerManager.Get().GetMe().UserID;
 
         // 공연장
-        if( OwnerBlock.GetDB().BlockType == GDE_BlockType.CONCERT_HALL )
+        if( OwnerBlock.GetDB().BlockType == GDE_BlockType.GDE_BT_Nation )
         {
             // Assumes the concert hall has a star card and a DB entry; either being null throws.
             common.dto.game.star_card st_card = OwnerBlock.Owner.GetStarCard( OwnerBlock.CH_StarCardInstID );
@@ -125,7 +125,7 @@ public class UIComponent_HUD_DiceStepWindow_ContentBox : UILinker
             UpdateBoxSize( Helper_Linker.GetMoneyLinkedText( this, "ConcertHall_Admission" ) );
         }
         // 리조트
-        else if( OwnerBlock.GetDB().BlockType == GDE_BlockType.RESORT )
+        else if( OwnerBlock.GetDB().BlockType == GDE_BlockType.GDE_BT_VacationSpot )
         {
             long Admission = OwnerBlock.CalMoney_Admission( MyAccountID );
             long currentAdmission = Helper_Linker.GetMoney( this, ("VacationSpot_Admission") );
@@ -205,7 +205,7 @@ public class UIComponent_HUD_DiceStepWindow_ContentBox : UILinker
         float addition = 55.0f;
 
         // ConcertHall
-        if( OwnerBlock.GetDB().BlockType == GDE_BlockType.CONCERT_HALL )
+        if( OwnerBlock.GetDB().BlockType == GDE_BlockType.GDE_BT_Nation )
         {
             float boxWidth = admissionText.preferredWidth + addition;
             ConcertHallBox.sizeDelta = new Vector2( boxWidth, ConcertHallBox.sizeDelta.y );
@@ -218,7 +218,7 @@ public class UIComponent_HUD_DiceStepWindow_ContentBox : UILinker
         }
 
         // VacationSpot
-        if( OwnerBlock.GetDB().BlockType == GDE_BlockType.RESORT )
+        if( OwnerBlock.GetDB().BlockType == GDE_BlockType.GDE_BT_VacationSpot )
         {
             float boxWidth = admissionText.preferredWidth + addition;
             VacationSpotBox.sizeDelta = new Vector2( boxWidth, VacationSpotBox.sizeDelta.y );

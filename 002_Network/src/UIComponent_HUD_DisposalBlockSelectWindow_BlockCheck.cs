@@ -58,7 +58,7 @@ public class UIComponent_HUD_DisposalBlockSelectWindow_BlockCheck : MonoBehaviou
             }
 
             Vector3 worldPos = BlockOwner.GetAttachPos( BlockBase.AttachPos.PLAYER ).position;
-            _RectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect( worldPos, _ParentRect );
+            _RectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect( worldPos, _ParentRect, Vector2.zero );
             _RectTr.localScale = Vector3.one;
         }
     }

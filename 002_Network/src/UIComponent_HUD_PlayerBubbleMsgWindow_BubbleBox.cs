@@ -102,7 +102,7 @@ public class UIComponent_HUD_PlayerBubbleMsgWindow_BubbleBox : MonoBehaviour
                 _ParentRect = transform.parent.GetComponent<RectTransform>();
             }
 
-            _RectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect( Talker.GetPos(), _ParentRect );
+            _RectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect( Talker.GetPos(), _ParentRect, Vector2.zero );
             _RectTr.localScale = Vector3.one;
 
             ClampPosition();

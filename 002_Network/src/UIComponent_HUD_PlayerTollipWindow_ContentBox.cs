@@ -106,7 +106,7 @@ public class UIComponent_HUD_PlayerTollipWindow_ContentBox : MonoBehaviour
         SelfRectTr.localPosition = localRectPosition;	// assign to localPosition
 
         // After clamping the arrow still points at the player, measured in the box's own space.
-        ArrowRectTr.localPosition = new Vector3( UIUtility.WorldPosToLocalPointInRect( Talker.GetPos(), SelfRectTr ).x, ArrowRectTr.localPosition.y );
+        ArrowRectTr.localPosition = new Vector3( UIUtility.WorldPosToLocalPointInRect( Talker.GetPos(), SelfRectTr, Vector2.zero ).x, ArrowRectTr.localPosition.y );
 
         // 1줄 글일때 박스 사이즈만큼 올린다.
         if( TooltipMsg.cachedTextGenerator.lineCount == 1 )

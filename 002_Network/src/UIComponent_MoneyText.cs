@@ -164,7 +164,7 @@ public class UIComponent_MoneyText : MonoBehaviour
     public void SetMoney_Notation(long ToMoney, GDE_PriceType PriceType)
     {
         // BALANCE prices use short form, every other price type uses comma form.
-        CurrentMoneyNotation = (PriceType == GDE_PriceType.BALANCE) ? MoneyNotation.SIMPLE : MoneyNotation.GENERAL;
+        CurrentMoneyNotation = (PriceType == GDE_PriceType.GDE_PT_Poly) ? MoneyNotation.SIMPLE : MoneyNotation.GENERAL;
         Money = ToMoney;
         
         CurStep = InternalStep.NONE;

@@ -157,15 +157,15 @@ public class UIComponent_PlayerAction_BuildingSlot : UILinker
     private string GetBuildingSpriteName()
     {
         string ResultString = string.Empty;
-        if (this.FixedGrade == GDE_ConcertHallGrade.TAG_1_ON_AIR)
+        if (this.FixedGrade == GDE_ConcertHallGrade.GDE_CHG_OnAir)
         {
             ResultString = "Ingame_Ico_OnAir";
         }
-        else if (this.FixedGrade == GDE_ConcertHallGrade.TAG_2_CONCERT_CLUB)
+        else if (this.FixedGrade == GDE_ConcertHallGrade.GDE_CHG_Concert)
         {
             ResultString = "Ingame_Ico_Concert";
         }
-        else if (this.FixedGrade == GDE_ConcertHallGrade.TAG_3_SM_NATION)
+        else if (this.FixedGrade == GDE_ConcertHallGrade.GDE_CHG_SMnation)
         {
             ResultString = "Ingame_Ico_SMNation";
         }

@@ -1,6 +1,5 @@
 	using UnityEngine;
 	using UnityEngine.UI;
-	using Protocol.DBEnum;
 	using Common;
 
 	public class UIComponent_PopUp_BuyNormal_Item : MonoBehaviour
@@ -54,7 +53,7 @@
 
 		private void SetPriceText(GDS_ClientDefine.GDS_Shop _db_shop)
 		{
-			if (GDE_PriceType.USD == _db_shop.PriceType)
+			if (GDE_PriceType.GDE_PT_RealCash == _db_shop.PriceType)
 			{
 				Helper_UI.SetActive(priceText_USD, true);
 				Helper_UI.SetActive(priceText, false);
@@ -73,7 +72,7 @@
 
 				if (null != priceText)
 				{
-					priceText.SetMoney(UIUtility.Util_MakeMoneyString(GDE_RewardType.CASH, _db_shop.Price));
+					priceText.SetMoney(UIUtility.Util_MakeMoneyString(GDE_RewardType.GDE_RT_CashDia, _db_shop.Price));
 				}
 			}
 
@@ -81,7 +80,7 @@
 
         private void SetPriceIcon(GDE_PriceType _price_type)
 		{
-            if (GDE_PriceType.USD == _price_type)
+            if (GDE_PriceType.GDE_PT_RealCash == _price_type)
             {
                 Helper_UI.SetActive(priceIcon, false);
                 Helper_UI.SetActive(realCashIconText, false);

@@ -1,6 +1,5 @@
 	using UnityEngine;
 	using UnityEngine.UI;
-	using Protocol.DBEnum;
 	using GDS_ClientDefine;
 	using Common;
 

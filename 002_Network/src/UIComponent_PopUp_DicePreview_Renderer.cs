@@ -110,7 +110,7 @@
 			if(0 <= idx)
 			{
 				// Random.Range with ints excludes the maximum, so each face is from 1 to 6.
-				_diceList[idx].dice.Roll_Double(Random.Range(1, 7), Random.Range(1, 7));
+				_diceList[idx].dice.Roll_Double(Random.Range(1, 7), Random.Range(1, 7), null);
 			}
 		}
 	

@@ -2,11 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using common;
-using common.chatting;
-using common.community;
 using common.dto.web;
 using common.util;
-using common.web;
 
 using Singleton.Data;
 

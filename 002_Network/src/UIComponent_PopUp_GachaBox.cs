@@ -104,37 +104,10 @@ public class UIComponent_PopUp_GachaBox : MonoBehaviour
     /// </summary>
     private int GetBoxImageTag(GDE_ShopGachaType type)
     {
-        int boxValue = type.ToInt();
+        int boxValue = (int)type;
 
         switch (type)
         {
-            case GDE_ShopGachaType.CRYSTAL_GACHA_BOX1:
-                boxValue = 1;
-                break;
-            case GDE_ShopGachaType.CRYSTAL_GACHA_BOX2:
-                boxValue = 2;
-                break;
-            case GDE_ShopGachaType.DIAMOND_GACHA_BOX1:
-            case GDE_ShopGachaType.DIAMOND_GACHA_BOX2:
-            case GDE_ShopGachaType.DIAMOND_GACHA_BOX3:
-                boxValue = 5;
-                break;
-            case GDE_ShopGachaType.DIAMOND_GACHA_BOX4:
-                boxValue = 6;
-                break;
-            case GDE_ShopGachaType.DIAMOND_GACHA_BOX5:
-                boxValue = 7;
-                break;
-            case GDE_ShopGachaType.DIAMOND_GACHA_BOX6:
-                boxValue = 8;
-                break;
-            case GDE_ShopGachaType.DIAMOND_GACHA_BOX7:
-            case GDE_ShopGachaType.DIAMOND_GACHA_BOX8:
-                boxValue = 9;
-                break;
-            case GDE_ShopGachaType.DIAMOND_GACHA_BOX9:
-                boxValue = 10;
-                break;
             default:
                 break;
         }

@@ -51,7 +51,7 @@ public class UIComponent_PopUp_Gacha_ResultSlot : MonoBehaviour
         {
             case Client_GachaData.GachaType.Gold:
 
-                SetCurrency(UIUtility.LoadSprite_RewardType(GDE_RewardType.Gold));
+                SetCurrency(UIUtility.LoadSprite_RewardType(GDE_RewardType.GDE_RT_Gold));
 
                 // Shows the gain, clamped to 0 if the balance did not rise; prev 1,000 and cur
                 // 1,500 gives "500" with commas.
@@ -62,7 +62,7 @@ public class UIComponent_PopUp_Gacha_ResultSlot : MonoBehaviour
 
             case Client_GachaData.GachaType.Dia:
 
-                SetCurrency(UIUtility.LoadSprite_RewardType(GDE_RewardType.Dia));
+                SetCurrency(UIUtility.LoadSprite_RewardType(GDE_RewardType.GDE_RT_Dia));
 
                 long dia = _data.prevDia < _data.curDia ? _data.curDia - _data.prevDia : 0;
                 value_str = UIUtility.Util_MakeMoneyString_InsertComma(dia);

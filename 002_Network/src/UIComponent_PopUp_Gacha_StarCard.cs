@@ -74,7 +74,7 @@ public class UIComponent_PopUp_Gacha_StarCard : UIComponent_PopUp_Gacha
         // view and text were already filled in.
         if (starcardData != null)
         {
-            AnimationClip[] animClip = (starcardData.CardType == GDE_StarCardType.BLACK ? blackCard_AniClipArray : starcard_AniClipArray);
+            AnimationClip[] animClip = (starcardData.CardType == GDE_StarCardType.GDE_SCT_BlackCard ? blackCard_AniClipArray : starcard_AniClipArray);
             SetAniClipArray(animClip);
             Start_Animation();
         }

@@ -34,7 +34,7 @@ public class UIComponent_PopUp_GuideSlot : ScrollListItem
         // on.
         AttachComponent();
 
-        bool is_card = ( GDE_GuideType.Card == _guide.GuideType );
+        bool is_card = ( GDE_GuideType.GDE_GT_GameRandomCard == _guide.GuideType );
 
         SetActive(is_card);
 

@@ -2,7 +2,6 @@ using System.Text;
 using UnityEngine;
 
 using common;
-using common.community;
 using common.dto.web;
 using common.util;
 using Singleton.Data;

@@ -3,10 +3,6 @@
 	using System.Collections.Generic;
 	using Common;
 	using Multiple;
-	using Protocol;
-	using Protocol.Value;
-	using Protocol.DBEnum;
-	using Protocol.EnumType;
 	using GDS_ClientDefine;
 	using Debug = UnityEngine.Debug;
 
@@ -85,7 +81,7 @@
 			{
 				// Fall back to the basic office background and redraw. If that ID is also not
 				// found by FindInGameBG, this recursion never ends.
-				_curInGameBGID = (int)InGameBGType.BASIC_OFFICE;
+				_curInGameBGID = (int)GDE_InGame_BG.GDE_BG_Basic;
 				SetupComponent();
 			}
 		}
@@ -93,9 +89,9 @@
 		{
 			switch (type)
 			{
-				case (GDE_InGame_BG)InGameBGType.BASIC_OFFICE:	return Localization.Instance.GetLocalizeStr("GDE_BG_BasicOffice");
-				case (GDE_InGame_BG)InGameBGType.HOLIDAY:		return Localization.Instance.GetLocalizeStr("GDE_BG_Holiday");
-				case (GDE_InGame_BG)InGameBGType.HALLOWEEN:     return Localization.Instance.GetLocalizeStr("GDE_BG_Holloween");
+				case GDE_InGame_BG.GDE_BG_Basic:	return Localization.Instance.GetLocalizeStr("GDE_BG_BasicOffice");
+				case GDE_InGame_BG.GDE_BG_Holiday:		return Localization.Instance.GetLocalizeStr("GDE_BG_Holiday");
+				case GDE_InGame_BG.GDE_BG_Holloween:     return Localization.Instance.GetLocalizeStr("GDE_BG_Holloween");
 			}
 			// Unknown types give an empty name and image key.
 			return string.Empty;
@@ -105,9 +101,9 @@
 		{
 			switch (type)
 			{
-				case (GDE_InGame_BG)InGameBGType.BASIC_OFFICE:	return "Out_Common_Img_IngameBg01";
-				case (GDE_InGame_BG)InGameBGType.HOLIDAY:		return "Out_Common_Img_IngameBg02";
-				case (GDE_InGame_BG)InGameBGType.HALLOWEEN:     return "Out_Common_Img_IngameBg03";
+				case GDE_InGame_BG.GDE_BG_Basic:	return "Out_Common_Img_IngameBg01";
+				case GDE_InGame_BG.GDE_BG_Holiday:		return "Out_Common_Img_IngameBg02";
+				case GDE_InGame_BG.GDE_BG_Holloween:     return "Out_Common_Img_IngameBg03";
 			}
 			return string.Empty;
 		}

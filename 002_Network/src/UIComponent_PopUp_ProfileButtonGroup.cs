@@ -1,8 +1,6 @@
 using UnityEngine;
 
-using common.chatting;
 using common.dto.web;
-using common.web;
 using Singleton.Component;
 using Singleton.Data;
 using RenneRa.Window;
@@ -58,7 +56,7 @@ public class UIComponent_PopUp_ProfileButtonGroup : MonoBehaviour
                     CLUB_MEMBER myinfo = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.myMemberInfo;
                     // Only a club master or sub-master sees join approve and reject; other members
                     // get cancel and friend request.
-                    if ( null != myinfo && ( MEMBER_GRADE.Master == myinfo.MEMBER_GRADE || MEMBER_GRADE.SubMaster == myinfo.MEMBER_GRADE ) )
+                    if ( null != myinfo && ( MEMBER_GRADE.owner == myinfo.MEMBER_GRADE || MEMBER_GRADE.sub_owner == myinfo.MEMBER_GRADE ) )
                     {
                         Helper_UI.SetActive(btnArray[(int)BtnType.ClubJoin], true);
                         Helper_UI.SetActive(btnArray[(int)BtnType.ClubReject], true);

@@ -102,7 +102,7 @@ public class UIComponent_PopUp_StarCardBackSlot : ScrollListItem
 
                 // Free locked backs hide the whole price group; paid ones show price icon and
                 // amount.
-                if ( _db_card_back.PriceType == GDE_PriceType.Free )
+                if ( _db_card_back.PriceType == GDE_PriceType.GDE_PT_None )
                 {
                     Helper_UI.SetActive(Helper_Linker.GetImage(this, "Price_Image").transform.parent, false);
                 }

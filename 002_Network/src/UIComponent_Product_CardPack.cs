@@ -68,9 +68,7 @@ public class UIComponent_Product_CardPack : UILinker
 
 				// Only limited package types show a bought/limit count; other types get an empty
 				// text so an earlier value does not remain.
-				if (dbGacha.GachaType == GDE_ShopGachaType.LIMIT_PACKAGE 
-					|| dbGacha.GachaType == GDE_ShopGachaType.LIMIT_PACKAGE_TICKET
-					|| dbGacha.GachaType == GDE_ShopGachaType.LIMIT_PACKAGE_FIRST)
+				if (0 < dbShop.DailyLimit)
 				{
 					int dailyCount = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.FindBuyProduct_Count(ProductID);
 					// Clamps the shown count to 0..DailyLimit, e.g. 7 bought with a limit of 5

@@ -90,7 +90,7 @@ public class UIComponent_Product_Currency : UILinker
 	/// </summary>
 	private void SetPriceIcon(string _linker_cost, string _linker_unit_text, GDS_ClientDefine.GDS_Shop _db_Shop)
 	{
-		if (_db_Shop.PriceType == GDE_PriceType.USD)
+		if (_db_Shop.PriceType == GDE_PriceType.GDE_PT_RealCash)
 		{
 			Helper_UI.SetActive(GetLinked_Image(_linker_cost), false);
 			Helper_UI.SetActive(GetLinked_Text(_linker_unit_text), false);
@@ -114,7 +114,7 @@ public class UIComponent_Product_Currency : UILinker
 	/// </summary>
 	private void SetPriceText(string _linker_name, string _linker_usd_name, GDS_ClientDefine.GDS_Shop _db_shop)
 	{
-		if ( _db_shop.PriceType == GDE_PriceType.USD)
+		if ( _db_shop.PriceType == GDE_PriceType.GDE_PT_RealCash)
 		{
 			Helper_UI.SetActive(GetLinked_MoneyText(_linker_usd_name), true);
 			Helper_UI.SetActive(GetLinked_MoneyText(_linker_name), false);
@@ -126,7 +126,7 @@ public class UIComponent_Product_Currency : UILinker
 			Helper_UI.SetActive(GetLinked_MoneyText(_linker_usd_name), false);
 			Helper_UI.SetActive(GetLinked_MoneyText(_linker_name), true);
 
-			Helper_Linker.SetMoney(this, _linker_name, UIUtility.Util_MakeMoneyString( GDE_RewardType.COIN, _db_shop.Price) );
+			Helper_Linker.SetMoney(this, _linker_name, UIUtility.Util_MakeMoneyString( GDE_RewardType.GDE_RT_Gold, _db_shop.Price) );
 		}
 	}
 

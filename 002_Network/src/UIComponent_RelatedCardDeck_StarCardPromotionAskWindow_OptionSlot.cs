@@ -61,8 +61,8 @@ public class UIComponent_RelatedCardDeck_StarCardPromotionAskWindow_OptionSlot :
     private void SetupComponent()
     {
         // Get Option Point from Cards
-        float starCardPoint = UIUtility.GetStarCard_OptionPoint(StarCardOption, GDE_StarCardGrade.SC_G_7, StarCardAbilityID);
-        float blackCardPoint = UIUtility.GetStarCard_OptionPoint(StarCardOption, GDE_StarCardGrade.SC_G_1, BlackCardAbilityID);
+        float starCardPoint = UIUtility.GetStarCard_OptionPoint(StarCardOption, GDE_StarCardGrade.GDE_SCG_S, StarCardAbilityID);
+        float blackCardPoint = UIUtility.GetStarCard_OptionPoint(StarCardOption, GDE_StarCardGrade.GDE_SCG_C, BlackCardAbilityID);
 
         int FullBar = GameDB.instance.FindConstance(GDConstKey.AbilityBar_MaxLv_StarCard);
 

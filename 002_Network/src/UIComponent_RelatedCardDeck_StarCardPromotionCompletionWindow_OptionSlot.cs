@@ -50,7 +50,7 @@ public class UIComponent_RelatedCardDeck_StarCardPromotionCompletionWindow_Optio
     private void SetupComponent()
     {
         // Get Option Point from Cards
-        float optionPoint = UIUtility.GetStarCard_OptionPoint(StarCardOption, GDE_StarCardGrade.SC_G_1, BlackCardAbilityID);
+        float optionPoint = UIUtility.GetStarCard_OptionPoint(StarCardOption, GDE_StarCardGrade.GDE_SCG_C, BlackCardAbilityID);
         int FullBar = GameDB.instance.FindConstance(GDConstKey.AbilityBar_MaxLv_StarCard);
 
         Sprite iconSprite = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<Sprite>(ResourceMgr.ResType.UI_ATLAS_OPTION_ICON, UIUtility.GetStarCard_OptionIcon(StarCardOption));

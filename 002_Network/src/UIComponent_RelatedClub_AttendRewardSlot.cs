@@ -5,7 +5,6 @@ using RenneRa.Window;
 using common;
 using common.dto.web;
 using common.util;
-using common.toast;
 using protocol;
 using Singleton.Data;
 
@@ -28,7 +27,7 @@ public class UIComponent_RelatedClub_AttendRewardSlot : MonoBehaviour
 		if(null != reward) {
 			// The raw reward type from game data is cast straight to the enum; the two trailing
 			// zeros are passed as they are.
-			reward.Init_RewardName((Constants.REWARD_TYPE)_data.RewardType, _data.RewardValue, 0, 0);
+			reward.Init_RewardName((GDE_RewardType)_data.RewardType, _data.RewardValue, 0, 0);
 		}
 	}
 }

@@ -14,7 +14,7 @@ public class UIComponent_RelatedClub_EditMemberSlot : UIComponent_RelatedClub_Us
     public Text loginTimeText;
     public GameObject[] btnArray;
 
-    private MEMBER_GRADE _selectMemberGrade = MEMBER_GRADE.None;
+    private MEMBER_GRADE _selectMemberGrade = MEMBER_GRADE.none;
 
     /// <summary>
     /// Values double as indexes into btnArray, so the inspector order of the buttons must match
@@ -36,7 +36,7 @@ public class UIComponent_RelatedClub_EditMemberSlot : UIComponent_RelatedClub_Us
     {
         // Cleared before base.Init so a pooled slot never carries a target grade chosen for an
         // earlier member.
-        _selectMemberGrade = MEMBER_GRADE.None;
+        _selectMemberGrade = MEMBER_GRADE.none;
 
         base.Init(_data, _parent_win_id);
 
@@ -67,13 +67,13 @@ public class UIComponent_RelatedClub_EditMemberSlot : UIComponent_RelatedClub_Us
         // their previous state.
         switch(_member_grade)
         {
-            case MEMBER_GRADE.CLUB_MANAGER:
+            case MEMBER_GRADE.sub_owner:
                 Helper_UI.SetActive(btnArray[(int)EditBtnType.Banish], true);
                 Helper_UI.SetActive(btnArray[(int)EditBtnType.Master], true);
                 Helper_UI.SetActive(btnArray[(int)EditBtnType.Demote], true);
                 Helper_UI.SetActive(btnArray[(int)EditBtnType.Promote], false);
                 break;
-            case MEMBER_GRADE.GENERAL:
+            case MEMBER_GRADE.normal:
                 Helper_UI.SetActive(btnArray[(int)EditBtnType.Banish], true);
                 Helper_UI.SetActive(btnArray[(int)EditBtnType.Master], false);
                 Helper_UI.SetActive(btnArray[(int)EditBtnType.Demote], false);
@@ -91,7 +91,7 @@ public class UIComponent_RelatedClub_EditMemberSlot : UIComponent_RelatedClub_Us
             // show it once the request returns.
             string msg = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_CLUB_CLUBMEMBER_BANISH_COMPLETE", nickName);
             AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.SetMsgKeyAndDesc("LOBBY_CLUB_EDIT_CLUBMEMBER", msg);
-            AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryClub_ClubExit(CLUB_EXIT_TYPE.ADMIN_FORCE, accountUID);
+            AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryClub_ClubExit(CLUB_EXIT_TYPE.ban, accountUID);
         }
     }
 
@@ -117,14 +117,14 @@ public class UIComponent_RelatedClub_EditMemberSlot : UIComponent_RelatedClub_Us
         // general. An unlisted grade leaves _selectMemberGrade unchanged.
         switch(memberGrade)
         {
-            case MEMBER_GRADE.CLUB_MASTER:
-                _selectMemberGrade = _is_promote ? MEMBER_GRADE.CLUB_MASTER : MEMBER_GRADE.CLUB_MANAGER;
+            case MEMBER_GRADE.owner:
+                _selectMemberGrade = _is_promote ? MEMBER_GRADE.owner : MEMBER_GRADE.sub_owner;
                 break;
-            case MEMBER_GRADE.CLUB_MANAGER:
-                _selectMemberGrade = _is_promote ? MEMBER_GRADE.CLUB_MASTER : MEMBER_GRADE.GENERAL;
+            case MEMBER_GRADE.sub_owner:
+                _selectMemberGrade = _is_promote ? MEMBER_GRADE.owner : MEMBER_GRADE.normal;
                 break;
-            case MEMBER_GRADE.GENERAL:
-                _selectMemberGrade = _is_promote ? MEMBER_GRADE.CLUB_MANAGER : MEMBER_GRADE.GENERAL;
+            case MEMBER_GRADE.normal:
+                _selectMemberGrade = _is_promote ? MEMBER_GRADE.sub_owner : MEMBER_GRADE.normal;
                 break;
         }
     }
@@ -139,7 +139,7 @@ public class UIComponent_RelatedClub_EditMemberSlot : UIComponent_RelatedClub_Us
 
     public void OnBtnClick_Master()
     {
-        _selectMemberGrade = MEMBER_GRADE.CLUB_MASTER;
+        _selectMemberGrade = MEMBER_GRADE.owner;
         string msg = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_CLUB_CLUBMEMBER_CLUBMASTER_CONFIRM", nickName);
         AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(ShowMsgBox_ChangeGrade, LobbyUI.ButtonState.TWO_BTN_CONFIRM_AND_CANCEL, false, "LOBBY_CLUB_CLUBMEMBER_CLUBMASTER", msg);
         // The completion message is stored while the popup is open and is read only if the user

@@ -14,7 +14,7 @@ public class UIComponent_RelatedClub_MarkGroupSlot : MonoBehaviour
 
     private List<UIComponent_RelatedClub_MarkSlot> _slotList = new List<UIComponent_RelatedClub_MarkSlot>();
     private List<GDS_ClientDefine.GDS_ClubMark> _dataList;
-    private GDE_StarGroup _groupType = GDE_StarGroup.None;
+    private GDE_StarGroup _groupType = GDE_StarGroup.GDE_SG_None;
 
     private float _defaultHeight = 0f;
     private float _defaultSlotHeight = 0f;

@@ -160,7 +160,7 @@ public class UIComponent_RelatedWorldTour_EventPackSlot : ScrollListItem
 
 			// Only event mission types drive the marker; other mission types keep whatever marker
 			// state the slot already had.
-			if(mission.MissionType == GDE_MissionType.EventMission || mission.MissionType == GDE_MissionType.Event_StatAccum)
+			if(mission.MissionType == GDE_MissionType.GDE_MST_Event_GameWin_100)
 			{
                 // A finished event hides the reward state entirely, so "Close" takes priority over
                 // a pending reward.

@@ -19,7 +19,7 @@ public class UIComponent_RelatedWorldTour_MailBoxSlot : ScrollListItem
 	int		_expireSec		 = 0;
 	IEnumerator _processRemainTime = null;
 
-	GDE_RewardType _rewardType = GDE_RewardType.NONE;
+	GDE_RewardType _rewardType = GDE_RewardType.GDE_RT_None;
     
 	/// <summary>
 	/// Stops the countdown so a reused slot never keeps updating from the previous mail's times.
@@ -97,7 +97,7 @@ public class UIComponent_RelatedWorldTour_MailBoxSlot : ScrollListItem
 
     string GetItemValue(long _value1, long _value2)
 	{
-		return (_rewardType == GDE_RewardType.GOLD ?
+		return (_rewardType == GDE_RewardType.GDE_RT_Gold ?
 					 "x" + UIUtility.Util_MakeMoneyString_InsertComma(_value1) : 
 					 UIUtility.GetRewardType_Local(_rewardType, AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetItemCount(_rewardType, _value1, _value2), _value1, _value2));
 	}
@@ -142,15 +142,9 @@ public class UIComponent_RelatedWorldTour_MailBoxSlot : ScrollListItem
 			switch(_rewardType)
 			{
 				//가차포인트 수령
-				case GDE_RewardType.GACHA_POINT_1 : 
-				case GDE_RewardType.GACHA_POINT_2 : 
-				case GDE_RewardType.GACHA_POINT_3 : 
-				case GDE_RewardType.GACHA_POINT_4 : 
-				case GDE_RewardType.GACHA_POINT_5 : 
-				case GDE_RewardType.GACHA_POINT_6 : 
-				case GDE_RewardType.GACHA_POINT_8 : OnRequest_GachaReceive(); break;
+				case GDE_RewardType.GDE_RT_Gacha : OnRequest_GachaReceive(); break;
 
-				case GDE_RewardType.STARCARD_CHOICE : AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowRCardOption(false, itemID);break;
+				case GDE_RewardType.GDE_RT_RCardSelect : AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowRCardOption(false, itemID);break;
 
 				default : OnRequest_Receive(); break;
             }

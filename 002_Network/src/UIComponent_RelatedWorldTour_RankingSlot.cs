@@ -122,7 +122,7 @@ public class UIComponent_RelatedWorldTour_RankingSlot : ScrollListItem
 
         // Up and down arrows are shown only in the Rank category, and a change of zero shows
         // neither.
-        if (Client_RankingData.RankingCategoryType.Rank == _category_type)
+        if (Client_RankingData.RankingCategoryType.All == _category_type)
         {
             if (0 < _fluctuation)
             {

@@ -22,7 +22,7 @@ public class UIComponent_RewardGroup : MonoBehaviour
         {
             rewardArray[_index].Init(_type, _count, _value, _value1);
             // A slot given GDE_RewardType.None is still initialised but then hidden.
-            rewardArray[_index].gameObject.SetActive( GDE_RewardType.None != _type );
+            rewardArray[_index].gameObject.SetActive( GDE_RewardType.GDE_RT_None != _type );
         }
     }
 

@@ -71,16 +71,16 @@ public class UIComponent_StarCard : MonoBehaviour
         {
             switch (starcardGrade)
             {
-                case GDE_StarCardGrade.STAR_C:
-                case GDE_StarCardGrade.STAR_B:
+                case GDE_StarCardGrade.GDE_SCG_C:
+                case GDE_StarCardGrade.GDE_SCG_CP:
                     return "C";
-                case GDE_StarCardGrade.STAR_A:
-                case GDE_StarCardGrade.STAR_S:
+                case GDE_StarCardGrade.GDE_SCG_B:
+                case GDE_StarCardGrade.GDE_SCG_BP:
                     return "B";
-                case GDE_StarCardGrade.GHOST_S:
-                case GDE_StarCardGrade.GHOST_SS:
+                case GDE_StarCardGrade.GDE_SCG_A:
+                case GDE_StarCardGrade.GDE_SCG_AP:
                     return "A";
-                case GDE_StarCardGrade.GHOST_SS_PLUS:
+                case GDE_StarCardGrade.GDE_SCG_S:
                     return "S";
                 default:
                     return string.Empty;
@@ -152,11 +152,11 @@ public class UIComponent_StarCard : MonoBehaviour
         /// </summary>
         public void SetStarMark( GDE_StarCardGrade grade )
         {
-            for( GDE_StarCardGrade i = GDE_StarCardGrade.STAR_B; i <= GDE_StarCardGrade.GHOST_SS_PLUS; ++i )
+            for( GDE_StarCardGrade i = GDE_StarCardGrade.GDE_SCG_CP; i <= GDE_StarCardGrade.GDE_SCG_S; ++i )
             {
                 // Child names count from 0: STAR_B is Star_00, so grade STAR_S lights Star_00 to
                 // Star_02 if the enum runs B, A, S. Grades below STAR_B light none.
-                Helper_Linker.SetActiveLinkedGO(this.CompLinker, string.Format("Star_0{0}", (int)i - (int)GDE_StarCardGrade.STAR_B), (int)i <= (int)grade);
+                Helper_Linker.SetActiveLinkedGO(this.CompLinker, string.Format("Star_0{0}", (int)i - (int)GDE_StarCardGrade.GDE_SCG_CP), (int)i <= (int)grade);
             }
         }
     }
@@ -251,7 +251,7 @@ public class UIComponent_StarCard : MonoBehaviour
     {
         GDS_ClientDefine.GDS_StarCard stc = singleton<common.GameDB>.instance.FindStarCard(starcardID);
 
-        if (stc.CardType == GDE_StarCardType.BLACK)
+        if (stc.CardType == GDE_StarCardType.GDE_SCT_BlackCard)
         {
             this.DS_BlackCard.goTarget.SetActive(true);
             this.DS_NormalCard.goTarget.SetActive(false);

@@ -48,7 +48,7 @@ public class UIComponent_StarCard_L : UILinker
     /// The grade argument is ignored when the UID is positive, because the grade then comes from
     /// the user's own card.
     /// </summary>
-    public void SetOwnedStarCard(long starcardUID, GDE_StarCardGrade _grade = GDE_StarCardGrade.II)
+    public void SetOwnedStarCard(long starcardUID, GDE_StarCardGrade _grade = GDE_StarCardGrade.GDE_SCG_C)
     {
         StarCardID = 0;
         StarCardUID = starcardUID;
@@ -56,7 +56,7 @@ public class UIComponent_StarCard_L : UILinker
         SetupComponent(_grade);
     }
 
-    public void SetNotOwnedStarCard(int starcardID, GDE_StarCardGrade _grade = GDE_StarCardGrade.II)
+    public void SetNotOwnedStarCard(int starcardID, GDE_StarCardGrade _grade = GDE_StarCardGrade.GDE_SCG_C)
     {
         StarCardUID = 0;
         StarCardID = starcardID;
@@ -95,7 +95,7 @@ public class UIComponent_StarCard_L : UILinker
 
         // The card type picks the layout: the matching child is shown, the other hidden, and only
         // the shown one is filled.
-        if (starcardScript.CardType == GDE_StarCardType.BLACK)
+        if (starcardScript.CardType == GDE_StarCardType.GDE_SCT_BlackCard)
         {
             Helper_UI.SetActive(DS_BlackCard.goTarget, true);
             Helper_UI.SetActive(DS_NormalCard.goTarget, false);
@@ -125,7 +125,7 @@ public class UIComponent_StarCard_L : UILinker
 
         GDE_StarCardGrade gradeToSet = starcardGrade;
 
-        if (starcardScript.CardType == GDE_StarCardType.BLACK)
+        if (starcardScript.CardType == GDE_StarCardType.GDE_SCT_BlackCard)
         {
             Helper_UI.SetActive(DS_BlackCard.goTarget, true);
             Helper_UI.SetActive(DS_NormalCard.goTarget, false);
@@ -231,16 +231,16 @@ public class UIComponent_StarCard_L : UILinker
             // "S".
             switch (starcardGrade)
             {
-                case GDE_StarCardGrade.II:
-                case GDE_StarCardGrade.III:
+                case GDE_StarCardGrade.GDE_SCG_C:
+                case GDE_StarCardGrade.GDE_SCG_CP:
                     return "C";
-                case GDE_StarCardGrade.IV:
-                case GDE_StarCardGrade.V:
+                case GDE_StarCardGrade.GDE_SCG_B:
+                case GDE_StarCardGrade.GDE_SCG_BP:
                     return "B";
-                case GDE_StarCardGrade.VI:
-                case GDE_StarCardGrade.VII:
+                case GDE_StarCardGrade.GDE_SCG_A:
+                case GDE_StarCardGrade.GDE_SCG_AP:
                     return "A";
-                case GDE_StarCardGrade.VIII:
+                case GDE_StarCardGrade.GDE_SCG_S:
                     return "S";
                 default:
                     return string.Empty;
@@ -306,7 +306,7 @@ public class UIComponent_StarCard_L : UILinker
 
             // Grades III to VIII light stars Star_0N with N = grade value minus 1; for example,
             // with III = 3, grade V lights the three stars up to Star_04.
-            for (GDE_StarCardGrade iter = GDE_StarCardGrade.III; iter <= GDE_StarCardGrade.VIII; ++iter)
+            for (GDE_StarCardGrade iter = GDE_StarCardGrade.GDE_SCG_CP; iter <= GDE_StarCardGrade.GDE_SCG_S; ++iter)
             {
                 Helper_Linker.SetActiveLinkedGO(CompLinker, string.Format("Star_0{0}", (int)iter - 1), iter <= starcardGrade);
             }

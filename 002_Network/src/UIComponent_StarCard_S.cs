@@ -144,7 +144,7 @@ public class UIComponent_StarCard_S : MonoBehaviour
             return;
         }
 
-        if (starcardScript.CardType == GDE_StarCardType.BLACK)
+        if (starcardScript.CardType == GDE_StarCardType.GDE_SCT_BlackCard)
         {
             Helper_UI.SetActive(DS_BlackCard.goTarget, true);
             Helper_UI.SetActive(DS_NormalCard.goTarget, false);
@@ -267,16 +267,16 @@ public class UIComponent_StarCard_S : MonoBehaviour
         {
             switch (starcardGrade)
             {
-                case GDE_StarCardGrade.II:
-                case GDE_StarCardGrade.III:
+                case GDE_StarCardGrade.GDE_SCG_C:
+                case GDE_StarCardGrade.GDE_SCG_CP:
                     return "C";
-                case GDE_StarCardGrade.IV:
-                case GDE_StarCardGrade.V:
+                case GDE_StarCardGrade.GDE_SCG_B:
+                case GDE_StarCardGrade.GDE_SCG_BP:
                     return "B";
-                case GDE_StarCardGrade.VI:
-                case GDE_StarCardGrade.VII:
+                case GDE_StarCardGrade.GDE_SCG_A:
+                case GDE_StarCardGrade.GDE_SCG_AP:
                     return "A";
-                case GDE_StarCardGrade.VIII:
+                case GDE_StarCardGrade.GDE_SCG_S:
                     return "S";
                 default:
                     return string.Empty;
@@ -325,7 +325,7 @@ public class UIComponent_StarCard_S : MonoBehaviour
         /// </summary>
         public void SetStarMark(GDE_StarCardGrade grade)
         {
-            for (GDE_StarCardGrade iter = GDE_StarCardGrade.III; iter <= GDE_StarCardGrade.VIII; ++iter)
+            for (GDE_StarCardGrade iter = GDE_StarCardGrade.GDE_SCG_CP; iter <= GDE_StarCardGrade.GDE_SCG_S; ++iter)
             {
                 Helper_Linker.SetActiveLinkedGO(CompLinker, string.Format("Star_0{0}", (int)iter - 1), iter <= grade);
             }

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Protocol;
 
 using Network.Web.Client;
 using common.net.msg.web.request;

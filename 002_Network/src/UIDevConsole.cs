@@ -26,6 +26,8 @@ public class UIDevConsole : AbstractGlobalInstance<UIDevConsole>
     }
 
     private List<CmdInfo> consoleCommands = new List<CmdInfo>();
+    protected ClientGameCheatManager CheatManager = new ClientGameCheatManager();
+    static bool UseCheatKey = false;
 
     void Awake()
     {
@@ -37,6 +39,14 @@ public class UIDevConsole : AbstractGlobalInstance<UIDevConsole>
 
         // The console starts closed, with IsOpen false.
         this.Close();
+
+        // The client's cheat commands join the console; a typed command runs as one of them, or
+        // else goes to the game server.
+        List<string> cmds = new List<string>(), examples = new List<string>();
+        CheatManager.GetAllCheatList(ref cmds, ref examples);
+        for (int i = 0; i < cmds.Count; ++i)
+            AddCommand(cmds[i], examples[i]);
+        AddListener_OnGetCommand(OnGetCommand_Cheat);
     }
 
     //채팅창
@@ -81,6 +91,7 @@ public class UIDevConsole : AbstractGlobalInstance<UIDevConsole>
         ChatWindow.gameObject.SetActive(true);
         CheatInput.gameObject.SetActive(true);
         this.IsOpen = true;
+        SendToGameServer(common.protocol.message_id.c2g_req_cheat_open, new common.protocol.c2g.req_cheat_open { user_id = SceneSharedData.Instance.MyID });
     }
 
     private void Close()
@@ -88,6 +99,7 @@ public class UIDevConsole : AbstractGlobalInstance<UIDevConsole>
         ChatWindow.gameObject.SetActive(false);
         CheatInput.gameObject.SetActive(false);
         this.IsOpen = false;
+        SendToGameServer(common.protocol.message_id.c2g_req_cheat_close, new common.protocol.c2g.req_cheat_close { user_id = SceneSharedData.Instance.MyID });
     }
 
     #endregion
@@ -95,6 +107,9 @@ public class UIDevConsole : AbstractGlobalInstance<UIDevConsole>
     //채팅창 인스턴스
     public static void CreateInstance()
     {
+        if (false == IsUseCheatKey())
+            return;
+
         if (null == AbstractGlobalInstance<UIDevConsole>.Get())
         {
 			// The console is parented to the shared top canvas so it draws above game windows.
@@ -106,6 +121,37 @@ public class UIDevConsole : AbstractGlobalInstance<UIDevConsole>
             DevConsoleInstance.transform.SetParent(parent, false);
             DevConsoleInstance.transform.localScale = Vector3.one;
         }
+    }
+
+    /// <summary>
+    /// Only an admin account (ISADMIN) has the cheat console. The game scene has no lobby, so there
+    /// the answer the lobby's account gave last holds.
+    /// </summary>
+    static bool IsUseCheatKey()
+    {
+        LobbyManager lobby = AbstractGlobalInstance<LobbyManager>.Get();
+        if (null != lobby)
+            UseCheatKey = lobby.LobbyStatus.IsUseCheatKey();
+        return UseCheatKey;
+    }
+
+    void OnGetCommand_Cheat(string cmd, string Params)
+    {
+        if (CheatManager.ExecuteCommand(cmd, Params))
+            return;
+
+        SendToGameServer(common.protocol.message_id.c2g_req_cheat_addcmd,
+            new common.protocol.c2g.req_cheat_addcmd { user_id = SceneSharedData.Instance.MyID, cmd = cmd, parameters = Params });
+    }
+
+    /// <summary>
+    /// The console's opening, closing and commands reach the game server while a match is connected.
+    /// </summary>
+    static void SendToGameServer(common.protocol.message_id msg_id, object msg)
+    {
+        if (Singleton.Component.SingletonComponent<Network.Game.GameHandler>.IsValid()
+            && Singleton.Component.SingletonComponent<Network.Game.GameHandler>.Instance.connected)
+            Singleton.Component.SingletonComponent<Network.Game.GameHandler>.Instance.try_send(msg_id, msg);
     }
 
     public void AddListener_OnGetCommand(OnGetCommand listener_getcommand)

@@ -232,4 +232,24 @@ public class UILinker : MonoBehaviour
 			Tag = groups[2].Value;
 		}
 	}
+
+	public void SetText(string _name, string _value)
+	{
+		Helper_Linker.SetText(this, _name, _value);
+	}
+
+	public void SetSprite(string _name, Sprite _sprite)
+	{
+		Helper_Linker.SetSprite(this, _name, _sprite);
+	}
+
+	public void SetMoney(string _name, long _money)
+	{
+		Helper_Linker.SetMoney(this, _name, _money);
+	}
+
+	public Image GetImage(string _name)
+	{
+		return Helper_Linker.GetImage(this, _name);
+	}
 }

@@ -11,7 +11,6 @@ using common.dto.web;
 using common.net.msg.game;
 using common.util;
 
-using Protocol;
 using Facebook.Unity;
 
 public class UIUtility
@@ -29,12 +28,12 @@ public class UIUtility
 		string LocalGrade = "-- Not Defined --";
 		switch (Grade)
 		{
-			case GDE_UserGrade.MANAGER:		LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Manager"); break;
-			case GDE_UserGrade.FRESHER:		LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Fresher_CEO"); break;
-			case GDE_UserGrade.ELITE:		LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Elite_CEO"); break;
-			case GDE_UserGrade.MEGA:		LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Mega_CEO"); break;
-			case GDE_UserGrade.WORLDWIDE:	LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Worldwide_CEO"); break;
-			case GDE_UserGrade.LEGENDARY:	LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Legendary_CEO"); break;
+			case GDE_UserGrade.GDE_UG_Manager:		LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Manager"); break;
+			case GDE_UserGrade.GDE_UG_Fresher_CEO:		LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Fresher_CEO"); break;
+			case GDE_UserGrade.GDE_UG_Elite_CEO:		LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Elite_CEO"); break;
+			case GDE_UserGrade.GDE_UG_Mega_CEO:		LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Mega_CEO"); break;
+			case GDE_UserGrade.GDE_UG_Worldwide_CEO:	LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Worldwide_CEO"); break;
+			case GDE_UserGrade.GDE_UG_Legendary_CEO:	LocalGrade = Localization.Instance.GetLocalizeStr(@"GDE_UG_Legendary_CEO"); break;
 		}
 		return LocalGrade;
 	}
@@ -44,8 +43,8 @@ public class UIUtility
 		string OfficeName = string.Empty;
 		switch (OfficeType)
 		{
-			case GDE_OfficeType.BASIC:		OfficeName = Localization.Instance.GetLocalizeStr(@"GDE_OT_BasicOffice");	break;
-			case GDE_OfficeType.SHINEE_1:	OfficeName = Localization.Instance.GetLocalizeStr(@"GDE_OT_SHINEEOffice1"); break;
+			case GDE_OfficeType.GDE_OT_BasicOffice:		OfficeName = Localization.Instance.GetLocalizeStr(@"GDE_OT_BasicOffice");	break;
+			case GDE_OfficeType.GDE_OT_EVSATIXOffice1:	OfficeName = Localization.Instance.GetLocalizeStr(@"GDE_OT_SHINEEOffice1"); break;
 		}
 		return OfficeName;
 	}
@@ -74,9 +73,9 @@ public class UIUtility
 	{
 		switch (PriceType)
 		{
-			case GDE_PriceType.GOLD: return "Out_Common_Ico_Coin01";
-			case GDE_PriceType.CASH: return "Out_Common_Ico_Cash01";
-			case GDE_PriceType.POLY: return "Out_Common_Ico_Poly01";
+			case GDE_PriceType.GDE_PT_Gold: return "Out_Common_Ico_Coin01";
+			case GDE_PriceType.GDE_PT_RealCash: return "Out_Common_Ico_Cash01";
+			case GDE_PriceType.GDE_PT_Poly: return "Out_Common_Ico_Poly01";
 		}
 		return "-- Not Defined --";
 	}
@@ -84,9 +83,9 @@ public class UIUtility
 	{
 		switch (Result)
 		{
-			case common.logic.game.MiniGame_RockPaperScissor_Result.WIN:		return "Ingame_Img_RoundWin01";
-			case common.logic.game.MiniGame_RockPaperScissor_Result.DRAW:		return "Ingame_Img_RoundDraw01";
-			case common.logic.game.MiniGame_RockPaperScissor_Result.LOSE:		return "Ingame_Img_RoundLose01";
+			case common.logic.game.MiniGame_RockPaperScissor_Result.Win:		return "Ingame_Img_RoundWin01";
+			case common.logic.game.MiniGame_RockPaperScissor_Result.Draw:		return "Ingame_Img_RoundDraw01";
+			case common.logic.game.MiniGame_RockPaperScissor_Result.Lose:		return "Ingame_Img_RoundLose01";
 		}
 		return "-- Not Defined --";
 	}
@@ -99,9 +98,9 @@ public class UIUtility
 	{
 		switch (Grade)
 		{
-			case GDE_ConcertHallGrade.ONAIR:	return "Ingame_Ico_Hall01_None";
-			case GDE_ConcertHallGrade.CONCERT:	return "Ingame_Ico_Arena01_None";
-			case GDE_ConcertHallGrade.RENNERA:	return "Ingame_Ico_Dome01_None";
+			case GDE_ConcertHallGrade.GDE_CHG_OnAir:	return "Ingame_Ico_Hall01_None";
+			case GDE_ConcertHallGrade.GDE_CHG_Concert:	return "Ingame_Ico_Arena01_None";
+			case GDE_ConcertHallGrade.GDE_CHG_SMnation:	return "Ingame_Ico_Dome01_None";
 		}
 		return string.Empty;
 	}
@@ -110,9 +109,9 @@ public class UIUtility
 		string icon = string.Empty;
 		switch (Grade)
 		{
-			case GDE_ConcertHallGrade.ONAIR:	icon = "Ingame_Ico_Hall01";		break;
-			case GDE_ConcertHallGrade.CONCERT:	icon = "Ingame_Ico_Arena01";	break;
-			case GDE_ConcertHallGrade.RENNERA:	icon = "Ingame_Ico_Dome01";		break;
+			case GDE_ConcertHallGrade.GDE_CHG_OnAir:	icon = "Ingame_Ico_Hall01";		break;
+			case GDE_ConcertHallGrade.GDE_CHG_Concert:	icon = "Ingame_Ico_Arena01";	break;
+			case GDE_ConcertHallGrade.GDE_CHG_SMnation:	icon = "Ingame_Ico_Dome01";		break;
 		}
 		icon = icon + GameDefine.SPRITE_NAMES_TAG_TEAMCOLOR.GetByIndex((int)TeamColor - 1);
 		return icon;
@@ -160,14 +159,14 @@ public class UIUtility
 	{
 		switch (Option)
 		{
-		    case GDE_Option.PAY_ADMISSION_DISCOUNT : return Localization.Instance.GetLocalizeStr("GDE_OPT_PAY_ADMISSION_DISCOUNT");
-		    case GDE_Option.TAKEOVER_DISCOUNT      : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAKEOVER_DISCOUNT");
-		    case GDE_Option.MINIGAME_REWARDRATE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_MINIGAME_REWARDRATE");
-		    case GDE_Option.RESORT_EXTRA_CHARGE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_RESORT_EXTRA_CHARGE");
-            case GDE_Option.DICE_CONTROL           : return Localization.Instance.GetLocalizeStr("GDE_OPT_DICE_CONTROL");
-		    case GDE_Option.BONUSGOLD              : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSGOLD");
-		    case GDE_Option.BONUSREWARD            : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSREWARD");
-            case GDE_Option.TAX_FREERATE           : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAX_FREERATE");
+		    case GDE_Option.GDE_OPT_PAY_ADMISSION_DISCOUNT : return Localization.Instance.GetLocalizeStr("GDE_OPT_PAY_ADMISSION_DISCOUNT");
+		    case GDE_Option.GDE_OPT_TAKEOVER_DISCOUNT      : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAKEOVER_DISCOUNT");
+		    case GDE_Option.GDE_OPT_MINIGAME_REWARDRATE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_MINIGAME_REWARDRATE");
+		    case GDE_Option.GDE_OPT_RESORT_EXTRA_CHARGE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_RESORT_EXTRA_CHARGE");
+            case GDE_Option.GDE_OPT_DICE_CONTROL           : return Localization.Instance.GetLocalizeStr("GDE_OPT_DICE_CONTROL");
+		    case GDE_Option.GDE_OPT_BONUSGOLD              : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSGOLD");
+		    case GDE_Option.GDE_OPT_BONUSREWARD            : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSREWARD");
+            case GDE_Option.GDE_OPT_TAX_FREERATE           : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAX_FREERATE");
         }
 		return "-- Not Defined --";
 
@@ -176,14 +175,14 @@ public class UIUtility
 	{
 		switch (AbilityType)
 		{
-			case GDE_AbilityType.PAY_ADMISSION_DISCOUNT : return Localization.Instance.GetLocalizeStr("GDE_OPT_PAY_ADMISSION_DISCOUNT");
-		    case GDE_AbilityType.TAKEOVER_DISCOUNT      : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAKEOVER_DISCOUNT");
-		    case GDE_AbilityType.MINIGAME_REWARDRATE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_MINIGAME_REWARDRATE");
-		    case GDE_AbilityType.RESORT_EXTRA_CHARGE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_RESORT_EXTRA_CHARGE");
-            case GDE_AbilityType.DICE_CONTROL           : return Localization.Instance.GetLocalizeStr("GDE_OPT_DICE_CONTROL");
-		    case GDE_AbilityType.BONUSGOLD              : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSGOLD");
-		    case GDE_AbilityType.BONUSREWARD            : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSREWARD");
-            case GDE_AbilityType.TAX_FREERATE           : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAX_FREERATE");
+			case GDE_AbilityType.GDE_ABT_Pay_Admission_Discount : return Localization.Instance.GetLocalizeStr("GDE_OPT_PAY_ADMISSION_DISCOUNT");
+		    case GDE_AbilityType.GDE_ABT_Takeover_Discount      : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAKEOVER_DISCOUNT");
+		    case GDE_AbilityType.GDE_ABT_MiniGame_RewardRate    : return Localization.Instance.GetLocalizeStr("GDE_OPT_MINIGAME_REWARDRATE");
+		    case GDE_AbilityType.GDE_ABT_Resort_Extra_Charge    : return Localization.Instance.GetLocalizeStr("GDE_OPT_RESORT_EXTRA_CHARGE");
+            case GDE_AbilityType.GDE_ABT_Dice_Control           : return Localization.Instance.GetLocalizeStr("GDE_OPT_DICE_CONTROL");
+		    case GDE_AbilityType.GDE_ABT_BonusGold              : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSGOLD");
+		    case GDE_AbilityType.GDE_ABT_BonusReward            : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSREWARD");
+            case GDE_AbilityType.GDE_ABT_Tax_FreeRate           : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAX_FREERATE");
         }
 		return "-- Not Defined --";
 	}
@@ -192,14 +191,14 @@ public class UIUtility
 	{
 		switch (CharacterOption)
 		{
-			case GDE_Option.PAY_ADMISSION_DISCOUNT:	return "OPT_AdmissionDiscount";
-			case GDE_Option.TAKEOVER_DISCOUNT:		return "OPT_TakeoverDiscount";
-			case GDE_Option.MINIGAME_REWARDRATE:	return "OPT_MinigameRewardrate";
-			case GDE_Option.RESORT_EXTRA_CHARGE:	return "OPT_ResortExtraCharge";
-			case GDE_Option.DICE_CONTROL:			return "OPT_DiceControl";
-			case GDE_Option.BONUSGOLD:				return "OPT_BonusGold";
-			case GDE_Option.BONUSREWARD:			return "OPT_BonusReward";
-			case GDE_Option.TAX_FREERATE:			return "OPT_TaxFreeRate";
+			case GDE_Option.GDE_OPT_PAY_ADMISSION_DISCOUNT:	return "OPT_AdmissionDiscount";
+			case GDE_Option.GDE_OPT_TAKEOVER_DISCOUNT:		return "OPT_TakeoverDiscount";
+			case GDE_Option.GDE_OPT_MINIGAME_REWARDRATE:	return "OPT_MinigameRewardrate";
+			case GDE_Option.GDE_OPT_RESORT_EXTRA_CHARGE:	return "OPT_ResortExtraCharge";
+			case GDE_Option.GDE_OPT_DICE_CONTROL:			return "OPT_DiceControl";
+			case GDE_Option.GDE_OPT_BONUSGOLD:				return "OPT_BonusGold";
+			case GDE_Option.GDE_OPT_BONUSREWARD:			return "OPT_BonusReward";
+			case GDE_Option.GDE_OPT_TAX_FREERATE:			return "OPT_TaxFreeRate";
 		}
 		return "-- Not Defined --";
 	}
@@ -210,12 +209,12 @@ public class UIUtility
 		{
 			switch (CharacterOption)
 			{
-				case GDE_Option.PAY_ADMISSION_DISCOUNT:	return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.PayAdmission_Discount_Base, sAbility.PayAdmission_Discount_Max, CharacterLevel);
-				case GDE_Option.TAKEOVER_DISCOUNT:		return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.TakeOver_Discount_Base, sAbility.TakeOver_Discount_Max, CharacterLevel);
-				case GDE_Option.MINIGAME_REWARDRATE:	return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.MiniGame_RewardRate_Base, sAbility.MiniGame_RewardRate_Max, CharacterLevel);
-				case GDE_Option.RESORT_EXTRA_CHARGE:	return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.Resort_Extra_Charge_Base, sAbility.Resort_Extra_Charge_Max, CharacterLevel);
-				case GDE_Option.DICE_CONTROL:			return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.DiceControl_Base, sAbility.DiceControl_Max, CharacterLevel);
-				case GDE_Option.BONUSGOLD:				return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.BonusGold_Base, sAbility.BonusGold_Max, CharacterLevel);
+				case GDE_Option.GDE_OPT_PAY_ADMISSION_DISCOUNT:	return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.PayAdmission_Discount_Base, sAbility.PayAdmission_Discount_Max, CharacterLevel);
+				case GDE_Option.GDE_OPT_TAKEOVER_DISCOUNT:		return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.TakeOver_Discount_Base, sAbility.TakeOver_Discount_Max, CharacterLevel);
+				case GDE_Option.GDE_OPT_MINIGAME_REWARDRATE:	return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.MiniGame_RewardRate_Base, sAbility.MiniGame_RewardRate_Max, CharacterLevel);
+				case GDE_Option.GDE_OPT_RESORT_EXTRA_CHARGE:	return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.Resort_Extra_Charge_Base, sAbility.Resort_Extra_Charge_Max, CharacterLevel);
+				case GDE_Option.GDE_OPT_DICE_CONTROL:			return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.DiceControl_Base, sAbility.DiceControl_Max, CharacterLevel);
+				case GDE_Option.GDE_OPT_BONUSGOLD:				return common.logic.game.GameFormula.Calculator_OptionValue_Character(sAbility.BonusGold_Base, sAbility.BonusGold_Max, CharacterLevel);
 			}
 		}
 		return 0.0f;
@@ -240,14 +239,14 @@ public class UIUtility
 	{
 		switch(option)
 		{
-		    case GDE_Option.PAY_ADMISSION_DISCOUNT : return Localization.Instance.GetLocalizeStr("GDE_OPT_PAY_ADMISSION_DISCOUNT");
-		    case GDE_Option.TAKEOVER_DISCOUNT      : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAKEOVER_DISCOUNT");
-		    case GDE_Option.MINIGAME_REWARDRATE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_MINIGAME_REWARDRATE");
-		    case GDE_Option.RESORT_EXTRA_CHARGE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_RESORT_EXTRA_CHARGE");
-            case GDE_Option.DICE_CONTROL           : return Localization.Instance.GetLocalizeStr("GDE_OPT_DICE_CONTROL");
-		    case GDE_Option.BONUSGOLD              : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSGOLD");
-		    case GDE_Option.BONUSREWARD            : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSREWARD");
-            case GDE_Option.TAX_FREERATE           : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAX_FREERATE");
+		    case GDE_Option.GDE_OPT_PAY_ADMISSION_DISCOUNT : return Localization.Instance.GetLocalizeStr("GDE_OPT_PAY_ADMISSION_DISCOUNT");
+		    case GDE_Option.GDE_OPT_TAKEOVER_DISCOUNT      : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAKEOVER_DISCOUNT");
+		    case GDE_Option.GDE_OPT_MINIGAME_REWARDRATE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_MINIGAME_REWARDRATE");
+		    case GDE_Option.GDE_OPT_RESORT_EXTRA_CHARGE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_RESORT_EXTRA_CHARGE");
+            case GDE_Option.GDE_OPT_DICE_CONTROL           : return Localization.Instance.GetLocalizeStr("GDE_OPT_DICE_CONTROL");
+		    case GDE_Option.GDE_OPT_BONUSGOLD              : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSGOLD");
+		    case GDE_Option.GDE_OPT_BONUSREWARD            : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSREWARD");
+            case GDE_Option.GDE_OPT_TAX_FREERATE           : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAX_FREERATE");
         }
 		return "-- Not Defined --";
 	}
@@ -256,14 +255,14 @@ public class UIUtility
 	{
 		switch(AbilityType)
 		{
-			case GDE_AbilityType.PAY_ADMISSION_DISCOUNT : return Localization.Instance.GetLocalizeStr("GDE_OPT_PAY_ADMISSION_DISCOUNT");
-		    case GDE_AbilityType.TAKEOVER_DISCOUNT      : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAKEOVER_DISCOUNT");
-		    case GDE_AbilityType.MINIGAME_REWARDRATE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_MINIGAME_REWARDRATE");
-		    case GDE_AbilityType.RESORT_EXTRA_CHARGE    : return Localization.Instance.GetLocalizeStr("GDE_OPT_RESORT_EXTRA_CHARGE");
-            case GDE_AbilityType.DICE_CONTROL           : return Localization.Instance.GetLocalizeStr("GDE_OPT_DICE_CONTROL");
-		    case GDE_AbilityType.BONUSGOLD              : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSGOLD");
-		    case GDE_AbilityType.BONUSREWARD            : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSREWARD");
-            case GDE_AbilityType.TAX_FREERATE           : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAX_FREERATE");
+			case GDE_AbilityType.GDE_ABT_Pay_Admission_Discount : return Localization.Instance.GetLocalizeStr("GDE_OPT_PAY_ADMISSION_DISCOUNT");
+		    case GDE_AbilityType.GDE_ABT_Takeover_Discount      : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAKEOVER_DISCOUNT");
+		    case GDE_AbilityType.GDE_ABT_MiniGame_RewardRate    : return Localization.Instance.GetLocalizeStr("GDE_OPT_MINIGAME_REWARDRATE");
+		    case GDE_AbilityType.GDE_ABT_Resort_Extra_Charge    : return Localization.Instance.GetLocalizeStr("GDE_OPT_RESORT_EXTRA_CHARGE");
+            case GDE_AbilityType.GDE_ABT_Dice_Control           : return Localization.Instance.GetLocalizeStr("GDE_OPT_DICE_CONTROL");
+		    case GDE_AbilityType.GDE_ABT_BonusGold              : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSGOLD");
+		    case GDE_AbilityType.GDE_ABT_BonusReward            : return Localization.Instance.GetLocalizeStr("GDE_OPT_BONUSREWARD");
+            case GDE_AbilityType.GDE_ABT_Tax_FreeRate           : return Localization.Instance.GetLocalizeStr("GDE_OPT_TAX_FREERATE");
 		}
 		return "-- Not Defined --";
 	}
@@ -272,14 +271,14 @@ public class UIUtility
 	{
 		switch(DiceOption)
 		{
-			case GDE_Option.PAY_ADMISSION_DISCOUNT:	return "OPT_AdmissionDiscount";
-			case GDE_Option.TAKEOVER_DISCOUNT:		return "OPT_TakeoverDiscount";
-			case GDE_Option.MINIGAME_REWARDRATE:	return "OPT_MinigameRewardrate";
-			case GDE_Option.RESORT_EXTRA_CHARGE:	return "OPT_ResortExtraCharge";
-			case GDE_Option.DICE_CONTROL:			return "OPT_DiceControl";
-			case GDE_Option.BONUSGOLD:				return "OPT_BonusGold";
-			case GDE_Option.BONUSREWARD:			return "OPT_BonusReward";
-			case GDE_Option.TAX_FREERATE:			return "OPT_TaxFreeRate";
+			case GDE_Option.GDE_OPT_PAY_ADMISSION_DISCOUNT:	return "OPT_AdmissionDiscount";
+			case GDE_Option.GDE_OPT_TAKEOVER_DISCOUNT:		return "OPT_TakeoverDiscount";
+			case GDE_Option.GDE_OPT_MINIGAME_REWARDRATE:	return "OPT_MinigameRewardrate";
+			case GDE_Option.GDE_OPT_RESORT_EXTRA_CHARGE:	return "OPT_ResortExtraCharge";
+			case GDE_Option.GDE_OPT_DICE_CONTROL:			return "OPT_DiceControl";
+			case GDE_Option.GDE_OPT_BONUSGOLD:				return "OPT_BonusGold";
+			case GDE_Option.GDE_OPT_BONUSREWARD:			return "OPT_BonusReward";
+			case GDE_Option.GDE_OPT_TAX_FREERATE:			return "OPT_TaxFreeRate";
 		}
 		return "-- Not Defined --";
 	}
@@ -298,7 +297,7 @@ public class UIUtility
 	public static string GetItem_Desc_LK(string name)
 	{
 		name = name.ToUpper();
-		return Localization.Instance.GetLocalizeStr_ReservedWord("ITEM_DESC" + "_" + name, GDE_StarCardGrade.C);
+		return Localization.Instance.GetLocalizeStr_ReservedWord("ITEM_DESC" + "_" + name, GDE_StarCardGrade.GDE_SCG_C);
 	}
 
 	public static string GetItem_Ment_LK(string name)
@@ -311,10 +310,10 @@ public class UIUtility
 	{
 		switch(grade)
 		{
-			case GDE_ItemGrade.C: return "C";
-			case GDE_ItemGrade.B: return "B";
-			case GDE_ItemGrade.A: return "A";
-			case GDE_ItemGrade.S: return "S";
+			case GDE_ItemGrade.GDE_CIG_C: return "C";
+			case GDE_ItemGrade.GDE_CIG_B: return "B";
+			case GDE_ItemGrade.GDE_CIG_A: return "A";
+			case GDE_ItemGrade.GDE_CIG_S: return "S";
 		}
 		return string.Empty;
 	}
@@ -323,10 +322,10 @@ public class UIUtility
 	{
 		switch (grade)
 		{
-			case GDE_ItemGrade.C: return "Img_Chr_ItemSlotGuid01_C";
-			case GDE_ItemGrade.B: return "Img_Chr_ItemSlotGuid01_B";
-			case GDE_ItemGrade.A: return "Img_Chr_ItemSlotGuid01_A";
-			case GDE_ItemGrade.S: return "Img_Chr_ItemSlotGuid01_S";
+			case GDE_ItemGrade.GDE_CIG_C: return "Img_Chr_ItemSlotGuid01_C";
+			case GDE_ItemGrade.GDE_CIG_B: return "Img_Chr_ItemSlotGuid01_B";
+			case GDE_ItemGrade.GDE_CIG_A: return "Img_Chr_ItemSlotGuid01_A";
+			case GDE_ItemGrade.GDE_CIG_S: return "Img_Chr_ItemSlotGuid01_S";
 		}
 		return string.Empty;
 	}
@@ -342,17 +341,9 @@ public class UIUtility
 	{
 		switch(missionType)
 		{
-			case GDE_MissionType.EVENT :
+			case GDE_MissionType.GDE_MST_Event_GameWin_100 :
 			{
-				if(missionStat == GDE_Mission_Stat.MISSION_EVENT_RANDOMCARD)			return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN");
-				else if(missionStat == GDE_Mission_Stat.MISSION_EVENT_BG_BEACH)			return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_2");
-			}
-			break;
-
-			case GDE_MissionType.GAMEPLAY_EVENT :
-			{
-				if(missionStat == GDE_Mission_Stat.MISSION_GAMEPLAY_EVENT_BG_HALLOWEEN)		return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_3");
-				else if(missionStat == GDE_Mission_Stat.MISSION_GAMEPLAY_EVENT_50WIN)		return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_4");			
+				if(missionStat == GDE_Mission_Stat.GDE_MS_EVENT_GAME_WIN)			return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN");
 			}
 			break;
 		}
@@ -363,17 +354,9 @@ public class UIUtility
 	{
 		switch(missionType)
 		{
-			case GDE_MissionType.EVENT :
+			case GDE_MissionType.GDE_MST_Event_GameWin_100 :
 			{
-				if(missionStat == GDE_Mission_Stat.MISSION_EVENT_RANDOMCARD)			return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_DESC1");
-				else if(missionStat == GDE_Mission_Stat.MISSION_EVENT_BG_BEACH)			return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_2_DESC1");
-			}
-			break;
-
-			case GDE_MissionType.GAMEPLAY_EVENT :
-			{
-				if(missionStat == GDE_Mission_Stat.MISSION_GAMEPLAY_EVENT_BG_HALLOWEEN)		return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_3_DESC1");
-				else if(missionStat == GDE_Mission_Stat.MISSION_GAMEPLAY_EVENT_50WIN)		return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_4_DESC1");			
+				if(missionStat == GDE_Mission_Stat.GDE_MS_EVENT_GAME_WIN)			return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_DESC1");
 			}
 			break;
 		}
@@ -384,17 +367,9 @@ public class UIUtility
 	{
 		switch(missionType)
 		{
-			case GDE_MissionType.EVENT :
+			case GDE_MissionType.GDE_MST_Event_GameWin_100 :
 			{
-				if(missionStat == GDE_Mission_Stat.MISSION_EVENT_RANDOMCARD)			return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_DESC2");
-				else if(missionStat == GDE_Mission_Stat.MISSION_EVENT_BG_BEACH)			return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_2_DESC2");
-			}
-			break;
-
-			case GDE_MissionType.GAMEPLAY_EVENT :
-			{
-				if(missionStat == GDE_Mission_Stat.MISSION_GAMEPLAY_EVENT_BG_HALLOWEEN)		return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_3_DESC2");
-				else if(missionStat == GDE_Mission_Stat.MISSION_GAMEPLAY_EVENT_50WIN)		return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_4_DESC2");			
+				if(missionStat == GDE_Mission_Stat.GDE_MS_EVENT_GAME_WIN)			return Localization.Instance.GetLocalizeStr("POPUP_EVENT_SPECIALEVENT_100WIN_DESC2");
 			}
 			break;
 		}
@@ -405,17 +380,9 @@ public class UIUtility
 	{
 		switch(missionType)
 		{
-			case GDE_MissionType.EVENT :
+			case GDE_MissionType.GDE_MST_Event_GameWin_100 :
 			{
-				if(missionStat == GDE_Mission_Stat.MISSION_EVENT_RANDOMCARD)			return Localization.Instance.GetLocalizeStr("MAIL_DESC_SPECIALEVENT_100WIN");
-				else if(missionStat == GDE_Mission_Stat.MISSION_EVENT_BG_BEACH)			return Localization.Instance.GetLocalizeStr("MAIL_DESC_SPECIALEVENT_100WIN_2");
-			}
-			break;
-
-			case GDE_MissionType.GAMEPLAY_EVENT :
-			{
-				if(missionStat == GDE_Mission_Stat.MISSION_GAMEPLAY_EVENT_BG_HALLOWEEN)		return Localization.Instance.GetLocalizeStr("MAIL_DESC_GAMEPLAY_EVENT");
-				else if(missionStat == GDE_Mission_Stat.MISSION_GAMEPLAY_EVENT_50WIN)		return Localization.Instance.GetLocalizeStr("MAIL_DESC_GAMEPLAY_EVENT_2");			
+				if(missionStat == GDE_Mission_Stat.GDE_MS_EVENT_GAME_WIN)			return Localization.Instance.GetLocalizeStr("MAIL_DESC_SPECIALEVENT_100WIN");
 			}
 			break;
 		}
@@ -426,10 +393,7 @@ public class UIUtility
 	{
 		switch(missionStat)
 		{
-			case GDE_Mission_Stat.MISSION_EVENT_RANDOMCARD :			return "Out_Common_Ico_RandomRCardPack01";
-			case GDE_Mission_Stat.MISSION_EVENT_BG_BEACH:				return "Out_Common_Ico_BeachBgPack01";
-			case GDE_Mission_Stat.MISSION_GAMEPLAY_EVENT_BG_HALLOWEEN:	return "Out_Common_Ico_HalloweenBgPack01";
-			case GDE_Mission_Stat.MISSION_GAMEPLAY_EVENT_50WIN:			return "Out_Common_Ico_Halloween50Win01";
+			case GDE_Mission_Stat.GDE_MS_EVENT_GAME_WIN :			return "Out_Common_Ico_RandomRCardPack01";
 		}
 		return string.Empty;
 	}
@@ -444,9 +408,9 @@ public class UIUtility
 	{
 		switch(GachaType)
 		{
-			case GDE_ShopGachaType.DECK_NORMAL: return Localization.Instance.GetLocalizeStr("LOBBY_GDE_SGT_Basic_DESC");
-			case GDE_ShopGachaType.DECK_PREMIUM: return Localization.Instance.GetLocalizeStr("LOBBY_GDE_SGT_Premium_DESC");
-			case GDE_ShopGachaType.DECK_ACE: return Localization.Instance.GetLocalizeStr("LOBBY_GDE_SGT_Ace_DESC");
+			case GDE_ShopGachaType.GDE_SGT_Basic: return Localization.Instance.GetLocalizeStr("LOBBY_GDE_SGT_Basic_DESC");
+			case GDE_ShopGachaType.GDE_SGT_Premium: return Localization.Instance.GetLocalizeStr("LOBBY_GDE_SGT_Premium_DESC");
+			case GDE_ShopGachaType.GDE_SGT_Ace: return Localization.Instance.GetLocalizeStr("LOBBY_GDE_SGT_Ace_DESC");
 		}
 		return string.Empty;
 	}
@@ -514,9 +478,9 @@ public class UIUtility
 	{
 		switch (GachaType)
 		{
-			case GDE_ShopGachaType.DECK_NORMAL:		return "Outgame_Img_SlotTitleBar01";
-			case GDE_ShopGachaType.DECK_PREMIUM:	return "Outgame_Img_SlotTitleBar02";
-			case GDE_ShopGachaType.DECK_ACE:		return "Outgame_Img_SlotTitleBar03";
+			case GDE_ShopGachaType.GDE_SGT_Basic:		return "Outgame_Img_SlotTitleBar01";
+			case GDE_ShopGachaType.GDE_SGT_Premium:	return "Outgame_Img_SlotTitleBar02";
+			case GDE_ShopGachaType.GDE_SGT_Ace:		return "Outgame_Img_SlotTitleBar03";
 		}
 		return string.Empty;
 	}
@@ -536,8 +500,8 @@ public class UIUtility
 	{
 		switch( SSC_Type )
 		{
-			case GDE_ShopSubCategoryType.DIAMOND : return UIUtility.HexToColor("00E9FF");
-			case GDE_ShopSubCategoryType.GOLD : return UIUtility.HexToColor("FEFF00");
+			case GDE_ShopSubCategoryType.GDE_SCT_Dia : return UIUtility.HexToColor("00E9FF");
+			case GDE_ShopSubCategoryType.GDE_SCT_Gold : return UIUtility.HexToColor("FEFF00");
 		}
 		return Color.white;
 	}
@@ -552,16 +516,16 @@ public class UIUtility
 	public static string GetSMCard_Desc_LK(string Name)
 	{
 		Name = Name.ToUpper();
-		return Localization.Instance.GetLocalizeStr_ReservedWord(@"SMSKILL_DESC" + "_" + Name, GDE_StarCardGrade.C);
+		return Localization.Instance.GetLocalizeStr_ReservedWord(@"SMSKILL_DESC" + "_" + Name, GDE_StarCardGrade.GDE_SCG_C);
 	}
 
 	public static string GetSMCard_Trigger_LK(GDE_SMCardUseType UseType)
 	{
 		switch (UseType)
 		{
-			case GDE_SMCardUseType.INSTANCE	: return Localization.Instance.GetLocalizeStr(@"GDE_SMCardUseType_Instance");
-			case GDE_SMCardUseType.USE		: return Localization.Instance.GetLocalizeStr(@"GDE_SMCardUseType_Use");
-			case GDE_SMCardUseType.AUTO		: return Localization.Instance.GetLocalizeStr(@"GDE_SMCardUseType_Auto");
+			case GDE_SMCardUseType.GDE_SMCardUseType_Instance	: return Localization.Instance.GetLocalizeStr(@"GDE_SMCardUseType_Instance");
+			case GDE_SMCardUseType.GDE_SMCardUseType_Use		: return Localization.Instance.GetLocalizeStr(@"GDE_SMCardUseType_Use");
+			case GDE_SMCardUseType.GDE_SMCardUseType_Auto		: return Localization.Instance.GetLocalizeStr(@"GDE_SMCardUseType_Auto");
 		}
 		return string.Empty;
 	}
@@ -570,9 +534,9 @@ public class UIUtility
 	{
 		switch(type)
 		{
-			case GDE_SMCardType.CEO		: return "SMCard_Frame_CEO";
-			case GDE_SMCardType.Lucky	: return "SMCard_Frame_Lucky";
-			case GDE_SMCardType.Unlucky : return "SMCard_Frame_Unlucky";
+			case GDE_SMCardType.GDE_SMCARD_CEO		: return "SMCard_Frame_CEO";
+			case GDE_SMCardType.GDE_SMCARD_Lucky	: return "SMCard_Frame_Lucky";
+			case GDE_SMCardType.GDE_SMCARD_Unlucky : return "SMCard_Frame_Unlucky";
 		}
 		return string.Empty;
 	}
@@ -586,7 +550,7 @@ public class UIUtility
 	public static string GetSetEffect_Desc_LK(string Name)
 	{
 		Name = Name.ToUpper();
-		return Localization.Instance.GetLocalizeStr_ReservedWord(@"SETBUFF_DESC" + "_" + Name, GDE_StarCardGrade.C);
+		return Localization.Instance.GetLocalizeStr_ReservedWord(@"SETBUFF_DESC" + "_" + Name, GDE_StarCardGrade.GDE_SCG_C);
 	}
 
 	public static string GetSetEffect_Condition_LK(string Name)
@@ -618,13 +582,13 @@ public class UIUtility
 	{
 		switch (StarCardGroup)
 		{
-			case GDE_StarGroup.EXO				: return Localization.Instance.GetLocalizeStr(@"GDE_SG_Exo");
-			case GDE_StarGroup.GIRLSGENERATION	: return Localization.Instance.GetLocalizeStr(@"GDE_SG_GirlsGeneration");
-			case GDE_StarGroup.SUPERJUNIOR		: return Localization.Instance.GetLocalizeStr(@"GDE_SG_SuperJunior");
-			case GDE_StarGroup.SHINEE			: return Localization.Instance.GetLocalizeStr(@"GDE_SG_Shinee");
-			case GDE_StarGroup.F_X				: return Localization.Instance.GetLocalizeStr(@"GDE_SG_FX");
-			case GDE_StarGroup.REDVELVET		: return Localization.Instance.GetLocalizeStr(@"GDE_SG_RedVelvet");
-			case GDE_StarGroup.NCT				: return Localization.Instance.GetLocalizeStr(@"GDE_SG_NCT");
+			case GDE_StarGroup.GDE_SG_Exo				: return Localization.Instance.GetLocalizeStr(@"GDE_SG_Exo");
+			case GDE_StarGroup.GDE_SG_GirlsGeneration	: return Localization.Instance.GetLocalizeStr(@"GDE_SG_GirlsGeneration");
+			case GDE_StarGroup.GDE_SG_SuperJunior		: return Localization.Instance.GetLocalizeStr(@"GDE_SG_SuperJunior");
+			case GDE_StarGroup.GDE_SG_Shinee			: return Localization.Instance.GetLocalizeStr(@"GDE_SG_Shinee");
+			case GDE_StarGroup.GDE_SG_FX				: return Localization.Instance.GetLocalizeStr(@"GDE_SG_FX");
+			case GDE_StarGroup.GDE_SG_RedVelvet		: return Localization.Instance.GetLocalizeStr(@"GDE_SG_RedVelvet");
+			case GDE_StarGroup.GDE_SG_NCT				: return Localization.Instance.GetLocalizeStr(@"GDE_SG_NCT");
 		}
 		return string.Empty;
 	}
@@ -633,13 +597,13 @@ public class UIUtility
 	{
 		switch (StarCardGrade)
 		{
-			case GDE_StarCardGrade.S	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_S");
-			case GDE_StarCardGrade.AP	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_AP");
-			case GDE_StarCardGrade.A	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_A");
-			case GDE_StarCardGrade.BP	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_BP");
-			case GDE_StarCardGrade.B	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_B");
-			case GDE_StarCardGrade.CP	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_CP");
-			case GDE_StarCardGrade.C	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_C");
+			case GDE_StarCardGrade.GDE_SCG_S	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_S");
+			case GDE_StarCardGrade.GDE_SCG_AP	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_AP");
+			case GDE_StarCardGrade.GDE_SCG_A	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_A");
+			case GDE_StarCardGrade.GDE_SCG_BP	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_BP");
+			case GDE_StarCardGrade.GDE_SCG_B	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_B");
+			case GDE_StarCardGrade.GDE_SCG_CP	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_CP");
+			case GDE_StarCardGrade.GDE_SCG_C	: return Localization.Instance.GetLocalizeStr(@"GDE_SCG_C");
 		}
 		return "-- Not Defined --";
 	}
@@ -648,11 +612,11 @@ public class UIUtility
 	{
 		switch (StarCardOption)
 		{
-			case GDE_StarCardOption.HOST_DISCOUNT			:	return Localization.Instance.GetLocalizeStr(@"GDE_SCO_HOST_DISCOUNT");
-			case GDE_StarCardOption.DISPOSAL_EXTRA_CHARGE	:	return Localization.Instance.GetLocalizeStr(@"GDE_SCO_DISPOSAL_EXTRA_CHARGE");
-			case GDE_StarCardOption.CHARGE_ADMISSION_INCREASE :	return Localization.Instance.GetLocalizeStr(@"GDE_SCO_CHARGE_ADMISSION_INCREASE");
-			case GDE_StarCardOption.MONOPOLY_INCREASE		:	return Localization.Instance.GetLocalizeStr(@"GDE_SCO_MONOPOLY_INCREASE");
-			case GDE_StarCardOption.TAX_DISCOUNT			:	return Localization.Instance.GetLocalizeStr(@"GDE_SCO_TAX_DISCOUNT");
+			case GDE_StarCardOption.GDE_SCO_HOST_DISCOUNT			:	return Localization.Instance.GetLocalizeStr(@"GDE_SCO_HOST_DISCOUNT");
+			case GDE_StarCardOption.GDE_SCO_DISPOSAL_EXTRA_CHARGE	:	return Localization.Instance.GetLocalizeStr(@"GDE_SCO_DISPOSAL_EXTRA_CHARGE");
+			case GDE_StarCardOption.GDE_SCO_CHARGE_ADMISSION_INCREASE :	return Localization.Instance.GetLocalizeStr(@"GDE_SCO_CHARGE_ADMISSION_INCREASE");
+			case GDE_StarCardOption.GDE_SCO_MONOPOLY_INCREASE		:	return Localization.Instance.GetLocalizeStr(@"GDE_SCO_MONOPOLY_INCREASE");
+			case GDE_StarCardOption.GDE_SCO_TAX_DISCOUNT			:	return Localization.Instance.GetLocalizeStr(@"GDE_SCO_TAX_DISCOUNT");
 		}
 		return "-- Not Defined --";
 	}
@@ -673,15 +637,15 @@ public class UIUtility
 	{
 		switch (TriggerType)
 		{
-			case GDE_SCSK_TriggerType.ARRIVAL_SELF	:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Arrival_Self");
-			case GDE_SCSK_TriggerType.ARRIVAL_FRIENDLY:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Arrival_Friendly");
-			case GDE_SCSK_TriggerType.ARRIVAL_ENEMY	:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Arrival_Enemy");
-			case GDE_SCSK_TriggerType.PASS_SELF		:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Pass_Self");
-			case GDE_SCSK_TriggerType.PASS_ENEMY	:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Pass_Enemy");
-			case GDE_SCSK_TriggerType.TAKE_OVER		:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_TakeOver");
-			case GDE_SCSK_TriggerType.HOST			:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Host");
-			case GDE_SCSK_TriggerType.PASSIVE		:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Passive");
-			case GDE_SCSK_TriggerType.ACTIVE		:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Active");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Arrival_Self	:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Arrival_Self");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Arrival_Friendly:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Arrival_Friendly");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Arrival_Enemy	:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Arrival_Enemy");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Pass_Self		:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Pass_Self");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Pass_Enemy	:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Pass_Enemy");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_TakeOver		:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_TakeOver");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Host			:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Host");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Passive		:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Passive");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Active		:	return Localization.Instance.GetLocalizeStr(@"GDE_SCSK_TRIGGER_Active");
 		}
 		return "-- Not Defined --";
 	}
@@ -708,7 +672,7 @@ public class UIUtility
 	{
 		const string StarCardFrame = "StarCard_Frame";
 		string Suffix = GameDefine.SPRITE_NAMES_TAG_STARCARD_FRAME.GetByIndex((int)StarCardGrade - 1);	// 배열이 0부터 시작.
-		if(StarCardType == GDE_StarCardType.RARE)
+		if(StarCardType == GDE_StarCardType.GDE_SCT_BlackCard)
 			Suffix = "_R";
 
 		return (StarCardFrame + Suffix);
@@ -716,20 +680,20 @@ public class UIUtility
 
 	public static string GetStarCard_SmallFrame_SP(GDE_StarCardType StarCardType, GDE_StarCardGrade StarCardGrade)
 	{
-		if(StarCardType == GDE_StarCardType.RARE)
+		if(StarCardType == GDE_StarCardType.GDE_SCT_BlackCard)
 			return "StarCardFrame_R";
 
 		string Frame = string.Empty;
 		switch(StarCardGrade)
 		{
-			case GDE_StarCardGrade.S	: Frame = "StarCardFrame_S"; break;
-			case GDE_StarCardGrade.A	: Frame = "StarCardFrame_A"; break;
-			case GDE_StarCardGrade.AP	: Frame = "StarCardFrame_AP"; break;
-			case GDE_StarCardGrade.B	: Frame = "StarCardFrame_B"; break;
-			case GDE_StarCardGrade.BP	: Frame = "StarCardFrame_BP"; break;
-			case GDE_StarCardGrade.C	: Frame = "StarCardFrame_C"; break;
-			case GDE_StarCardGrade.CP	: Frame = "StarCardFrame_CP"; break;
-			case GDE_StarCardGrade.NONE	: Frame = string.Empty; break;
+			case GDE_StarCardGrade.GDE_SCG_S	: Frame = "StarCardFrame_S"; break;
+			case GDE_StarCardGrade.GDE_SCG_A	: Frame = "StarCardFrame_A"; break;
+			case GDE_StarCardGrade.GDE_SCG_AP	: Frame = "StarCardFrame_AP"; break;
+			case GDE_StarCardGrade.GDE_SCG_B	: Frame = "StarCardFrame_B"; break;
+			case GDE_StarCardGrade.GDE_SCG_BP	: Frame = "StarCardFrame_BP"; break;
+			case GDE_StarCardGrade.GDE_SCG_C	: Frame = "StarCardFrame_C"; break;
+			case GDE_StarCardGrade.GDE_SCG_CP	: Frame = "StarCardFrame_CP"; break;
+			case GDE_StarCardGrade.GDE_SCG_None	: Frame = string.Empty; break;
 			default:													break;
 		}
 		return Frame;
@@ -739,18 +703,18 @@ public class UIUtility
 	{
 		switch (StarCardOption)
 		{
-			case GDE_StarCardOption.HOST_DISCOUNT			: return "SCO_HostDiscount";
-			case GDE_StarCardOption.DISPOSAL_EXTRA_CHARGE	: return "SCO_ExtraCharge";
-			case GDE_StarCardOption.CHARGE_ADMISSION_INCREASE : return "SCO_AdmissionIncrease";
-			case GDE_StarCardOption.MONOPOLY_INCREASE		: return "SCO_MonopolyIncrease";
-			case GDE_StarCardOption.TAX_DISCOUNT			: return "SCO_TaxDiscount";
+			case GDE_StarCardOption.GDE_SCO_HOST_DISCOUNT			: return "SCO_HostDiscount";
+			case GDE_StarCardOption.GDE_SCO_DISPOSAL_EXTRA_CHARGE	: return "SCO_ExtraCharge";
+			case GDE_StarCardOption.GDE_SCO_CHARGE_ADMISSION_INCREASE : return "SCO_AdmissionIncrease";
+			case GDE_StarCardOption.GDE_SCO_MONOPOLY_INCREASE		: return "SCO_MonopolyIncrease";
+			case GDE_StarCardOption.GDE_SCO_TAX_DISCOUNT			: return "SCO_TaxDiscount";
 		}
 		return "-- Not Defined --";
 	}
 	public static float GetStarCard_OptionPoint(GDE_StarCardOption StarCardOption, GDE_StarCardGrade StarCardGrade, int StarCardAbilityID)
 	{
-		if (StarCardGrade == GDE_StarCardGrade.AS)
-			StarCardGrade = GDE_StarCardGrade.S;
+		if (StarCardGrade == GDE_StarCardGrade.GDE_SCG_CANT_UPGRADE)
+			StarCardGrade = GDE_StarCardGrade.GDE_SCG_S;
 
 		GDS_ClientDefine.GDS_StarCardAbility sAbility = singleton<GameDB>.instance.FindStarCardAbility(StarCardAbilityID);
 		if (sAbility == null)
@@ -761,11 +725,11 @@ public class UIUtility
 
 		switch (StarCardOption)
 		{
-			case GDE_StarCardOption.HOST_DISCOUNT			: return common.logic.game.GameFormula.Calculator_OptionValue_Starcard(sAbility.Host_Discount_Base, sAbility.Host_Discount_Max, StarCardGrade);
-			case GDE_StarCardOption.DISPOSAL_EXTRA_CHARGE	: return common.logic.game.GameFormula.Calculator_OptionValue_Starcard(sAbility.Disposal_ExtraCharge_Base, sAbility.Disposal_ExtraCharge_Max, StarCardGrade);
-			case GDE_StarCardOption.CHARGE_ADMISSION_INCREASE : return common.logic.game.GameFormula.Calculator_OptionValue_Starcard(sAbility.ChargeAdmission_Increase_Base, sAbility.ChargeAdmission_Increase_Max, StarCardGrade);
-			case GDE_StarCardOption.MONOPOLY_INCREASE		: return common.logic.game.GameFormula.Calculator_OptionValue_Starcard(sAbility.Monopoly_Increase_Base, sAbility.Monopoly_Increase_Max, StarCardGrade);
-			case GDE_StarCardOption.TAX_DISCOUNT			: return common.logic.game.GameFormula.Calculator_OptionValue_Starcard(sAbility.Tax_Discount_Base, sAbility.Tax_Discount_Max, StarCardGrade);
+			case GDE_StarCardOption.GDE_SCO_HOST_DISCOUNT			: return common.logic.game.GameFormula.Calculator_OptionValue_Starcard(sAbility.Host_Discount_Base, sAbility.Host_Discount_Max, StarCardGrade);
+			case GDE_StarCardOption.GDE_SCO_DISPOSAL_EXTRA_CHARGE	: return common.logic.game.GameFormula.Calculator_OptionValue_Starcard(sAbility.Disposal_ExtraCharge_Base, sAbility.Disposal_ExtraCharge_Max, StarCardGrade);
+			case GDE_StarCardOption.GDE_SCO_CHARGE_ADMISSION_INCREASE : return common.logic.game.GameFormula.Calculator_OptionValue_Starcard(sAbility.ChargeAdmission_Increase_Base, sAbility.ChargeAdmission_Increase_Max, StarCardGrade);
+			case GDE_StarCardOption.GDE_SCO_MONOPOLY_INCREASE		: return common.logic.game.GameFormula.Calculator_OptionValue_Starcard(sAbility.Monopoly_Increase_Base, sAbility.Monopoly_Increase_Max, StarCardGrade);
+			case GDE_StarCardOption.GDE_SCO_TAX_DISCOUNT			: return common.logic.game.GameFormula.Calculator_OptionValue_Starcard(sAbility.Tax_Discount_Base, sAbility.Tax_Discount_Max, StarCardGrade);
 		}
 		return 0;
 	}
@@ -774,13 +738,13 @@ public class UIUtility
 	{
 		LobbyManager Lobby = AbstractGlobalInstance<LobbyManager>.Get();
 		STARCARD StarCardInfo = Lobby.LobbyStatus.FindStarCardFromStarCardID(_card_id);
-		GDE_StarCardGrade StarCardGrade = (StarCardInfo == null) ? GDE_StarCardGrade.C : (GDE_StarCardGrade)StarCardInfo.GRADE;
+		GDE_StarCardGrade StarCardGrade = (StarCardInfo == null) ? GDE_StarCardGrade.GDE_SCG_C : (GDE_StarCardGrade)StarCardInfo.GRADE;
 
 		GDS_ClientDefine.GDS_StarCard sStarCard = singleton<GameDB>.instance.FindStarCard(_card_id);
 
 		if(sStarCard != null)
 		{
-			if(StarCardGrade == GDE_StarCardGrade.S && sStarCard.CardType == GDE_StarCardType.NONE)
+			if(StarCardGrade == GDE_StarCardGrade.GDE_SCG_S && sStarCard.CardType == GDE_StarCardType.GDE_SCT_StarCard)
 			{
 				return Lobby.LobbyStatus.GetStarCardEvolutionStackCount(StarCardInfo.STARCARD_UID);
 			}
@@ -800,13 +764,13 @@ public class UIUtility
 	{
 		switch (TriggerType)
 		{
-			case GDE_SCSK_TriggerType.ARRIVAL_SELF		: return HexToColor("A5D3F1");
-			case GDE_SCSK_TriggerType.PASS_SELF			: return HexToColor("A5D3F1");
-			case GDE_SCSK_TriggerType.ARRIVAL_ENEMY		: return HexToColor("FB9C9C");
-			case GDE_SCSK_TriggerType.PASS_ENEMY		: return HexToColor("FCD65B");
-			case GDE_SCSK_TriggerType.TAKE_OVER			: return HexToColor("92C893");
-			case GDE_SCSK_TriggerType.HOST				: return HexToColor("D6D6D6");
-			case GDE_SCSK_TriggerType.PASSIVE			: return HexToColor("747474");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Arrival_Self		: return HexToColor("A5D3F1");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Pass_Self			: return HexToColor("A5D3F1");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Arrival_Enemy		: return HexToColor("FB9C9C");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Pass_Enemy		: return HexToColor("FCD65B");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_TakeOver			: return HexToColor("92C893");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Host				: return HexToColor("D6D6D6");
+			case GDE_SCSK_TriggerType.GDE_SCSK_TRIGGER_Passive			: return HexToColor("747474");
 		}
 		return Color.black;
 	}
@@ -829,26 +793,26 @@ public class UIUtility
 		string result = Much.ToString();
 		switch (why)
 		{
-			case common.logic.game.WhatMoney.STARTMONEY				: break;
+			case common.logic.game.WhatMoney.START_MONEY				: break;
 
-			case common.logic.game.WhatMoney.PASSGO					: return Localization.Instance.GetLocalizeStr("MONEY_BONUS", result);
+			case common.logic.game.WhatMoney.BONUS					: return Localization.Instance.GetLocalizeStr("MONEY_BONUS", result);
 
-			case common.logic.game.WhatMoney.PASSTAX					: return Localization.Instance.GetLocalizeStr("MONEY_TAX", result);
+			case common.logic.game.WhatMoney.TAX					: return Localization.Instance.GetLocalizeStr("MONEY_TAX", result);
 
-			case common.logic.game.WhatMoney.PAYCONCERT				:
-			case common.logic.game.WhatMoney.PAYAIRPLANE				: return Localization.Instance.GetLocalizeStr("MONEY_ADMISSION", result);
+			case common.logic.game.WhatMoney.ADMISSION_CONCERT				:
+			case common.logic.game.WhatMoney.ADMISSION_RESORT				: return Localization.Instance.GetLocalizeStr("MONEY_ADMISSION", result);
 
-			case common.logic.game.WhatMoney.PAYESCAPE					: return Localization.Instance.GetLocalizeStr("MONEY_ESCAPE", result);
+			case common.logic.game.WhatMoney.ESCAPE					: return Localization.Instance.GetLocalizeStr("MONEY_ESCAPE", result);
 
-            case common.logic.game.WhatMoney.DEVELOPMENT_RENT_INCOME   : return Localization.Instance.GetLocalizeStr("MONEY_CONCERT_RENT", result);
+            case common.logic.game.WhatMoney.HOST_CONCERTHALL   : return Localization.Instance.GetLocalizeStr("MONEY_CONCERT_RENT", result);
 
-            case common.logic.game.WhatMoney.IMPROVE_CONCERTSTUDIO     : return Localization.Instance.GetLocalizeStr("MONEY_CONCERT_UPGRADE", result);
+            case common.logic.game.WhatMoney.UPGRADE_CONCERTHALL     : return Localization.Instance.GetLocalizeStr("MONEY_CONCERT_UPGRADE", result);
 
-            case common.logic.game.WhatMoney.TAKEOVERCOMMISSION        : return Localization.Instance.GetLocalizeStr("MONEY_CONCERT_TAKEOVER", result);
+            case common.logic.game.WhatMoney.TAKEOVER_CONCERTHALL        : return Localization.Instance.GetLocalizeStr("MONEY_CONCERT_TAKEOVER", result);
 
-			case common.logic.game.WhatMoney.BUILDVACATION				: return Localization.Instance.GetLocalizeStr("MONEY_VACATION_BUILD", result);
+			case common.logic.game.WhatMoney.BUILD_RESORT				: return Localization.Instance.GetLocalizeStr("MONEY_VACATION_BUILD", result);
 
-			case common.logic.game.WhatMoney.MINIGAMEBONUS				: return Localization.Instance.GetLocalizeStr("MONEY_MINIGAME_BONUS", result);
+			case common.logic.game.WhatMoney.MINIGAME_BONUS				: return Localization.Instance.GetLocalizeStr("MONEY_MINIGAME_BONUS", result);
 		}
 		return string.Empty;
 	}
@@ -983,15 +947,15 @@ public class UIUtility
 		string rtNum = string.Empty;
 		switch (_reward_type)
 		{	
-			case GDE_RewardType.GOLD:
-			case GDE_RewardType.CASH:
-			case GDE_RewardType.Point1:
-			case GDE_RewardType.Point2:
-			case GDE_RewardType.Point_3:
+			case GDE_RewardType.GDE_RT_Gold:
+			case GDE_RewardType.GDE_RT_CashDia:
+			case GDE_RewardType.GDE_RT_Dia:
+			case GDE_RewardType.GDE_RT_FreeDia:
+			case GDE_RewardType.GDE_RT_Stardust:
 				rtNum = Util_MakeMoneyString_InsertComma(_value);
 				break;
 			
-			case GDE_RewardType.POLY:
+			case GDE_RewardType.GDE_RT_Poly:
 				rtNum = Util_MakeMoneyString_Simple(_value);		
 				break;
 
@@ -1101,12 +1065,12 @@ public class UIUtility
 	{
         switch (TC)
         {
-            case GDE_TeamColor.RED   : return HexToColor("DB3D3D", alpha);
-            case GDE_TeamColor.GREEN : return HexToColor("4ED658", alpha);
-            case GDE_TeamColor.BLUE  : return HexToColor("3D6ADB", alpha);
-            case GDE_TeamColor.YELLOW: return HexToColor("FBE444", alpha);
-            case GDE_TeamColor.PINK  : return HexToColor("EF426D", alpha);
-            case GDE_TeamColor.S_BLUE: return HexToColor("3DD7F7", alpha);
+            case GDE_TeamColor.GDE_TC_Red   : return HexToColor("DB3D3D", alpha);
+            case GDE_TeamColor.GDE_TC_Green : return HexToColor("4ED658", alpha);
+            case GDE_TeamColor.GDE_TC_Blue  : return HexToColor("3D6ADB", alpha);
+            case GDE_TeamColor.GDE_TC_Yellow: return HexToColor("FBE444", alpha);
+            case GDE_TeamColor.GDE_TC_Pink  : return HexToColor("EF426D", alpha);
+            case GDE_TeamColor.GDE_TC_SkyBlue: return HexToColor("3DD7F7", alpha);
             default                  : return Color.white;
         }
 	}
@@ -1144,8 +1108,8 @@ public class UIUtility
 		string sprite_path = string.Empty;
 		switch(_member_grade)
 		{
-			case MEMBER_GRADE.MASTER 		: sprite_path = "Out_Common_ClubMaster01"; break;
-			case MEMBER_GRADE.VICE_MASTER 	: sprite_path = "Out_Common_ClubMaster02"; break;
+			case MEMBER_GRADE.owner 		: sprite_path = "Out_Common_ClubMaster01"; break;
+			case MEMBER_GRADE.sub_owner 	: sprite_path = "Out_Common_ClubMaster02"; break;
 		}
 
 		if( !string.IsNullOrEmpty( sprite_path ) )
@@ -1208,16 +1172,12 @@ public class UIUtility
 			sprite_name = "Outgame_Img_CardDeck0" + (int)eGachaType;
 			switch (info.GachaType)
 			{
-				case GDE_ShopGachaType.REWARD : 		sprite_name = "Outgame_Img_CardDeck01"; break;
-				case GDE_ShopGachaType.PLAY_REWARD : 	sprite_name = "Outgame_Img_CardDeck02"; break;
+				case GDE_ShopGachaType.GDE_SGT_FreeGift : 		sprite_name = "Outgame_Img_CardDeck01"; break;
+				case GDE_ShopGachaType.GDE_SGT_WinGift : 	sprite_name = "Outgame_Img_CardDeck02"; break;
 
-				case GDE_ShopGachaType.MTS_EVENT_1_GRADE :  sprite_name = "Outgame_Img_CardDeck05"; break;
-				case GDE_ShopGachaType.MTS_EVENT_2_GRADE : 	
-				case GDE_ShopGachaType.MTS_EVENT_3_GRADE : 	sprite_name = "Outgame_Img_CardDeck05"; break;
-
-				case GDE_ShopGachaType.EVENT:			sprite_name = "Outgame_Img_CardDeck10";		break;
-				case GDE_ShopGachaType.MTS_AVT_SSR :
-				case GDE_ShopGachaType.MTS_AVT_SR : 	sprite_name = "Outgame_Img_CardDeck09"; break;
+				case GDE_ShopGachaType.GDE_SGT_UniqueGradePack_1 :  sprite_name = "Outgame_Img_CardDeck05"; break;
+				case GDE_ShopGachaType.GDE_SGT_UniqueGradePack_2 : 	
+				case GDE_ShopGachaType.GDE_SGT_UniqueGradePack_3 : 	sprite_name = "Outgame_Img_CardDeck05"; break;
 			}
 		}
 
@@ -1236,11 +1196,11 @@ public class UIUtility
 		{
 			switch(info.GachaType)
 			{
-				case GDE_ShopGachaType.DECK_NORMAL: 	sprite_name = "Out_Common_Item_BasePack01"; break;
-				case GDE_ShopGachaType.DECK_BIG: 		sprite_name = "Out_Common_Item_BigPack01"; break;
-				case GDE_ShopGachaType.DECK_PREMIUM: 	sprite_name = "Out_Common_Item_PremiumPack01"; break;
-				case GDE_ShopGachaType.DECK_ACE: 		sprite_name = "Out_Common_Item_AcePack01"; break;
-				case GDE_ShopGachaType.DECK_LEGEND: 	sprite_name = "Out_Common_Item_LegendPack01"; break;
+				case GDE_ShopGachaType.GDE_SGT_Basic: 	sprite_name = "Out_Common_Item_BasePack01"; break;
+				case GDE_ShopGachaType.GDE_SGT_Big: 		sprite_name = "Out_Common_Item_BigPack01"; break;
+				case GDE_ShopGachaType.GDE_SGT_Premium: 	sprite_name = "Out_Common_Item_PremiumPack01"; break;
+				case GDE_ShopGachaType.GDE_SGT_Ace: 		sprite_name = "Out_Common_Item_AcePack01"; break;
+				case GDE_ShopGachaType.GDE_SGT_Legend: 	sprite_name = "Out_Common_Item_LegendPack01"; break;
 			}
 		}
 
@@ -1251,22 +1211,20 @@ public class UIUtility
 		return null;
 	}
 
-	public static Sprite LoadSprite_RewardType(GDE_RewardType _type, long _value1, long _value2 = 0)
+	public static Sprite LoadSprite_RewardType(GDE_RewardType _type, long _value1 = 0, long _value2 = 0)
 	{
 		ResourceMgr.ResType res_type = ResourceMgr.ResType.UI_ATLAS_OUTGAME_COMMON;
 		string reward_sprite_name = string.Empty;
 		switch (_type)
 		{
-			case GDE_RewardType.GOLD: 			reward_sprite_name = "Out_Common_Item_Coin01"; break;
-			case GDE_RewardType.POLY: 			reward_sprite_name = "Out_Common_Item_Poly01"; break;
-			case GDE_RewardType.Point_3: 		reward_sprite_name = "Out_Common_Item_StarDust01"; break;
-			case GDE_RewardType.ITEM_TICKET: 	reward_sprite_name = "Out_Common_PostItem_ItemTicket01"; break;
-			case GDE_RewardType.CASH:
-			case GDE_RewardType.Point1:
-			case GDE_RewardType.Point2:			reward_sprite_name = "Out_Common_Item_Dia01"; break;
-			case GDE_RewardType.GACHA_TICKET:	reward_sprite_name = "Out_Common_PostItem_ChrTicket02"; break;
-			case GDE_RewardType.RANDOMCARD:		reward_sprite_name = "Out_Common_Ico_RandomRCardPack01"; break;
-			case GDE_RewardType.CHARACTER:
+			case GDE_RewardType.GDE_RT_Gold: 			reward_sprite_name = "Out_Common_Item_Coin01"; break;
+			case GDE_RewardType.GDE_RT_Poly: 			reward_sprite_name = "Out_Common_Item_Poly01"; break;
+			case GDE_RewardType.GDE_RT_Stardust: 		reward_sprite_name = "Out_Common_Item_StarDust01"; break;
+			case GDE_RewardType.GDE_RT_CashDia:
+			case GDE_RewardType.GDE_RT_Dia:
+			case GDE_RewardType.GDE_RT_FreeDia:			reward_sprite_name = "Out_Common_Item_Dia01"; break;
+			case GDE_RewardType.GDE_RT_RcardRandom:		reward_sprite_name = "Out_Common_Ico_RandomRCardPack01"; break;
+			case GDE_RewardType.GDE_RT_Character:
 			{
 				res_type = ResourceMgr.ResType.UI_ATLAS_CHARACTER_ICON;
 
@@ -1276,7 +1234,7 @@ public class UIUtility
 			}
 			break;
 
-			case GDE_RewardType.DICE:
+			case GDE_RewardType.GDE_RT_Dice:
 			{
 				res_type = ResourceMgr.ResType.UI_TEXTURES_LOBBY_DICE;
 
@@ -1286,7 +1244,7 @@ public class UIUtility
 			}
 			break;
 
-			case GDE_RewardType.STARCARD:
+			case GDE_RewardType.GDE_RT_StarCard:
 			{
 				res_type = ResourceMgr.ResType.UI_ATLAS_STARCARD_DECK_PIC;
 
@@ -1296,7 +1254,7 @@ public class UIUtility
 			}
 			break;
 
-			case GDE_RewardType.ITEM:
+			case GDE_RewardType.GDE_RT_CharItem:
 			{
 				res_type = ResourceMgr.ResType.UI_ATLAS_ITEM;
 
@@ -1306,32 +1264,23 @@ public class UIUtility
 			}
 			break;
 
-			case GDE_RewardType.GACHA_REWARD_SHOP :
+			case GDE_RewardType.GDE_RT_Gacha :
 			{
 				return LoadSprite_GachaImage((int)_value1);
 			}
 
-			case GDE_RewardType.DECK_NORMAL: 					reward_sprite_name = "Out_Common_Item_BasePack01"; break;
-			case GDE_RewardType.DECK_BIG: 						reward_sprite_name = "Out_Common_Item_BigPack01"; break;
-			case GDE_RewardType.DECK_PREMIUM: 					reward_sprite_name = "Out_Common_Item_PremiumPack01"; break;
-			case GDE_RewardType.DECK_ACE: 						reward_sprite_name = "Out_Common_Item_AcePack01"; break;
-			case GDE_RewardType.DECK_LEGEND: 					reward_sprite_name = "Out_Common_Item_LegendPack01"; break;
-			case GDE_RewardType.STARCARD_BACK:
+			case GDE_RewardType.GDE_RT_BasicPack: 					reward_sprite_name = "Out_Common_Item_BasePack01"; break;
+			case GDE_RewardType.GDE_RT_BigPack: 						reward_sprite_name = "Out_Common_Item_BigPack01"; break;
+			case GDE_RewardType.GDE_RT_PremiumPack: 					reward_sprite_name = "Out_Common_Item_PremiumPack01"; break;
+			case GDE_RewardType.GDE_RT_AcePack: 						reward_sprite_name = "Out_Common_Item_AcePack01"; break;
+			case GDE_RewardType.GDE_RT_LegendPack: 					reward_sprite_name = "Out_Common_Item_LegendPack01"; break;
+			case GDE_RewardType.GDE_RT_CardBack:
 			{
 				res_type = ResourceMgr.ResType.UI_TEXTURE_STARCARD_BACK;
 
 				GDS_ClientDefine.GDS_StarCardBack info_backimg = singleton<GameDB>.instance.FindStarCardBack((int)_value1);
 				if(info_backimg != null)
 					reward_sprite_name = string.Format("StarCard_Back_Icon_{0}", info_backimg.InName);
-			}
-			break;
-			case GDE_RewardType.BG_STYLE:
-			{
-				GDE_InGame_BG bgType = (GDE_InGame_BG)_value1;
-				res_type = ResourceMgr.ResType.UI_ATLAS_OUTGAME_COMMON;
-
-				if(bgType == GDE_InGame_BG.CONFIG_BG_1)		reward_sprite_name = "Out_Common_Ico_BeachBgPack01";
-				else if(bgType == GDE_InGame_BG.CONFIG_BG_2)	reward_sprite_name = "Out_Common_Ico_HalloweenBgPack01";				
 			}
 			break;
 		}
@@ -1350,9 +1299,9 @@ public class UIUtility
 			case common.logic.game.WhyCantBuild.NOT_ENOUGH_MONEY:
 				return Localization.Instance.GetLocalizeStr(@"POPUP_HOST_NOMONEY");
 
-			case common.logic.game.WhyCantBuild.BAD_RESORTCONCERTCOUNT:
-			case common.logic.game.WhyCantBuild.BAD_RESORTCONCERTOUNT_LIMIT:
-			case common.logic.game.WhyCantBuild.BAD_NOMORESIT:
+			case common.logic.game.WhyCantBuild.NOT_WORLDTOUR_COUNT:
+			case common.logic.game.WhyCantBuild.CAN_NOT_BUILD_CONCERT_DIRECT:
+			case common.logic.game.WhyCantBuild.CAN_NOT_BUILD_SMNATION_DIRECT:
 				return Localization.Instance.GetLocalizeStr(@"POPUP_HOST_CANTBUILD");
 		}
 		return "<Undefined>";
@@ -1360,11 +1309,11 @@ public class UIUtility
 
 	public static string GradeToString(GDE_ConcertHallGrade Grade)
 	{
-		if (Grade == GDE_ConcertHallGrade.ONAIR)
+		if (Grade == GDE_ConcertHallGrade.GDE_CHG_OnAir)
 			return Localization.Instance.GetLocalizeStr(@"GDE_CHG_OnAir");
-		if (Grade == GDE_ConcertHallGrade.CONCERT)
+		if (Grade == GDE_ConcertHallGrade.GDE_CHG_Concert)
 			return Localization.Instance.GetLocalizeStr(@"GDE_CHG_Concert");
-		if (Grade == GDE_ConcertHallGrade.RENNERA)
+		if (Grade == GDE_ConcertHallGrade.GDE_CHG_SMnation)
 			return Localization.Instance.GetLocalizeStr(@"GDE_CHG_Smnation");
 		return "Not Defined";
 	}
@@ -1373,37 +1322,37 @@ public class UIUtility
 	{
 		switch (actID)
 		{
-			case common.logic.game.PlayerActionID.INGAMEGREETING:
+			case common.logic.game.PlayerActionID.PLAYORDER_CARD_SELECT:
 				return Localization.Instance.GetLocalizeStr(@"ACTION_LOADINGMESSAGE1");
 
-			case common.logic.game.PlayerActionID.SELECTAIRPLANEDESTINATION:
+			case common.logic.game.PlayerActionID.AIRPLANE_DESTINATION_BLOCK_SELECT:
 				return Localization.Instance.GetLocalizeStr(@"ACTION_AIRPLANE_SELECTBLOCK");
 
-			case common.logic.game.PlayerActionID.SELECTESCAPEWAY:
+			case common.logic.game.PlayerActionID.ESCAPE_WAY_SELECT:
 				return "스켄들에서 탈출할 방법을 선택해 주세요";
 
-			case common.logic.game.PlayerActionID.SELECTPAYITSELF:
+			case common.logic.game.PlayerActionID.PAYMENT_METHOD_SELECT:
 				return "지불 방법을 선택해 주세요";
 
-			case common.logic.game.PlayerActionID.SELECTNEWSCONCERTHALL:
+			case common.logic.game.PlayerActionID.UPGRADE_CONCERT_HALL_BLOCK_SELECT:
 				return Localization.Instance.GetLocalizeStr(@"ACTION_SELECTCONCERT_STARTPOS_DESC");
 
-			case common.logic.game.PlayerActionID.SELECTAWARDCONCERTHALL:
+			case common.logic.game.PlayerActionID.OPEN_AWARD_CONCERTHALL_BLOCK_SELECT:
 				return Localization.Instance.GetLocalizeStr(@"ACTION_AWARD_SELECTCONCERT");
 
-			case common.logic.game.PlayerActionID.SELECTMINIGAME:
+			case common.logic.game.PlayerActionID.MINIGAME_SELECT:
 				return "미니게임 홀짝";
 
-			case common.logic.game.PlayerActionID.SELECTSKILLTARGET_BLOCK:
+			case common.logic.game.PlayerActionID.SELECT_SKILL_TARGET_BLOCK:
 				return "스킬에 타겟이 될 블럭을 선택해 주세요";
 
-			case common.logic.game.PlayerActionID.SELECTSKILLTARGET_PLAYER:
+			case common.logic.game.PlayerActionID.SELECT_SKILL_TARGET_PLAYER:
 				return "스킬에 탁겟이 될 플레이어를 선택해 주세요";
 
-			case common.logic.game.PlayerActionID.ISDOSMCARD:
+			case common.logic.game.PlayerActionID.USE_SMCARD_YESNO:
 				return "SM 카드를 사용하시겠습니까?";
 
-			case common.logic.game.PlayerActionID.SELECT_DO_DISCARDING_CARD:
+			case common.logic.game.PlayerActionID.DISCARD_SMCARD_SELECT:
 				return "버릴 SM 카드를 선택해 주세요";
 
 			default:
@@ -1417,37 +1366,37 @@ public class UIUtility
 	{
 		switch (actID)
 		{
-			case common.logic.game.PlayerActionID.INGAMEGREETING:
+			case common.logic.game.PlayerActionID.PLAYORDER_CARD_SELECT:
 				return "순서 정하기";
 
-			case common.logic.game.PlayerActionID.SELECTAIRPLANEDESTINATION:
+			case common.logic.game.PlayerActionID.AIRPLANE_DESTINATION_BLOCK_SELECT:
 				return "이동지역 선택";
 
-			case common.logic.game.PlayerActionID.SELECTESCAPEWAY:
+			case common.logic.game.PlayerActionID.ESCAPE_WAY_SELECT:
 				return "탈출방법 선택";
 
-			case common.logic.game.PlayerActionID.SELECTPAYITSELF:
+			case common.logic.game.PlayerActionID.PAYMENT_METHOD_SELECT:
 				return "지불 방법 선택";
 
-			case common.logic.game.PlayerActionID.SELECTNEWSCONCERTHALL:
+			case common.logic.game.PlayerActionID.UPGRADE_CONCERT_HALL_BLOCK_SELECT:
 				return "업그레이드 선택";
 
-			case common.logic.game.PlayerActionID.SELECTAWARDCONCERTHALL:
+			case common.logic.game.PlayerActionID.OPEN_AWARD_CONCERTHALL_BLOCK_SELECT:
 				return "시상식 선택";
 
-			case common.logic.game.PlayerActionID.SELECTMINIGAME:
+			case common.logic.game.PlayerActionID.MINIGAME_SELECT:
 				return "미니게임";
 
-			case common.logic.game.PlayerActionID.SELECTSKILLTARGET_BLOCK:
+			case common.logic.game.PlayerActionID.SELECT_SKILL_TARGET_BLOCK:
 				return "타겟 선정";
 
-			case common.logic.game.PlayerActionID.SELECTSKILLTARGET_PLAYER:
+			case common.logic.game.PlayerActionID.SELECT_SKILL_TARGET_PLAYER:
 				return "타겟 선정";
 
-			case common.logic.game.PlayerActionID.ISDOSMCARD:
+			case common.logic.game.PlayerActionID.USE_SMCARD_YESNO:
 				return "sm 카드 사용?";
 
-			case common.logic.game.PlayerActionID.SELECT_DO_DISCARDING_CARD:
+			case common.logic.game.PlayerActionID.DISCARD_SMCARD_SELECT:
 				return "카드를 벼러주세요";
 
 			default:
@@ -1463,62 +1412,62 @@ public class UIUtility
 
 		switch (ActID)
 		{
-			case common.logic.game.PlayerActionID.ROLLDICE:
-			case common.logic.game.PlayerActionID.ROLLDICE2:
+			case common.logic.game.PlayerActionID.ROLLING_DICE:
+			case common.logic.game.PlayerActionID.ROLLING_DICE_TAX:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_ROLLINGDICE");
 				break;
 
-			case common.logic.game.PlayerActionID.SELECTAIRPLANEDESTINATION:
+			case common.logic.game.PlayerActionID.AIRPLANE_DESTINATION_BLOCK_SELECT:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_SELECTAIRPLANEDESTINATION");
 				break;
 
-			case common.logic.game.PlayerActionID.SELECTNEWSCONCERTHALL:
+			case common.logic.game.PlayerActionID.UPGRADE_CONCERT_HALL_BLOCK_SELECT:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_SELECTCONCERTUPGRADE");
 				break;
 			
-			case common.logic.game.PlayerActionID.SELECTAWARDCONCERTHALL:
+			case common.logic.game.PlayerActionID.OPEN_AWARD_CONCERTHALL_BLOCK_SELECT:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_SELECTAWARDBLOCK");
 				break;
 				
-			case common.logic.game.PlayerActionID.SELECTESCAPEWAY:
+			case common.logic.game.PlayerActionID.ESCAPE_WAY_SELECT:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_SELECTESCAPEMETHOD");
 				break;
 
-			case common.logic.game.PlayerActionID.SELECTPAYITSELF:
+			case common.logic.game.PlayerActionID.PAYMENT_METHOD_SELECT:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_SELECTPAYMENTMETHOD");
 				break;
 
-			case common.logic.game.PlayerActionID.SELECTMINIGAME:
+			case common.logic.game.PlayerActionID.MINIGAME_SELECT:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_MINIGAMEPROGRESS");
 				break;
 
-			case common.logic.game.PlayerActionID.BUILDRESORT:
+			case common.logic.game.PlayerActionID.BUILD_RESORT:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_BUILDRESORT");
 				break;
 
-			case common.logic.game.PlayerActionID.HOSTCONCERT:
-			case common.logic.game.PlayerActionID.DISCONCERTSTAY:
+			case common.logic.game.PlayerActionID.HOST_CONCERTHALL:
+			case common.logic.game.PlayerActionID.UPGRADE_CONCERTHALL:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_HOSTCONCERT");
 				break;
 				
-			case common.logic.game.PlayerActionID.TAKEOVERCONCERT: 
-			case common.logic.game.PlayerActionID.DISHANDLECONCERT: 
+			case common.logic.game.PlayerActionID.TAKEOVER_CONCERTHALL: 
+			case common.logic.game.PlayerActionID.REVIVE_CONCERTHALL: 
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_TAKEOVERCONCERT");
 				break;
 
-			case common.logic.game.PlayerActionID.SELECTSKILLTARGET_BLOCK:
+			case common.logic.game.PlayerActionID.SELECT_SKILL_TARGET_BLOCK:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_SELECTSKILLTARGET_BLOCK");
 				break;
 
-			case common.logic.game.PlayerActionID.SELECTSKILLTARGET_PLAYER:
+			case common.logic.game.PlayerActionID.SELECT_SKILL_TARGET_PLAYER:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_SELECTSKILLTARGET_PLAYER");
 				break;
 
-			case common.logic.game.PlayerActionID.ISDOSMCARD:
+			case common.logic.game.PlayerActionID.USE_SMCARD_YESNO:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_USESMCARDCHECK");
 				break;
 
-			case common.logic.game.PlayerActionID.SELECT_DO_DISCARDING_CARD:
+			case common.logic.game.PlayerActionID.DISCARD_SMCARD_SELECT:
 				text = Localization.Instance.GetLocalizeStr(@"BUBBLE_SELECTDISCARDSTARCARD");
 				break;
 
@@ -1572,8 +1521,8 @@ public class UIUtility
 		string key = string.Empty;
 		switch(_sub_type)
 		{
-			case GDE_ShopSubCategoryType.DIAMOND : { key = "GDE_RT_Dia"; } break;
-			case GDE_ShopSubCategoryType.GOLD : { key = "GDE_RT_Gold"; } break;
+			case GDE_ShopSubCategoryType.GDE_SCT_Dia : { key = "GDE_RT_Dia"; } break;
+			case GDE_ShopSubCategoryType.GDE_SCT_Gold : { key = "GDE_RT_Gold"; } break;
 		}
 
 		if(string.IsNullOrEmpty(key) == false)
@@ -1607,10 +1556,10 @@ public class UIUtility
 	{
 		switch(PriceType)
 		{
-			case GDE_PriceType.NONE: 	return string.Empty;
-			case GDE_PriceType.GOLD: 	return "Out_Common_Ico_Coin01";
-			case GDE_PriceType.CASH: 	return "Out_Common_Ico_Cash01";
-			case GDE_PriceType.POLY: 	return "Out_Common_Ico_Poly01";
+			case GDE_PriceType.GDE_PT_None: 	return string.Empty;
+			case GDE_PriceType.GDE_PT_Gold: 	return "Out_Common_Ico_Coin01";
+			case GDE_PriceType.GDE_PT_RealCash: 	return "Out_Common_Ico_Cash01";
+			case GDE_PriceType.GDE_PT_Poly: 	return "Out_Common_Ico_Poly01";
 		}
 		return string.Empty;
 	}
@@ -1620,7 +1569,7 @@ public class UIUtility
 		string out_str = string.Empty;
 		switch (_type)
 		{
-			case GDE_RewardType.CHARACTER:
+			case GDE_RewardType.GDE_RT_Character:
 			{
 				GDS_ClientDefine.GDS_Character info = singleton<GameDB>.instance.FindCharacter((int)_value1);
 				if(info != null)
@@ -1628,7 +1577,7 @@ public class UIUtility
 			}
 			break;
 
-			case GDE_RewardType.DICE:
+			case GDE_RewardType.GDE_RT_Dice:
 			{
 				GDS_ClientDefine.GDS_Dice info = singleton<GameDB>.instance.FindDice((int)_value1);
 				if(info != null)
@@ -1636,7 +1585,7 @@ public class UIUtility
 			}
 			break;
 
-			case GDE_RewardType.STARCARD:
+			case GDE_RewardType.GDE_RT_StarCard:
 			{
 				GDS_ClientDefine.GDS_StarCard info = singleton<GameDB>.instance.FindStarCard((int)_value1);
 				if(info != null)
@@ -1644,7 +1593,7 @@ public class UIUtility
 			}
 			break;
 
-			case GDE_RewardType.ITEM:
+			case GDE_RewardType.GDE_RT_CharItem:
 			{
 				GDS_ClientDefine.GDS_CharacterItem info = singleton<GameDB>.instance.FindItem((int)_value1, (GDE_ItemGrade)_value2);
 				if(info != null)
@@ -1652,7 +1601,7 @@ public class UIUtility
 			}
 			break;
 
-            case GDE_RewardType.STARCARD_BACK:
+            case GDE_RewardType.GDE_RT_CardBack:
             {
 			    GDS_ClientDefine.GDS_StarCardBack info = singleton<GameDB>.instance.FindStarCardBack((int)_value1);
 			    if (info != null)
@@ -1701,11 +1650,11 @@ public class UIUtility
 	{
 		switch(_type)
 		{
-			case GDE_RewardType.GOLD:
-			case GDE_RewardType.CASH:
-			case GDE_RewardType.POLY:
-			case GDE_RewardType.Point1:
-			case GDE_RewardType.Point2:
+			case GDE_RewardType.GDE_RT_Gold:
+			case GDE_RewardType.GDE_RT_CashDia:
+			case GDE_RewardType.GDE_RT_Poly:
+			case GDE_RewardType.GDE_RT_Dia:
+			case GDE_RewardType.GDE_RT_FreeDia:
 			{
 				return Util_MakeMoneyString(_type, _count);
 			}
@@ -1733,7 +1682,7 @@ public class UIUtility
 	{
 		switch(errorcode)
 		{
-			case common.net.msg.web.result.CONNECTION_FAILED				: 
+			case common.net.msg.web.result.network_error				: 
 				
 				return Localization.Instance.GetLocalizeStr("LOBBY_CONNECTION_FAILTOCONNECT");
 		}
@@ -1773,49 +1722,49 @@ public class UIUtility
 
     private static void DefineAllSystemMsg()
     {
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTENOUGHMONEY_BUILD,			"SYSTEM_FAILHOST_NOMONEY");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTENOUGHSTARCARD_BUILD,		"SYSTEM_FAILHOST_NOSTARCARD");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTENOUGHMONEY_TAKEOVER,		"SYSTEM_FAILTAKEOVER_NOMONEY");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTENOUGHSTARCARD_TAKEOVER,	"SYSTEM_FAILTAKEOVER_NOSTARCARD");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.ACTIVE_ROBBERSKILL,			"SYSTEM_FAILTAKEOVER_SKILLGHOSTCITY");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.CANT_HOST_NOT_ENOUGH_MONEY,			"SYSTEM_FAILHOST_NOMONEY");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.CANT_HOST_NO_STARCARD,		"SYSTEM_FAILHOST_NOSTARCARD");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.CANT_TAKEOVER_NOT_ENOUGH_MONEY,		"SYSTEM_FAILTAKEOVER_NOMONEY");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.CANT_TAKEOVER_NO_STARCARD,	"SYSTEM_FAILTAKEOVER_NOSTARCARD");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.CANT_TAKEOVER_BUFF_GHOSTCITY,			"SYSTEM_FAILTAKEOVER_SKILLGHOSTCITY");
 
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTENOUGHMONEY_UPGRADE,		"SYSTEM_FAILCONCERTUPGRADE_NOMONEY");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTENOUGHTURN_UPGRADE,			"SYSTEM_FAILCONCERTUPGRADE_TOURCOUNT");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.CANT_UPGRADE_NOT_ENOUGH_MONEY,		"SYSTEM_FAILCONCERTUPGRADE_NOMONEY");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.CANT_UPGRADE_NOT_ENOUGH_WORDLTOURCOUNT,			"SYSTEM_FAILCONCERTUPGRADE_TOURCOUNT");
 
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTENOUGHMONEY_BUILDRESORT,	"SYSTEM_FAILBUILDRESORT_NOMONEY");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.CANT_BUILD_RESORT_NOT_ENOUGH_MONEY,	"SYSTEM_FAILBUILDRESORT_NOMONEY");
 
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.TRIPLEDOUBLE,					"SYSTEM_TRIPLEDOUBLE");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.USE_MOVE_STARCARD,				"SYSTEM_SMCARDSKILL_MOVESTUDIO");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.GOTO_STUDIO_TRIPLE_DOUBLE,					"SYSTEM_TRIPLEDOUBLE");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.GOTO_STUDIO_BELOW_6,				"SYSTEM_SMCARDSKILL_MOVESTUDIO");
 
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTENOUGHMONEY_ESCAPE,			"SYSTEM_FAILESCAPESTUDIO");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.FAILED_ESCAPE_STUDIO,			"SYSTEM_FAILESCAPESTUDIO");
 
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.AFTERBURNER,					"SYSTEM_ARRIVALSTUDIO");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTIFY_ARRIVE_STUDIO,					"SYSTEM_ARRIVALSTUDIO");
 
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.ARRIVALTAX,					"SYSTEM_ARRIVALTAXBANK");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.ARRIVALTAXWITHNOMONEY,			"SYSTEM_ARRIVALTAXBANK_NOMONEY");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.PASSTAXMINIGAME,				"SYSTEM_ARRIVALTAXBANK_PASSGAME");
-
-
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.ARRIVALATAIRPORT,				"SYSTEM_ARRIVALAIRPLANE");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.ARRIVALATSTARTPOIN,			"SYSTEM_ARRIVALSTARTPOS_FAILUPGRADE");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.ARRIVALATAWARD,				"SYSTEM_ARRIVALAWARD_FAILUPGRADE");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.GLOBALTV_NOBODYISHOLD,			"SYSTEM_ARRIVALGLOBALTV_NOCONCERT");
-
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.ONE_TURN_FINISHED,             "SYSTEM_TURNOVER");
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.TIME_IS_UP,                    "SYSTEM_TIMEOVER");
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.PASSIVE_AFTER_PARTY,           "SYSTEM_SKILL_AFFECTTRIGGER_AFTERPARTY");
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.PASSIVE_VETERAN_FIGHTER,       "SYSTEM_SKILL_AFFECTTRIGGER_VETERAN");
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.STEAL_TAKEOVER_NOBLOCK,        "SYSTEM_SKILL_ROBBERTAKEOVERFAIL_NOBLOCK");
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.STEAL_TAKEOVER_NOCARD,         "SYSTEM_SKILL_ROBBERTAKEOVERFAIL_NOCARD");
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.FAIL_NOTARGET,                 "SYSTEM_FAILSELECTTARGET_NOTARGET");
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.FAIL_NOBLOCK,                  "SYSTEM_FAILSELECTBLOCK_NOBLOCK");
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.FAIL_NOT_ENOUGH_HOSTAGE,       "SYSTEM_FAILTAKEOVER_SKILLTRIGGER");
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.FAIL_TRADECONCERT,			    "SYSTEM_FAILTRADECONCERT");
-		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.FAIL_HANDOVERSTUDIO,			"SYSTEM_FAILHANDOVERCONCERT");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTIFY_ARRIVE_TAX_BANK,					"SYSTEM_ARRIVALTAXBANK");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTIFY_ARRIVE_TAX_BANK_BUT_NOMONEY,			"SYSTEM_ARRIVALTAXBANK_NOMONEY");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTIFY_TAX_ZERO,				"SYSTEM_ARRIVALTAXBANK_PASSGAME");
 
 
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.DOUBLE_ROLLING_ONCE_MORE,      "TOOLTIP_DOUBLEROLLING");
-        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOT_ENOUGH_CITY_BUILDPOINT,    "TOOLTIP_ADDSTARCARD");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTIFY_ARRIVE_AIRPLANE,				"SYSTEM_ARRIVALAIRPLANE");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTIFY_ARRIVE_STARTPOS_NO_UPGRADE_TARGET,			"SYSTEM_ARRIVALSTARTPOS_FAILUPGRADE");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTIFY_ARRIVE_AWARD_NO_CONCERTHALL,				"SYSTEM_ARRIVALAWARD_FAILUPGRADE");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.NOTIFY_ARRIVE_GLOBAL_TV_NO_CONCERTHALL,			"SYSTEM_ARRIVALGLOBALTV_NOCONCERT");
+
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.TURNOVER,             "SYSTEM_TURNOVER");
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.TIMEOVER,                    "SYSTEM_TIMEOVER");
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.SKILL_CANT_ROLL_DICE,           "SYSTEM_SKILL_AFFECTTRIGGER_AFTERPARTY");
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.SKILL_VETERAN_DISPOSAL,       "SYSTEM_SKILL_AFFECTTRIGGER_VETERAN");
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.SKILL_ROBBER_FAIL_TAKEOVER_NO_BLOCK,        "SYSTEM_SKILL_ROBBERTAKEOVERFAIL_NOBLOCK");
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.SKILL_ROBBER_FAIL_TAKEOVER_NO_CARD,         "SYSTEM_SKILL_ROBBERTAKEOVERFAIL_NOCARD");
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.SKILL_NO_TARGET_PLAYER,                 "SYSTEM_FAILSELECTTARGET_NOTARGET");
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.SKILL_NO_TARGET_BLOCK,                  "SYSTEM_FAILSELECTBLOCK_NOBLOCK");
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.CANT_TAKEOVER_SKILL_TRIGGER,       "SYSTEM_FAILTAKEOVER_SKILLTRIGGER");
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.SKILL_CANT_NOT_EXCHANGE_CONCERTHALL,			    "SYSTEM_FAILTRADECONCERT");
+		DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.SKILL_CANT_NOT_TRANSFER_CONCERTHALL,			"SYSTEM_FAILHANDOVERCONCERT");
+
+
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.TOOLTIP_DOUBLEROLLING,      "TOOLTIP_DOUBLEROLLING");
+        DefineSystemMsg_SimpleRule(common.logic.game.SystemMessageID.TOOLTIP_ADDSTARCARD,    "TOOLTIP_ADDSTARCARD");
     }
 	
 	public static string GetSystemMessage_Title(common.logic.game.SystemMessageID ID)

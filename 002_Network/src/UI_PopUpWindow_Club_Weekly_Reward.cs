@@ -15,7 +15,6 @@ using common.util;
 
 using GDS_ClientDefine;
 
-using Protocol;
 using Com.Bradevik.Protocol;
 
 using Singleton.Data;

@@ -11,7 +11,7 @@ using GDS_ClientDefine;
 
 using common.util;
 using Singleton.Data;
-using Protocol;
+using common;
 
 public class UI_PopUpWindow_Club_Weekly_RewardList : UI_PopUpWindow_Base
 {

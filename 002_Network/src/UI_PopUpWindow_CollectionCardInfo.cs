@@ -4,6 +4,8 @@ using UnityEngine.UI;
 using GDS_ClientDefine;
 using Singleton.Data;
 using common.util;
+using common.dto.web;
+using common;
 
 public class UI_PopUpWindow_CollectionCardInfo : UI_PopUpWindow_Base
 {
@@ -61,10 +63,10 @@ public class UI_PopUpWindow_CollectionCardInfo : UI_PopUpWindow_Base
         if(null == _dbStarCard) { return; }
 
         // The window always opens at the lowest grade with the Min button showing.
-        SetStarCard(GDE_StarCardGrade.LV1, _starCard_id);
-        SetBlackCardSkill(GDE_StarCardGrade.LV1, _dbStarCard);
+        SetStarCard(GDE_StarCardGrade.GDE_SCG_C, _starCard_id);
+        SetBlackCardSkill(GDE_StarCardGrade.GDE_SCG_C, _dbStarCard);
         SetCardInfo(_dbStarCard);
-        SetOption(GDE_StarCardGrade.LV1, _dbStarCard);
+        SetOption(GDE_StarCardGrade.GDE_SCG_C, _dbStarCard);
         SetActiveBtn(false);
     }
 
@@ -118,11 +120,11 @@ public class UI_PopUpWindow_CollectionCardInfo : UI_PopUpWindow_Base
     {
         for (int i = _starCardOptionList.Length, j = 0  ; j < i; j++)
         {
-            if (_grade == GDE_StarCardGrade.LV7)
+            if (_grade == GDE_StarCardGrade.GDE_SCG_S)
             {
                 // At the highest grade the slot gets both the lowest and highest grade, so it can
                 // show the range; other grades pass one grade.
-                _starCardOptionList[j].SetOptionData(GDE_StarCardGrade.LV1, _grade, (GDE_StarCardOption)(j + 1), _db_StarCard.AbilityID);
+                _starCardOptionList[j].SetOptionData(GDE_StarCardGrade.GDE_SCG_C, _grade, (GDE_StarCardOption)(j + 1), _db_StarCard.AbilityID);
             }
             else
             {
@@ -141,7 +143,7 @@ public class UI_PopUpWindow_CollectionCardInfo : UI_PopUpWindow_Base
             {
                 // An owned card is always shown at the lowest grade whatever grade is asked for;
                 // only cards not owned follow the requested grade.
-                _starCard.SetOwnedStarCard(ownedCardInfo.STARCARD_UID, GDE_StarCardGrade.LV1);
+                _starCard.SetOwnedStarCard(ownedCardInfo.STARCARD_UID, GDE_StarCardGrade.GDE_SCG_C);
             }
             else
             {
@@ -161,9 +163,9 @@ public class UI_PopUpWindow_CollectionCardInfo : UI_PopUpWindow_Base
         if (null != _dbStarCard)
         {
             SetActiveBtn(true);
-            SetOption(GDE_StarCardGrade.LV7, _dbStarCard);
-            SetBlackCardSkill(GDE_StarCardGrade.LV7, _dbStarCard);
-            SetStarCard(GDE_StarCardGrade.LV7, _dbStarCard.ID);
+            SetOption(GDE_StarCardGrade.GDE_SCG_S, _dbStarCard);
+            SetBlackCardSkill(GDE_StarCardGrade.GDE_SCG_S, _dbStarCard);
+            SetStarCard(GDE_StarCardGrade.GDE_SCG_S, _dbStarCard.ID);
         }
     }
     public void OnBtnClick_Max()
@@ -171,9 +173,9 @@ public class UI_PopUpWindow_CollectionCardInfo : UI_PopUpWindow_Base
         if (null != _dbStarCard)
         {
             SetActiveBtn(false);
-            SetOption(GDE_StarCardGrade.LV1, _dbStarCard);
-            SetBlackCardSkill(GDE_StarCardGrade.LV1, _dbStarCard);
-            SetStarCard(GDE_StarCardGrade.LV1, _dbStarCard.ID);
+            SetOption(GDE_StarCardGrade.GDE_SCG_C, _dbStarCard);
+            SetBlackCardSkill(GDE_StarCardGrade.GDE_SCG_C, _dbStarCard);
+            SetStarCard(GDE_StarCardGrade.GDE_SCG_C, _dbStarCard.ID);
         }
     }
     #endregion

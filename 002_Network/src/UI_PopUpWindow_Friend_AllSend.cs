@@ -10,7 +10,6 @@ using Singleton.Data;
 
 using GDS_ClientDefine;
 
-using Protocol;
 
 public class UI_PopUpWindow_Friend_AllSend : UI_PopUpWindow_Base
 {

@@ -122,7 +122,7 @@ public class UI_PopUpWindow_GachaResult : UI_PopUpWindow_Base
                 data.SetData_Dia(_data.prevDia, _data.curDia);
                 break;
             case Client_GachaData.GachaType.StarCard:
-                data.SetData_Starcard(_data.starcardID, _data.starcardCount);
+                data.SetData_Starcard(_data.starcardID, _data.starcardCount, _data.starcardOwnedCount);
                 break;
             case Client_GachaData.GachaType.Character:
                 // Character and Dice results carry gold values as well, presumably for duplicate

@@ -125,7 +125,7 @@ public class UI_PopUpWindow_Guide : UI_PopUpWindow_Base
     // Data
     private void SetData()
     {
-        _selectGuideType = GDE_GuideType.GuideType_Main;
+        _selectGuideType = GDE_GuideType.GDE_GT_GameInfo;
 
         _guideDataDic.Clear();
         var typer = common.util.singleton<common.GameDB>.instance.DB_Guide.DataList.GetEnumerator();

@@ -93,7 +93,7 @@ public class UI_PopUpWindow_MailBox_GetItemList : UI_PopUpWindow_Base {
         for (int i = 0, cnt = _response.Count; i < cnt; ++i)
         {
 			//Heart는 획득필요 없으니까 뺌.
-			if (_response[i].ATTACH_TYPE != (int)GDE_RewardType.RewardType_Live)
+			if (_response[i].ATTACH_TYPE != (int)GDE_RewardType.GDE_RT_None)
             {
                 data = _response[i];
                 if (null != data)

@@ -103,7 +103,7 @@ public class UI_PopUpWindow_PartyMatching_Request : UI_PopUpWindow_Base {
         if (null != progressBar)
         {
             DateTime serverTime = LobbyManager.Get().CurrentServerTime;
-            float matchingWaitTime = util.singleton<common.GameDB>.instance.FindConstance("FriendPartyMatching_WaitTime");
+            float matchingWaitTime = common.util.singleton<common.GameDB>.instance.FindConstance("FriendPartyMatching_WaitTime");
 
             if (_request_time.Ticks < serverTime.Ticks)
             {

@@ -151,7 +151,7 @@ public class UI_PopUpWindow_StarCardBack : UI_PopUpWindow_Base
 
 			switch(priceType)
 			{
-			case GDE_PriceType.FREE:	// 구입 불가
+			case GDE_PriceType.GDE_PT_None:	// 구입 불가
 				if(null != cardBackOpenText)
 				{
 					Helper_UI.SetActive(cardBackOpenText, true);

@@ -70,7 +70,7 @@ public class UI_PopUpWindow_Store_BuyCardPack : UI_PopUpWindow_Base
 				Sprite backSp = UIUtility.LoadSprite_GachaBoxImage(Item.ID);
 				Helper_Linker.SetSprite(Linker, "Product_Image", backSp);
 
-				if(Item.GachaType == GDE_ShopGachaType.DIAAMULET_BOX)
+				if(Item.GachaType == GDE_ShopGachaType.GDE_SGT_Poly_ItemBox)
 				{
 					List<GDS_ClientDefine.GDS_GachaRandomList> itemRandomList = common.util.singleton<common.GameDB>.instance.FindGachaRandomList(RandomGachaListID);
 					if(null != itemRandomList && itemRandomList.Count > 0)
@@ -84,18 +84,18 @@ public class UI_PopUpWindow_Store_BuyCardPack : UI_PopUpWindow_Base
 						Helper_Linker.ToggleLinkedObject(Linker, "Reward", "ItemBox");
 					}
 				}
-				else if(Item.GachaType == GDE_ShopGachaType.POLYGACHA_GOLD_BOX
-					|| Item.GachaType == GDE_ShopGachaType.DIAAMULET_GOLD_BOX)
+				else if(Item.GachaType == GDE_ShopGachaType.GDE_SGT_Poly_GoldBox
+					|| Item.GachaType == GDE_ShopGachaType.GDE_SGT_GoldBox)
 				{
 					String gachaStr = string.Empty;
 
 					Helper_Linker.ToggleLinkedObject(Linker, "Reward", "GoldBox");
 
-					if(Item.GachaType == GDE_ShopGachaType.DIAAMULET_GOLD_BOX)
+					if(Item.GachaType == GDE_ShopGachaType.GDE_SGT_GoldBox)
 					{
 						gachaStr = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("GOODS_NAME_DIAGACHA_GOLDBOX_DESC");
 					}
-					else if(Item.GachaType == GDE_ShopGachaType.POLYGACHA_GOLD_BOX)
+					else if(Item.GachaType == GDE_ShopGachaType.GDE_SGT_Poly_GoldBox)
 					{
 						gachaStr = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("GOODS_NAME_POLYGACHA_GOLDBOX_DESC");
 					}

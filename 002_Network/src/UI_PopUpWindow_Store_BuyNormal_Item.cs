@@ -65,7 +65,7 @@ public class UI_PopUpWindow_Store_BuyNormal_Item : MonoBehaviour
     {
         // Real-money prices show a localized currency unit text instead of an in-game price
         // sprite.
-        if (_price_type == GDE_PriceType.CASH)
+        if (_price_type == GDE_PriceType.GDE_PT_RealCash)
         {
             Helper_UI.SetActive(priceIcon, false);
             Helper_UI.SetActive(realCashIconText, true);

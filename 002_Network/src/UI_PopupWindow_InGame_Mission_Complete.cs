@@ -55,7 +55,7 @@ public class UI_PopupWindow_InGame_Mission_Complete : WindowInGame
             if (null != rewardGroup)
             {
                 // 보상
-                rewardGroup.Init((int)GDE_MissionReport.THEME, m_data.ClearRewardType, m_data.ClearReward, (int)GDE_MissionType.DAILY, 0);
+                rewardGroup.Init(0, m_data.ClearRewardType, m_data.ClearReward, 0, 0);
             }
         }
     }

@@ -46,7 +46,7 @@ public class UI_PopupWindow_InGame_Mission_Reward : WindowInGame
 
             if (null != rewardGroup) {
                 // 보상
-                rewardGroup.Init((int)GDE_MissionReport.THEME, m_data.ClearRewardType, m_data.ClearReward, (int)GDE_MissionType.DAILY, 0);
+                rewardGroup.Init(0, m_data.ClearRewardType, m_data.ClearReward, 0, 0);
             }
         }
     }

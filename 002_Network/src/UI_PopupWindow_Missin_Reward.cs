@@ -43,15 +43,15 @@ public class UI_PopupWindow_Missin_Reward : UI_PopUpWindow_Base
 	{
 		switch (_reward_type)
 		{
-		case GDE_RewardType.SpCurrency:
-		case GDE_RewardType.FriendPoint:
-		case GDE_RewardType.Ticket:
+		case GDE_RewardType.GDE_RT_Dia:
+		case GDE_RewardType.GDE_RT_FreeDia:
+		case GDE_RewardType.GDE_RT_CashDia:
 			PlaySound_UI.Play(PlaySound_UI.UISoundType.LOBBY_DIA_GAIN, false);
 			break;
-		case GDE_RewardType.BaseCurrency:
+		case GDE_RewardType.GDE_RT_Gold:
 			PlaySound_UI.Play(PlaySound_UI.UISoundType.LOBBY_GOLD_GAIN, false);
 			break;
-		case GDE_RewardType.Poly:
+		case GDE_RewardType.GDE_RT_Poly:
 			PlaySound_UI.Play(PlaySound_UI.UISoundType.LOBBY_POLY_GAIN, false);
 			break;
 		}

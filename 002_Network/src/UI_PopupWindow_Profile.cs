@@ -7,7 +7,7 @@ using GDS_ClientDefine;
 
 using common;
 using common.util;
-using common.net.msg.game.c2cm;
+using static common.net.msg.game.c2cm;
 using common.dto.web;
 
 using Singleton;
@@ -88,9 +88,9 @@ public class UI_PopupWindow_Profile : UI_PopUpWindow_Base
         SetUserInfo(_level, _nick_name, _guild_name, _mark_id);
         // The grade is always passed as _NONE_, so the grade texts show "--" and the grade icons
         // stay hidden.
-        SetRank_Best(_best_rank, GDE_UserGrade._NONE_);
-        SetRank_Last(_prev_rank, GDE_UserGrade._NONE_);
-        SetRank_Curr(_curr_rank, GDE_UserGrade._NONE_);
+        SetRank_Best(_best_rank, GDE_UserGrade.GDE_UG_None);
+        SetRank_Last(_prev_rank, GDE_UserGrade.GDE_UG_None);
+        SetRank_Curr(_curr_rank, GDE_UserGrade.GDE_UG_None);
         SetCards(_deck_list);
 
         // This runs last so the button group gets the serial just stored for this profile.
@@ -139,7 +139,7 @@ public class UI_PopupWindow_Profile : UI_PopUpWindow_Base
             if (null != starcardInfo)
             {
                 // 컬렉션 카드이면 정보창만 띄운다.
-                if (GDE_StarCardType.COLLECTION == starcardInfo.CardType)
+                if (GDE_StarCardType.GDE_SCT_BlackCard == starcardInfo.CardType)
                 {
                     AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowCollectionCardInfo(_card_data.STARCARD_ID);
                 }
@@ -242,7 +242,7 @@ public class UI_PopupWindow_Profile : UI_PopUpWindow_Base
     /// </summary>
     private void SetGradeSprite(Image _image, GDE_UserGrade _grade)
     {
-        bool bShow = GDE_UserGrade._NONE_ != _grade;
+        bool bShow = GDE_UserGrade.GDE_UG_None != _grade;
         Helper_UI.SetActive(_image, bShow);
         if (bShow)
         {
@@ -262,7 +262,7 @@ public class UI_PopupWindow_Profile : UI_PopUpWindow_Base
 
     private string GetGradeString(GDE_UserGrade _grade)
     {
-        if (_grade == GDE_UserGrade._NONE_)
+        if (_grade == GDE_UserGrade.GDE_UG_None)
         {
             return "--";
         }
@@ -272,7 +272,7 @@ public class UI_PopupWindow_Profile : UI_PopUpWindow_Base
 
     private Sprite GetGradeIcon(GDE_UserGrade _grade)
     {
-        if (_grade == GDE_UserGrade._NONE_)
+        if (_grade == GDE_UserGrade.GDE_UG_None)
         {
             return null;
         }

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using GameDB.Member;
 
 using RenneRa.Window;
 using common.def;
@@ -32,7 +31,7 @@ public class UI_SubWindow_EndGameResult_ExtraReward_StarCard_Detail : SubWindowB
     public void SetWindowData(int starcardID)
     {
         // The card is always shown at PLATINUM grade and as not owned.
-        StarCard.SetNotOwnedStarCard_ForReward(starcardID, GDE_StarCardGrade.PLATINUM);
+        StarCard.SetNotOwnedStarCard_ForReward(starcardID, GDE_StarCardGrade.GDE_SCG_BP);
 
         StarCard.gameObject.SetActive(true);
     }

@@ -5,7 +5,7 @@ using common;
 using common.util;
 using common.dto.game;
 using common.logic.game;
-using common.protocol.g2c;
+using static common.protocol.g2c;
 
 using UnityEngine.UI;
 using Singleton;
@@ -414,25 +414,25 @@ public class UI_SubWindow_EndGameResult_Reward : SubWindowBase
 
 			// The type stays _NONE only if no reward field is positive. This method is called only
 			// after HaveExtraReward returned true, so that case does not arise here.
-			GDE_RewardType rewardType = GDE_RewardType._NONE;
+			GDE_RewardType rewardType = GDE_RewardType.GDE_RT_None;
 			if( 0 < reward_info.reward_dia )
 			{
-				rewardType = GDE_RewardType.DIA;
+				rewardType = GDE_RewardType.GDE_RT_Dia;
 			}
 			else if( 0 < reward_info.reward_starcard_db_id )
 			{
-				rewardType = GDE_RewardType.STARCARD;
+				rewardType = GDE_RewardType.GDE_RT_StarCard;
 				// Star card and item rewards show no tooltip. Diamond and gold rewards do.
 				_tooltipTarget.isUseTooltip = false;
 			}
 			else if( 0 < reward_info.reward_item_id )
 			{
-				rewardType = GDE_RewardType.ITEM;
+				rewardType = GDE_RewardType.GDE_RT_CharItem;
 				_tooltipTarget.isUseTooltip = false;
 			}
 			else if( 0 < reward_info.reward_gold )
 			{
-				rewardType = GDE_RewardType.GOLD;
+				rewardType = GDE_RewardType.GDE_RT_Gold;
 			}
 
 			if( true == _tooltipTarget.isUseTooltip )
@@ -461,12 +461,12 @@ public class UI_SubWindow_EndGameResult_Reward : SubWindowBase
 		// non-empty artist prefix. Otherwise the generic win or lose voice plays.
 		if (IsPurchasedArtistVoice() && string.IsNullOrEmpty(artistPrefix) == false)
 		{
-			PlaySound_Character.SystemVoiceType voice = IsWin == true ? PlaySound_Character.SystemVoiceType.END_IN_WIN : PlaySound_Character.SystemVoiceType.END_IN_LOSE;
+			PlaySound_Character.SystemVoiceType voice = IsWin == true ? PlaySound_Character.SystemVoiceType.SYSTEM_ARTIST_GAME_WIN : PlaySound_Character.SystemVoiceType.SYSTEM_ARTIST_GAME_LOSE;
 			PlaySound_Character.Play_SystemVoice(voice, artistPrefix);
 		}
 		else
 		{
-			PlaySound_Voice.VoiceType voice = IsWin == true ? PlaySound_Voice.VoiceType.YOU_WIN : PlaySound_Voice.VoiceType.YOU_LOSE;
+			PlaySound_Voice.VoiceType voice = IsWin == true ? PlaySound_Voice.VoiceType.SYSTEM_NORMAL_GAME_WIN : PlaySound_Voice.VoiceType.SYSTEM_NORMAL_GAME_LOSE;
 			PlaySound_Voice.Play_SystemVoice(voice);
 		}
 	}

@@ -1,5 +1,5 @@
 using UnityEngine;
-using common.protocol.g2c;
+using static common.protocol.g2c;
 using Singleton.Component;
 using Singleton.Data;
 using common.def;

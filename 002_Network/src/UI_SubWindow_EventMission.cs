@@ -46,7 +46,7 @@ public class UI_SubWindow_EventMission : SubWindowBase
             var mission = common.util.singleton<common.GameDB>.instance.GetMissionByID(missionID);
             if (mission != null)
             {
-                if (mission.StatEnum == GDE_Mission_Stat.EVENT_MISSION_VIP)
+                if (mission.StatEnum == GDE_Mission_Stat.GDE_MS_EVENT_GAME_WIN)
                 {
                     if (!Singleton.Data.SingletonData<MissionMgr>.Instance.IsFinishedEventMission(mission.StatEnum))
                     {
@@ -120,8 +120,7 @@ public class UI_SubWindow_EventMission : SubWindowBase
         var mission = common.util.singleton<common.GameDB>.instance.GetMissionByID(missionID);
         if (mission != null)
         {
-            if (mission.MissionType == GDE_MissionType.EVENT_MISSION_NORMAL ||
-                mission.MissionType == GDE_MissionType.EVENT_MISSION_EPISODE)
+            if (mission.MissionType == GDE_MissionType.GDE_MST_Event_GameWin_100)
             {
                 SetupComponent(mission);
                 if (null != ScrollContent)
@@ -166,7 +165,7 @@ public class UI_SubWindow_EventMission : SubWindowBase
         var missionstate = Singleton.Data.SingletonData<MissionMgr>.Instance.FindMissionState(mission.ID, mission.MissionType, mission.RepeatType);
         // Not_Enough shows the linked object named "Reward", Reward shows "Complete", and any
         // other state shows "NoneReward".
-        if (missionstate == Client_MissionData.MissionState.Not_Enough)
+        if (missionstate == Client_MissionData.MissionState.Progressing)
         {
             Helper_Linker.ToggleLinkedObject(Linker, "Btn", "Reward");
         }
@@ -206,10 +205,9 @@ public class UI_SubWindow_EventMission : SubWindowBase
     {
         MissionDataList.Clear();
 
-        var normalMission = common.util.singleton<common.GameDB>.instance.GetAllMissionByMissionType(GDE_MissionType.EVENT_MISSION_NORMAL);
+        var normalMission = common.util.singleton<common.GameDB>.instance.GetAllMissionByMissionType(GDE_MissionType.GDE_MST_Event_GameWin_100);
         // AddRange is called before the null check, so the check does not cover a null list
         // returned here.
-        normalMission.AddRange(common.util.singleton<common.GameDB>.instance.GetAllMissionByMissionType(GDE_MissionType.EVENT_MISSION_EPISODE));
         if (normalMission != null)
         {
             for (int i = 0, iMax = normalMission.Count; i < iMax; ++i)
@@ -338,8 +336,7 @@ public class UI_SubWindow_EventMission : SubWindowBase
         var mission = common.util.singleton<common.GameDB>.instance.GetMissionByID(missionID);
         if (mission != null)
         {
-            if (mission.MissionType == GDE_MissionType.EVENT_MISSION_NORMAL ||
-                mission.MissionType == GDE_MissionType.EVENT_MISSION_EPISODE)
+            if (mission.MissionType == GDE_MissionType.GDE_MST_Event_GameWin_100)
             {
                 OnRequest_MissionReward();
                 PlaySound_UI.Play(PlaySound_UI.UISoundType.BUTTON_CLICK_DEFAULT);

@@ -113,7 +113,7 @@ public class UI_SubWindow_EventProduct : SubWindowBase
         int slotSetID = GetCurSelectProductID();
         var shop = common.util.singleton<common.GameDB>.instance.FindShop(slotSetID);
 
-        if (shop != null && shop.SubCategoryType == GDE_ShopSubCategoryType.EVENT_PRODUCT)
+        if (shop != null && shop.SubCategoryType == GDE_ShopSubCategoryType.GDE_SCT_LobbyEvent)
         {
             SetupComponent(shop);
 
@@ -276,7 +276,7 @@ public class UI_SubWindow_EventProduct : SubWindowBase
     private void OnSuccess_ProductPurchase(common.net.msg.web.response.header response)
     {
         // Non-success results show nothing here.
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             var receive = response as common.net.msg.web.response.buy_lobby_event;
             AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.SetAccount(receive.account_info);
@@ -317,7 +317,7 @@ public class UI_SubWindow_EventProduct : SubWindowBase
     {
         var receive = response as common.net.msg.web.response.check_buy;
 
-        if (receive != null && receive.result_code == common.net.msg.web.result.SUCCESS)
+        if (receive != null && receive.result_code == common.net.msg.web.result.success)
         {
             OnRequest_ProductPurchase();
         }
@@ -371,7 +371,7 @@ public class UI_SubWindow_EventProduct : SubWindowBase
 
         // Only real-money products proceed; with in-app billing on, the store flow handles it,
         // otherwise the server check and purchase path is used.
-        if (shop != null && shop.PriceType == GDE_PriceType.PURCHASE)
+        if (shop != null && shop.PriceType == GDE_PriceType.GDE_PT_RealCash)
         {
             if (HSPMgr.useInapp)
             {
@@ -389,7 +389,7 @@ public class UI_SubWindow_EventProduct : SubWindowBase
         int productID = GetCurSelectProductID();
         var shop = common.util.singleton<common.GameDB>.instance.FindShop(productID);
 
-        if (null != shop && shop.SubCategoryType == GDE_ShopSubCategoryType.EVENT_PRODUCT)
+        if (null != shop && shop.SubCategoryType == GDE_ShopSubCategoryType.GDE_SCT_LobbyEvent)
         {
             if (shop.ID == 51002)
             {

@@ -29,7 +29,7 @@ public class UI_SubWindow_SelectBlackCard : SubWindowBase
         MailUID = mailUID;
         IsTutorialReward = isTutorialReward;
 
-        StarCard.SetNotOwnedStarCard(starcardID, GDE_StarCardGrade.NORMAL);
+        StarCard.SetNotOwnedStarCard(starcardID, GDE_StarCardGrade.GDE_SCG_C);
         Helper_UI.SetActive(StarCard, true);
     }
 
@@ -102,7 +102,7 @@ public class UI_SubWindow_SelectBlackCard : SubWindowBase
 
     private void OnSuccess_RCardOption(global::common.net.msg.web.response.header response)
     {
-        if (response.result_code == global::common.net.msg.web.result.SUCCESS)
+        if (response.result_code == global::common.net.msg.web.result.success)
         {
             global::common.net.msg.web.response.mail_receive receive = response as global::common.net.msg.web.response.mail_receive;
             AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.DoMail_ReceiveReward(receive);

@@ -288,7 +288,7 @@ public class UI_SubWindow_SelectCharacter_New : SubWindowBase
 
 			// 캐릭터/주사위 보너스는 각각 독립적으로 갱신, 여기서 판단 안함.
 			// 캐릭터 보너스 능력치
-			if( dbCharacter.BonusAbility != GDE_AbilityType.None )
+			if( dbCharacter.BonusAbility != GDE_AbilityType.GDE_ABT_None )
 			{
 				string str_BonusName = UIUtility.GetCharacter_BonusAbilityName(dbCharacter.BonusAbility);
 				string str_BonusValue = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_COMMON_BONUSABILITY_ADD", new string[] { dbCharacter.BonusAbilityVal.ToString() });
@@ -304,7 +304,7 @@ public class UI_SubWindow_SelectCharacter_New : SubWindowBase
 
 
 			// 주사위 보너스 능력치
-			if( dbDice.BonusAbility != GDE_AbilityType.None )
+			if( dbDice.BonusAbility != GDE_AbilityType.GDE_ABT_None )
 			{
 				string str_BonusName = UIUtility.GetDice_BonusAbilityName(dbDice.BonusAbility);
 				string str_BonusValue = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_COMMON_BONUSABILITY_ADD", new string[] { dbDice.BonusAbilityVal.ToString() });				

@@ -273,7 +273,7 @@ public class UI_SubWindow_SelectDice : SubWindowBase
 		if ( true == isBonusAbility )
 		{
 			Helper_Linker.ToggleLinkedObject(Linker, "BonusAbility", "All");
-			if ( diceData.BonusAbility != GDE_AbilityType.NONE )
+			if ( diceData.BonusAbility != GDE_AbilityType.GDE_ABT_None )
 			{
 				string abbTxt  = UIUtility.GetDice_BonusAbilityName(diceData.BonusAbility);
 				string addTxt  = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_COMMON_BONUSABILITY_ADD", diceData.BonusAbilityVal.ToString());
@@ -305,19 +305,19 @@ public class UI_SubWindow_SelectDice : SubWindowBase
 		// Dice Option Setting
 		if(DiceOptionList.Length == 4)
 		{
-			if (diceData.Ability_1 != GDE_Option.NONE)
+			if (diceData.Ability_1 != GDE_Option.GDE_OPT_None)
 				DiceOptionList[0].SetOptionData(diceData.Ability_1, diceData.AbilityValBase_1, diceData.AbilityValMax_1, dice.LEV);
-			if (diceData.Ability_2 != GDE_Option.NONE)
+			if (diceData.Ability_2 != GDE_Option.GDE_OPT_None)
 				DiceOptionList[1].SetOptionData(diceData.Ability_2, diceData.AbilityValBase_2, diceData.AbilityValMax_2, dice.LEV);
-			if (diceData.Ability_3 != GDE_Option.NONE)
+			if (diceData.Ability_3 != GDE_Option.GDE_OPT_None)
 				DiceOptionList[2].SetOptionData(diceData.Ability_3, diceData.AbilityValBase_3, diceData.AbilityValMax_3, dice.LEV);
-			if (diceData.Ability_4 != GDE_Option.NONE)
+			if (diceData.Ability_4 != GDE_Option.GDE_OPT_None)
 				DiceOptionList[3].SetOptionData(diceData.Ability_4, diceData.AbilityValBase_4, diceData.AbilityValMax_4, dice.LEV);
 
-			DiceOptionList[0].gameObject.SetActive(diceData.Ability_1 != GDE_Option.NONE);
-			DiceOptionList[1].gameObject.SetActive(diceData.Ability_2 != GDE_Option.NONE);
-			DiceOptionList[2].gameObject.SetActive(diceData.Ability_3 != GDE_Option.NONE);
-			DiceOptionList[3].gameObject.SetActive(diceData.Ability_4 != GDE_Option.NONE);
+			DiceOptionList[0].gameObject.SetActive(diceData.Ability_1 != GDE_Option.GDE_OPT_None);
+			DiceOptionList[1].gameObject.SetActive(diceData.Ability_2 != GDE_Option.GDE_OPT_None);
+			DiceOptionList[2].gameObject.SetActive(diceData.Ability_3 != GDE_Option.GDE_OPT_None);
+			DiceOptionList[3].gameObject.SetActive(diceData.Ability_4 != GDE_Option.GDE_OPT_None);
 		}
 	}
 
@@ -490,7 +490,7 @@ public class UI_SubWindow_SelectDice : SubWindowBase
 	private void OnSuccess_UseDice(common.net.msg.web.response.header response)
 	{
 		common.net.msg.web.response.use_dice res = response as common.net.msg.web.response.use_dice;
-		if ( res.result_code != common.net.msg.web.result.SUCCESS )
+		if ( res.result_code != common.net.msg.web.result.success )
 			return;
 
 		AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.RenewalDiceList(res.dice_list);
@@ -536,7 +536,7 @@ public class UI_SubWindow_SelectDice : SubWindowBase
 	private void OnSuccess_UpgradeDice(common.net.msg.web.response.header response)
 	{
 		common.net.msg.web.response.dice_upgrade res = response as common.net.msg.web.response.dice_upgrade;
-		if ( res.result_code != common.net.msg.web.result.SUCCESS )
+		if ( res.result_code != common.net.msg.web.result.success )
 			return;
 
 		AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.SetAccount(res.account_info);

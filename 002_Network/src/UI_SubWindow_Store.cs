@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 
-using Protocol;
-using GameDB;
+using common;
 using Data;
 
 public class UI_SubWindow_Store : SubWindowBase
@@ -78,7 +77,7 @@ public class UI_SubWindow_Store : SubWindowBase
     public void SetSelectSubCategory(GDE_ShopSubCategoryType _sub_category_type)
     {
         // ピックアップならトップへ
-        if (GDE_ShopSubCategoryType.SUB_CATEGORY_TYPE_PICKUP == _sub_category_type)
+        if (GDE_ShopSubCategoryType.GDE_SCT_RotationPack == _sub_category_type)
         {
             // A zero position shows the content from its top.
             SetContentPos(Vector2.zero);
@@ -209,17 +208,17 @@ public class UI_SubWindow_Store : SubWindowBase
         // Sub-category types not listed here add no group.
         switch (_sub_type)
         {
-            case GDE_ShopSubCategoryType.SUB_CATEGORY_TYPE_START_1:
+            case GDE_ShopSubCategoryType.GDE_SCT_RandomStarCard:
                 addProduct = UIComponent_RelatedStore_ProductStarCardContainer.CreateComponent(scrollRect.content);
                 break;
-            case GDE_ShopSubCategoryType.SUB_CATEGORY_TYPE_ROTATION_GACHA_1:
+            case GDE_ShopSubCategoryType.GDE_SCT_Gacha:
                 addProduct = UIComponent_RelatedStore_ProductGachaContainer.CreateComponent(scrollRect.content);
                 break;
-            case GDE_ShopSubCategoryType.SUB_CATEGORY_TYPE_CUP_1:
-            case GDE_ShopSubCategoryType.SUB_CATEGORY_TYPE_STONE_1:
+            case GDE_ShopSubCategoryType.GDE_SCT_Dia:
+            case GDE_ShopSubCategoryType.GDE_SCT_Gold:
                 addProduct = UIComponent_RelatedStore_ProductCurrencyContainer.CreateComponent(scrollRect.content);
                 break;
-            case GDE_ShopSubCategoryType.SUB_CATEGORY_TYPE_PICKUP_1:
+            case GDE_ShopSubCategoryType.GDE_SCT_RotationPack:
                 addProduct = UIComponent_RelatedStore_ProductRotationPackContainer.CreateComponent(scrollRect.content);
                 break;
 

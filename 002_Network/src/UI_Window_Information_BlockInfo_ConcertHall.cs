@@ -3,12 +3,10 @@ using Common.Game.Definition;
 using common.logic.game;
 using common.dto.game;
 using common.msg.game;
-using common.util.singleton;
 using common.util.network;
 using common.util;
 using Google.Protobuf.Collections;
 using protocol;
-using protocol_serializer;
 using Singleton.Data;
 using RenneRa.Social;
 using RenneRa.Social.Util;
@@ -20,7 +18,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
-using MessageBox = ui.MessageBox;
 
 public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information_BlockInfo_Base
 {
@@ -58,9 +55,9 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                     string display_name = UIUtility.GetBlock_Name_LK(block_db.DisplayName);    // 블럭이름
                     Helper_Linker.SetText(CompLinker, "LandName_Txt", display_name);
 
-                    long grade01_price = GameContext.MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, common.GDE_ConcertHallGrade.Grade_1, common.GDE_ConcertHallGrade.Grade_1);   //콘서트홀 레벨01 가격
-                    long grade02_price = GameContext.MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, common.GDE_ConcertHallGrade.Grade_2, common.GDE_ConcertHallGrade.Grade_2);   //콘서트홀 레벨02 가격
-                    long grade03_price = GameContext.MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, common.GDE_ConcertHallGrade.Grade_3, common.GDE_ConcertHallGrade.Grade_3);   //콘서트홀 레벨03 가격
+                    long grade01_price = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, GDE_ConcertHallGrade.GDE_CHG_OnAir, GDE_ConcertHallGrade.GDE_CHG_OnAir);   //콘서트홀 레벨01 가격
+                    long grade02_price = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, GDE_ConcertHallGrade.GDE_CHG_Concert, GDE_ConcertHallGrade.GDE_CHG_Concert);   //콘서트홀 레벨02 가격
+                    long grade03_price = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, GDE_ConcertHallGrade.GDE_CHG_SMnation, GDE_ConcertHallGrade.GDE_CHG_SMnation);   //콘서트홀 레벨03 가격
                     Helper_Linker.SetMoney(CompLinker, "ConcertPrice01_Money", grade01_price);
                     Helper_Linker.SetMoney(CompLinker, "ConcertPrice02_Money", grade02_price);
                     Helper_Linker.SetMoney(CompLinker, "ConcertPrice03_Money", grade03_price);
@@ -68,7 +65,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                     // Every value bar is reset to the unlit sprite first. SetConcertSlot then
                     // relights the bar for the current grade, so if it exits early the bars stay
                     // unlit and nothing from an earlier block carries over.
-                    for (int i = 0; i < (int)common.GDE_ConcertHallGrade.Grade_3; i++)
+                    for (int i = 0; i < (int)GDE_ConcertHallGrade.GDE_CHG_SMnation; i++)
                     {
                         string bar = string.Format("Concert_ValueBar0{0}", i + 1);
 
@@ -95,14 +92,14 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
         /// </summary>
         private void SetConcertSlot(BlockNation block)
         {
-            long user_id = GameContext.PlayerManager.GetMe().UserID;
-            var user_info = ((GameStatus)GameContext.GameStatus).GetUserInfo(user_id);
+            long user_id = AbstractGlobalInstance<GamePlayerManager>.Get().GetMe().UserID;
+            var user_info = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(user_id);
             if (user_info != null)
             {
                 Sprite sp_inner = null;
                 Sprite sp_grade = null;
                 // 블럭의 등급
-                for (int i = 1; i <= (int)common.GDE_ConcertHallGrade.Grade_3; i++)
+                for (int i = 1; i <= (int)GDE_ConcertHallGrade.GDE_CHG_SMnation; i++)
                 {
                     if ((int)block.CH_Grade == i)
                     {
@@ -120,7 +117,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                         Helper_Linker.SetMoneyColor(CompLinker, string.Format("ConcertPrice0{0}_Money", i), UIUtility.HexToColor("7D7D7D", 1f));
 
                         sp_inner = ResourceMgr.Instance.Load<Sprite>(ResourceMgr.ResType.UI_ATLAS_OUTGAME_COMMON, "Out_Common_Bg_InnerGrow01");
-                        sp_grade = ResourceMgr.Instance.Load<Sprite>(ResourceMgr.ResType.UI_ATLAS_OUTGAME_COMMON, UIUtility.GetNationBlock_ConcertIcon_SP((common.GDE_ConcertHallGrade)i));
+                        sp_grade = ResourceMgr.Instance.Load<Sprite>(ResourceMgr.ResType.UI_ATLAS_OUTGAME_COMMON, UIUtility.GetNationBlock_ConcertIcon_SP((GDE_ConcertHallGrade)i));
                     }
 
                     Helper_Linker.SetSprite(CompLinker, string.Format("Concert_Icon0{0}", i), sp_grade);
@@ -189,7 +186,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
             {
                 // The synergy slot is used only if the block's DB entry is found, because the
                 // neighbour IDs come from that entry.
-                var block_db = GameDB.FindBlock(block.BlockID);
+                var block_db = GameDB.instance.FindBlock(block.BlockID);
                 if (block_db != null)
                 {
                     ++buff_cnt;
@@ -197,7 +194,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                     GDE_StarCardGrade buff_grade = 0;
                     if (block.CheckSynergyBuff_Neighbor_B())
                     {
-                        common.dto.game.game_status_block status_block = ((GameStatus)GameContext.GameStatus).GetBlockStatus(block_db.Neighbor_B);
+                        common.dto.game.game_status_block status_block = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetBlockStatus(block_db.Neighbor_B);
                         if (status_block != null && status_block.current_passive_buff != null)
                         {
                             buff_grade = (GDE_StarCardGrade)status_block.current_passive_buff.buff_grade;
@@ -209,7 +206,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                     // the grade stays 0.
                     if (block.CheckSynergyBuff_Neighbor_F())
                     {
-                        common.dto.game.game_status_block status_block = ((GameStatus)GameContext.GameStatus).GetBlockStatus(block_db.Neighbor_F);
+                        common.dto.game.game_status_block status_block = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetBlockStatus(block_db.Neighbor_F);
                         if (status_block != null && status_block.current_passive_buff != null)
                         {
                             buff_grade = (GDE_StarCardGrade)status_block.current_passive_buff.buff_grade;
@@ -235,12 +232,12 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
         private void SetConcertMultipleBuff(BlockNation block)
         {
             common.dto.game.game_status_block status = block.GetStatus();
-            common.dto.game.game_status_block tv_status = ((GameStatus)GameContext.GameStatus).GetBlockStatus(GameContext.MapManager.GetBlock_GlobalTVStation().BlockID);
+            common.dto.game.game_status_block tv_status = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetBlockStatus(AbstractGlobalInstance<GameMapManager>.Get().GetBlock_GlobalTVStation().BlockID);
 
             bool same_team_tvstation = false;
             // The TV-station bonus shows only when the station has an owner and that owner is on
             // the same team as this hall's owner. The viewer's team does not matter here.
-            if (tv_status.owner_user_id > 0 && ((GameStatus)GameContext.GameStatus).IsSameTeam(tv_status.owner_user_id, status.owner_user_id))
+            if (tv_status.owner_user_id > 0 && ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).IsSameTeam(tv_status.owner_user_id, status.owner_user_id))
             {
                 same_team_tvstation = true;
             }
@@ -263,7 +260,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
             Helper_Linker.ToggleLinkedObject(CompLinker, "Monopoly", mode);
 
             // UI 영역
-            float multi_bonus = GameContext.MoneyCalculator.CalMoney_CH_AdmissionMultiplyNum(block.BlockID);
+            float multi_bonus = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_AdmissionMultiplyNum(block.BlockID);
             Helper_Linker.SetText(CompLinker, "MultipleNum_Text", multi_bonus.ToString());
         }
 
@@ -355,13 +352,13 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                     return;
                 }
 
-                var star_card_db = GameDB.FindStarCard(nd_star_card.id_db);
+                var star_card_db = GameDB.instance.FindStarCard(nd_star_card.id_db);
                 if (null == star_card_db)
                 {
                     return;
                 }
 
-                long my_id = GameContext.PlayerManager.GetMe().UserID;
+                long my_id = AbstractGlobalInstance<GamePlayerManager>.Get().GetMe().UserID;
 
                 string card_name = UIUtility.GetStarCard_Name_LK(star_card_db.Name);
                 Sprite sp_bg_standing = ResourceMgr.Instance.Load<Sprite>(ResourceMgr.ResType.UI_ATLAS_STARCARD_DECK_PIC, star_card_db.ImgName + "_S");
@@ -380,7 +377,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                 bool is_owner_my_team = true;
                 if (block.GetBlockOwnerID() > 0)
                 {
-                    if (!((GameStatus)GameContext.GameStatus).IsSameTeam(block.GetBlockOwnerID(), GameContext.MyID))
+                    if (!((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).IsSameTeam(block.GetBlockOwnerID(), AbstractGlobalInstance<GameManager>.Get().MyID))
                     {
                         is_owner_my_team = false;
                     }
@@ -421,19 +418,19 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                 return;
             }
 
-            var star_card_db = GameDB.FindStarCard(nd_star_card.id_db);
+            var star_card_db = GameDB.instance.FindStarCard(nd_star_card.id_db);
             if (null == star_card_db)
             {
                 return;
             }
 
-            var skill_info_db = GameDB.FindStarCardSkill_UIMain(star_card_db.SkillID);
+            var skill_info_db = GameDB.instance.FindStarCardSkill_UIMain(star_card_db.SkillID);
             if (null == skill_info_db)
             {
                 return;
             }
 
-            long my_id = GameContext.PlayerManager.GetMe().UserID;
+            long my_id = AbstractGlobalInstance<GamePlayerManager>.Get().GetMe().UserID;
 
             string card_name = UIUtility.GetStarCard_Name_LK(star_card_db.Name);
             string card_title = UIUtility.GetStarCard_Title_LK(star_card_db.Title);
@@ -451,7 +448,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
             bool is_owner_my_team = true;
             if (block.GetBlockOwnerID() > 0)
             {
-                if (!((GameStatus)GameContext.GameStatus).IsSameTeam(block.GetBlockOwnerID(), GameContext.MyID))
+                if (!((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).IsSameTeam(block.GetBlockOwnerID(), AbstractGlobalInstance<GameManager>.Get().MyID))
                 {
                     is_owner_my_team = false;
                 }
@@ -485,7 +482,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
         /// </summary>
         public void SetStarMark(GDE_StarCardGrade grade)
         {
-            for (GDE_StarCardGrade i = GDE_StarCardGrade.Grade_02; i <= GDE_StarCardGrade.Grade_07; ++i)
+            for (GDE_StarCardGrade i = GDE_StarCardGrade.GDE_SCG_CP; i <= GDE_StarCardGrade.GDE_SCG_S; ++i)
             {
                 Helper_Linker.SetActiveLinkedGO(CompLinker, string.Format("Star_0{0}", (int)i - 1), (int)i <= (int)grade);
             }
@@ -511,9 +508,9 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                     string display_name = UIUtility.GetBlock_Name_LK(block_db.DisplayName);    // 블럭이름
                     Helper_Linker.SetText(CompLinker, "LandName_Txt", display_name);
 
-                    long grade01_price = GameContext.MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, common.GDE_ConcertHallGrade.Grade_1, common.GDE_ConcertHallGrade.Grade_1);   //콘서트홀 레벨01 가격
-                    long grade02_price = GameContext.MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, common.GDE_ConcertHallGrade.Grade_2, common.GDE_ConcertHallGrade.Grade_2);   //콘서트홀 레벨02 가격
-                    long grade03_price = GameContext.MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, common.GDE_ConcertHallGrade.Grade_3, common.GDE_ConcertHallGrade.Grade_3);   //콘서트홀 레벨03 가격
+                    long grade01_price = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, GDE_ConcertHallGrade.GDE_CHG_OnAir, GDE_ConcertHallGrade.GDE_CHG_OnAir);   //콘서트홀 레벨01 가격
+                    long grade02_price = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, GDE_ConcertHallGrade.GDE_CHG_Concert, GDE_ConcertHallGrade.GDE_CHG_Concert);   //콘서트홀 레벨02 가격
+                    long grade03_price = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_BaseConstructPrice(block_db.ID, GDE_ConcertHallGrade.GDE_CHG_SMnation, GDE_ConcertHallGrade.GDE_CHG_SMnation);   //콘서트홀 레벨03 가격
                     Helper_Linker.SetMoney(CompLinker, "ConcertPrice01_Money", grade01_price);
                     Helper_Linker.SetMoney(CompLinker, "ConcertPrice02_Money", grade02_price);
                     Helper_Linker.SetMoney(CompLinker, "ConcertPrice03_Money", grade03_price);
@@ -522,7 +519,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                     Helper_Linker.SetMoney(CompLinker, "Admission_Money", 0);
                     Helper_Linker.SetMoney(CompLinker, "TakeOverPrice_Money", 0);
 
-                    for (int i = 0; i < (int)common.GDE_ConcertHallGrade.Grade_3; i++)
+                    for (int i = 0; i < (int)GDE_ConcertHallGrade.GDE_CHG_SMnation; i++)
                     {
                         string bar = string.Format("Concert_ValueBar0{0}", i + 1);
 
@@ -540,10 +537,10 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
         private void SetConcertMultipleBuff(BlockNation block)
         {
             common.dto.game.game_status_block status = block.GetStatus();
-            common.dto.game.game_status_block tv_status = ((GameStatus)GameContext.GameStatus).GetBlockStatus(GameContext.MapManager.GetBlock_GlobalTVStation().BlockID);
+            common.dto.game.game_status_block tv_status = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetBlockStatus(AbstractGlobalInstance<GameMapManager>.Get().GetBlock_GlobalTVStation().BlockID);
 
             bool same_team_tvstation = false;
-            if (tv_status.owner_user_id > 0 && ((GameStatus)GameContext.GameStatus).IsSameTeam(tv_status.owner_user_id, status.owner_user_id))
+            if (tv_status.owner_user_id > 0 && ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).IsSameTeam(tv_status.owner_user_id, status.owner_user_id))
             {
                 same_team_tvstation = true;
             }
@@ -566,7 +563,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
             Helper_Linker.ToggleLinkedObject(CompLinker, "Monopoly", mode);
 
             // UI 영역
-            float multi_bonus = GameContext.MoneyCalculator.CalMoney_CH_AdmissionMultiplyNum(block.BlockID);
+            float multi_bonus = AbstractGlobalInstance<GameManager>.Get().MoneyCalculator.CalMoney_CH_AdmissionMultiplyNum(block.BlockID);
             Helper_Linker.SetText(CompLinker, "MultipleNum_Text", multi_bonus.ToString());
         }
     }
@@ -600,7 +597,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
     /// </summary>
     public override bool SetBlockInfo(BlockBase block)
     {
-        if (block.GetDB().BlockType == common.GDE_BlockType.ConcertHall)
+        if (block.GetDB().BlockType == GDE_BlockType.GDE_BT_Nation)
         {
             SetupComponent((BlockNation)block);
             SetStepOpen();
@@ -612,13 +609,13 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
 
     public override void ShowWindow(bool isAnimation)
     {
-        GameContext.GameUI.InformationUI_ShowWindow();
+        AbstractGlobalInstance<GameUI>.Get().InformationUI_ShowWindow();
         base.ShowWindow(isAnimation);
     }
 
     public override void HideWindow(bool isAnimation)
     {
-        GameContext.GameUI.InformationUI_HideWindow();
+        AbstractGlobalInstance<GameUI>.Get().InformationUI_HideWindow();
         base.HideWindow(isAnimation);
     }
 
@@ -639,13 +636,13 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
             // When the ghost owner ID equals the normal-ghost type value, the card comes from the
             // shared ghost card pool. Any other ID is looked up as a player, and the card is taken
             // from that player.
-            if (block.GetStatus().ghostcity_owner_id == (long)ghost_city_owner_type.GHOST_CITY_OWNER_TYPE_NORMAL_GHOST)
+            if (block.GetStatus().ghostcity_owner_id == Const.SYSTEM_GHOSTCITY_OWNER_ID)
             {
-                card = GameContext.GameStatus.FindGhostStarCard(block.GetStatus().ghostcity_star_card_instance_id);
+                card = AbstractGlobalInstance<GameManager>.Get().GameStatus.FindGhostStarCard(block.GetStatus().ghostcity_star_card_instance_id);
             }
             else
             {
-                owner_player = GameContext.PlayerManager.GetPlayer(block.GetStatus().ghostcity_owner_id);
+                owner_player = AbstractGlobalInstance<GamePlayerManager>.Get().GetPlayer(block.GetStatus().ghostcity_owner_id);
                 card = owner_player.GetStarCard(block.GetStatus().ghostcity_star_card_instance_id);
             }
         }
@@ -677,10 +674,10 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
     {
         if (_nd_starcard != null)
         {
-            var star_card_db = GameDB.FindStarCard(_nd_starcard.id_db);
+            var star_card_db = GameDB.instance.FindStarCard(_nd_starcard.id_db);
             if (star_card_db != null)
             {
-                if (star_card_db.CardType == GDE_StarCardType.Black)
+                if (star_card_db.CardType == GDE_StarCardType.GDE_SCT_BlackCard)
                 {
                     Setter_BlackCard.SetData_BlockCard(block, _nd_starcard);
                     Setter_BlackCard.SetPosition(block);

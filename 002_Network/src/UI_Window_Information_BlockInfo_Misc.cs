@@ -118,7 +118,7 @@ public class UI_Window_Information_BlockInfo_Misc : UI_Window_Information_BlockI
 
             // The StartPos section is switched on only when the game info is found; if it is
             // missing, the section keeps whatever visibility it had from the last block shown.
-            if (blockDB.BlockType == GDE_BlockType.StartPos)
+            if (blockDB.BlockType == GDE_BlockType.GDE_BT_StartPos)
             {
                 //라운드 보상
                 GDS_ClientDefine.GDS_GameInfo gameinfo = common.util.singleton<common.GameDB>.instance.FindGameInfo(
@@ -173,25 +173,25 @@ public class UI_Window_Information_BlockInfo_Misc : UI_Window_Information_BlockI
     {
         switch (blockType)
         {
-            case GDE_BlockType.StartPos:
+            case GDE_BlockType.GDE_BT_StartPos:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_STARTPOS");
-            case GDE_BlockType.SMCard:
+            case GDE_BlockType.GDE_BT_SMCard:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_SMCARD");
-            case GDE_BlockType.SMCardLucky:
+            case GDE_BlockType.GDE_BT_SMCard_Lucky:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_SMCARD_Lucky");
-            case GDE_BlockType.SMCardUnLucky:
+            case GDE_BlockType.GDE_BT_SMCard_Unlucky:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_SMCARD_Unlucky");
-            case GDE_BlockType.Studio:
+            case GDE_BlockType.GDE_BT_Studio:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_STUDIO");
-            case GDE_BlockType.Award:
+            case GDE_BlockType.GDE_BT_Award:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_AWARD");
-            case GDE_BlockType.Airplane:
+            case GDE_BlockType.GDE_BT_Airplane:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_AIRPLANE");
-            case GDE_BlockType.Tax:
+            case GDE_BlockType.GDE_BT_Tax:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_TAX");
-            case GDE_BlockType.BonusGame:
+            case GDE_BlockType.GDE_BT_MiniGame:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_BONUSGAME");
-            case GDE_BlockType.GlobalTv:
+            case GDE_BlockType.GDE_BT_Global_TV_Station:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_GLOBALTV");
             // Block types not listed here, such as SMCardHappy, get an empty title even though
             // GetBlockImage gives them a picture.
@@ -210,22 +210,22 @@ public class UI_Window_Information_BlockInfo_Misc : UI_Window_Information_BlockI
     {
         switch (blockType)
         {
-            case GDE_BlockType.StartPos:
+            case GDE_BlockType.GDE_BT_StartPos:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_STARTPOS_DESC");
-            case GDE_BlockType.SMCard:
+            case GDE_BlockType.GDE_BT_SMCard:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_SMCARD_DESC");
-            case GDE_BlockType.SMCardLucky:
+            case GDE_BlockType.GDE_BT_SMCard_Lucky:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_SMCARD_Lucky_DESC");
-            case GDE_BlockType.SMCardUnLucky:
+            case GDE_BlockType.GDE_BT_SMCard_Unlucky:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_SMCARD_Unlucky_DESC");
-            case GDE_BlockType.Studio:
+            case GDE_BlockType.GDE_BT_Studio:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_STUDIO_DESC");
-            case GDE_BlockType.Award:
+            case GDE_BlockType.GDE_BT_Award:
                 // The Award description is formatted with the fixed value 2.
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_AWARD_DESC", 2.ToString());
-            case GDE_BlockType.Airplane:
+            case GDE_BlockType.GDE_BT_Airplane:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_AIRPLANE_DESC");
-            case GDE_BlockType.Tax:
+            case GDE_BlockType.GDE_BT_Tax:
                 {
                     //타입 변환
                     BlockTax blockTax = (BlockTax)block;
@@ -238,9 +238,9 @@ public class UI_Window_Information_BlockInfo_Misc : UI_Window_Information_BlockI
 
                     return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_TAX_DESC", strMoney);
                 }
-            case GDE_BlockType.BonusGame:
+            case GDE_BlockType.GDE_BT_MiniGame:
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_BONUSGAME_DESC");
-            case GDE_BlockType.GlobalTv:
+            case GDE_BlockType.GDE_BT_Global_TV_Station:
                 // The GlobalTv description is formatted with the fixed value 1.
                 return SingletonData<Localization>.Instance.GetLocalizeStr("BLOCKINFO_GLOBALTV_DESC", 1.ToString());
             default:
@@ -259,24 +259,24 @@ public class UI_Window_Information_BlockInfo_Misc : UI_Window_Information_BlockI
         // already confirmed the DB entry exists.
         switch (block.GetDB().BlockType)
         {
-            case GDE_BlockType.StartPos:
+            case GDE_BlockType.GDE_BT_StartPos:
                 return "Ingame_Img_Start01";
-            case GDE_BlockType.SMCard:
-            case GDE_BlockType.SMCardLucky:
-            case GDE_BlockType.SMCardUnLucky:
-            case GDE_BlockType.SMCardHappy:
+            case GDE_BlockType.GDE_BT_SMCard:
+            case GDE_BlockType.GDE_BT_SMCard_Lucky:
+            case GDE_BlockType.GDE_BT_SMCard_Unlucky:
+            case GDE_BlockType.GDE_BT_SMCard_CEO:
                 return "Ingame_Img_SMCard01";//SM카드 (다 이미지가 같음)
-            case GDE_BlockType.Studio:
+            case GDE_BlockType.GDE_BT_Studio:
                 return "Ingame_Img_Studio01";
-            case GDE_BlockType.Award:
+            case GDE_BlockType.GDE_BT_Award:
                 return "Ingame_Img_MusicAward01";
-            case GDE_BlockType.Airplane:
+            case GDE_BlockType.GDE_BT_Airplane:
                 return "Ingame_Img_Plane01";
-            case GDE_BlockType.Tax:
+            case GDE_BlockType.GDE_BT_Tax:
                 return "Ingame_Img_Tax01";
-            case GDE_BlockType.BonusGame:
+            case GDE_BlockType.GDE_BT_MiniGame:
                 return "Ingame_Img_Minigame01";
-            case GDE_BlockType.GlobalTv:
+            case GDE_BlockType.GDE_BT_Global_TV_Station:
                 return "Ingame_Img_GlobalTv01";
             // An empty name is passed straight to the resource loader for unlisted block types.
             default:

@@ -93,7 +93,7 @@ public class UI_Window_Information_BlockInfo_VacationSpot : UI_Window_Informatio
     {
         // GetDB is dereferenced before any null check, so a null block or DB entry throws here
         // instead of reaching the checks in SetupComponent.
-        if (block.GetDB().BlockType == GDE_BlockType.VacationSpot)
+        if (block.GetDB().BlockType == GDE_BlockType.GDE_BT_VacationSpot)
         {
             bool result = SetupComponent((BlockVacationSpot)block);
 

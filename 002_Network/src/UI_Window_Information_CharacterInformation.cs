@@ -256,7 +256,7 @@ public class UI_Window_Information_CharacterInformation : WindowInGame
                 return;
             }
 
-            bool haveBonus = (gdsCharacter.BonusAbility != GDE_AbilityType._NONE || gdsDice.BonusAbility != GDE_AbilityType._NONE);
+            bool haveBonus = (gdsCharacter.BonusAbility != GDE_AbilityType.GDE_ABT_None || gdsDice.BonusAbility != GDE_AbilityType.GDE_ABT_None);
             // The whole bonus section switches between "All" and "None"; inside "All", each of the
             // two rows is shown only if that source has a bonus.
             if (haveBonus)
@@ -264,7 +264,7 @@ public class UI_Window_Information_CharacterInformation : WindowInGame
                 Helper_Linker.ToggleLinkedObject(Linker, "BonusAbility", "All");
 
                 //캐릭터 보너스 능력치 정보
-                if (gdsCharacter.BonusAbility != GDE_AbilityType._NONE)
+                if (gdsCharacter.BonusAbility != GDE_AbilityType.GDE_ABT_None)
                 {
                     //캐릭터 보너스 능력치 종류
                     string strCharBonusName = UIUtility.GetCharacter_BonusAbilityName(gdsCharacter.BonusAbility);
@@ -289,7 +289,7 @@ public class UI_Window_Information_CharacterInformation : WindowInGame
                 }
 
                 //주사위 보너스 능력치 정보
-                if (gdsDice.BonusAbility != GDE_AbilityType._NONE)
+                if (gdsDice.BonusAbility != GDE_AbilityType.GDE_ABT_None)
                 {
                     //주사위 보너스 능력치 종류
                     string strCharBonusName = UIUtility.GetDice_BonusAbilityName(gdsDice.BonusAbility);

@@ -36,27 +36,27 @@ public class UI_Window_Information_MoneyMessage : WindowInGame
 		switch (moneyReason)
 		{
 		// Both admission variants share one title, and so do the two takeover variants below.
-		case common.logic.game.WhatMoney.CONCERT_ADMISION_LAND:
-		case common.logic.game.WhatMoney.CONCERT_ADMISION_TOBLOCK:
+		case common.logic.game.WhatMoney.ADMISSION_CONCERT:
+		case common.logic.game.WhatMoney.ADMISSION_RESORT:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("MONEY_ADMISSION");
 			
-		case common.logic.game.WhatMoney.CONCERT_RENT:
+		case common.logic.game.WhatMoney.HOST_CONCERTHALL:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("MONEY_CONCERT_RENT");
 			
-		case common.logic.game.WhatMoney.CONCERT_EXTENDED_BUILD:
+		case common.logic.game.WhatMoney.UPGRADE_CONCERTHALL:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("MONEY_CONCERT_UPGRADE");
 			
-		case common.logic.game.WhatMoney.CONCERT_TAKEOVER_BUYOUT:
-		case common.logic.game.WhatMoney.CONCERT_TAKEOVER_BUYING:
+		case common.logic.game.WhatMoney.TAKEOVER_CONCERTHALL:
+		case common.logic.game.WhatMoney.TAKEOVER_AND_UPGRADE_CONCERTHALL:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("MONEY_CONCERT_TAKEOVER");
 			
-		case common.logic.game.WhatMoney.VACATION_BUILD:
+		case common.logic.game.WhatMoney.BUILD_RESORT:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("MONEY_VACATION_BUILD");
 			
 		case common.logic.game.WhatMoney.MINIGAME_BONUS:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("MONEY_MINIGAME_BONUS");
 			
-		case common.logic.game.WhatMoney.MINIGAME_DOUBLEBONUS:
+		case common.logic.game.WhatMoney.MINIGAME_REWARD:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("MONEY_MINIGAME_DOUBLEBONUS");
 			
 		case common.logic.game.WhatMoney.TAX:
@@ -68,23 +68,23 @@ public class UI_Window_Information_MoneyMessage : WindowInGame
 		case common.logic.game.WhatMoney.LOAN:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("MONEY_LOAN");
 			
-		case common.logic.game.WhatMoney.ESCAPE_VACATION:
+		case common.logic.game.WhatMoney.ESCAPE:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("MONEY_ESCAPE");
 			
 		// Lottery reuses the SM skill name key, not a MONEY_ key.
-		case common.logic.game.WhatMoney.LOTTERY:
+		case common.logic.game.WhatMoney.LOTTERY_SKILL:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("SMSKILL_NAME_LOTTERY");
 		
-		case common.logic.game.WhatMoney.STARCARD_PERFORM_EXTRAGOLD:
+		case common.logic.game.WhatMoney.EXTRAGOLD_SKILL:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("STARSKILL_TOAST_NAME_EXTRAGOLD");
 			
-		case common.logic.game.WhatMoney.STARCARD_PERFORM_STEALGOLD:
+		case common.logic.game.WhatMoney.STEALGOLD_SKILL:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("STARSKILL_TOAST_NAME_STEALGOLD");
 		
-		case common.logic.game.WhatMoney.STARCARD_PERFORM_PICKPOCKET:
+		case common.logic.game.WhatMoney.PICKPOCKET_SKILL:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("STARSKILL_TOAST_NAME_PICKPOCKET");
 		
-		case common.logic.game.WhatMoney.STARCARD_PERFORM_TAXEVASION:
+		case common.logic.game.WhatMoney.TAXEVASION_SKILL:
 				return Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("STARSKILL_TOAST_NAME_TAXEVASION");
 		
 		// A reason with no case here shows as "#" followed by its enum name. A new WhatMoney value

@@ -47,7 +47,7 @@ public class UI_Window_Information_SkillMessage : WindowInGame
             Title.text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr(key);
 
             // Any result other than SET shows fixed placeholder text instead of a description.
-            if (result == common.logic.game.SkillActionResult.SET)
+            if (result == common.logic.game.SkillActionResult.OK)
             {
             	key = "STARSKILL_TOAST_DESC_" + gde.Name.ToUpper();
 				Message.text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr_ReservedWord(key, starcardGrade);
@@ -70,7 +70,7 @@ public class UI_Window_Information_SkillMessage : WindowInGame
 		string key = "SMSKILL_TOAST_NAME_" + gde.Name.ToUpper();
         Title.text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr(key);
 		
-		if(Result == common.logic.game.SkillActionResult.SET)
+		if(Result == common.logic.game.SkillActionResult.OK)
 		{
 			// Unlike the star card description, this one takes no grade substitution.
 			key = "SMSKILL_TOAST_DESC_" + gde.Name.ToUpper();

@@ -111,59 +111,59 @@ public class UI_Window_Information_SystemMessage : WindowInGame
     {
         switch(MessageID)
         {
-            case common.logic.game.SystemMessageID.NO_AVAILABLE_SPOTLIGHTS_TO_UPGRADE:
+            case common.logic.game.SystemMessageID.NOTIFY_ARRIVE_STARTPOS_NO_UPGRADE_TARGET:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_STARTPOS_NO_CONCERTHALL_TO_UPGARADE);
                 break;
 
-            case common.logic.game.SystemMessageID.TARGET_PLAYER_ARRIVED:
+            case common.logic.game.SystemMessageID.NOTIFY_ARRIVE_AIRPLANE:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_AIRPLANE_ARRIVED);
                 break;
 
-			case common.logic.game.SystemMessageID.XCARD_ENTER_DIRECTING_ROOM_CHASING:
+			case common.logic.game.SystemMessageID.NOTIFY_ARRIVE_STUDIO:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_STUDIO_ENTER);
                 break;
 
-			case common.logic.game.SystemMessageID.BOONCARD_AWARD_NO_CONCERTHALL:
+			case common.logic.game.SystemMessageID.NOTIFY_ARRIVE_AWARD_NO_CONCERTHALL:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_AWARD_HAVE_NO_CONCERT);
                 break;
 
-            case common.logic.game.SystemMessageID.HOST_CONCERT_FAILED_YOU_CONFISCATED:
+            case common.logic.game.SystemMessageID.CANT_HOST_NOT_ENOUGH_MONEY:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_CONCERT_FAILED_HOST);
                 break;
 
             // Both auto-host-moved cases share the takeover voice.
-            case common.logic.game.SystemMessageID.NO_CONCERTHALL_MOVE_TICKET_TAKEOVERED_AUTO_HOST_MOVED:
-            case common.logic.game.SystemMessageID.NO_CONCERTHALL_CARD_TICKET_AUTO_SOLD_TAKEOVERED_AUTO_HOST_MOVED:
+            case common.logic.game.SystemMessageID.CANT_TAKEOVER_NOT_ENOUGH_MONEY:
+            case common.logic.game.SystemMessageID.CANT_TAKEOVER_BUFF_DISTURBTAKEOVER:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_CONCERT_FAILED_TAKEOVER);
                 break;
             
             // Both host-bankruptcy card cases share the no-star-card voice.
-            case common.logic.game.SystemMessageID.XCARD_CONCERT_HOST_BANKRUPTCY_2_AUTOTRADECARD:
-            case common.logic.game.SystemMessageID.XCARD_CONCERT_HOST_BANKRUPTCY_3_FORCEBUYOUTCARD:
+            case common.logic.game.SystemMessageID.CANT_HOST_NO_STARCARD:
+            case common.logic.game.SystemMessageID.CANT_TAKEOVER_NO_STARCARD:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_CONCERT_NO_STARCARD);
                 break;
 
-            case common.logic.game.SystemMessageID.NO_OTHER_PLAYER_CONCERTHALL_LEAVE:
+            case common.logic.game.SystemMessageID.SKILL_CANT_NOT_EXCHANGE_CONCERTHALL:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_EXCHANGE_NO_CONCERT_TO_EXCHANGE);
                 break;
             
-            case common.logic.game.SystemMessageID.NO_SELF_CONCERTHALL_SELF_CONCERTHALL_LEAVE:
+            case common.logic.game.SystemMessageID.SKILL_CANT_NOT_TRANSFER_CONCERTHALL:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_TRANSFER_NO_CONCERT_TO_EXCHANGE);
                 break;
 
-            case common.logic.game.SystemMessageID.MONTHLY_INTEREST_TURN0_BONUS_GIFT:
+            case common.logic.game.SystemMessageID.NOTIFY_ARRIVE_TAX_BANK:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_FUND_GOT_INTERNATIONAL_FUNDS);
                 break;
                 
-            case common.logic.game.SystemMessageID.MONTHLY_INTEREST_TURN0_BONUS_CANCEL:
+            case common.logic.game.SystemMessageID.NOTIFY_ARRIVE_TAX_BANK_BUT_NOMONEY:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_FUND_NO_FUNDS);
                 break;
                 
-            case common.logic.game.SystemMessageID.XCARD_NO_MORE_TURNS_LEFT:
+            case common.logic.game.SystemMessageID.TURNOVER:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_ALTER_NO_MORE_TURN_IS_LEFT);
                 break;
                 
-            case common.logic.game.SystemMessageID.XCARD_TIME_OUT:
+            case common.logic.game.SystemMessageID.TIMEOVER:
                 PlaySound_Voice.Play_SystemVoice(PlaySound_Voice.VoiceType.SYSTEM_ALTER_TIME_OUT);
                 break;
         }

@@ -187,9 +187,7 @@ public class UI_Window_Main_Controller : WindowOutGame
 	public void SetDirectPagingScrollView( RenneRa.Window.WindowID windowID )
 	{
 		int indexOfPage = ConvertWindowIDToIndex( windowID );
-		// Index 0 is skipped as well as -1, so a jump straight to the first page in the list does
-		// nothing.
-		if( indexOfPage > 0 )
+		if( indexOfPage >= 0 )
 		{
 			SetPagingScrollView( indexOfPage );
 			SetCurrentPageUI( indexOfPage );
@@ -328,13 +326,13 @@ public class UI_Window_Main_Controller : WindowOutGame
     public void OnBtnClick_CashBuy()
     {
         SetDirectPagingScrollView(RenneRa.Window.WindowID.SWIPE_WINDOW_STORE);
-        AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.SetSelectSubCategory(GDE_ShopSubCategoryType.CASH);
+        AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.SetSelectSubCategory(GDE_ShopSubCategoryType.GDE_SCT_Dia);
     }
 
 	public void OnBtnClick_GoldBuy()
 	{
 		SetDirectPagingScrollView(RenneRa.Window.WindowID.SWIPE_WINDOW_STORE);
-		AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.SetSelectSubCategory(GDE_ShopSubCategoryType.GOLD);
+		AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.SetSelectSubCategory(GDE_ShopSubCategoryType.GDE_SCT_Gold);
 	}
 
 	public void OnBtnClick_Option()

@@ -109,29 +109,29 @@ public class UI_Window_Main_CreateNickName : WindowOutGame
     /// </summary>
     private void OnError_Login(common.net.msg.web.result errorcode, common.net.msg.web.response.header response)
     {
-		if( response.result_code == common.net.msg.web.result.DUPLICATION_NICKNAME )
+		if( response.result_code == common.net.msg.web.result.failed_to_update_duplicate_nickname )
 		{
 			AlramText.text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "SERVER_ERROR_FAILED_DUPLICATE_NICNAME" );
 			FlowControl.ChangeState( StateID.SHOW );
 		}
-		else if( response.result_code == common.net.msg.web.result.SWEAR_WORD_ERROR
-			    || response.result_code == common.net.msg.web.result.CENSORSHIP_NAME_ERROR
-			    || response.result_code == common.net.msg.web.result.RESTRICT_WORD_ERROR
-			    || response.result_code == common.net.msg.web.result.GM_NICKNAME_WORD_ERROR 
+		else if( response.result_code == common.net.msg.web.result.nick_disallowed
+			    || response.result_code == common.net.msg.web.result.nick_disallowed
+			    || response.result_code == common.net.msg.web.result.nick_disallowed
+			    || response.result_code == common.net.msg.web.result.nick_disallowed 
 			  )
         {
             // 닉네임 설정 오류
 			AlramText.text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "LOBBY_LOGIN_NICKNAME_CREATE_FAIL_BANNED" );
 			FlowControl.ChangeState( StateID.SHOW );
         }
-        else if( response.result_code == common.net.msg.web.result.ERROR_DATABASE )
+        else if( response.result_code == common.net.msg.web.result.database_error )
         {
             // 서버 DB 처리중 오류가 발생하였습니다
 			AlramText.text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "SERVER_ERROR_FAILED_NETWORK" );
 			FlowControl.ChangeState( StateID.SHOW );
         }
-		else if( response.result_code == common.net.msg.web.result.INVALID_NICKNAME_SHORT 
-				|| response.result_code == common.net.msg.web.result.INVALID_NICKNAME_LONG )
+		else if( response.result_code == common.net.msg.web.result.nick_is_too_short 
+				|| response.result_code == common.net.msg.web.result.nick_is_too_long )
 		{
 			AlramText.text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr( "LOBBY_LOGIN_NICKNAME_CREATE_FAIL_LEN" );
 			FlowControl.ChangeState( StateID.SHOW );

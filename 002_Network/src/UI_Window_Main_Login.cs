@@ -100,9 +100,9 @@ public class UI_Window_Main_Login : WindowOutGame
 
 	private static common.dto.web.os_type GetOSType()
 	{
-		common.dto.web.os_type _m_os_type = common.dto.web.os_type.UNKNOWN;
+		common.dto.web.os_type _m_os_type = common.dto.web.os_type.none;
 
-		_m_os_type = common.dto.web.os_type.WINDOWS;
+		_m_os_type = common.dto.web.os_type.editor;
 
 	    return _m_os_type;
 	}
@@ -178,7 +178,7 @@ public class UI_Window_Main_Login : WindowOutGame
                     // above.
                     long stage_uid = _account_info.STAGE_UID;
 
-                    Singleton.Data.SingletonData<SceneSharedData>.Instance.GameSrvInfo = new Network.Game.ConnectionInfo(server_ip, server_port, stage_uid);
+                    Singleton.Data.SingletonData<SceneSharedData>.Instance.GameSrvInfo = new Network.Game.ConnectionInfo(server_ip, (ushort)server_port, stage_uid);
 					Singleton.Data.SingletonData<SceneSharedData>.Instance.GameSrvInfo.Reenter = true;
 					
 					//게임 타입 코드

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using common.logic.game;
-using common.protocol.c2g;
+using static common.protocol.c2g;
 using Singleton.Component;
 using RenneRa.Window;
 

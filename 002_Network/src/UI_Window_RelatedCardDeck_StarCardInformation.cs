@@ -65,7 +65,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
     /// <summary>
     /// NONE means "use the grade from lobby status", or SSR for a card that is not owned.
     /// </summary>
-    protected GDE_StarCardGrade StarCardGrade = GDE_StarCardGrade.NONE;
+    protected GDE_StarCardGrade StarCardGrade = GDE_StarCardGrade.GDE_SCG_None;
 
     //Components
     protected UIComponent_RelatedCardDeck_StarCardInformationWindow_OptionSlot[] StarCardOptionList = new UIComponent_RelatedCardDeck_StarCardInformationWindow_OptionSlot[5];
@@ -159,7 +159,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
 	{
         this.StarCardID = 0;
         this.StarCardUID = starCardUID;
-		this.StarCardGrade = GDE_StarCardGrade.NONE;
+		this.StarCardGrade = GDE_StarCardGrade.GDE_SCG_None;
 		SetupComponent();
 	}
 
@@ -167,7 +167,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
     {
         this.StarCardUID = 0;
         this.StarCardID = starCardID;
-        this.StarCardGrade = GDE_StarCardGrade.NONE;
+        this.StarCardGrade = GDE_StarCardGrade.GDE_SCG_None;
         SetupComponent();
     }
 
@@ -197,7 +197,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
 				string birthDay = UIUtility.GetStarCard_BirthDay(starCard.Name);
 				string debutDay = UIUtility.GetStarCard_DebutDay(starCard.Name);
 				string debutTitle = UIUtility.GetStarCard_DebutTitle(starCard.Name);
-                string title = (GDE_StarCardType.PURE == starCard.CardType ? UIUtility.GetStarCard_Title_LK(starCard.Title) : string.Empty);
+                string title = (GDE_StarCardType.GDE_SCT_BlackCard == starCard.CardType ? UIUtility.GetStarCard_Title_LK(starCard.Title) : string.Empty);
 				
 				Helper_Linker.SetText(Linker, "Name_Text", name);
 				Helper_Linker.SetText(Linker, "Title_Text", title);
@@ -232,7 +232,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
 			// "Grade" toggle.
 			if(true == LobbyManager.Get().LobbyStatus.IsOwnedStarCard(StarCardUID))
 			{
-                StarCard.SetOwnedStarCard(StarCardUID, GDE_StarCardGrade.SSR);
+                StarCard.SetOwnedStarCard(StarCardUID, GDE_StarCardGrade.GDE_SCG_S);
 				string imageName = GetStarCardGradeImg();
 				Helper_Linker.ToggleLinkedObject(Linker, "Grade", imageName);
 			}
@@ -240,7 +240,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
 			{
 				// Example: a not-owned card passed with NONE is shown as SSR; one passed with a
 				// grade is shown at that grade.
-				GDE_StarCardGrade tempStarCardGrade = (GDE_StarCardGrade.NONE == StarCardGrade ? GDE_StarCardGrade.SSR : StarCardGrade);
+				GDE_StarCardGrade tempStarCardGrade = (GDE_StarCardGrade.GDE_SCG_None == StarCardGrade ? GDE_StarCardGrade.GDE_SCG_S : StarCardGrade);
 				StarCard.SetNotOwnedStarCard(StarCardID, tempStarCardGrade);
 			}
 			
@@ -324,7 +324,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
         {
             // An explicit grade passed by the caller wins over the grade stored for the owned
             // card.
-            GDE_StarCardGrade grade = (GDE_StarCardGrade.NONE == StarCardGrade ? LobbyManager.Get().LobbyStatus.GetStarCardGrade(StarCardUID) : StarCardGrade);
+            GDE_StarCardGrade grade = (GDE_StarCardGrade.GDE_SCG_None == StarCardGrade ? LobbyManager.Get().LobbyStatus.GetStarCardGrade(StarCardUID) : StarCardGrade);
 			
 			int count = StarCardOptionList.Length;
 			
@@ -408,7 +408,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
             GDE_StarCardGrade gradeData = LobbyManager.Get().LobbyStatus.GetStarCardGrade(StarCardUID);
 
             // Pure cards always show the GDE_SCG_R label whatever their stored grade.
-            return (GDE_StarCardType.PURE == combinationData.CardType ? Localization.Instance.GetLocalizeStr("GDE_SCG_R") : UIUtility.GetStarCard_Grade_LK(gradeData));
+            return (GDE_StarCardType.GDE_SCT_BlackCard == combinationData.CardType ? Localization.Instance.GetLocalizeStr("GDE_SCG_R") : UIUtility.GetStarCard_Grade_LK(gradeData));
         }
 
         return string.Empty;
@@ -486,7 +486,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
         // The cast result is not null-checked, so the response must be a starcard_upgrade.
         common.net.msg.web.response.starcard_upgrade response = _response as common.net.msg.web.response.starcard_upgrade;
 
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             // Account and card data are updated before the animation so the refresh at its end
             // shows the new values.
@@ -638,7 +638,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
             GDS_ClientDefine.GDS_StarCard starCard = LobbyManager.Get().LobbyStatus.GetDBStarCard(this.StarCardUID, this.StarCardID);
             if (starCard != null)
             {
-                this.CurrentAniName = (GDE_StarCardType.PURE == starCard.CardType ? "StarCard_Black_Upgrade" : "StarCard_Normal_Upgrade");
+                this.CurrentAniName = (GDE_StarCardType.GDE_SCT_BlackCard == starCard.CardType ? "StarCard_Black_Upgrade" : "StarCard_Normal_Upgrade");
                 AnimationUtil.PlayAnimation(this._Animation, this.CurrentAniName, WrapMode.Once, 1.0f);
             }
         }

@@ -115,7 +115,7 @@ public class UI_Window_RelatedCardDeck_StarCardPromotionCompletion : UI_Window_R
         if ( null != StarCard )
         {
             // The owned card is shown first; the animation event later swaps it for the base card.
-            StarCard.SetOwnedStarCard(StarCardUID, GDE_StarCardGrade.R);
+            StarCard.SetOwnedStarCard(StarCardUID, GDE_StarCardGrade.GDE_SCG_C);
             Helper_UI.SetActive(StarCard, true);
         }
 
@@ -177,7 +177,7 @@ public class UI_Window_RelatedCardDeck_StarCardPromotionCompletion : UI_Window_R
     {
         if ( null != StarCard )
         {
-            StarCard.SetNotOwnedStarCard(BlackCardID, GDE_StarCardGrade.R);
+            StarCard.SetNotOwnedStarCard(BlackCardID, GDE_StarCardGrade.GDE_SCG_C);
             Helper_UI.SetActive(StarCard, true);
         }
     }

@@ -65,8 +65,8 @@ public class UI_Window_RelatedCardDeck_StarCardPromotionReconfirm : UI_Window_Re
             {
                 // Both cards are set only when the base card script is found; otherwise the window
                 // keeps its old content.
-                StarCard.SetOwnedStarCard(StarCardUID, GDE_StarCardGrade.R);
-                BlackCard.SetNotOwnedStarCard(BlackCardID, GDE_StarCardGrade.R);
+                StarCard.SetOwnedStarCard(StarCardUID, GDE_StarCardGrade.GDE_SCG_C);
+                BlackCard.SetNotOwnedStarCard(BlackCardID, GDE_StarCardGrade.GDE_SCG_C);
                 Helper_UI.SetActive(StarCard, true);
                 Helper_UI.SetActive(BlackCard, true);
 
@@ -100,7 +100,7 @@ public class UI_Window_RelatedCardDeck_StarCardPromotionReconfirm : UI_Window_Re
     {
         // Any other result code does nothing, so the window stays open and the player can retry or
         // cancel.
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             common.net.msg.web.response.starcard_evolve recv_response = response as common.net.msg.web.response.starcard_evolve;
 

@@ -298,7 +298,7 @@ public class UI_Window_RelatedCardDeck_StarCardSetEffect : UI_Window_RelatedCard
     // 서버 갱신;
     private void OnSuccess_SetEffectUpdate(common.net.msg.web.response.header response)
     {
-        if (response.result_code == common.net.msg.web.result.SUCCESS)
+        if (response.result_code == common.net.msg.web.result.success)
         {
             // RenewalDeck runs before the swipe text refresh so the text reads the new deck.
             common.net.msg.web.response.deck_buff_update        recv_response = response as common.net.msg.web.response.deck_buff_update;

@@ -377,7 +377,7 @@ public class  UI_Window_RelatedCharacter_CharacterCollect : UI_Window_RelatedCha
     private void OnSuccess_UseCharacter(common.net.msg.web.response.header response)
     {
         common.net.msg.web.response.use_character use_character = response as common.net.msg.web.response.use_character;
-        if (use_character.result_code == common.net.msg.web.result.SUCCESS)
+        if (use_character.result_code == common.net.msg.web.result.success)
         {
             AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.RenewalCharacterList(use_character.character_list);
             AbstractGlobalInstance<LobbyManager>.Get().ReceiveUIServerData(WindowID.SWIPE_WINDOW_CHARACTER);

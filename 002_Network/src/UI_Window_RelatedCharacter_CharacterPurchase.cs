@@ -22,7 +22,7 @@ public class UI_Window_RelatedCharacter_CharacterPurchase : UI_Window_RelatedCha
     /// Six slots, filled in AttachComponent, one for each option value from 1 to 6.
     /// </summary>
     protected UIComponent_RelatedCharacter_CharacterPurchaseWindow_OptionSlot[]    CharacterOptionList = new UIComponent_RelatedCharacter_CharacterPurchaseWindow_OptionSlot[6];
-    protected GDE_PriceType                                                 CurrentPriceType = GDE_PriceType.NONE;
+    protected GDE_PriceType                                                 CurrentPriceType = GDE_PriceType.GDE_PT_None;
 
     public UI_Window_RelatedCharacter_CharacterPurchase()
         : base(WindowID.RELATED_CHARACTER_WINDOW_CHARACTER_PURCHASE)
@@ -60,7 +60,7 @@ public class UI_Window_RelatedCharacter_CharacterPurchase : UI_Window_RelatedCha
         string text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_CHARACTER_BUY_CONFIRM", name );
         Helper_Linker.SetText(Linker, "Question_Text", text);
 		
-        if (GDE_PriceType.DUAL == script.PriceType)
+        if (GDE_PriceType.GDE_PT_DualPrice == script.PriceType)
         {
             // For DUAL prices, script.Price is used as the key of the dual price list, not as an
             // amount.
@@ -133,7 +133,7 @@ public class UI_Window_RelatedCharacter_CharacterPurchase : UI_Window_RelatedCha
         GDS_ClientDefine.GDS_Character script = common.util.singleton<common.GameDB>.instance.FindCharacter(this.CharacterID);
         if (null != script)
         {
-            if(script.BonusAbility != GDE_AbilityType.NONE)
+            if(script.BonusAbility != GDE_AbilityType.GDE_ABT_None)
             {
                 // 능력 이름
                 string bonus_name = UIUtility.GetCharacter_BonusAbilityName(script.BonusAbility);
@@ -173,7 +173,7 @@ public class UI_Window_RelatedCharacter_CharacterPurchase : UI_Window_RelatedCha
 
     private void OnSuccess_CharPurchase(common.net.msg.web.response.header response)
     {
-        if( response.result_code == common.net.msg.web.result.SUCCESS )
+        if( response.result_code == common.net.msg.web.result.success )
         {
             common.net.msg.web.response.buy_character buy_character = response as common.net.msg.web.response.buy_character;
             // Account is updated before the lobby asset display, which reads from it next.
@@ -227,12 +227,12 @@ public class UI_Window_RelatedCharacter_CharacterPurchase : UI_Window_RelatedCha
        }
        else 
        {
-           if (script.PriceType == GDE_PriceType.GOLD)
+           if (script.PriceType == GDE_PriceType.GDE_PT_Gold)
            {
                // The shortage popup gets script.Price as the amount.
                AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryBuy_NotEnouchGold(script.Price, PopUpID.NOT_ENOUCH_GOLD_PURCHASE_CHARACTER, WndID);
            }
-           else if (script.PriceType == GDE_PriceType.DIA)
+           else if (script.PriceType == GDE_PriceType.GDE_PT_Dia)
            {
                AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryBuy_NotEnouchDia(PopUpID.NOT_ENOUCH_DIA_PURCHASE_CHARACTER);
            }
@@ -243,7 +243,7 @@ public class UI_Window_RelatedCharacter_CharacterPurchase : UI_Window_RelatedCha
     {
         GDS_ClientDefine.GDS_Character script = common.util.singleton<common.GameDB>.instance.FindCharacter(this.CharacterID);
         if( null == script ) return;
-        if( GDE_PriceType.DUAL != script.PriceType ) return;
+        if( GDE_PriceType.GDE_PT_DualPrice != script.PriceType ) return;
         
         List<GDS_ClientDefine.GDS_DualPrice> list = common.util.singleton<common.GameDB>.instance.FindDualPriceList(script.Price);
         if( null == list ) return;
@@ -258,18 +258,18 @@ public class UI_Window_RelatedCharacter_CharacterPurchase : UI_Window_RelatedCha
             }
             else
             {
-                if (list[index].PriceType == GDE_PriceType.GOLD)
+                if (list[index].PriceType == GDE_PriceType.GDE_PT_Gold)
                 {
                     // In dual mode this still passes script.Price, which here is the dual list
                     // key, not the gold amount in list[index].Price.
                     AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryBuy_NotEnouchGold(script.Price, PopUpID.NOT_ENOUCH_GOLD_PURCHASE_CHARACTER, WndID);
                 }
-                else if (list[index].PriceType == GDE_PriceType.POLY)
+                else if (list[index].PriceType == GDE_PriceType.GDE_PT_Poly)
                 {
                     // POLY shortage uses the dia helper with the POLY popup ID.
                     AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryBuy_NotEnouchDia(PopUpID.NOT_ENOUCH_POLY_PURCHASE_CHARACTER);
                 }
-                else if (list[index].PriceType == GDE_PriceType.DIA)
+                else if (list[index].PriceType == GDE_PriceType.GDE_PT_Dia)
                 {
                     AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryBuy_NotEnouchDia(PopUpID.NOT_ENOUCH_DIA_PURCHASE_CHARACTER);
                 }

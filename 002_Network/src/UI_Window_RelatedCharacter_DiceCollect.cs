@@ -349,7 +349,7 @@ public class UI_Window_RelatedCharacter_DiceCollect : UI_Window_RelatedCharacter
     {
         // The cast gives null for any other response type, which would then throw on result_code.
         common.net.msg.web.response.use_dice realRes = response as common.net.msg.web.response.use_dice;
-        if (realRes.result_code == result.SUCCESS)
+        if (realRes.result_code == result.success)
         {
             LobbyManager.Get().LobbyStatus.RenewalDiceList(realRes.dice_list);
             // Refreshes the character swipe window so it shows the newly equipped dice.

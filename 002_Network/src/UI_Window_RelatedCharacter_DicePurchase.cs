@@ -76,7 +76,7 @@ public class UI_Window_RelatedCharacter_DicePurchase : UI_Window_RelatedCharacte
         string message = SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_DICE_BUY_RECONFIRM", diceName);
         Helper_Linker.SetText(Linker, "Question_Text", message);
 
-        if (diceData.PriceType == GDE_PriceType.DUAL)
+        if (diceData.PriceType == GDE_PriceType.GDE_PT_DualPrice)
         {
             // For DUAL, diceData.Price holds the key to the dual price list, not an amount.
             List<GDS_DualPrice> dualDataList = GameDB.instance.FindDualPriceList(diceData.Price);
@@ -140,30 +140,30 @@ public class UI_Window_RelatedCharacter_DicePurchase : UI_Window_RelatedCharacte
         // hidden slots never shows.
         if (DiceOptionList.Length == 4)
         {
-            if (diceData.Ability_1 != GDE_Option.UNKNOWN)
+            if (diceData.Ability_1 != GDE_Option.GDE_OPT_None)
             {
                 DiceOptionList[0].SetOptionData(DiceID, diceData.Ability_1, diceData.AbilityValBase_1, diceData.AbilityValMax_1);
             }
 
-            if (diceData.Ability_2 != GDE_Option.UNKNOWN)
+            if (diceData.Ability_2 != GDE_Option.GDE_OPT_None)
             {
                 DiceOptionList[1].SetOptionData(DiceID, diceData.Ability_2, diceData.AbilityValBase_2, diceData.AbilityValMax_2);
             }
 
-            if (diceData.Ability_3 != GDE_Option.UNKNOWN)
+            if (diceData.Ability_3 != GDE_Option.GDE_OPT_None)
             {
                 DiceOptionList[2].SetOptionData(DiceID, diceData.Ability_3, diceData.AbilityValBase_3, diceData.AbilityValMax_3);
             }
 
-            if (diceData.Ability_4 != GDE_Option.UNKNOWN)
+            if (diceData.Ability_4 != GDE_Option.GDE_OPT_None)
             {
                 DiceOptionList[3].SetOptionData(DiceID, diceData.Ability_4, diceData.AbilityValBase_4, diceData.AbilityValMax_4);
             }
 
-            DiceOptionList[0].gameObject.SetActive(diceData.Ability_1 != GDE_Option.UNKNOWN);
-            DiceOptionList[1].gameObject.SetActive(diceData.Ability_2 != GDE_Option.UNKNOWN);
-            DiceOptionList[2].gameObject.SetActive(diceData.Ability_3 != GDE_Option.UNKNOWN);
-            DiceOptionList[3].gameObject.SetActive(diceData.Ability_4 != GDE_Option.UNKNOWN);
+            DiceOptionList[0].gameObject.SetActive(diceData.Ability_1 != GDE_Option.GDE_OPT_None);
+            DiceOptionList[1].gameObject.SetActive(diceData.Ability_2 != GDE_Option.GDE_OPT_None);
+            DiceOptionList[2].gameObject.SetActive(diceData.Ability_3 != GDE_Option.GDE_OPT_None);
+            DiceOptionList[3].gameObject.SetActive(diceData.Ability_4 != GDE_Option.GDE_OPT_None);
         }
     }
 
@@ -172,7 +172,7 @@ public class UI_Window_RelatedCharacter_DicePurchase : UI_Window_RelatedCharacte
         GDS_Dice diceData = GameDB.instance.FindDice(DiceID);
         if (null != diceData)
         {
-            if (diceData.BonusAbility != GDE_AbilityType.UNKNOWN)
+            if (diceData.BonusAbility != GDE_AbilityType.GDE_ABT_None)
             {
                 string bonusAbilityName = UIUtility.GetDice_BonusAbilityName(diceData.BonusAbility);
                 string bonusAbilityValue = SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_COMMON_BONUSABILITY_ADD", diceData.BonusAbilityVal.ToString());
@@ -205,7 +205,7 @@ public class UI_Window_RelatedCharacter_DicePurchase : UI_Window_RelatedCharacte
     private void OnSuccess_DicePurchase(common.net.msg.web.response.header response)
     {
         // Checks result_code before casting, so a failed response is never cast.
-        if (response.result_code == result.SUCCESS)
+        if (response.result_code == result.success)
         {
             common.net.msg.web.response.dice_buy realRes = response as common.net.msg.web.response.dice_buy;
 
@@ -250,11 +250,11 @@ public class UI_Window_RelatedCharacter_DicePurchase : UI_Window_RelatedCharacte
         }
         else
         {
-            if (diceData.PriceType == GDE_PriceType.GOLD)
+            if (diceData.PriceType == GDE_PriceType.GDE_PT_Gold)
             {
                 LobbyManager.Get().LobbyStatus.TryBuy_NotEnouchGold(diceData.Price, PopUpID.NOT_ENOUGH_GOLD_PURCHASE_DICE, WndID);
             }
-            else if (diceData.PriceType == GDE_PriceType.DIA)
+            else if (diceData.PriceType == GDE_PriceType.GDE_PT_Dia)
             {
                 LobbyManager.Get().LobbyStatus.TryBuy_NotEnouchDia(PopUpID.NOT_ENOUCH_DIA_PURCHASE_DICE);
             }
@@ -277,7 +277,7 @@ public class UI_Window_RelatedCharacter_DicePurchase : UI_Window_RelatedCharacte
             return;
         }
 
-        if (diceData.PriceType != GDE_PriceType.DUAL)
+        if (diceData.PriceType != GDE_PriceType.GDE_PT_DualPrice)
         {
             return;
         }
@@ -299,11 +299,11 @@ public class UI_Window_RelatedCharacter_DicePurchase : UI_Window_RelatedCharacte
             }
             else
             {
-                if (dualDataList[index].PriceType == GDE_PriceType.GOLD)
+                if (dualDataList[index].PriceType == GDE_PriceType.GDE_PT_Gold)
                 {
                     LobbyManager.Get().LobbyStatus.TryBuy_NotEnouchGold(dualDataList[index].Price, PopUpID.NOT_ENOUGH_GOLD_PURCHASE_DICE, WndID);
                 }
-                else if (dualDataList[index].PriceType == GDE_PriceType.DIA)
+                else if (dualDataList[index].PriceType == GDE_PriceType.GDE_PT_Dia)
                 {
                     LobbyManager.Get().LobbyStatus.TryBuy_NotEnouchDia(PopUpID.NOT_ENOUCH_DIA_PURCHASE_DICE);
                 }

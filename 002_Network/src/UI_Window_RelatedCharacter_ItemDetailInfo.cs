@@ -7,7 +7,6 @@ using RenneRa.Window;
 using common;
 using common.net.msg.web;
 using common.net.msg.web.request;
-using common.net.protocol;
 using common.dto.web;
 using common.util;
 
@@ -195,7 +194,7 @@ public class UI_Window_RelatedCharacter_ItemDetailInfo : UI_Window_RelatedCharac
     private void OnSuccess_Equip(common.net.msg.web.response.header response)
     {
         // On failure the window stays open and no local state changes.
-        if (response.result_code != result.SUCCESS)
+        if (response.result_code != result.success)
             return;
 
         common.net.msg.web.response.item_equip res = response as common.net.msg.web.response.item_equip;
@@ -229,7 +228,7 @@ public class UI_Window_RelatedCharacter_ItemDetailInfo : UI_Window_RelatedCharac
 
     private void OnSuccess_UnEquip(common.net.msg.web.response.header response)
     {
-        if (response.result_code != result.SUCCESS)
+        if (response.result_code != result.success)
             return;
 
         common.net.msg.web.response.item_unequip res = response as common.net.msg.web.response.item_unequip;
@@ -257,7 +256,7 @@ public class UI_Window_RelatedCharacter_ItemDetailInfo : UI_Window_RelatedCharac
 
     private void OnSuccess_Sell(common.net.msg.web.response.header response)
     {
-        if (response.result_code != result.SUCCESS)
+        if (response.result_code != result.success)
             return;
 
         common.net.msg.web.response.item_sell res = response as common.net.msg.web.response.item_sell;
@@ -333,7 +332,7 @@ public class UI_Window_RelatedCharacter_ItemDetailInfo : UI_Window_RelatedCharac
         if (btnID == ButtonID.BUTTON_ACCEPT)
         {
             LobbyUI.Get()._Controller.SetDirectPagingScrollView(WindowID.SWIPE_WINDOW_STORE);
-            LobbyManager.Get().LobbyStatus.SetSelectSubCategory(GDE_ShopSubCategoryType.DIAMOND);//NOTE : 상점을 기본 아이템으로 기획서에 정의해 놓은 경우는 겜DB 홈 서브카테고리를 상점 인포에서 찾아 변경 시키시면 됩니다. (2018.02.05)
+            LobbyManager.Get().LobbyStatus.SetSelectSubCategory(GDE_ShopSubCategoryType.GDE_SCT_Dia);//NOTE : 상점을 기본 아이템으로 기획서에 정의해 놓은 경우는 겜DB 홈 서브카테고리를 상점 인포에서 찾아 변경 시키시면 됩니다. (2018.02.05)
 
             LobbyUI.Get().RelatedCharacterUI_HideItemSupervise();
             HideWindow(true);

@@ -7,7 +7,6 @@ using RenneRa.Window;
 using common;
 using common.net.msg.web.request;
 using common.net.msg.web.response;
-using common.net.protocol;
 using common.dto.web;
 using common.logic.game;
 using common.util;
@@ -34,7 +33,7 @@ public class UI_Window_RelatedCharacter_ItemSupervise : UI_Window_RelatedCharact
     /// </summary>
     protected UIComponent_ItemSlot[] EquipItemSlotList = new UIComponent_ItemSlot[4];
 
-    protected SortType CurrentItemSortType = SortType.BY_GRADE_DESC;     
+    protected SortType CurrentItemSortType = SortType.GradeOrder;     
 
     public UI_Window_RelatedCharacter_ItemSupervise() : base(WindowID.RELATED_CHARACTER_WINDOW_ITEM_SUPERVISE)
     {
@@ -230,7 +229,7 @@ public class UI_Window_RelatedCharacter_ItemSupervise : UI_Window_RelatedCharact
         // Each button switches to the other sort and shows the other toggle, so the handler names
         // are the reverse of the sort they apply.
         Helper_Linker.ToggleLinkedObject(Linker, "Sorting", "Get");
-        CurrentItemSortType = SortType.BY_GET_DATE_DESC;
+        CurrentItemSortType = SortType.GetOrder;
 
         SetOwnedItemList();
     }
@@ -238,7 +237,7 @@ public class UI_Window_RelatedCharacter_ItemSupervise : UI_Window_RelatedCharact
     public void OnBtnClick_GetSorting()
     {
         Helper_Linker.ToggleLinkedObject(Linker, "Sorting", "Grade");
-        CurrentItemSortType = SortType.BY_GRADE_DESC;
+        CurrentItemSortType = SortType.GradeOrder;
 
         SetOwnedItemList();
     }

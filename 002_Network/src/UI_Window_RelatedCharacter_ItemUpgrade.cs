@@ -9,10 +9,12 @@ using UnityEngine.UI;
 using RenneRa;
 using LorlaNor;
 using Singleton.Data;
-using common.net.msg.web.result;
+using result_code = common.net.msg.web.result;
 using common.net.msg.web.response;
 using common.net.msg.web.request;
 using common.dto.web;
+using RenneRa.Window;
+using common;
 
 /// <summary>
 /// Upgrade window: fills three material slots with same-grade items, checks the cost, sends the
@@ -131,7 +133,7 @@ public class UI_Window_RelatedCharacter_ItemUpgrade : UI_Window_RelatedCharacter
 			return;
 		}
 
-		GDS_ClientDefine.GDS_CharacterItem itemInfo = GameDB.Instance.FindItem(targetCharacterItem.ITEM_ID, (GDE_ItemGrade)targetCharacterItem.GRADE);
+		GDS_ClientDefine.GDS_CharacterItem itemInfo = GameDB.instance.FindItem(targetCharacterItem.ITEM_ID, (GDE_ItemGrade)targetCharacterItem.GRADE);
 		if (itemInfo == null)
 		{
 			return;
@@ -174,7 +176,7 @@ public class UI_Window_RelatedCharacter_ItemUpgrade : UI_Window_RelatedCharacter
 		CHARACTER_ITEM upgradeCharacterItem = LobbyManager.Get().LobbyStatus.FindItemByItemUID(UpgradeItemUID);
 		if (upgradeCharacterItem != null)
 		{
-			GDS_ClientDefine.GDS_CharacterItem itemInfo = GameDB.Instance.FindItem(upgradeCharacterItem.ITEM_ID, (GDE_ItemGrade)upgradeCharacterItem.GRADE);
+			GDS_ClientDefine.GDS_CharacterItem itemInfo = GameDB.instance.FindItem(upgradeCharacterItem.ITEM_ID, (GDE_ItemGrade)upgradeCharacterItem.GRADE);
 			if (itemInfo != null)
 			{
 				UpgradeItem.Clear();
@@ -199,7 +201,7 @@ public class UI_Window_RelatedCharacter_ItemUpgrade : UI_Window_RelatedCharacter
 		CHARACTER_ITEM targetCharacterItem = LobbyManager.Get().LobbyStatus.FindItemByItemUID(UpgradeItemUID);
 		if (targetCharacterItem != null)
 		{
-			GDS_ClientDefine.GDS_CharacterItem itemInfo = GameDB.Instance.FindItem(targetCharacterItem.ITEM_ID, (GDE_ItemGrade)targetCharacterItem.GRADE + 1);
+			GDS_ClientDefine.GDS_CharacterItem itemInfo = GameDB.instance.FindItem(targetCharacterItem.ITEM_ID, (GDE_ItemGrade)targetCharacterItem.GRADE + 1);
 			if (itemInfo != null)
 			{
 				EvolveItem.Clear();
@@ -329,7 +331,7 @@ public class UI_Window_RelatedCharacter_ItemUpgrade : UI_Window_RelatedCharacter
 	/// </summary>
 	protected void OnRequest_ItemUpgrade()
 	{
-		item_upgrade request = new item_upgrade();
+		common.net.msg.web.request.item_upgrade request = new common.net.msg.web.request.item_upgrade();
 		if (request != null)
 		{
 			int materialItemLen = MaterialItemList.Length;
@@ -347,9 +349,9 @@ public class UI_Window_RelatedCharacter_ItemUpgrade : UI_Window_RelatedCharacter
 	{
 		// Any other result code is ignored, so no animation plays and the client data stays
 		// unchanged.
-		if (response.result_code == result_code.SUCCESS)
+		if (response.result_code == result_code.success)
 		{
-			item_upgrade data = response as item_upgrade;
+			common.net.msg.web.response.item_upgrade data = response as common.net.msg.web.response.item_upgrade;
 			// Saved before the animation starts; OnAnimEvent_RenewalData and StateUpgrade_OnUpdate
 			// both read it afterwards.
 			EvolveItemUID = data.upgrade_item_info.ITEM_UID;

@@ -9,10 +9,12 @@ using UnityEngine.UI;
 using RenneRa;
 using LorlaNor;
 using Singleton.Data;
-using common.net.msg.web.result;
+using result_code = common.net.msg.web.result;
 using common.net.msg.web.response;
 using common.net.msg.web.request;
 using common.dto.web;
+using RenneRa.Window;
+using common;
 
 public class UI_Window_RelatedCharacter_VoicePurchase : UI_Window_RelatedCharacter
 {
@@ -133,7 +135,7 @@ public class UI_Window_RelatedCharacter_VoicePurchase : UI_Window_RelatedCharact
 
 	protected void SetupComponent()
 	{
-		GDS_ClientDefine.GDS_Character characterInfo = GameDB.Instance.FindCharacter(CharacterID);
+		GDS_ClientDefine.GDS_Character characterInfo = GameDB.instance.FindCharacter(CharacterID);
 		if (characterInfo != null)
 		{
 			if (Helper_Linker.ActiveInHierarchy(Linker, "NotClickable_SlotList"))
@@ -172,7 +174,7 @@ public class UI_Window_RelatedCharacter_VoicePurchase : UI_Window_RelatedCharact
 	{
 		VoiceDataList.Clear();
 		
-		List<GDS_ClientDefine.GDS_CharacterAni> characterAviList = GameDB.Instance.GetCharacterAniList(CharacterID);
+		List<GDS_ClientDefine.GDS_CharacterAni> characterAviList = GameDB.instance.GetCharacterAniList(CharacterID);
 		if (characterAviList != null)
 		{
 			for (int i = 0, len = characterAviList.Count; i < len; ++i)
@@ -214,10 +216,10 @@ public class UI_Window_RelatedCharacter_VoicePurchase : UI_Window_RelatedCharact
 
 	protected void OnRequest_VoicePurchase()
 	{
-		buy_voice request = new buy_voice();
+		common.net.msg.web.request.buy_voice request = new common.net.msg.web.request.buy_voice();
 		if (request != null)
 		{
-			GDS_ClientDefine.GDS_Character characterInfo = GameDB.Instance.FindCharacter(CharacterID);
+			GDS_ClientDefine.GDS_Character characterInfo = GameDB.instance.FindCharacter(CharacterID);
 			if (characterInfo != null)
 			{
 				request.character_id = characterInfo.ID;
@@ -230,9 +232,9 @@ public class UI_Window_RelatedCharacter_VoicePurchase : UI_Window_RelatedCharact
 
 	protected void OnSuccess_VoicePurchase(common.net.msg.web.response.header response)
 	{
-		if (response.result_code == result_code.SUCCESS)
+		if (response.result_code == result_code.success)
 		{
-			buy_voice data = response as buy_voice;
+			common.net.msg.web.response.buy_voice data = response as common.net.msg.web.response.buy_voice;
 			LobbyManager.Get().LobbyStatus.SetAccount(data.account_info);
 			LobbyManager.Get().LobbyStatus.AddCharacter(data.character_info);
 
@@ -272,15 +274,15 @@ public class UI_Window_RelatedCharacter_VoicePurchase : UI_Window_RelatedCharact
 	/// </summary>
 	protected void OnCallback_SlotClick(int characterAniID)
 	{
-		GDS_ClientDefine.GDS_CharacterAni characterAni = GameDB.Instance.FindCharacterAni(characterAniID);
+		GDS_ClientDefine.GDS_CharacterAni characterAni = GameDB.instance.FindCharacterAni(characterAniID);
 		if (characterAni != null)
 		{
 			string speechText = Localization.Instance.GetLocalizeStr(characterAni.LocalizeKey);
 
 			Helper_Linker.SetActiveLinkedGO(Linker, "SpeechBubble_Box", true);
 			Helper_Linker.SetText(Linker, "Speech_Text", speechText);
-			VoiceSountLength = PlaySound_Character.Length(characterAni.ArtistVoiceFile);
-			PlaySound_Character.Play_ArtistVoice(characterAni.ArtistVoiceFile);
+			VoiceSountLength = PlaySound_Character.Length(characterAni.ArtistVoiceFile, true);
+			PlaySound_Character.Play_ArtistVoice(characterAni.ArtistVoiceFile, false);
 			Helper_Linker.SetActiveLinkedGO(Linker, "NotClickable_SlotList", true);
 			StartCoroutine(StartRoutine());
 		}
@@ -316,14 +318,14 @@ public class UI_Window_RelatedCharacter_VoicePurchase : UI_Window_RelatedCharact
 		}
 		else
 		{
-			GDS_ClientDefine.GDS_Character characterInfo = GameDB.Instance.FindCharacter(CharacterID);
+			GDS_ClientDefine.GDS_Character characterInfo = GameDB.instance.FindCharacter(CharacterID);
 			if (characterInfo != null)
 			{
-				if (characterInfo.VoicePriceType == GDE_PriceType.GOLD)
+				if (characterInfo.VoicePriceType == GDE_PriceType.GDE_PT_Gold)
 				{
 					LobbyManager.Get().LobbyStatus.TryBuy_NotEnouchGold(characterInfo.VoicePrice, PopUpID.NOT_ENOUCH_GOLD_PURCHASE_VOICE, WndID);
 				}
-				else if (characterInfo.VoicePriceType == GDE_PriceType.DIA)
+				else if (characterInfo.VoicePriceType == GDE_PriceType.GDE_PT_Dia)
 				{
 					LobbyManager.Get().LobbyStatus.TryBuy_NotEnouchDia(PopUpID.NOT_ENOUCH_DIA_PURCHASE_VOICE);
 				}

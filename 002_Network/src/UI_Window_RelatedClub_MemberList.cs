@@ -35,7 +35,7 @@ public class UI_Window_RelatedClub_MemberList : UI_Window_RelatedClub
 			{
 				// 매니져, 클럽 주 -> 멤버 편집 가능
 				MEMBER_GRADE _myMgrade = _myMemberInfo.MEMBER_GRADE;
-				bool isEdit = (_myMgrade == MEMBER_GRADE.MEMBER_LEADER || _myMgrade == MEMBER_GRADE.MANAGER);
+				bool isEdit = (_myMgrade == MEMBER_GRADE.owner || _myMgrade == MEMBER_GRADE.sub_owner);
 				Helper_UI.SetActive(memberEditObj, isEdit);
 			}
 		}

@@ -63,7 +63,7 @@ public class UI_Window_RelatedClub_Option : UI_Window_RelatedClub
 		// A grade not listed here leaves every button unchanged.
 		switch (_member_grade)
 		{
-			case MEMBER_GRADE.MEMBER_LEADER: // 클럽탈퇴 외 모든 버튼 활성화
+			case MEMBER_GRADE.owner: // 클럽탈퇴 외 모든 버튼 활성화
 			{
 				Helper_UI.SetActive(btnArray[(int)ClubEditBtnType.Intro], true);
 				Helper_UI.SetActive(btnArray[(int)ClubEditBtnType.Member], true);
@@ -73,7 +73,7 @@ public class UI_Window_RelatedClub_Option : UI_Window_RelatedClub
 				Helper_UI.SetActive(btnArray[(int)ClubEditBtnType.ClulbExit], false);
 			}
 			break;
-			case MEMBER_GRADE.MANAGER: // 클럽해산, 클럽편집 비활성화
+			case MEMBER_GRADE.sub_owner: // 클럽해산, 클럽편집 비활성화
 			{
 				Helper_UI.SetActive(btnArray[(int)ClubEditBtnType.Intro], true);
 				Helper_UI.SetActive(btnArray[(int)ClubEditBtnType.Member], true);
@@ -83,7 +83,7 @@ public class UI_Window_RelatedClub_Option : UI_Window_RelatedClub
 				Helper_UI.SetActive(btnArray[(int)ClubEditBtnType.ClulbExit], true);
 			}
 			break;
-			case MEMBER_GRADE.MEMBER: // 클럽탈퇴만 활성화
+			case MEMBER_GRADE.normal: // 클럽탈퇴만 활성화
 			{
 				Helper_UI.SetActive(btnArray[(int)ClubEditBtnType.Intro], false);
 				Helper_UI.SetActive(btnArray[(int)ClubEditBtnType.Member], false);

@@ -70,7 +70,7 @@ public class UI_Window_RelatedStore_Getting_Goods : WindowOutGame
 		var shopData = common.util.singleton<common.GameDB>.instance.FindShop(ShopID);
 		// Only gold or gem shop items start the animation; anything else logs an error and leaves
 		// the flow in its current state.
-		if (shopData.GoodsType == GDE_GoodsType.GD_GEM || shopData.GoodsType == GDE_GoodsType.GD_GOLD)
+		if (shopData.GoodsType == GDE_GoodsType.GDE_GT_Dia || shopData.GoodsType == GDE_GoodsType.GDE_GT_Gold)
 		{
 			var SpriteData = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<Sprite>(ResourceMgr.ResType.UI_ATLAS_OUTGAME_STORE, shopData.Icon);
 			Helper_Linker.SetSprite(Linker, "Goods", SpriteData);
@@ -90,14 +90,14 @@ public class UI_Window_RelatedStore_Getting_Goods : WindowOutGame
 		// Fallback target far above the window, used when the lobby counter transform cannot be
 		// found.
 		Vector3 TargetPos = this.transform.position + Vector3.up * 3000.0f;
-		if (GoodsType == GDE_GoodsType.GD_GOLD)
+		if (GoodsType == GDE_GoodsType.GDE_GT_Gold)
 		{
 			var Trans = TransfromRef.Find ("Lobby_Gold");
 			if (Trans != null) {
 				TargetPos = Trans.transform.position;
 			}
 		}
-		else if (GoodsType == GDE_GoodsType.GD_GEM)
+		else if (GoodsType == GDE_GoodsType.GDE_GT_Dia)
 		{
 			var Trans = TransfromRef.Find ("Lobby_Gem");
 			if (Trans != null) {
@@ -105,7 +105,7 @@ public class UI_Window_RelatedStore_Getting_Goods : WindowOutGame
 			}
 		}
 	
-		var objPrefab = GoodsType == GDE_GoodsType.GD_GOLD ? Prefab_Gold : Prefab_Gem;
+		var objPrefab = GoodsType == GDE_GoodsType.GDE_GT_Gold ? Prefab_Gold : Prefab_Gem;
 
 		GameObject MovingObj = Instantiate(objPrefab) as GameObject;
 		MovingObj.transform.position = trFromPos.position;

@@ -1,7 +1,3 @@
-using CommandMessageResult = RenneRa.Command.CommandMessageResult;
-using RECV_USER_CATEGORY_INFO = RenneRa.Database.RECV_USER_CATEGORY_INFO;
-using RECV_USER_CATEGORY_SLOT_INFO = RenneRa.Database.RECV_USER_CATEGORY_SLOT_INFO;
-using RECV_USER_MISSION_INFO = RenneRa.Database.RECV_USER_MISSION_INFO;
 using WindowID = RenneRa.Window.WindowID;
 using System.Collections.Generic;
 using System.Linq;

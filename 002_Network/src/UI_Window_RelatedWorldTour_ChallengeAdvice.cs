@@ -1,4 +1,3 @@
-using CommandMessageResult = RenneRa.Command.CommandMessageResult;
 using WindowID = RenneRa.Window.WindowID;
 using UnityEngine;
 using UnityEngine.UI;

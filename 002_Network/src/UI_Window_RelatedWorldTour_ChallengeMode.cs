@@ -1,8 +1,4 @@
 using common;
-using CommandMessageResult = RenneRa.Command.CommandMessageResult;
-using RECV_USER_CATEGORY_INFO = RenneRa.Database.RECV_USER_CATEGORY_INFO;
-using RECV_USER_CATEGORY_SLOT_INFO = RenneRa.Database.RECV_USER_CATEGORY_SLOT_INFO;
-using RECV_USER_MISSION_INFO = RenneRa.Database.RECV_USER_MISSION_INFO;
 using WindowID = RenneRa.Window.WindowID;
 using UnityEngine;
 using UnityEngine.UI;
@@ -180,7 +176,7 @@ public class UI_Window_RelatedWorldTour_ChallengeMode : UI_Window_RelatedWorldTo
 			{
 				// Starts only when entry 101 is a Challenge-mode game. Any other mode makes the
 				// button do nothing.
-				if(gameInfo.Mode == GDE_GameMode.Challenge)
+				if(gameInfo.Mode == GDE_GameMode.GDE_GM_Challenge)
 				{
 					long poly = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountPoly();
 					// Poly below ReqPoly requests a free recharge instead of entering the match.
@@ -207,7 +203,7 @@ public class UI_Window_RelatedWorldTour_ChallengeMode : UI_Window_RelatedWorldTo
 			GDS_ClientDefine.GDS_GameInfo gameInfo = common.util.singleton<common.GameDB>.instance.FindGameInfo(101);
 			if (gameInfo != null)
 			{
-				if (gameInfo.Mode == GDE_GameMode.Challenge)
+				if (gameInfo.Mode == GDE_GameMode.GDE_GM_Challenge)
 				{
 					long poly = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountPoly();
 					if (poly >= gameInfo.ReqPoly)

@@ -118,7 +118,7 @@ public class UI_Window_RelatedWorldTour_EventProduct : UI_Window_RelatedWorldTou
 	{
 		// res is used only when result_code is SUCCESS; the header is read before any cast check.
 		var res = response as common.net.msg.web.response.mission_completion;
-		if (response.result_code == result.SUCCESS)
+		if (response.result_code == result.success)
 		{
 			//	MissionMgr 초기화 수행.
 			Singleton.Data.SingletonData<MissionMgr>.Instance.Init(res.mission_datas);

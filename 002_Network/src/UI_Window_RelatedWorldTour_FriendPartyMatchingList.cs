@@ -142,7 +142,7 @@ public class UI_Window_RelatedWorldTour_FriendPartyMatchingList : UI_Window_Rela
 
 		for( int i = 0 ; i < AllGameInfoList.Count; i++ )
 		{
-			if( AllGameInfoList[i].Grade == GDE_UserGrade.Local )
+			if( AllGameInfoList[i].Grade == GDE_UserGrade.GDE_UG_None )
 				continue;
 
 			if( AllGameInfoList[i].Is_TeamPlay == false )

@@ -78,7 +78,7 @@ public class UI_Window_RelatedWorldTour_MatchingList : UI_Window_RelatedWorldTou
 
 		for( int i = 0 ; i < AllGameInfoList.Count; i++ )
 		{
-			if( AllGameInfoList[i].Grade == GDE_UserGrade.Local )
+			if( AllGameInfoList[i].Grade == GDE_UserGrade.GDE_UG_None )
 			   continue;
 
 			if( AllGameInfoList[i].PlayerCount != PlayerCount )
@@ -90,7 +90,7 @@ public class UI_Window_RelatedWorldTour_MatchingList : UI_Window_RelatedWorldTou
 			if( UserGradeSlotList.Length <= count )
 				continue;
 
-			if( AllGameInfoList[i].Mode == GDE_GameMode.Singer )
+			if( AllGameInfoList[i].Mode == GDE_GameMode.GDE_GM_Challenge )
 				continue;
 
 			long iOwnPoly = AbstractGlobalInstance< LobbyManager >.Get().LobbyStatus.GetAccountPoly();

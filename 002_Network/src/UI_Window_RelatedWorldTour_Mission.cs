@@ -55,7 +55,7 @@ public class UI_Window_RelatedWorldTour_Mission : UI_Window_RelatedWorldTour
 	/// </summary>
 	public  void Init()
 	{
-		Singleton.Data.SingletonData<MissionMgr>.Instance.curCategory = GDE_Mission_Category.Normal;
+		Singleton.Data.SingletonData<MissionMgr>.Instance.curCategory = GDE_Mission_Category.GDE_MSCT_WorldTour;
 
 		Singleton.Data.SingletonData<MissionMgr>.Instance.InitData();
 
@@ -153,13 +153,13 @@ public class UI_Window_RelatedWorldTour_Mission : UI_Window_RelatedWorldTour
 		switch(_index)
 		{
 			case 0:
-				category = GDE_Mission_Category.Normal;
+				category = GDE_Mission_Category.GDE_MSCT_WorldTour;
 				break;
 			case 1:
-				category = GDE_Mission_Category.Weekend;
+				category = GDE_Mission_Category.GDE_MSCT_Daily;
 				break;
 			case 2:
-				category = GDE_Mission_Category.Event;
+				category = GDE_Mission_Category.GDE_MSCT_Event;
 				break;
 		}
 		return category;

@@ -264,7 +264,7 @@ public class UI_Window_RelatedWorldTour_OfficeEdit : UI_Window_RelatedWorldTour
     }
     private void OnSuccess_SelectOffice(common.net.msg.web.response.header response)
     {
-        if (response.result_code == result.ok)
+        if (response.result_code == result.success)
         {
             common.net.msg.web.response.office_slot_update res = response as common.net.msg.web.response.office_slot_update;
 
@@ -295,7 +295,7 @@ public class UI_Window_RelatedWorldTour_OfficeEdit : UI_Window_RelatedWorldTour
 
     private void OnSuccess_PurchaseOffice(common.net.msg.web.response.header response)
     {
-        if (response.result_code == result.ok)
+        if (response.result_code == result.success)
         {
             common.net.msg.web.response.buy_office res = response as common.net.msg.web.response.buy_office;
             AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.SetAccount(res.account_info);
@@ -369,11 +369,11 @@ public class UI_Window_RelatedWorldTour_OfficeEdit : UI_Window_RelatedWorldTour
             GDS_Office gdsOffice = singleton<GameDB>.instance.FindOffice(OfficeID);
             if (gdsOffice != null)
             {
-                if (gdsOffice.PriceType == GDE_PriceType.Gold)
+                if (gdsOffice.PriceType == GDE_PriceType.GDE_PT_Gold)
                 {
                     AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryBuy_NotEnouchGold(gdsOffice.Price, RenneRa.Window.PopUpID.NOT_ENOUGH_GOLD_PURCHASE_OFFICE, WndID);
                 }
-                else if (gdsOffice.PriceType == GDE_PriceType.CASH)
+                else if (gdsOffice.PriceType == GDE_PriceType.GDE_PT_RealCash)
                 {
                     AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryBuy_NotEnouchDia(RenneRa.Window.PopUpID.NOT_ENOUCH_DIA_PURCHASE_OFFICE);
                 }

@@ -110,7 +110,7 @@ public class UI_Window_RelatedWorldTour_RCardOption : UI_AutoPopupWindow_Base
         // with IsValidCardReward.
         IsTutorialReward = isTutorialReward;
 
-        GroupToggle.SelectGroup(GDE_StarGroup.Starlight);
+        GroupToggle.SelectGroup(GDE_StarGroup.GDE_SG_TVXQ);
     }
 
     public void Update()
@@ -137,7 +137,7 @@ public class UI_Window_RelatedWorldTour_RCardOption : UI_AutoPopupWindow_Base
             if (IsValidCardReward(starIDs[i]) == true)
             {
 				UIComponent_StarCard_L s = UIComponent_StarCard_L.CreateComponent(CardContainer);
-				s.SetNotOwnedStarCard(starIDs[i], GDE_StarCardGrade.N);
+				s.SetNotOwnedStarCard(starIDs[i], GDE_StarCardGrade.GDE_SCG_C);
                 s.gameObject.SetActive(true);
                 s.gameObject.transform.localScale = Vector3.one * 1.3f;
                 // This list's order matches the page order, so page N maps to
@@ -194,7 +194,7 @@ public class UI_Window_RelatedWorldTour_RCardOption : UI_AutoPopupWindow_Base
         }
 
         // Walks the enum from Starlight up to Max so buttons appear in enum order.
-        for (GDE_StarGroup index = GDE_StarGroup.Starlight ; index < GDE_StarGroup.Max ; index ++)
+        for (GDE_StarGroup index = GDE_StarGroup.GDE_SG_TVXQ ; index < GDE_StarGroup.GDE_SG_END ; index ++)
         {
             if (AllRewardCardsByGroup.ContainsKey(index) == true)
             {

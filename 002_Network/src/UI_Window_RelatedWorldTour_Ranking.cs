@@ -171,7 +171,7 @@ public class UI_Window_RelatedWorldTour_Ranking : UI_Window_RelatedWorldTour
 		if(null == icon_sprite)
 		{
 			// Falls back to the Wood icon when no sprite exists for the rank, e.g. rank 0.
-			icon_sprite = UIUtility.LoadSprite_ClubGrade(GDE_ClubGrade.Wood);
+			icon_sprite = UIUtility.LoadSprite_ClubGrade(GDE_ClubGrade.GDE_CBG_None);
 		}
 
 		Helper_Linker.SetSprite(Linker, "ClubRank_Icon", icon_sprite);

@@ -148,7 +148,7 @@ public class UI_Window_RelatedWorldTour_TutorialChapter : UI_Window_RelatedWorld
     public void OnBtnClick_CH1_Reward()
     {
         CurrentChapter = 1;
-        GDE_RewardType rewardType = GDE_RewardType.GOLD;
+        GDE_RewardType rewardType = GDE_RewardType.GDE_RT_Gold;
         int rewardValue = common.util.singleton<common.GameDB>.instance.FindConstance("Tutorial_Reward_Stage_1_Gold");
         AbstractGlobalInstance<LobbyUI>.Get().CreateMessageBox(PopUpID.TUTORIAL_REWARD, LobbyUI.ButtonState.ONE_BTN_CONFIRM, OnMessageEvent_Reward, (int)rewardType, rewardValue);
     }
@@ -156,7 +156,7 @@ public class UI_Window_RelatedWorldTour_TutorialChapter : UI_Window_RelatedWorld
     public void OnBtnClick_CH2_Reward()
     {
         CurrentChapter = 2;
-        GDE_RewardType rewardType = GDE_RewardType.DIA;
+        GDE_RewardType rewardType = GDE_RewardType.GDE_RT_Dia;
         int rewardValue = common.util.singleton<common.GameDB>.instance.FindConstance("Tutorial_Reward_Stage_2_Dia");
         AbstractGlobalInstance<LobbyUI>.Get().CreateMessageBox(PopUpID.TUTORIAL_REWARD, LobbyUI.ButtonState.ONE_BTN_CONFIRM, OnMessageEvent_Reward, (int)rewardType, rewardValue);
     }

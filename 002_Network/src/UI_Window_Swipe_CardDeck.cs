@@ -54,7 +54,7 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
     protected int ToUseCardDeckSlotIndex = 0;
     protected long ReplaceStarCardUID = 0;
 
-    protected SortType CurrentStarCardSortType = SortType.GroupSorting;
+    protected SortType CurrentStarCardSortType = SortType.GroupOrder;
 
     //================================================================================
 
@@ -445,7 +445,7 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
         else
         {
             // Skill Check
-            if (MyStarCard_GameDB.CardType == GDE_StarCardType.NORMAL)
+            if (MyStarCard_GameDB.CardType == GDE_StarCardType.GDE_SCT_StarCard)
             {
                 GDS_ClientDefine.GDS_StarCardSkill SelectedSkill = GameDB.instance.FindStarCardSkill_UIMain(MyStarCard_GameDB.SkillID);
                 if (null != SelectedSkill && IsUseCardDeckSkillOverlap(index, SelectedSkill.SkillID))
@@ -617,7 +617,7 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
                 return false;
             }
 
-            if(MyStarCard_GameDB.CardType == GDE_StarCardType.NORMAL)
+            if(MyStarCard_GameDB.CardType == GDE_StarCardType.GDE_SCT_StarCard)
             {
                 GDS_ClientDefine.GDS_StarCardSkill SelectedSkill = GameDB.instance.FindStarCardSkill_UIMain(MyStarCard_GameDB.SkillID);
                 if(null == SelectedSkill)
@@ -650,7 +650,7 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
     private void OnSuccess_ChangeCardDeck(common.net.msg.web.response.header response)
     {
         common.net.msg.web.response.starcard_deck_slot_update starcard_deck_slot_update_res = response as common.net.msg.web.response.starcard_deck_slot_update;
-        if (response.result_code == result.SUCCESS)
+        if (response.result_code == result.success)
         {
             // Update
             AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.SetUseCardDeckList(starcard_deck_slot_update_res.deck_list);
@@ -687,7 +687,7 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
 
     private void OnSuccess_SetEffectUpdate(common.net.msg.web.response.header response)
     {
-        if(response.result_code == result.SUCCESS)
+        if(response.result_code == result.success)
         {
             common.net.msg.web.response.deck_buff_update deck_buff_update_res = response as common.net.msg.web.response.deck_buff_update;
 
@@ -755,14 +755,14 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
     public void OnBtnClick_GradeSorting()
     {
         Helper_Linker.ToggleLinkedObject(Linker, "Btn", "GroupSort");
-        CurrentStarCardSortType = SortType.ForceSorting;
+        CurrentStarCardSortType = SortType.GradeOrder;
         SetOwnedCardDeckList();
     }
 
     public void OnBtnClick_GroupSorting()
     {
         Helper_Linker.ToggleLinkedObject(Linker, "Btn", "GradeSort");
-        CurrentStarCardSortType = SortType.GroupSorting;
+        CurrentStarCardSortType = SortType.GroupOrder;
         SetOwnedCardDeckList();
     }
 

@@ -313,7 +313,7 @@ public class UI_Window_Swipe_WorldTour : WindowOutGame
 	public void OnBtnClick_WorldTour()
 	{
 		long accountPoly = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountPoly();
-		GDS_ClientDefine.GDS_UserGrade userGrade = singleton<common.GameDB>.instance.FindUserGrade(GDE_UserGrade.BASE);
+		GDS_ClientDefine.GDS_UserGrade userGrade = singleton<common.GameDB>.instance.FindUserGrade(GDE_UserGrade.GDE_UG_Manager);
 		// The order of checks matters: a full item inventory blocks entry before poly is looked
 		// at, even if poly is enough.
 		if (AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsFullItemInven())

@@ -73,7 +73,7 @@ public class UI_Window_Tutorial_Character : MonoBehaviour {
 		TutorialLocalList.Clear();
 		SpeechBubbleText.text = string.Empty;
 
-		LookDir = LookDirection.Invalid;
+		LookDir = LookDirection.NONE;
 		OnEventHandler_AnimationAction = null;
 	}
 
@@ -189,7 +189,7 @@ public class UI_Window_Tutorial_Character : MonoBehaviour {
 	{
 		// Any direction other than Left, including Invalid, uses the right-facing clip; for
 		// example Left gives "Tutorial_Character_L_Start".
-		string dir		= (LookDir == LookDirection.Left) ? "L" : "R";
+		string dir		= (LookDir == LookDirection.LEFT) ? "L" : "R";
 		string ani_name = string.Format(ANI_NAME_START, dir);
 
 		AnimationUtil.PlayAnimation(_Animation, ani_name, WrapMode.Once);
@@ -204,7 +204,7 @@ public class UI_Window_Tutorial_Character : MonoBehaviour {
 
 	private void StateStart_OnUpdate()
 	{
-		string dir		= (LookDir == LookDirection.Left) ? "L" : "R";
+		string dir		= (LookDir == LookDirection.LEFT) ? "L" : "R";
 		string ani_name = string.Format(ANI_NAME_START, dir);
 
 		if( false == AnimationUtil.IsPlayingAnimation(_Animation, ani_name) )
@@ -232,7 +232,7 @@ public class UI_Window_Tutorial_Character : MonoBehaviour {
 
 	private void StateLoop_OnEnter()
 	{
-		string dir		= (LookDir == LookDirection.Left) ? "L" : "R";
+		string dir		= (LookDir == LookDirection.LEFT) ? "L" : "R";
 		string ani_name = string.Format(ANI_NAME_LOOP, dir);
 
 		AnimationUtil.PlayAnimation(_Animation, ani_name, WrapMode.Loop);
@@ -240,7 +240,7 @@ public class UI_Window_Tutorial_Character : MonoBehaviour {
 
 	private void StateEnd_OnEnter()
 	{
-		string dir		= (LookDir == LookDirection.Left) ? "L" : "R";
+		string dir		= (LookDir == LookDirection.LEFT) ? "L" : "R";
 		string ani_name = string.Format(ANI_NAME_END, dir);
 
 		AnimationUtil.PlayAnimation(_Animation, ani_name, WrapMode.Once);
@@ -253,7 +253,7 @@ public class UI_Window_Tutorial_Character : MonoBehaviour {
 
 	private void StateEnd_OnUpdate()
 	{
-		string dir		= (LookDir == LookDirection.Left) ? "L" : "R";
+		string dir		= (LookDir == LookDirection.LEFT) ? "L" : "R";
 		string ani_name = string.Format(ANI_NAME_END, dir);
 
 		if( false == AnimationUtil.IsPlayingAnimation(_Animation, ani_name) )

@@ -71,7 +71,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 		ScreenShotImage.sprite = null;
 		SpeechBubbleText.text = string.Empty;
 
-		LookDir = LookDirection.Invalid;
+		LookDir = LookDirection.NONE;
 		OnEventHandler_AnimationAction = null;
 		OnEventHandler_NextTask = null;
 	}
@@ -214,7 +214,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 
 	private void StateStart_OnEnter()
 	{
-		string dir		= (LookDir == LookDirection.Left) ? "L" : "R";
+		string dir		= (LookDir == LookDirection.LEFT) ? "L" : "R";
 		string ani_name = string.Format(ANI_NAME_START, dir);
 
 		AnimationUtil.PlayAnimation(_Animation, ani_name, WrapMode.Once);
@@ -227,7 +227,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 
 	private void StateStart_OnUpdate()
 	{
-		string dir		= (LookDir == LookDirection.Left) ? "L" : "R";
+		string dir		= (LookDir == LookDirection.LEFT) ? "L" : "R";
 		string ani_name = string.Format(ANI_NAME_START, dir);
 
 		if( false == AnimationUtil.IsPlayingAnimation(_Animation, ani_name) )
@@ -247,7 +247,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 
 	private void StateLoop_OnEnter()
 	{
-		string dir		= (LookDir == LookDirection.Left) ? "L" : "R";
+		string dir		= (LookDir == LookDirection.LEFT) ? "L" : "R";
 		string ani_name = string.Format(ANI_NAME_LOOP, dir);
 
 		AnimationUtil.PlayAnimation(_Animation, ani_name, WrapMode.Loop);
@@ -255,7 +255,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 
 	private void StateEnd_OnEnter()
 	{
-		string dir		= (LookDir == LookDirection.Left) ? "L" : "R";
+		string dir		= (LookDir == LookDirection.LEFT) ? "L" : "R";
 		string ani_name = string.Format(ANI_NAME_END, dir);
 
 		AnimationUtil.PlayAnimation(_Animation, ani_name, WrapMode.Once);
@@ -268,7 +268,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 
 	private void StateEnd_OnUpdate()
 	{
-		string dir		= (LookDir == LookDirection.Left) ? "L" : "R";
+		string dir		= (LookDir == LookDirection.LEFT) ? "L" : "R";
 		string ani_name = string.Format(ANI_NAME_END, dir);
 
 		if( false == AnimationUtil.IsPlayingAnimation(_Animation, ani_name) )

@@ -69,9 +69,9 @@ public class UI_Window_Tutorial_SpeechBubble : MonoBehaviour {
 		const float OFF_Y = 50f;
 		// A 180 degree yaw mirrors the bubble for a left-facing character; the text is rotated
 		// too.
-		float rot_y = (char_dir == LookDirection.Left) ? 180 : 0;
+		float rot_y = (char_dir == LookDirection.LEFT) ? 180 : 0;
 
-		CentralPoint.localPosition = UIUtility.WorldPosToLocalPointInRect(char_pos, _ParentRect, new Vector2((char_dir == LookDirection.Left) ? -OFF_X : OFF_X, OFF_Y));
+		CentralPoint.localPosition = UIUtility.WorldPosToLocalPointInRect(char_pos, _ParentRect, new Vector2((char_dir == LookDirection.LEFT) ? -OFF_X : OFF_X, OFF_Y));
 		CentralPoint.localRotation = Quaternion.Euler(0f, rot_y, 0f);
 		SpeechBubbleText.localRotation = Quaternion.Euler(0f, rot_y, 0f);
 

@@ -6,7 +6,7 @@ using RenneRa.Window;
 /// </summary>
 public class WindowInGame : WindowBase
 {
-    public WindowInGame(WindowID WndID, bool IsEscape) : base(WndID, IsEscape)
+    public WindowInGame(WindowID WndID, bool IsEscape = false) : base(WndID, IsEscape)
     {
     }
 

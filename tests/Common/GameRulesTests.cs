@@ -64,14 +64,14 @@ public class GameRulesTests
         status.AllUsers.Add(new user_info { account_uid = 10 });
         status.AllUsers.Add(new user_info { account_uid = 20 });
         status.AllUsers[0].all_star_cards.Add(new star_card { id_instance = 77, options = { [GDE_StarCardOption.GDE_SCO_HOST_DISCOUNT] = 230 } });
-        status.AllBlocks[2] = new game_status_block { id = 2, owner_user_id = 10, current_grade = GDE_ConcertHallGrade.GDE_CHG_Concert };
+        status.AllBlocks[1001] = new game_status_block { id = 1001, owner_user_id = 10, current_grade = GDE_ConcertHallGrade.GDE_CHG_Concert };
         var info = status.GameInfo;
         var calc = new GameMoneyCalculator(status, db, 0);
         long sum = info.NT_OnAirPrice + (grade >= GDE_ConcertHallGrade.GDE_CHG_Concert ? info.NT_ConcertPrice : 0)
                  + (grade >= GDE_ConcertHallGrade.GDE_CHG_SMnation ? info.NT_SMNationPrice : 0);
-        long price = kind == "host" ? calc.CalMoney_CH_HostPrice(10, 2, starCard, grade)
-                   : kind == "takeover" ? calc.CalMoney_CH_TakeOverPrice(20, 2)
-                   : calc.CalMoney_CH_DisposalPrice(2);
+        long price = kind == "host" ? calc.CalMoney_CH_HostPrice(10, 1001, starCard, grade)
+                   : kind == "takeover" ? calc.CalMoney_CH_TakeOverPrice(20, 1001)
+                   : calc.CalMoney_CH_DisposalPrice(1001);
         Assert.True(sum > 0);
         Assert.Equal((long)Math.Round(sum * factor), price);
     }

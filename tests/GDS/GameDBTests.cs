@@ -53,8 +53,8 @@ public class GameDBTests
         Assert.Equal(Directory.GetFiles(ShippedGameData.Dir).Select(Path.GetFileNameWithoutExtension).OrderBy(n => n, StringComparer.Ordinal), ShippedGameData.Asked);
         Assert.Equal(50, db.FindConstance("Friend_List_Max"));
         Assert.Equal(2000000, db.FindGameInfo(2).StartMoney);
-        Assert.Equal(GDE_BlockType.GDE_BT_Global_TV_Station, db.FindBlock(6).BlockType);
-        Assert.Equal(400000, db.GetConcertHall_UpgradePrice(2, 2, GDE_ConcertHallGrade.GDE_CHG_SMnation));
+        Assert.Equal(GDE_BlockType.GDE_BT_Global_TV_Station, db.FindBlock(1006).BlockType);
+        Assert.Equal(400000, db.GetConcertHall_UpgradePrice(1001, 2, GDE_ConcertHallGrade.GDE_CHG_SMnation));
         Assert.Equal("Character_1", db.FindCharacter(1).Name);
         Assert.Equal(1, db.FindCharacterRandomAni(1).ID);
         Assert.Equal("Dice_1", db.FindDice(1).Name);

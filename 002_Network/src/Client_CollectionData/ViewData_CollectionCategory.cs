@@ -1,5 +1,4 @@
 using Common;
-using Protocol;
 
 using Client_CollectionData;
 using common.data;
@@ -28,7 +27,7 @@ namespace Client_CollectionData
 		public void Clear()
 		{
 			slotType = CollectionSlotType.None;
-			starGroupType = GDE_StarGroup.NONE;
+			starGroupType = GDE_StarGroup.GDE_SG_None;
 			groupID = 0;
 		}
 	}

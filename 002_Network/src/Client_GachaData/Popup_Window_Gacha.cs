@@ -9,6 +9,7 @@ using GDS_ClientDefine;
 using Client_GachaData;
 
 using common.net.msg.web.response;
+using common;
 using common.dto.web;
 
 using Singleton.Data;
@@ -334,7 +335,7 @@ public class UI_PopUpWindow_Gacha : UI_PopUpWindow_Base
             {
                 GDS_StarCard starCard = GameDB.instance.FindStarCard(data.starcardID);
                 // Throws if the card ID is not in the table, since starCard is not null-checked.
-                if(GDE_StarCardType.BLACK == starCard.CardType)
+                if(GDE_StarCardType.GDE_SCT_BlackCard == starCard.CardType)
                 {
                     return true;
                 }

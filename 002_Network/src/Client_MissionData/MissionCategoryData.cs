@@ -50,7 +50,7 @@ namespace Client_MissionData {
             var curCount = Singleton.Data.SingletonData<MissionMgr>.Instance.GetMissionCurCount(_script, missionState);
             // MagicBook missions always append a new row and never overwrite a matched one, so
             // every MagicBook mission gets its own row.
-            if (0 <= findIndex && GDE_Mission_Category.MagicBook != _script.MissionCategory)
+            if (0 <= findIndex && GDE_Mission_Category.GDE_MSCT_Management != _script.MissionCategory)
             {
                 // ViewData_Mission is a struct, so the copy is changed and then written back;
                 // SetData on the list element alone would be lost.

@@ -110,7 +110,7 @@ namespace Network.Chat
 
                 string ip;
                 ushort port;
-                System.Net.IPAddress address = Network.ServerIP.GetChatServerIP(out ip, out port);
+                System.Net.IPAddress address = ServerIP.GetChatServerIP(out ip, out port);
                 if (address == null)
                 {
                     return;

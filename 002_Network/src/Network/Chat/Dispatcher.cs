@@ -1,4 +1,5 @@
 using Data;
+using common.net.msg.game;
 using Network.Game;
 using UnityEngine;
 
@@ -34,17 +35,17 @@ namespace Network.Chat
 
                 case common.constant.net_protocol.ch2c_rep_auth:
                     {
-                        if (data.result != common.net.msg.game.result_code.NONE)
+                        if (data.result != common.net.msg.game.result_code.succeed)
                         {
                             common.log.error("failed to auth community server");
                             return false;
                         }
 
-                        if ((int)AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetClubUID() > -1)
+                        if ((int)AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetClubUID() > 0)
                         {
                             var msg = new common.net.msg.game.c2ch.req_enter_channel();
                             msg.channel_uid = (int)AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetClubUID();
-                            msg.chat_group_type = common.net.msg.game.chat_group_type.id.CLUB;
+                            msg.chat_group_type = common.net.msg.game.chat_group_type.id.club;
                             msg.web_session_id = Singleton.Component.SingletonComponent<Network.Web.WebHandler>.Instance.session_id();
 
                             ChatHandler.Instance.try_send(msg);
@@ -95,32 +96,33 @@ namespace Network.Chat
 
                         common.def.notice_type notice_type = msg.type;
                         string[] arr = msg.notice_msg_List == null ? null : msg.notice_msg_List.ToArray();
-                        Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.OnReceiveChatData(common.net.msg.game.chat_data_type.id.WORLD, 0, string.Empty, string.Empty, 0, arr);
+                        Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.OnReceiveChatData(common.net.msg.game.chat_data_type.id.notice, 0, string.Empty, string.Empty, 0, arr);
                     }
                     break;
                 #endregion
                 #region 전체 서버 공용 이벤트 처리
                 //=================================================================================
+                case common.constant.net_protocol.ch2c_ntf_notice:
                 case common.constant.net_protocol.cm2c_ntf_notice:
                     {
                        var msg = data as common.net.msg.game.cm2c.ntf_notice;
 
                         switch (msg.type)
                         {
-                            case common.def.notice_type.chat:
+                            case common.def.notice_type.chat_notice:
                                 {
                                     string chat_msg = msg.notice_msg;
-                                    Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.OnReceiveChatData(common.net.msg.game.chat_data_type.id.NOTICE, 0, string.Empty, chat_msg, 0, null);
+                                    Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.OnReceiveChatData(common.net.msg.game.chat_data_type.id.system, 0, string.Empty, chat_msg, 0, null);
                                 }
                                 break;
-                            case common.def.notice_type.banner:
+                            case common.def.notice_type.popup_notice:
                                 {
                                     string chat_msg = msg.notice_msg;
-                                    Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.OnReceiveChatData(common.net.msg.game.chat_data_type.id.NOTICE, 0, string.Empty, chat_msg, 0, null);
+                                    Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.OnReceiveChatData(common.net.msg.game.chat_data_type.id.system, 0, string.Empty, chat_msg, 0, null);
                                     Singleton.Data.SingletonData<SceneSharedData>.Instance.SetNotify(msg.notice_msg, 5f);
                                 }
                                 break;
-                            case common.def.notice_type.popup_maintenance:
+                            case common.def.notice_type.confirm_popup_notice:
                                 {
                                     Helper_Msgbox.Show_Restart(string.Empty, msg.notice_msg);
                                 }

@@ -1,11 +1,12 @@
 using Data;
+using common.net.msg.game;
 using Network.Game;
 using UnityEngine;
 
 
 namespace Network.Community
 {
-    public class Dispatcher : common.net.msg.game.idispatch
+    public partial class Dispatcher : common.net.msg.game.idispatch
     {
         public bool accumulate(common.net.msg.game.header data)
         {
@@ -35,7 +36,7 @@ namespace Network.Community
 
                 case common.constant.net_protocol.cm2c_rep_auth:
                     {
-                        if (data.result != common.net.msg.game.result_code.NONE)
+                        if (data.result != common.net.msg.game.result_code.succeed)
                         {
                             common.log.error("failed to auth community server");
                             return false;
@@ -273,7 +274,7 @@ namespace Network.Community
                     {
                         var msg = data as common.net.msg.game.cm2c.rep_join_party_match;
 
-                        if (msg.result == common.net.msg.game.result_code.NONE)
+                        if (msg.result == common.net.msg.game.result_code.succeed)
                             AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowMatchingLoading();
                     }
                     break;
@@ -314,20 +315,20 @@ namespace Network.Community
 
                         switch (msg.type)
                         {
-                            case common.def.notice_type.chat:
+                            case common.def.notice_type.chat_notice:
                                 {
                                     string chat_msg = msg.notice_msg;
-                                    Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.OnReceiveChatData(common.net.msg.game.chat_data_type.id.NOTICE, 0, string.Empty, chat_msg, 0, null);
+                                    Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.OnReceiveChatData(common.net.msg.game.chat_data_type.id.system, 0, string.Empty, chat_msg, 0, null);
                                 }
                                 break;
-                            case common.def.notice_type.banner:
+                            case common.def.notice_type.popup_notice:
                                 {
                                     string chat_msg = msg.notice_msg;
-                                    Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.OnReceiveChatData(common.net.msg.game.chat_data_type.id.NOTICE, 0, string.Empty, chat_msg, 0, null);
+                                    Singleton.Component.SingletonComponent<ChatDataMgr>.Instance.OnReceiveChatData(common.net.msg.game.chat_data_type.id.system, 0, string.Empty, chat_msg, 0, null);
                                     Singleton.Data.SingletonData<SceneSharedData>.Instance.SetNotify(msg.notice_msg, 5f);
                                 }
                                 break;
-                            case common.def.notice_type.popup_maintenance:
+                            case common.def.notice_type.confirm_popup_notice:
                                 {
                                     Helper_Msgbox.Show_Restart(string.Empty, msg.notice_msg);
                                 }

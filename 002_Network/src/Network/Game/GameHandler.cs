@@ -417,13 +417,13 @@ namespace Network.Game
 
                 switch (data.id)
                 {
-                    case common.protocol.message_id.ntf_client_connected:
+                    case common.protocol.message_id.client_internal_ntf_connected:
                         on_internal_connected();
                         break;
-                    case common.protocol.message_id.ntf_client_disconnected:
+                    case common.protocol.message_id.client_internal_ntf_disconnected:
                         on_internal_closed();
                         break;
-                    case common.protocol.message_id.ntf_client_error:
+                    case common.protocol.message_id.client_internal_ntf_error:
                         ntf_error error_data = data as ntf_error;
                         on_internal_error((ErrorEventArgs)error_data.error_event_args);
                         break;

@@ -14,21 +14,21 @@ namespace Network.Game
 
     public class ntf_connect : ntf_client_internal
     {
-        public ntf_connect() : base(message_id.ntf_client_connect)
+        public ntf_connect() : base(message_id.client_internal_ntf_connect)
         {
         }
     }
 
     public class ntf_connected : ntf_client_internal
     {
-        public ntf_connected() : base(message_id.ntf_client_connected)
+        public ntf_connected() : base(message_id.client_internal_ntf_connected)
         {
         }
     }
 
     public class ntf_disconnected : ntf_client_internal
     {
-        public ntf_disconnected() : base(message_id.ntf_client_disconnected)
+        public ntf_disconnected() : base(message_id.client_internal_ntf_disconnected)
         {
         }
     }
@@ -37,7 +37,7 @@ namespace Network.Game
     {
         public object error_event_args;
 
-        public ntf_error(object error_event_args) : base(message_id.ntf_client_error)
+        public ntf_error(object error_event_args) : base(message_id.client_internal_ntf_error)
         {
             this.error_event_args = error_event_args;
         }

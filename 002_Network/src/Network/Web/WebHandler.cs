@@ -269,7 +269,7 @@ namespace Network.Web
                 return false;
             }
 
-            if (val.get_transaction_type() == trans.request)
+            if (val.get_transaction_type() == trans.singular)
             {
                 // A second trans.request while one is in flight is dropped but still returns true,
                 // and its callback is never invoked.
@@ -316,9 +316,8 @@ namespace Network.Web
             {
                 string sz = string.Format("invalid address | type[{0}]", val.m_header.GetType());
 
-                // In these early failure paths in_progress is not cleared, so later trans.request
-                // messages are dropped as "working on it".
-                val.m_call_back(result.address_not_found, null);
+                in_progress = false;
+                val.m_call_back(result.address_error, null);
                 return;
             }
 
@@ -327,7 +326,8 @@ namespace Network.Web
             {
                 string sz = string.Format("path not found | type[{0}]", val.m_header.GetType());
 
-                val.m_call_back(result.path_not_found, null);
+                in_progress = false;
+                val.m_call_back(result.uri_path_error, null);
                 return;
             }
 
@@ -351,7 +351,7 @@ namespace Network.Web
                     // no response was received
 
                     in_progress = false;
-                    val.m_call_back(result.no_response, null);
+                    val.m_call_back(result.network_error, null);
                     return;
                 }
 
@@ -367,13 +367,12 @@ namespace Network.Web
 
                         // Deserializes into the response type registered for this request and then
                         // casts to the base header; a reply of a different type gives null.
-                        var obj = JsonConvert.DeserializeObject(unpacked_json, type) as common.net.msg.web.response.header;
+                        common.net.msg.web.response.header obj = null;
 
                         bool success = false;
-                        // The try block only sets the flag, so deserialization errors are not
-                        // caught here and the catch path does not run.
                         try
                         {
+                            obj = JsonConvert.DeserializeObject(unpacked_json, type) as common.net.msg.web.response.header;
                             success = true;
                         }
                         catch (System.Exception e)
@@ -400,7 +399,7 @@ namespace Network.Web
                             // result_code is passed through.
                             if (obj == null)
                             {
-                                val.m_call_back(result.unpack_fail, obj);
+                                val.m_call_back(result.internal_logic_error, obj);
                             }
                             else
                             {
@@ -424,7 +423,7 @@ namespace Network.Web
                     WebHandler.m_latestLog.Append(sz);
 
                     in_progress = false;
-                    val.m_call_back(result.no_response, null);
+                    val.m_call_back(result.httpstatus_error, null);
                 }
             });
 

@@ -1,6 +1,8 @@
 using UnityEngine;
 using common.net;
 using common.net.msg.web;
+using request = common.net.msg.web.request;
+using response = common.net.msg.web.response;
 
 namespace Network.Web.Client
 {

@@ -38,7 +38,7 @@ namespace Network.Web.Client
             }
 
             HttpProtocolManager.GetInstance().IsWaitingResponse = true;
-            Singleton.Component.SingletonComponent<Network.Web.Client.WebHandler>.Instance.Request(_request, OnResponse);
+            Singleton.Component.SingletonComponent<Network.Web.WebHandler>.Instance.Request(_request, OnResponse);
         }
 
         /// <summary>
@@ -61,6 +61,8 @@ namespace Network.Web.Client
         /// </summary>
         protected virtual void OnError(common.net.msg.web.result errorcode, common.net.msg.web.response.header response)
         {
+            HttpProtocolManager.GetInstance().RequestNext();
+
             if (null != _onError)
             {
                 _onError(errorcode, response);
@@ -78,8 +80,7 @@ namespace Network.Web.Client
 
         /// <summary>
         /// The wait indicator and flag are cleared before branching. FAIL_IO goes to the retry path
-        /// without calling OnError. Other failures reset the retry state but never call
-        /// RequestNext.
+        /// without calling OnError. Other failures reset the retry state and go to OnError.
         /// </summary>
         public virtual void OnResponse(common.net.msg.web.result code, common.net.msg.web.response.header response)
         {
@@ -88,12 +89,12 @@ namespace Network.Web.Client
             HttpProtocolManager.GetInstance().CheckAndHide_WaitServerResponse();
             HttpProtocolManager.GetInstance().IsWaitingResponse = false;
 
-            if (common.net.msg.web.result.SUCCESS == code)
+            if (common.net.msg.web.result.success == code)
             {
                 HttpProtocolManager.GetInstance().ClearTryAgain();
                 OnSuccess(response);
             }
-            else if (common.net.msg.web.result.FAIL_IO == code)
+            else if (common.net.msg.web.result.network_error == code)
             {
                 HttpProtocolManager.GetInstance().TryAgainOrShowMessageBox();
             }

@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using common.net;
 using common.net.msg.web;
+using request = common.net.msg.web.request;
+using response = common.net.msg.web.response;
 using Network.Web.Client;
 
 namespace Network.Web.Client

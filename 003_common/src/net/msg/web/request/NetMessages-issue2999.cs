@@ -517,7 +517,7 @@ namespace common.net.msg.game
     /// Chat server replies and pushes to the client, ids 550 to 599. end (600) is the first id past
     /// the range; adding a message after ntf_notice must keep its id below 600.
     /// </summary>
-    public class ch2c
+    public partial class ch2c
     {
         //message(min: 550, max: 599) response, push to client <<<
         public enum id : ushort
