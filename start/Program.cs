@@ -9,6 +9,7 @@ public static class Program
 {
 	public static void AddScenes()
 	{
+		Resources.provider = PlaceholderPrefabs.Provide;
 		SceneManager.AddScene("RenneRa_Patch", () =>
 		{
 			ComponentSingletons.CreateInstances();

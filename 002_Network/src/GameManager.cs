@@ -649,7 +649,8 @@ public class GameManager : AbstractGlobalInstance<GameManager>
 
 	public void OnNetEvent_Pong(rep_pong msg)
 	{
-		ResetPingPong();
+		_is_sent = false;
+		_ping_err_count = 0;
 	}
 
 	public void ResetPingPong()

@@ -35,5 +35,6 @@ public class MostTopWindowRoot
     {
         UINetwork_WaitServerResponse.CreateInstance();
         UINetwork_ReenterGame.CreateInstance();
+        UIDevConsole.CreateInstance();
     }
 }

@@ -29,7 +29,7 @@ public class TutorialManager : AbstractGlobalInstance<TutorialManager>
 	{
 		new int[] { 601, 602, 603, 604 }, new int[] { 607, 608 },
 		new int[] { 601, 602, 603, 604 }, new int[] { 607, 608 },
-		new int[] { 30102, 30107, 40101, 40105 }, new int[] { 10101, 10102, 20101, 20102, 20104, 20105 },
+		new int[] { 30102, 30107, 40101, 40105, 40102, 40103 }, new int[] { 10101, 10102, 20101, 20102, 20104, 20105, 206 },
 	};
 
 	public Chapter CurrentChapter { get; private set; }

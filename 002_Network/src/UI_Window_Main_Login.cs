@@ -136,6 +136,7 @@ public class UI_Window_Main_Login : WindowOutGame
 			return;
 		}
 
+		UIDevConsole.CreateInstance();
 
 		bool bFirstLogin = false;
 		

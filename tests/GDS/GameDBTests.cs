@@ -48,7 +48,8 @@ public class GameDBTests
     [Fact]
     public void LoadTheGameData()
     {
-        GameDB db = ShippedGameData.Load();
+        var db = new GameDB();
+        Assert.True(db.initialize(new ShippedGameData()));
 
         Assert.Equal(Directory.GetFiles(ShippedGameData.Dir).Select(Path.GetFileNameWithoutExtension).OrderBy(n => n, StringComparer.Ordinal), ShippedGameData.Asked);
         Assert.Equal(50, db.FindConstance("Friend_List_Max"));
