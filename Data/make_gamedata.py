@@ -49,7 +49,7 @@ for i, b in enumerate(layout):
     line = "%d,%d" % ((side + 3) % 4 + 1, side + 1) if i % 7 == 0 else str(side + 1)
     blocks.append((bid, name, t, grp if t == NT else 0, line, grp, ("BL", "TL", "TR", "BR")[side], side < 2,
                    1000 + (i + 1) % 28, 1000 + (i - 1) % 28))
-ROWS['Block'] = [rec("i s h h s s b i i i s i f i i i s s b s", (i, n, t, c, n, "", left, 1, 0, 0, ln, m, 1.0, nf, nb, 0, sm, "", left, ""))
+ROWS['Block'] = [rec("i s h h s s b i i i s i f i i i s s b s", (i, n, t, c, n, n, left, 1, 0, 0, ln, m, 1.0, nf, nb, 0, sm, "", left, ""))
                  for i, n, t, c, ln, m, sm, left, nf, nb in blocks]
 ROWS['Character'] = [rec("i s i i i h i i h i h i b s s s s s", (1, "Character_1", 0, 1, 3, 2, 0, 0, 3, 0, 0, 0, False, "Character_1", "Character_1", "Character_1", "Character_1", ""))]
 ROWS['CharacterAbility'] = [rec("i" + " i" * 12, (1,) + (0,) * 12)]

@@ -1,10 +1,14 @@
 // Blank placeholder prefabs, handed out as the Unity player hands out assets (through the engine stand-in's
-// Resources.provider hook): prefabs are engine assets and are not in the sources. A GameObject asked by name
-// holds the component the code expects of it: a window prefab, the WindowBase whose WndID the window
-// registers give that prefab name; another prefab, the MonoBehaviour named like it; else nothing. Its null
-// serialized references to components or objects get blank children of their type.
+// Resources.provider hook): prefabs are engine assets and are not in the sources. A GameObject asked by name holds
+// the component the code expects of it: for a window, the WindowBase whose WndID the window registers give that
+// name; else the MonoBehaviour named like it (underscores aside); else the one that the code naming the prefab, or
+// the method asking for it, takes from it; else nothing. Around it goes what that component's own code takes of its
+// object, read from its IL: the components it gets of itself; the children it finds by path, with the component it
+// gets of them there or through the field, property or local it keeps them in (a path formatted from a number gives
+// children 1 to 4, a game's players); and blank children for its null serialized references (two levels deep).
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,52 +18,217 @@ using Object = UnityEngine.Object;
 
 public static class PlaceholderPrefabs
 {
+	const BindingFlags ALL = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+	static readonly Assembly project = typeof(WindowBase).Assembly;
 	static Dictionary<string, Type> byName;
+	static Type[] types;
+	// Children that the code finds by names it builds or compares, which no call names as a path.
+	static readonly string[] dice = { "Rotate_Dummy/Bip_01/DiceHolder_1", "Rotate_Dummy/Bip_02/DiceHolder_2" };
+	static readonly Dictionary<Type, string[]> named = new Dictionary<Type, string[]>
+	{
+		{ typeof(GamePlayerModel), new[] { "AttachPos/ATTACHPOS_TURNMARK", "AttachPos/ATTACHPOS_FX", "AttachPos/ATTACHPOS_BUFF" } },
+		{ typeof(GameDiceAnimator_Double), dice }, { typeof(GameDiceAnimator_Double_Lobby), dice }, { typeof(GameDiceAnimator_Single), dice },
+		{ typeof(BlockBase), new[] { "PLAYER", "BUILDING", "MULTIPLE", "PASSIVE", "FX", "BUFF", "TAXMONEY_UI", "ICON" }.Select(n => "ATTACHPOS_" + n).ToArray() },
+	};
+	// Block prefabs (MapFactory's names by block type, with their _L/_R and _Dummy forms): the code takes them as BlockBase.
+	static readonly Dictionary<string, Type> blocks = new Dictionary<string, Type>
+	{
+		{ "Start", typeof(BlockStartPos) }, { "ConcertHall", typeof(BlockNation) }, { "SMCard", typeof(BlockSMCard) }, { "SMCard_CEO", typeof(BlockSMCard) },
+		{ "SMCard_Lucky", typeof(BlockSMCard) }, { "SMCard_Unlucky", typeof(BlockSMCard) }, { "Studio", typeof(BlockStudio) }, { "Award", typeof(BlockAward) },
+		{ "Resort", typeof(BlockVacationSpot) }, { "Airplane", typeof(BlockAirplane) }, { "Tax", typeof(BlockTax) }, { "MiniGame", typeof(BlockMiniGame) },
+		{ "Global_TV_Station", typeof(BlockGlobalTVStation) },
+	};
+	// UILinker's children by name prefix, for the linked objects the code takes directly.
+	static readonly Dictionary<string, Tuple<string, Type>> linked = new Dictionary<string, Tuple<string, Type>>
+	{
+		{ "GetLinked_Text", Tuple.Create("#", typeof(UnityEngine.UI.Text)) }, { "GetLinked_Image", Tuple.Create("@", typeof(UnityEngine.UI.Image)) },
+		{ "GetLinked_MoneyText", Tuple.Create("$", typeof(UIComponent_MoneyText)) }, { "GetLinkedSwitchObject", Tuple.Create("^", (Type)null) },
+	};
+	static readonly Dictionary<string, List<object>> taken = new Dictionary<string, List<object>>();
 
 	public static Object Provide(string _path, Type _type)
 	{
 		if (_type != typeof(GameObject))
 			return null;
-		string name = Path.GetFileName(_path);
-		var prefab = new GameObject(name);
-		if (Types().TryGetValue(name, out Type type))
-		{
-			Component main = prefab.AddComponent(type);
-			foreach (FieldInfo f in Serialized(type).Where(f => null == f.GetValue(main) as Object && !f.FieldType.IsAbstract))
-				f.SetValue(main, Blank(f, prefab.transform));
-		}
+		GameObject prefab = Node(Path.GetFileName(_path), null);
+		if (Types().TryGetValue(Key(prefab.name), out Type type) || null != (type = Caller()))
+			Hold(prefab, type, 2);
 		return prefab;
 	}
 
-	static Object Blank(FieldInfo _field, Transform _parent)
+	static void Hold(GameObject _go, Type _type, int _depth)
 	{
-		var child = new GameObject(_field.Name);
-		child.transform.SetParent(_parent, false);
-		if (_field.FieldType == typeof(GameObject))
-			return child;
-		return child.AddComponent(_field.FieldType);
-	}
-
-	static IEnumerable<FieldInfo> Serialized(Type _type)
-	{
+		Component main = _go.AddComponent(_type);
+		Refs(_go);
+		var refs = new Dictionary<string, GameObject>();
+		for (Type t = _type; 0 < _depth && t != typeof(MonoBehaviour); t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(ALL).Where(f => !f.IsStatic && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))
+				&& (typeof(Component).IsAssignableFrom(f.FieldType) || f.FieldType == typeof(GameObject)) && !f.FieldType.IsAbstract && null == f.GetValue(main) as Object))
+			{
+				GameObject child = refs[f.Name] = Node(f.Name, _go.transform);
+				if (f.FieldType.Assembly == project)
+					Hold(child, f.FieldType, _depth - 1);
+				f.SetValue(main, f.FieldType == typeof(GameObject) ? child : (object)(child.GetComponents<Component>().FirstOrDefault(f.FieldType.IsInstanceOfType) ?? Blank(child, f.FieldType)));
+			}
 		for (Type t = _type; t != typeof(MonoBehaviour); t = t.BaseType)
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized
-					&& (typeof(Component).IsAssignableFrom(f.FieldType) || f.FieldType == typeof(GameObject)))
-					yield return f;
+			if (named.TryGetValue(t, out string[] paths))
+				Array.ForEach(paths, p => Child(_go, p));
+		var own = new List<Type>();
+		for (Type t = _type; t != typeof(MonoBehaviour); t = t.BaseType)
+			own.AddRange(t.GetNestedTypes(BindingFlags.NonPublic).Append(t));
+		foreach (var (il, at) in Code(Methods(own)))
+		{
+			var e = at.ToList();
+			var locals = new Dictionary<int, GameObject>();
+			for (int j = 0; j < e.Count; j++)
+			{
+				object before = j > 0 && e[j - 1].Key == e[j].Key - 5 ? e[j - 1].Value : null;
+				string held = Member(before, "get");
+				if (IsGet(e[j].Value) && null != held && refs.ContainsKey(held))
+					Add(refs[held], e[j].Value);
+				else if (IsGet(e[j].Value) && null == before && locals.TryGetValue(Local(il, e[j].Key, false), out GameObject local))
+					Add(local, e[j].Value);
+				else if ((e[j].Value as MethodInfo)?.Name == "get_gameObject" && null == before && locals.TryGetValue(Local(il, e[j].Key, false), out local) && 0 <= Local(il, e[j].Key + 5, true))
+					locals[Local(il, e[j].Key + 5, true)] = local;
+				else if ((e[j].Value as MethodInfo)?.Name == "Instantiate" && null != held && refs.ContainsKey(held) && 0 <= Local(il, e[j].Key + 5, true))
+					locals[Local(il, e[j].Key + 5, true)] = refs[held];
+				else if (IsGet(e[j].Value) && (0 < e[j].Key && 0x02 == il[e[j].Key - 1] || (before as FieldInfo)?.Name == "<>4__this"))
+					Add(_go, e[j].Value);
+				else if (e[j].Value is string link && j + 1 < e.Count && e[j + 1].Value is MethodInfo g && g.DeclaringType == typeof(UILinker) && linked.TryGetValue(g.Name, out var kind))
+					Add(Child(_go, kind.Item1 + link), kind.Item2);
+				else if (e[j].Value is string path && ((before as MethodInfo)?.Name == "get_transform" || null != held && refs.ContainsKey(held)))
+				{
+					int k = j + 1;
+					bool format = path.Contains("{0}") && k < e.Count && (e[k].Value as MethodInfo)?.Name == "Format" && 0 < ++k;
+					if (k < e.Count && e[k].Value is MethodInfo m && m.DeclaringType == typeof(Transform) && m.Name.StartsWith("Find"))
+						foreach (string name in format ? Enumerable.Range(1, 4).Select(n => string.Format(path, n)) : new[] { path })
+						{
+							GameObject node = Child(null != held && refs.ContainsKey(held) ? refs[held] : _go, name);
+							if (k + 1 < e.Count && IsGet(e[k + 1].Value))
+								Add(node, e[k + 1].Value);
+							int s = k + 1 < e.Count && (e[k + 1].Value as MethodInfo)?.Name == "get_gameObject" ? k + 2 : k + 1;
+							if (s < e.Count && null != Member(e[s].Value, "set"))
+								refs[Member(e[s].Value, "set")] = node;
+							if (0 <= Local(il, e[s - 1].Key + 5, true))
+								locals[Local(il, e[s - 1].Key + 5, true)] = node;
+						}
+				}
+			}
+		}
 	}
 
-	// Prefab name -> component type, built once: the window registers' prefab names by WndID, then the behaviours' own names.
+	// The field or property of the project's own that _code loads ("get") or stores ("set").
+	static string Member(object _code, string _access) => _access == "get" && _code is FieldInfo f ? f.Name
+		: _access == "set" && _code is Tuple<FieldInfo> t ? t.Item1.Name
+		: _code is MethodInfo m && m.DeclaringType.Assembly == project && m.Name.StartsWith(_access + "_") ? m.Name.Substring(4) : null;
+
+	// The local variable stored at _at (stloc), or loaded just before _at (ldloc); -1 if none.
+	static int Local(byte[] _il, int _at, bool _store) => _store ? (_at < _il.Length && 0x0A <= _il[_at] && _il[_at] <= 0x0D ? _il[_at] - 0x0A : _at + 1 < _il.Length && 0x13 == _il[_at] ? _il[_at + 1] : -1)
+		: _at < 2 ? -1 : 0x06 <= _il[_at - 1] && _il[_at - 1] <= 0x09 ? _il[_at - 1] - 0x06 : 0x11 == _il[_at - 2] ? _il[_at - 1] : -1;
+
+	static GameObject Child(GameObject _go, string _path)
+	{
+		foreach (string part in _path.Split('/'))
+			_go = _go.transform.Find(part)?.gameObject ?? Node(part, _go.transform);
+		return _go;
+	}
+
+	static GameObject Node(string _name, Transform _parent)
+	{
+		var go = new GameObject(_name);
+		go.AddComponent<RectTransform>().SetParent(_parent, false);
+		return go;
+	}
+
+	static bool IsGet(object _call) => _call is MethodInfo g && g.Name == "GetComponent" && g.IsGenericMethod && (g.DeclaringType == typeof(Component) || g.DeclaringType == typeof(GameObject));
+
+	static void Add(GameObject _go, object _get)
+	{
+		Type t = _get as Type ?? ((MethodInfo)_get)?.GetGenericArguments()[0];
+		if (null != t && !t.IsAbstract && !_go.GetComponents<Component>().Any(t.IsInstanceOfType))
+		{
+			if (t.Assembly == project)
+				Hold(_go, t, 0);
+			else
+				Blank(_go, t);
+		}
+	}
+
+	static Component Blank(GameObject _go, Type _type)
+	{
+		Component c = _go.AddComponent(_type);
+		Refs(_go);
+		return c;
+	}
+
+	// Engine components' null RectTransform references (a ScrollRect's content and viewport) get blank children,
+	// with the components the code takes of that reference anywhere (`scrollRect.content.GetComponent<T>()`).
+	static void Refs(GameObject _go)
+	{
+		foreach (Component c in _go.GetComponents<Component>().Where(c => c.GetType().Assembly != project))
+			foreach (PropertyInfo p in c.GetType().GetProperties().Where(p => p.PropertyType == typeof(RectTransform) && p.CanWrite && null == p.GetValue(c) as Object))
+			{
+				GameObject node = Node(p.Name, _go.transform);
+				p.SetValue(c, node.transform);
+				if (taken.TryGetValue(p.GetMethod.DeclaringType + p.GetMethod.Name, out var gets))
+					gets.ForEach(g => Add(node, g));
+			}
+	}
+
+	static Type Takes(object _call) => _call is MethodInfo g && g.IsGenericMethod && (g.Name == "GetComponent" || g.Name == "LoadComponent")
+		&& types.Contains(g.GetGenericArguments()[0]) ? g.GetGenericArguments()[0] : null;
+
+	// A prefab named by data: the component that the project method asking for it (synchronously) takes.
+	static Type Caller()
+	{
+		foreach (MethodBase m in new StackTrace().GetFrames().Select(f => f.GetMethod()).Where(m => m?.DeclaringType?.Assembly == project))
+			foreach (var (_, at) in Code(new[] { m }))
+				foreach (object o in at.Values)
+					if (null != Takes(o))
+						return Takes(o);
+		return null;
+	}
+
+	static string Key(string _name) => _name.Replace("_", "").ToLowerInvariant();
+
+	static IEnumerable<MethodBase> Methods(IEnumerable<Type> _types) => _types.SelectMany(t => t.GetMethods(ALL).Concat<MethodBase>(t.GetConstructors(ALL)));
+
+	// Each method body, with what it loads, calls and stores by IL offset: strings, methods, fields (a store as Tuple<FieldInfo>).
+	static IEnumerable<(byte[], SortedDictionary<int, object>)> Code(IEnumerable<MethodBase> _methods)
+	{
+		foreach (MethodBase m in _methods)
+		{
+			byte[] il = m.GetMethodBody()?.GetILAsByteArray() ?? new byte[0];
+			var at = new SortedDictionary<int, object>();
+			for (int i = 0; i + 4 < il.Length; i++)
+			{
+				int token = BitConverter.ToInt32(il, i + 1), table = token >> 24;
+				try
+				{
+					if (0x72 == il[i] && 0x70 == table)
+						at[i] = m.Module.ResolveString(token);
+					else if ((0x28 == il[i] || 0x6F == il[i]) && (0x06 == table || 0x0A == table || 0x2B == table))
+						at[i] = m.Module.ResolveMethod(token);
+					else if ((0x7B == il[i] || 0x7D == il[i]) && (0x04 == table || 0x0A == table))
+						at[i] = 0x7B == il[i] ? m.Module.ResolveField(token) : (object)Tuple.Create(m.Module.ResolveField(token));
+				}
+				catch (Exception) { }
+			}
+			yield return (il, at);
+		}
+	}
+
+	// Prefab name -> component type, built once.
 	static Dictionary<string, Type> Types()
 	{
 		if (null != byName)
 			return byName;
 		byName = new Dictionary<string, Type>();
-		Type[] types = typeof(WindowBase).Assembly.GetTypes().Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters).ToArray();
+		types = project.GetTypes().Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters).ToArray();
 		var windows = new Dictionary<WindowID, Type>();
 		foreach (Type t in types.Where(t => typeof(WindowBase).IsAssignableFrom(t)))
 		{
-			try { var id0=((WindowBase)Activator.CreateInstance(t, true)).WndID; if (windows.ContainsKey(id0)) Console.WriteLine("DUP "+id0+" "+windows[id0]+" "+t); windows[id0] = t; }
+			try { windows[((WindowBase)Activator.CreateInstance(t, true)).WndID] = t; }
 			catch (Exception) { }
 		}
 		foreach (object factory in new object[] { new WindowOutGameFactory(), new WindowInGameFactory() })
@@ -67,11 +236,31 @@ public static class PlaceholderPrefabs
 			var register = (WindowRegister)factory.GetType().GetField("WndRegister", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(factory);
 			foreach (WindowID id in Enum.GetValues(typeof(WindowID)))
 				if (register.HasWindow(id) && windows.ContainsKey(id))
-					byName[register.GetWindowPrefab(id)] = windows[id];
+					byName[Key(register.GetWindowPrefab(id))] = windows[id];
 		}
+		foreach (var b in blocks)
+			foreach (string side in new[] { "", "_L", "_R" })
+				byName[Key(b.Key + side)] = byName[Key(b.Key + side + "_Dummy")] = b.Value;
 		foreach (Type t in types)
-			if (!byName.ContainsKey(t.Name))
-				byName[t.Name] = t;
+			if (!byName.ContainsKey(Key(t.Name)))
+				byName[Key(t.Name)] = t;
+		// The code naming a prefab: the first GetComponent<T>/LoadComponent<T> after the name in the same method.
+		foreach (var (_, at) in Code(Methods(project.GetTypes())))
+		{
+			string name = null;
+			foreach (var kv in at)
+				if (kv.Value is MethodInfo p && p.DeclaringType.Assembly != project && p.Name.StartsWith("get_") && at.TryGetValue(kv.Key + 5, out object get) && IsGet(get))
+					(taken.TryGetValue(p.DeclaringType + p.Name, out var list) ? list : taken[p.DeclaringType + p.Name] = new List<object>()).Add(get);
+			foreach (object o in at.Values)
+				if (o is string s)
+					name = s;
+				else if (null != name && null != Takes(o))
+				{
+					if (!byName.ContainsKey(Key(name)))
+						byName[Key(name)] = Takes(o);
+					name = null;
+				}
+		}
 		return byName;
 	}
 }

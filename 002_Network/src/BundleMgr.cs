@@ -7,7 +7,8 @@ using UnityEngine;
 /// <summary>
 /// Loads assets by bundle and asset name. In simulate mode (AssetBundleSimulate.active) the assets
 /// come from the project's asset folders under Application.dataPath, as the editor does: an asset
-/// is found by name, preferring a folder whose path names the bundle. A missing asset gives null.
+/// is found by name, preferring a folder whose path names the bundle, else asked of the bundle's own folder
+/// (where the player's provider may hold it). A missing asset gives null.
 /// </summary>
 public static class BundleMgr
 {
@@ -75,6 +76,8 @@ public static class BundleMgr
 				folders.Add(folder);
 		}
 		folders.Sort((a, b) => Score(b, bundleKey) - Score(a, bundleKey));
+		if (0 == folders.Count)
+			folders.Add(Path.Combine(root, _bundle_name ?? string.Empty));
 		return folders;
 	}
 

@@ -52,7 +52,10 @@ public class LobbyController : MonoBehaviour
 			windows.ShowWindowLobby(WindowID.MAIN_WINDOW_LOGIN, false);
 			UI_Window_Main_Login login = windows.GetWindow(WindowID.MAIN_WINDOW_LOGIN) as UI_Window_Main_Login;
 			if (null != login)
+			{
 				login.SetWindowData();
+				Debug.LogFormat("Login window shown: {0}", login.IsShown);
+			}
 		}
 		else
 		{

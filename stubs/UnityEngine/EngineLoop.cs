@@ -88,7 +88,7 @@ namespace UnityEngine
             quit = true;
         }
 
-        // Destroys every object and forgets pending work, so a test starts from an empty world.
+        // Destroys every object and forgets pending work, the added scenes and the asset provider, so a test starts from an empty world.
         public static void Reset()
         {
             foreach (var g in objects.ToArray()) if (g.transform._parent == null) g.Kill();

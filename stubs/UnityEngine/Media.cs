@@ -107,6 +107,7 @@ namespace UnityEngine
         public void Render() { }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class Canvas : Behaviour
     {
         public Camera worldCamera { get; set; }

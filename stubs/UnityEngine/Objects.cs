@@ -99,12 +99,12 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {
-            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                if (GetComponent(r.type) == null) AddComponent(r.type);
             if (type == typeof(Transform) || type == typeof(RectTransform) && _tr is RectTransform) return _tr;
             var c = (Component)Activator.CreateInstance(type, true);
             Cloner.Fill(c, 0);
             Attach(c);
+            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (GetComponent(r.type) == null) AddComponent(r.type);
             if (activeInHierarchy) EngineLoop.Activate(c, true);
             return c;
         }

@@ -136,11 +136,12 @@ namespace UnityEngine
         }
     }
 
-    // A bundle here is a folder of asset files, read as Resources reads its folder (Resources.provider is asked first).
+    // A bundle here is a folder of asset files, read as Resources reads its folder (Resources.provider is asked first;
+    // with a provider, a bundle no folder holds has only the provider's assets).
     public class AssetBundle : Object
     {
         string folder;
-        public static AssetBundle LoadFromFile(string path) => Directory.Exists(path) ? new AssetBundle { folder = path, name = Path.GetFileName(path) } : null;
+        public static AssetBundle LoadFromFile(string path) => Directory.Exists(path) || Resources.provider != null ? new AssetBundle { folder = path, name = Path.GetFileName(path) } : null;
         public T LoadAsset<T>(string name) where T : Object => Resources.Find(folder, name, typeof(T)) as T;
         public void Unload(bool unloadAllLoadedObjects) { }
     }
@@ -234,7 +235,7 @@ namespace UnityEngine.SceneManagement
             scenes[i].Value?.Invoke();
             foreach (var b in EngineLoop.behaviours.ToArray()) if (b.isActiveAndEnabled) EngineLoop.Send(b, "OnLevelWasLoaded", out _, i);
         }
-        internal static void Reset() { current = pending = -1; Resources.cache.Clear(); }
+        internal static void Reset() { current = pending = -1; scenes.Clear(); Resources.cache.Clear(); Resources.provider = null; }
     }
 }
 

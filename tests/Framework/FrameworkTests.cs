@@ -24,7 +24,7 @@ public class FrameworkTests
 	}
 
 	// Start: boot singletons, patch step, lobby scene with its managers; game tables come from the data folder.
-	[Fact(Skip = "needs the windows' prefabs")]
+	[Fact]
 	public void Start_PassesPatchStep_AndReachesLobby()
 	{
 		UseData(RepoData());

@@ -12,18 +12,17 @@ using Xunit;
 public class MatchTests : IDisposable
 {
 	const long ME = 11, OTHER = 12;
-	static readonly string User = "{\"account_uid\":%,\"name\":\"u%\",\"character_id\":1,\"dice_id\":1,\"dice_lvl\":1,\"team_color\":0,\"is_real_user\":true}";
-	static string Users => "[" + User.Replace("%", ME.ToString()) + "," + User.Replace("%", OTHER.ToString()) + "]";
+	static readonly string User = "{\"account_uid\":%,\"name\":\"u%\",\"character_id\":1,\"dice_id\":1,\"dice_lvl\":1,\"team_color\":#,\"is_real_user\":true}";
+	static string Users => "[" + User.Replace("%", ME.ToString()).Replace("#", "1") + "," + User.Replace("%", OTHER.ToString()).Replace("#", "2") + "]";
 	static readonly string[] ReadyToStart =
 	{
 		"{\"msg\":\"ntf_ready_game\",\"map_index\":2,\"all_users\":" + Users + "}",
 		"{\"msg\":\"ntf_show_all_player\"}",
 		"{\"msg\":\"ntf_select_player_turn_order_result\",\"user_order\":[" + ME + "," + OTHER + "]}",
 		"{\"msg\":\"ntf_start_game\",\"game_status\":{\"all_users\":" + Users + ",\"global\":{\"turn_user_id\":" + ME + "},"
-			+ "\"all_players\":[{\"user_id\":" + ME + ",\"money\":2000000},{\"user_id\":" + OTHER + ",\"money\":2000000}]}}",
+			+ "\"all_players\":[{\"user_id\":" + ME + ",\"team_color\":1,\"money\":2000000,\"current_block_id\":1000,\"current_buff\":{}},{\"user_id\":" + OTHER + ",\"team_color\":2,\"money\":2000000,\"current_block_id\":1000,\"current_buff\":{}}]}}",
 	};
 
-	static bool scenesAdded;
 	readonly GameServer server = new GameServer();
 
 	public MatchTests()
@@ -31,15 +30,12 @@ public class MatchTests : IDisposable
 		EngineLoop.Reset();
 		EngineLoop.step = 0.05f;
 		Application.dataPath = Data();
+		Resources.provider = PlaceholderPrefabs.Provide;
 		server.MatchSeconds = 0.2f;
 		server.Start(0);
 		Environment.SetEnvironmentVariable("RENNERA_GAME_SERVER", "tcp://127.0.0.1:" + server.Port);
-		if (!scenesAdded)
-		{
-			scenesAdded = true;
-			SceneManager.AddScene("RenneRa_Lobby", () => { var go = new GameObject("Lobby"); go.AddComponent<LobbyManager>(); go.AddComponent<LobbyUI>(); });
-			SceneManager.AddScene("RenneRa_Game", () => new GameObject("GameController").AddComponent<GameController>());
-		}
+		SceneManager.AddScene("RenneRa_Lobby", () => { var go = new GameObject("Lobby"); go.AddComponent<LobbyManager>(); go.AddComponent<LobbyUI>(); });
+		SceneManager.AddScene("RenneRa_Game", () => new GameObject("GameController").AddComponent<GameController>());
 		SceneSharedData.Instance.MyID = ME;
 		SceneSharedData.Instance.GameInfoID = 2;
 		SceneSharedData.Instance.IsTutorial = false;
@@ -77,13 +73,14 @@ public class MatchTests : IDisposable
 	void EnterGameScene()
 	{
 		SceneSharedData.Instance.GameSrvInfo = new ConnectionInfo("127.0.0.1", (ushort)server.Port, 5);
+		SceneSharedData.Instance.CurSceneType = SceneSharedData.SceneType.Game;
 		SceneManager.LoadScene("RenneRa_Game");
 	}
 
 	// Enter a game: the game scene connects, authenticates with the web session, joins the stage and enters
 	// its room; ready, turn order and start move GameManager to RUNNING, and pings are answered (a pong lets
 	// the next ping go).
-	[Fact(Skip = "needs the windows' prefabs")]
+	[Fact]
 	public void EnterGame_JoinsTheStage_FollowsReadyToStart_AndPings()
 	{
 		server.SetScript(ReadyToStart);

@@ -36,6 +36,8 @@ public class LobbyTests : IDisposable
 	public void Dispose()
 	{
 		server.Dispose();
+		EngineLoop.Reset();
+		EngineLoop.step = 0;
 	}
 
 	// The stand-in answers the uri of T with _answer.
@@ -69,6 +71,7 @@ public class LobbyTests : IDisposable
 		Answer<response.account_login>(_account);
 		Answer<response.friend_get_list>(new response.friend_get_list { account_info = _account.account_info });
 		EngineLoop.Reset();
+		EngineLoop.step = 0.001f;
 		Application.dataPath = RepoData();
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "rennera-tests-" + Guid.NewGuid().ToString("N"));
 		Program.AddScenes();
@@ -98,6 +101,7 @@ public class LobbyTests : IDisposable
 		account.account_info.NICKNAME = "Tester";
 		account.account_info.GOLD = 1234;
 		account.mail_list.Add(new MAIL { MAIL_UID = 5, CREATE_DATE = DateTime.Now, EXPIRE_TIME = 3600 });
+		account.deck_list.Add(new DECK { DECK_NUM = 1, ISUSE_DECK = 1 });
 		for (int chapter = 1; chapter <= 3; ++chapter)
 		{
 			account.tutorial_chapter_list.Add(new KeyValuePair<int, bool>(chapter, true));
