@@ -49,7 +49,7 @@ public class GameOperationTests : IDisposable
 		return "{\"msg\":\"ntf_game_operation\",\"game_operation\":{\"id\":" + (int)id + ",\"param_list\":[" + string.Join(",", param_list) + "]}}";
 	}
 
-	[Fact(Skip = "needs the board: block and player prefabs")]
+	[Fact(Skip = "the board and players are not yet built from placeholder prefabs on this path")]
 	public void TurnStart_AndMoneyOps_UpdateTheStatus_InOrder()
 	{
 		server.SetScript(new[]

@@ -15,6 +15,7 @@ public class InGameWindowTests : IDisposable
 	public InGameWindowTests()
 	{
 		EngineLoop.Reset();
+		SceneSharedData.Instance.CurSceneType = SceneSharedData.SceneType.Game;
 		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
 			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
 				Application.dataPath = Path.Combine(d.FullName, "Data");
@@ -32,7 +33,7 @@ public class InGameWindowTests : IDisposable
 		Resources.provider = null;
 	}
 
-	[Fact(Skip = "fails after the lobby tests: the shared scene flag is left on the lobby")]
+	[Fact]
 	public void GameUI_ShowsAndHidesARegisteredWindow()
 	{
 		SceneManager.LoadScene("RenneRa_Game");

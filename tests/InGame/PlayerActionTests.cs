@@ -41,7 +41,7 @@ public class PlayerActionTests : IDisposable
 		SceneSharedData.Instance.GameSrvInfo = null;
 	}
 
-	[Fact(Skip = "needs the board: block and player prefabs")]
+	[Fact(Skip = "the board and players are not yet built from placeholder prefabs on this path")]
 	public void RollDice_Request_OpensItsWindow_AndTheRollIsSentBack()
 	{
 		long expired = DateTime.UtcNow.AddMinutes(5).Ticks;

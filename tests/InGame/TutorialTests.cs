@@ -36,7 +36,7 @@ public class TutorialTests : IDisposable
 		SceneSharedData.Instance.TutorialChapter = 0;
 	}
 
-	[Fact(Skip = "needs the board: block prefabs")]
+	[Fact(Skip = "the board and players are not yet built from placeholder prefabs on this path")]
 	public void Chapter1_RunsItsFirstSteps_InOrder()
 	{
 		SceneManager.LoadScene("RenneRa_Game");
