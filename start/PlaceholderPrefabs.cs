@@ -26,9 +26,21 @@ public static class PlaceholderPrefabs
 	static readonly string[] dice = { "Rotate_Dummy/Bip_01/DiceHolder_1", "Rotate_Dummy/Bip_02/DiceHolder_2" };
 	static readonly Dictionary<Type, string[]> named = new Dictionary<Type, string[]>
 	{
+		{ typeof(GameMoneyStack), new[] { "MoneyTie_Stack/Money" } },
 		{ typeof(GamePlayerModel), new[] { "AttachPos/ATTACHPOS_TURNMARK", "AttachPos/ATTACHPOS_FX", "AttachPos/ATTACHPOS_BUFF" } },
 		{ typeof(GameDiceAnimator_Double), dice }, { typeof(GameDiceAnimator_Double_Lobby), dice }, { typeof(GameDiceAnimator_Single), dice },
 		{ typeof(BlockBase), new[] { "PLAYER", "BUILDING", "MULTIPLE", "PASSIVE", "FX", "BUFF", "TAXMONEY_UI", "ICON" }.Select(n => "ATTACHPOS_" + n).ToArray() },
+	};
+	// Clips of the dice's rolling animation, which the dice animators take from their Animation (face up in brackets).
+	static readonly Dictionary<Type, string> clips = new Dictionary<Type, string>
+	{
+		{ typeof(GameDiceAnimator_Single), "Rolling (1)" }, { typeof(GameDiceAnimator_Double), "Rolling (1)(2)" }, { typeof(GameDiceAnimator_Double_Lobby), "Rolling (1)(2)" },
+	};
+	// Holders whose children the code takes one by one, keyed by an enum field set on each child in the editor: one child per value.
+	static readonly Dictionary<Type, Tuple<string, Type, string>[]> parts = new Dictionary<Type, Tuple<string, Type, string>[]>
+	{
+		{ typeof(UI_Window_GameOperation_MoveMoney_New), new[] { Tuple.Create("GameMoneyStacks", typeof(GameMoneyStack), "AmountType"),
+			Tuple.Create("MoneyPileHolder", typeof(UIComponent_GameOperation_MoveMoneyWindow_MoneyPile), "BoardPos") } },
 	};
 	// Block prefabs (MapFactory's names by block type, with their _L/_R and _Dummy forms): the code takes them as BlockBase.
 	static readonly Dictionary<string, Type> blocks = new Dictionary<string, Type>
@@ -53,6 +65,11 @@ public static class PlaceholderPrefabs
 		GameObject prefab = Node(Path.GetFileName(_path), null);
 		if (Types().TryGetValue(Key(prefab.name), out Type type) || null != (type = Caller()))
 			Hold(prefab, type, 2);
+		if (null != type && clips.TryGetValue(type, out string clip))
+			prefab.GetComponent<Animation>().AddClip(new AnimationClip { name = clip }, clip);
+		// A player's card holder stands at the board corner its name ends with (set on each prefab in the editor).
+		if (prefab.GetComponent<MapObject_PlayerCard>() is MapObject_PlayerCard card)
+			card.BoardPos = (GameDefine.BoardPosition)Enum.Parse(typeof(GameDefine.BoardPosition), prefab.name.Substring(prefab.name.LastIndexOf('_') + 1));
 		return prefab;
 	}
 
@@ -73,10 +90,22 @@ public static class PlaceholderPrefabs
 		for (Type t = _type; t != typeof(MonoBehaviour); t = t.BaseType)
 			if (named.TryGetValue(t, out string[] paths))
 				Array.ForEach(paths, p => Child(_go, p));
+		foreach (var part in parts.TryGetValue(_type, out var list) ? list : new Tuple<string, Type, string>[0])
+		{
+			FieldInfo key = part.Item2.GetField(part.Item3);
+			foreach (object value in Enum.GetValues(key.FieldType))
+			{
+				GameObject child = Child(_go, part.Item1 + "/" + value);
+				Hold(child, part.Item2, 0);
+				key.SetValue(child.GetComponents<Component>().First(part.Item2.IsInstanceOfType), value);
+			}
+		}
 		var own = new List<Type>();
 		for (Type t = _type; t != typeof(MonoBehaviour); t = t.BaseType)
 			own.AddRange(t.GetNestedTypes(BindingFlags.NonPublic).Append(t));
-		foreach (var (il, at) in Code(Methods(own)))
+		var setters = new List<Tuple<string, Type>>();
+		foreach (MethodBase method in Methods(own))
+		foreach (var (il, at) in Code(new[] { method }))
 		{
 			var e = at.ToList();
 			var locals = new Dictionary<int, GameObject>();
@@ -95,9 +124,17 @@ public static class PlaceholderPrefabs
 				else if (IsGet(e[j].Value) && (0 < e[j].Key && 0x02 == il[e[j].Key - 1] || (before as FieldInfo)?.Name == "<>4__this"))
 					Add(_go, e[j].Value);
 				else if (e[j].Value is string link && j + 1 < e.Count && e[j + 1].Value is MethodInfo g && g.DeclaringType == typeof(UILinker) && linked.TryGetValue(g.Name, out var kind))
-					Add(Child(_go, kind.Item1 + link), kind.Item2);
+				{
+					if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
+						setters.Add(Tuple.Create(kind.Item1 + link, kind.Item2));
+					else
+						Add(Child(_go, kind.Item1 + link), kind.Item2);
+				}
 				else if (e[j].Value is string path && ((before as MethodInfo)?.Name == "get_transform" || null != held && refs.ContainsKey(held)))
 				{
+					// `field.transform.Find(path)`: the path lies under that field's object.
+					if (null == held && 1 < j && e[j - 2].Key == e[j - 1].Key - 5)
+						held = Member(e[j - 2].Value, "get");
 					int k = j + 1;
 					bool format = path.Contains("{0}") && k < e.Count && (e[k].Value as MethodInfo)?.Name == "Format" && 0 < ++k;
 					if (k < e.Count && e[k].Value is MethodInfo m && m.DeclaringType == typeof(Transform) && m.Name.StartsWith("Find"))
@@ -115,6 +152,14 @@ public static class PlaceholderPrefabs
 				}
 			}
 		}
+		Setters(_go, setters);
+	}
+
+	// A UIDataSetter links a child of the object (one the code finds by path): its linked objects go under each child.
+	static void Setters(GameObject _go, List<Tuple<string, Type>> _linked)
+	{
+		foreach (Transform child in _go.transform.Cast<Transform>().Where(c => !"#@^$*".Contains(c.name[0])).ToList())
+			_linked.ForEach(l => Add(Child(child.gameObject, l.Item1), l.Item2));
 	}
 
 	// The field or property of the project's own that _code loads ("get") or stores ("set").
@@ -157,6 +202,7 @@ public static class PlaceholderPrefabs
 	static Component Blank(GameObject _go, Type _type)
 	{
 		Component c = _go.AddComponent(_type);
+		(c as Animation)?.HoldAnyClip();
 		Refs(_go);
 		return c;
 	}
@@ -241,6 +287,8 @@ public static class PlaceholderPrefabs
 		foreach (var b in blocks)
 			foreach (string side in new[] { "", "_L", "_R" })
 				byName[Key(b.Key + side)] = byName[Key(b.Key + side + "_Dummy")] = b.Value;
+		foreach (string corner in Enum.GetNames(typeof(GameDefine.BoardPosition)))
+			byName[Key("MapObject_PlayerCard_" + corner)] = typeof(MapObject_PlayerCard);
 		foreach (Type t in types)
 			if (!byName.ContainsKey(Key(t.Name)))
 				byName[Key(t.Name)] = t;

@@ -21,7 +21,6 @@ public static class Program
 			GameObject lobby = new GameObject("Lobby");
 			lobby.AddComponent<LobbyController>();
 			lobby.AddComponent<LobbyManager>();
-			lobby.AddComponent<LobbyUI>();
 		});
 		SceneManager.AddScene("RenneRa_Game", () => new GameObject("GameController").AddComponent<GameController>());
 		SceneManager.AddScene("RenneRa_Restart", () => new GameObject("RestartApp").AddComponent<RestartApp>());

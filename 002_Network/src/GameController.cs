@@ -137,6 +137,9 @@ public class GameController : ControllerBase<GameController>
 		// Tutorial play never connects to the server.
 		if ( SceneSharedData.Instance.IsTutorial )
 			return;
+		// Nor does a replay, which plays the recording back.
+		if ( PlayMode == GameManager.GamePlayMode.REPLAY )
+			return;
 		
 		if ( SceneSharedData.Instance.GameSrvInfo == null || !SceneSharedData.Instance.GameSrvInfo.ValidateConnectionInfo() )
 		{

@@ -171,7 +171,8 @@ public class GameManager : AbstractGlobalInstance<GameManager>
 
 		GameStart_Sound();
 
-		if(!SceneSharedData.Instance.IsTutorial)
+		// A replay has no game server, hence no stage to show.
+		if(!SceneSharedData.Instance.IsTutorial && SceneSharedData.Instance.GameSrvInfo != null)
 		{
 			// This line is skipped in tutorials. The reentry path runs it unconditionally.
 			UI_Window_Main_BlockToolTipButton ui = AbstractGlobalInstance<WindowInGameManager>.Get().GetWindow(RenneRa.Window.WindowID.MAIN_WINDOW_BLOCK_TOOLTIP_BUTTON) as UI_Window_Main_BlockToolTipButton;

@@ -40,11 +40,14 @@ public class LobbyController : MonoBehaviour
 
 		LobbyCamera.CreateInstance();
 		LobbyRTMgr.CreateInstance();
+		GameDiceManager.CreateInstance();
 		MostTopWindowRoot.CreateMostTopWindows_ForLobby();
 
 		WindowOutGameManager.CreateInstance();
 		WindowOutGameManager windows = AbstractGlobalInstance<WindowOutGameManager>.Get();
 		yield return windows.IEnumInitializeAsync();
+		// The windows' own code reads LobbyUI only once the lobby windows exist (or not at all).
+		LobbyUI.CreateInstance();
 		yield return windows.IEnumInitialize_AfterAwake_Async();
 
 		if (Singleton.Component.SingletonComponent<LoadTaskMgr>.Instance.isFirstLobby)

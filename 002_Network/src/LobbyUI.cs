@@ -262,7 +262,7 @@ public class LobbyUI : AbstractGlobalInstance<LobbyUI>
 	public void RelatedWorldTour_ShowMatchingLoading() { Show(WindowID.RELATED_WORLDTOUR_MATCHING_LOADING); }
 	public void RelatedWorldTour_HideMatchingLoading() { Hide(WindowID.RELATED_WORLDTOUR_MATCHING_LOADING); }
 	public void RelatedWorldTour_ShowMatchingSchema() { Show<UI_Window_RelatedWorldTour_MatchingScheme>(WindowID.RELATED_WORLDTOUR_MATCHING_SCHEME)?.SetUIData(); }
-	public void RelatedWorldTour_ShowMission() { Show(WindowID.RELATED_WORLDTOUR_MISSION); }
+	public void RelatedWorldTour_ShowMission() { Show<UI_Window_RelatedWorldTour_Mission>(WindowID.RELATED_WORLDTOUR_MISSION)?.Init(); }
 	public void RelatedWorldTour_ShowOfficeEdit(int _office_id) { Show<UI_Window_RelatedWorldTour_OfficeEdit>(WindowID.RELATED_WORLDTOUR_OFFICE_EDIT)?.SetWindowData(_office_id); }
 	public void RelatedWorldTour_ShowOption() { Show<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION)?.Init(); }
 	public void RelatedWorldTour_HideOption() { Hide(WindowID.POPUP_WINDOW_OPTION); }

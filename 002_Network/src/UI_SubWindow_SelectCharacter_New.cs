@@ -539,8 +539,8 @@ public class UI_SubWindow_SelectCharacter_New : SubWindowBase
 	{
 		var responsePacket = response as common.net.msg.web.response.use_character;
 
-		// Only a result of none refreshes the list; any other result leaves the window as it was.
-		if (responsePacket.result_code == common.net.msg.web.result.none)
+		// Only a success refreshes the list; any other result leaves the window as it was.
+		if (responsePacket.result_code == common.net.msg.web.result.success)
 		{
 			AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.RenewalCharacterList(responsePacket.character_list);
 

@@ -99,7 +99,7 @@ public class UI_Window_RelatedWorldTour_ChallengeAdvice : UI_Window_RelatedWorld
 
 	private void OnSuccess_ReChargePoly(common.net.msg.web.response.header response)
 	{
-		if (response.result_code == common.net.msg.web.result.none)
+		if (response.result_code == common.net.msg.web.result.success)
 		{
 			// On success the account is replaced first, and the world tour window is refreshed
 			// before the free-charge popup appears.

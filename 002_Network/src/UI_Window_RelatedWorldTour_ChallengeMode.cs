@@ -111,7 +111,7 @@ public class UI_Window_RelatedWorldTour_ChallengeMode : UI_Window_RelatedWorldTo
 
 	private void OnSuccess_ReChargePoly(common.net.msg.web.response.header response)
 	{
-		if (response.result_code == common.net.msg.web.result.none)
+		if (response.result_code == common.net.msg.web.result.success)
 		{
 			// The account must be set before ReceiveUIServerData so the refreshed window reads the
 			// recharged balance.

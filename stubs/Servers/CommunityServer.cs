@@ -150,6 +150,7 @@ public class CommunityServer : JsonServer
 	public long PresentGold = 100;          // gold the sender of a present gets
 	public int PresentDia = 1;              // free dia a received present gives
 	public float PartyMatchSeconds = 1f;    // time a party waits before it is matched
+	public bool PartyMatchTimesOut;         // the wait ends in the timeout notice instead
 
 	readonly HashSet<(long, long)> friends = new HashSet<(long, long)>();      // both directions
 	readonly HashSet<(long, long)> requests = new HashSet<(long, long)>();     // (from, to)
@@ -355,6 +356,12 @@ public class CommunityServer : JsonServer
 		lock (this)
 		{
 			if (!CancelMatch(a, b)) return;
+			if (PartyMatchTimesOut)
+			{
+				SendTo(a, new cm2c.ntf_timeout_party_match());
+				SendTo(b, new cm2c.ntf_timeout_party_match());
+				return;
+			}
 			var game = new Uri(ServerConfig.CurGameServerIP());
 			var ntf = new cm2c.ntf_succeed_party_match(game.Host, (ushort)game.Port, nextStage++);
 			SendTo(a, ntf);

@@ -2,7 +2,9 @@
 // (ServerConfig.CurSecondGameServerIP, RENNERA_WEB_SERVER). For each [uri] the message registry knows, a POST is answered
 // with the paired response class as JSON: result_code success, or the tester's data from DATA_FOLDER/<uri>.json where that
 // file exists. The log-in requests get the "session" cookie that WebHandler reads.
+// Received keeps the last request body of each uri, for the tester to read.
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -18,6 +20,7 @@ namespace Servers
         readonly manager registry = new manager();
         readonly HttpListener listener = new HttpListener();
         readonly string dataFolder;
+        public readonly ConcurrentDictionary<string, string> Received = new ConcurrentDictionary<string, string>();
 
         public WebServer(string _data_folder)
         {
@@ -60,6 +63,8 @@ namespace Servers
                 return;
             }
 
+            using (var body_in = new StreamReader(_context.Request.InputStream, Encoding.UTF8))
+                Received[uri] = body_in.ReadToEnd();
             Type type = registry.find_message_pair(prototype.GetType());
             string file = dataFolder == null ? null : Path.Combine(dataFolder, uri + ".json");
             object answer = file != null && File.Exists(file)

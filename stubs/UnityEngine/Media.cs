@@ -193,7 +193,11 @@ namespace UnityEngine
         public WrapMode wrapMode { get; set; }
 
         List<AnimationState> States => _states ?? (_states = clips.Select(c => new AnimationState { clip = c, name = c.name, owner = this }).ToList());
-        public AnimationState this[string name] => States.FirstOrDefault(s => s.name == name);
+        public AnimationState this[string name] => States.FirstOrDefault(s => s.name == name) ?? (anyClip && null != name ? Blank(name) : null);
+        bool anyClip;
+        // Not called by the project: a blank placeholder's Animation holds every clip it is asked for, of no length.
+        public void HoldAnyClip() => anyClip = true;
+        AnimationState Blank(string name) { AddClip(new AnimationClip { name = name }, name); return States[States.Count - 1]; }
         public AnimationClip GetClip(string name) => this[name]?.clip;
         // Not called by the project: lets a start program give an Animation its clips.
         public void AddClip(AnimationClip clip, string newName) { clips.Add(clip); States.Add(new AnimationState { clip = clip, name = newName, owner = this }); }

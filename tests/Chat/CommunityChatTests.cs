@@ -14,16 +14,19 @@ using UnityEngine;
 using Xunit;
 
 // Issue 8: the community and chat connections the client keeps after login, from the program's start
-// against the stand-in servers (stubs/Servers): web log-in, CommunityHandler and ChatHandler loops.
+// against the stand-in servers (stubs/Servers): web log-in, CommunityHandler and ChatHandler loops; and the
+// game entries that start from the lobby after log-in (issue 11: party match, unfinished stage).
 [Collection("Engine")]
 public class CommunityChatTests : IDisposable
 {
-	const long Me = 1001, Bob = 1002, Ann = 1003;
+	const long Me = 1001, Bob = 1002, Ann = 1003, Cy = 1004;
 	const int Club = 77;
 
 	readonly CommunityServer community = new CommunityServer();
 	readonly ChatServer chat = new ChatServer();
 	readonly Servers.WebServer web;
+	readonly GameServer game = new GameServer();
+	readonly string data;
 
 	// A second player on the stand-ins, framing messages as the client does.
 	sealed class Peer : IDisposable
@@ -70,6 +73,7 @@ public class CommunityChatTests : IDisposable
 	public CommunityChatTests()
 	{
 		EngineLoop.Reset();
+		AbleInstance.isAble = true;
 		Application.dataPath = RepoData();
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "rennera-chat-" + Guid.NewGuid().ToString("N"));
 
@@ -85,8 +89,10 @@ public class CommunityChatTests : IDisposable
 		Environment.SetEnvironmentVariable("RENNERA_COMMUNITY_SERVER", "tcp://127.0.0.1:" + community.Port);
 		Environment.SetEnvironmentVariable("RENNERA_CHAT_SERVER", "tcp://127.0.0.1:" + chat.Port);
 		Environment.SetEnvironmentVariable("RENNERA_WEB_SERVER", "http://127.0.0.1:" + FreePort() + "/");
+		game.Start(0);
+		Environment.SetEnvironmentVariable("RENNERA_GAME_SERVER", "tcp://127.0.0.1:" + game.Port);
 
-		string data = Path.Combine(Application.persistentDataPath, "web");
+		data = Path.Combine(Application.persistentDataPath, "web");
 		var account = new ACCOUNT { ACCOUNT_UID = Me, NICKNAME = "me", CLUB_UID = Club };
 		WriteData(data, "api/account/login_dev", new common.net.msg.web.response.account_login_dev { account_info = account });
 		WriteData(data, "api/friend/get_list", new common.net.msg.web.response.friend_get_list
@@ -100,6 +106,13 @@ public class CommunityChatTests : IDisposable
 
 	public void Dispose()
 	{
+		// The game scene ends first: its OnDestroy reaches NetProcessorManager, which must still be alive.
+		if (null != AbstractGlobalInstance<GameController>.Get())
+		{
+			UnityEngine.Object.Destroy(AbstractGlobalInstance<GameController>.Get().gameObject);
+			EngineLoop.RunFrames(1);
+		}
+		game.Stop();
 		EngineLoop.Reset();
 		web.Dispose();
 		community.Stop();
@@ -110,13 +123,13 @@ public class CommunityChatTests : IDisposable
 
 	static T Window<T>(WindowID _id) where T : class => AbstractGlobalInstance<WindowOutGameManager>.Get().GetWindow(_id) as T;
 
-	// Start the program, log in on the login window, and wait for both connections to sign in.
+	// Start the program, log in on the login window once the lobby has loaded, and wait for both connections to sign in.
 	void LogInAndConnect()
 	{
 		Program.AddScenes();
 		Application.LoadLevel(0);
 		Assert.True(EngineLoop.RunUntil(() => null != LobbyController.Instance && null != AbstractGlobalInstance<WindowOutGameManager>.Get()
-			&& null != Window<UI_Window_Main_Login>(WindowID.MAIN_WINDOW_LOGIN), 30f));
+			&& true == Window<UI_Window_Main_Login>(WindowID.MAIN_WINDOW_LOGIN)?.IsShown && !SingletonComponent<LoadTaskMgr>.Instance.IsLoading, 30f));
 		var login = Window<UI_Window_Main_Login>(WindowID.MAIN_WINDOW_LOGIN);
 		if (null == login.goTouchText)
 			login.goTouchText = new GameObject("TouchText");
@@ -146,9 +159,10 @@ public class CommunityChatTests : IDisposable
 		Assert.True(SingletonComponent<ChatHandler>.Instance.connected);
 	}
 
-	// Job 2: friend list from the web, then request, accept, present, who is online and a profile through the community server.
-	[Fact(Skip = "the profile window is not found yet")]
-	public void Friends_ListRequestAcceptPresentOnlineProfile()
+	// Job 2: friend list from the web, then request, accept, present sent and received, who is online, recommendations,
+	// reject, delete, and a search that opens the found user's profile, through the community server.
+	[Fact]
+	public void Friends_ListRequestAcceptPresentOnlineRecommendRejectDeleteSearchProfile()
 	{
 		LogInAndConnect();
 		var status = Status;
@@ -166,55 +180,117 @@ public class CommunityChatTests : IDisposable
 			status.TryFriend_Accept(Bob, "bob");
 			Assert.True(EngineLoop.RunUntil(() => status.HasFriend(Bob) && community.AreFriends(Me, Bob), 10f));
 
+			// The shipped table has no gold and gem shop rows, which the present's coin effects show.
+			foreach (var (id, goods) in new[] { (60001, GDE_GoodsType.GDE_GT_Gold), (50001, GDE_GoodsType.GDE_GT_Dia) })
+				common.util.singleton<common.GameDB>.instance.DB_Shop.DataList[id] = new GDS_ClientDefine.GDS_Shop { ID = id, GoodsType = goods, Icon = "icon" };
+			bob.Send(new c2cm.req_present { friend_account_uid = Me });
 			status.TryFriend_SendPresent(Bob);
 			Assert.True(EngineLoop.RunUntil(() => community.PresentGold == status.GetAccountGold(), 10f));
+
+			status.TryFriend_ReceiveDia(Bob);
+			Assert.True(EngineLoop.RunUntil(() => community.PresentDia == status.GetAccountCashSum(), 10f));
 
 			status.TryFriend_Online();
 			Assert.True(EngineLoop.RunUntil(() => status.isFriend_OnlineList, 10f));
 		}
 
-		UI_PopupWindow_Profile.RequestUserInfo(Ann, WindowID.RELATED_WORLDTOUR_FRIEND);
+		community.Users[Cy] = User(Cy, "cy");
+		status.TryFriend_Recommend();
+		Assert.True(EngineLoop.RunUntil(() => 1 == status.count_Friend_Recommend, 10f));
+
+		community.Sessions["cy"] = Cy;
+		using (var cy = new Peer(community, new c2cm.req_authentication { web_session_id = "cy" }))
+			cy.Send(new c2cm.req_request_friend { friend_account_uid = Me });
+		Assert.True(EngineLoop.RunUntil(() => community.HasRequest(Cy, Me), 10f));
+		status.TryFriend_Reject(Cy);
+		Assert.True(EngineLoop.RunUntil(() => !community.HasRequest(Cy, Me), 10f));
+
+		status.TryFriend_Remove(Ann);
+		Window<UI_Window_PopUp_MessageBox>(WindowID.POPUP_WINDOW_MESSAGEBOX).OnBtnClick_Confirm();
+		Assert.True(EngineLoop.RunUntil(() => !status.HasFriend(Ann) && !community.AreFriends(Me, Ann), 10f));
+
+		status.TryFriend_Search("ann");
 		Assert.True(EngineLoop.RunUntil(() => true == Window<UI_PopupWindow_Profile>(WindowID.POPUP_WINDOW_PROFILE)?.IsShown, 10f));
 	}
 
-	// Job 3: a friend's party invitation accepted, the party's match joined and found: the notice sends the
-	// client to the game server it names; a cancelled match hides the matching screen.
-	[Fact(Skip = "the party matching windows are not found yet")]
-	public void PartyMatch_InviteAccepted_Joined_MatchedLeadsToGame()
+	// Job 3: a friend's invitation shown and declined; a party made with that friend, its match joined from the
+	// client's own match entry, cancelled, timed out, and found: the notice takes the client into the game scene,
+	// which joins the stage on the game server it names.
+	[Fact]
+	public void PartyMatch_InviteMakeJoinCancelFail_MatchedEntersTheGame()
 	{
 		LogInAndConnect();
 		community.AddFriend(Me, Bob);
 		var status = Status;
+		var lobby = AbstractGlobalInstance<LobbyManager>.Get();
 
 		using (var bob = new Peer(community, new c2cm.req_authentication { web_session_id = "bob" }))
 		{
 			bob.Send(new c2cm.req_make_party { friend_account_uid = Me });
-			Assert.True(EngineLoop.RunUntil(() => true == Window<UI_PopUpWindow_PartyMatching_Request>(WindowID.POPUP_WINDOW_PARTY_MATCHING_REQUEST)?.IsShown, 10f));
+			var invite = Window<UI_PopUpWindow_PartyMatching_Request>(WindowID.POPUP_WINDOW_PARTY_MATCHING_REQUEST);
+			Assert.True(EngineLoop.RunUntil(() => invite.IsShown, 10f));
+			invite.OnBtnClick_Matching(false);
+			Assert.True(EngineLoop.RunUntil(() => !invite.IsShown && !SingletonComponent<CommunityHandler>.Instance.IsWaitingResponse, 10f));
 
-			status.TryFriend_PartyMatching_Response(Bob, true);
-			Assert.True(EngineLoop.RunUntil(() => status.isParty, 10f));
+			status.TryFriend_PartyMatching(Bob);
+			bob.Send(new c2cm.rep_make_party { friend_account_uid = Me, accept = true });
+			Assert.True(EngineLoop.RunUntil(() => status.isParty && status.isPartyOrganizer, 10f));
 
+			var loading = Window<UI_Window_RelatedWorldTour_MatchingLoading>(WindowID.RELATED_WORLDTOUR_MATCHING_LOADING);
 			community.PartyMatchSeconds = 60f;
-			bob.Send(new c2cm.req_join_party_match());
-			var loading = Window<WindowOutGame>(WindowID.RELATED_WORLDTOUR_MATCHING_LOADING);
-			Assert.NotNull(loading);
+			lobby.GoToInGame(2, NetProcessorManager.NetProcessorType.PartyMatch);
 			Assert.True(EngineLoop.RunUntil(() => loading.IsShown, 10f));
-			bob.Send(new c2cm.req_cancel_party_match());
+			loading.OnBtnClick_TourCancel();
 			Assert.True(EngineLoop.RunUntil(() => !loading.IsShown, 10f));
 
 			community.PartyMatchSeconds = 0.1f;
-			SceneSharedData.Instance.GameSrvInfo = null;
-			bob.Send(new c2cm.req_join_party_match());
-			Assert.True(EngineLoop.RunUntil(() => null != SceneSharedData.Instance.GameSrvInfo, 10f));
-			Assert.Equal(new Uri(ServerConfig.CurGameServerIP()).Port, SceneSharedData.Instance.GameSrvInfo.PORT);
+			community.PartyMatchTimesOut = true;
+			lobby.GoToInGame(2, NetProcessorManager.NetProcessorType.PartyMatch);
+			Assert.True(EngineLoop.RunUntil(() => loading.IsShown, 10f));
+			Assert.True(EngineLoop.RunUntil(() => !loading.IsShown, 10f));
+
+			community.PartyMatchTimesOut = false;
+			lobby.GoToInGame(2, NetProcessorManager.NetProcessorType.PartyMatch);
+			Assert.True(EngineLoop.RunUntil(() => { lock (game.Log) return game.Log.Any(r => r.name == "req_join_stage"); }, 30f));
+			Assert.NotNull(AbstractGlobalInstance<GameController>.Get());
+		}
+	}
+
+	// Issue 11, job 3: a log-in with an unfinished stage has the game server check it; a running stage sends the
+	// player back into that game (the game scene reenters the stage), one that is over leaves them in the lobby.
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void LogIn_WithAnUnfinishedStage_ReentersIt_OrStaysInTheLobby(bool _running)
+	{
+		if (_running)
+			game.RunningStages.Add(5);
+		var done = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, bool>>
+			{ new(1, true), new(2, true), new(3, true) };
+		WriteData(data, "api/account/login_dev", new common.net.msg.web.response.account_login_dev
+		{
+			account_info = new ACCOUNT { ACCOUNT_UID = Me, NICKNAME = "me", STAGE_UID = 5 },
+			stage_info = new STAGE { STAGE_UID = 5, GAMEINFO_ID = 2, IP = "127.0.0.1", PORT = (ushort)game.Port },
+			tutorial_chapter_list = done, tutorial_chapter_rewarded_list = done,
+		});
+
+		LogInAndConnect();
+
+		if (_running)
+			Assert.True(EngineLoop.RunUntil(() => { lock (game.Log) return game.Log.Any(r => r.name == "req_reenter_stage"); }, 30f));
+		else
+		{
+			Assert.True(EngineLoop.RunUntil(() => web.Received.ContainsKey("api/shop/get_list"), 10f));
+			Assert.Null(SceneSharedData.Instance.GameSrvInfo);
+			Assert.Null(AbstractGlobalInstance<GameController>.Get());
 		}
 	}
 
 	static bool Shows(ChatGroupType _group, string _text) =>
 		SingletonComponent<ChatDataMgr>.Instance.GetChatList(_group).Any(d => d.elementList.Any(e => e.GetString().Contains(_text)));
 
-	// Job 4: club channel entered, club chat sent and received, normal chat received, channel change, GM notice
-	// pushed and the notice list asked for.
+	// Job 4: club channel entered, club chat sent and received, normal chat received, channel change, GM notices
+	// pushed by the chat and the community server, and the notice list asked for.
 	[Fact]
 	public void Chat_ClubAndNormal_ChannelChange_Notices()
 	{
@@ -236,6 +312,9 @@ public class CommunityChatTests : IDisposable
 
 		chat.Notice(common.def.notice_type.chat_notice, "server restarts soon");
 		Assert.True(EngineLoop.RunUntil(() => Shows(ChatGroupType.Normal, "server restarts soon"), 10f));
+
+		community.Notice(common.def.notice_type.chat_notice, "system check at noon");
+		Assert.True(EngineLoop.RunUntil(() => Shows(ChatGroupType.Normal, "system check at noon"), 10f));
 
 		mgr.TryRequestNoticeMsg();
 		Assert.True(EngineLoop.RunUntil(() => Shows(ChatGroupType.Notice, "top notice"), 10f));

@@ -18,23 +18,34 @@ public class FrameworkTests
 	static void UseData(string _data_path)
 	{
 		EngineLoop.Reset();
+		AbleInstance.isAble = true;
 		Application.dataPath = _data_path;
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "rennera-tests-" + Guid.NewGuid().ToString("N"));
 		BundleMgr.UnloadUnusedAssetBundles();
 	}
 
-	// Start: boot singletons, patch step, lobby scene with its managers; game tables come from the data folder.
+	// Start: boot singletons, patch step, lobby scene with its managers and windows, up to the login window
+	// with no exception logged; game tables come from the data folder.
 	[Fact]
 	public void Start_PassesPatchStep_AndReachesLobby()
 	{
 		UseData(RepoData());
 		Program.AddScenes();
 		Application.LoadLevel(0);
-
-		bool reached = EngineLoop.RunUntil(() => null != LobbyController.Instance
-			&& null != AbstractGlobalInstance<WindowOutGameManager>.Get(), 30f);
+		TextWriter err = Console.Error;
+		var log = new StringWriter();
+		Console.SetError(log);
+		float step = EngineLoop.step;
+		EngineLoop.step = 0.02f;
+		bool reached;
+		try
+		{
+			reached = EngineLoop.RunUntil(() => true == UnityEngine.Object.FindObjectOfType<UI_Window_Main_Login>()?.IsShown, 60f);
+		}
+		finally { Console.SetError(err); EngineLoop.step = step; }
 
 		Assert.True(reached);
+		Assert.DoesNotContain("Exception:", log.ToString());
 		Assert.True(SceneSharedData.Instance.IsLobbyScene);
 		Assert.True(Singleton.Component.SingletonComponent<Network.Web.WebHandler>.IsValid());
 		Assert.True(common.util.singleton<common.GameDB>.instance.initialized);

@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The cheat console: an admin account's console runs a typed web test command as its request; a
-// non-admin account gets no console.
+// The cheat console: an admin account's console runs a typed web test command as its request, and in a
+// match a command the game server listed as its cheat message; a non-admin account gets no console.
 [Collection("Engine")]
 public class CheatConsoleTests
 {
@@ -33,6 +33,7 @@ public class CheatConsoleTests
 	public void Console_AdminOnly_RunsWebCheatRequest(byte _is_admin, bool _has_console)
 	{
 		EngineLoop.Reset();
+		AbleInstance.isAble = true;
 		Resources.provider = Prefabs;
 		try
 		{
@@ -57,6 +58,49 @@ public class CheatConsoleTests
 		finally
 		{
 			Resources.provider = null;
+		}
+	}
+
+	[Fact]
+	public void InGameConsole_SendsTheGameServersCommand()
+	{
+		var server = new GameServer();
+		server.Start(0);
+		try
+		{
+			EngineLoop.Reset();
+			EngineLoop.step = 0.05f;
+			for (var d = new System.IO.DirectoryInfo(System.AppContext.BaseDirectory); d != null; d = d.Parent)
+				if (System.IO.Directory.Exists(System.IO.Path.Combine(d.FullName, "Data", "RenneRaRes")))
+					Application.dataPath = System.IO.Path.Combine(d.FullName, "Data");
+			Program.AddScenes();
+			Resources.provider = (_path, _type) => Prefabs(_path, _type) ?? PlaceholderPrefabs.Provide(_path, _type);
+			new GameObject("Lobby").AddComponent<LobbyManager>().LobbyStatus.SetAccount(new common.dto.web.ACCOUNT { ACCOUNT_UID = 11, ISADMIN = 1 });
+			UIDevConsole.CreateInstance();    // at login, as the login window does
+			server.SetScript(new[] { "{\"msg\":\"ntf_cheat_list\",\"all_cheat_commands\":[\"AddMoney\"],\"all_cheat_examples\":[\"AddMoney 100\"],\"on\":\"req_cheat_open\"}" });
+			SceneSharedData.Instance.MyID = 11;
+			SceneSharedData.Instance.IsTutorial = false;
+			SceneSharedData.Instance.GameSrvInfo = new Network.Game.ConnectionInfo("127.0.0.1", (ushort)server.Port, 5);
+			UnityEngine.SceneManagement.SceneManager.LoadScene("RenneRa_Game");
+			Assert.True(EngineLoop.RunUntil(() => server.ReceivedOf<common.protocol.c2g.req_enter_room>().Count > 0, 30f));
+
+			UIDevConsole.Get().ToggleOpenClose();
+			Assert.True(EngineLoop.RunUntil(() => server.ScriptDone, 10f));
+			EngineLoop.RunFrames(5);
+			UIDevConsole.Get().OnEnterCheat("AddMoney 100");
+
+			Assert.True(EngineLoop.RunUntil(() => server.ReceivedOf<common.protocol.c2g.req_cheat_addcmd>().Count > 0, 10f));
+			var sent = server.ReceivedOf<common.protocol.c2g.req_cheat_addcmd>()[0];
+			Assert.Equal(("ADDMONEY", "100", 11L), (sent.cmd, sent.parameters, sent.user_id));
+		}
+		finally
+		{
+			server.Stop();
+			Object.Destroy(AbstractGlobalInstance<GameController>.Get()?.gameObject);
+			EngineLoop.RunFrames(1);
+			EngineLoop.Reset();
+			EngineLoop.step = 0;
+			SceneSharedData.Instance.GameSrvInfo = null;
 		}
 	}
 }

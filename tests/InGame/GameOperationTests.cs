@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using common.logic.game;
 using Network.Game;
 using UnityEngine;
@@ -13,14 +14,26 @@ using Xunit;
 [Collection("Engine")]
 public class GameOperationTests : IDisposable
 {
-	const long ME = 11, OTHER = 12;
-	static readonly string User = "{\"account_uid\":%,\"name\":\"u%\",\"character_id\":1,\"dice_id\":1,\"dice_lvl\":1,\"team_color\":0,\"is_real_user\":true}";
-	static string Users => "[" + User.Replace("%", ME.ToString()) + "," + User.Replace("%", OTHER.ToString()) + "]";
-	readonly GameServer server = new GameServer();
+	public const long ME = 11, OTHER = 12;
+	static readonly string User = "{\"account_uid\":%,\"name\":\"u%\",\"character_id\":1,\"dice_id\":1,\"dice_lvl\":1,\"team_color\":#,\"is_real_user\":true,\"all_star_cards\":[{\"id_instance\":%01,\"id_db\":1,\"grade\":1},{\"id_instance\":%02,\"id_db\":206,\"grade\":1},{\"id_instance\":%03,\"id_db\":601,\"grade\":1}]}";
+	static string Users => "[" + User.Replace("%", ME.ToString()).Replace("#", "1") + "," + User.Replace("%", OTHER.ToString()).Replace("#", "2") + "]";
+	static string Player(long id, int color) => "{\"user_id\":" + id + ",\"team_color\":" + color + ",\"money\":2000000,\"current_block_id\":1000,\"current_buff\":{},\"hold_star_card\":[" + id + "01," + id + "02]}";
+	// Ready, turn order and start of a two-player match on the board 1000..1027, ME's turn.
+	public static readonly string[] ReadyToStart =
+	{
+		"{\"msg\":\"ntf_ready_game\",\"map_index\":2,\"all_users\":" + Users + "}",
+		"{\"msg\":\"ntf_select_player_turn_order_result\",\"user_order\":[" + ME + "," + OTHER + "]}",
+		"{\"msg\":\"ntf_start_game\",\"game_status\":{\"all_users\":" + Users + ",\"global\":{\"turn_user_id\":" + ME + "},\"all_blocks\":["
+			+ string.Join(",", Enumerable.Range(1000, 28).Select(b => "{\"id\":" + b + ",\"current_buff\":{},\"current_passive_buff\":{}}"))
+			+ "],\"all_players\":[" + Player(ME, 1) + "," + Player(OTHER, 2) + "]}}",
+	};
+	public readonly GameServer server = new GameServer();
 
 	public GameOperationTests()
 	{
 		EngineLoop.Reset();
+		AbleInstance.isAble = true;
+		Singleton.Data.SingletonData.ReleaseSingletons();
 		EngineLoop.step = 0.05f;
 		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
 			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
@@ -44,32 +57,84 @@ public class GameOperationTests : IDisposable
 		SceneSharedData.Instance.GameSrvInfo = null;
 	}
 
-	static string Op(GameOperationID id, List<long> param_list)
+	public static string Op(GameOperationID id, List<long> param_list)
 	{
 		return "{\"msg\":\"ntf_game_operation\",\"game_operation\":{\"id\":" + (int)id + ",\"param_list\":[" + string.Join(",", param_list) + "]}}";
 	}
 
-	[Fact(Skip = "the board and players are not yet built from placeholder prefabs on this path")]
-	public void TurnStart_AndMoneyOps_UpdateTheStatus_InOrder()
+	static List<TakeGiveMoneyInfo> Money(long who, long amount, long money) => new List<TakeGiveMoneyInfo> { new TakeGiveMoneyInfo(who, amount, money, money) };
+
+	// Plays the script from the game scene's start; true once every line is sent and _done holds.
+	public static bool Play(GameServer server, IEnumerable<string> script, Func<bool> _done, float seconds = 60f)
 	{
-		server.SetScript(new[]
-		{
-			"{\"msg\":\"ntf_ready_game\",\"map_index\":2,\"all_users\":" + Users + "}",
-			"{\"msg\":\"ntf_select_player_turn_order_result\",\"user_order\":[" + ME + "," + OTHER + "]}",
-			"{\"msg\":\"ntf_start_game\",\"game_status\":{\"all_users\":" + Users + ",\"global\":{\"turn_user_id\":" + OTHER + "},"
-				+ "\"all_players\":[{\"user_id\":" + ME + ",\"money\":2000000},{\"user_id\":" + OTHER + ",\"money\":2000000}]}}",
-			Op(GameOperationID.PLAYER_TURN_START, GameOperationParam.MakeParam_PLAYER_TURN_START(ME, 3)),
-			Op(GameOperationID.GIVE_MONEY, GameOperationParam.MakeParam_GIVE_MONEY(WhatMoney.START_MONEY, new List<TakeGiveMoneyInfo> { new TakeGiveMoneyInfo(ME, 300000, 2300000, 2300000) })),
-			Op(GameOperationID.TAKE_MONEY, GameOperationParam.MakeParam_TAKE_MONEY(WhatMoney.TAX, new List<TakeGiveMoneyInfo> { new TakeGiveMoneyInfo(OTHER, 100000, 1900000, 1900000) })),
-		});
+		server.SetScript(ReadyToStart.Concat(script));
 		SceneManager.LoadScene("RenneRa_Game");
+		return EngineLoop.RunUntil(() => server.ScriptDone && AbstractGlobalInstance<GameManager>.Get()?.CurStep == GameManager.PlayStep.RUNNING
+			&& _done(), seconds);
+	}
 
-		ClientGameStatus status = null;
-		Assert.True(EngineLoop.RunUntil(() => server.ScriptDone && (status = AbstractGlobalInstance<GameManager>.Get()?.GameStatus) != null
-			&& status.AllPlayers.ContainsKey(OTHER) && status.GetPlayerStatus(OTHER).money == 1900000, 30f));
+	static ClientGameStatus Status => AbstractGlobalInstance<GameManager>.Get().GameStatus;
 
-		Assert.Equal(ME, status.Global.turn_user_id);
-		Assert.Equal(3, status.Global.game_turn_no);
-		Assert.Equal(2300000, status.GetPlayerStatus(ME).money);
+	[Fact]
+	public void ScriptedMatch_EachOpUpdatesTheStatus_AndEndsForTheNext()
+	{
+		Assert.True(Play(server, new[]
+		{
+			Op(GameOperationID.PLAYER_TURN_START, GameOperationParam.MakeParam_PLAYER_TURN_START(ME, 3)),
+			Op(GameOperationID.ROLLING_DICE, GameOperationParam.MakeParam_ROLLING_DICE(ME, 1, 0, false, false, 1)),
+			Op(GameOperationID.MOVEPLAYER, GameOperationParam.MakeParam_MOVEPLAYER(WhyMove.ROLLING_DICE, ME, 1001, new List<MovePassEvent>())),
+			Op(GameOperationID.GIVE_MONEY, GameOperationParam.MakeParam_GIVE_MONEY(WhatMoney.START_MONEY, Money(ME, 300000, 2300000))),
+			Op(GameOperationID.TAKE_MONEY, GameOperationParam.MakeParam_TAKE_MONEY(WhatMoney.TAX, Money(OTHER, 100000, 1900000))),
+			Op(GameOperationID.BUILD_RESORT, GameOperationParam.MakeParam_BUILD_RESORT(ME, 1007)),
+			Op(GameOperationID.GET_STARTCARD, GameOperationParam.MakeParam_GET_STARTCARD(ME, new List<long> { 1103 })),
+			Op(GameOperationID.REMOVE_STARCARD, GameOperationParam.MakeParam_REMOVE_STARCARD(ME, new List<long> { 1102 })),
+			Op(GameOperationID.STORE_SMCARD, GameOperationParam.MakeParam_STORE_SMCARD(OTHER, 1002)),
+			Op(GameOperationID.GET_SMCARD, GameOperationParam.MakeParam_GET_SMCARD(ME, 1002)),
+			Op(GameOperationID.STORE_SMCARD, GameOperationParam.MakeParam_STORE_SMCARD(ME, 1002)),
+			Op(GameOperationID.REMOVE_SMCARD, GameOperationParam.MakeParam_REMOVE_SMCARD(ME, 1002)),
+			Op(GameOperationID.APPLY_BUFF_TO_PLAYER, GameOperationParam.MakeParam_APPLY_BUFF_TO_PLAYER(OTHER, ME, 1, 1, 0, 2)),
+			Op(GameOperationID.USE_ACTIVE_SKILL, GameOperationParam.MakeParam_USE_ACTIVE_SKILL(ME, 1001, 1101)),
+			Op(GameOperationID.GAME_INFO_MINIGAME, GameOperationParam.MakeParam_GAME_INFO_MINIGAME(ME, new List<long> { OTHER })),
+			Op(GameOperationID.OPEN_START_MINIGAME, GameOperationParam.MakeParam_OPEN_START_MINIGAME(ME, OTHER)),
+			Op(GameOperationID.END_MINIGAME, GameOperationParam.MakeParam_END_MINIGAME(MiniGame_RockPaperScissor.Rock, MiniGame_RockPaperScissor.Scissor)),
+			Op(GameOperationID.CLOSE_MINGAME, GameOperationParam.MakeParam_CLOSE_MINGAME()),
+			Op(GameOperationID.OPEN_TAX_FREE_CHANCE, GameOperationParam.MakeParam_OPEN_TAX_FREE_CHANCE(7, 50000)),
+			Op(GameOperationID.CLOSE_TAX_FREE_CHANCE, GameOperationParam.MakeParam_CLOSE_TAX_FREE_CHANCE(ME, true)),
+			Op(GameOperationID.OPEN_TAX_FREE_CHANCE, GameOperationParam.MakeParam_OPEN_TAX_FREE_CHANCE(9, 50000)),
+			Op(GameOperationID.ENDGAME_RESULT, GameOperationParam.MakeParam_ENDGAME_RESULT(new List<long> { ME }, new List<long> { 2300000, 1900000 }, new List<int> { 1, 1 })),
+		}, () => AbstractGlobalInstance<WindowInGameManager>.Get().GetWindow(RenneRa.Window.WindowID.GAMESTEP_ENDGAME_SHOW_RESULT)?.IsShown == true));
+
+		Assert.Equal(ME, Status.Global.turn_user_id);
+		Assert.Equal(3, Status.Global.game_turn_no);
+		Assert.Equal(1001, Status.GetPlayerStatus(ME).current_block_id);
+		Assert.Equal(2300000, Status.GetPlayerStatus(ME).money);
+		Assert.Equal(1900000, Status.GetPlayerStatus(OTHER).money);
+		Assert.Equal(ME, Status.GetBlockStatus(1007).owner_user_id);
+		Assert.Equal(new long[] { 1101, 1103 }, Status.GetPlayerStatus(ME).hold_star_card.OrderBy(c => c));
+		Assert.Equal(0, Status.GetPlayerStatus(ME).hold_sm_card);
+		Assert.Equal(1002, Status.GetPlayerStatus(OTHER).hold_sm_card);
+		Assert.Equal(1, Status.GetPlayerStatus(OTHER).current_buff.buff_id);
+		Assert.Equal(9, Status.Global.tax_free_chance_stage_dice_no);
+		Assert.True(AbstractGlobalInstance<GameManager>.Get().IsGameEnd);
+	}
+
+	// Emoticon, auto play, a system message and the end-of-game reward reach GameManager and GameUI.
+	[Fact]
+	public void Notices_ReachGameManager_AndGameUI()
+	{
+		var windows = new Func<WindowInGameManager>(AbstractGlobalInstance<WindowInGameManager>.Get);
+		Assert.True(Play(server, new[]
+		{
+			"{\"msg\":\"ntf_emoticon\",\"user_id\":" + OTHER + ",\"emoticon_id\":1}",
+			"{\"msg\":\"ntf_auto_play\",\"user_id\":" + OTHER + ",\"bAuto\":true}",
+			"{\"msg\":\"ntf_system_message\",\"player_id\":" + ME + ",\"system_message_id\":" + (int)SystemMessageID.CANT_HOST_NO_STARCARD + "}",
+			"{\"msg\":\"ntf_game_reward\",\"endgametype\":3}",
+		}, () => ((UI_SubWindow_EndGameResult_Victory)typeof(UI_Window_GameStep_EndGame_ShowResult).GetField("SubWindow_Victory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+			.GetValue(windows().GetWindow(RenneRa.Window.WindowID.GAMESTEP_ENDGAME_SHOW_RESULT))).VICTORY_TYPE == UI_SubWindow_EndGameResult_Victory.WinType.WINRULE_DOME_6));
+
+		Assert.True(Status.GetUserInfo(OTHER).is_auto_play);
+		Assert.True(windows().GetWindow(RenneRa.Window.WindowID.INFORMATION_SYSTEM_MESSAGE).IsShown);
+		Assert.Contains(windows().GetWindow(RenneRa.Window.WindowID.MAIN_WINDOW_UNIT_FRAME).GetComponentsInChildren<UIComponent_Main_UnitFrameWindow_PlayerStatus_Emoticon>(true),
+			e => e.transform.Find("Root").gameObject.activeSelf);
 	}
 }

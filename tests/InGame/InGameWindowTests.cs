@@ -15,6 +15,7 @@ public class InGameWindowTests : IDisposable
 	public InGameWindowTests()
 	{
 		EngineLoop.Reset();
+		AbleInstance.isAble = true;
 		SceneSharedData.Instance.CurSceneType = SceneSharedData.SceneType.Game;
 		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
 			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))

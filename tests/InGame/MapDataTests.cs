@@ -22,6 +22,7 @@ public class MapDataTests
 	public void EveryMapName_LoadsTheBoardOfTheGameData()
 	{
 		EngineLoop.Reset();
+		AbleInstance.isAble = true;
 		Application.dataPath = RepoData();
 		if (!common.log.isinitialized())
 			common.log.initialize(new Core.Logger());

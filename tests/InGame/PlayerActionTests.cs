@@ -8,8 +8,9 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Answer a player action: the stand-in game server's req_player_action opens the action's window,
-// and the choice made through the window's own handler goes back as rep_player_action.
+// Answer a player action: the stand-in game server's req_player_action in a running match opens the
+// action's window, and the choice made through the window's own handler goes back as
+// rep_player_action; an action left until it expires closes without an answer.
 [Collection("Engine")]
 public class PlayerActionTests : IDisposable
 {
@@ -18,13 +19,15 @@ public class PlayerActionTests : IDisposable
 	public PlayerActionTests()
 	{
 		EngineLoop.Reset();
+		AbleInstance.isAble = true;
+		Singleton.Data.SingletonData.ReleaseSingletons();
 		EngineLoop.step = 0.05f;
 		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
 			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
 				Application.dataPath = Path.Combine(d.FullName, "Data");
 		server.Start(0);
 		Program.AddScenes();
-		SceneSharedData.Instance.MyID = 11;
+		SceneSharedData.Instance.MyID = GameOperationTests.ME;
 		SceneSharedData.Instance.GameInfoID = 2;
 		SceneSharedData.Instance.IsTutorial = false;
 		SceneSharedData.Instance.GameSrvInfo = new ConnectionInfo("127.0.0.1", (ushort)server.Port, 5);
@@ -41,22 +44,43 @@ public class PlayerActionTests : IDisposable
 		SceneSharedData.Instance.GameSrvInfo = null;
 	}
 
-	[Fact(Skip = "the board and players are not yet built from placeholder prefabs on this path")]
-	public void RollDice_Request_OpensItsWindow_AndTheRollIsSentBack()
+	// Plays the match up to the request; the action's window once it is shown.
+	UI_Window_PlayerAction Request(PlayerActionID action, WindowID window, double expire_seconds)
 	{
-		long expired = DateTime.UtcNow.AddMinutes(5).Ticks;
-		server.SetScript(new[] { "{\"msg\":\"req_player_action\",\"action_id\":" + (int)PlayerActionID.ROLLING_DICE + ",\"action_expired_time_utc\":" + expired + "}" });
+		long expired = DateTime.UtcNow.AddSeconds(expire_seconds).Ticks;
+		server.SetScript(GameOperationTests.ReadyToStart.Append("{\"msg\":\"req_player_action\",\"action_id\":" + (int)action + ",\"action_expired_time_utc\":" + expired + "}"));
 		SceneManager.LoadScene("RenneRa_Game");
-		var window = new UI_Window_PlayerAction_RollDice[1];
-		Assert.True(EngineLoop.RunUntil(() => (window[0] = AbstractGlobalInstance<WindowInGameManager>.Get()?.GetWindow(WindowID.PLAYERACTION_ROLL_DICE) as UI_Window_PlayerAction_RollDice)?.IsShown == true, 20f));
+		UI_Window_PlayerAction shown = null;
+		Assert.True(EngineLoop.RunUntil(() => (shown = AbstractGlobalInstance<WindowInGameManager>.Get()?.GetWindow(window) as UI_Window_PlayerAction)?.IsShown == true, 30f));
+		return shown;
+	}
 
-		window[0].OnPressed_RollButton();
-		window[0].OnReleased_RollButton();
+	// The choice's buttons, pressed in order, and the reply's selection (-1: any value).
+	[Theory]
+	[InlineData(PlayerActionID.ROLLING_DICE, WindowID.PLAYERACTION_ROLL_DICE, "OnPressed_RollButton,OnReleased_RollButton", new long[] { -1, 0 })]
+	[InlineData(PlayerActionID.MINIGAME_SELECT, WindowID.PLAYERACTION_SELECT_MINIGAME, "OnBtnClick_Rock", new long[] { GameOperationTests.ME, (long)MiniGame_RockPaperScissor.Rock })]
+	[InlineData(PlayerActionID.ESCAPE_WAY_SELECT, WindowID.PLAYERACTION_SELECT_ESCAPE_WAY, "OnBtnClick_Payment", new long[] { (long)UserSelectionID.ESCAPE_WAY_PAY })]
+	public void Request_OpensItsWindow_AndTheChoiceIsSentBack(PlayerActionID action, WindowID window, string buttons, long[] selection)
+	{
+		UI_Window_PlayerAction shown = Request(action, window, 300);
+
+		foreach (string button in buttons.Split(','))
+			shown.GetType().GetMethod(button).Invoke(shown, null);
 
 		Assert.True(EngineLoop.RunUntil(() => server.ReceivedOf<common.protocol.c2g.rep_player_action>().Count > 0, 10f));
 		var reply = server.ReceivedOf<common.protocol.c2g.rep_player_action>().Single();
-		Assert.Equal((int)PlayerActionID.ROLLING_DICE, reply.action_id);
-		Assert.Equal(2, reply.user_selection_list.Count);
-		Assert.Equal(0, reply.user_selection_list[1]);
+		Assert.Equal((int)action, reply.action_id);
+		Assert.Equal(selection.Length, reply.user_selection_list.Count);
+		Assert.All(selection.Zip(reply.user_selection_list), p => Assert.True(p.First == -1 || p.First == p.Second));
+		Assert.True(EngineLoop.RunUntil(() => !shown.IsShown, 5f));
+	}
+
+	[Fact]
+	public void ExpiredAction_ClosesItsWindow_WithoutAnAnswer()
+	{
+		UI_Window_PlayerAction shown = Request(PlayerActionID.ESCAPE_WAY_SELECT, WindowID.PLAYERACTION_SELECT_ESCAPE_WAY, 3);
+
+		Assert.True(EngineLoop.RunUntil(() => !shown.IsShown, 15f));
+		Assert.Empty(server.ReceivedOf<common.protocol.c2g.rep_player_action>());
 	}
 }

@@ -37,6 +37,7 @@ public class LobbyTests : IDisposable
 	{
 		server.Dispose();
 		EngineLoop.Reset();
+		AbleInstance.isAble = true;
 		EngineLoop.step = 0;
 	}
 
@@ -47,6 +48,12 @@ public class LobbyTests : IDisposable
 		string file = Path.Combine(data, uri.path + ".json");
 		Directory.CreateDirectory(Path.GetDirectoryName(file));
 		File.WriteAllText(file, JsonConvert.SerializeObject(_answer));
+	}
+
+	void Answer(Type _type, object _answer)
+	{
+		typeof(LobbyTests).GetMethod("Answer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(object) }, null)
+			.MakeGenericMethod(_type).Invoke(this, new[] { _answer });
 	}
 
 	static string RepoData()
@@ -65,11 +72,12 @@ public class LobbyTests : IDisposable
 	static LobbyManager Lobby { get { return AbstractGlobalInstance<LobbyManager>.Get(); } }
 
 	// Starts the program, waits for the login window and presses its login button.
-	ClientLobbyStatus LogIn(response.account_login_dev _account, bool _platform_login = false)
+	ClientLobbyStatus LogIn(response.account_login_dev _account, bool _platform_login = false, Func<bool> _until = null)
 	{
 		Answer<response.account_login_dev>(_account);
 		Answer<response.account_login>(_account);
 		Answer<response.friend_get_list>(new response.friend_get_list { account_info = _account.account_info });
+		Answer<response.mission_completion>(new response.mission_completion { mission_datas = new common.dto.mission.data() });
 		EngineLoop.Reset();
 		EngineLoop.step = 0.001f;
 		Application.dataPath = RepoData();
@@ -81,7 +89,7 @@ public class LobbyTests : IDisposable
 		HSPMgr.useHSP = _platform_login;
 		try { login.OnBtnClick_Login(); }
 		finally { HSPMgr.useHSP = false; }
-		Assert.True(RunUntilIdle(() => Lobby.IsEntryLobby));
+		Assert.True(RunUntilIdle(_until ?? (() => Lobby.IsEntryLobby)));
 		return Lobby.LobbyStatus;
 	}
 
@@ -102,6 +110,12 @@ public class LobbyTests : IDisposable
 		account.account_info.GOLD = 1234;
 		account.mail_list.Add(new MAIL { MAIL_UID = 5, CREATE_DATE = DateTime.Now, EXPIRE_TIME = 3600 });
 		account.deck_list.Add(new DECK { DECK_NUM = 1, ISUSE_DECK = 1 });
+		account.character_list.Add(new CHARACTER { CHARACTER_UID = 11, CHARACTER_ID = 1, ISUSE_CHARACTER = 1 });
+		account.dice_list.Add(new DICE { DICE_UID = 21, DICE_ID = 1, ISUSE_DICE = 1 });
+		account.item_list.Add(new CHARACTER_ITEM { ITEM_UID = 31, ITEM_ID = 1, GRADE = 1 });
+		account.starcard_list.Add(new STARCARD { STARCARD_UID = 900, STARCARD_ID = 1, GRADE = 1 });
+		account.starcard_back_list.Add(new STARCARD_BACK { STARCARD_BACK_UID = 41, STARCARD_BACK_ID = 1, ISUSE_STARCARD_BACK = 1 });
+		account.office_list.Add(new OFFICE { OFFICE_ID = 1, ISUSE_OFFICE = 1 });
 		for (int chapter = 1; chapter <= 3; ++chapter)
 		{
 			account.tutorial_chapter_list.Add(new KeyValuePair<int, bool>(chapter, true));
@@ -232,5 +246,314 @@ public class LobbyTests : IDisposable
 
 		Assert.True(EngineLoop.RunUntil(() => null != UnityEngine.Object.FindObjectOfType<RestartApp>(), 20f));
 		LoginWindow();
+	}
+
+	static T Window<T>(WindowID _id) where T : WindowBase
+	{
+		return AbstractGlobalInstance<WindowOutGameManager>.Get().GetWindow(_id) as T;
+	}
+
+	// The body of the last request of type T that the stand-in received, or null.
+	string Sent<T>() where T : request.header
+	{
+		var uri = (uriAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(uriAttribute));
+		string body;
+		return server.Received.TryGetValue(uri.path, out body) ? body : null;
+	}
+
+	// Issue 6 job 2: the nickname window sends the name; the server's answer sets it and enters the lobby, or its
+	// fault is shown; a name the inspector refuses, or an empty one, is not sent.
+	[Theory]
+	[InlineData("NewName", result.success, null)]
+	[InlineData("Tester", result.failed_to_update_duplicate_nickname, "SERVER_ERROR_FAILED_DUPLICATE_NICNAME")]
+	[InlineData("Ab", result.nick_is_too_short, "LOBBY_LOGIN_NICKNAME_CREATE_FAIL_LEN")]
+	[InlineData("Bad Name", result.success, "LOBBY_LOGIN_NICKNAME_CREATE_FAIL_BANNED")]
+	[InlineData("", result.success, null)]
+	public void Nickname_IsSet_OrItsFaultShown(string _name, result _answer, string _alert)
+	{
+		var account = Account();
+		account.account_info.NICKNAME = string.Empty;
+		UI_Window_Main_CreateNickName window = null;
+		ClientLobbyStatus status = LogIn(account, false, () => null != (window = Window<UI_Window_Main_CreateNickName>(WindowID.MAIN_WINDOW_CREATE_NICKNAME)) && window.IsShown);
+		Answer<response.account_nickname_update>(new response.account_nickname_update { result_code = _answer, nickname = _name });
+		var input = new GameObject("Input").AddComponent<UnityEngine.UI.Text>();
+		input.text = _name;
+
+		window.OnInput_NickName(input);
+		window.OnBtnClick_Create();
+		Assert.True(RunUntilIdle(() => true));
+		EngineLoop.RunFrames(3);
+
+		bool set = "NewName" == _name;
+		Assert.Equal(set ? _name : string.Empty, status.GetAccountNickName());
+		Assert.Equal(set, Lobby.IsEntryLobby);
+		Assert.Equal(!set, window.IsShown);
+		Assert.Equal(_name.Length > 0 && !_name.Contains(" "), null != Sent<request.account_nickname_update>());
+		var alert = (UnityEngine.UI.Text)typeof(UI_Window_Main_CreateNickName).GetField("AlramText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(window);
+		Assert.Equal(null != _alert, alert.gameObject.activeSelf);
+		if (null != _alert)
+			Assert.Equal(Localization.Instance.GetLocalizeStr(_alert), alert.text);
+	}
+
+	// Issue 4 job 2: an error result for a caller that gave no error callback shows the restart box, whose button
+	// restarts the program.
+	[Fact]
+	public void ErrorResult_WithoutErrorCallback_ShowsTheRestartBox()
+	{
+		LogIn(Account());
+		Answer<response.account_nickname_update>(new response.account_nickname_update { result_code = result.database_error });
+
+		HttpProtocolManager.GetInstance().Request(new request.account_nickname_update("Tester"), _ => { });
+		UICommon_Popup box = null;
+		Assert.True(RunUntilIdle(() => null != (box = UnityEngine.Object.FindObjectOfType<UICommon_Popup>())));
+		Assert.Contains("WP(Network.Web.Client.HttpProtocolNicknameUpdate) - " + (int)result.database_error, box.txtDesc.text);
+
+		box.OnClick_Ok();
+		Assert.True(EngineLoop.RunUntil(() => null != UnityEngine.Object.FindObjectOfType<RestartApp>(), 20f));
+		LoginWindow();
+	}
+
+	// The fields the lobby's answers share, each answer reading those it holds: the account after the job (gold 5000),
+	// star card uid 901 of _card, product 9001 bought once.
+	static Dictionary<string, object> Reward(response.account_login_dev _account, int _card)
+	{
+		var account = JsonConvert.DeserializeObject<ACCOUNT>(JsonConvert.SerializeObject(_account.account_info));
+		account.GOLD = 5000;
+		var card = new STARCARD { STARCARD_UID = 901, STARCARD_ID = _card, GRADE = 1 };
+		return new Dictionary<string, object>
+		{
+			{ "account_info", account }, { "account_buy_product_info", new ACCOUNT_BUY_PRODUCT { PRODUCT_ID = 9001, BUY_COUNT = 1 } },
+			{ "product_id", 9001 }, { "buy_product_id", 9001 }, { "open_product_id", 9001 }, { "starcard_info", card },
+			{ "starcard_list", new[] { card } }, { "delta_starcard_list", new[] { new KeyValuePair<int, int>(_card, 1) } },
+			{ "character_info", new CHARACTER { CHARACTER_UID = 12, CHARACTER_ID = 1, BUYING_VOICE = 1 } }, { "dice_info", new DICE { DICE_UID = 22, DICE_ID = 1 } },
+			{ "item_info", new CHARACTER_ITEM { ITEM_UID = 31, ITEM_ID = 1, GRADE = 1, EQUIP_CHARACTER_UID = 11, EQUIP_SLOT_ID = 1 } }, { "upgrade_item_info", new CHARACTER_ITEM { ITEM_UID = 31, ITEM_ID = 1, GRADE = 2 } },
+			{ "remove_item_uid", 31 }, { "remove_item_uid_list", new[] { 33L } }, { "starcard_back_info", new STARCARD_BACK { STARCARD_BACK_UID = 42, STARCARD_BACK_ID = 2 } },
+			{ "remove_mail_info", _account.mail_list[0] }, { "collection_reward_info", new COLLECTION_REWARD { COLLECTION_ID = 7 } },
+			{ "starcard_back_list", new[] { new STARCARD_BACK { STARCARD_BACK_UID = 41, STARCARD_BACK_ID = 1 }, new STARCARD_BACK { STARCARD_BACK_UID = 42, STARCARD_BACK_ID = 2, ISUSE_STARCARD_BACK = 1 } } },
+			{ "office_info", new OFFICE { OFFICE_ID = 2 } }, { "office_list", new[] { new OFFICE { OFFICE_ID = 1, ISUSE_OFFICE = 1, OFFICE_SLOT_1 = 1 } } },
+			{ "character_list", new[] { new CHARACTER { CHARACTER_UID = 11, CHARACTER_ID = 1 }, new CHARACTER { CHARACTER_UID = 12, CHARACTER_ID = 2, ISUSE_CHARACTER = 1 } } },
+			{ "dice_list", new[] { new DICE { DICE_UID = 21, DICE_ID = 1 }, new DICE { DICE_UID = 22, DICE_ID = 2, ISUSE_DICE = 1 } } },
+			{ "renew_slot", new Dictionary<int, bool>() }, { "delta_star_dust", 3 }, { "delta_stack_count", 1 },
+		};
+	}
+
+	// The money the lobby frame shows, through the child its prefab links as "$GoldAmount_Money".
+	static UIComponent_MoneyText GoldShown()
+	{
+		var linker = Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).GetComponent<UILinker>();
+		var texts = (Dictionary<string, UIComponent_MoneyText>)typeof(UILinker).GetField("AllLinkedMoneyText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(linker);
+		if (!texts.ContainsKey("GoldAmount_Money"))
+			texts["GoldAmount_Money"] = new GameObject("$GoldAmount_Money").AddComponent<UnityEngine.UI.Text>().gameObject.AddComponent<UIComponent_MoneyText>();
+		return texts["GoldAmount_Money"];
+	}
+
+	// The gacha popup with the reveal views its prefab holds, one per GachaType.
+	static UI_PopUpWindow_Gacha Gacha()
+	{
+		var gacha = Window<UI_PopUpWindow_Gacha>(WindowID.POPUP_WINDOW_GACHA);
+		gacha.gachaUIList = new List<UIComponent_PopUp_Gacha>();
+		foreach (string type in new[] { "Gold", "Dia", "StarCard", "Character", "Dice", "Item" })
+			gacha.gachaUIList.Add(((GameObject)PlaceholderPrefabs.Provide("UIComponent_PopUp_Gacha_" + type, typeof(GameObject))).GetComponent<UIComponent_PopUp_Gacha>());
+		return gacha;
+	}
+
+	// Issue 6 job 3: each purchase of the shop sends its product, takes the account and goods the server answers,
+	// and refreshes the money shown (card pack and rotation pack through the gacha popup).
+	[Theory]
+	[InlineData("StarCard")]
+	[InlineData("CardPack")]
+	[InlineData("RotationPack")]
+	[InlineData("Package")]
+	[InlineData("Gold")]
+	[InlineData("Dia")]
+	[InlineData("Exchange")]
+	public void Shop_Buy_UpdatesTheAccountAndTheMoneyShown(string _kind)
+	{
+		const int card = 1;
+		var shop = new GDS_ClientDefine.GDS_Shop { ID = 9001, PriceType = GDE_PriceType.GDE_PT_Gold, Price = 100, GoodsType = GDE_GoodsType.GDE_GT_StarCard, GoodsValue = card };
+		var list = new response.shop_get_list();
+		list.shop_list.Add(shop);
+		Answer<response.shop_get_list>(list);
+		var account = Account();
+		account.account_info.FREE_DIA = 5;
+		ClientLobbyStatus status = LogIn(account);
+		common.util.singleton<common.GameDB>.instance.DB_Shop.DataList[9001] = shop = status.GetProduct_ID(9001);
+		// Set once the store page is built: its layout has no size without the prefab, which a currency row needs.
+		if ("Gold" == _kind)
+		{
+			shop.SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Gold;
+			shop.PriceType = GDE_PriceType.GDE_PT_Dia;
+			shop.Price = 1;
+		}
+		if ("Dia" == _kind)
+			shop.PriceType = GDE_PriceType.GDE_PT_RealCash;
+		UI_PopUpWindow_Gacha gacha = Gacha();
+		UIComponent_MoneyText gold = GoldShown();
+		var buy = new Dictionary<string, Tuple<Type, Action>>
+		{
+			{ "StarCard", Tuple.Create(typeof(response.buy_random_starcard), (Action)(() => status.TryBuy_StarCard(card, 1))) },
+			{ "CardPack", Tuple.Create(typeof(response.buy_gacha), (Action)(() => status.TryBuy_CardPack(9001))) },
+			{ "RotationPack", Tuple.Create(typeof(response.buy_rotation_pack), (Action)(() => status.TryBuy_RotationPack(9001))) },
+			{ "Package", Tuple.Create(typeof(response.buy_package), (Action)(() => status.TryBuy_Package(9001))) },
+			{ "Gold", Tuple.Create(typeof(response.buy_gold), (Action)(() => status.TryBuy_Currency(9001))) },
+			{ "Dia", Tuple.Create(typeof(response.buy_dia), (Action)(() => status.TryBuy_Currency(9001))) },
+			{ "Exchange", Tuple.Create(typeof(response.exchange_wallet), (Action)(() => status.TryBuy_ExchangeGold(100))) },
+		}[_kind];
+		Answer(buy.Item1, Reward(account, card));
+		Answer<response.check_buy>(Reward(account, card));
+
+		buy.Item2();
+		Assert.True(RunUntilIdle(() => 5000 == status.GetAccountGold()));
+		if ("CardPack" != _kind && "Package" != _kind)
+			Assert.True(EngineLoop.RunUntil(() => 5000 == gold.Money, 10f));
+
+		bool revealed = "CardPack" == _kind || "RotationPack" == _kind;
+		Assert.Equal(revealed, gacha.IsShown);
+		Assert.Equal(revealed || "StarCard" == _kind || "Package" == _kind, null != status.FindStarCardFromStarCardUID(901));
+		Assert.Contains("Exchange" == _kind ? "\"delta_gold\":100" : "\"product_id\":9001", server.Received[((uriAttribute)Attribute.GetCustomAttribute(buy.Item1, typeof(uriAttribute))).path]);
+	}
+
+	// Issue 6 jobs 5 and 6: each screen's request for a star card, character, dice, voice or item goes out from the
+	// screen, and the server's answer updates the lobby's state.
+	[Theory]
+	[InlineData("StarCardUpgrade")]
+	[InlineData("StarCardEvolve")]
+	[InlineData("CharacterBuy")]
+	[InlineData("DiceBuy")]
+	[InlineData("VoiceBuy")]
+	[InlineData("ItemEquip")]
+	[InlineData("ItemUnequip")]
+	[InlineData("ItemSell")]
+	[InlineData("ItemUpgrade")]
+	[InlineData("OfficeSlot")]
+	[InlineData("OfficeBuy")]
+	public void Screen_Job_UpdatesTheLobby(string _job)
+	{
+		response.account_login_dev account = Account();
+		ClientLobbyStatus status = LogIn(account);
+		LobbyUI ui = AbstractGlobalInstance<LobbyUI>.Get();
+		Func<bool> rich = () => 5000 == status.GetAccountGold();
+		var jobs = new Dictionary<string, Tuple<Action, WindowID, string, Type, Func<bool>>>
+		{
+			{ "StarCardUpgrade", Tuple.Create((Action)(() => ui.RelatedCardDeckUI_ShowStarCardInformation_OwnedStarCard(900)), WindowID.RELATED_CARDDECK_WINDOW_STARCARD_INFORMATION, "OnRequest_StarCardUpgrade", typeof(response.starcard_upgrade), rich) },
+			{ "StarCardEvolve", Tuple.Create((Action)(() => ui.RelatedCardDeckUI_ShowStarCardPromotionReconfirm(900, 1)), WindowID.RELATED_CARDDECK_WINDOW_STARCARD_PROMOTION_RECONFIRM, "OnRequest_StarCardPromotion", typeof(response.starcard_evolve), (Func<bool>)(() => rich() && Window<WindowBase>(WindowID.RELATED_CARDDECK_WINDOW_STARCARD_PROMOTION_COMPLETION).IsShown)) },
+			{ "CharacterBuy", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowCharacterPurchase(1)), WindowID.RELATED_CHARACTER_WINDOW_CHARACTER_PURCHASE, "OnRequest_CharPurchase", typeof(response.buy_character), (Func<bool>)(() => rich() && null != status.FindCharacterFromCharacterUID(12))) },
+			{ "DiceBuy", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowDicePurchase(1)), WindowID.RELATED_CHARACTER_WINDOW_DICE_PURCHASE, "OnRequest_DicePurchase", typeof(response.dice_buy), (Func<bool>)(() => rich() && status.GetOwnedDiceList().Exists(d => 22 == d.DICE_UID))) },
+			{ "VoiceBuy", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowVoicePurchase(1)), WindowID.RELATED_CHARACTER_WINDOW_VOICE_PURCHASE, "OnRequest_VoicePurchase", typeof(response.buy_voice), (Func<bool>)(() => rich() && status.IsPurchaseVoiceFromCharID(1))) },
+			{ "ItemEquip", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnRequest_Equip", typeof(response.item_equip), (Func<bool>)(() => 11 == status.FindItemByItemUID(31).EQUIP_CHARACTER_UID)) },
+			{ "ItemUnequip", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnRequest_UnEquip", typeof(response.item_unequip), rich) },
+			{ "ItemSell", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnRequest_Sell", typeof(response.item_sell), (Func<bool>)(() => rich() && null == status.FindItemByItemUID(31))) },
+			{ "ItemUpgrade", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemUpgrade(31)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_UPGRADE, "OnRequest_ItemUpgrade", typeof(response.item_upgrade), (Func<bool>)(() => rich() && 2 == status.FindItemByItemUID(31).GRADE)) },
+			{ "OfficeSlot", Tuple.Create((Action)(() => ui.RelatedWorldTour_ShowOfficeEdit(1)), WindowID.RELATED_WORLDTOUR_OFFICE_EDIT, "OnRequest_SelectOffice", typeof(response.office_slot_update), (Func<bool>)(() => 1 == status.GetOwnedOfficeList()[0].OFFICE_SLOT_1)) },
+			{ "OfficeBuy", Tuple.Create((Action)(() => ui.RelatedWorldTour_ShowOfficeEdit(2)), WindowID.RELATED_WORLDTOUR_OFFICE_EDIT, "OnRequest_PurchaseOffice", typeof(response.buy_office), (Func<bool>)(() => rich() && status.IsOwnedOffice(2))) },
+		};
+		var job = jobs[_job];
+		Answer(job.Item4, Reward(account, 1));
+
+		job.Item1();
+		WindowBase window = Window<WindowBase>(job.Item2);
+		Assert.True(window.IsShown);
+		window.GetType().GetMethod(job.Item3, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(window, null);
+		Assert.True(RunUntilIdle(job.Item5));
+	}
+
+	// Issue 6 jobs 4 and 5: the gift box, the card backs, the collection reward and the crafts, sent by the lobby's
+	// state, update it from the server's answer and show their result (gacha popup or message box).
+	[Theory]
+	[InlineData("GiftBox")]
+	[InlineData("CardBackUse")]
+	[InlineData("CardBackBuy")]
+	[InlineData("CollectionReward")]
+	[InlineData("CraftStarDust")]
+	[InlineData("CraftStarCard")]
+	[InlineData("CraftItem")]
+	public void Status_Job_UpdatesTheLobby(string _job)
+	{
+		response.account_login_dev account = Account();
+		account.starcard_back_list.Add(new STARCARD_BACK { STARCARD_BACK_UID = 42, STARCARD_BACK_ID = 2 });
+		account.account_info.BEST_USER_GRADE_ID = (GDE_UserGrade)1;
+		ClientLobbyStatus status = LogIn(account);
+		common.util.singleton<common.GameDB>.instance.FindUserGrade((GDE_UserGrade)1).CraftStardustUseLimit = 100;
+		UI_PopUpWindow_Gacha gacha = Gacha();
+		Func<bool> rich = () => 5000 == status.GetAccountGold();
+		Func<bool> box = () => rich() && Window<WindowBase>(WindowID.POPUP_WINDOW_MESSAGEBOX).IsShown;
+		var jobs = new Dictionary<string, Tuple<Action, Type, Func<bool>>>
+		{
+			{ "GiftBox", Tuple.Create((Action)(() => status.OnRequest_GiftBox(9001)), typeof(response.gift_box_open), (Func<bool>)(() => rich() && gacha.IsShown && null != status.FindStarCardFromStarCardUID(901))) },
+			{ "CardBackUse", Tuple.Create((Action)(() => status.TryCardBack_UseCardBack(2)), typeof(response.use_starcard_back), (Func<bool>)(() => 42 == status.GetUseStarCardBackUID())) },
+			{ "CardBackBuy", Tuple.Create((Action)(() => status.TryCardBack_Buy(GDE_PriceType.GDE_PT_Gold, 2)), typeof(response.buy_starcard_back), rich) },
+			{ "CollectionReward", Tuple.Create((Action)(() => status.OnRequest_CollectionReward(7)), typeof(response.collection_reward), rich) },
+			{ "CraftStarDust", Tuple.Create((Action)(() => status.TryCraft_MakeStarDust(900, 1)), typeof(response.star_dust_craft), box) },
+			{ "CraftStarCard", Tuple.Create((Action)(() => status.TryCraft_MakeStarCard(1, 1, 100, 0)), typeof(response.starcard_craft), box) },
+			{ "CraftItem", Tuple.Create((Action)(() => status.TryCraft_MakeItem(1, 0, 100)), typeof(response.item_craft), box) },
+		};
+		var job = jobs[_job];
+		Answer(job.Item2, Reward(account, 1));
+
+		job.Item1();
+		Assert.True(RunUntilIdle(job.Item3));
+	}
+
+	// Issue 6 job 8: the mailbox asks for the mails; a mail's slot receives it (a gacha mail through the gacha
+	// popup) and the mailbox receives them all; each removes the mail received and shows what it gave.
+	[Theory]
+	[InlineData("One")]
+	[InlineData("Gacha")]
+	[InlineData("All")]
+	public void Mail_IsListedAndReceived(string _how)
+	{
+		response.account_login_dev account = Account();
+		ClientLobbyStatus status = LogIn(account);
+		UI_PopUpWindow_Gacha gacha = Gacha();
+		var list = new response.mail_get_list();
+		list.mail_list.Add(account.mail_list[0]);
+		list.mail_list.Add(new MAIL { MAIL_UID = 6, CREATE_DATE = DateTime.Now, EXPIRE_TIME = 3600, ATTACH_TYPE = (int)GDE_RewardType.GDE_RT_Gacha });
+		Answer<response.mail_get_list>(list);
+		Dictionary<string, object> reward = Reward(account, 1);
+		reward["remove_mail_info"] = list.mail_list["Gacha" == _how ? 1 : 0];
+		foreach (Type type in new[] { typeof(response.mail_receive), typeof(response.mail_gacha_receive), typeof(response.mail_all_receive) })
+			Answer(type, reward);
+
+		AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowMailBox();
+		Assert.True(RunUntilIdle(() => 2 == status.GetMailCount()));
+		if ("All" == _how)
+			Window<UI_Window_RelatedWorldTour_MailBox>(WindowID.RELATED_WORLDTOUR_MAIL_BOX).OnBtnClick_AllReceive();
+		else
+		{
+			var slot = ((GameObject)PlaceholderPrefabs.Provide("UIComponent_RelatedWorldTour_MailBoxSlot", typeof(GameObject))).GetComponent<UIComponent_RelatedWorldTour_MailBoxSlot>();
+			slot.Init((MAIL)reward["remove_mail_info"]);
+			slot.OnBtnClick_Receive();
+		}
+		Assert.True(RunUntilIdle(() => 5000 == status.GetAccountGold()));
+
+		Assert.Equal(1, status.GetMailCount());
+		Assert.Equal("Gacha" == _how, gacha.IsShown);
+		Assert.Equal("Gacha" != _how, Window<WindowBase>(WindowID.POPUP_WINDOW_GET_MAIL_LIST).IsShown);
+	}
+
+	// Issue 6 job 6: the character page's character and dice lists switch the one in use to the one picked, as the
+	// server answers.
+	[Theory]
+	[InlineData("SubWindow_SelectCharacter", "InitCharacterData", "CharacterDataList", "CharacterUID", "OnRequest_UseCharacter", typeof(response.use_character))]
+	[InlineData("SubWindow_SelectDice", "InitDiceData", "DiceDataList", "DiceUID", "OnRequest_UseDice", typeof(response.use_dice))]
+	public void CharacterOrDice_InUse_IsSwitched(string _sub, string _init, string _list, string _uid, string _send, Type _answer)
+	{
+		response.account_login_dev account = Account();
+		account.character_list.Add(new CHARACTER { CHARACTER_UID = 12, CHARACTER_ID = 2 });
+		account.dice_list.Add(new DICE { DICE_UID = 22, DICE_ID = 2 });
+		ClientLobbyStatus status = LogIn(account);
+		Answer(_answer, Reward(account, 1));
+		const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+		object sub = typeof(UI_Window_Swipe_Character).GetField(_sub, all).GetValue(Window<UI_Window_Swipe_Character>(WindowID.SWIPE_WINDOW_CHARACTER));
+		System.Reflection.MethodInfo init = sub.GetType().GetMethod(_init, all);
+		init.Invoke(sub, 0 == init.GetParameters().Length ? null : new object[] { false });
+		var list = (System.Collections.IList)sub.GetType().GetField(_list, all).GetValue(sub);
+		int picked = 0;
+		while (2 != Convert.ToInt64(list[picked].GetType().GetField(_uid).GetValue(list[picked])) % 10)
+			++picked;
+
+		sub.GetType().GetMethod("OnEventHandler_SlotClick", all).Invoke(sub, new object[] { picked });
+		sub.GetType().GetMethod(_send, all).Invoke(sub, null);
+		Assert.True(RunUntilIdle(() => 12 == status.GetInUseCharacter().CHARACTER_UID || 22 == status.GetInUseDice().DICE_UID));
 	}
 }

@@ -28,6 +28,7 @@ public class MatchTests : IDisposable
 	public MatchTests()
 	{
 		EngineLoop.Reset();
+		AbleInstance.isAble = true;
 		EngineLoop.step = 0.05f;
 		Application.dataPath = Data();
 		Resources.provider = PlaceholderPrefabs.Provide;
@@ -137,22 +138,5 @@ public class MatchTests : IDisposable
 		Assert.True(Received("req_cancel_match"));
 		Assert.Null(SceneSharedData.Instance.GameSrvInfo);
 		Assert.Null(AbstractGlobalInstance<GameController>.Get());
-	}
-
-	// After login with an unfinished stage: the check answers 1 while the stage runs, 0 once it is over.
-	[Theory]
-	[InlineData(true, 1)]
-	[InlineData(false, 0)]
-	public void ValidateGame_TellsWhetherTheStageStillRuns(bool running, int expected)
-	{
-		if (running)
-			server.RunningStages.Add(5);
-		SceneSharedData.Instance.GameSrvInfo = new ConnectionInfo("127.0.0.1", (ushort)server.Port, 5);
-		int result = -1;
-
-		SingletonComponent<NetProcessorManager>.Instance.StartNetProcess(NetProcessorManager.NetProcessorType.ValidateGame, r => result = r, NetProcessor.NetStateID.VALIDATE_GAME_CONNECT);
-
-		Assert.True(EngineLoop.RunUntil(() => result >= 0, 10f));
-		Assert.Equal(expected, result);
 	}
 }

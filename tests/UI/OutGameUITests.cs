@@ -13,6 +13,7 @@ public class OutGameUITests
 	public void Window_ShowsAndHides_ThroughItsAnimator()
 	{
 		EngineLoop.Reset();
+		AbleInstance.isAble = true;
 		SceneSharedData.Instance.CurSceneType = SceneSharedData.SceneType.Lobby;
 		WindowOutGameManager.CreateInstance();
 		AbstractGlobalInstance<WindowOutGameManager>.Get().Initialize();

@@ -1,0 +1,271 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using common.dto.web;
+using common.net.msg.web;
+using Network.Web.Client;
+using Newtonsoft.Json;
+using RenneRa.Window;
+using UnityEngine;
+using Xunit;
+using request = common.net.msg.web.request;
+using response = common.net.msg.web.response;
+
+// Each out-game screen group from the program's start: the window the factory made from its placeholder prefab,
+// opened by the program's own call, fed by the lobby's data, its button reaching the stand-in web server.
+[Collection("Engine")]
+public class ScreenGroupTests : IDisposable
+{
+	readonly string data = Path.Combine(Path.GetTempPath(), "rennera-ui-" + Guid.NewGuid().ToString("N"));
+	readonly Servers.WebServer server;
+
+	public ScreenGroupTests()
+	{
+		var free = new TcpListener(IPAddress.Loopback, 0);
+		free.Start();
+		Environment.SetEnvironmentVariable("RENNERA_WEB_SERVER", "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/");
+		free.Stop();
+		server = new Servers.WebServer(data);
+		server.Start();
+	}
+
+	public void Dispose()
+	{
+		server.Dispose();
+		EngineLoop.Reset();
+		AbleInstance.isAble = true;
+		EngineLoop.step = 0;
+	}
+
+	void Answer<T>(object _answer) where T : response.header
+	{
+		var uri = (uriAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(uriAttribute));
+		string file = Path.Combine(data, uri.path + ".json");
+		Directory.CreateDirectory(Path.GetDirectoryName(file));
+		File.WriteAllText(file, JsonConvert.SerializeObject(_answer));
+	}
+
+	bool Sent<T>() where T : request.header
+	{
+		return server.Received.ContainsKey(((uriAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(uriAttribute))).path);
+	}
+
+	static string RepoData()
+	{
+		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
+				return Path.Combine(d.FullName, "Data");
+		throw new DirectoryNotFoundException("Data");
+	}
+
+	static bool Idle(Func<bool> _done = null)
+	{
+		return EngineLoop.RunUntil(() => (null == _done || _done()) && !HttpProtocolManager.GetInstance().IsWaitingResponse, 20f);
+	}
+
+	static LobbyUI UI { get { return AbstractGlobalInstance<LobbyUI>.Get(); } }
+	static T Window<T>(WindowID _id) where T : WindowBase { return AbstractGlobalInstance<WindowOutGameManager>.Get().GetWindow(_id) as T; }
+
+	// Starts the program and logs in with _account (dev login) on the login window.
+	ClientLobbyStatus LogIn(response.account_login_dev _account)
+	{
+		Answer<response.account_login_dev>(_account);
+		Answer<response.friend_get_list>(new response.friend_get_list { account_info = _account.account_info });
+		EngineLoop.Reset();
+		EngineLoop.step = 0.001f;
+		Application.dataPath = RepoData();
+		Application.persistentDataPath = Path.Combine(data, "persistent");
+		Program.AddScenes();
+		Application.LoadLevel(0);
+		UI_Window_Main_Login login = null;
+		Assert.True(EngineLoop.RunUntil(() => true == (login = UnityEngine.Object.FindObjectOfType<UI_Window_Main_Login>())?.IsShown, 30f));
+		login.OnBtnClick_Login();
+		Assert.True(Idle(() => AbstractGlobalInstance<LobbyManager>.Get().IsEntryLobby));
+		return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus;
+	}
+
+	static response.account_login_dev Account()
+	{
+		var account = new response.account_login_dev();
+		account.account_info.ACCOUNT_UID = 77;
+		account.account_info.NICKNAME = "Tester";
+		account.account_info.GOLD = 100000;
+		account.deck_list.Add(new DECK { DECK_NUM = 1, ISUSE_DECK = 1 });
+		for (int chapter = 1; chapter <= 3; ++chapter)
+		{
+			account.tutorial_chapter_list.Add(new KeyValuePair<int, bool>(chapter, true));
+			account.tutorial_chapter_rewarded_list.Add(new KeyValuePair<int, bool>(chapter, true));
+		}
+		return account;
+	}
+
+	static int Rows<T>(ScrollContent<T> _list) where T : Component
+	{
+		return (int)typeof(ScrollContent<T>).GetProperty("ItemCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(_list);
+	}
+
+	static UI_Window_Swipe_WorldTour WorldTour { get { return Window<UI_Window_Swipe_WorldTour>(WindowID.SWIPE_WINDOW_WORLDTOUR); } }
+
+	// Issue 7 job 2: each screen group opened as the program opens it (mostly from the world-tour page's buttons),
+	// showing the lobby's data, and its button sending the screen's request to the web server.
+	[Theory]
+	[InlineData("Ranking")]
+	[InlineData("Mail")]
+	[InlineData("Club")]
+	[InlineData("Craft")]
+	[InlineData("Friends")]
+	[InlineData("Character")]
+	[InlineData("Dice")]
+	[InlineData("CardDeck")]
+	[InlineData("Mission")]
+	[InlineData("WorldTour")]
+	public void Screen_ShowsItsData_AndItsButtonSends(string _group)
+	{
+		var account = Account();
+		account.ranking_reward = true;
+		account.starcard_list.Add(new STARCARD { STARCARD_UID = 900, STARCARD_ID = 1, GRADE = 1, STACK_COUNT = 3 });
+		LogIn(account);
+		var db = common.GameDB.instance;
+		var ranking = new response.get_ranking_list { snapshot = new common.dto.ranking_snapshot() };
+		ranking.prev_snapshot = ranking.club_snapshot = ranking.club_prev_snapshot = ranking.friend_snapshot = new common.dto.ranking_snapshot();
+		ranking.snapshot.ranking.Add(new common.dto.ranking_user { account_uid = 1, rank = 1, nickname = "p1" });
+		ranking.snapshot.ranking.Add(new common.dto.ranking_user { account_uid = 2, rank = 2, nickname = "p2" });
+		Answer<response.get_ranking_list>(ranking);
+		var mails = new response.mail_get_list();
+		mails.mail_list.Add(new MAIL { MAIL_UID = 5, CREATE_DATE = DateTime.Now, EXPIRE_TIME = 3600 });
+		mails.mail_list.Add(new MAIL { MAIL_UID = 6, CREATE_DATE = DateTime.Now, EXPIRE_TIME = 3600 });
+		Answer<response.mail_get_list>(mails);
+		var clubs = new response.club_recommend_list { account_info = account.account_info };
+		clubs.club_list.Add(new CLUB_RECOMMEND { CLUB_UID = 3, CLUB_NAME = "Near" });
+		Answer<response.club_recommend_list>(clubs);
+		var friends = new response.friend_get_list { account_info = account.account_info };
+		friends.friend_list.Add(new FRIEND { FRIEND_ACCOUNT_UID = 8, NICKNAME = "Ann" });
+		Answer<response.friend_get_list>(friends);
+
+		var groups = new Dictionary<string, Func<Type>>
+		{
+			{ "Ranking", () =>
+			{
+				WorldTour.OnBtnClick_Ranking();
+				var window = Window<UI_Window_RelatedWorldTour_Ranking>(WindowID.RELATED_WORLDTOUR_RANKING);
+				Assert.True(Idle(() => window.IsShown));
+				Assert.True(window.weekGroup.gameObject.activeSelf);
+				window.weekGroup.OnBtnClick_Reward();
+				return typeof(request.get_ranking_reward);
+			} },
+			{ "Mail", () =>
+			{
+				WorldTour.OnBtnClick_MailBox();
+				var window = Window<UI_Window_RelatedWorldTour_MailBox>(WindowID.RELATED_WORLDTOUR_MAIL_BOX);
+				Assert.True(Idle(() => window.IsShown));
+				Assert.Equal(2, Rows(window.scrollContent));
+				window.OnBtnClick_AllReceive();
+				return typeof(request.mail_all_receive);
+			} },
+			{ "Club", () =>
+			{
+				Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).SetDirectPagingScrollView(WindowID.SWIPE_WINDOW_COMMUNITY);
+				RelatedClub_Before club = Window<UI_Window_Swipe_Community>(WindowID.SWIPE_WINDOW_COMMUNITY).clubBefore;
+				Assert.True(Idle(() => club.gameObject.activeInHierarchy));
+				club.searchInput.text = "Near";
+				club.OnBtnClick_Search();
+				Assert.True(Idle(() => Sent<request.search_club>()));
+				club.nameInput.text = "Mine";
+				club.introInput.text = "Hello";
+				club.OnBtnClick_Create();
+				return typeof(request.create_club);
+			} },
+			{ "Craft", () =>
+			{
+				WorldTour.OnBtnClick_Craft();
+				var window = Window<UI_Window_RelatedWorldTour_Craft>(WindowID.RELATED_WORLDTOUR_CRAFT);
+				Assert.True(window.IsShown);
+				var slot = Assert.Single(window.craftBreak.cardListRoot.GetComponentsInChildren<UIComponent_RelatedWorldTour_CraftCardSlot>());
+				slot.OnBtnClick_Select();
+				Assert.Equal("1", window.craftBreak.countText.text);
+				window.craftBreak.OnBtnClick_Make();
+				return typeof(request.star_dust_craft);
+			} },
+			{ "Friends", () =>
+			{
+				WorldTour.OnBtnClick_Friend();
+				var window = Window<UI_Window_RelatedWorldTour_Friend>(WindowID.RELATED_WORLDTOUR_FRIEND);
+				Assert.True(Idle(() => window.IsShown));
+				Assert.True(window.friendList.gameObject.activeSelf);
+				return typeof(request.friend_get_list);
+			} },
+			{ "Character", () =>
+			{
+				UI.RelatedCharacterUI_ShowCharacterPurchase(1);
+				var window = Window<UI_Window_RelatedCharacter_CharacterPurchase>(WindowID.RELATED_CHARACTER_WINDOW_CHARACTER_PURCHASE);
+				Assert.True(window.IsShown);
+				window.OnBtnClick_Purchase_Single();
+				return typeof(request.buy_character);
+			} },
+			{ "Dice", () =>
+			{
+				UI.RelatedCharacterUI_ShowDicePurchase(1);
+				var window = Window<UI_Window_RelatedCharacter_DicePurchase>(WindowID.RELATED_CHARACTER_WINDOW_DICE_PURCHASE);
+				Assert.True(window.IsShown);
+				window.OnBtnClick_Purchase_Single();
+				return typeof(request.dice_buy);
+			} },
+			{ "CardDeck", () =>
+			{
+				var upgrades = common.GameDB.instance.DB_StarCardUpgrade.DataList;
+				upgrades[-1] = new GDS_ClientDefine.GDS_StarCardUpgrade { ID = -1, GroupID = common.GameDB.instance.FindStarCard(1).UpgradeID, Grade = (GDE_StarCardGrade)1, UpgradeStack = 2, UpgradeGold = 10 };
+				UI.RelatedCardDeckUI_ShowStarCardInformation_OwnedStarCard(900);
+				var window = Window<UI_Window_RelatedCardDeck_StarCardInformation>(WindowID.RELATED_CARDDECK_WINDOW_STARCARD_INFORMATION);
+				Assert.True(window.IsShown);
+				window.OnBtnClick_Upgrade();
+				upgrades.Remove(-1);
+				return typeof(request.starcard_upgrade);
+			} },
+			{ "Mission", () =>
+			{
+				var completion = new response.mission_completion { mission_datas = new common.dto.mission.data() };
+				completion.mission_datas.items.Add(new common.dto.mission.item { mission_id = 9001, completed = true });
+				Answer<response.mission_completion>(completion);
+				db.DB_Mission.DataList[9001] = new GDS_ClientDefine.GDS_Mission { ID = 9001, MissionCategory = GDE_Mission_Category.GDE_MSCT_WorldTour, Representative = true, Count = 1 };
+				try
+				{
+					WorldTour.OnBtnClick_Mission();
+					var window = Window<UI_Window_RelatedWorldTour_Mission>(WindowID.RELATED_WORLDTOUR_MISSION);
+					Assert.True(Idle(() => window.IsShown));
+					Assert.Equal(1, Rows(window.scrollContent));
+					window.GetComponentInChildren<UIComponent_RelatedWorldTour_MissionSlot>().OnClickReward();
+				}
+				finally { db.DB_Mission.DataList.Remove(9001); }
+				return typeof(request.mission_reveive_reward);
+			} },
+			{ "WorldTour", () =>
+			{
+				var charged = new response.recharge_poly { account_info = account.account_info };
+				Answer<response.recharge_poly>(charged);
+				db.DB_GameInfo.DataList[101] = new GDS_ClientDefine.GDS_GameInfo { ID = 101, Mode = GDE_GameMode.GDE_GM_Challenge, ReqPoly = 10 };
+				try
+				{
+					WorldTour.OnBtnClick_ChallengeMode();
+					var window = Window<UI_Window_RelatedWorldTour_ChallengeMode>(WindowID.RELATED_WORLDTOUR_CHALLENGE_MODE);
+					Assert.True(window.IsShown);
+					window.OnBtnClick_Start();
+					Assert.True(Idle(() => Window<UI_Window_RelatedWorldTour_FreeMoneyCharge>(WindowID.RELATED_WORLDTOUR_FREE_MONEY_CHARGE).IsShown));
+				}
+				finally { db.DB_GameInfo.DataList.Remove(101); }
+				return typeof(request.recharge_poly);
+			} },
+		};
+		var err = Console.Error;
+		var log = new StringWriter();
+		Console.SetError(log);
+		Type sent;
+		try { sent = groups[_group](); }
+		finally { Console.SetError(err); }
+		Assert.True(Idle());
+
+		Assert.False(log.ToString().Contains("Exception:"), log.ToString());
+		Assert.True(server.Received.ContainsKey(((uriAttribute)Attribute.GetCustomAttribute(sent, typeof(uriAttribute))).path), _group);
+	}
+}
