@@ -94,6 +94,8 @@ public class GameOperationTests : IDisposable
 			Op(GameOperationID.REMOVE_SMCARD, GameOperationParam.MakeParam_REMOVE_SMCARD(ME, 1002)),
 			Op(GameOperationID.APPLY_BUFF_TO_PLAYER, GameOperationParam.MakeParam_APPLY_BUFF_TO_PLAYER(OTHER, ME, 1, 1, 0, 2)),
 			Op(GameOperationID.USE_ACTIVE_SKILL, GameOperationParam.MakeParam_USE_ACTIVE_SKILL(ME, 1001, 1101)),
+			Op(GameOperationID.HOST_CONCERTHALL, GameOperationParam.MakeParam_HOST_CONCERTHALL(ME, 1003, 1102, GDE_ConcertHallGrade.GDE_CHG_OnAir)),
+			Op(GameOperationID.TAKEOVER_CONCERTHALL, GameOperationParam.MakeParam_TAKEOVER_CONCERTHALL(OTHER, 1003, 1201, GDE_ConcertHallGrade.GDE_CHG_Concert)),
 			Op(GameOperationID.GAME_INFO_MINIGAME, GameOperationParam.MakeParam_GAME_INFO_MINIGAME(ME, new List<long> { OTHER })),
 			Op(GameOperationID.OPEN_START_MINIGAME, GameOperationParam.MakeParam_OPEN_START_MINIGAME(ME, OTHER)),
 			Op(GameOperationID.END_MINIGAME, GameOperationParam.MakeParam_END_MINIGAME(MiniGame_RockPaperScissor.Rock, MiniGame_RockPaperScissor.Scissor)),
@@ -110,6 +112,7 @@ public class GameOperationTests : IDisposable
 		Assert.Equal(2300000, Status.GetPlayerStatus(ME).money);
 		Assert.Equal(1900000, Status.GetPlayerStatus(OTHER).money);
 		Assert.Equal(ME, Status.GetBlockStatus(1007).owner_user_id);
+		Assert.Equal(OTHER, Status.GetBlockStatus(1003).owner_user_id);
 		Assert.Equal(new long[] { 1101, 1103 }, Status.GetPlayerStatus(ME).hold_star_card.OrderBy(c => c));
 		Assert.Equal(0, Status.GetPlayerStatus(ME).hold_sm_card);
 		Assert.Equal(1002, Status.GetPlayerStatus(OTHER).hold_sm_card);
