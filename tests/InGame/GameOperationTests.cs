@@ -96,15 +96,16 @@ public class GameOperationTests : IDisposable
 			Op(GameOperationID.USE_ACTIVE_SKILL, GameOperationParam.MakeParam_USE_ACTIVE_SKILL(ME, 1001, 1101)),
 			Op(GameOperationID.HOST_CONCERTHALL, GameOperationParam.MakeParam_HOST_CONCERTHALL(ME, 1003, 1102, GDE_ConcertHallGrade.GDE_CHG_OnAir)),
 			Op(GameOperationID.TAKEOVER_CONCERTHALL, GameOperationParam.MakeParam_TAKEOVER_CONCERTHALL(OTHER, 1003, 1201, GDE_ConcertHallGrade.GDE_CHG_Concert)),
+			Op(GameOperationID.UGRADE_CONCERTHALL, GameOperationParam.MakeParam_UGRADE_CONCERTHALL(ME, 1004, GDE_ConcertHallGrade.GDE_CHG_SMnation)),
 			Op(GameOperationID.GAME_INFO_MINIGAME, GameOperationParam.MakeParam_GAME_INFO_MINIGAME(ME, new List<long> { OTHER })),
 			Op(GameOperationID.OPEN_START_MINIGAME, GameOperationParam.MakeParam_OPEN_START_MINIGAME(ME, OTHER)),
 			Op(GameOperationID.END_MINIGAME, GameOperationParam.MakeParam_END_MINIGAME(MiniGame_RockPaperScissor.Rock, MiniGame_RockPaperScissor.Scissor)),
 			Op(GameOperationID.CLOSE_MINGAME, GameOperationParam.MakeParam_CLOSE_MINGAME()),
 			Op(GameOperationID.OPEN_TAX_FREE_CHANCE, GameOperationParam.MakeParam_OPEN_TAX_FREE_CHANCE(7, 50000)),
 			Op(GameOperationID.CLOSE_TAX_FREE_CHANCE, GameOperationParam.MakeParam_CLOSE_TAX_FREE_CHANCE(ME, true)),
-			Op(GameOperationID.OPEN_TAX_FREE_CHANCE, GameOperationParam.MakeParam_OPEN_TAX_FREE_CHANCE(9, 50000)),
 			Op(GameOperationID.ENDGAME_RESULT, GameOperationParam.MakeParam_ENDGAME_RESULT(new List<long> { ME }, new List<long> { 2300000, 1900000 }, new List<int> { 1, 1 })),
-		}, () => AbstractGlobalInstance<WindowInGameManager>.Get().GetWindow(RenneRa.Window.WindowID.GAMESTEP_ENDGAME_SHOW_RESULT)?.IsShown == true));
+		}, () => AbstractGlobalInstance<WindowInGameManager>.Get().GetWindow(RenneRa.Window.WindowID.GAMESTEP_ENDGAME_SHOW_RESULT)?.IsShown == true
+			&& !AbstractGlobalInstance<ClientGameOperationController>.Get().HasRunningOperations()));
 
 		Assert.Equal(ME, Status.Global.turn_user_id);
 		Assert.Equal(3, Status.Global.game_turn_no);
@@ -113,11 +114,13 @@ public class GameOperationTests : IDisposable
 		Assert.Equal(1900000, Status.GetPlayerStatus(OTHER).money);
 		Assert.Equal(ME, Status.GetBlockStatus(1007).owner_user_id);
 		Assert.Equal(OTHER, Status.GetBlockStatus(1003).owner_user_id);
+		Assert.Equal(GDE_ConcertHallGrade.GDE_CHG_Concert, Status.GetBlockStatus(1003).current_grade);
+		Assert.Equal(GDE_ConcertHallGrade.GDE_CHG_SMnation, Status.GetBlockStatus(1004).current_grade);
 		Assert.Equal(new long[] { 1101, 1103 }, Status.GetPlayerStatus(ME).hold_star_card.OrderBy(c => c));
 		Assert.Equal(0, Status.GetPlayerStatus(ME).hold_sm_card);
 		Assert.Equal(1002, Status.GetPlayerStatus(OTHER).hold_sm_card);
 		Assert.Equal(1, Status.GetPlayerStatus(OTHER).current_buff.buff_id);
-		Assert.Equal(9, Status.Global.tax_free_chance_stage_dice_no);
+		Assert.Equal(0, Status.Global.tax_free_chance_stage_dice_no);
 		Assert.True(AbstractGlobalInstance<GameManager>.Get().IsGameEnd);
 	}
 
