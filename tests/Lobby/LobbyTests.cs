@@ -18,50 +18,12 @@ using response = common.net.msg.web.response;
 // Lobby jobs run from the program's start, through the client's own classes, against the stand-in web server,
 // which answers each uri with the data the test writes for it.
 [Collection("Engine")]
-public class LobbyTests : IDisposable
+public class LobbyTests : WebServerTests
 {
-	readonly string data = Path.Combine(Path.GetTempPath(), "rennera-web-" + Guid.NewGuid().ToString("N"));
-	readonly Servers.WebServer server;
-
-	public LobbyTests()
-	{
-		var free = new TcpListener(IPAddress.Loopback, 0);
-		free.Start();
-		Environment.SetEnvironmentVariable("RENNERA_WEB_SERVER", "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/");
-		free.Stop();
-		server = new Servers.WebServer(data);
-		server.Start();
-	}
-
-	public void Dispose()
-	{
-		server.Dispose();
-		EngineLoop.Reset();
-		AbleInstance.isAble = true;
-		EngineLoop.step = 0;
-	}
-
-	// The stand-in answers the uri of T with _answer.
-	void Answer<T>(object _answer) where T : response.header
-	{
-		var uri = (uriAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(uriAttribute));
-		string file = Path.Combine(data, uri.path + ".json");
-		Directory.CreateDirectory(Path.GetDirectoryName(file));
-		File.WriteAllText(file, JsonConvert.SerializeObject(_answer));
-	}
-
 	void Answer(Type _type, object _answer)
 	{
-		typeof(LobbyTests).GetMethod("Answer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(object) }, null)
+		typeof(WebServerTests).GetMethod("Answer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(object) }, null)
 			.MakeGenericMethod(_type).Invoke(this, new[] { _answer });
-	}
-
-	static string RepoData()
-	{
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				return Path.Combine(d.FullName, "Data");
-		throw new DirectoryNotFoundException("Data");
 	}
 
 	static bool RunUntilIdle(Func<bool> _done)

@@ -16,48 +16,11 @@ using response = common.net.msg.web.response;
 // Each out-game screen group from the program's start: the window the factory made from its placeholder prefab,
 // opened by the program's own call, fed by the lobby's data, its button reaching the stand-in web server.
 [Collection("Engine")]
-public class ScreenGroupTests : IDisposable
+public class ScreenGroupTests : WebServerTests
 {
-	readonly string data = Path.Combine(Path.GetTempPath(), "rennera-ui-" + Guid.NewGuid().ToString("N"));
-	readonly Servers.WebServer server;
-
-	public ScreenGroupTests()
-	{
-		var free = new TcpListener(IPAddress.Loopback, 0);
-		free.Start();
-		Environment.SetEnvironmentVariable("RENNERA_WEB_SERVER", "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/");
-		free.Stop();
-		server = new Servers.WebServer(data);
-		server.Start();
-	}
-
-	public void Dispose()
-	{
-		server.Dispose();
-		EngineLoop.Reset();
-		AbleInstance.isAble = true;
-		EngineLoop.step = 0;
-	}
-
-	void Answer<T>(object _answer) where T : response.header
-	{
-		var uri = (uriAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(uriAttribute));
-		string file = Path.Combine(data, uri.path + ".json");
-		Directory.CreateDirectory(Path.GetDirectoryName(file));
-		File.WriteAllText(file, JsonConvert.SerializeObject(_answer));
-	}
-
 	bool Sent<T>() where T : request.header
 	{
 		return server.Received.ContainsKey(((uriAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(uriAttribute))).path);
-	}
-
-	static string RepoData()
-	{
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				return Path.Combine(d.FullName, "Data");
-		throw new DirectoryNotFoundException("Data");
 	}
 
 	static bool Idle(Func<bool> _done = null)
