@@ -67,6 +67,8 @@ ROWS['PlayerBuff'] = [rec("i s h b" + " i" * 7 + " i" * 7 + " i h s", (1, "Playe
 ROWS['BlockBuff'] = [rec("i s h b" + " i" * 7 + " i" * 7 + " h s s", (1, "BlockBuff_1", 1, False) + (1,) * 7 + (0,) * 7 + (2, "BlockBuff_1", ""))]
 # The default card back (ID 0) the host and take-over animations show.
 ROWS['StarCardBack'] = [rec("i s s s h i i", (0, "Default", "StarCardBack", "BlackCardBack", 1, 0, 0))]
+# The club attendance reward: paid when the club's attendance yesterday reached Member.
+ROWS['ClubAttendance'] = [rec("i s i h i", (1, "ClubAttendance_1", 5, 1, 100))]
 ROWS['StarCardAbility'] = [rec("i" + " i" * 10, (1,) + (0,) * 10)]
 os.makedirs(out, exist_ok=True)
 # Map layouts MapInfoXml.LoadMapInfo reads (Resources/GAMEDATA_MAPINFO/map_1..3): the same board for

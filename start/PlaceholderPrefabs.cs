@@ -57,6 +57,11 @@ public static class PlaceholderPrefabs
 		{ "GetLinked_MoneyText", Tuple.Create("$", typeof(UIComponent_MoneyText)) }, { "GetLinkedSwitchObject", Tuple.Create("^", (Type)null) },
 	};
 	static readonly Dictionary<string, List<object>> taken = new Dictionary<string, List<object>>();
+	// Prefabs in serialized fields that the code copies through a local it picks them into: the component it takes of the copy.
+	static readonly Dictionary<Type, Tuple<string[], Type>> copied = new Dictionary<Type, Tuple<string[], Type>>
+	{
+		{ typeof(UI_Window_RelatedStore_Getting_Goods), Tuple.Create(new[] { "Prefab_Gold", "Prefab_Gem" }, typeof(GraphicComponent_PaticleMoveTarget)) },
+	};
 
 	public static Object Provide(string _path, Type _type)
 	{
@@ -87,9 +92,25 @@ public static class PlaceholderPrefabs
 					Hold(child, f.FieldType, _depth - 1);
 				f.SetValue(main, f.FieldType == typeof(GameObject) ? child : (object)(child.GetComponents<Component>().FirstOrDefault(f.FieldType.IsInstanceOfType) ?? Blank(child, f.FieldType)));
 			}
+		// A list of a base component of the project's: a child per kind, in the order of the enum each kind gives its base.
+		for (Type t = _type; 0 < _depth && t != typeof(MonoBehaviour); t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(ALL).Where(f => !f.IsStatic && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && f.FieldType.IsGenericType
+				&& f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(main) is System.Collections.IList list && 0 == list.Count))
+			{
+				Type item = f.FieldType.GetGenericArguments()[0];
+				PropertyInfo key = item.GetProperties().FirstOrDefault(p => p.PropertyType.IsEnum);
+				foreach (Type kind in types.Where(k => k.BaseType == item && item.Assembly == project).OrderBy(k => null == key ? 0 : Convert.ToInt64(key.GetValue(Activator.CreateInstance(k, true)))))
+				{
+					GameObject child = Node(f.Name, _go.transform);
+					Hold(child, kind, _depth - 1);
+					((System.Collections.IList)f.GetValue(main)).Add(child.GetComponents<Component>().First(kind.IsInstanceOfType));
+				}
+			}
 		for (Type t = _type; t != typeof(MonoBehaviour); t = t.BaseType)
 			if (named.TryGetValue(t, out string[] paths))
 				Array.ForEach(paths, p => Child(_go, p));
+		if (copied.TryGetValue(_type, out var copy))
+			Array.ForEach(copy.Item1, f => Add(refs[f], copy.Item2));
 		foreach (var part in parts.TryGetValue(_type, out var list) ? list : new Tuple<string, Type, string>[0])
 		{
 			FieldInfo key = part.Item2.GetField(part.Item3);
@@ -108,22 +129,27 @@ public static class PlaceholderPrefabs
 		foreach (var (il, at) in Code(new[] { method }))
 		{
 			var e = at.ToList();
-			var locals = new Dictionary<int, GameObject>();
+			var locals = new Dictionary<int, List<GameObject>>();
 			for (int j = 0; j < e.Count; j++)
 			{
 				object before = j > 0 && e[j - 1].Key == e[j].Key - 5 ? e[j - 1].Value : null;
 				string held = Member(before, "get");
 				if (IsGet(e[j].Value) && null != held && refs.ContainsKey(held))
 					Add(refs[held], e[j].Value);
-				else if (IsGet(e[j].Value) && null == before && locals.TryGetValue(Local(il, e[j].Key, false), out GameObject local))
-					Add(local, e[j].Value);
+				else if (IsGet(e[j].Value) && null == before && locals.TryGetValue(Local(il, e[j].Key, false), out List<GameObject> local))
+					local.ForEach(l => Add(l, e[j].Value));
 				else if ((e[j].Value as MethodInfo)?.Name == "get_gameObject" && null == before && locals.TryGetValue(Local(il, e[j].Key, false), out local) && 0 <= Local(il, e[j].Key + 5, true))
 					locals[Local(il, e[j].Key + 5, true)] = local;
 				else if ((e[j].Value as MethodInfo)?.Name == "Instantiate" && null != held && refs.ContainsKey(held) && 0 <= Local(il, e[j].Key + 5, true))
-					locals[Local(il, e[j].Key + 5, true)] = refs[held];
+					locals[Local(il, e[j].Key + 5, true)] = new List<GameObject> { refs[held] };
 				else if (IsGet(e[j].Value) && (0 < e[j].Key && 0x02 == il[e[j].Key - 1] || (before as FieldInfo)?.Name == "<>4__this"))
+				{
 					Add(_go, e[j].Value);
-				else if (e[j].Value is string link && j + 1 < e.Count && e[j + 1].Value is MethodInfo g && g.DeclaringType == typeof(UILinker) && linked.TryGetValue(g.Name, out var kind))
+					// `field = GetComponent<T>()`: the field holds the object itself.
+					if (j + 1 < e.Count && e[j + 1].Key == e[j].Key + 5 && null != Member(e[j + 1].Value, "set"))
+						refs[Member(e[j + 1].Value, "set")] = _go;
+				}
+				else if (e[j].Value is string link && linked.TryGetValue(j + 1 < e.Count && e[j + 1].Value is MethodInfo g && g.DeclaringType == typeof(UILinker) ? g.Name : Helper(il, e, j, method), out var kind))
 				{
 					if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
 						setters.Add(Tuple.Create(kind.Item1 + link, kind.Item2));
@@ -137,17 +163,27 @@ public static class PlaceholderPrefabs
 						held = Member(e[j - 2].Value, "get");
 					int k = j + 1;
 					bool format = path.Contains("{0}") && k < e.Count && (e[k].Value as MethodInfo)?.Name == "Format" && 0 < ++k;
+					var nodes = new List<GameObject>();
 					if (k < e.Count && e[k].Value is MethodInfo m && m.DeclaringType == typeof(Transform) && m.Name.StartsWith("Find"))
 						foreach (string name in format ? Enumerable.Range(1, 4).Select(n => string.Format(path, n)) : new[] { path })
 						{
 							GameObject node = Child(null != held && refs.ContainsKey(held) ? refs[held] : _go, name);
+							nodes.Add(node);
+							// A UIDataSetter's target is a child of the object: the path lies under each child too.
+							if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
+								setters.Add(Tuple.Create(name, k + 1 < e.Count && IsGet(e[k + 1].Value) ? ((MethodInfo)e[k + 1].Value).GetGenericArguments()[0] : null));
 							if (k + 1 < e.Count && IsGet(e[k + 1].Value))
 								Add(node, e[k + 1].Value);
 							int s = k + 1 < e.Count && (e[k + 1].Value as MethodInfo)?.Name == "get_gameObject" ? k + 2 : k + 1;
 							if (s < e.Count && null != Member(e[s].Value, "set"))
 								refs[Member(e[s].Value, "set")] = node;
 							if (0 <= Local(il, e[s - 1].Key + 5, true))
-								locals[Local(il, e[s - 1].Key + 5, true)] = node;
+								locals[Local(il, e[s - 1].Key + 5, true)] = nodes;
+							// `setter.LinkToGameObject(transform.Find(path).gameObject)`: the components the setter takes of its target.
+							if (s < e.Count && (e[s].Value as MethodInfo)?.Name == "LinkToGameObject" && e[j - 2].Value is FieldInfo sf && typeof(UIDataSetter).IsAssignableFrom(sf.FieldType))
+								foreach (var (lil, lat) in Code(new[] { sf.FieldType.GetMethod("LinkToGameObject") }))
+									foreach (object get in lat.Where(kv => IsGet(kv.Value) && 0x03 == lil[kv.Key - 1]).Select(kv => kv.Value))
+										Add(node, get);
 						}
 				}
 			}
@@ -160,6 +196,16 @@ public static class PlaceholderPrefabs
 	{
 		foreach (Transform child in _go.transform.Cast<Transform>().Where(c => !"#@^$*".Contains(c.name[0])).ToList())
 			_linked.ForEach(l => Add(Child(child.gameObject, l.Item1), l.Item2));
+	}
+
+	// `Helper_Linker.X(linker, name, ...)`, the linker being this object or a linker field: the UILinker getter that X calls.
+	static string Helper(byte[] _il, List<KeyValuePair<int, object>> _e, int _j, MethodBase _method)
+	{
+		bool linker = 0 < _e[_j].Key && 0x02 == _il[_e[_j].Key - 1] && typeof(UILinker).IsAssignableFrom(_method.DeclaringType)
+			|| 0 < _j && _e[_j - 1].Key == _e[_j].Key - 5 && _e[_j - 1].Value is FieldInfo f && typeof(UILinker).IsAssignableFrom(f.FieldType);
+		string name = linker ? _e.Skip(_j + 1).Select(kv => kv.Value as MethodInfo).FirstOrDefault(m => m?.DeclaringType == typeof(Helper_Linker))?.Name : null;
+		return null == name ? "" : name.Contains("Money") ? "GetLinked_MoneyText" : name.Contains("Text") ? "GetLinked_Text"
+			: name.Contains("Sprite") || name.Contains("Image") ? "GetLinked_Image" : name.Contains("Switch") || name.Contains("Active") ? "GetLinkedSwitchObject" : "";
 	}
 
 	// The field or property of the project's own that _code loads ("get") or stores ("set").
@@ -182,6 +228,7 @@ public static class PlaceholderPrefabs
 	{
 		var go = new GameObject(_name);
 		go.AddComponent<RectTransform>().SetParent(_parent, false);
+		((RectTransform)go.transform).sizeDelta = new Vector2(100, 100);
 		return go;
 	}
 

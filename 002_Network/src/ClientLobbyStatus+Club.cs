@@ -813,6 +813,7 @@ public partial class ClientLobbyStatus
 	private void DoClub_ClubAttendance(common.net.msg.web.response.attendance_club _response)
 	{ 
 		SetClub_MyClubInfo(_response.club_info, _response.club_member_list, _response.club_member_waiting_list);
+		UpdateUI_ClubUI();
 
 		AbstractGlobalInstance<LobbyUI>.Get().CreatePopUpWindow_Default(null, 
 																		LobbyUI.ButtonState.ONE_BTN_CONFIRM, 

@@ -78,7 +78,8 @@ public class LobbyUI : AbstractGlobalInstance<LobbyUI>
 		UI_Window_PopUp_MessageBox box = Show<UI_Window_PopUp_MessageBox>(WindowID.POPUP_WINDOW_MESSAGEBOX);
 		if (null == box)
 			return null;
-		box.isHide = true;
+		// Each reply button sets isHide before its callback; a box shown again from that callback stays.
+		box.isHide = false;
 		box.SetPopUpID(_id);
 		box.SetMessageEvent(_func);
 		box.SetActive_CloseBtn(true);
@@ -238,7 +239,12 @@ public class LobbyUI : AbstractGlobalInstance<LobbyUI>
 	#endregion
 
 	#region Club / store
-	public void RelatedClubUI_ShowClubInfo(CLUB _club_info, List<CLUB_MEMBER> _member_list) { Show<UI_Window_RelatedClub_ClubInfo>(WindowID.RELATED_CLUB_WINDOW_CLUB_INFO)?.SetData(_club_info, _member_list); }
+	public void RelatedClubUI_ShowClubInfo(CLUB _club_info, List<CLUB_MEMBER> _member_list)
+	{
+		// SetData before the window shows: its Init reads the club.
+		Window<UI_Window_RelatedClub_ClubInfo>(WindowID.RELATED_CLUB_WINDOW_CLUB_INFO)?.SetData(_club_info, _member_list);
+		Show(WindowID.RELATED_CLUB_WINDOW_CLUB_INFO);
+	}
 	public void RelatedStoreUI_ShowGettingGoldGem(int _shop_id, long _amount, Vector3 _pos) { Show<UI_Window_RelatedStore_Getting_Goods>(WindowID.RELATED_STORE_WINDOW_GETTING_GOODS)?.PlayAni(_shop_id, _amount, _pos); }
 	#endregion
 

@@ -52,7 +52,13 @@ public class RelatedClub_After : MonoBehaviour
 	public void OnBtnClick_AttendMemberList() { Show(WindowID.RELATED_CLUB_WINDOW_ATTEND_MEMBER_LIST); }
 	public void OnBtnClick_AttendRewardList() { Show(WindowID.RELATED_CLUB_WINDOW_ATTEND_REWARD_LIST); }
 	public void OnBtnClick_MessageList() { Show(WindowID.RELATED_CLUB_WINDOW_MESSAGE_LIST); }
-	public void OnBtnClick_Option() { Show(WindowID.RELATED_CLUB_WINDOW_OPTION); }
+	public void OnBtnClick_Option()
+	{
+		// The option window edits the club's own mark (the option request sends selectClubMarkID).
+		if (LobbyStatus.isClub_ClubInfo)
+			LobbyStatus.selectClubMarkID = LobbyStatus.myClubInfo.CLUB_MARK_ID;
+		Show(WindowID.RELATED_CLUB_WINDOW_OPTION);
+	}
 
 	void Show(WindowID _id)
 	{

@@ -1,4 +1,3 @@
-using UnityEngine;
 using UnityEngine.UI;
 
 using common.dto.web;
@@ -8,41 +7,11 @@ using common.dto.web;
 /// or to all at once, the dia a friend sent to receive, and removal. The row buttons pass their
 /// slot.
 /// </summary>
-public class RelatedWorldTour_Friend_List : MonoBehaviour
+public class RelatedWorldTour_Friend_List : RelatedWorldTour_Friend_Base
 {
-	public UI_ScrollContent_FriendList scrollContent;
 	public Text countText;
 
-	ClientLobbyStatus LobbyStatus
-	{
-		get { return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus; }
-	}
-
-	public void Open()
-	{
-		Helper_UI.SetActive(this, true);
-
-		if (null != scrollContent)
-		{
-			scrollContent.eventUpdateItem = OnScrollUpdateListItem;
-			scrollContent.eventClearItem = OnScrollClearListItem;
-		}
-
-		TryUpdateList(true);
-	}
-
-	public void Close()
-	{
-		Helper_UI.SetActive(this, false);
-	}
-
-	public void Clear()
-	{
-		if (null != scrollContent)
-			scrollContent.Clear();
-	}
-
-	public void TryUpdateList(bool _is_reset)
+	public override void TryUpdateList(bool _is_reset)
 	{
 		if (null != scrollContent)
 			scrollContent.TryListUpdate(LobbyStatus.count_Friend, _is_reset);
@@ -57,15 +26,9 @@ public class RelatedWorldTour_Friend_List : MonoBehaviour
 			scrollContent.TryItemUpdate(_index);
 	}
 
-	void OnScrollUpdateListItem(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
+	protected override FRIEND FindFriend(int _index)
 	{
-		_slot.Init(_index, LobbyStatus.FindFriend(_index));
-	}
-
-	void OnScrollClearListItem(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		if (null != _slot)
-			_slot.Clear();
+		return LobbyStatus.FindFriend(_index);
 	}
 
 	FRIEND FindSlotFriend(UIComponent_RelatedWorldTour_FriendSlot _slot)

@@ -1,84 +1,24 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using common.logic.game;
-using Network.Game;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // Apply game operations: the stand-in game server's ntf_game_operation messages reach
 // ClientGameOperationController through the dispatcher, GameManager and NetCommandManager, each
 // updates ClientGameStatus as it says and ends so the next one runs.
 [Collection("Engine")]
-public class GameOperationTests : IDisposable
+public class GameOperationTests : GameServerTests
 {
-	public const long ME = 11, OTHER = 12;
-	static readonly string User = "{\"account_uid\":%,\"name\":\"u%\",\"character_id\":1,\"dice_id\":1,\"dice_lvl\":1,\"team_color\":#,\"is_real_user\":true,\"all_star_cards\":[{\"id_instance\":%01,\"id_db\":1,\"grade\":1},{\"id_instance\":%02,\"id_db\":206,\"grade\":1},{\"id_instance\":%03,\"id_db\":601,\"grade\":1}]}";
-	static string Users => "[" + User.Replace("%", ME.ToString()).Replace("#", "1") + "," + User.Replace("%", OTHER.ToString()).Replace("#", "2") + "]";
-	static string Player(long id, int color) => "{\"user_id\":" + id + ",\"team_color\":" + color + ",\"money\":2000000,\"current_block_id\":1000,\"current_buff\":{},\"hold_star_card\":[" + id + "01," + id + "02]}";
-	// Ready, turn order and start of a two-player match on the board 1000..1027, ME's turn.
-	public static readonly string[] ReadyToStart =
-	{
-		"{\"msg\":\"ntf_ready_game\",\"map_index\":2,\"all_users\":" + Users + "}",
-		"{\"msg\":\"ntf_select_player_turn_order_result\",\"user_order\":[" + ME + "," + OTHER + "]}",
-		"{\"msg\":\"ntf_start_game\",\"game_status\":{\"all_users\":" + Users + ",\"global\":{\"turn_user_id\":" + ME + "},\"all_blocks\":["
-			+ string.Join(",", Enumerable.Range(1000, 28).Select(b => "{\"id\":" + b + ",\"current_buff\":{},\"current_passive_buff\":{}}"))
-			+ "],\"all_players\":[" + Player(ME, 1) + "," + Player(OTHER, 2) + "]}}",
-	};
-	public readonly GameServer server = new GameServer();
-
-	public GameOperationTests()
-	{
-		EngineLoop.Reset();
-		AbleInstance.isAble = true;
-		Singleton.Data.SingletonData.ReleaseSingletons();
-		EngineLoop.step = 0.05f;
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				Application.dataPath = Path.Combine(d.FullName, "Data");
-		server.Start(0);
-		Program.AddScenes();
-		SceneSharedData.Instance.MyID = ME;
-		SceneSharedData.Instance.GameInfoID = 2;
-		SceneSharedData.Instance.IsTutorial = false;
-		SceneSharedData.Instance.GameSrvInfo = new ConnectionInfo("127.0.0.1", (ushort)server.Port, 5);
-	}
-
-	public void Dispose()
-	{
-		server.Stop();
-		UnityEngine.Object.Destroy(AbstractGlobalInstance<GameController>.Get()?.gameObject);
-		EngineLoop.RunFrames(1);
-		EngineLoop.Reset();
-		EngineLoop.step = 0;
-		Resources.provider = null;
-		SceneSharedData.Instance.GameSrvInfo = null;
-	}
-
-	public static string Op(GameOperationID id, List<long> param_list)
-	{
-		return "{\"msg\":\"ntf_game_operation\",\"game_operation\":{\"id\":" + (int)id + ",\"param_list\":[" + string.Join(",", param_list) + "]}}";
-	}
-
 	static List<TakeGiveMoneyInfo> Money(long who, long amount, long money) => new List<TakeGiveMoneyInfo> { new TakeGiveMoneyInfo(who, amount, money, money) };
-
-	// Plays the script from the game scene's start; true once every line is sent and _done holds.
-	public static bool Play(GameServer server, IEnumerable<string> script, Func<bool> _done, float seconds = 60f)
-	{
-		server.SetScript(ReadyToStart.Concat(script));
-		SceneManager.LoadScene("RenneRa_Game");
-		return EngineLoop.RunUntil(() => server.ScriptDone && AbstractGlobalInstance<GameManager>.Get()?.CurStep == GameManager.PlayStep.RUNNING
-			&& _done(), seconds);
-	}
 
 	static ClientGameStatus Status => AbstractGlobalInstance<GameManager>.Get().GameStatus;
 
 	[Fact]
 	public void ScriptedMatch_EachOpUpdatesTheStatus_AndEndsForTheNext()
 	{
-		Assert.True(Play(server, new[]
+		Assert.True(Play(new[]
 		{
 			Op(GameOperationID.PLAYER_TURN_START, GameOperationParam.MakeParam_PLAYER_TURN_START(ME, 3)),
 			Op(GameOperationID.ROLLING_DICE, GameOperationParam.MakeParam_ROLLING_DICE(ME, 1, 0, false, false, 1)),
@@ -129,12 +69,12 @@ public class GameOperationTests : IDisposable
 	public void Notices_ReachGameManager_AndGameUI()
 	{
 		var windows = new Func<WindowInGameManager>(AbstractGlobalInstance<WindowInGameManager>.Get);
-		Assert.True(Play(server, new[]
+		Assert.True(Play(new[]
 		{
 			"{\"msg\":\"ntf_emoticon\",\"user_id\":" + OTHER + ",\"emoticon_id\":1}",
 			"{\"msg\":\"ntf_auto_play\",\"user_id\":" + OTHER + ",\"bAuto\":true}",
 			"{\"msg\":\"ntf_system_message\",\"player_id\":" + ME + ",\"system_message_id\":" + (int)SystemMessageID.CANT_HOST_NO_STARCARD + "}",
-			"{\"msg\":\"ntf_game_reward\",\"endgametype\":3}",
+			"{\"msg\":\"ntf_game_reward\",\"endgametype\":3,\"WinnerList\":[" + ME + "],\"MoneyList\":[1],\"ConcertList\":[1]}",
 		}, () => ((UI_SubWindow_EndGameResult_Victory)typeof(UI_Window_GameStep_EndGame_ShowResult).GetField("SubWindow_Victory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 			.GetValue(windows().GetWindow(RenneRa.Window.WindowID.GAMESTEP_ENDGAME_SHOW_RESULT))).VICTORY_TYPE == UI_SubWindow_EndGameResult_Victory.WinType.WINRULE_DOME_6));
 

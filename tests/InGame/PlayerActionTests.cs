@@ -1,64 +1,29 @@
 using System;
-using System.IO;
 using System.Linq;
 using common.logic.game;
-using Network.Game;
 using RenneRa.Window;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // Answer a player action: the stand-in game server's req_player_action in a running match opens the
 // action's window, and the choice made through the window's own handler goes back as
 // rep_player_action; an action left until it expires closes without an answer.
 [Collection("Engine")]
-public class PlayerActionTests : IDisposable
+public class PlayerActionTests : GameServerTests
 {
-	readonly GameServer server = new GameServer();
-
-	public PlayerActionTests()
-	{
-		EngineLoop.Reset();
-		AbleInstance.isAble = true;
-		Singleton.Data.SingletonData.ReleaseSingletons();
-		EngineLoop.step = 0.05f;
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				Application.dataPath = Path.Combine(d.FullName, "Data");
-		server.Start(0);
-		Program.AddScenes();
-		SceneSharedData.Instance.MyID = GameOperationTests.ME;
-		SceneSharedData.Instance.GameInfoID = 2;
-		SceneSharedData.Instance.IsTutorial = false;
-		SceneSharedData.Instance.GameSrvInfo = new ConnectionInfo("127.0.0.1", (ushort)server.Port, 5);
-	}
-
-	public void Dispose()
-	{
-		server.Stop();
-		UnityEngine.Object.Destroy(AbstractGlobalInstance<GameController>.Get()?.gameObject);
-		EngineLoop.RunFrames(1);
-		EngineLoop.Reset();
-		EngineLoop.step = 0;
-		Resources.provider = null;
-		SceneSharedData.Instance.GameSrvInfo = null;
-	}
-
 	// Plays the match up to the request; the action's window once it is shown.
 	UI_Window_PlayerAction Request(PlayerActionID action, WindowID window, double expire_seconds)
 	{
-		long expired = DateTime.UtcNow.AddSeconds(expire_seconds).Ticks;
-		server.SetScript(GameOperationTests.ReadyToStart.Append("{\"msg\":\"req_player_action\",\"action_id\":" + (int)action + ",\"action_expired_time_utc\":" + expired + "}"));
-		SceneManager.LoadScene("RenneRa_Game");
 		UI_Window_PlayerAction shown = null;
-		Assert.True(EngineLoop.RunUntil(() => (shown = AbstractGlobalInstance<WindowInGameManager>.Get()?.GetWindow(window) as UI_Window_PlayerAction)?.IsShown == true, 30f));
+		Assert.True(Play(new[] { "{\"msg\":\"req_player_action\",\"action_id\":" + (int)action + ",\"action_expired_time_utc\":" + DateTime.UtcNow.AddSeconds(expire_seconds).Ticks + "}" },
+			() => (shown = AbstractGlobalInstance<WindowInGameManager>.Get()?.GetWindow(window) as UI_Window_PlayerAction)?.IsShown == true, 30f));
 		return shown;
 	}
 
 	// The choice's buttons, pressed in order, and the reply's selection (-1: any value).
 	[Theory]
 	[InlineData(PlayerActionID.ROLLING_DICE, WindowID.PLAYERACTION_ROLL_DICE, "OnPressed_RollButton,OnReleased_RollButton", new long[] { -1, 0 })]
-	[InlineData(PlayerActionID.MINIGAME_SELECT, WindowID.PLAYERACTION_SELECT_MINIGAME, "OnBtnClick_Rock", new long[] { GameOperationTests.ME, (long)MiniGame_RockPaperScissor.Rock })]
+	[InlineData(PlayerActionID.MINIGAME_SELECT, WindowID.PLAYERACTION_SELECT_MINIGAME, "OnBtnClick_Rock", new long[] { ME, (long)MiniGame_RockPaperScissor.Rock })]
 	[InlineData(PlayerActionID.ESCAPE_WAY_SELECT, WindowID.PLAYERACTION_SELECT_ESCAPE_WAY, "OnBtnClick_Payment", new long[] { (long)UserSelectionID.ESCAPE_WAY_PAY })]
 	public void Request_OpensItsWindow_AndTheChoiceIsSentBack(PlayerActionID action, WindowID window, string buttons, long[] selection)
 	{

@@ -1,5 +1,5 @@
 using System;
-using System.IO;
+using RenneRa.Window;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -8,34 +8,12 @@ using Xunit;
 // chapter's first steps without a server: the tutor's talk (ended by touch), ready game, the turn
 // order choice (chapter 1), the start of the game and the first turn.
 [Collection("Engine")]
-public class TutorialTests : IDisposable
+public class TutorialTests : GameServerTests
 {
 	public TutorialTests()
 	{
-		EngineLoop.Reset();
-		AbleInstance.isAble = true;
-		Singleton.Data.SingletonData.ReleaseSingletons();
-		EngineLoop.step = 0.05f;
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				Application.dataPath = Path.Combine(d.FullName, "Data");
-		Program.AddScenes();
-		SceneSharedData.Instance.MyID = 11;
 		SceneSharedData.Instance.GameSrvInfo = null;
 		SceneSharedData.Instance.IsTutorial = true;
-		SceneSharedData.Instance.TutorialChapter = 1;
-	}
-
-	public void Dispose()
-	{
-		// The game scene ends first: its OnDestroy reaches NetProcessorManager, which must still be alive.
-		UnityEngine.Object.Destroy(AbstractGlobalInstance<GameController>.Get()?.gameObject);
-		EngineLoop.RunFrames(1);
-		EngineLoop.Reset();
-		EngineLoop.step = 0;
-		Resources.provider = null;
-		SceneSharedData.Instance.IsTutorial = false;
-		SceneSharedData.Instance.TutorialChapter = 0;
 	}
 
 	// Chapter 1 reaches the game's start through its own turn order step; chapters 2 and 3 go on to their
@@ -56,8 +34,15 @@ public class TutorialTests : IDisposable
 
 		for (int i = 0; i < _pages; ++i)
 			tutorial.TutorCharacter.OnBtnClick_TouchPanel();
+		// Chapter 1's turn order step goes on once a card is touched, before its 8 s fallback pick.
+		float start = Time.time;
+		var cards = new Func<WindowBase>(() => AbstractGlobalInstance<WindowInGameManager>.Get().GetWindow(WindowID.PLAYERACTION_SELECT_ORDERCARD_2P));
+		Assert.True(_chapter > 1 || EngineLoop.RunUntil(() => cards().IsShown, 10f));
+		if (_chapter == 1)
+			cards().transform.Find("Card_02").GetComponent<UIComponent_PlayerAction_SelectOrderCard_OrderCard>().OnPointerClick(null);
 
 		Assert.True(EngineLoop.RunUntil(() => AbstractGlobalInstance<GameManager>.Get().CurStep == GameManager.PlayStep.RUNNING, 20f));
+		Assert.True(Time.time - start < 8f);
 		Assert.True(EngineLoop.RunUntil(() => tutorial.GameStatus.Global.game_turn_no == _turn_no, 20f));
 		Assert.Equal(tutorial.User_ID, tutorial.GameStatus.Global.turn_user_id);
 	}

@@ -186,19 +186,6 @@ public class LobbyTests : WebServerTests
 		Assert.Equal("Club", status.myClubInfo.CLUB_NAME);
 	}
 
-	// Issue 6 job 11: a coupon that the server accepts adds its reward mail.
-	[Fact]
-	public void Coupon_AddsItsRewardMail()
-	{
-		ClientLobbyStatus status = LogIn(Account());
-		var answer = new response.coupon_reward { coupon_key = "GIFT" };
-		answer.mail_list.Add(new MAIL { MAIL_UID = 6, CREATE_DATE = DateTime.Now, EXPIRE_TIME = 3600 });
-		Answer<response.coupon_reward>(answer);
-
-		Assert.True(SingletonComponent<CouponMgr>.Instance.SendUseCoupon("GIFT", true));
-		Assert.True(RunUntilIdle(() => 2 == status.GetMailCount()));
-	}
-
 	// Issue 6 job 12: once the session cookie is gone, WebHandler logs out and the program restarts to the login window.
 	[Fact]
 	public void SessionLoss_RestartsTheProgram()
@@ -517,5 +504,90 @@ public class LobbyTests : WebServerTests
 		sub.GetType().GetMethod("OnEventHandler_SlotClick", all).Invoke(sub, new object[] { picked });
 		sub.GetType().GetMethod(_send, all).Invoke(sub, null);
 		Assert.True(RunUntilIdle(() => 12 == status.GetInUseCharacter().CHARACTER_UID || 22 == status.GetInUseDice().DICE_UID));
+	}
+
+	// Issue 6 jobs 5, 11 and 12: the card deck places an owned card in a deck slot (and, its set buff no longer met,
+	// sends the deck's buffs again), the set buff window takes a buff off (its slots as the prefab links them), the tutorial window takes a chapter's reward, the lobby's
+	// second entry asks for the review, the options window redeems a coupon and resets the account; each from the
+	// screen's own button, answered by the server, updating the lobby (a reset restarts the program).
+	[Theory]
+	[InlineData("DeckSlot")]
+	[InlineData("DeckBuff")]
+	[InlineData("TutorialReward")]
+	[InlineData("Review")]
+	[InlineData("Coupon")]
+	[InlineData("Withdrawal")]
+	public void Lobby_Job_UpdatesTheLobby(string _job)
+	{
+		const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+		response.account_login_dev account = Account();
+		account.starcard_list.Add(new STARCARD { STARCARD_UID = 901, STARCARD_ID = 206, GRADE = 1 });
+		account.deck_list[0] = new DECK { DECK_NUM = 1, ISUSE_DECK = 1, DECK_SLOT_1 = 901, BUFF_ID_1 = 77 };
+		account.account_info.ACCUM_WIN_COUNT = 3;
+		if ("TutorialReward" == _job)
+			account.tutorial_chapter_rewarded_list[0] = new KeyValuePair<int, bool>(1, false);
+		ClientLobbyStatus status = LogIn(account, false, "TutorialReward" == _job ? (Func<bool>)(() => Window<WindowBase>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER).IsShown) : null);
+		common.util.singleton<common.GameDB>.instance.DB_StarCardSetEffect.DataList[77] = new GDS_ClientDefine.GDS_SetBuff { ID = 77, InName = "Set", Title = "", CardCount = 8 };
+		LobbyUI ui = AbstractGlobalInstance<LobbyUI>.Get();
+		Dictionary<string, object> reward = Reward(account, 1);
+		reward["deck_list"] = new[] { new DECK { DECK_NUM = 1, ISUSE_DECK = 1, DECK_SLOT_1 = 900, BUFF_ID_1 = 77 } };
+		reward["deck_info"] = new DECK { DECK_NUM = 1, ISUSE_DECK = 1, DECK_SLOT_1 = 900, BUFF_ID_1 = -1, BUFF_ID_2 = 78 };
+		reward["tutorial_chapter_rewarded_list"] = account.tutorial_chapter_list;
+		((ACCOUNT)reward["account_info"]).WRITE_REVIEW = 1;
+		reward["mail_list"] = new[] { new MAIL { MAIL_UID = 6, CREATE_DATE = DateTime.Now, EXPIRE_TIME = 3600 } };
+		Func<bool> box = () => Window<WindowBase>(WindowID.POPUP_WINDOW_MESSAGEBOX).IsShown;
+		Action confirm = () => { Assert.True(EngineLoop.RunUntil(box, 10f)); Window<UI_Window_PopUp_MessageBox>(WindowID.POPUP_WINDOW_MESSAGEBOX).OnBtnClick_Confirm(); };
+		var jobs = new Dictionary<string, Tuple<Type, Action, Func<bool>>>
+		{
+			{ "DeckSlot", Tuple.Create(typeof(response.starcard_deck_slot_update), (Action)(() =>
+			{
+				var deck = Window<UI_Window_Swipe_CardDeck>(WindowID.SWIPE_WINDOW_CARDDECK);
+				Lobby.ReceiveUIServerData(WindowID.SWIPE_WINDOW_CARDDECK);
+				((List<UIComponent_OwnedDeck>)typeof(UI_Window_Swipe_CardDeck).GetField("OwnedCardDeckList", all).GetValue(deck)).Find(c => 900 == c.StarCardUID).OnBtnClick_Allocate();
+				((UIComponent_UseDeck[])typeof(UI_Window_Swipe_CardDeck).GetField("UseCardDeckList", all).GetValue(deck))[0].OnBtnClick_CardDeck();
+			}), (Func<bool>)(() => 900 == status.GetUseCardDeckList()[0] && 78 == status.GetUseCardDeck().BUFF_ID_2)) },
+			{ "DeckBuff", Tuple.Create(typeof(response.deck_buff_update), (Action)(() =>
+			{
+				var window = Window<UI_Window_RelatedCardDeck_StarCardSetEffect>(WindowID.RELATED_CARDDECK_WINDOW_STARCARD_SETEFFECT);
+				foreach (string state in new[] { "Equip", "Empty" })
+					typeof(UILinker).GetMethod("LinkComponent", all).Invoke(window.GetComponent<UILinker>(), new object[] { new GameObject("*Slot01_{" + state + "}").transform });
+				ui.RelatedCardDeckUI_ShowStarCardSetEffect();
+				window.OnBtnClick_EquipSetEffectSlot(0);
+			}), (Func<bool>)(() => 78 == status.GetUseCardDeck().BUFF_ID_2 && Helper_Linker.ActiveInHierarchy(Window<UI_Window_RelatedCardDeck_StarCardSetEffect>(WindowID.RELATED_CARDDECK_WINDOW_STARCARD_SETEFFECT).GetComponent<UILinker>(), "Slot01", "Empty"))) },
+			{ "TutorialReward", Tuple.Create(typeof(response.tutorial_reward), (Action)(() =>
+			{
+				Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER).OnBtnClick_CH1_Reward();
+				confirm();
+			}), (Func<bool>)(() => 5000 == status.GetAccountGold() && status.IsTutorialChapterGetReward(1))) },
+			{ "Review", Tuple.Create(typeof(response.write_review), (Action)(() => Lobby.EntryToTheLobby()), (Func<bool>)(() => 1 == status.GetNeedReview() && Window<WindowBase>(WindowID.POPUP_WINDOW_INDUCE_GAME_REVIEW).IsShown)) },
+			{ "Coupon", Tuple.Create(typeof(response.coupon_reward), (Action)(() =>
+			{
+				ui.RelatedWorldTour_ShowOption();
+				UIComponent_PopUp_Option_Coupon coupon = Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).optionPage.coupon;
+				Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).optionPage.OnClick_Coupon();
+				// The typed code, in the text the prefab links (the placeholder holds none).
+				coupon.txtCoupon = coupon.txtCoupon ?? new GameObject("Coupon").AddComponent<UnityEngine.UI.Text>();
+				coupon.txtCoupon.text = "GIFT";
+				coupon.OnClick_UseCoupon();
+			}), (Func<bool>)(() => 2 == status.GetMailCount())) },
+			{ "Withdrawal", Tuple.Create(typeof(response.withdrawal), (Action)(() =>
+			{
+				ui.RelatedWorldTour_ShowOption();
+				Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).OnBtnClicked_ResetAccount();
+				var reset = Window<UI_PopupWindow_Option_ResetAccount>(WindowID.POPUP_WINDOW_OPTION_RESET_ACCOUNT);
+				reset.inputText.text = reset.resetCode.text.Replace(" ", "");
+				reset.OnBtnClicked_Reset();
+				confirm();
+			}), (Func<bool>)(() => null != UnityEngine.Object.FindObjectOfType<RestartApp>())) },
+		};
+		var job = jobs[_job];
+		Answer(job.Item1, reward);
+		Answer<response.deck_buff_update>(reward);
+
+		job.Item2();
+		Assert.True(RunUntilIdle(job.Item3));
+		common.util.singleton<common.GameDB>.instance.DB_StarCardSetEffect.DataList.Remove(77);
+		if ("Withdrawal" == _job)
+			LoginWindow();
 	}
 }

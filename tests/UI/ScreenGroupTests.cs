@@ -84,11 +84,18 @@ public class ScreenGroupTests : WebServerTests
 	[InlineData("CardDeck")]
 	[InlineData("Mission")]
 	[InlineData("WorldTour")]
+	[InlineData("Store")]
+	[InlineData("Gacha")]
 	public void Screen_ShowsItsData_AndItsButtonSends(string _group)
 	{
 		var account = Account();
 		account.ranking_reward = true;
 		account.starcard_list.Add(new STARCARD { STARCARD_UID = 900, STARCARD_ID = 1, GRADE = 1, STACK_COUNT = 3 });
+		var shop = new response.shop_get_list();
+		shop.shop_list.Add(new GDS_ClientDefine.GDS_Shop { ID = 7001, InName = "GOLD", SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Gold, PriceType = GDE_PriceType.GDE_PT_Gold, Price = 10, GoodsValue = 500 });
+		shop.shop_list.Add(new GDS_ClientDefine.GDS_Shop { ID = 7002, InName = "PACK", SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Gacha, PriceType = GDE_PriceType.GDE_PT_Gold, Price = 10, GoodsValue = 7003 });
+		Answer<response.shop_get_list>(shop);
+		Answer<response.mission_completion>(new response.mission_completion { mission_datas = new common.dto.mission.data() });
 		LogIn(account);
 		var db = common.GameDB.instance;
 		var ranking = new response.get_ranking_list { snapshot = new common.dto.ranking_snapshot() };
@@ -218,6 +225,41 @@ public class ScreenGroupTests : WebServerTests
 				}
 				finally { db.DB_GameInfo.DataList.Remove(101); }
 				return typeof(request.recharge_poly);
+			} },
+			{ "Store", () =>
+			{
+				Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).OnBtnClick_GoldBuy();
+				Assert.True(Idle());
+				var product = Window<UI_Window_Swipe_Store>(WindowID.SWIPE_WINDOW_STORE).GetComponentInChildren<UIComponent_Product_Currency>();
+				Assert.Equal(7001, product.ProductID);
+				product.OnBtnClick_Purchase();
+				var window = Window<UI_PopUpWindow_Store_BuyNormal>(WindowID.POPUP_WINDOW_STORE_BUY_NORMAL);
+				Assert.True(window.IsShown);
+				Answer<response.buy_gold>(new response.buy_gold { account_info = account.account_info, account_buy_product_info = new ACCOUNT_BUY_PRODUCT { PRODUCT_ID = 7001 } });
+				window.OnBtnClick_Buy();
+				return typeof(request.buy_gold);
+			} },
+			{ "Gacha", () =>
+			{
+				var bought = new response.buy_gacha { account_info = account.account_info, delta_gold = 500, account_buy_product_info = new ACCOUNT_BUY_PRODUCT { PRODUCT_ID = 7002 } };
+				account.account_info.GOLD += 500;
+				Answer<response.buy_gacha>(bought);
+				db.DB_Shop.DataList[7002] = shop.shop_list[1];
+				db.DB_GachaList.DataList[7003] = new GDS_ClientDefine.GDS_GachaList { ID = 7003, GachaType = GDE_ShopGachaType.GDE_SGT_GoldBox };
+				try
+				{
+					Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).OnBtnClick_GoldBuy();
+					Assert.True(Idle());
+					Window<UI_Window_Swipe_Store>(WindowID.SWIPE_WINDOW_STORE).GetComponentInChildren<UIComponent_Product_CardPack>().OnBtnClick_GachaPurchase();
+					Window<UI_PopUpWindow_Store_BuyCardPack>(WindowID.POPUP_WINDOW_STORE_BUY_CARD_PACK).OnBtnClick_Buy();
+					var window = Window<UI_PopUpWindow_Gacha>(WindowID.POPUP_WINDOW_GACHA);
+					Assert.True(Idle(() => window.IsShown));
+					var gold = (UIComponent_PopUp_Gacha_Gold)window.gachaUIList[(int)Client_GachaData.GachaType.Gold];
+					Assert.True(gold.gameObject.activeSelf);
+					Assert.Equal(100500, gold.gachaData.curGold);
+				}
+				finally { db.DB_Shop.DataList.Remove(7002); db.DB_GachaList.DataList.Remove(7003); }
+				return typeof(request.buy_gacha);
 			} },
 		};
 		var err = Console.Error;
