@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using common.dto.web;
-using common.net.msg.web;
-using Network.Web.Client;
 using RenneRa.Window;
 using UnityEngine;
 using Xunit;
@@ -15,43 +12,6 @@ using response = common.net.msg.web.response;
 [Collection("Engine")]
 public class ClubTests : WebServerTests
 {
-	static T Window<T>(WindowID _id) where T : WindowBase { return AbstractGlobalInstance<WindowOutGameManager>.Get().GetWindow(_id) as T; }
-
-	static bool Idle(Func<bool> _done)
-	{
-		return EngineLoop.RunUntil(() => _done() && !HttpProtocolManager.GetInstance().IsWaitingResponse, 20f);
-	}
-
-	void Answer(Type _type, object _answer)
-	{
-		typeof(WebServerTests).GetMethod("Answer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-			.MakeGenericMethod(_type).Invoke(this, new[] { _answer });
-	}
-
-	string Sent(Type _answer)
-	{
-		string body;
-		return server.Received.TryGetValue(((uriAttribute)Attribute.GetCustomAttribute(_answer, typeof(uriAttribute))).path, out body) ? body : "";
-	}
-
-	// Starts the program and logs in (dev login) with _account.
-	ClientLobbyStatus LogIn(response.account_login_dev _account)
-	{
-		Answer<response.account_login_dev>(_account);
-		Answer<response.friend_get_list>(new response.friend_get_list { account_info = _account.account_info });
-		EngineLoop.Reset();
-		EngineLoop.step = 0.001f;
-		Application.dataPath = RepoData();
-		Application.persistentDataPath = Path.Combine(data, "persistent");
-		Program.AddScenes();
-		Application.LoadLevel(0);
-		UI_Window_Main_Login login = null;
-		Assert.True(EngineLoop.RunUntil(() => true == (login = UnityEngine.Object.FindObjectOfType<UI_Window_Main_Login>())?.IsShown, 30f));
-		login.OnBtnClick_Login();
-		Assert.True(Idle(() => AbstractGlobalInstance<LobbyManager>.Get().IsEntryLobby));
-		return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus;
-	}
-
 	static CLUB_MEMBER Member(long _uid, MEMBER_GRADE _grade)
 	{
 		return new CLUB_MEMBER { CLUB_UID = 9, ACCOUNT_UID = _uid, NICKNAME = "m" + _uid, MEMBER_GRADE = _grade };
@@ -86,17 +46,9 @@ public class ClubTests : WebServerTests
 	public void Club_Job_UpdatesTheClubAndItsScreen(string _job)
 	{
 		bool member = "Recommend" != _job && "Join" != _job;
-		var account = new response.account_login_dev { club_ranking_reward = true };
-		account.account_info.ACCOUNT_UID = 77;
-		account.account_info.NICKNAME = "Tester";
-		account.account_info.GOLD = 1000;
+		var account = Account(1000, false);
+		account.club_ranking_reward = true;
 		account.account_info.CLUB_UID = member ? 9 : 0;
-		account.deck_list.Add(new DECK { DECK_NUM = 1, ISUSE_DECK = 1 });
-		for (int chapter = 1; chapter <= 3; ++chapter)
-		{
-			account.tutorial_chapter_list.Add(new KeyValuePair<int, bool>(chapter, true));
-			account.tutorial_chapter_rewarded_list.Add(new KeyValuePair<int, bool>(chapter, true));
-		}
 		var info = new response.club_get_info { account_info = account.account_info };
 		info.club_info = new CLUB { CLUB_UID = 9, CLUB_NAME = "Club", CLUB_MARK_ID = 4, CLUB_NOTICE = "Old", PREV_ATTENDANCE_COUNT = 30, DAILY_TROPHY_COUNT = 30 };
 		info.club_member_list.AddRange(new[] { Member(77, MEMBER_GRADE.owner), Member(88, MEMBER_GRADE.normal) });
@@ -199,26 +151,26 @@ public class ClubTests : WebServerTests
 				Assert.Equal("Old", option.editText.inputField.text);
 				option.editText.inputField.text = "New";
 				option.editText.OnBtnClick_Save();
-			}), (Func<bool>)(() => "New" == status.GetClubNotice() && !option.editText.IsOpen && Sent(typeof(response.update_club_notice)).Contains("\"notice\":\"New\""))) },
+			}), (Func<bool>)(() => "New" == status.GetClubNotice() && !option.editText.IsOpen && true == Sent(typeof(response.update_club_notice))?.Contains("\"notice\":\"New\""))) },
 			{ "Intro", Tuple.Create(typeof(response.update_club_intro), (Action)(() => club.CLUB_INTRO = "Hello"), inOption(() =>
 			{
 				option.OnBtnClick_Intro();
 				option.editText.inputField.text = "Hello";
 				option.editText.OnBtnClick_Save();
-			}), (Func<bool>)(() => "Hello" == status.myClubInfo.CLUB_INTRO && !option.editText.IsOpen && Sent(typeof(response.update_club_intro)).Contains("\"intro\":\"Hello\""))) },
+			}), (Func<bool>)(() => "Hello" == status.myClubInfo.CLUB_INTRO && !option.editText.IsOpen && true == Sent(typeof(response.update_club_intro))?.Contains("\"intro\":\"Hello\""))) },
 			{ "Option", Tuple.Create(typeof(response.update_club_option), (Action)(() => club.AUTO_JOIN_FLAG = 1), inOption(() =>
 			{
 				option.OnBtnClick_Option();
 				Assert.False(option.editOption.autoJoinSwitch.isCurSwitch);
 				option.editOption.autoJoinSwitch.OnBtnClick_OnOff();
 				option.editOption.OnBtnClick_Save();
-			}), (Func<bool>)(() => 1 == status.myClubInfo.AUTO_JOIN_FLAG && Sent(typeof(response.update_club_option)).Contains("\"club_mark_id\":4,") && Sent(typeof(response.update_club_option)).Contains("\"auto_join_flag\":1"))) },
+			}), (Func<bool>)(() => 1 == status.myClubInfo.AUTO_JOIN_FLAG && true == Sent(typeof(response.update_club_option))?.Contains("\"club_mark_id\":4,") && true == Sent(typeof(response.update_club_option))?.Contains("\"auto_join_flag\":1"))) },
 			{ "Destroy", Tuple.Create(typeof(response.destroy_club), (Action)(() => { after.account_info.CLUB_UID = 0; answer["club_info"] = null; }),
 				inOption(() => { option.OnBtnClick_Disperse(); Confirm(); Confirm(); }), left) },
 			{ "Exit", Tuple.Create(typeof(response.exit_club), (Action)(() => { after.account_info.CLUB_UID = 0; answer["exit_type"] = CLUB_EXIT_TYPE.withdrawal; }),
 				inOption(() => { option.OnBtnClick_Exit(); Confirm(); }), (Func<bool>)(() => left() && Box.IsShown)) },
 			{ "MemberGrade", Tuple.Create(typeof(response.change_member_grade), (Action)(() => list[1].MEMBER_GRADE = MEMBER_GRADE.sub_owner), inEdit(_slot => _slot.OnBtnClick_Promote()),
-				(Func<bool>)(() => MEMBER_GRADE.sub_owner == status.FindClub_Member(88L)?.MEMBER_GRADE && Sent(typeof(response.change_member_grade)).Contains("\"target_account_uid\":88") && Box.IsShown)) },
+				(Func<bool>)(() => MEMBER_GRADE.sub_owner == status.FindClub_Member(88L)?.MEMBER_GRADE && true == Sent(typeof(response.change_member_grade))?.Contains("\"target_account_uid\":88") && Box.IsShown)) },
 			{ "Banish", Tuple.Create(typeof(response.exit_club), (Action)(() => { list.RemoveAt(1); answer["exit_type"] = CLUB_EXIT_TYPE.ban; }), inEdit(_slot => _slot.OnBtnClick_Banish()),
 				(Func<bool>)(() => null == status.FindClub_Member(88L) && 9 == status.GetClubUID() && Box.IsShown)) },
 			{ "Accept", Tuple.Create(typeof(response.accept_club_join), (Action)(() => { list.Add(after.club_member_waiting_list[0]); after.club_member_waiting_list.Clear(); }), inProfile(_group => _group.OnBtnClick_ClubJoin()),

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using common.dto.web;
 using common.net.msg.web;
 using Network.Web;
@@ -20,72 +17,6 @@ using response = common.net.msg.web.response;
 [Collection("Engine")]
 public class LobbyTests : WebServerTests
 {
-	void Answer(Type _type, object _answer)
-	{
-		typeof(WebServerTests).GetMethod("Answer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(object) }, null)
-			.MakeGenericMethod(_type).Invoke(this, new[] { _answer });
-	}
-
-	static bool RunUntilIdle(Func<bool> _done)
-	{
-		return EngineLoop.RunUntil(() => _done() && !HttpProtocolManager.GetInstance().IsWaitingResponse, 20f);
-	}
-
-	static LobbyManager Lobby { get { return AbstractGlobalInstance<LobbyManager>.Get(); } }
-
-	// Starts the program, waits for the login window and presses its login button.
-	ClientLobbyStatus LogIn(response.account_login_dev _account, bool _platform_login = false, Func<bool> _until = null)
-	{
-		Answer<response.account_login_dev>(_account);
-		Answer<response.account_login>(_account);
-		Answer<response.friend_get_list>(new response.friend_get_list { account_info = _account.account_info });
-		Answer<response.mission_completion>(new response.mission_completion { mission_datas = new common.dto.mission.data() });
-		EngineLoop.Reset();
-		EngineLoop.step = 0.001f;
-		Application.dataPath = RepoData();
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "rennera-tests-" + Guid.NewGuid().ToString("N"));
-		Program.AddScenes();
-		Application.LoadLevel(0);
-		UI_Window_Main_Login login = LoginWindow();
-
-		HSPMgr.useHSP = _platform_login;
-		try { login.OnBtnClick_Login(); }
-		finally { HSPMgr.useHSP = false; }
-		Assert.True(RunUntilIdle(_until ?? (() => Lobby.IsEntryLobby)));
-		return Lobby.LobbyStatus;
-	}
-
-	static UI_Window_Main_Login LoginWindow()
-	{
-		UI_Window_Main_Login login = null;
-		Assert.True(EngineLoop.RunUntil(() => null != LobbyController.Instance && null != AbstractGlobalInstance<WindowOutGameManager>.Get()
-			&& null != (login = AbstractGlobalInstance<WindowOutGameManager>.Get().GetWindow(WindowID.MAIN_WINDOW_LOGIN) as UI_Window_Main_Login)
-			&& login.IsShown, 30f));
-		return login;
-	}
-
-	static response.account_login_dev Account()
-	{
-		var account = new response.account_login_dev();
-		account.account_info.ACCOUNT_UID = 77;
-		account.account_info.NICKNAME = "Tester";
-		account.account_info.GOLD = 1234;
-		account.mail_list.Add(new MAIL { MAIL_UID = 5, CREATE_DATE = DateTime.Now, EXPIRE_TIME = 3600 });
-		account.deck_list.Add(new DECK { DECK_NUM = 1, ISUSE_DECK = 1 });
-		account.character_list.Add(new CHARACTER { CHARACTER_UID = 11, CHARACTER_ID = 1, ISUSE_CHARACTER = 1 });
-		account.dice_list.Add(new DICE { DICE_UID = 21, DICE_ID = 1, ISUSE_DICE = 1 });
-		account.item_list.Add(new CHARACTER_ITEM { ITEM_UID = 31, ITEM_ID = 1, GRADE = 1 });
-		account.starcard_list.Add(new STARCARD { STARCARD_UID = 900, STARCARD_ID = 1, GRADE = 1 });
-		account.starcard_back_list.Add(new STARCARD_BACK { STARCARD_BACK_UID = 41, STARCARD_BACK_ID = 1, ISUSE_STARCARD_BACK = 1 });
-		account.office_list.Add(new OFFICE { OFFICE_ID = 1, ISUSE_OFFICE = 1 });
-		for (int chapter = 1; chapter <= 3; ++chapter)
-		{
-			account.tutorial_chapter_list.Add(new KeyValuePair<int, bool>(chapter, true));
-			account.tutorial_chapter_rewarded_list.Add(new KeyValuePair<int, bool>(chapter, true));
-		}
-		return account;
-	}
-
 	// Issue 4 job 1 / issue 6 job 1: the platform login (account_login) and the dev login (account_login_dev)
 	// fill the lobby from the server's account data, keep the session cookie and enter the lobby.
 	[Theory]
@@ -117,7 +48,7 @@ public class LobbyTests : WebServerTests
 		bool succeeded = false;
 		HttpProtocolManager.GetInstance().Request(new request.account_nickname_update("Tester"), _ => succeeded = true, (_code, _) => got = _code);
 		HttpProtocolManager.GetInstance().Request(new request.mission_completion(), _ => succeeded = true);
-		Assert.True(RunUntilIdle(() => succeeded));
+		Assert.True(Idle(() => succeeded));
 
 		Assert.Equal(result.failed_to_update_duplicate_nickname, got);
 	}
@@ -139,11 +70,11 @@ public class LobbyTests : WebServerTests
 
 		Answer<response.get_ranking_list>(ranking(2));
 		status.TryRanking_AllList();
-		Assert.True(RunUntilIdle(() => null != status.GetRanking_AllList(true)));
+		Assert.True(Idle(() => null != status.GetRanking_AllList(true)));
 		Answer<response.get_ranking_list>(ranking(3));
 		status.TryRanking_AllList();
 		Singleton.Data.SingletonData<MissionMgr>.Instance.TryMission_Completeion();
-		Assert.True(RunUntilIdle(() => true));
+		Assert.True(Idle(() => true));
 
 		Assert.Equal(2, status.GetRanking_AllList(true).Count);
 	}
@@ -161,7 +92,7 @@ public class LobbyTests : WebServerTests
 
 		MissionMgr missions = Singleton.Data.SingletonData<MissionMgr>.Instance;
 		missions.TryMission_Completeion();
-		Assert.True(RunUntilIdle(() => missions.IsMissionComplete(101)));
+		Assert.True(Idle(() => missions.IsMissionComplete(101)));
 
 		Assert.False(missions.IsMissionReward(101));
 		Assert.False(missions.IsMissionComplete(102));
@@ -181,7 +112,7 @@ public class LobbyTests : WebServerTests
 		Answer<response.club_get_info>(answer);
 
 		status.TryClub_ClubInfo(9);
-		Assert.True(RunUntilIdle(() => null != status.myClubInfo));
+		Assert.True(Idle(() => null != status.myClubInfo));
 
 		Assert.Equal("Club", status.myClubInfo.CLUB_NAME);
 	}
@@ -195,19 +126,6 @@ public class LobbyTests : WebServerTests
 
 		Assert.True(EngineLoop.RunUntil(() => null != UnityEngine.Object.FindObjectOfType<RestartApp>(), 20f));
 		LoginWindow();
-	}
-
-	static T Window<T>(WindowID _id) where T : WindowBase
-	{
-		return AbstractGlobalInstance<WindowOutGameManager>.Get().GetWindow(_id) as T;
-	}
-
-	// The body of the last request of type T that the stand-in received, or null.
-	string Sent<T>() where T : request.header
-	{
-		var uri = (uriAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(uriAttribute));
-		string body;
-		return server.Received.TryGetValue(uri.path, out body) ? body : null;
 	}
 
 	// Issue 6 job 2: the nickname window sends the name; the server's answer sets it and enters the lobby, or its
@@ -230,7 +148,7 @@ public class LobbyTests : WebServerTests
 
 		window.OnInput_NickName(input);
 		window.OnBtnClick_Create();
-		Assert.True(RunUntilIdle(() => true));
+		Assert.True(Idle(() => true));
 		EngineLoop.RunFrames(3);
 
 		bool set = "NewName" == _name;
@@ -254,7 +172,7 @@ public class LobbyTests : WebServerTests
 
 		HttpProtocolManager.GetInstance().Request(new request.account_nickname_update("Tester"), _ => { });
 		UICommon_Popup box = null;
-		Assert.True(RunUntilIdle(() => null != (box = UnityEngine.Object.FindObjectOfType<UICommon_Popup>())));
+		Assert.True(Idle(() => null != (box = UnityEngine.Object.FindObjectOfType<UICommon_Popup>())));
 		Assert.Contains("WP(Network.Web.Client.HttpProtocolNicknameUpdate) - " + (int)result.database_error, box.txtDesc.text);
 
 		box.OnClick_Ok();
@@ -296,14 +214,9 @@ public class LobbyTests : WebServerTests
 		return texts["GoldAmount_Money"];
 	}
 
-	// The gacha popup with the reveal views its prefab holds, one per GachaType.
 	static UI_PopUpWindow_Gacha Gacha()
 	{
-		var gacha = Window<UI_PopUpWindow_Gacha>(WindowID.POPUP_WINDOW_GACHA);
-		gacha.gachaUIList = new List<UIComponent_PopUp_Gacha>();
-		foreach (string type in new[] { "Gold", "Dia", "StarCard", "Character", "Dice", "Item" })
-			gacha.gachaUIList.Add(((GameObject)PlaceholderPrefabs.Provide("UIComponent_PopUp_Gacha_" + type, typeof(GameObject))).GetComponent<UIComponent_PopUp_Gacha>());
-		return gacha;
+		return Window<UI_PopUpWindow_Gacha>(WindowID.POPUP_WINDOW_GACHA);
 	}
 
 	// Issue 6 job 3: each purchase of the shop sends its product, takes the account and goods the server answers,
@@ -352,14 +265,14 @@ public class LobbyTests : WebServerTests
 		Answer<response.check_buy>(Reward(account, card));
 
 		buy.Item2();
-		Assert.True(RunUntilIdle(() => 5000 == status.GetAccountGold()));
+		Assert.True(Idle(() => 5000 == status.GetAccountGold()));
 		if ("CardPack" != _kind && "Package" != _kind)
 			Assert.True(EngineLoop.RunUntil(() => 5000 == gold.Money, 10f));
 
 		bool revealed = "CardPack" == _kind || "RotationPack" == _kind;
 		Assert.Equal(revealed, gacha.IsShown);
 		Assert.Equal(revealed || "StarCard" == _kind || "Package" == _kind, null != status.FindStarCardFromStarCardUID(901));
-		Assert.Contains("Exchange" == _kind ? "\"delta_gold\":100" : "\"product_id\":9001", server.Received[((uriAttribute)Attribute.GetCustomAttribute(buy.Item1, typeof(uriAttribute))).path]);
+		Assert.Contains("Exchange" == _kind ? "\"delta_gold\":100" : "\"product_id\":9001", Sent(buy.Item1));
 	}
 
 	// Issue 6 jobs 5 and 6: each screen's request for a star card, character, dice, voice or item goes out from the
@@ -403,7 +316,7 @@ public class LobbyTests : WebServerTests
 		WindowBase window = Window<WindowBase>(job.Item2);
 		Assert.True(window.IsShown);
 		window.GetType().GetMethod(job.Item3, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(window, null);
-		Assert.True(RunUntilIdle(job.Item5));
+		Assert.True(Idle(job.Item5));
 	}
 
 	// Issue 6 jobs 4 and 5: the gift box, the card backs, the collection reward and the crafts, sent by the lobby's
@@ -440,7 +353,7 @@ public class LobbyTests : WebServerTests
 		Answer(job.Item2, Reward(account, 1));
 
 		job.Item1();
-		Assert.True(RunUntilIdle(job.Item3));
+		Assert.True(Idle(job.Item3));
 	}
 
 	// Issue 6 job 8: the mailbox asks for the mails; a mail's slot receives it (a gacha mail through the gacha
@@ -464,16 +377,16 @@ public class LobbyTests : WebServerTests
 			Answer(type, reward);
 
 		AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowMailBox();
-		Assert.True(RunUntilIdle(() => 2 == status.GetMailCount()));
+		Assert.True(Idle(() => 2 == status.GetMailCount()));
 		if ("All" == _how)
 			Window<UI_Window_RelatedWorldTour_MailBox>(WindowID.RELATED_WORLDTOUR_MAIL_BOX).OnBtnClick_AllReceive();
 		else
 		{
-			var slot = ((GameObject)PlaceholderPrefabs.Provide("UIComponent_RelatedWorldTour_MailBoxSlot", typeof(GameObject))).GetComponent<UIComponent_RelatedWorldTour_MailBoxSlot>();
+			var slot = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UIComponent_RelatedWorldTour_MailBoxSlot")).GetComponent<UIComponent_RelatedWorldTour_MailBoxSlot>();
 			slot.Init((MAIL)reward["remove_mail_info"]);
 			slot.OnBtnClick_Receive();
 		}
-		Assert.True(RunUntilIdle(() => 5000 == status.GetAccountGold()));
+		Assert.True(Idle(() => 5000 == status.GetAccountGold()));
 
 		Assert.Equal(1, status.GetMailCount());
 		Assert.Equal("Gacha" == _how, gacha.IsShown);
@@ -503,7 +416,7 @@ public class LobbyTests : WebServerTests
 
 		sub.GetType().GetMethod("OnEventHandler_SlotClick", all).Invoke(sub, new object[] { picked });
 		sub.GetType().GetMethod(_send, all).Invoke(sub, null);
-		Assert.True(RunUntilIdle(() => 12 == status.GetInUseCharacter().CHARACTER_UID || 22 == status.GetInUseDice().DICE_UID));
+		Assert.True(Idle(() => 12 == status.GetInUseCharacter().CHARACTER_UID || 22 == status.GetInUseDice().DICE_UID));
 	}
 
 	// Issue 6 jobs 5, 11 and 12: the card deck places an owned card in a deck slot (and, its set buff no longer met,
@@ -585,7 +498,7 @@ public class LobbyTests : WebServerTests
 		Answer<response.deck_buff_update>(reward);
 
 		job.Item2();
-		Assert.True(RunUntilIdle(job.Item3));
+		Assert.True(Idle(job.Item3));
 		common.util.singleton<common.GameDB>.instance.DB_StarCardSetEffect.DataList.Remove(77);
 		if ("Withdrawal" == _job)
 			LoginWindow();

@@ -9,59 +9,14 @@ using Xunit;
 // Entering a game and finding a match: the client's connection (NetProcessorManager, GameHandler and
 // its dispatcher) against the stand-in game/match server, on the engine stand-in.
 [Collection("Engine")]
-public class MatchTests : IDisposable
+public class MatchTests : GameServerTests
 {
-	const long ME = 11, OTHER = 12;
-	static readonly string User = "{\"account_uid\":%,\"name\":\"u%\",\"character_id\":1,\"dice_id\":1,\"dice_lvl\":1,\"team_color\":#,\"is_real_user\":true}";
-	static string Users => "[" + User.Replace("%", ME.ToString()).Replace("#", "1") + "," + User.Replace("%", OTHER.ToString()).Replace("#", "2") + "]";
-	static readonly string[] ReadyToStart =
-	{
-		"{\"msg\":\"ntf_ready_game\",\"map_index\":2,\"all_users\":" + Users + "}",
-		"{\"msg\":\"ntf_show_all_player\"}",
-		"{\"msg\":\"ntf_select_player_turn_order_result\",\"user_order\":[" + ME + "," + OTHER + "]}",
-		"{\"msg\":\"ntf_start_game\",\"game_status\":{\"all_users\":" + Users + ",\"global\":{\"turn_user_id\":" + ME + "},"
-			+ "\"all_players\":[{\"user_id\":" + ME + ",\"team_color\":1,\"money\":2000000,\"current_block_id\":1000,\"current_buff\":{}},{\"user_id\":" + OTHER + ",\"team_color\":2,\"money\":2000000,\"current_block_id\":1000,\"current_buff\":{}}]}}",
-	};
-
-	readonly GameServer server = new GameServer();
-
 	public MatchTests()
 	{
-		EngineLoop.Reset();
-		AbleInstance.isAble = true;
-		EngineLoop.step = 0.05f;
-		Application.dataPath = Data();
-		Resources.provider = PlaceholderPrefabs.Provide;
 		server.MatchSeconds = 0.2f;
-		server.Start(0);
+		server.ReenterStatus = Newtonsoft.Json.Linq.JObject.Parse(ReadyToStart()[2])["game_status"].ToObject<common.dto.game_status>();
 		Environment.SetEnvironmentVariable("RENNERA_GAME_SERVER", "tcp://127.0.0.1:" + server.Port);
-		SceneManager.AddScene("RenneRa_Lobby", () => { var go = new GameObject("Lobby"); go.AddComponent<LobbyManager>(); go.AddComponent<LobbyUI>(); });
-		SceneManager.AddScene("RenneRa_Game", () => new GameObject("GameController").AddComponent<GameController>());
-		SceneSharedData.Instance.MyID = ME;
-		SceneSharedData.Instance.GameInfoID = 2;
-		SceneSharedData.Instance.IsTutorial = false;
 		SceneSharedData.Instance.GameSrvInfo = null;
-	}
-
-	public void Dispose()
-	{
-		server.Stop();
-		// The game scene ends first: its OnDestroy reaches NetProcessorManager, which must still be alive.
-		if (AbstractGlobalInstance<GameController>.Get() != null)
-		{
-			UnityEngine.Object.Destroy(AbstractGlobalInstance<GameController>.Get().gameObject);
-			EngineLoop.RunFrames(1);
-		}
-		EngineLoop.Reset();
-		EngineLoop.step = 0;
-	}
-
-	static string Data()
-	{
-		for (var d = new System.IO.DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (System.IO.Directory.Exists(System.IO.Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				return System.IO.Path.Combine(d.FullName, "Data");
-		throw new System.IO.DirectoryNotFoundException("Data");
 	}
 
 	static GameManager.PlayStep? Step => AbstractGlobalInstance<GameManager>.Get()?.CurStep;
@@ -69,6 +24,15 @@ public class MatchTests : IDisposable
 	bool Received(string name, Func<object, bool> which = null)
 	{
 		lock (server.Log) return server.Log.Any(r => r.name == name && (which == null || which(r.msg)));
+	}
+
+	// The lobby as far as a match needs it (the whole lobby scene comes from the start and login).
+	static void EnterLobby()
+	{
+		var go = new GameObject("Lobby");
+		go.AddComponent<LobbyManager>();
+		go.AddComponent<LobbyUI>();
+		EngineLoop.RunFrames(2);
 	}
 
 	void EnterGameScene()
@@ -84,7 +48,7 @@ public class MatchTests : IDisposable
 	[Fact]
 	public void EnterGame_JoinsTheStage_FollowsReadyToStart_AndPings()
 	{
-		server.SetScript(ReadyToStart);
+		server.SetScript(ReadyToStart().Take(1).Append("{\"msg\":\"ntf_show_all_player\"}").Concat(ReadyToStart().Skip(1)));
 
 		EnterGameScene();
 		Assert.True(EngineLoop.RunUntil(() => Step == GameManager.PlayStep.RUNNING, 30f));
@@ -111,8 +75,7 @@ public class MatchTests : IDisposable
 	[Fact]
 	public void FindMatch_FromLobby_EntersTheMatchedGame()
 	{
-		SceneManager.LoadScene("RenneRa_Lobby");
-		EngineLoop.RunFrames(2);
+		EnterLobby();
 
 		AbstractGlobalInstance<LobbyManager>.Get().GoToInGame(2, NetProcessorManager.NetProcessorType.Match);
 
@@ -127,8 +90,7 @@ public class MatchTests : IDisposable
 	public void CancelMatch_WhileWaiting_StaysInTheLobby()
 	{
 		server.MatchSeconds = 60f;
-		SceneManager.LoadScene("RenneRa_Lobby");
-		EngineLoop.RunFrames(2);
+		EnterLobby();
 		AbstractGlobalInstance<LobbyManager>.Get().GoToInGame(2, NetProcessorManager.NetProcessorType.Match);
 		Assert.True(EngineLoop.RunUntil(() => Received("req_join_match"), 10f));
 

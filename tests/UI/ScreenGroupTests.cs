@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using common.dto.web;
-using common.net.msg.web;
-using Network.Web.Client;
-using Newtonsoft.Json;
 using RenneRa.Window;
 using UnityEngine;
 using Xunit;
@@ -18,51 +13,7 @@ using response = common.net.msg.web.response;
 [Collection("Engine")]
 public class ScreenGroupTests : WebServerTests
 {
-	bool Sent<T>() where T : request.header
-	{
-		return server.Received.ContainsKey(((uriAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(uriAttribute))).path);
-	}
-
-	static bool Idle(Func<bool> _done = null)
-	{
-		return EngineLoop.RunUntil(() => (null == _done || _done()) && !HttpProtocolManager.GetInstance().IsWaitingResponse, 20f);
-	}
-
 	static LobbyUI UI { get { return AbstractGlobalInstance<LobbyUI>.Get(); } }
-	static T Window<T>(WindowID _id) where T : WindowBase { return AbstractGlobalInstance<WindowOutGameManager>.Get().GetWindow(_id) as T; }
-
-	// Starts the program and logs in with _account (dev login) on the login window.
-	ClientLobbyStatus LogIn(response.account_login_dev _account)
-	{
-		Answer<response.account_login_dev>(_account);
-		Answer<response.friend_get_list>(new response.friend_get_list { account_info = _account.account_info });
-		EngineLoop.Reset();
-		EngineLoop.step = 0.001f;
-		Application.dataPath = RepoData();
-		Application.persistentDataPath = Path.Combine(data, "persistent");
-		Program.AddScenes();
-		Application.LoadLevel(0);
-		UI_Window_Main_Login login = null;
-		Assert.True(EngineLoop.RunUntil(() => true == (login = UnityEngine.Object.FindObjectOfType<UI_Window_Main_Login>())?.IsShown, 30f));
-		login.OnBtnClick_Login();
-		Assert.True(Idle(() => AbstractGlobalInstance<LobbyManager>.Get().IsEntryLobby));
-		return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus;
-	}
-
-	static response.account_login_dev Account()
-	{
-		var account = new response.account_login_dev();
-		account.account_info.ACCOUNT_UID = 77;
-		account.account_info.NICKNAME = "Tester";
-		account.account_info.GOLD = 100000;
-		account.deck_list.Add(new DECK { DECK_NUM = 1, ISUSE_DECK = 1 });
-		for (int chapter = 1; chapter <= 3; ++chapter)
-		{
-			account.tutorial_chapter_list.Add(new KeyValuePair<int, bool>(chapter, true));
-			account.tutorial_chapter_rewarded_list.Add(new KeyValuePair<int, bool>(chapter, true));
-		}
-		return account;
-	}
 
 	static int Rows<T>(ScrollContent<T> _list) where T : Component
 	{
@@ -88,14 +39,13 @@ public class ScreenGroupTests : WebServerTests
 	[InlineData("Gacha")]
 	public void Screen_ShowsItsData_AndItsButtonSends(string _group)
 	{
-		var account = Account();
+		var account = Account(100000, false);
 		account.ranking_reward = true;
 		account.starcard_list.Add(new STARCARD { STARCARD_UID = 900, STARCARD_ID = 1, GRADE = 1, STACK_COUNT = 3 });
 		var shop = new response.shop_get_list();
-		shop.shop_list.Add(new GDS_ClientDefine.GDS_Shop { ID = 7001, InName = "GOLD", SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Gold, PriceType = GDE_PriceType.GDE_PT_Gold, Price = 10, GoodsValue = 500 });
+		shop.shop_list.Add(new GDS_ClientDefine.GDS_Shop { ID = 7001, InName = "GOLD", GoodsType = GDE_GoodsType.GDE_GT_Gold, SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Gold, PriceType = GDE_PriceType.GDE_PT_Gold, Price = 10, GoodsValue = 500 });
 		shop.shop_list.Add(new GDS_ClientDefine.GDS_Shop { ID = 7002, InName = "PACK", SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Gacha, PriceType = GDE_PriceType.GDE_PT_Gold, Price = 10, GoodsValue = 7003 });
 		Answer<response.shop_get_list>(shop);
-		Answer<response.mission_completion>(new response.mission_completion { mission_datas = new common.dto.mission.data() });
 		LogIn(account);
 		var db = common.GameDB.instance;
 		var ranking = new response.get_ranking_list { snapshot = new common.dto.ranking_snapshot() };
@@ -141,7 +91,7 @@ public class ScreenGroupTests : WebServerTests
 				Assert.True(Idle(() => club.gameObject.activeInHierarchy));
 				club.searchInput.text = "Near";
 				club.OnBtnClick_Search();
-				Assert.True(Idle(() => Sent<request.search_club>()));
+				Assert.True(Idle(() => null != Sent<request.search_club>()));
 				club.nameInput.text = "Mine";
 				club.introInput.text = "Hello";
 				club.OnBtnClick_Create();
@@ -236,7 +186,9 @@ public class ScreenGroupTests : WebServerTests
 				var window = Window<UI_PopUpWindow_Store_BuyNormal>(WindowID.POPUP_WINDOW_STORE_BUY_NORMAL);
 				Assert.True(window.IsShown);
 				Answer<response.buy_gold>(new response.buy_gold { account_info = account.account_info, account_buy_product_info = new ACCOUNT_BUY_PRODUCT { PRODUCT_ID = 7001 } });
-				window.OnBtnClick_Buy();
+				db.DB_Shop.DataList[7001] = shop.shop_list[0];
+				try { window.OnBtnClick_Buy(); Assert.True(Idle()); }
+				finally { db.DB_Shop.DataList.Remove(7001); }
 				return typeof(request.buy_gold);
 			} },
 			{ "Gacha", () =>
@@ -271,6 +223,6 @@ public class ScreenGroupTests : WebServerTests
 		Assert.True(Idle());
 
 		Assert.False(log.ToString().Contains("Exception:"), log.ToString());
-		Assert.True(server.Received.ContainsKey(((uriAttribute)Attribute.GetCustomAttribute(sent, typeof(uriAttribute))).path), _group);
+		Assert.True(null != Sent(sent), _group);
 	}
 }
