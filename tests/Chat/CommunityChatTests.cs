@@ -44,23 +44,6 @@ public class CommunityChatTests : IDisposable
 		public void Dispose() => tcp.Close();
 	}
 
-	static string RepoData()
-	{
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				return Path.Combine(d.FullName, "Data");
-		throw new DirectoryNotFoundException("Data");
-	}
-
-	static int FreePort()
-	{
-		var l = new TcpListener(System.Net.IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
-	}
-
 	static void WriteData(string _folder, string _uri, object _response)
 	{
 		string file = Path.Combine(_folder, _uri + ".json");
@@ -74,7 +57,7 @@ public class CommunityChatTests : IDisposable
 	{
 		EngineLoop.Reset();
 		AbleInstance.isAble = true;
-		Application.dataPath = RepoData();
+		Application.dataPath = TestData.RepoData();
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "rennera-chat-" + Guid.NewGuid().ToString("N"));
 
 		foreach (JsonServer s in new JsonServer[] { community, chat })
@@ -88,7 +71,7 @@ public class CommunityChatTests : IDisposable
 		community.AddFriend(Me, Ann);
 		Environment.SetEnvironmentVariable("RENNERA_COMMUNITY_SERVER", "tcp://127.0.0.1:" + community.Port);
 		Environment.SetEnvironmentVariable("RENNERA_CHAT_SERVER", "tcp://127.0.0.1:" + chat.Port);
-		Environment.SetEnvironmentVariable("RENNERA_WEB_SERVER", "http://127.0.0.1:" + FreePort() + "/");
+		Environment.SetEnvironmentVariable("RENNERA_WEB_SERVER", "http://127.0.0.1:" + TestData.FreePort() + "/");
 		game.Start(0);
 		Environment.SetEnvironmentVariable("RENNERA_GAME_SERVER", "tcp://127.0.0.1:" + game.Port);
 

@@ -7,14 +7,6 @@ using Xunit;
 [Collection("Engine")]
 public class FrameworkTests
 {
-	static string RepoData()
-	{
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				return Path.Combine(d.FullName, "Data");
-		throw new DirectoryNotFoundException("Data");
-	}
-
 	static void UseData(string _data_path)
 	{
 		EngineLoop.Reset();
@@ -29,7 +21,7 @@ public class FrameworkTests
 	[Fact]
 	public void Start_PassesPatchStep_AndReachesLobby()
 	{
-		UseData(RepoData());
+		UseData(TestData.RepoData());
 		Program.AddScenes();
 		Application.LoadLevel(0);
 		TextWriter err = Console.Error;

@@ -10,17 +10,9 @@ using Xunit;
 // Reads the shipped table files (Data/RenneRaRes/GameDB/<name>.bytes) as GameDB_Loader reads the "gamedb" assets.
 public class ShippedGameData : IGameDB_Loader
 {
-    public static readonly string Dir = FindDir();
+    public static readonly string Dir = Path.Combine(TestData.RepoData(), "RenneRaRes", "GameDB");
     public static readonly SortedSet<string> Asked = new SortedSet<string>(StringComparer.Ordinal);
     static readonly object gate = new object();
-
-    static string FindDir()
-    {
-        for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-            if (Directory.Exists(Path.Combine(d.FullName, "Data/RenneRaRes/GameDB")))
-                return Path.Combine(d.FullName, "Data/RenneRaRes/GameDB");
-        throw new DirectoryNotFoundException("Data/RenneRaRes/GameDB");
-    }
 
     public bool LoadManager(GDS_ManagerReader reader, string resFile)
     {

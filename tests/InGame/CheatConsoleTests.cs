@@ -70,9 +70,7 @@ public class CheatConsoleTests
 		{
 			EngineLoop.Reset();
 			EngineLoop.step = 0.05f;
-			for (var d = new System.IO.DirectoryInfo(System.AppContext.BaseDirectory); d != null; d = d.Parent)
-				if (System.IO.Directory.Exists(System.IO.Path.Combine(d.FullName, "Data", "RenneRaRes")))
-					Application.dataPath = System.IO.Path.Combine(d.FullName, "Data");
+			Application.dataPath = TestData.RepoData();
 			Program.AddScenes();
 			Resources.provider = (_path, _type) => Prefabs(_path, _type) ?? PlaceholderPrefabs.Provide(_path, _type);
 			new GameObject("Lobby").AddComponent<LobbyManager>().LobbyStatus.SetAccount(new common.dto.web.ACCOUNT { ACCOUNT_UID = 11, ISADMIN = 1 });

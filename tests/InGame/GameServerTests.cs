@@ -23,9 +23,7 @@ public abstract class GameServerTests : IDisposable
 		AbleInstance.isAble = true;
 		Singleton.Data.SingletonData.ReleaseSingletons();
 		EngineLoop.step = 0.05f;
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				Application.dataPath = Path.Combine(d.FullName, "Data");
+		Application.dataPath = TestData.RepoData();
 		server.Start(0);
 		Program.AddScenes();
 		SceneSharedData.Instance.MyID = ME;

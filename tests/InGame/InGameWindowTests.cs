@@ -17,9 +17,7 @@ public class InGameWindowTests : IDisposable
 		EngineLoop.Reset();
 		AbleInstance.isAble = true;
 		SceneSharedData.Instance.CurSceneType = SceneSharedData.SceneType.Game;
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				Application.dataPath = Path.Combine(d.FullName, "Data");
+		Application.dataPath = TestData.RepoData();
 		Program.AddScenes();
 		SceneSharedData.Instance.IsTutorial = false;
 		SceneSharedData.Instance.GameSrvInfo = null;

@@ -10,20 +10,12 @@ using Xunit;
 [Collection("Engine")]
 public class MapDataTests
 {
-	static string RepoData()
-	{
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				return Path.Combine(d.FullName, "Data");
-		throw new DirectoryNotFoundException("Data");
-	}
-
 	[Fact]
 	public void EveryMapName_LoadsTheBoardOfTheGameData()
 	{
 		EngineLoop.Reset();
 		AbleInstance.isAble = true;
-		Application.dataPath = RepoData();
+		Application.dataPath = TestData.RepoData();
 		if (!common.log.isinitialized())
 			common.log.initialize(new Core.Logger());
 		if (!common.util.singleton<common.GameDB>.instance.initialized)

@@ -72,7 +72,7 @@ public class ClubTests : WebServerTests
 		var page = Window<UI_Window_Swipe_Community>(WindowID.SWIPE_WINDOW_COMMUNITY);
 		// The recommended club row the page's prefab holds.
 		typeof(ScrollContent<UIComponent_RelatedClub_RecommendClubSlot_N>).GetField("itemTemplate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-			.SetValue(page.clubBefore.scrollContent, ((GameObject)PlaceholderPrefabs.Provide("UIComponent_RelatedClub_RecommendClubSlot_N", typeof(GameObject))).GetComponent<UIComponent_RelatedClub_RecommendClubSlot_N>());
+			.SetValue(page.clubBefore.scrollContent, Resources.Load<GameObject>("UIComponent_RelatedClub_RecommendClubSlot_N").GetComponent<UIComponent_RelatedClub_RecommendClubSlot_N>());
 		Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).SetDirectPagingScrollView(WindowID.SWIPE_WINDOW_COMMUNITY);
 		Assert.True(Idle(() => (member ? (Component)page.clubAfter : page.clubBefore).gameObject.activeInHierarchy));
 		var option = Window<UI_Window_RelatedClub_Option>(WindowID.RELATED_CLUB_WINDOW_OPTION);

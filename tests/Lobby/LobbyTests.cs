@@ -497,9 +497,12 @@ public class LobbyTests : WebServerTests
 		Answer(job.Item1, reward);
 		Answer<response.deck_buff_update>(reward);
 
-		job.Item2();
-		Assert.True(Idle(job.Item3));
-		common.util.singleton<common.GameDB>.instance.DB_StarCardSetEffect.DataList.Remove(77);
+		try
+		{
+			job.Item2();
+			Assert.True(Idle(job.Item3));
+		}
+		finally { common.util.singleton<common.GameDB>.instance.DB_StarCardSetEffect.DataList.Remove(77); }
 		if ("Withdrawal" == _job)
 			LoginWindow();
 	}

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using common.dto.web;
 using common.net.msg.web;
 using Network.Web.Client;
@@ -22,10 +20,7 @@ public abstract class WebServerTests : IDisposable
 
 	protected WebServerTests()
 	{
-		var free = new TcpListener(IPAddress.Loopback, 0);
-		free.Start();
-		Environment.SetEnvironmentVariable("RENNERA_WEB_SERVER", "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/");
-		free.Stop();
+		Environment.SetEnvironmentVariable("RENNERA_WEB_SERVER", "http://127.0.0.1:" + TestData.FreePort() + "/");
 		server = new Servers.WebServer(data);
 		server.Start();
 	}
@@ -78,7 +73,7 @@ public abstract class WebServerTests : IDisposable
 		Answer<response.mission_completion>(new response.mission_completion { mission_datas = new common.dto.mission.data() });
 		EngineLoop.Reset();
 		EngineLoop.step = 0.001f;
-		Application.dataPath = RepoData();
+		Application.dataPath = TestData.RepoData();
 		Application.persistentDataPath = Path.Combine(data, "persistent");
 		Program.AddScenes();
 		Application.LoadLevel(0);
@@ -124,13 +119,5 @@ public abstract class WebServerTests : IDisposable
 			account.tutorial_chapter_rewarded_list.Add(new KeyValuePair<int, bool>(chapter, true));
 		}
 		return account;
-	}
-
-	protected static string RepoData()
-	{
-		for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			if (Directory.Exists(Path.Combine(d.FullName, "Data", "RenneRaRes")))
-				return Path.Combine(d.FullName, "Data");
-		throw new DirectoryNotFoundException("Data");
 	}
 }
