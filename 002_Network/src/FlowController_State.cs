@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using common.def;
 
-public class FlowController_State<STATE_ID> where STATE_ID : struct, System.IConvertible
+public class FlowController_State<STATE_ID> where STATE_ID : System.IConvertible
 {
 	protected class _State
 	{
@@ -63,7 +63,7 @@ public class FlowController_State<STATE_ID> where STATE_ID : struct, System.ICon
 		InitState();
 	}
 	
-	public void AddState(STATE_ID state_id, CallbackEmpty OnEnter, CallbackEmpty OnUpdate = null, CallbackEmpty OnExit = null)
+	public void AddState(STATE_ID state_id, CallbackEmpty OnEnter = null, CallbackEmpty OnUpdate = null, CallbackEmpty OnExit = null)
 	{
 		if(AllState.ContainsKey(state_id) == true)
 		{
@@ -114,7 +114,7 @@ public class FlowController_State<STATE_ID> where STATE_ID : struct, System.ICon
 	{
 		// A pending id equal to default(STATE_ID) means no change is requested, so ChangeState to
 		// that value is ignored and such a state can only be entered as the init state.
-		if (NextStateID.Equals(default(STATE_ID)))
+		if (EqualityComparer<STATE_ID>.Default.Equals(NextStateID, default(STATE_ID)))
 		{
 			return;
 		}
