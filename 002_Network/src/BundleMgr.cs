@@ -16,6 +16,7 @@ public static class BundleMgr
 
 	static string _variant = string.Empty;
 	static readonly Dictionary<string, AssetBundle> _folders = new Dictionary<string, AssetBundle>();
+	static readonly Dictionary<UnityEngine.Object, string> _assetFolders = new Dictionary<UnityEngine.Object, string>();
 
 	/// <summary>Language variant of the bundles (kr, en, jp, cnt).</summary>
 	public static void SetVariant(string _variant_name)
@@ -32,7 +33,10 @@ public static class BundleMgr
 				_folders[folder] = bundle = AssetBundle.LoadFromFile(folder);
 			T asset = (null != bundle) ? bundle.LoadAsset<T>(_asset_name) : null;
 			if (null != asset)
+			{
+				_assetFolders[asset] = folder;
 				return asset;
+			}
 		}
 		Debug.LogWarningFormat("Not found asset. bundle='{0}', asset='{1}'", _bundle_name, _asset_name);
 		return null;
@@ -45,9 +49,22 @@ public static class BundleMgr
 		_result_func(asset);
 	}
 
-	/// <summary>Assets of simulated bundles stay with their folder; nothing to release one by one.</summary>
+	/// <summary>
+	/// Releases a loaded asset: once no asset loaded from its bundle is held, the bundle is unloaded
+	/// with its objects, and the next load opens it again.
+	/// </summary>
 	public static void UnloadAsset(UnityEngine.Object _asset)
 	{
+		string folder;
+		if (null == _asset || false == _assetFolders.TryGetValue(_asset, out folder))
+			return;
+		_assetFolders.Remove(_asset);
+		if (_assetFolders.ContainsValue(folder))
+			return;
+		AssetBundle bundle;
+		if (_folders.TryGetValue(folder, out bundle) && null != bundle)
+			bundle.Unload(true);
+		_folders.Remove(folder);
 	}
 
 	public static void UnloadUnusedAssetBundles()
