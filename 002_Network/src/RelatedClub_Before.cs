@@ -9,79 +9,89 @@ using RenneRa.Window;
 /// </summary>
 public class RelatedClub_Before : MonoBehaviour
 {
-	public UI_ScrollContent_CommemdClubList scrollContent;
-	public InputField searchInput;
+    public UI_ScrollContent_CommemdClubList scrollContent;
+    public InputField searchInput;
 
-	public InputField nameInput;
-	public InputField introInput;
-	public Image markImage;
-	public Image countryImage;
-	public UIComponent_OnOffSwitch autoJoinSwitch;
+    public InputField nameInput;
+    public InputField introInput;
+    public Image markImage;
+    public Image countryImage;
+    public UIComponent_OnOffSwitch autoJoinSwitch;
 
-	ClientLobbyStatus LobbyStatus
-	{
-		get { return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus; }
-	}
+    ClientLobbyStatus LobbyStatus
+    {
+        get { return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus; }
+    }
 
-	public void Init()
-	{
-		if (null != scrollContent)
-		{
-			scrollContent.eventUpdateItem = OnScrollUpdateListItem;
-			scrollContent.eventClearItem = OnScrollClearListItem;
-			scrollContent.TryListUpdate(LobbyStatus.countClub_RecommendList, true);
-		}
+    #region Constructor
 
-		Update_ClubUI();
-	}
+    #endregion // Constructor
 
-	/// <summary>
-	/// Shows the mark and country chosen so far for a new club.
-	/// </summary>
-	public void Update_ClubUI()
-	{
-		Helper_UI.SetSprite(markImage, UIUtility.LoadSprite_ClubMark(LobbyStatus.selectClubMarkID));
-		Helper_UI.SetSprite(countryImage, UIUtility.LoadSprite_Country(LobbyStatus.selectClubMCCID));
-	}
+    #region Methods
 
-	void OnScrollUpdateListItem(int _index, UIComponent_RelatedClub_RecommendClubSlot_N _slot)
-	{
-		_slot.Init(LobbyStatus.FindClub_RecommendInfo(_index));
-	}
+    public void Init()
+    {
+        if (null != scrollContent)
+        {
+            scrollContent.eventUpdateItem = OnScrollUpdateListItem;
+            scrollContent.eventClearItem = OnScrollClearListItem;
+            scrollContent.TryListUpdate(LobbyStatus.countClub_RecommendList, true);
+        }
 
-	void OnScrollClearListItem(int _index, UIComponent_RelatedClub_RecommendClubSlot_N _slot)
-	{
-		if (null != _slot)
-			_slot.Clear();
-	}
+        Update_ClubUI();
+    }
 
-	public void OnBtnClick_Search()
-	{
-		if (null != searchInput)
-			LobbyStatus.TryClub_ClubSearch(searchInput.text, false);
-	}
+    /// <summary>
+    /// Shows the mark and country chosen so far for a new club.
+    /// </summary>
+    public void Update_ClubUI()
+    {
+        Helper_UI.SetSprite(markImage, UIUtility.LoadSprite_ClubMark(LobbyStatus.selectClubMarkID));
+        Helper_UI.SetSprite(countryImage, UIUtility.LoadSprite_Country(LobbyStatus.selectClubMCCID));
+    }
 
-	public void OnBtnClick_RecommendRefresh()
-	{
-		LobbyStatus.TryClub_RecommendClubList();
-	}
+    void OnScrollUpdateListItem(int _index, UIComponent_RelatedClub_RecommendClubSlot_N _slot)
+    {
+        _slot.Init(LobbyStatus.FindClub_RecommendInfo(_index));
+    }
 
-	public void OnBtnClick_SelectMark()
-	{
-		AbstractGlobalInstance<WindowOutGameManager>.Get().ShowWindowLobby(WindowID.RELATED_CLUB_WINDOW_MARK_LIST, true);
-	}
+    void OnScrollClearListItem(int _index, UIComponent_RelatedClub_RecommendClubSlot_N _slot)
+    {
+        if (null != _slot)
+            _slot.Clear();
+    }
+    #endregion // Methods
 
-	public void OnBtnClick_SelectCountry()
-	{
-		AbstractGlobalInstance<WindowOutGameManager>.Get().ShowWindowLobby(WindowID.RELATED_CLUB_WINDOW_COUNTRY_LIST, true);
-	}
+    #region Public Method
 
-	public void OnBtnClick_Create()
-	{
-		if (null == nameInput || null == introInput)
-			return;
+    public void OnBtnClick_Search()
+    {
+        if (null != searchInput)
+            LobbyStatus.TryClub_ClubSearch(searchInput.text, false);
+    }
 
-		bool is_auto = (null != autoJoinSwitch) && autoJoinSwitch.isCurSwitch;
-		LobbyStatus.TryClub_ClubCreate(LobbyStatus.selectClubMarkID, LobbyStatus.selectClubMCCID, nameInput.text, introInput.text, is_auto);
-	}
+    public void OnBtnClick_RecommendRefresh()
+    {
+        LobbyStatus.TryClub_RecommendClubList();
+    }
+
+    public void OnBtnClick_SelectMark()
+    {
+        AbstractGlobalInstance<WindowOutGameManager>.Get().ShowWindowLobby(WindowID.RELATED_CLUB_WINDOW_MARK_LIST, true);
+    }
+
+    public void OnBtnClick_SelectCountry()
+    {
+        AbstractGlobalInstance<WindowOutGameManager>.Get().ShowWindowLobby(WindowID.RELATED_CLUB_WINDOW_COUNTRY_LIST, true);
+    }
+
+    public void OnBtnClick_Create()
+    {
+        if (null == nameInput || null == introInput)
+            return;
+
+        bool is_auto = (null != autoJoinSwitch) && autoJoinSwitch.isCurSwitch;
+        LobbyStatus.TryClub_ClubCreate(LobbyStatus.selectClubMarkID, LobbyStatus.selectClubMCCID, nameInput.text, introInput.text, is_auto);
+    }
+    #endregion // Public Method
 }

@@ -9,77 +9,87 @@ using GDS_ClientDefine;
 /// </summary>
 public class RelatedWorldTour_Collection_BlackCard_List : MonoBehaviour
 {
-	public UI_ScrollContent_Collection_CategoryCardList scrollContent;
-	public UIComponent_Reward reward;
-	public GameObject rewardBtnObj;
+    public UI_ScrollContent_Collection_CategoryCardList scrollContent;
+    public UIComponent_Reward reward;
+    public GameObject rewardBtnObj;
 
-	readonly List<GDS_CollectionList> _cardList = new List<GDS_CollectionList>();
-	int _groupID = 0;
+    readonly List<GDS_CollectionList> _cardList = new List<GDS_CollectionList>();
+    int _groupID = 0;
 
-	public void Init()
-	{
-		if (null != scrollContent)
-		{
-			scrollContent.eventUpdateItem = OnScrollUpdateListItem;
-			scrollContent.eventClearItem = OnScrollClearListItem;
-		}
+    #region Constructor
 
-		TryListUpdate();
-	}
+    #endregion // Constructor
 
-	public void Clear()
-	{
-		if (null != scrollContent)
-			scrollContent.Clear();
-		_cardList.Clear();
-		_groupID = 0;
-	}
+    #region Methods
 
-	public void OnSelectCategory(GDE_StarGroup _star_type, int _group_id)
-	{
-		_groupID = _group_id;
-		TryListUpdate();
-	}
+    public void Init()
+    {
+        if (null != scrollContent)
+        {
+            scrollContent.eventUpdateItem = OnScrollUpdateListItem;
+            scrollContent.eventClearItem = OnScrollClearListItem;
+        }
 
-	public void TryListUpdate()
-	{
-		_cardList.Clear();
-		if (0 < _groupID)
-			_cardList.AddRange(common.util.singleton<common.GameDB>.instance.FindCollection_GroupList(_groupID));
+        TryListUpdate();
+    }
 
-		if (null != scrollContent)
-			scrollContent.TryListUpdate(_cardList.Count, true);
+    public void Clear()
+    {
+        if (null != scrollContent)
+            scrollContent.Clear();
+        _cardList.Clear();
+        _groupID = 0;
+    }
 
-		GDS_Collection data = (0 < _groupID) ? common.util.singleton<common.GameDB>.instance.FindCollection(_groupID) : null;
-		if (null != reward && null != data)
-			reward.Init(data.RewardType, data.RewardValue, data.RewardID);
+    public void OnSelectCategory(GDE_StarGroup _star_type, int _group_id)
+    {
+        _groupID = _group_id;
+        TryListUpdate();
+    }
 
-		Helper_UI.SetActive(rewardBtnObj, AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsSaveServer_Collection(_groupID));
-	}
+    public void TryListUpdate()
+    {
+        _cardList.Clear();
+        if (0 < _groupID)
+            _cardList.AddRange(common.util.singleton<common.GameDB>.instance.FindCollection_GroupList(_groupID));
 
-	void OnScrollUpdateListItem(int _index, UIComponent_RelatedWorldTour_Collection_CategoryCardSlot _slot)
-	{
-		if (0 <= _index && _index < _cardList.Count)
-			_slot.Init(_cardList[_index], OnSelectCard);
-	}
+        if (null != scrollContent)
+            scrollContent.TryListUpdate(_cardList.Count, true);
 
-	void OnScrollClearListItem(int _index, UIComponent_RelatedWorldTour_Collection_CategoryCardSlot _slot)
-	{
-		if (null != _slot)
-			_slot.Clear();
-	}
+        GDS_Collection data = (0 < _groupID) ? common.util.singleton<common.GameDB>.instance.FindCollection(_groupID) : null;
+        if (null != reward && null != data)
+            reward.Init(data.RewardType, data.RewardValue, data.RewardID);
 
-	void OnSelectCard(int _starcard_id)
-	{
-		AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowCollectionCardInfo(_starcard_id);
-	}
+        Helper_UI.SetActive(rewardBtnObj, AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsSaveServer_Collection(_groupID));
+    }
 
-	/// <summary>
-	/// The collection reward is asked by the group ID (the collection's ID on the server).
-	/// </summary>
-	public void OnBtnClick_Reward()
-	{
-		if (0 < _groupID)
-			AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.OnRequest_CollectionReward(_groupID);
-	}
+    void OnScrollUpdateListItem(int _index, UIComponent_RelatedWorldTour_Collection_CategoryCardSlot _slot)
+    {
+        if (0 <= _index && _index < _cardList.Count)
+            _slot.Init(_cardList[_index], OnSelectCard);
+    }
+
+    void OnScrollClearListItem(int _index, UIComponent_RelatedWorldTour_Collection_CategoryCardSlot _slot)
+    {
+        if (null != _slot)
+            _slot.Clear();
+    }
+
+    void OnSelectCard(int _starcard_id)
+    {
+        AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowCollectionCardInfo(_starcard_id);
+    }
+    #endregion // Methods
+
+    #region Public Method
+
+    /// <summary>
+    /// The collection reward is asked by the group ID (the collection's ID on the server).
+    /// </summary>
+    public void OnBtnClick_Reward()
+    {
+        if (0 < _groupID)
+            AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.OnRequest_CollectionReward(_groupID);
+    }
+    #endregion // Public Method
 }

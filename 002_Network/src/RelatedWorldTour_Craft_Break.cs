@@ -3,8 +3,15 @@
 /// </summary>
 public class RelatedWorldTour_Craft_Break : RelatedWorldTour_Craft_CardBase
 {
-	protected override void Make()
-	{
-		LobbyStatus.TryCraft_MakeStarDust(selectCard.STARCARD_UID, count);
-	}
+    #region Constructor
+
+    #endregion // Constructor
+
+    #region Methods
+
+    protected override void Make()
+    {
+        LobbyStatus.TryCraft_MakeStarDust(selectCard.STARCARD_UID, count);
+    }
+    #endregion // Methods
 }

@@ -11,85 +11,95 @@ using common.dto.web;
 /// </summary>
 public abstract class RelatedWorldTour_Craft_CardBase : SubWindowBase
 {
-	public Transform cardListRoot;
-	public Text countText;
+    public Transform cardListRoot;
+    public Text countText;
 
-	readonly List<UIComponent_RelatedWorldTour_CraftCardSlot> _slots = new List<UIComponent_RelatedWorldTour_CraftCardSlot>();
-	protected STARCARD selectCard { get; private set; }
-	protected int count { get; private set; }
+    readonly List<UIComponent_RelatedWorldTour_CraftCardSlot> _slots = new List<UIComponent_RelatedWorldTour_CraftCardSlot>();
+    protected STARCARD selectCard { get; private set; }
+    protected int count { get; private set; }
 
-	protected ClientLobbyStatus LobbyStatus
-	{
-		get { return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus; }
-	}
+    protected ClientLobbyStatus LobbyStatus
+    {
+        get { return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus; }
+    }
 
-	public override void OpenSubWindow()
-	{
-		base.OpenSubWindow();
-		TryUpdate();
-	}
+    #region Constructor
 
-	public override void CloseSubWindow()
-	{
-		for (int i = 0; i < _slots.Count; ++i)
-		{
-			_slots[i].Clear();
-			Helper_UI.SetActive(_slots[i], false);
-		}
-		selectCard = null;
-		base.CloseSubWindow();
-	}
+    #endregion // Constructor
 
-	/// <summary>
-	/// Redraws the cards after a craft changed them; a card no longer owned is unselected.
-	/// </summary>
-	public void TryUpdate()
-	{
-		List<STARCARD> cards = LobbyStatus.GetOwnedStarCardList() ?? new List<STARCARD>();
-		selectCard = (null != selectCard) ? LobbyStatus.FindStarCardFromStarCardUID(selectCard.STARCARD_UID) : null;
+    #region Methods
 
-		for (int i = 0; i < cards.Count; ++i)
-		{
-			if (_slots.Count <= i)
-				_slots.Add(UIComponent_RelatedWorldTour_CraftCardSlot.CreateComponent(cardListRoot));
-			_slots[i].Init(cards[i], null != selectCard && selectCard.STARCARD_UID == cards[i].STARCARD_UID, OnSelectCard);
-			Helper_UI.SetActive(_slots[i], true);
-		}
-		for (int i = cards.Count; i < _slots.Count; ++i)
-			Helper_UI.SetActive(_slots[i], false);
+    public override void OpenSubWindow()
+    {
+        base.OpenSubWindow();
+        TryUpdate();
+    }
 
-		SetCount(count);
-	}
+    public override void CloseSubWindow()
+    {
+        for (int i = 0; i < _slots.Count; ++i)
+        {
+            _slots[i].Clear();
+            Helper_UI.SetActive(_slots[i], false);
+        }
+        selectCard = null;
+        base.CloseSubWindow();
+    }
 
-	void OnSelectCard(long _card_uid)
-	{
-		selectCard = LobbyStatus.FindStarCardFromStarCardUID(_card_uid);
-		TryUpdate();
-		SetCount(1);
-	}
+    /// <summary>
+    /// Redraws the cards after a craft changed them; a card no longer owned is unselected.
+    /// </summary>
+    public void TryUpdate()
+    {
+        List<STARCARD> cards = LobbyStatus.GetOwnedStarCardList() ?? new List<STARCARD>();
+        selectCard = (null != selectCard) ? LobbyStatus.FindStarCardFromStarCardUID(selectCard.STARCARD_UID) : null;
 
-	void SetCount(int _count)
-	{
-		int max = (null != selectCard) ? LobbyStatus.GetStarCardCount(selectCard) : 0;
-		count = Mathf.Clamp(_count, (0 < max) ? 1 : 0, max);
-		Helper_UI.SetText(countText, count.ToString());
-	}
+        for (int i = 0; i < cards.Count; ++i)
+        {
+            if (_slots.Count <= i)
+                _slots.Add(UIComponent_RelatedWorldTour_CraftCardSlot.CreateComponent(cardListRoot));
+            _slots[i].Init(cards[i], null != selectCard && selectCard.STARCARD_UID == cards[i].STARCARD_UID, OnSelectCard);
+            Helper_UI.SetActive(_slots[i], true);
+        }
+        for (int i = cards.Count; i < _slots.Count; ++i)
+            Helper_UI.SetActive(_slots[i], false);
 
-	public void OnBtnClick_CountUp()
-	{
-		SetCount(count + 1);
-	}
+        SetCount(count);
+    }
 
-	public void OnBtnClick_CountDown()
-	{
-		SetCount(count - 1);
-	}
+    void OnSelectCard(long _card_uid)
+    {
+        selectCard = LobbyStatus.FindStarCardFromStarCardUID(_card_uid);
+        TryUpdate();
+        SetCount(1);
+    }
 
-	public void OnBtnClick_Make()
-	{
-		if (null != selectCard && 0 < count)
-			Make();
-	}
+    void SetCount(int _count)
+    {
+        int max = (null != selectCard) ? LobbyStatus.GetStarCardCount(selectCard) : 0;
+        count = Mathf.Clamp(_count, (0 < max) ? 1 : 0, max);
+        Helper_UI.SetText(countText, count.ToString());
+    }
 
-	protected abstract void Make();
+    protected abstract void Make();
+    #endregion // Methods
+
+    #region Public Method
+
+    public void OnBtnClick_CountUp()
+    {
+        SetCount(count + 1);
+    }
+
+    public void OnBtnClick_CountDown()
+    {
+        SetCount(count - 1);
+    }
+
+    public void OnBtnClick_Make()
+    {
+        if (null != selectCard && 0 < count)
+            Make();
+    }
+    #endregion // Public Method
 }

@@ -4,11 +4,18 @@
 /// </summary>
 public class RelatedWorldTour_Craft_StarCard : RelatedWorldTour_Craft_CardBase
 {
-	public int starDustCost;
-	public long goldCost;
+    public int starDustCost;
+    public long goldCost;
 
-	protected override void Make()
-	{
-		LobbyStatus.TryCraft_MakeStarCard(selectCard.STARCARD_ID, count, goldCost * count, starDustCost * count);
-	}
+    #region Constructor
+
+    #endregion // Constructor
+
+    #region Methods
+
+    protected override void Make()
+    {
+        LobbyStatus.TryCraft_MakeStarCard(selectCard.STARCARD_ID, count, goldCost * count, starDustCost * count);
+    }
+    #endregion // Methods
 }

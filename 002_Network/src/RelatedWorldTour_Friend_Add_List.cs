@@ -9,103 +9,113 @@ using common.dto.web;
 /// </summary>
 public class RelatedWorldTour_Friend_Add_List : MonoBehaviour
 {
-	public InputField searchInput;
-	public UI_ScrollContent_FriendList recommendContent;
-	public UI_ScrollContent_FriendList requestContent;
+    public InputField searchInput;
+    public UI_ScrollContent_FriendList recommendContent;
+    public UI_ScrollContent_FriendList requestContent;
 
-	ClientLobbyStatus LobbyStatus
-	{
-		get { return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus; }
-	}
+    ClientLobbyStatus LobbyStatus
+    {
+        get { return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus; }
+    }
 
-	public void Open()
-	{
-		Helper_UI.SetActive(this, true);
+    #region Constructor
 
-		if (null != recommendContent)
-		{
-			recommendContent.eventUpdateItem = OnScrollUpdateRecommend;
-			recommendContent.eventClearItem = OnScrollClearListItem;
-		}
-		if (null != requestContent)
-		{
-			requestContent.eventUpdateItem = OnScrollUpdateRequest;
-			requestContent.eventClearItem = OnScrollClearListItem;
-		}
+    #endregion // Constructor
 
-		// Asks the server only while no recommendation is held.
-		LobbyStatus.TryFriend_Recommend();
-		TryUpdateList(true);
-	}
+    #region Methods
 
-	public void Close()
-	{
-		Helper_UI.SetActive(this, false);
-	}
+    public void Open()
+    {
+        Helper_UI.SetActive(this, true);
 
-	public void Clear()
-	{
-		if (null != recommendContent)
-			recommendContent.Clear();
-		if (null != requestContent)
-			requestContent.Clear();
-		Helper_UI.SetText(searchInput, string.Empty);
-	}
+        if (null != recommendContent)
+        {
+            recommendContent.eventUpdateItem = OnScrollUpdateRecommend;
+            recommendContent.eventClearItem = OnScrollClearListItem;
+        }
+        if (null != requestContent)
+        {
+            requestContent.eventUpdateItem = OnScrollUpdateRequest;
+            requestContent.eventClearItem = OnScrollClearListItem;
+        }
 
-	public void TryUpdateList(bool _is_reset)
-	{
-		if (null != recommendContent)
-			recommendContent.TryListUpdate(LobbyStatus.count_Friend_Recommend, _is_reset);
-		if (null != requestContent)
-			requestContent.TryListUpdate(LobbyStatus.count_Friend_Request, _is_reset);
-	}
+        // Asks the server only while no recommendation is held.
+        LobbyStatus.TryFriend_Recommend();
+        TryUpdateList(true);
+    }
 
-	void OnScrollUpdateRecommend(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		FRIEND_RECOMMEND data = LobbyStatus.FindFriend_Recommend(_index);
-		_slot.Init(_index, (null == data) ? null : new FRIEND
-		{
-			FRIEND_ACCOUNT_UID = data.ACCOUNT_UID,
-			NICKNAME = data.NICKNAME,
-			USE_CHARACTER_ID = data.USE_CHARACTER_ID,
-			USER_GRADE_ID = data.USER_GRADE_ID,
-			LAST_LOGIN_DATE = data.LAST_LOGIN_DATE,
-		});
-	}
+    public void Close()
+    {
+        Helper_UI.SetActive(this, false);
+    }
 
-	void OnScrollUpdateRequest(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		_slot.Init(_index, LobbyStatus.FindFriend_Request(_index));
-	}
+    public void Clear()
+    {
+        if (null != recommendContent)
+            recommendContent.Clear();
+        if (null != requestContent)
+            requestContent.Clear();
+        Helper_UI.SetText(searchInput, string.Empty);
+    }
 
-	void OnScrollClearListItem(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		if (null != _slot)
-			_slot.Clear();
-	}
+    public void TryUpdateList(bool _is_reset)
+    {
+        if (null != recommendContent)
+            recommendContent.TryListUpdate(LobbyStatus.count_Friend_Recommend, _is_reset);
+        if (null != requestContent)
+            requestContent.TryListUpdate(LobbyStatus.count_Friend_Request, _is_reset);
+    }
 
-	public void OnBtnClick_Search()
-	{
-		if (null != searchInput)
-			LobbyStatus.TryFriend_Search(searchInput.text);
-	}
+    void OnScrollUpdateRecommend(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        FRIEND_RECOMMEND data = LobbyStatus.FindFriend_Recommend(_index);
+        _slot.Init(_index, (null == data) ? null : new FRIEND
+        {
+            FRIEND_ACCOUNT_UID = data.ACCOUNT_UID,
+            NICKNAME = data.NICKNAME,
+            USE_CHARACTER_ID = data.USE_CHARACTER_ID,
+            USER_GRADE_ID = data.USER_GRADE_ID,
+            LAST_LOGIN_DATE = data.LAST_LOGIN_DATE,
+        });
+    }
 
-	public void OnBtnClick_RecommendRefresh()
-	{
-		LobbyStatus.TryFriend_RecommendRefresh();
-	}
+    void OnScrollUpdateRequest(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        _slot.Init(_index, LobbyStatus.FindFriend_Request(_index));
+    }
 
-	public void OnBtnClick_Add(UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		FRIEND_RECOMMEND data = (null != recommendContent) ? LobbyStatus.FindFriend_Recommend(recommendContent.IndexOf(_slot)) : null;
-		if (null != data)
-			LobbyStatus.TryFriend_Add(data.ACCOUNT_UID, data.NICKNAME);
-	}
+    void OnScrollClearListItem(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        if (null != _slot)
+            _slot.Clear();
+    }
+    #endregion // Methods
 
-	public void OnBtnClick_RequestCancel(UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		FRIEND data = (null != requestContent) ? LobbyStatus.FindFriend_Request(requestContent.IndexOf(_slot)) : null;
-		if (null != data)
-			LobbyStatus.TryFriend_RequstCancel(data.FRIEND_ACCOUNT_UID);
-	}
+    #region Public Method
+
+    public void OnBtnClick_Search()
+    {
+        if (null != searchInput)
+            LobbyStatus.TryFriend_Search(searchInput.text);
+    }
+
+    public void OnBtnClick_RecommendRefresh()
+    {
+        LobbyStatus.TryFriend_RecommendRefresh();
+    }
+
+    public void OnBtnClick_Add(UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        FRIEND_RECOMMEND data = (null != recommendContent) ? LobbyStatus.FindFriend_Recommend(recommendContent.IndexOf(_slot)) : null;
+        if (null != data)
+            LobbyStatus.TryFriend_Add(data.ACCOUNT_UID, data.NICKNAME);
+    }
+
+    public void OnBtnClick_RequestCancel(UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        FRIEND data = (null != requestContent) ? LobbyStatus.FindFriend_Request(requestContent.IndexOf(_slot)) : null;
+        if (null != data)
+            LobbyStatus.TryFriend_RequstCancel(data.FRIEND_ACCOUNT_UID);
+    }
+    #endregion // Public Method
 }

@@ -7,49 +7,56 @@ using common.dto.web;
 /// </summary>
 public abstract class RelatedWorldTour_Friend_Base : MonoBehaviour
 {
-	public UI_ScrollContent_FriendList scrollContent;
+    public UI_ScrollContent_FriendList scrollContent;
 
-	protected ClientLobbyStatus LobbyStatus
-	{
-		get { return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus; }
-	}
+    protected ClientLobbyStatus LobbyStatus
+    {
+        get { return AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus; }
+    }
 
-	public void Open()
-	{
-		Helper_UI.SetActive(this, true);
+    #region Constructor
 
-		if (null != scrollContent)
-		{
-			scrollContent.eventUpdateItem = OnScrollUpdateListItem;
-			scrollContent.eventClearItem = OnScrollClearListItem;
-		}
+    #endregion // Constructor
 
-		TryUpdateList(true);
-	}
+    #region Methods
 
-	public void Close()
-	{
-		Helper_UI.SetActive(this, false);
-	}
+    public void Open()
+    {
+        Helper_UI.SetActive(this, true);
 
-	public void Clear()
-	{
-		if (null != scrollContent)
-			scrollContent.Clear();
-	}
+        if (null != scrollContent)
+        {
+            scrollContent.eventUpdateItem = OnScrollUpdateListItem;
+            scrollContent.eventClearItem = OnScrollClearListItem;
+        }
 
-	public abstract void TryUpdateList(bool _is_reset);
+        TryUpdateList(true);
+    }
 
-	protected abstract FRIEND FindFriend(int _index);
+    public void Close()
+    {
+        Helper_UI.SetActive(this, false);
+    }
 
-	void OnScrollUpdateListItem(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		_slot.Init(_index, FindFriend(_index));
-	}
+    public void Clear()
+    {
+        if (null != scrollContent)
+            scrollContent.Clear();
+    }
 
-	void OnScrollClearListItem(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		if (null != _slot)
-			_slot.Clear();
-	}
+    public abstract void TryUpdateList(bool _is_reset);
+
+    protected abstract FRIEND FindFriend(int _index);
+
+    void OnScrollUpdateListItem(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        _slot.Init(_index, FindFriend(_index));
+    }
+
+    void OnScrollClearListItem(int _index, UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        if (null != _slot)
+            _slot.Clear();
+    }
+    #endregion // Methods
 }

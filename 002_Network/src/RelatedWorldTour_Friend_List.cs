@@ -9,56 +9,66 @@ using common.dto.web;
 /// </summary>
 public class RelatedWorldTour_Friend_List : RelatedWorldTour_Friend_Base
 {
-	public Text countText;
+    public Text countText;
 
-	public override void TryUpdateList(bool _is_reset)
-	{
-		if (null != scrollContent)
-			scrollContent.TryListUpdate(LobbyStatus.count_Friend, _is_reset);
+    #region Constructor
 
-		if (null != countText)
-			countText.text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_COMMON_COUNT", LobbyStatus.count_Friend.ToString(), common.util.singleton<common.GameDB>.instance.FindConstance("Friend_List_Max").ToString());
-	}
+    #endregion // Constructor
 
-	public void TryUpdateItem(int _index)
-	{
-		if (null != scrollContent)
-			scrollContent.TryItemUpdate(_index);
-	}
+    #region Methods
 
-	protected override FRIEND FindFriend(int _index)
-	{
-		return LobbyStatus.FindFriend(_index);
-	}
+    public override void TryUpdateList(bool _is_reset)
+    {
+        if (null != scrollContent)
+            scrollContent.TryListUpdate(LobbyStatus.count_Friend, _is_reset);
 
-	FRIEND FindSlotFriend(UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		return (null != scrollContent && null != _slot) ? LobbyStatus.FindFriend(scrollContent.IndexOf(_slot)) : null;
-	}
+        if (null != countText)
+            countText.text = Singleton.Data.SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_COMMON_COUNT", LobbyStatus.count_Friend.ToString(), common.util.singleton<common.GameDB>.instance.FindConstance("Friend_List_Max").ToString());
+    }
 
-	public void OnBtnClick_SendPresent(UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		FRIEND data = FindSlotFriend(_slot);
-		if (null != data)
-			LobbyStatus.TryFriend_SendPresent(data.FRIEND_ACCOUNT_UID);
-	}
+    public void TryUpdateItem(int _index)
+    {
+        if (null != scrollContent)
+            scrollContent.TryItemUpdate(_index);
+    }
 
-	public void OnBtnClick_ReceiveDia(UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		FRIEND data = FindSlotFriend(_slot);
-		if (null != data)
-			LobbyStatus.TryFriend_ReceiveDia(data.FRIEND_ACCOUNT_UID);
-	}
+    protected override FRIEND FindFriend(int _index)
+    {
+        return LobbyStatus.FindFriend(_index);
+    }
 
-	public void OnBtnClick_Remove(UIComponent_RelatedWorldTour_FriendSlot _slot)
-	{
-		FRIEND data = FindSlotFriend(_slot);
-		if (null != data)
-			LobbyStatus.TryFriend_Remove(data.FRIEND_ACCOUNT_UID);
-	}
+    FRIEND FindSlotFriend(UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        return (null != scrollContent && null != _slot) ? LobbyStatus.FindFriend(scrollContent.IndexOf(_slot)) : null;
+    }
+    #endregion // Methods
 
-	public void OnBtnClick_AllSendPresent()
-	{
-		LobbyStatus.TryFriend_AllSendPresent();
-	}
+    #region Public Method
+
+    public void OnBtnClick_SendPresent(UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        FRIEND data = FindSlotFriend(_slot);
+        if (null != data)
+            LobbyStatus.TryFriend_SendPresent(data.FRIEND_ACCOUNT_UID);
+    }
+
+    public void OnBtnClick_ReceiveDia(UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        FRIEND data = FindSlotFriend(_slot);
+        if (null != data)
+            LobbyStatus.TryFriend_ReceiveDia(data.FRIEND_ACCOUNT_UID);
+    }
+
+    public void OnBtnClick_Remove(UIComponent_RelatedWorldTour_FriendSlot _slot)
+    {
+        FRIEND data = FindSlotFriend(_slot);
+        if (null != data)
+            LobbyStatus.TryFriend_Remove(data.FRIEND_ACCOUNT_UID);
+    }
+
+    public void OnBtnClick_AllSendPresent()
+    {
+        LobbyStatus.TryFriend_AllSendPresent();
+    }
+    #endregion // Public Method
 }
