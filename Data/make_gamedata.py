@@ -25,12 +25,14 @@ const = [("AbilityBar_MaxLv_StarCard",100),("AbilityBar_MaxLv_Dice",100),("Abili
  ("Account_Link_Reward",50),("Account_Link_Popup",5),("Account_Link_Popup_Retry",3)]
 ROWS['Constance'] = [rec("i s i", (i+1, k, v)) for i, (k, v) in enumerate(const)]
 ROWS['AccountExp'] = [rec("i i i", (10000+lv, lv, e)) for lv, e in ((1,100),(2,300),(3,600))]
-ROWS['UserGrade'] = [rec("i h l l i i i i", (1, 1, 0, 0, 0, 0, 0, 0))]
+# Grade 1: gift boxes open GachaList 1; crafts may spend 100 star dust a week.
+ROWS['UserGrade'] = [rec("i h l l i i i i", (1, 1, 0, 0, 0, 1, 1, 100))]
 ROWS['Country'] = [rec("i s s", (910, "Korea", "Flag_910"))]
 ROWS['InGame_BG'] = [rec("i s h h i s", (i, n, i, 0 if i == 1 else 3, 0 if i == 1 else 100, "map_%d" % i)) for i, n in ((1,"Basic"),(2,"Holiday"),(3,"Holloween"))]
 ROWS['RankingSeasons'] = [rec("i s", (1, "2019-01-01"))]
+# GameInfo 2 the world tour plays; 101 the challenge mode (Mode 2), which asks for 10 poly.
 ROWS['GameInfo'] = [rec("i s h h b i i s i i l l i i i i i i i i f i",
-    (2, "WorldTour", 1, 1, False, 2, 1, "map_1", 30, 0, 0, 2000000, 200000, 100000, 200000, 400000, 100000, 3, 100000, 1, 2.0, 100000))]
+    (i, n, m, 1, False, 2, 1, "map_1", 30, 0, p, 2000000, 200000, 100000, 200000, 400000, 100000, 3, 100000, 1, 2.0, 100000)) for i, n, m, p in ((2, "WorldTour", 1, 0), (101, "Challenge", 2, 10))]
 # Block: ID Name Type Color DisplayName ImageTextKey IsLeftType MapIndex Depth Surrogate LineNo MonopolyID MonopolyRate NF NB Shadow StopMark Picture IsMapLeft Icon
 # The board is the 28-block ring 1000..1027 the tutorial chapters move on (a move of n from 1020 ends
 # on 1000); four sides of 7 starting at the corners 1000, 1007, 1014 and 1021. Nations are grouped in
@@ -54,10 +56,16 @@ ROWS['Block'] = [rec("i s h h s s b i i i s i f i i i s s b s", (i, n, t, c, n, 
 ROWS['Character'] = [rec("i s i i i h i i h i h i b s s s s s", (1, "Character_1", 0, 1, 3, 2, 0, 0, 3, 0, 0, 0, False, "Character_1", "Character_1", "Character_1", "Character_1", ""))]
 ROWS['CharacterAbility'] = [rec("i" + " i" * 12, (1,) + (0,) * 12)]
 ROWS['CharacterAni'] = [rec("i i h s s s", (1, 1, 1, "", "", ""))]
-ROWS['Dice'] = [rec("i s h i i i i" + " h i i" * 4 + " h i b s s s s", (1, "Dice_1", 2, 0, 0, 0, 1) + (0, 0, 0) * 4 + (0, 0, False, "Dice_1", "Dice_1", "Dice_1", ""))]
+ROWS['Dice'] = [rec("i s h i i i i" + " h i i" * 4 + " h i b s s s s", (1, "Dice_1", 2, 0, 0, 1, 2) + (0, 0, 0) * 4 + (0, 0, False, "Dice_1", "Dice_1", "Dice_1", ""))]
+# Dice upgrade price group 1: level 1 to 2 costs 100 gold.
+ROWS['DiceUpgradePrice'] = [rec("i i i i", (1, 1, 1, 100))]
 # Star cards: ID 1 and the cards the tutorial chapters deal and look up, one ability and one active skill.
 cards = [1, 206, 601, 602, 603, 604, 607, 608, 10101, 10102, 20101, 20102, 20104, 20105, 30102, 30107, 40101, 40102, 40103, 40105]
-ROWS['StarCard'] = [rec("i s s h h h i i i i s s s", (c, "StarCard_%d" % c, "", 1, 1 + c % 2, 0, 0, 0, 1, 1, "StarCard_%d" % c, "StarCard_%d" % c, "")) for c in cards]
+ROWS['StarCard'] = [rec("i s s h h h i i i i s s s", (c, "StarCard_%d" % c, "", 1, 1 + c % 2, 0, 1, 0, 1, 1, "StarCard_%d" % c, "StarCard_%d" % c, "")) for c in cards]
+# Upgrade group 1: grade 1 to 2 takes 2 stacked cards and 10 gold.
+ROWS['StarCardUpgrade'] = [rec("i i h h i i", (1, 1, 1, 2, 2, 10))]
+# Set buff 1: eight cards of group 1 in the deck.
+ROWS['SetBuff'] = [rec("i i i s s h h i i i h i", (1, 1, 1, "SetBuff_1", "", 1, 2, 8, 0, 0, 1, 10))]
 ROWS['StarCardSkill'] = [rec("i i s h h i" + " i" * 7 + " i" * 7 + " i i h s b", (1, 1, "HotLine", 9, 509, 0) + (100,) * 7 + (0,) * 7 + (0, 0, 2, "HotLine", False))]
 # SM card 1002: the lucky card the tutorial's AI plays (a lottery paying Param1 percent of 50,000,000).
 ROWS['SMCard'] = [rec("i s h h i s", (1002, "SMCard_1002", 1, 1, 1002, "SMCard_1002"))]
@@ -69,6 +77,21 @@ ROWS['BlockBuff'] = [rec("i s h b" + " i" * 7 + " i" * 7 + " h s s", (1, "BlockB
 ROWS['StarCardBack'] = [rec("i s s s h i i", (0, "Default", "StarCardBack", "BlackCardBack", 1, 0, 0))]
 # The club attendance reward: paid when the club's attendance yesterday reached Member.
 ROWS['ClubAttendance'] = [rec("i s i h i", (1, "ClubAttendance_1", 5, 1, 100))]
+# Store products: gold (60001, paid in dia) and dia (50001, real cash), which the coin effects of presents also show;
+# a package; a card pack opening GachaList 2. GachaList 1 is the gift box (UserGrade's and UnityADS_FreeBox's).
+ROWS['Shop'] = [rec("i s h h h l f s h i" + " i" * 8 + " b s h", (i, n, mc, sc, pt, p, usd, bill, gt, gv) + (0,) * 8 + (False, n, 0))
+                for i, n, mc, sc, pt, p, usd, bill, gt, gv in ((60001, "Gold_1", 2, 5, 3, 10, 0.0, "", 2, 1000), (50001, "Dia_1", 2, 4, 1, 1, 0.99, "dia_1", 3, 10),
+                                                              (40001, "Package_1", 1, 6, 3, 100, 0.0, "", 4, 40001), (30001, "CardPack_1", 1, 3, 2, 100, 0.0, "", 7, 2))]
+ROWS['GachaList'] = [rec("i h i i i i i i i", (i, t, 100, 1000, 0, 0, 0, 0, 0)) for i, t in ((1, 6), (2, 1))]
+# Attendance day 1 (the window shows the last day as its final prize).
+ROWS['Attendence'] = [rec("i s h i i", (1, "1", 1, 100, 0))]
+# Item group 1 of grade 1 (unequips free below grade 3, sells for 10 gold) and the office in use (1) and one to buy (2).
+ROWS['CharacterItem'] = [rec("i i s i h i i i h i i h s", (1, 1, "Item_1", 0, 1, 100, 0, 10, 0, 0, 0, 0, "Item_1"))]
+ROWS['Office'] = [rec("i s h h i s", (i, "Office_%d" % i, i, 2, p, "Office_%d" % i)) for i, p in ((1, 0), (2, 100))]
+# The item craft: 10 star dust and 100 gold.
+ROWS['CraftItem'] = [rec("i i h i i i i i", (1, 10, 2, 100, 1, 100, 0, 0))]
+# One world-tour mission, shown in the list: play a game, 100 gold.
+ROWS['Mission'] = [rec("i s h b h h l s s s i h i h", (1, "Mission_1", 2, True, 1, 8, 1, "", "", "", 0, 1, 100, 0))]
 ROWS['StarCardAbility'] = [rec("i" + " i" * 10, (1,) + (0,) * 10)]
 os.makedirs(out, exist_ok=True)
 # Map layouts MapInfoXml.LoadMapInfo reads (Resources/GAMEDATA_MAPINFO/map_1..3): the same board for
