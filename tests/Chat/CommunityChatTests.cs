@@ -163,15 +163,12 @@ public class CommunityChatTests : IDisposable
 			status.TryFriend_Accept(Bob, "bob");
 			Assert.True(EngineLoop.RunUntil(() => status.HasFriend(Bob) && community.AreFriends(Me, Bob), 10f));
 
-			// The shipped table has no gold and gem shop rows, which the present's coin effects show.
-			foreach (var (id, goods) in new[] { (60001, GDE_GoodsType.GDE_GT_Gold), (50001, GDE_GoodsType.GDE_GT_Dia) })
-				common.util.singleton<common.GameDB>.instance.DB_Shop.DataList[id] = new GDS_ClientDefine.GDS_Shop { ID = id, GoodsType = goods, Icon = "icon" };
 			bob.Send(new c2cm.req_present { friend_account_uid = Me });
 			status.TryFriend_SendPresent(Bob);
-			Assert.True(EngineLoop.RunUntil(() => community.PresentGold == status.GetAccountGold(), 10f));
+			Assert.True(EngineLoop.RunUntil(() => community.PresentGold == status.GetAccountGold() && 1 == status.FindFriend(Bob).PRESENT_COUNT, 10f));
 
 			status.TryFriend_ReceiveDia(Bob);
-			Assert.True(EngineLoop.RunUntil(() => community.PresentDia == status.GetAccountCashSum(), 10f));
+			Assert.True(EngineLoop.RunUntil(() => community.PresentDia == status.GetAccountCashSum() && 0 == status.FindFriend(Bob).PRESENT_COUNT, 10f));
 
 			status.TryFriend_Online();
 			Assert.True(EngineLoop.RunUntil(() => status.isFriend_OnlineList, 10f));

@@ -220,49 +220,44 @@ public class LobbyTests : WebServerTests
 	}
 
 	// Issue 6 job 3: each purchase of the shop sends its product, takes the account and goods the server answers,
-	// and refreshes the money shown (card pack and rotation pack through the gacha popup).
+	// and refreshes the money shown (card pack and rotation pack through the gacha popup). The server lists the
+	// shipped store products and a random star card product 9001 of its own; the dia purchase is real cash, which
+	// the server grants only as the tester's check_buy and buy_dia replies say.
 	[Theory]
-	[InlineData("StarCard")]
-	[InlineData("CardPack")]
-	[InlineData("RotationPack")]
-	[InlineData("Package")]
-	[InlineData("Gold")]
-	[InlineData("Dia")]
-	[InlineData("Exchange")]
-	public void Shop_Buy_UpdatesTheAccountAndTheMoneyShown(string _kind)
+	[InlineData("StarCard", 9001)]
+	[InlineData("CardPack", 30001)]
+	[InlineData("RotationPack", 9001)]
+	[InlineData("Package", 40001)]
+	[InlineData("Gold", 60001)]
+	[InlineData("Dia", 50001)]
+	[InlineData("Exchange", 9001)]
+	public void Shop_Buy_UpdatesTheAccountAndTheMoneyShown(string _kind, int _product)
 	{
 		const int card = 1;
-		var shop = new GDS_ClientDefine.GDS_Shop { ID = 9001, PriceType = GDE_PriceType.GDE_PT_Gold, Price = 100, GoodsType = GDE_GoodsType.GDE_GT_StarCard, GoodsValue = card };
 		var list = new response.shop_get_list();
-		list.shop_list.Add(shop);
+		list.shop_list.AddRange(ShippedGameData.Load().FindAllShop());
+		list.shop_list.Add(new GDS_ClientDefine.GDS_Shop { ID = 9001, PriceType = GDE_PriceType.GDE_PT_Gold, Price = 100, GoodsType = GDE_GoodsType.GDE_GT_StarCard, GoodsValue = card });
 		Answer<response.shop_get_list>(list);
 		var account = Account();
-		account.account_info.FREE_DIA = 5;
+		account.account_info.FREE_DIA = 10;
 		ClientLobbyStatus status = LogIn(account);
-		common.util.singleton<common.GameDB>.instance.DB_Shop.DataList[9001] = shop = status.GetProduct_ID(9001);
-		// Set once the store page is built: its layout has no size without the prefab, which a currency row needs.
-		if ("Gold" == _kind)
-		{
-			shop.SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Gold;
-			shop.PriceType = GDE_PriceType.GDE_PT_Dia;
-			shop.Price = 1;
-		}
-		if ("Dia" == _kind)
-			shop.PriceType = GDE_PriceType.GDE_PT_RealCash;
 		UI_PopUpWindow_Gacha gacha = Gacha();
 		UIComponent_MoneyText gold = GoldShown();
 		var buy = new Dictionary<string, Tuple<Type, Action>>
 		{
 			{ "StarCard", Tuple.Create(typeof(response.buy_random_starcard), (Action)(() => status.TryBuy_StarCard(card, 1))) },
-			{ "CardPack", Tuple.Create(typeof(response.buy_gacha), (Action)(() => status.TryBuy_CardPack(9001))) },
-			{ "RotationPack", Tuple.Create(typeof(response.buy_rotation_pack), (Action)(() => status.TryBuy_RotationPack(9001))) },
-			{ "Package", Tuple.Create(typeof(response.buy_package), (Action)(() => status.TryBuy_Package(9001))) },
-			{ "Gold", Tuple.Create(typeof(response.buy_gold), (Action)(() => status.TryBuy_Currency(9001))) },
-			{ "Dia", Tuple.Create(typeof(response.buy_dia), (Action)(() => status.TryBuy_Currency(9001))) },
+			{ "CardPack", Tuple.Create(typeof(response.buy_gacha), (Action)(() => status.TryBuy_CardPack(_product))) },
+			{ "RotationPack", Tuple.Create(typeof(response.buy_rotation_pack), (Action)(() => status.TryBuy_RotationPack(_product))) },
+			{ "Package", Tuple.Create(typeof(response.buy_package), (Action)(() => status.TryBuy_Package(_product))) },
+			{ "Gold", Tuple.Create(typeof(response.buy_gold), (Action)(() => status.TryBuy_Currency(_product))) },
+			{ "Dia", Tuple.Create(typeof(response.buy_dia), (Action)(() => status.TryBuy_Currency(_product))) },
 			{ "Exchange", Tuple.Create(typeof(response.exchange_wallet), (Action)(() => status.TryBuy_ExchangeGold(100))) },
 		}[_kind];
-		Answer(buy.Item1, Reward(account, card));
-		Answer<response.check_buy>(Reward(account, card));
+		Dictionary<string, object> reward = Reward(account, card);
+		reward["account_buy_product_info"] = new ACCOUNT_BUY_PRODUCT { PRODUCT_ID = _product, BUY_COUNT = 1 };
+		reward["product_id"] = reward["buy_product_id"] = _product;
+		Answer(buy.Item1, reward);
+		Answer<response.check_buy>(reward);
 
 		buy.Item2();
 		Assert.True(Idle(() => 5000 == status.GetAccountGold()));
@@ -272,11 +267,12 @@ public class LobbyTests : WebServerTests
 		bool revealed = "CardPack" == _kind || "RotationPack" == _kind;
 		Assert.Equal(revealed, gacha.IsShown);
 		Assert.Equal(revealed || "StarCard" == _kind || "Package" == _kind, null != status.FindStarCardFromStarCardUID(901));
-		Assert.Contains("Exchange" == _kind ? "\"delta_gold\":100" : "\"product_id\":9001", Sent(buy.Item1));
+		Assert.Contains("Exchange" == _kind ? "\"delta_gold\":100" : "\"product_id\":" + _product, Sent(buy.Item1));
 	}
 
 	// Issue 6 jobs 5 and 6: each screen's request for a star card, character, dice, voice or item goes out from the
-	// screen, and the server's answer updates the lobby's state.
+	// screen (the item's unequip and sale, the office purchase and the dice upgrade from their buttons, at the shipped
+	// price), and the server's answer updates the lobby's state.
 	[Theory]
 	[InlineData("StarCardUpgrade")]
 	[InlineData("StarCardEvolve")]
@@ -289,6 +285,7 @@ public class LobbyTests : WebServerTests
 	[InlineData("ItemUpgrade")]
 	[InlineData("OfficeSlot")]
 	[InlineData("OfficeBuy")]
+	[InlineData("DiceUpgrade")]
 	public void Screen_Job_UpdatesTheLobby(string _job)
 	{
 		response.account_login_dev account = Account();
@@ -303,24 +300,34 @@ public class LobbyTests : WebServerTests
 			{ "DiceBuy", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowDicePurchase(1)), WindowID.RELATED_CHARACTER_WINDOW_DICE_PURCHASE, "OnRequest_DicePurchase", typeof(response.dice_buy), (Func<bool>)(() => rich() && status.GetOwnedDiceList().Exists(d => 22 == d.DICE_UID))) },
 			{ "VoiceBuy", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowVoicePurchase(1)), WindowID.RELATED_CHARACTER_WINDOW_VOICE_PURCHASE, "OnRequest_VoicePurchase", typeof(response.buy_voice), (Func<bool>)(() => rich() && status.IsPurchaseVoiceFromCharID(1))) },
 			{ "ItemEquip", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnRequest_Equip", typeof(response.item_equip), (Func<bool>)(() => 11 == status.FindItemByItemUID(31).EQUIP_CHARACTER_UID)) },
-			{ "ItemUnequip", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnRequest_UnEquip", typeof(response.item_unequip), rich) },
-			{ "ItemSell", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnRequest_Sell", typeof(response.item_sell), (Func<bool>)(() => rich() && null == status.FindItemByItemUID(31))) },
+			{ "ItemUnequip", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnBtnClick_UnEquip", typeof(response.item_unequip), rich) },
+			{ "ItemSell", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnBtnClick_Sell", typeof(response.item_sell), (Func<bool>)(() => rich() && null == status.FindItemByItemUID(31))) },
 			{ "ItemUpgrade", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemUpgrade(31)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_UPGRADE, "OnRequest_ItemUpgrade", typeof(response.item_upgrade), (Func<bool>)(() => rich() && 2 == status.FindItemByItemUID(31).GRADE)) },
 			{ "OfficeSlot", Tuple.Create((Action)(() => ui.RelatedWorldTour_ShowOfficeEdit(1)), WindowID.RELATED_WORLDTOUR_OFFICE_EDIT, "OnRequest_SelectOffice", typeof(response.office_slot_update), (Func<bool>)(() => 1 == status.GetOwnedOfficeList()[0].OFFICE_SLOT_1)) },
-			{ "OfficeBuy", Tuple.Create((Action)(() => ui.RelatedWorldTour_ShowOfficeEdit(2)), WindowID.RELATED_WORLDTOUR_OFFICE_EDIT, "OnRequest_PurchaseOffice", typeof(response.buy_office), (Func<bool>)(() => rich() && status.IsOwnedOffice(2))) },
+			{ "OfficeBuy", Tuple.Create((Action)(() => ui.RelatedWorldTour_ShowOfficeEdit(2)), WindowID.RELATED_WORLDTOUR_OFFICE_EDIT, "OnBtnClikc_Purchase", typeof(response.buy_office), (Func<bool>)(() => rich() && status.IsOwnedOffice(2))) },
+			{ "DiceUpgrade", Tuple.Create((Action)(() => Window<UI_Window_Swipe_Character>(WindowID.SWIPE_WINDOW_CHARACTER).OnTanBtnClick_Dice()), WindowID.SWIPE_WINDOW_CHARACTER, "OnBtnClick_Upgrade", typeof(response.dice_upgrade), rich) },
 		};
 		var job = jobs[_job];
 		Answer(job.Item4, Reward(account, 1));
 
 		job.Item1();
-		WindowBase window = Window<WindowBase>(job.Item2);
-		Assert.True(window.IsShown);
-		window.GetType().GetMethod(job.Item3, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(window, null);
+		const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+		object window = Window<WindowBase>(job.Item2);
+		if ("DiceUpgrade" == _job)
+			window = typeof(UI_Window_Swipe_Character).GetField("SubWindow_SelectDice", all).GetValue(window);
+		Assert.True(window is SubWindowBase ? ((SubWindowBase)window).IsOpen : ((WindowBase)window).IsShown);
+		window.GetType().GetMethod(job.Item3, all).Invoke(window, null);
+		if ("ItemSell" == _job)
+		{
+			Assert.True(EngineLoop.RunUntil(() => Window<WindowBase>(WindowID.POPUP_WINDOW_MESSAGEBOX).IsShown, 10f));
+			Window<UI_Window_PopUp_MessageBox>(WindowID.POPUP_WINDOW_MESSAGEBOX).OnBtnClick_Confirm();
+		}
 		Assert.True(Idle(job.Item5));
 	}
 
-	// Issue 6 jobs 4 and 5: the gift box, the card backs, the collection reward and the crafts, sent by the lobby's
-	// state, update it from the server's answer and show their result (gacha popup or message box).
+	// Issue 6 jobs 4 and 5: the gift box, the card backs, the collection reward and the crafts (the item craft from the
+	// craft window's item tab, at the shipped recipe's dust and price), sent by the lobby's state, update it from the
+	// server's answer and show their result (gacha popup or message box).
 	[Theory]
 	[InlineData("GiftBox")]
 	[InlineData("CardBackUse")]
@@ -334,8 +341,8 @@ public class LobbyTests : WebServerTests
 		response.account_login_dev account = Account();
 		account.starcard_back_list.Add(new STARCARD_BACK { STARCARD_BACK_UID = 42, STARCARD_BACK_ID = 2 });
 		account.account_info.BEST_USER_GRADE_ID = (GDE_UserGrade)1;
+		account.account_info.STAR_DUST = 10;
 		ClientLobbyStatus status = LogIn(account);
-		common.util.singleton<common.GameDB>.instance.FindUserGrade((GDE_UserGrade)1).CraftStardustUseLimit = 100;
 		UI_PopUpWindow_Gacha gacha = Gacha();
 		Func<bool> rich = () => 5000 == status.GetAccountGold();
 		Func<bool> box = () => rich() && Window<WindowBase>(WindowID.POPUP_WINDOW_MESSAGEBOX).IsShown;
@@ -347,7 +354,12 @@ public class LobbyTests : WebServerTests
 			{ "CollectionReward", Tuple.Create((Action)(() => status.OnRequest_CollectionReward(7)), typeof(response.collection_reward), rich) },
 			{ "CraftStarDust", Tuple.Create((Action)(() => status.TryCraft_MakeStarDust(900, 1)), typeof(response.star_dust_craft), box) },
 			{ "CraftStarCard", Tuple.Create((Action)(() => status.TryCraft_MakeStarCard(1, 1, 100, 0)), typeof(response.starcard_craft), box) },
-			{ "CraftItem", Tuple.Create((Action)(() => status.TryCraft_MakeItem(1, 0, 100)), typeof(response.item_craft), box) },
+			{ "CraftItem", Tuple.Create((Action)(() =>
+			{
+				RelatedWorldTour_Craft_Item craft = Window<UI_Window_RelatedWorldTour_Craft>(WindowID.RELATED_WORLDTOUR_CRAFT).craftItem;
+				craft.OpenSubWindow();
+				craft.OnBtnClick_Make();
+			}), typeof(response.item_craft), box) },
 		};
 		var job = jobs[_job];
 		Answer(job.Item2, Reward(account, 1));
@@ -435,15 +447,14 @@ public class LobbyTests : WebServerTests
 		const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 		response.account_login_dev account = Account();
 		account.starcard_list.Add(new STARCARD { STARCARD_UID = 901, STARCARD_ID = 206, GRADE = 1 });
-		account.deck_list[0] = new DECK { DECK_NUM = 1, ISUSE_DECK = 1, DECK_SLOT_1 = 901, BUFF_ID_1 = 77 };
+		account.deck_list[0] = new DECK { DECK_NUM = 1, ISUSE_DECK = 1, DECK_SLOT_1 = 901, BUFF_ID_1 = 1 };
 		account.account_info.ACCUM_WIN_COUNT = 3;
 		if ("TutorialReward" == _job)
 			account.tutorial_chapter_rewarded_list[0] = new KeyValuePair<int, bool>(1, false);
 		ClientLobbyStatus status = LogIn(account, false, "TutorialReward" == _job ? (Func<bool>)(() => Window<WindowBase>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER).IsShown) : null);
-		common.util.singleton<common.GameDB>.instance.DB_StarCardSetEffect.DataList[77] = new GDS_ClientDefine.GDS_SetBuff { ID = 77, InName = "Set", Title = "", CardCount = 8 };
 		LobbyUI ui = AbstractGlobalInstance<LobbyUI>.Get();
 		Dictionary<string, object> reward = Reward(account, 1);
-		reward["deck_list"] = new[] { new DECK { DECK_NUM = 1, ISUSE_DECK = 1, DECK_SLOT_1 = 900, BUFF_ID_1 = 77 } };
+		reward["deck_list"] = new[] { new DECK { DECK_NUM = 1, ISUSE_DECK = 1, DECK_SLOT_1 = 900, BUFF_ID_1 = 1 } };
 		reward["deck_info"] = new DECK { DECK_NUM = 1, ISUSE_DECK = 1, DECK_SLOT_1 = 900, BUFF_ID_1 = -1, BUFF_ID_2 = 78 };
 		reward["tutorial_chapter_rewarded_list"] = account.tutorial_chapter_list;
 		((ACCOUNT)reward["account_info"]).WRITE_REVIEW = 1;
@@ -497,12 +508,8 @@ public class LobbyTests : WebServerTests
 		Answer(job.Item1, reward);
 		Answer<response.deck_buff_update>(reward);
 
-		try
-		{
-			job.Item2();
-			Assert.True(Idle(job.Item3));
-		}
-		finally { common.util.singleton<common.GameDB>.instance.DB_StarCardSetEffect.DataList.Remove(77); }
+		job.Item2();
+		Assert.True(Idle(job.Item3));
 		if ("Withdrawal" == _job)
 			LoginWindow();
 	}

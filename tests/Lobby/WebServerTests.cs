@@ -107,7 +107,7 @@ public abstract class WebServerTests : IDisposable
 		{
 			account.mail_list.Add(new MAIL { MAIL_UID = 5, CREATE_DATE = DateTime.Now, EXPIRE_TIME = 3600 });
 			account.character_list.Add(new CHARACTER { CHARACTER_UID = 11, CHARACTER_ID = 1, ISUSE_CHARACTER = 1 });
-			account.dice_list.Add(new DICE { DICE_UID = 21, DICE_ID = 1, ISUSE_DICE = 1 });
+			account.dice_list.Add(new DICE { DICE_UID = 21, DICE_ID = 1, LEV = 1, ISUSE_DICE = 1 });
 			account.item_list.Add(new CHARACTER_ITEM { ITEM_UID = 31, ITEM_ID = 1, GRADE = 1 });
 			account.starcard_list.Add(new STARCARD { STARCARD_UID = 900, STARCARD_ID = 1, GRADE = 1 });
 			account.starcard_back_list.Add(new STARCARD_BACK { STARCARD_BACK_UID = 41, STARCARD_BACK_ID = 1, ISUSE_STARCARD_BACK = 1 });

@@ -23,7 +23,8 @@ public class ScreenGroupTests : WebServerTests
 	static UI_Window_Swipe_WorldTour WorldTour { get { return Window<UI_Window_Swipe_WorldTour>(WindowID.SWIPE_WINDOW_WORLDTOUR); } }
 
 	// Issue 7 job 2: each screen group opened as the program opens it (mostly from the world-tour page's buttons),
-	// showing the lobby's data, and its button sending the screen's request to the web server.
+	// showing the lobby's data and the shipped game data, and its button sending the screen's request to the web server
+	// (the attendance window only shows the days).
 	[Theory]
 	[InlineData("Ranking")]
 	[InlineData("Mail")]
@@ -34,6 +35,7 @@ public class ScreenGroupTests : WebServerTests
 	[InlineData("Dice")]
 	[InlineData("CardDeck")]
 	[InlineData("Mission")]
+	[InlineData("Attendance")]
 	[InlineData("WorldTour")]
 	[InlineData("Store")]
 	[InlineData("Gacha")]
@@ -42,12 +44,12 @@ public class ScreenGroupTests : WebServerTests
 		var account = Account(100000, false);
 		account.ranking_reward = true;
 		account.starcard_list.Add(new STARCARD { STARCARD_UID = 900, STARCARD_ID = 1, GRADE = 1, STACK_COUNT = 3 });
+		account.account_info.FREE_DIA = 10;
+		// The server lists the shipped store products: gold 60001 (10 dia) and card pack 30001 among them.
 		var shop = new response.shop_get_list();
-		shop.shop_list.Add(new GDS_ClientDefine.GDS_Shop { ID = 7001, InName = "GOLD", GoodsType = GDE_GoodsType.GDE_GT_Gold, SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Gold, PriceType = GDE_PriceType.GDE_PT_Gold, Price = 10, GoodsValue = 500 });
-		shop.shop_list.Add(new GDS_ClientDefine.GDS_Shop { ID = 7002, InName = "PACK", SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Gacha, PriceType = GDE_PriceType.GDE_PT_Gold, Price = 10, GoodsValue = 7003 });
+		shop.shop_list.AddRange(ShippedGameData.Load().FindAllShop());
 		Answer<response.shop_get_list>(shop);
 		LogIn(account);
-		var db = common.GameDB.instance;
 		var ranking = new response.get_ranking_list { snapshot = new common.dto.ranking_snapshot() };
 		ranking.prev_snapshot = ranking.club_snapshot = ranking.club_prev_snapshot = ranking.friend_snapshot = new common.dto.ranking_snapshot();
 		ranking.snapshot.ranking.Add(new common.dto.ranking_user { account_uid = 1, rank = 1, nickname = "p1" });
@@ -134,46 +136,39 @@ public class ScreenGroupTests : WebServerTests
 			} },
 			{ "CardDeck", () =>
 			{
-				var upgrades = common.GameDB.instance.DB_StarCardUpgrade.DataList;
-				upgrades[-1] = new GDS_ClientDefine.GDS_StarCardUpgrade { ID = -1, GroupID = common.GameDB.instance.FindStarCard(1).UpgradeID, Grade = (GDE_StarCardGrade)1, UpgradeStack = 2, UpgradeGold = 10 };
 				UI.RelatedCardDeckUI_ShowStarCardInformation_OwnedStarCard(900);
 				var window = Window<UI_Window_RelatedCardDeck_StarCardInformation>(WindowID.RELATED_CARDDECK_WINDOW_STARCARD_INFORMATION);
 				Assert.True(window.IsShown);
 				window.OnBtnClick_Upgrade();
-				upgrades.Remove(-1);
 				return typeof(request.starcard_upgrade);
 			} },
 			{ "Mission", () =>
 			{
 				var completion = new response.mission_completion { mission_datas = new common.dto.mission.data() };
-				completion.mission_datas.items.Add(new common.dto.mission.item { mission_id = 9001, completed = true });
+				completion.mission_datas.items.Add(new common.dto.mission.item { mission_id = 1, completed = true });
 				Answer<response.mission_completion>(completion);
-				db.DB_Mission.DataList[9001] = new GDS_ClientDefine.GDS_Mission { ID = 9001, MissionCategory = GDE_Mission_Category.GDE_MSCT_WorldTour, Representative = true, Count = 1 };
-				try
-				{
-					WorldTour.OnBtnClick_Mission();
-					var window = Window<UI_Window_RelatedWorldTour_Mission>(WindowID.RELATED_WORLDTOUR_MISSION);
-					Assert.True(Idle(() => window.IsShown));
-					Assert.Equal(1, Rows(window.scrollContent));
-					window.GetComponentInChildren<UIComponent_RelatedWorldTour_MissionSlot>().OnClickReward();
-				}
-				finally { db.DB_Mission.DataList.Remove(9001); }
+				WorldTour.OnBtnClick_Mission();
+				var window = Window<UI_Window_RelatedWorldTour_Mission>(WindowID.RELATED_WORLDTOUR_MISSION);
+				Assert.True(Idle(() => window.IsShown));
+				Assert.Equal(1, Rows(window.scrollContent));
+				window.GetComponentInChildren<UIComponent_RelatedWorldTour_MissionSlot>().OnClickReward();
 				return typeof(request.mission_reveive_reward);
+			} },
+			{ "Attendance", () =>
+			{
+				WorldTour.OnBtnClick_Attendance();
+				Assert.True(Window<UI_Window_RelatedWorldTour_Attendance>(WindowID.RELATED_WORLDTOUR_ATTENDANCE).IsShown);
+				return null;
 			} },
 			{ "WorldTour", () =>
 			{
 				var charged = new response.recharge_poly { account_info = account.account_info };
 				Answer<response.recharge_poly>(charged);
-				db.DB_GameInfo.DataList[101] = new GDS_ClientDefine.GDS_GameInfo { ID = 101, Mode = GDE_GameMode.GDE_GM_Challenge, ReqPoly = 10 };
-				try
-				{
-					WorldTour.OnBtnClick_ChallengeMode();
-					var window = Window<UI_Window_RelatedWorldTour_ChallengeMode>(WindowID.RELATED_WORLDTOUR_CHALLENGE_MODE);
-					Assert.True(window.IsShown);
-					window.OnBtnClick_Start();
-					Assert.True(Idle(() => Window<UI_Window_RelatedWorldTour_FreeMoneyCharge>(WindowID.RELATED_WORLDTOUR_FREE_MONEY_CHARGE).IsShown));
-				}
-				finally { db.DB_GameInfo.DataList.Remove(101); }
+				WorldTour.OnBtnClick_ChallengeMode();
+				var window = Window<UI_Window_RelatedWorldTour_ChallengeMode>(WindowID.RELATED_WORLDTOUR_CHALLENGE_MODE);
+				Assert.True(window.IsShown);
+				window.OnBtnClick_Start();
+				Assert.True(Idle(() => Window<UI_Window_RelatedWorldTour_FreeMoneyCharge>(WindowID.RELATED_WORLDTOUR_FREE_MONEY_CHARGE).IsShown));
 				return typeof(request.recharge_poly);
 			} },
 			{ "Store", () =>
@@ -181,36 +176,29 @@ public class ScreenGroupTests : WebServerTests
 				Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).OnBtnClick_GoldBuy();
 				Assert.True(Idle());
 				var product = Window<UI_Window_Swipe_Store>(WindowID.SWIPE_WINDOW_STORE).GetComponentInChildren<UIComponent_Product_Currency>();
-				Assert.Equal(7001, product.ProductID);
+				Assert.Equal(60001, product.ProductID);
 				product.OnBtnClick_Purchase();
 				var window = Window<UI_PopUpWindow_Store_BuyNormal>(WindowID.POPUP_WINDOW_STORE_BUY_NORMAL);
 				Assert.True(window.IsShown);
-				Answer<response.buy_gold>(new response.buy_gold { account_info = account.account_info, account_buy_product_info = new ACCOUNT_BUY_PRODUCT { PRODUCT_ID = 7001 } });
-				db.DB_Shop.DataList[7001] = shop.shop_list[0];
-				try { window.OnBtnClick_Buy(); Assert.True(Idle()); }
-				finally { db.DB_Shop.DataList.Remove(7001); }
+				Answer<response.buy_gold>(new response.buy_gold { account_info = account.account_info, account_buy_product_info = new ACCOUNT_BUY_PRODUCT { PRODUCT_ID = 60001 } });
+				window.OnBtnClick_Buy();
+				Assert.True(Idle());
 				return typeof(request.buy_gold);
 			} },
 			{ "Gacha", () =>
 			{
-				var bought = new response.buy_gacha { account_info = account.account_info, delta_gold = 500, account_buy_product_info = new ACCOUNT_BUY_PRODUCT { PRODUCT_ID = 7002 } };
+				var bought = new response.buy_gacha { account_info = account.account_info, delta_gold = 500, account_buy_product_info = new ACCOUNT_BUY_PRODUCT { PRODUCT_ID = 30001 } };
 				account.account_info.GOLD += 500;
 				Answer<response.buy_gacha>(bought);
-				db.DB_Shop.DataList[7002] = shop.shop_list[1];
-				db.DB_GachaList.DataList[7003] = new GDS_ClientDefine.GDS_GachaList { ID = 7003, GachaType = GDE_ShopGachaType.GDE_SGT_GoldBox };
-				try
-				{
-					Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).OnBtnClick_GoldBuy();
-					Assert.True(Idle());
-					Window<UI_Window_Swipe_Store>(WindowID.SWIPE_WINDOW_STORE).GetComponentInChildren<UIComponent_Product_CardPack>().OnBtnClick_GachaPurchase();
-					Window<UI_PopUpWindow_Store_BuyCardPack>(WindowID.POPUP_WINDOW_STORE_BUY_CARD_PACK).OnBtnClick_Buy();
-					var window = Window<UI_PopUpWindow_Gacha>(WindowID.POPUP_WINDOW_GACHA);
-					Assert.True(Idle(() => window.IsShown));
-					var gold = (UIComponent_PopUp_Gacha_Gold)window.gachaUIList[(int)Client_GachaData.GachaType.Gold];
-					Assert.True(gold.gameObject.activeSelf);
-					Assert.Equal(100500, gold.gachaData.curGold);
-				}
-				finally { db.DB_Shop.DataList.Remove(7002); db.DB_GachaList.DataList.Remove(7003); }
+				Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).OnBtnClick_GoldBuy();
+				Assert.True(Idle());
+				Window<UI_Window_Swipe_Store>(WindowID.SWIPE_WINDOW_STORE).GetComponentInChildren<UIComponent_Product_CardPack>().OnBtnClick_GachaPurchase();
+				Window<UI_PopUpWindow_Store_BuyCardPack>(WindowID.POPUP_WINDOW_STORE_BUY_CARD_PACK).OnBtnClick_Buy();
+				var window = Window<UI_PopUpWindow_Gacha>(WindowID.POPUP_WINDOW_GACHA);
+				Assert.True(Idle(() => window.IsShown));
+				var gold = (UIComponent_PopUp_Gacha_Gold)window.gachaUIList[(int)Client_GachaData.GachaType.Gold];
+				Assert.True(gold.gameObject.activeSelf);
+				Assert.Equal(100500, gold.gachaData.curGold);
 				return typeof(request.buy_gacha);
 			} },
 		};
@@ -223,6 +211,6 @@ public class ScreenGroupTests : WebServerTests
 		Assert.True(Idle());
 
 		Assert.False(log.ToString().Contains("Exception:"), log.ToString());
-		Assert.True(null != Sent(sent), _group);
+		Assert.True(null == sent || null != Sent(sent), _group);
 	}
 }
