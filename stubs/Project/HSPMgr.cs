@@ -1,6 +1,7 @@
 // Stand-in for the publisher platform SDK wrapper (HSP: platform sign-in, terms, push, account
 // mapping). No platform is present: useHSP is false, so the client uses its own dev login; the
-// stand-in signs in no one, its waits end at once and its requests do nothing.
+// stand-in signs in no one, its waits end at once and its requests do nothing. Its logout hands on to
+// the client's own logout (account_logout) and restarts the client to the login window.
 using System.Collections;
 using UnityEngine;
 
@@ -49,7 +50,11 @@ public class HSPMgr
 	public static void ShowTermsOfService() { Log("ShowTermsOfService"); }
 	public static void ShowPrivacyAgreement() { Log("ShowPrivacyAgreement"); }
 	public static void ShowInquiry() { Log("ShowInquiry"); }
-	public static void Logout() { Log("Logout"); }
+	public static void Logout()
+	{
+		Singleton.Component.SingletonComponent<Network.Web.WebHandler>.Instance.OnLogout();
+		LoadTaskMgr.Restart();
+	}
 	public static void OnPause(bool _pause) { }
 	public static void SetPushNotification(bool _on) { }
 	public static void SetAdPushNotification(bool _on) { }

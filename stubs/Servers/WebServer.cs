@@ -1,7 +1,8 @@
 // Stand-in web API server (not the game's server): HTTP on 127.0.0.1 at the port of the client's web address setting
 // (ServerConfig.CurSecondGameServerIP, RENNERA_WEB_SERVER). For each [uri] the message registry knows, a POST is answered
 // with the paired response class as JSON: result_code success, or the tester's data from DATA_FOLDER/<uri>.json where that
-// file exists. The log-in requests get the "session" cookie that WebHandler reads.
+// file exists. The log-in requests get the "session" cookie that WebHandler reads. No payment is ever made here: without
+// the tester's file, the real-cash purchase requests (check_buy, buy_dia) are refused as unpaid (receipt check failed).
 // Received keeps the last request body of each uri, for the tester to read.
 using System;
 using System.Collections.Concurrent;
@@ -67,9 +68,14 @@ namespace Servers
                 Received[uri] = body_in.ReadToEnd();
             Type type = registry.find_message_pair(prototype.GetType());
             string file = dataFolder == null ? null : Path.Combine(dataFolder, uri + ".json");
-            object answer = file != null && File.Exists(file)
+            bool tester = file != null && File.Exists(file);
+            object answer = tester
                 ? JsonConvert.DeserializeObject(File.ReadAllText(file), type)
                 : Activator.CreateInstance(type);
+            if (!tester && (prototype is request.check_buy || prototype is request.buy_dia))
+            {
+                ((common.net.msg.web.response.header)answer).result_code = result.failed_to_buy_product_receipt_validation_failure;
+            }
 
             if (prototype is request.account_login || prototype is request.account_login_dev || prototype is request.account_relogin)
             {

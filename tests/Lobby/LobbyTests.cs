@@ -117,15 +117,26 @@ public class LobbyTests : WebServerTests
 		Assert.Equal("Club", status.myClubInfo.CLUB_NAME);
 	}
 
-	// Issue 6 job 12: once the session cookie is gone, WebHandler logs out and the program restarts to the login window.
+	// Issue 6 job 12 / issue 18: once the session cookie is gone, WebHandler logs out and the program restarts to the
+	// login window, with no exception logged.
 	[Fact]
 	public void SessionLoss_RestartsTheProgram()
 	{
 		LogIn(Account());
-		BestHTTP.Cookies.CookieJar.Clear();
 
-		Assert.True(EngineLoop.RunUntil(() => null != UnityEngine.Object.FindObjectOfType<RestartApp>(), 20f));
-		LoginWindow();
+		RestartsToLogin(BestHTTP.Cookies.CookieJar.Clear);
+	}
+
+	// Issue 18: the options window's logout sends the client's own logout (account_logout) and restarts the program
+	// to the login window.
+	[Fact]
+	public void Logout_SendsAccountLogout_AndShowsTheLoginWindow()
+	{
+		LogIn(Account());
+		AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowOption();
+
+		RestartsToLogin(Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).accountPage.OnBtnClicked_Logout);
+		Assert.NotNull(Sent<request.account_logout>());
 	}
 
 	// Issue 6 job 2: the nickname window sends the name; the server's answer sets it and enters the lobby, or its
@@ -175,9 +186,7 @@ public class LobbyTests : WebServerTests
 		Assert.True(Idle(() => null != (box = UnityEngine.Object.FindObjectOfType<UICommon_Popup>())));
 		Assert.Contains("WP(Network.Web.Client.HttpProtocolNicknameUpdate) - " + (int)result.database_error, box.txtDesc.text);
 
-		box.OnClick_Ok();
-		Assert.True(EngineLoop.RunUntil(() => null != UnityEngine.Object.FindObjectOfType<RestartApp>(), 20f));
-		LoginWindow();
+		RestartsToLogin(box.OnClick_Ok);
 	}
 
 	// The fields the lobby's answers share, each answer reading those it holds: the account after the job (gold 5000),
@@ -273,6 +282,32 @@ public class LobbyTests : WebServerTests
 		Assert.Equal(revealed, gacha.IsShown);
 		Assert.Equal(revealed || "StarCard" == _kind || "Package" == _kind, null != status.FindStarCardFromStarCardUID(901));
 		Assert.Contains("Exchange" == _kind ? "\"delta_gold\":100" : "\"product_id\":9001", Sent(buy.Item1));
+	}
+
+	// Issue 18: a dia (real-cash) product bought from the store, with no tester's reply for its purchase, is refused as
+	// unpaid: the refusal is shown, buy_dia is not sent and the account stays as it was.
+	[Fact]
+	public void Shop_BuyDia_Unpaid_IsRefused()
+	{
+		var list = new response.shop_get_list();
+		list.shop_list.Add(new GDS_ClientDefine.GDS_Shop { ID = 9002, InName = "DIA", GoodsType = GDE_GoodsType.GDE_GT_Dia, SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Dia, PriceType = GDE_PriceType.GDE_PT_RealCash, Price = 1, GoodsValue = 100 });
+		Answer<response.shop_get_list>(list);
+		var account = Account();
+		account.account_info.FREE_DIA = 5;
+		ClientLobbyStatus status = LogIn(account);
+		Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).OnBtnClick_CashBuy();
+		Assert.True(Idle());
+		Window<UI_Window_Swipe_Store>(WindowID.SWIPE_WINDOW_STORE).GetComponentInChildren<UIComponent_Product_Currency>().OnBtnClick_Purchase();
+
+		Window<UI_PopUpWindow_Store_BuyNormal>(WindowID.POPUP_WINDOW_STORE_BUY_NORMAL).OnBtnClick_Buy();
+		UICommon_Popup box = null;
+		Assert.True(Idle(() => null != (box = UnityEngine.Object.FindObjectOfType<UICommon_Popup>())));
+
+		Assert.Contains(result.failed_to_buy_product_receipt_validation_failure.ToString(), box.txtDesc.text);
+		Assert.Contains("\"product_id\":9002", Sent<request.check_buy>());
+		Assert.Null(Sent<request.buy_dia>());
+		Assert.Equal(5, status.GetAccountCashSum());
+		Assert.Equal(1234, status.GetAccountGold());
 	}
 
 	// Issue 6 jobs 5 and 6: each screen's request for a star card, character, dice, voice or item goes out from the
@@ -422,7 +457,8 @@ public class LobbyTests : WebServerTests
 	// Issue 6 jobs 5, 11 and 12: the card deck places an owned card in a deck slot (and, its set buff no longer met,
 	// sends the deck's buffs again), the set buff window takes a buff off (its slots as the prefab links them), the tutorial window takes a chapter's reward, the lobby's
 	// second entry asks for the review, the options window redeems a coupon and resets the account; each from the
-	// screen's own button, answered by the server, updating the lobby (a reset restarts the program).
+	// screen's own button, answered by the server, updating the lobby (a reset restarts the program to the login
+	// window, with no exception logged).
 	[Theory]
 	[InlineData("DeckSlot")]
 	[InlineData("DeckBuff")]
@@ -483,7 +519,7 @@ public class LobbyTests : WebServerTests
 				coupon.txtCoupon.text = "GIFT";
 				coupon.OnClick_UseCoupon();
 			}), (Func<bool>)(() => 2 == status.GetMailCount())) },
-			{ "Withdrawal", Tuple.Create(typeof(response.withdrawal), (Action)(() =>
+			{ "Withdrawal", Tuple.Create(typeof(response.withdrawal), (Action)(() => RestartsToLogin(() =>
 			{
 				ui.RelatedWorldTour_ShowOption();
 				Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).OnBtnClicked_ResetAccount();
@@ -491,7 +527,7 @@ public class LobbyTests : WebServerTests
 				reset.inputText.text = reset.resetCode.text.Replace(" ", "");
 				reset.OnBtnClicked_Reset();
 				confirm();
-			}), (Func<bool>)(() => null != UnityEngine.Object.FindObjectOfType<RestartApp>())) },
+			})), (Func<bool>)(() => true)) },
 		};
 		var job = jobs[_job];
 		Answer(job.Item1, reward);
@@ -503,7 +539,5 @@ public class LobbyTests : WebServerTests
 			Assert.True(Idle(job.Item3));
 		}
 		finally { common.util.singleton<common.GameDB>.instance.DB_StarCardSetEffect.DataList.Remove(77); }
-		if ("Withdrawal" == _job)
-			LoginWindow();
 	}
 }

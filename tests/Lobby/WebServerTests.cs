@@ -86,6 +86,22 @@ public abstract class WebServerTests : IDisposable
 		return Lobby.LobbyStatus;
 	}
 
+	// Runs _job, which restarts the program, up to the login window shown again; no exception is logged on the way.
+	protected static void RestartsToLogin(Action _job)
+	{
+		TextWriter err = Console.Error;
+		var log = new StringWriter();
+		Console.SetError(log);
+		try
+		{
+			_job();
+			Assert.True(EngineLoop.RunUntil(() => null != UnityEngine.Object.FindObjectOfType<RestartApp>(), 20f));
+			LoginWindow();
+		}
+		finally { Console.SetError(err); }
+		Assert.False(log.ToString().Contains("Exception:"), log.ToString());
+	}
+
 	protected static UI_Window_Main_Login LoginWindow()
 	{
 		UI_Window_Main_Login login = null;

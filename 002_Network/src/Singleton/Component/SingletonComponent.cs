@@ -17,7 +17,6 @@ namespace Singleton.Component
 		/// <summary>Called right after AwakeInstance; other singletons may be used here.</summary>
 		protected virtual bool InitInstance() { return true; }
 		protected virtual void ReleaseInstance() { }
-		protected abstract void ClearInstance();
 
 		protected void Register()
 		{
@@ -27,14 +26,17 @@ namespace Singleton.Component
 				Debug.LogError("InitInstance failed. " + GetType().Name);
 		}
 
-		/// <summary>Releases and destroys every component singleton, newest first.</summary>
+		/// <summary>
+		/// Releases and destroys every component singleton, newest first. As in Unity, a destroyed one
+		/// stays in use until the end of the frame and then compares equal to null, so the next Instance
+		/// (once isAble is set again) makes a new one.
+		/// </summary>
 		public static void ReleaseSingletons()
 		{
 			for (int i = _singletons.Count - 1; i >= 0; --i)
 			{
 				SingletonComponent s = _singletons[i];
 				s.ReleaseInstance();
-				s.ClearInstance();
 				if (null != s)
 					Destroy(s.gameObject);
 			}
@@ -88,12 +90,6 @@ namespace Singleton.Component
 			}
 			_instance = (T)this;
 			Register();
-		}
-
-		protected override void ClearInstance()
-		{
-			if (this == _instance)
-				_instance = null;
 		}
 	}
 }
