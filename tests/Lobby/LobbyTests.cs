@@ -285,7 +285,7 @@ public class LobbyTests : WebServerTests
 	public void Shop_BuyDia_Unpaid_IsRefused()
 	{
 		var list = new response.shop_get_list();
-		list.shop_list.Add(new GDS_ClientDefine.GDS_Shop { ID = 9002, InName = "DIA", GoodsType = GDE_GoodsType.GDE_GT_Dia, SubCategoryType = GDE_ShopSubCategoryType.GDE_SCT_Dia, PriceType = GDE_PriceType.GDE_PT_RealCash, Price = 1, GoodsValue = 100 });
+		list.shop_list.Add(ShippedGameData.Load().FindShop(50001));
 		Answer<response.shop_get_list>(list);
 		var account = Account();
 		account.account_info.FREE_DIA = 5;
@@ -299,7 +299,7 @@ public class LobbyTests : WebServerTests
 		Assert.True(Idle(() => null != (box = UnityEngine.Object.FindObjectOfType<UICommon_Popup>())));
 
 		Assert.Contains(result.failed_to_buy_product_receipt_validation_failure.ToString(), box.txtDesc.text);
-		Assert.Contains("\"product_id\":9002", Sent<request.check_buy>());
+		Assert.Contains("\"product_id\":50001", Sent<request.check_buy>());
 		Assert.Null(Sent<request.buy_dia>());
 		Assert.Equal(5, status.GetAccountCashSum());
 		Assert.Equal(1234, status.GetAccountGold());
