@@ -5,7 +5,8 @@
 // the method asking for it, takes from it; else nothing. Around it goes what that component's own code takes of its
 // object, read from its IL: the components it gets of itself; the children it finds by path, with the component it
 // gets of them there or through the field, property or local it keeps them in (a path formatted from a number gives
-// children 1 to 4, a game's players); and blank children for its null serialized references (two levels deep).
+// children 1 to 4, a game's players); and blank children for its null serialized references, at every level (the project's
+// serialized references make no loop).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -69,7 +70,7 @@ public static class PlaceholderPrefabs
 			return null;
 		GameObject prefab = Node(Path.GetFileName(_path), null);
 		if (Types().TryGetValue(Key(prefab.name), out Type type) || null != (type = Caller()))
-			Hold(prefab, type, 2);
+			Hold(prefab, type, int.MaxValue);
 		if (null != type && clips.TryGetValue(type, out string clip))
 			prefab.GetComponent<Animation>().AddClip(new AnimationClip { name = clip }, clip);
 		// A player's card holder stands at the board corner its name ends with (set on each prefab in the editor).
@@ -92,19 +93,30 @@ public static class PlaceholderPrefabs
 					Hold(child, f.FieldType, _depth - 1);
 				f.SetValue(main, f.FieldType == typeof(GameObject) ? child : (object)(child.GetComponents<Component>().FirstOrDefault(f.FieldType.IsInstanceOfType) ?? Blank(child, f.FieldType)));
 			}
-		// A list of a base component of the project's: a child per kind, in the order of the enum each kind gives its base.
+		// A list or an array of a component of the project's: for a base, a child per kind, in the order of the enum each kind gives
+		// its base; an array of one kind, four children (tabs, slots).
 		for (Type t = _type; 0 < _depth && t != typeof(MonoBehaviour); t = t.BaseType)
-			foreach (FieldInfo f in t.GetFields(ALL).Where(f => !f.IsStatic && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && f.FieldType.IsGenericType
-				&& f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(main) is System.Collections.IList list && 0 == list.Count))
+			foreach (FieldInfo f in t.GetFields(ALL).Where(f => !f.IsStatic && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && (f.FieldType.IsArray
+				|| f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) && 0 == ((f.GetValue(main) as System.Collections.IList)?.Count ?? 0)))
 			{
-				Type item = f.FieldType.GetGenericArguments()[0];
+				Type item = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.GetGenericArguments()[0];
 				PropertyInfo key = item.GetProperties().FirstOrDefault(p => p.PropertyType.IsEnum);
-				foreach (Type kind in types.Where(k => k.BaseType == item && item.Assembly == project).OrderBy(k => null == key ? 0 : Convert.ToInt64(key.GetValue(Activator.CreateInstance(k, true)))))
+				var kinds = types.Where(k => k.BaseType == item && item.Assembly == project).OrderBy(k => null == key ? 0 : Convert.ToInt64(key.GetValue(Activator.CreateInstance(k, true)))).ToList();
+				if (0 == kinds.Count && f.FieldType.IsArray && types.Contains(item))
+					kinds.AddRange(Enumerable.Repeat(item, 4));
+				var items = f.FieldType.IsArray ? Array.CreateInstance(item, kinds.Count) : (System.Collections.IList)(f.GetValue(main) ?? Activator.CreateInstance(f.FieldType));
+				for (int i = 0; i < kinds.Count; i++)
 				{
 					GameObject child = Node(f.Name, _go.transform);
-					Hold(child, kind, _depth - 1);
-					((System.Collections.IList)f.GetValue(main)).Add(child.GetComponents<Component>().First(kind.IsInstanceOfType));
+					Hold(child, kinds[i], _depth - 1);
+					Component c = child.GetComponents<Component>().First(kinds[i].IsInstanceOfType);
+					if (f.FieldType.IsArray)
+						items[i] = c;
+					else
+						items.Add(c);
 				}
+				if (0 < kinds.Count)
+					f.SetValue(main, items);
 			}
 		for (Type t = _type; t != typeof(MonoBehaviour); t = t.BaseType)
 			if (named.TryGetValue(t, out string[] paths))
@@ -130,9 +142,27 @@ public static class PlaceholderPrefabs
 		{
 			var e = at.ToList();
 			var locals = new Dictionary<int, List<GameObject>>();
+			var formats = new Dictionary<int, string>();
 			for (int j = 0; j < e.Count; j++)
 			{
 				object before = j > 0 && e[j - 1].Key == e[j].Key - 5 ? e[j - 1].Value : null;
+				// `local = string.Format("Slot0{0}", n)`: the names that local holds.
+				if (e[j].Value is string pattern && pattern.Contains("{0}") && j + 1 < e.Count && (e[j + 1].Value as MethodInfo)?.Name == "Format" && 0 <= Local(il, e[j + 1].Key + 5, true))
+					formats[Local(il, e[j + 1].Key + 5, true)] = pattern;
+				// A linked toggle object, `ToggleLinkedObject(linker, name, tag)` or `ActiveInHierarchy(linker, name, tag)`: the child "*name_{tag}";
+				// a field named after the tag (EmptySlot for State_{Empty}) is that child.
+				if (e[j].Value is MethodInfo toggle && (toggle.DeclaringType == typeof(Helper_Linker) && 3 == toggle.GetParameters().Length && (toggle.Name == "ToggleLinkedObject" || toggle.Name == "ActiveInHierarchy")
+					|| toggle.DeclaringType == typeof(UILinker) && (toggle.Name == "ToggleLinkedObject" || toggle.Name == "CheckToggleObject")) && before is string tag)
+					foreach (string name in 1 < j && e[j - 2].Key == e[j - 1].Key - 5 && e[j - 2].Value is string literal ? new[] { literal }
+						: formats.TryGetValue(Local(il, e[j - 1].Key, false), out pattern) ? Enumerable.Range(1, 4).Select(n => string.Format(pattern, n)) : new string[0])
+					{
+						string child = "*" + name + "_{" + tag + "}";
+						GameObject same = refs.Where(r => r.Key.StartsWith(tag) && r.Value.name == r.Key && r.Value.transform.parent == _go.transform).Select(r => r.Value).FirstOrDefault();
+						if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
+							setters.Add(Tuple.Create(child, (Type)null));
+						else
+							Child(_go, null == same ? child : same.name = child);
+					}
 				string held = Member(before, "get");
 				if (IsGet(e[j].Value) && null != held && refs.ContainsKey(held))
 					Add(refs[held], e[j].Value);
@@ -198,12 +228,20 @@ public static class PlaceholderPrefabs
 			_linked.ForEach(l => Add(Child(child.gameObject, l.Item1), l.Item2));
 	}
 
-	// `Helper_Linker.X(linker, name, ...)`, the linker being this object or a linker field: the UILinker getter that X calls.
+	// `Helper_Linker.X(linker, name, ...)`, the linker being this object or a linker field, or a method of the project's that
+	// takes a linker with the name (`newMark.Init(Linker, count, "Mail_Number_Text")`): the UILinker getter that X calls.
 	static string Helper(byte[] _il, List<KeyValuePair<int, object>> _e, int _j, MethodBase _method)
 	{
 		bool linker = 0 < _e[_j].Key && 0x02 == _il[_e[_j].Key - 1] && typeof(UILinker).IsAssignableFrom(_method.DeclaringType)
 			|| 0 < _j && _e[_j - 1].Key == _e[_j].Key - 5 && _e[_j - 1].Value is FieldInfo f && typeof(UILinker).IsAssignableFrom(f.FieldType);
-		string name = linker ? _e.Skip(_j + 1).Select(kv => kv.Value as MethodInfo).FirstOrDefault(m => m?.DeclaringType == typeof(Helper_Linker))?.Name : null;
+		MethodInfo call = _e.Skip(_j + 1).Select(kv => kv.Value as MethodInfo).FirstOrDefault(m => m?.DeclaringType == typeof(Helper_Linker)
+			|| m?.DeclaringType?.Assembly == project && m.GetParameters().Any(p => p.ParameterType == typeof(UILinker)));
+		if (null != call && call.DeclaringType != typeof(Helper_Linker))
+		{
+			linker = true;
+			call = Code(new[] { call }).SelectMany(c => c.Item2.Values).OfType<MethodInfo>().FirstOrDefault(m => m.DeclaringType == typeof(UILinker) || m.DeclaringType == typeof(Helper_Linker));
+		}
+		string name = linker ? call?.Name : null;
 		return null == name ? "" : name.Contains("Money") ? "GetLinked_MoneyText" : name.Contains("Text") ? "GetLinked_Text"
 			: name.Contains("Sprite") || name.Contains("Image") ? "GetLinked_Image" : name.Contains("Switch") || name.Contains("Active") ? "GetLinkedSwitchObject" : "";
 	}

@@ -114,8 +114,6 @@ public class CommunityChatTests : IDisposable
 		Assert.True(EngineLoop.RunUntil(() => null != LobbyController.Instance && null != AbstractGlobalInstance<WindowOutGameManager>.Get()
 			&& true == Window<UI_Window_Main_Login>(WindowID.MAIN_WINDOW_LOGIN)?.IsShown && !SingletonComponent<LoadTaskMgr>.Instance.IsLoading, 30f));
 		var login = Window<UI_Window_Main_Login>(WindowID.MAIN_WINDOW_LOGIN);
-		if (null == login.goTouchText)
-			login.goTouchText = new GameObject("TouchText");
 		login.OnBtnClick_Login();
 
 		Assert.True(EngineLoop.RunUntil(() => community.IsOnline(Me) && chat.IsOnline(Me) && chat.DefaultChannel == ChatDataMgr.normalChannelID, 30f));

@@ -70,9 +70,8 @@ public class ClubTests : WebServerTests
 			{ "rank", 1 }, { "trophy", 10 }, { "club_list", recommend.club_list },
 		};
 		var page = Window<UI_Window_Swipe_Community>(WindowID.SWIPE_WINDOW_COMMUNITY);
-		// The recommended club row the page's prefab holds.
-		typeof(ScrollContent<UIComponent_RelatedClub_RecommendClubSlot_N>).GetField("itemTemplate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-			.SetValue(page.clubBefore.scrollContent, Resources.Load<GameObject>("UIComponent_RelatedClub_RecommendClubSlot_N").GetComponent<UIComponent_RelatedClub_RecommendClubSlot_N>());
+		// The recommended clubs' rows, the copies of the list's row template.
+		Func<UIComponent_RelatedClub_RecommendClubSlot_N[]> rows = () => page.clubBefore.scrollContent.GetComponentsInChildren<UIComponent_RelatedClub_RecommendClubSlot_N>().Where(s => s.name.EndsWith("(Clone)")).ToArray();
 		Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).SetDirectPagingScrollView(WindowID.SWIPE_WINDOW_COMMUNITY);
 		Assert.True(Idle(() => (member ? (Component)page.clubAfter : page.clubBefore).gameObject.activeInHierarchy));
 		var option = Window<UI_Window_RelatedClub_Option>(WindowID.RELATED_CLUB_WINDOW_OPTION);
@@ -102,7 +101,7 @@ public class ClubTests : WebServerTests
 		var jobs = new Dictionary<string, Tuple<Type, Action, Action, Func<bool>>>
 		{
 			{ "Recommend", Tuple.Create(typeof(response.club_recommend_list), none, (Action)(() => page.clubBefore.OnBtnClick_RecommendRefresh()),
-				(Func<bool>)(() => 1 == status.countClub_RecommendList && null != page.clubBefore.scrollContent.GetComponentInChildren<UIComponent_RelatedClub_RecommendClubSlot_N>())) },
+				(Func<bool>)(() => 1 == status.countClub_RecommendList && 1 == rows().Length)) },
 			{ "Join", Tuple.Create(typeof(response.join_club), (Action)(() =>
 			{
 				var other = Copy(info);
@@ -114,9 +113,8 @@ public class ClubTests : WebServerTests
 				after.account_info.CLUB_UID = 3;
 			}), (Action)(() =>
 			{
-				UIComponent_RelatedClub_RecommendClubSlot_N slot = null;
-				Assert.True(Idle(() => null != (slot = page.clubBefore.scrollContent.GetComponentInChildren<UIComponent_RelatedClub_RecommendClubSlot_N>())));
-				slot.OnBtnClick_ClubInfo();
+				Assert.True(Idle(() => 1 == rows().Length));
+				rows()[0].OnBtnClick_ClubInfo();
 				var window = Window<UI_Window_RelatedClub_ClubInfo>(WindowID.RELATED_CLUB_WINDOW_CLUB_INFO);
 				Assert.True(Idle(() => window.IsShown));
 				window.OnBtnClick_Join();
@@ -137,9 +135,6 @@ public class ClubTests : WebServerTests
 				Window<UI_Window_Swipe_WorldTour>(WindowID.SWIPE_WINDOW_WORLDTOUR).OnBtnClick_Ranking();
 				var window = Window<UI_Window_RelatedWorldTour_Ranking>(WindowID.RELATED_WORLDTOUR_RANKING);
 				Assert.True(Idle(() => window.IsShown));
-				// The tabs the prefab holds, one per ranking category.
-				window.toggleGroup.toggleArray = Enumerable.Range(0, 3).Select(_ => new GameObject("Tab").AddComponent<UnityEngine.UI.Toggle>().gameObject.AddComponent<UIComponent_Toggle>()).ToArray();
-				EngineLoop.RunFrames(1);
 				window.toggleGroup.toggleArray[1].SetToggleOn(true);
 				window.toggleGroup.OnClickToggle(1);
 				Assert.True(window.weekGroup.rewardBtnObj.activeSelf);

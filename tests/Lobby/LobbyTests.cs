@@ -208,10 +208,7 @@ public class LobbyTests : WebServerTests
 	static UIComponent_MoneyText GoldShown()
 	{
 		var linker = Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).GetComponent<UILinker>();
-		var texts = (Dictionary<string, UIComponent_MoneyText>)typeof(UILinker).GetField("AllLinkedMoneyText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(linker);
-		if (!texts.ContainsKey("GoldAmount_Money"))
-			texts["GoldAmount_Money"] = new GameObject("$GoldAmount_Money").AddComponent<UnityEngine.UI.Text>().gameObject.AddComponent<UIComponent_MoneyText>();
-		return texts["GoldAmount_Money"];
+		return Helper_Linker.GetMoneyText(linker, "GoldAmount_Money");
 	}
 
 	static UI_PopUpWindow_Gacha Gacha()
@@ -462,8 +459,6 @@ public class LobbyTests : WebServerTests
 			{ "DeckBuff", Tuple.Create(typeof(response.deck_buff_update), (Action)(() =>
 			{
 				var window = Window<UI_Window_RelatedCardDeck_StarCardSetEffect>(WindowID.RELATED_CARDDECK_WINDOW_STARCARD_SETEFFECT);
-				foreach (string state in new[] { "Equip", "Empty" })
-					typeof(UILinker).GetMethod("LinkComponent", all).Invoke(window.GetComponent<UILinker>(), new object[] { new GameObject("*Slot01_{" + state + "}").transform });
 				ui.RelatedCardDeckUI_ShowStarCardSetEffect();
 				window.OnBtnClick_EquipSetEffectSlot(0);
 			}), (Func<bool>)(() => 78 == status.GetUseCardDeck().BUFF_ID_2 && Helper_Linker.ActiveInHierarchy(Window<UI_Window_RelatedCardDeck_StarCardSetEffect>(WindowID.RELATED_CARDDECK_WINDOW_STARCARD_SETEFFECT).GetComponent<UILinker>(), "Slot01", "Empty"))) },
@@ -478,8 +473,7 @@ public class LobbyTests : WebServerTests
 				ui.RelatedWorldTour_ShowOption();
 				UIComponent_PopUp_Option_Coupon coupon = Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).optionPage.coupon;
 				Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).optionPage.OnClick_Coupon();
-				// The typed code, in the text the prefab links (the placeholder holds none).
-				coupon.txtCoupon = coupon.txtCoupon ?? new GameObject("Coupon").AddComponent<UnityEngine.UI.Text>();
+				// The typed code, in the text the prefab links.
 				coupon.txtCoupon.text = "GIFT";
 				coupon.OnClick_UseCoupon();
 			}), (Func<bool>)(() => 2 == status.GetMailCount())) },
