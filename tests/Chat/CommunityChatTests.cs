@@ -270,8 +270,8 @@ public class CommunityChatTests : IDisposable
 	static bool Shows(ChatGroupType _group, string _text) =>
 		SingletonComponent<ChatDataMgr>.Instance.GetChatList(_group).Any(d => d.elementList.Any(e => e.GetString().Contains(_text)));
 
-	// Job 4: club channel entered, club chat sent and received, normal chat received, channel change, GM notices
-	// pushed by the chat and the community server, and the notice list asked for.
+	// Job 4: club channel entered, club chat sent and received, normal chat received and listed under the chat window's
+	// tabs, channel change, GM notices pushed by the chat and the community server, and the notice list asked for.
 	[Fact]
 	public void Chat_ClubAndNormal_ChannelChange_Notices()
 	{
@@ -286,6 +286,15 @@ public class CommunityChatTests : IDisposable
 		{
 			bob.Send(new c2ch.req_send_message { chat_data_type = chat_data_type.id.normal_chat, message_str = "hi from bob" });
 			Assert.True(EngineLoop.RunUntil(() => Shows(ChatGroupType.Normal, "hi from bob"), 10f));
+		}
+		// The chat window's club and normal tabs, each listing its channel's messages.
+		AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowChatting();
+		var chatting = Window<UI_PopupWindow_Chatting>(WindowID.POPUP_WINDOW_CHATTING);
+		foreach (var (tab, text) in new[] { (1, "hello club"), (0, "hi from bob") })
+		{
+			chatting.toggleGroup.toggleArray[tab].SetToggleOn(true);
+			chatting.toggleGroup.OnClickToggle(tab);
+			Assert.Contains(chatting.chatListUI.contentTransform.GetComponentsInChildren<ChatElementGroupUI>(), g => g.chatData.elementList.Any(e => e.GetString().Contains(text)));
 		}
 
 		mgr.TryChangeChannel(3);

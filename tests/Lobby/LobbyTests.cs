@@ -390,12 +390,12 @@ public class LobbyTests : WebServerTests
 		Assert.Equal("Gacha" != _how, Window<WindowBase>(WindowID.POPUP_WINDOW_GET_MAIL_LIST).IsShown);
 	}
 
-	// Issue 6 job 6: the character page's character and dice lists switch the one in use to the one picked, as the
-	// server answers.
+	// Issue 6 job 6: the character page's character and dice lists, opened from the page's tabs, switch the one in use
+	// to the one picked, as the server answers.
 	[Theory]
-	[InlineData("SubWindow_SelectCharacter", "InitCharacterData", "CharacterDataList", "CharacterUID", "OnRequest_UseCharacter", typeof(response.use_character))]
-	[InlineData("SubWindow_SelectDice", "InitDiceData", "DiceDataList", "DiceUID", "OnRequest_UseDice", typeof(response.use_dice))]
-	public void CharacterOrDice_InUse_IsSwitched(string _sub, string _init, string _list, string _uid, string _send, Type _answer)
+	[InlineData("SubWindow_SelectCharacter", 0, "CharacterDataList", "CharacterUID", "OnRequest_UseCharacter", typeof(response.use_character))]
+	[InlineData("SubWindow_SelectDice", 1, "DiceDataList", "DiceUID", "OnRequest_UseDice", typeof(response.use_dice))]
+	public void CharacterOrDice_InUse_IsSwitched(string _sub, int _tab, string _list, string _uid, string _send, Type _answer)
 	{
 		response.account_login_dev account = Account();
 		account.character_list.Add(new CHARACTER { CHARACTER_UID = 12, CHARACTER_ID = 2 });
@@ -403,9 +403,13 @@ public class LobbyTests : WebServerTests
 		ClientLobbyStatus status = LogIn(account);
 		Answer(_answer, Reward(account, 1));
 		const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-		object sub = typeof(UI_Window_Swipe_Character).GetField(_sub, all).GetValue(Window<UI_Window_Swipe_Character>(WindowID.SWIPE_WINDOW_CHARACTER));
-		System.Reflection.MethodInfo init = sub.GetType().GetMethod(_init, all);
-		init.Invoke(sub, 0 == init.GetParameters().Length ? null : new object[] { false });
+		var page = Window<UI_Window_Swipe_Character>(WindowID.SWIPE_WINDOW_CHARACTER);
+		// The page's tab (0 characters, 1 dice), pressed as the prefab's toggle calls its group.
+		var tabs = (UIComponent_ToggleGroup)typeof(UI_Window_Swipe_Character).GetField("ToggleGroup", all).GetValue(page);
+		tabs.toggleArray[_tab].SetToggleOn(true);
+		tabs.OnClickToggle(_tab);
+		var sub = (Component)typeof(UI_Window_Swipe_Character).GetField(_sub, all).GetValue(page);
+		Assert.True(sub.gameObject.activeSelf);
 		var list = (System.Collections.IList)sub.GetType().GetField(_list, all).GetValue(sub);
 		int picked = 0;
 		while (2 != Convert.ToInt64(list[picked].GetType().GetField(_uid).GetValue(list[picked])) % 10)

@@ -72,6 +72,7 @@ public class ScreenGroupTests : WebServerTests
 				var window = Window<UI_Window_RelatedWorldTour_Ranking>(WindowID.RELATED_WORLDTOUR_RANKING);
 				Assert.True(Idle(() => window.IsShown));
 				Assert.True(window.weekGroup.gameObject.activeSelf);
+				Assert.Equal(2, Rows(window.weekGroup.scrollContent));
 				window.weekGroup.OnBtnClick_Reward();
 				return typeof(request.get_ranking_reward);
 			} },
@@ -88,7 +89,7 @@ public class ScreenGroupTests : WebServerTests
 			{
 				Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).SetDirectPagingScrollView(WindowID.SWIPE_WINDOW_COMMUNITY);
 				RelatedClub_Before club = Window<UI_Window_Swipe_Community>(WindowID.SWIPE_WINDOW_COMMUNITY).clubBefore;
-				Assert.True(Idle(() => club.gameObject.activeInHierarchy));
+				Assert.True(Idle(() => club.gameObject.activeInHierarchy && 1 == Rows(club.scrollContent)));
 				club.searchInput.text = "Near";
 				club.OnBtnClick_Search();
 				Assert.True(Idle(() => null != Sent<request.search_club>()));
@@ -114,6 +115,7 @@ public class ScreenGroupTests : WebServerTests
 				var window = Window<UI_Window_RelatedWorldTour_Friend>(WindowID.RELATED_WORLDTOUR_FRIEND);
 				Assert.True(Idle(() => window.IsShown));
 				Assert.True(window.friendList.gameObject.activeSelf);
+				Assert.Equal(1, Rows(window.friendList.scrollContent));
 				return typeof(request.friend_get_list);
 			} },
 			{ "Character", () =>
