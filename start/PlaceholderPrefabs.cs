@@ -150,14 +150,15 @@ public static class PlaceholderPrefabs
 				if (e[j].Value is string pattern && pattern.Contains("{0}") && j + 1 < e.Count && (e[j + 1].Value as MethodInfo)?.Name == "Format" && 0 <= Local(il, e[j + 1].Key + 5, true))
 					formats[Local(il, e[j + 1].Key + 5, true)] = pattern;
 				// A linked toggle object, `ToggleLinkedObject(linker, name, tag)` or `ActiveInHierarchy(linker, name, tag)`: the child "*name_{tag}";
-				// a field named after the tag (EmptySlot for State_{Empty}) is that child.
+				// a GameObject field named after the tag (EmptySlot for State_{Empty}) is that child.
 				if (e[j].Value is MethodInfo toggle && (toggle.DeclaringType == typeof(Helper_Linker) && 3 == toggle.GetParameters().Length && (toggle.Name == "ToggleLinkedObject" || toggle.Name == "ActiveInHierarchy")
 					|| toggle.DeclaringType == typeof(UILinker) && (toggle.Name == "ToggleLinkedObject" || toggle.Name == "CheckToggleObject")) && before is string tag)
 					foreach (string name in 1 < j && e[j - 2].Key == e[j - 1].Key - 5 && e[j - 2].Value is string literal ? new[] { literal }
 						: formats.TryGetValue(Local(il, e[j - 1].Key, false), out pattern) ? Enumerable.Range(1, 4).Select(n => string.Format(pattern, n)) : new string[0])
 					{
 						string child = "*" + name + "_{" + tag + "}";
-						GameObject same = refs.Where(r => r.Key.StartsWith(tag) && r.Value.name == r.Key && r.Value.transform.parent == _go.transform).Select(r => r.Value).FirstOrDefault();
+						GameObject same = refs.Where(r => r.Key.StartsWith(tag) && r.Value.name == r.Key && r.Value.transform.parent == _go.transform
+							&& own.Any(t => t.GetField(r.Key, ALL)?.FieldType == typeof(GameObject))).Select(r => r.Value).FirstOrDefault();
 						if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
 							setters.Add(Tuple.Create(child, (Type)null));
 						else
