@@ -217,10 +217,7 @@ public class LobbyTests : WebServerTests
 	static UIComponent_MoneyText GoldShown()
 	{
 		var linker = Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).GetComponent<UILinker>();
-		var texts = (Dictionary<string, UIComponent_MoneyText>)typeof(UILinker).GetField("AllLinkedMoneyText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(linker);
-		if (!texts.ContainsKey("GoldAmount_Money"))
-			texts["GoldAmount_Money"] = new GameObject("$GoldAmount_Money").AddComponent<UnityEngine.UI.Text>().gameObject.AddComponent<UIComponent_MoneyText>();
-		return texts["GoldAmount_Money"];
+		return Helper_Linker.GetMoneyText(linker, "GoldAmount_Money");
 	}
 
 	static UI_PopUpWindow_Gacha Gacha()
@@ -440,12 +437,12 @@ public class LobbyTests : WebServerTests
 		Assert.Equal("Gacha" != _how, Window<WindowBase>(WindowID.POPUP_WINDOW_GET_MAIL_LIST).IsShown);
 	}
 
-	// Issue 6 job 6: the character page's character and dice lists switch the one in use to the one picked, as the
-	// server answers.
+	// Issue 6 job 6: the character page's character and dice lists, opened from the page's tabs, switch the one in use
+	// to the one picked, as the server answers.
 	[Theory]
-	[InlineData("SubWindow_SelectCharacter", "InitCharacterData", "CharacterDataList", "CharacterUID", "OnRequest_UseCharacter", typeof(response.use_character))]
-	[InlineData("SubWindow_SelectDice", "InitDiceData", "DiceDataList", "DiceUID", "OnRequest_UseDice", typeof(response.use_dice))]
-	public void CharacterOrDice_InUse_IsSwitched(string _sub, string _init, string _list, string _uid, string _send, Type _answer)
+	[InlineData("SubWindow_SelectCharacter", 0, "CharacterDataList", "CharacterUID", "OnRequest_UseCharacter", typeof(response.use_character))]
+	[InlineData("SubWindow_SelectDice", 1, "DiceDataList", "DiceUID", "OnRequest_UseDice", typeof(response.use_dice))]
+	public void CharacterOrDice_InUse_IsSwitched(string _sub, int _tab, string _list, string _uid, string _send, Type _answer)
 	{
 		response.account_login_dev account = Account();
 		account.character_list.Add(new CHARACTER { CHARACTER_UID = 12, CHARACTER_ID = 2 });
@@ -453,9 +450,13 @@ public class LobbyTests : WebServerTests
 		ClientLobbyStatus status = LogIn(account);
 		Answer(_answer, Reward(account, 1));
 		const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-		object sub = typeof(UI_Window_Swipe_Character).GetField(_sub, all).GetValue(Window<UI_Window_Swipe_Character>(WindowID.SWIPE_WINDOW_CHARACTER));
-		System.Reflection.MethodInfo init = sub.GetType().GetMethod(_init, all);
-		init.Invoke(sub, 0 == init.GetParameters().Length ? null : new object[] { false });
+		var page = Window<UI_Window_Swipe_Character>(WindowID.SWIPE_WINDOW_CHARACTER);
+		// The page's tab (0 characters, 1 dice), pressed as the prefab's toggle calls its group.
+		var tabs = (UIComponent_ToggleGroup)typeof(UI_Window_Swipe_Character).GetField("ToggleGroup", all).GetValue(page);
+		tabs.toggleArray[_tab].SetToggleOn(true);
+		tabs.OnClickToggle(_tab);
+		var sub = (Component)typeof(UI_Window_Swipe_Character).GetField(_sub, all).GetValue(page);
+		Assert.True(sub.gameObject.activeSelf);
 		var list = (System.Collections.IList)sub.GetType().GetField(_list, all).GetValue(sub);
 		int picked = 0;
 		while (2 != Convert.ToInt64(list[picked].GetType().GetField(_uid).GetValue(list[picked])) % 10)
@@ -509,8 +510,6 @@ public class LobbyTests : WebServerTests
 			{ "DeckBuff", Tuple.Create(typeof(response.deck_buff_update), (Action)(() =>
 			{
 				var window = Window<UI_Window_RelatedCardDeck_StarCardSetEffect>(WindowID.RELATED_CARDDECK_WINDOW_STARCARD_SETEFFECT);
-				foreach (string state in new[] { "Equip", "Empty" })
-					typeof(UILinker).GetMethod("LinkComponent", all).Invoke(window.GetComponent<UILinker>(), new object[] { new GameObject("*Slot01_{" + state + "}").transform });
 				ui.RelatedCardDeckUI_ShowStarCardSetEffect();
 				window.OnBtnClick_EquipSetEffectSlot(0);
 			}), (Func<bool>)(() => 78 == status.GetUseCardDeck().BUFF_ID_2 && Helper_Linker.ActiveInHierarchy(Window<UI_Window_RelatedCardDeck_StarCardSetEffect>(WindowID.RELATED_CARDDECK_WINDOW_STARCARD_SETEFFECT).GetComponent<UILinker>(), "Slot01", "Empty"))) },
@@ -525,8 +524,7 @@ public class LobbyTests : WebServerTests
 				ui.RelatedWorldTour_ShowOption();
 				UIComponent_PopUp_Option_Coupon coupon = Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).optionPage.coupon;
 				Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).optionPage.OnClick_Coupon();
-				// The typed code, in the text the prefab links (the placeholder holds none).
-				coupon.txtCoupon = coupon.txtCoupon ?? new GameObject("Coupon").AddComponent<UnityEngine.UI.Text>();
+				// The typed code, in the text the prefab links.
 				coupon.txtCoupon.text = "GIFT";
 				coupon.OnClick_UseCoupon();
 			}), (Func<bool>)(() => 2 == status.GetMailCount())) },
