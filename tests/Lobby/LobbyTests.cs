@@ -303,8 +303,8 @@ public class LobbyTests : WebServerTests
 	}
 
 	// Issue 6 jobs 5 and 6: each screen's request for a star card, character, dice, voice or item goes out from the
-	// screen (the item's unequip and sale, the office purchase and the dice upgrade from their buttons, at the shipped
-	// price), and the server's answer updates the lobby's state.
+	// screen (the item's unequip, sale and upgrade with three picked materials, the office purchase and the dice upgrade
+	// from their buttons, at the shipped price), and the server's answer updates the lobby's state.
 	[Theory]
 	[InlineData("StarCardUpgrade")]
 	[InlineData("StarCardEvolve")]
@@ -321,6 +321,8 @@ public class LobbyTests : WebServerTests
 	public void Screen_Job_UpdatesTheLobby(string _job)
 	{
 		response.account_login_dev account = Account();
+		for (long material = 32; material <= 34; ++material)
+			account.item_list.Add(new CHARACTER_ITEM { ITEM_UID = material, ITEM_ID = 1, GRADE = 1 });
 		ClientLobbyStatus status = LogIn(account);
 		LobbyUI ui = AbstractGlobalInstance<LobbyUI>.Get();
 		Func<bool> rich = () => 5000 == status.GetAccountGold();
@@ -334,7 +336,7 @@ public class LobbyTests : WebServerTests
 			{ "ItemEquip", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnRequest_Equip", typeof(response.item_equip), (Func<bool>)(() => 11 == status.FindItemByItemUID(31).EQUIP_CHARACTER_UID)) },
 			{ "ItemUnequip", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnBtnClick_UnEquip", typeof(response.item_unequip), rich) },
 			{ "ItemSell", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemDetailInfo(11, 31, 1)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_DETAIL_INFO, "OnBtnClick_Sell", typeof(response.item_sell), (Func<bool>)(() => rich() && null == status.FindItemByItemUID(31))) },
-			{ "ItemUpgrade", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemUpgrade(31)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_UPGRADE, "OnRequest_ItemUpgrade", typeof(response.item_upgrade), (Func<bool>)(() => rich() && 2 == status.FindItemByItemUID(31).GRADE)) },
+			{ "ItemUpgrade", Tuple.Create((Action)(() => ui.RelatedCharacterUI_ShowItemUpgrade(31)), WindowID.RELATED_CHARACTER_WINDOW_ITEM_UPGRADE, "OnBtnClick_Upgrade", typeof(response.item_upgrade), (Func<bool>)(() => rich() && 2 == status.FindItemByItemUID(31).GRADE)) },
 			{ "OfficeSlot", Tuple.Create((Action)(() => ui.RelatedWorldTour_ShowOfficeEdit(1)), WindowID.RELATED_WORLDTOUR_OFFICE_EDIT, "OnRequest_SelectOffice", typeof(response.office_slot_update), (Func<bool>)(() => 1 == status.GetOwnedOfficeList()[0].OFFICE_SLOT_1)) },
 			{ "OfficeBuy", Tuple.Create((Action)(() => ui.RelatedWorldTour_ShowOfficeEdit(2)), WindowID.RELATED_WORLDTOUR_OFFICE_EDIT, "OnBtnClikc_Purchase", typeof(response.buy_office), (Func<bool>)(() => rich() && status.IsOwnedOffice(2))) },
 			{ "DiceUpgrade", Tuple.Create((Action)(() => Window<UI_Window_Swipe_Character>(WindowID.SWIPE_WINDOW_CHARACTER).OnTanBtnClick_Dice()), WindowID.SWIPE_WINDOW_CHARACTER, "OnBtnClick_Upgrade", typeof(response.dice_upgrade), rich) },
@@ -348,6 +350,13 @@ public class LobbyTests : WebServerTests
 		if ("DiceUpgrade" == _job)
 			window = typeof(UI_Window_Swipe_Character).GetField("SubWindow_SelectDice", all).GetValue(window);
 		Assert.True(window is SubWindowBase ? ((SubWindowBase)window).IsOpen : ((WindowBase)window).IsShown);
+		if ("ItemUpgrade" == _job)
+		{
+			// The three materials, picked from the window's list of same-grade items.
+			var list = (Component)window.GetType().GetField("ScrollContent", all).GetValue(window);
+			foreach (UIComponent_ItemSlot row in list.GetComponentsInChildren<UIComponent_ItemSlot>())
+				row.OnBtnClick_Slot();
+		}
 		window.GetType().GetMethod(job.Item3, all).Invoke(window, null);
 		if ("ItemSell" == _job)
 		{
@@ -355,6 +364,8 @@ public class LobbyTests : WebServerTests
 			Window<UI_Window_PopUp_MessageBox>(WindowID.POPUP_WINDOW_MESSAGEBOX).OnBtnClick_Confirm();
 		}
 		Assert.True(Idle(job.Item5));
+		if ("ItemUpgrade" == _job)
+			Assert.Contains("[32,33,34]", Sent<request.item_upgrade>());
 	}
 
 	// Issue 6 jobs 4 and 5: the gift box, the card backs, the collection reward and the crafts (the item craft from the
