@@ -70,6 +70,9 @@ public static class PlaceholderPrefabs
 		GameObject prefab = Node(Path.GetFileName(_path), null);
 		if (Types().TryGetValue(Key(prefab.name), out Type type) || null != (type = Caller()))
 			Hold(prefab, type, 2);
+		// A prefab that the code keeps in a field and copies: the components it takes of the copies.
+		if (taken.TryGetValue(prefab.name, out var gets))
+			gets.ForEach(g => Add(prefab, g));
 		if (null != type && clips.TryGetValue(type, out string clip))
 			prefab.GetComponent<Animation>().AddClip(new AnimationClip { name = clip }, clip);
 		// A player's card holder stands at the board corner its name ends with (set on each prefab in the editor).
@@ -340,13 +343,18 @@ public static class PlaceholderPrefabs
 			if (!byName.ContainsKey(Key(t.Name)))
 				byName[Key(t.Name)] = t;
 		// The code naming a prefab: the first GetComponent<T>/LoadComponent<T> after the name in the same method.
-		foreach (var (_, at) in Code(Methods(project.GetTypes())))
+		var methods = Methods(project.GetTypes()).ToList();
+		var code = Code(methods).Select(c => c.Item2).ToList();
+		var loaded = new Dictionary<FieldInfo, string>();
+		foreach (var (method, at) in methods.Zip(code))
 		{
-			string name = null;
+			string name = null, prefab = null;
+			object last = null;
 			foreach (var kv in at)
 				if (kv.Value is MethodInfo p && p.DeclaringType.Assembly != project && p.Name.StartsWith("get_") && at.TryGetValue(kv.Key + 5, out object get) && IsGet(get))
 					(taken.TryGetValue(p.DeclaringType + p.Name, out var list) ? list : taken[p.DeclaringType + p.Name] = new List<object>()).Add(get);
 			foreach (object o in at.Values)
+			{
 				if (o is string s)
 					name = s;
 				else if (null != name && null != Takes(o))
@@ -355,7 +363,22 @@ public static class PlaceholderPrefabs
 						byName[Key(name)] = Takes(o);
 					name = null;
 				}
+				// `field = Load("name")`: the prefab that field holds.
+				else if (null != name && o is Tuple<FieldInfo> store && (last as MethodInfo)?.Name.StartsWith("Load") == true)
+					loaded[store.Item1] = name;
+				else if ((o as MethodInfo)?.Name.StartsWith("Load") == true && last is string)
+					prefab = name;
+				last = o;
+			}
+			// A prefab that a MonoBehaviour's static method (its CreateInstance) loads and takes no component of: that MonoBehaviour.
+			if (null != prefab && method.IsStatic && types.Contains(method.DeclaringType) && !byName.ContainsKey(Key(prefab)))
+				byName[Key(prefab)] = method.DeclaringType;
 		}
+		// A prefab held in a field and copied (`Instantiate(field)`): the component the code takes of the copy next.
+		foreach (var at in code)
+			foreach (var kv in at.Where(kv => kv.Value is FieldInfo f && loaded.ContainsKey(f) && at.TryGetValue(kv.Key + 5, out object i) && (i as MethodInfo)?.Name == "Instantiate"))
+				if (at.Where(g => g.Key > kv.Key).Select(g => g.Value).FirstOrDefault(IsGet) is object get)
+					(taken.TryGetValue(loaded[(FieldInfo)kv.Value], out var list) ? list : taken[loaded[(FieldInfo)kv.Value]] = new List<object>()).Add(get);
 		return byName;
 	}
 }

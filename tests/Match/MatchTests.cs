@@ -26,13 +26,11 @@ public class MatchTests : GameServerTests
 		lock (server.Log) return server.Log.Any(r => r.name == name && (which == null || which(r.msg)));
 	}
 
-	// The lobby as far as a match needs it (the whole lobby scene comes from the start and login).
+	// The lobby scene from the program's start, once its windows exist.
 	static void EnterLobby()
 	{
-		var go = new GameObject("Lobby");
-		go.AddComponent<LobbyManager>();
-		go.AddComponent<LobbyUI>();
-		EngineLoop.RunFrames(2);
+		Application.LoadLevel(0);
+		Assert.True(EngineLoop.RunUntil(() => null != AbstractGlobalInstance<LobbyUI>.Get(), 30f));
 	}
 
 	void EnterGameScene()
