@@ -57,6 +57,8 @@ public static class PlaceholderPrefabs
 		{ "GetLinked_MoneyText", Tuple.Create("$", typeof(UIComponent_MoneyText)) }, { "GetLinkedSwitchObject", Tuple.Create("^", (Type)null) },
 	};
 	static readonly Dictionary<string, List<object>> taken = new Dictionary<string, List<object>>();
+	// Components the code takes of the object of a component of the project's it holds (`window.gameObject.GetComponent<T>()`).
+	static readonly Dictionary<Type, List<object>> takenOf = new Dictionary<Type, List<object>>();
 	// Prefabs in serialized fields that the code copies through a local it picks them into: the component it takes of the copy.
 	static readonly Dictionary<Type, Tuple<string[], Type>> copied = new Dictionary<Type, Tuple<string[], Type>>
 	{
@@ -85,6 +87,8 @@ public static class PlaceholderPrefabs
 	{
 		Component main = _go.AddComponent(_type);
 		Refs(_go);
+		if (takenOf.TryGetValue(_type, out var gets))
+			gets.ForEach(g => Add(_go, g));
 		var refs = new Dictionary<string, GameObject>();
 		for (Type t = _type; 0 < _depth && t != typeof(MonoBehaviour); t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(ALL).Where(f => !f.IsStatic && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))
@@ -344,15 +348,20 @@ public static class PlaceholderPrefabs
 				byName[Key(t.Name)] = t;
 		// The code naming a prefab: the first GetComponent<T>/LoadComponent<T> after the name in the same method.
 		var methods = Methods(project.GetTypes()).ToList();
-		var code = Code(methods).Select(c => c.Item2).ToList();
+		var code = Code(methods).ToList();
 		var loaded = new Dictionary<FieldInfo, string>();
-		foreach (var (method, at) in methods.Zip(code))
+		foreach (var (method, (il, at)) in methods.Zip(code))
 		{
 			string name = null, prefab = null;
 			object last = null;
 			foreach (var kv in at)
 				if (kv.Value is MethodInfo p && p.DeclaringType.Assembly != project && p.Name.StartsWith("get_") && at.TryGetValue(kv.Key + 5, out object get) && IsGet(get))
+				{
 					(taken.TryGetValue(p.DeclaringType + p.Name, out var list) ? list : taken[p.DeclaringType + p.Name] = new List<object>()).Add(get);
+					Type local = p.Name == "get_gameObject" && 0 <= Local(il, kv.Key, false) ? method.GetMethodBody().LocalVariables[Local(il, kv.Key, false)].LocalType : null;
+					if (types.Contains(local))
+						(takenOf.TryGetValue(local, out list) ? list : takenOf[local] = new List<object>()).Add(get);
+				}
 			foreach (object o in at.Values)
 			{
 				if (o is string s)
@@ -375,7 +384,7 @@ public static class PlaceholderPrefabs
 				byName[Key(prefab)] = method.DeclaringType;
 		}
 		// A prefab held in a field and copied (`Instantiate(field)`): the component the code takes of the copy next.
-		foreach (var at in code)
+		foreach (var (_, at) in code)
 			foreach (var kv in at.Where(kv => kv.Value is FieldInfo f && loaded.ContainsKey(f) && at.TryGetValue(kv.Key + 5, out object i) && (i as MethodInfo)?.Name == "Instantiate"))
 				if (at.Where(g => g.Key > kv.Key).Select(g => g.Value).FirstOrDefault(IsGet) is object get)
 					(taken.TryGetValue(loaded[(FieldInfo)kv.Value], out var list) ? list : taken[loaded[(FieldInfo)kv.Value]] = new List<object>()).Add(get);

@@ -12,10 +12,10 @@ using Xunit;
 public class PlayerActionTests : GameServerTests
 {
 	// Plays the match up to the request; the action's window once it is shown.
-	UI_Window_PlayerAction Request(PlayerActionID action, WindowID window, double expire_seconds)
+	UI_Window_PlayerAction Request(PlayerActionID action, WindowID window, double expire_seconds, string choices = "")
 	{
 		UI_Window_PlayerAction shown = null;
-		Assert.True(Play(new[] { "{\"msg\":\"req_player_action\",\"action_id\":" + (int)action + ",\"action_expired_time_utc\":" + DateTime.UtcNow.AddSeconds(expire_seconds).Ticks + "}" },
+		Assert.True(Play(new[] { "{\"msg\":\"req_player_action\",\"action_id\":" + (int)action + ",\"action_expired_time_utc\":" + DateTime.UtcNow.AddSeconds(expire_seconds).Ticks + ",\"user_choice_list\":[" + choices + "]}" },
 			() => (shown = AbstractGlobalInstance<WindowInGameManager>.Get()?.GetWindow(window) as UI_Window_PlayerAction)?.IsShown == true, 30f));
 		return shown;
 	}
@@ -37,6 +37,20 @@ public class PlayerActionTests : GameServerTests
 		Assert.Equal((int)action, reply.action_id);
 		Assert.Equal(selection.Length, reply.user_selection_list.Count);
 		Assert.All(selection.Zip(reply.user_selection_list), p => Assert.True(p.First == -1 || p.First == p.Second));
+		Assert.True(EngineLoop.RunUntil(() => !shown.IsShown, 5f));
+	}
+
+	// A block pick (the concert hall to upgrade, among those the server lists): the touched block goes back once the
+	// window's end animation is over.
+	[Fact]
+	public void SelectBlock_TouchedBlock_IsSentBack()
+	{
+		UI_Window_PlayerAction shown = Request(PlayerActionID.UPGRADE_CONCERT_HALL_BLOCK_SELECT, WindowID.PLAYERACTION_SELECT_BLOCK, 300, "1005");
+
+		AbstractGlobalInstance<GameMapManager>.Get().GetBlock(1005).OnPointerClick(null);
+
+		Assert.True(EngineLoop.RunUntil(() => server.ReceivedOf<common.protocol.c2g.rep_player_action>().Count > 0, 10f));
+		Assert.Equal(new long[] { ME, 1005 }, server.ReceivedOf<common.protocol.c2g.rep_player_action>().Single().user_selection_list);
 		Assert.True(EngineLoop.RunUntil(() => !shown.IsShown, 5f));
 	}
 

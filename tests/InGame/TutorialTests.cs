@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using RenneRa.Window;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -46,24 +47,82 @@ public class TutorialTests : GameServerTests
 		Assert.True(EngineLoop.RunUntil(() => tutorial.GameStatus.Global.game_turn_no == _turn_no, 20f));
 		Assert.Equal(tutorial.User_ID, tutorial.GameStatus.Global.turn_user_id);
 	}
+}
 
-	// The chapter's last step, once its talk is touched to the end, reports the chapter done to the web server.
-	[Fact]
-	public void ChapterEnd_SendsTutorialUpdate()
+// From the program's start: the lobby's tutorial window, shown at a first login, starts the chapter that the ones
+// before it (done and rewarded) open; chapter 1, played to its end through its windows, reports itself done.
+[Collection("Engine")]
+public class TutorialWindowTests : WebServerTests
+{
+	TutorialManager Start(int _chapter)
 	{
-		SceneSharedData.Instance.TutorialChapter = 2;
-		SceneManager.LoadScene("RenneRa_Game");
-		EngineLoop.RunFrames(3);
-		TutorialManager tutorial = AbstractGlobalInstance<TutorialManager>.Get();
+		var account = Account();
+		account.tutorial_chapter_list.Clear();
+		account.tutorial_chapter_rewarded_list.Clear();
+		for (int chapter = 1; chapter <= 3; ++chapter)
+		{
+			account.tutorial_chapter_list.Add(new KeyValuePair<int, bool>(chapter, chapter < _chapter));
+			account.tutorial_chapter_rewarded_list.Add(new KeyValuePair<int, bool>(chapter, chapter < _chapter));
+		}
+		LogIn(account, false, () => Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER)?.IsShown == true);
+		EngineLoop.step = 0.05f;
+		Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER).OnBtnClick_Start(_chapter);
+		Assert.True(EngineLoop.RunUntil(() => AbstractGlobalInstance<TutorialManager>.Get()?.TutorCharacter.gameObject.activeSelf == true, 30f));
+		return AbstractGlobalInstance<TutorialManager>.Get();
+	}
 
-		new TutorialStep_Ch2_Step12().BeginStep();
-		tutorial.TutorCharacter.OnBtnClick_TouchPanel();
+	[Theory]
+	[InlineData(2)]
+	[InlineData(3)]
+	public void Chapter_StartsFromTheLobbysWindow(int _chapter)
+	{
+		try
+		{
+			Assert.Equal((TutorialManager.Chapter)_chapter, Start(_chapter).CurrentChapter);
+		}
+		finally
+		{
+			SceneSharedData.Instance.IsTutorial = false;
+		}
+	}
 
-		var queue = (System.Collections.Generic.Queue<Network.Web.wrapped_header>)typeof(Network.Web.WebHandler)
-			.GetField("m_messege_queue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-			.GetValue(Singleton.Component.SingletonComponent<Network.Web.WebHandler>.Instance);
-		common.net.msg.web.request.tutorial_update sent = null;
-		Assert.True(EngineLoop.RunUntil(() => (sent = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<common.net.msg.web.request.tutorial_update>(System.Linq.Enumerable.Select(queue, q => q.m_header)))) != null, 10f));
-		Assert.Equal(2, sent.chapter_id);
+	// The player touches each talk and answers each action the chapter opens: the turn order card, the dice, the
+	// concert hall to host and the block to upgrade (step 15's select-block window).
+	[Fact]
+	public void Chapter1_PlayedToItsEnd_SendsTutorialUpdate()
+	{
+		try
+		{
+			TutorialManager tutorial = Start(1);
+			var windows = AbstractGlobalInstance<WindowInGameManager>.Get();
+			Func<WindowID, WindowBase> shown = _id => windows.GetWindow(_id)?.IsShown == true ? windows.GetWindow(_id) : null;
+			Assert.True(EngineLoop.RunUntil(() =>
+			{
+				if (tutorial.TutorCharacter.gameObject.activeSelf)
+					tutorial.TutorCharacter.OnBtnClick_TouchPanel();
+				else if (tutorial.TutorSpeechBubble.gameObject.activeSelf)
+					tutorial.TutorSpeechBubble.OnBtnClick_TouchPanel();
+				else if (tutorial.TutorImageBox.gameObject.activeSelf)
+					tutorial.TutorImageBox.OnBtnClick_TouchPanel();
+				else if (shown(WindowID.PLAYERACTION_SELECT_ORDERCARD_2P) is WindowBase cards)
+					cards.transform.Find("Card_02").GetComponent<UIComponent_PlayerAction_SelectOrderCard_OrderCard>().OnPointerClick(null);
+				else if (shown(WindowID.PLAYERACTION_ROLL_DICE) is UI_Window_PlayerAction_RollDice dice)
+				{
+					dice.OnPressed_RollButton();
+					dice.OnReleased_RollButton();
+				}
+				else if (shown(WindowID.PLAYERACTION_HOST_CONCERTHALL) is UI_Window_PlayerAction_Host_ConcertHall host)
+					host.OnBtnClick_Host();
+				else if (null != shown(WindowID.PLAYERACTION_SELECT_BLOCK))
+					AbstractGlobalInstance<GameMapManager>.Get().GetBlock(1020).OnPointerClick(null);
+				EngineLoop.RunFrames(10);
+				return null != Sent<common.net.msg.web.request.tutorial_update>();
+			}, 60f));
+			Assert.Contains("\"chapter_id\":1", Sent<common.net.msg.web.request.tutorial_update>());
+		}
+		finally
+		{
+			SceneSharedData.Instance.IsTutorial = false;
+		}
 	}
 }
