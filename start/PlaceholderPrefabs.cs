@@ -31,6 +31,12 @@ public static class PlaceholderPrefabs
 		{ typeof(GameDiceAnimator_Double), dice }, { typeof(GameDiceAnimator_Double_Lobby), dice }, { typeof(GameDiceAnimator_Single), dice },
 		{ typeof(BlockBase), new[] { "PLAYER", "BUILDING", "MULTIPLE", "PASSIVE", "FX", "BUFF", "TAXMONEY_UI", "ICON" }.Select(n => "ATTACHPOS_" + n).ToArray() },
 	};
+	// Parts of a prefab that no code makes or finds, touched on the board: a child holding each (a player's card holder
+	// holds the SM card slot and the star card bundle).
+	static readonly Dictionary<Type, Type[]> pieces = new Dictionary<Type, Type[]>
+	{
+		{ typeof(MapObject_PlayerCard), new[] { typeof(MapObject_SMCard), typeof(MapObject_StarCardBundle) } },
+	};
 	// Clips of the dice's rolling animation, which the dice animators take from their Animation (face up in brackets).
 	static readonly Dictionary<Type, string> clips = new Dictionary<Type, string>
 	{
@@ -116,6 +122,8 @@ public static class PlaceholderPrefabs
 		for (Type t = _type; t != typeof(MonoBehaviour); t = t.BaseType)
 			if (named.TryGetValue(t, out string[] paths))
 				Array.ForEach(paths, p => Child(_go, p));
+		if (pieces.TryGetValue(_type, out Type[] kinds))
+			Array.ForEach(kinds, k => Add(Child(_go, k.Name), k));
 		if (copied.TryGetValue(_type, out var copy))
 			Array.ForEach(copy.Item1, f => Add(refs[f], copy.Item2));
 		foreach (var part in parts.TryGetValue(_type, out var list) ? list : new Tuple<string, Type, string>[0])

@@ -64,6 +64,22 @@ public class GameOperationTests : GameServerTests
 		Assert.True(AbstractGlobalInstance<GameManager>.Get().IsGameEnd);
 	}
 
+	// Touched on the board, my card holder's star card bundle and SM card slot open the windows of what I hold.
+	[Fact]
+	public void HeldCards_OpenTheirWindows_FromMyCardHolder()
+	{
+		Assert.True(Play(new[] { Op(GameOperationID.STORE_SMCARD, GameOperationParam.MakeParam_STORE_SMCARD(ME, 1002)) },
+			() => 1002 == Status.GetPlayerStatus(ME).hold_sm_card && !AbstractGlobalInstance<ClientGameOperationController>.Get().HasRunningOperations()));
+		var holder = AbstractGlobalInstance<GameMapManager>.Get().GetMapObject_PlayerCard(AbstractGlobalInstance<GamePlayerManager>.Get().GetMe().BoardPos);
+		var windows = AbstractGlobalInstance<WindowInGameManager>.Get();
+
+		holder.GetComponentInChildren<MapObject_StarCardBundle>().OnPointerClick(null);
+		holder.GetComponentInChildren<MapObject_SMCard>().OnPointerClick(null);
+
+		Assert.True(windows.GetWindow(RenneRa.Window.WindowID.INFORMATION_HOLD_STARCARD).IsShown);
+		Assert.True(windows.GetWindow(RenneRa.Window.WindowID.INFORMATION_HOLD_SMCARD).IsShown);
+	}
+
 	// Emoticon, auto play, a system message and the end-of-game reward reach GameManager and GameUI.
 	[Fact]
 	public void Notices_ReachGameManager_AndGameUI()
