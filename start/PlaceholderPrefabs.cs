@@ -32,6 +32,12 @@ public static class PlaceholderPrefabs
 		{ typeof(GameDiceAnimator_Double), dice }, { typeof(GameDiceAnimator_Double_Lobby), dice }, { typeof(GameDiceAnimator_Single), dice },
 		{ typeof(BlockBase), new[] { "PLAYER", "BUILDING", "MULTIPLE", "PASSIVE", "FX", "BUFF", "TAXMONEY_UI", "ICON" }.Select(n => "ATTACHPOS_" + n).ToArray() },
 	};
+	// Parts of a prefab that no code makes or finds, touched on the board: a child holding each (a player's card holder
+	// holds the SM card slot and the star card bundle).
+	static readonly Dictionary<Type, Type[]> pieces = new Dictionary<Type, Type[]>
+	{
+		{ typeof(MapObject_PlayerCard), new[] { typeof(MapObject_SMCard), typeof(MapObject_StarCardBundle) } },
+	};
 	// Clips of the dice's rolling animation, which the dice animators take from their Animation (face up in brackets).
 	static readonly Dictionary<Type, string> clips = new Dictionary<Type, string>
 	{
@@ -58,6 +64,8 @@ public static class PlaceholderPrefabs
 		{ "GetLinked_MoneyText", Tuple.Create("$", typeof(UIComponent_MoneyText)) }, { "GetLinkedSwitchObject", Tuple.Create("^", (Type)null) },
 	};
 	static readonly Dictionary<string, List<object>> taken = new Dictionary<string, List<object>>();
+	// Components the code takes of the object of a component of the project's it holds (`window.gameObject.GetComponent<T>()`).
+	static readonly Dictionary<Type, List<object>> takenOf = new Dictionary<Type, List<object>>();
 	// Prefabs in serialized fields that the code copies through a local it picks them into: the component it takes of the copy.
 	static readonly Dictionary<Type, Tuple<string[], Type>> copied = new Dictionary<Type, Tuple<string[], Type>>
 	{
@@ -71,6 +79,9 @@ public static class PlaceholderPrefabs
 		GameObject prefab = Node(Path.GetFileName(_path), null);
 		if (Types().TryGetValue(Key(prefab.name), out Type type) || null != (type = Caller()))
 			Hold(prefab, type, int.MaxValue);
+		// A prefab that the code keeps in a field and copies: the components it takes of the copies.
+		if (taken.TryGetValue(prefab.name, out var gets))
+			gets.ForEach(g => Add(prefab, g));
 		if (null != type && clips.TryGetValue(type, out string clip))
 			prefab.GetComponent<Animation>().AddClip(new AnimationClip { name = clip }, clip);
 		// A player's card holder stands at the board corner its name ends with (set on each prefab in the editor).
@@ -83,6 +94,8 @@ public static class PlaceholderPrefabs
 	{
 		Component main = _go.AddComponent(_type);
 		Refs(_go);
+		if (takenOf.TryGetValue(_type, out var gets))
+			gets.ForEach(g => Add(_go, g));
 		var refs = new Dictionary<string, GameObject>();
 		for (Type t = _type; 0 < _depth && t != typeof(MonoBehaviour); t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(ALL).Where(f => !f.IsStatic && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))
@@ -121,6 +134,8 @@ public static class PlaceholderPrefabs
 		for (Type t = _type; t != typeof(MonoBehaviour); t = t.BaseType)
 			if (named.TryGetValue(t, out string[] paths))
 				Array.ForEach(paths, p => Child(_go, p));
+		if (pieces.TryGetValue(_type, out Type[] kinds))
+			Array.ForEach(kinds, k => Add(Child(_go, k.Name), k));
 		if (copied.TryGetValue(_type, out var copy))
 			Array.ForEach(copy.Item1, f => Add(refs[f], copy.Item2));
 		foreach (var part in parts.TryGetValue(_type, out var list) ? list : new Tuple<string, Type, string>[0])
@@ -379,13 +394,23 @@ public static class PlaceholderPrefabs
 			if (!byName.ContainsKey(Key(t.Name)))
 				byName[Key(t.Name)] = t;
 		// The code naming a prefab: the first GetComponent<T>/LoadComponent<T> after the name in the same method.
-		foreach (var (_, at) in Code(Methods(project.GetTypes())))
+		var methods = Methods(project.GetTypes()).ToList();
+		var code = Code(methods).ToList();
+		var loaded = new Dictionary<FieldInfo, string>();
+		foreach (var (method, (il, at)) in methods.Zip(code))
 		{
-			string name = null;
+			string name = null, prefab = null;
+			object last = null;
 			foreach (var kv in at)
 				if (kv.Value is MethodInfo p && p.DeclaringType.Assembly != project && p.Name.StartsWith("get_") && at.TryGetValue(kv.Key + 5, out object get) && IsGet(get))
+				{
 					(taken.TryGetValue(p.DeclaringType + p.Name, out var list) ? list : taken[p.DeclaringType + p.Name] = new List<object>()).Add(get);
+					Type local = p.Name == "get_gameObject" && 0 <= Local(il, kv.Key, false) ? method.GetMethodBody().LocalVariables[Local(il, kv.Key, false)].LocalType : null;
+					if (types.Contains(local))
+						(takenOf.TryGetValue(local, out list) ? list : takenOf[local] = new List<object>()).Add(get);
+				}
 			foreach (object o in at.Values)
+			{
 				if (o is string s)
 					name = s;
 				else if (null != name && null != Takes(o))
@@ -394,7 +419,22 @@ public static class PlaceholderPrefabs
 						byName[Key(name)] = Takes(o);
 					name = null;
 				}
+				// `field = Load("name")`: the prefab that field holds.
+				else if (null != name && o is Tuple<FieldInfo> store && (last as MethodInfo)?.Name.StartsWith("Load") == true)
+					loaded[store.Item1] = name;
+				else if ((o as MethodInfo)?.Name.StartsWith("Load") == true && last is string)
+					prefab = name;
+				last = o;
+			}
+			// A prefab that a MonoBehaviour's static method (its CreateInstance) loads and takes no component of: that MonoBehaviour.
+			if (null != prefab && method.IsStatic && types.Contains(method.DeclaringType) && !byName.ContainsKey(Key(prefab)))
+				byName[Key(prefab)] = method.DeclaringType;
 		}
+		// A prefab held in a field and copied (`Instantiate(field)`): the component the code takes of the copy next.
+		foreach (var (_, at) in code)
+			foreach (var kv in at.Where(kv => kv.Value is FieldInfo f && loaded.ContainsKey(f) && at.TryGetValue(kv.Key + 5, out object i) && (i as MethodInfo)?.Name == "Instantiate"))
+				if (at.Where(g => g.Key > kv.Key).Select(g => g.Value).FirstOrDefault(IsGet) is object get)
+					(taken.TryGetValue(loaded[(FieldInfo)kv.Value], out var list) ? list : taken[loaded[(FieldInfo)kv.Value]] = new List<object>()).Add(get);
 		return byName;
 	}
 }
