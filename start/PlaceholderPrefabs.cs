@@ -134,8 +134,8 @@ public static class PlaceholderPrefabs
 		for (Type t = _type; t != typeof(MonoBehaviour); t = t.BaseType)
 			if (named.TryGetValue(t, out string[] paths))
 				Array.ForEach(paths, p => Child(_go, p));
-		if (pieces.TryGetValue(_type, out Type[] kinds))
-			Array.ForEach(kinds, k => Add(Child(_go, k.Name), k));
+		if (pieces.TryGetValue(_type, out Type[] pieceKinds))
+			Array.ForEach(pieceKinds, k => Add(Child(_go, k.Name), k));
 		if (copied.TryGetValue(_type, out var copy))
 			Array.ForEach(copy.Item1, f => Add(refs[f], copy.Item2));
 		foreach (var part in parts.TryGetValue(_type, out var list) ? list : new Tuple<string, Type, string>[0])
