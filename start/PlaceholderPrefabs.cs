@@ -358,6 +358,7 @@ public static class PlaceholderPrefabs
 		var methods = Methods(project.GetTypes()).ToList();
 		var code = Code(methods).ToList();
 		var loaded = new Dictionary<FieldInfo, string>();
+		var creators = new List<Tuple<string, Type>>();
 		foreach (var (method, (il, at)) in methods.Zip(code))
 		{
 			string name = null, prefab = null;
@@ -387,10 +388,12 @@ public static class PlaceholderPrefabs
 					prefab = name;
 				last = o;
 			}
-			// A prefab that a MonoBehaviour's static method (its CreateInstance) loads and takes no component of: that MonoBehaviour.
-			if (null != prefab && method.IsStatic && types.Contains(method.DeclaringType) && !byName.ContainsKey(Key(prefab)))
-				byName[Key(prefab)] = method.DeclaringType;
+			if (null != prefab && method.IsStatic && types.Contains(method.DeclaringType))
+				creators.Add(Tuple.Create(prefab, method.DeclaringType));
 		}
+		// A prefab that a MonoBehaviour's static method (its CreateInstance) loads and no code takes a component of: that MonoBehaviour.
+		foreach (var (prefab, creator) in creators.Where(c => !byName.ContainsKey(Key(c.Item1))))
+			byName[Key(prefab)] = creator;
 		// A prefab held in a field and copied (`Instantiate(field)`): the component the code takes of the copy next.
 		foreach (var (_, at) in code)
 			foreach (var kv in at.Where(kv => kv.Value is FieldInfo f && loaded.ContainsKey(f) && at.TryGetValue(kv.Key + 5, out object i) && (i as MethodInfo)?.Name == "Instantiate"))

@@ -64,11 +64,22 @@ public class TutorialWindowTests : WebServerTests
 			account.tutorial_chapter_list.Add(new KeyValuePair<int, bool>(chapter, chapter < _chapter));
 			account.tutorial_chapter_rewarded_list.Add(new KeyValuePair<int, bool>(chapter, chapter < _chapter));
 		}
-		LogIn(account, false, () => Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER)?.IsShown == true);
+		LogIn(account, false, () => Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER)?.IsShown == true
+			&& !Singleton.Component.SingletonComponent<LoadTaskMgr>.Instance.IsLoading);
 		EngineLoop.step = 0.05f;
 		Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER).OnBtnClick_Start(_chapter);
-		Assert.True(EngineLoop.RunUntil(() => AbstractGlobalInstance<TutorialManager>.Get()?.TutorCharacter.gameObject.activeSelf == true, 30f));
+		// The window loads the game scene and then again through its load task: the chapter runs once that is done.
+		Assert.True(EngineLoop.RunUntil(() => !Singleton.Component.SingletonComponent<LoadTaskMgr>.Instance.IsLoading
+			&& AbstractGlobalInstance<TutorialManager>.Get()?.TutorCharacter.gameObject.activeSelf == true, 30f));
 		return AbstractGlobalInstance<TutorialManager>.Get();
+	}
+
+	// The game scene ends before the world is reset: its OnDestroy reaches NetProcessorManager, which must still be alive.
+	static void End()
+	{
+		SceneSharedData.Instance.IsTutorial = false;
+		UnityEngine.Object.Destroy(AbstractGlobalInstance<GameController>.Get()?.gameObject);
+		EngineLoop.RunFrames(1);
 	}
 
 	[Theory]
@@ -82,7 +93,7 @@ public class TutorialWindowTests : WebServerTests
 		}
 		finally
 		{
-			SceneSharedData.Instance.IsTutorial = false;
+			End();
 		}
 	}
 
@@ -122,7 +133,7 @@ public class TutorialWindowTests : WebServerTests
 		}
 		finally
 		{
-			SceneSharedData.Instance.IsTutorial = false;
+			End();
 		}
 	}
 }
