@@ -31,8 +31,8 @@ public static class PlaceholderPrefabs
 		{ typeof(GameDiceAnimator_Double), dice }, { typeof(GameDiceAnimator_Double_Lobby), dice }, { typeof(GameDiceAnimator_Single), dice },
 		{ typeof(BlockBase), new[] { "PLAYER", "BUILDING", "MULTIPLE", "PASSIVE", "FX", "BUFF", "TAXMONEY_UI", "ICON" }.Select(n => "ATTACHPOS_" + n).ToArray() },
 	};
-	// Parts of a prefab that no code makes or finds, touched on the board: a child holding each (a player's card holder
-	// holds the SM card slot and the star card bundle).
+	// Parts of a prefab that no code makes or finds by name, touched on the board: a child holding each (a player's card
+	// holder holds the SM card slot, which it takes of its children, and the star card bundle).
 	static readonly Dictionary<Type, Type[]> pieces = new Dictionary<Type, Type[]>
 	{
 		{ typeof(MapObject_PlayerCard), new[] { typeof(MapObject_SMCard), typeof(MapObject_StarCardBundle) } },
