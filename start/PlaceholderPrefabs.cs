@@ -32,8 +32,8 @@ public static class PlaceholderPrefabs
 		{ typeof(GameDiceAnimator_Double), dice }, { typeof(GameDiceAnimator_Double_Lobby), dice }, { typeof(GameDiceAnimator_Single), dice },
 		{ typeof(BlockBase), new[] { "PLAYER", "BUILDING", "MULTIPLE", "PASSIVE", "FX", "BUFF", "TAXMONEY_UI", "ICON" }.Select(n => "ATTACHPOS_" + n).ToArray() },
 	};
-	// Parts of a prefab that no code makes or finds, touched on the board: a child holding each (a player's card holder
-	// holds the SM card slot and the star card bundle).
+	// Parts of a prefab that no code makes or finds by name, touched on the board: a child holding each (a player's card
+	// holder holds the SM card slot, which it takes of its children, and the star card bundle).
 	static readonly Dictionary<Type, Type[]> pieces = new Dictionary<Type, Type[]>
 	{
 		{ typeof(MapObject_PlayerCard), new[] { typeof(MapObject_SMCard), typeof(MapObject_StarCardBundle) } },
@@ -397,6 +397,7 @@ public static class PlaceholderPrefabs
 		var methods = Methods(project.GetTypes()).ToList();
 		var code = Code(methods).ToList();
 		var loaded = new Dictionary<FieldInfo, string>();
+		var creators = new List<Tuple<string, Type>>();
 		foreach (var (method, (il, at)) in methods.Zip(code))
 		{
 			string name = null, prefab = null;
@@ -426,10 +427,12 @@ public static class PlaceholderPrefabs
 					prefab = name;
 				last = o;
 			}
-			// A prefab that a MonoBehaviour's static method (its CreateInstance) loads and takes no component of: that MonoBehaviour.
-			if (null != prefab && method.IsStatic && types.Contains(method.DeclaringType) && !byName.ContainsKey(Key(prefab)))
-				byName[Key(prefab)] = method.DeclaringType;
+			if (null != prefab && method.IsStatic && types.Contains(method.DeclaringType))
+				creators.Add(Tuple.Create(prefab, method.DeclaringType));
 		}
+		// A prefab that a MonoBehaviour's static method (its CreateInstance) loads and no code takes a component of: that MonoBehaviour.
+		foreach (var (prefab, creator) in creators.Where(c => !byName.ContainsKey(Key(c.Item1))))
+			byName[Key(prefab)] = creator;
 		// A prefab held in a field and copied (`Instantiate(field)`): the component the code takes of the copy next.
 		foreach (var (_, at) in code)
 			foreach (var kv in at.Where(kv => kv.Value is FieldInfo f && loaded.ContainsKey(f) && at.TryGetValue(kv.Key + 5, out object i) && (i as MethodInfo)?.Name == "Instantiate"))
