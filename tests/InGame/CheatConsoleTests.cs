@@ -32,14 +32,11 @@ public class CheatConsoleTests : WebServerTests
 		server.Start(0);
 		try
 		{
-			EngineLoop.Reset();
+			var account = Account();
+			account.account_info.ISADMIN = 1;
+			LogIn(account);
 			EngineLoop.step = 0.05f;
-			Application.dataPath = TestData.RepoData();
-			Program.AddScenes();
-						new GameObject("Lobby").AddComponent<LobbyManager>().LobbyStatus.SetAccount(new common.dto.web.ACCOUNT { ACCOUNT_UID = 11, ISADMIN = 1 });
-			UIDevConsole.CreateInstance();    // at login, as the login window does
 			server.SetScript(new[] { "{\"msg\":\"ntf_cheat_list\",\"all_cheat_commands\":[\"AddMoney\"],\"all_cheat_examples\":[\"AddMoney 100\"],\"on\":\"req_cheat_open\"}" });
-			SceneSharedData.Instance.MyID = 11;
 			SceneSharedData.Instance.IsTutorial = false;
 			SceneSharedData.Instance.GameSrvInfo = new Network.Game.ConnectionInfo("127.0.0.1", (ushort)server.Port, 5);
 			UnityEngine.SceneManagement.SceneManager.LoadScene("RenneRa_Game");
@@ -52,7 +49,7 @@ public class CheatConsoleTests : WebServerTests
 
 			Assert.True(EngineLoop.RunUntil(() => server.ReceivedOf<common.protocol.c2g.req_cheat_addcmd>().Count > 0, 10f));
 			var sent = server.ReceivedOf<common.protocol.c2g.req_cheat_addcmd>()[0];
-			Assert.Equal(("ADDMONEY", "100", 11L), (sent.cmd, sent.parameters, sent.user_id));
+			Assert.Equal(("ADDMONEY", "100", 77L), (sent.cmd, sent.parameters, sent.user_id));
 		}
 		finally
 		{

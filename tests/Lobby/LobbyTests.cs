@@ -368,8 +368,8 @@ public class LobbyTests : WebServerTests
 			Assert.Contains("[32,33,34]", Sent<request.item_upgrade>());
 	}
 
-	// Issue 6 jobs 4 and 5: the gift box, the card backs, the collection reward and the crafts (the item craft from the
-	// craft window's item tab, at the shipped recipe's dust and price), sent by the lobby's state, update it from the
+	// Issue 6 jobs 4 and 5: the gift box, the card backs, the collection reward (from the collection window's button) and
+	// the crafts (the item craft from the craft window's item tab, at the shipped recipe's dust and price), sent by the lobby's state, update it from the
 	// server's answer and show their result (gacha popup or message box).
 	[Theory]
 	[InlineData("GiftBox")]
@@ -394,7 +394,13 @@ public class LobbyTests : WebServerTests
 			{ "GiftBox", Tuple.Create((Action)(() => status.OnRequest_GiftBox(9001)), typeof(response.gift_box_open), (Func<bool>)(() => rich() && gacha.IsShown && null != status.FindStarCardFromStarCardUID(901))) },
 			{ "CardBackUse", Tuple.Create((Action)(() => status.TryCardBack_UseCardBack(2)), typeof(response.use_starcard_back), (Func<bool>)(() => 42 == status.GetUseStarCardBackUID())) },
 			{ "CardBackBuy", Tuple.Create((Action)(() => status.TryCardBack_Buy(GDE_PriceType.GDE_PT_Gold, 2)), typeof(response.buy_starcard_back), rich) },
-			{ "CollectionReward", Tuple.Create((Action)(() => status.OnRequest_CollectionReward(7)), typeof(response.collection_reward), rich) },
+			{ "CollectionReward", Tuple.Create((Action)(() =>
+			{
+				Window<UI_Window_Swipe_WorldTour>(WindowID.SWIPE_WINDOW_WORLDTOUR).OnBtnClick_Collection();
+				RelatedWorldTour_Collection_BlackCard_List cards = Window<UI_Window_RelatedWorldTour_Collection>(WindowID.RELATED_WORLDTOUR_COLLECTION).blackCardList;
+				cards.OnSelectCategory(GDE_StarGroup.GDE_SG_TVXQ, 7);
+				cards.OnBtnClick_Reward();
+			}), typeof(response.collection_reward), (Func<bool>)(() => rich() && Sent<request.collection_reward>().Contains("\"m_collection_id\":7"))) },
 			{ "CraftStarDust", Tuple.Create((Action)(() => status.TryCraft_MakeStarDust(900, 1)), typeof(response.star_dust_craft), box) },
 			{ "CraftStarCard", Tuple.Create((Action)(() => status.TryCraft_MakeStarCard(1, 1, 100, 0)), typeof(response.starcard_craft), box) },
 			{ "CraftItem", Tuple.Create((Action)(() =>

@@ -54,26 +54,4 @@ public class OutGameUITests
 		Assert.Equal(3, list.transform.childCount);
 		Assert.Equal(new[] { true, false, false }, System.Array.ConvertAll(new[] { 0, 1, 2 }, i => list.transform.GetChild(i).gameObject.activeSelf));
 	}
-
-	// Collection: the reward button of the chosen collection group asks the server for that
-	// group's reward (collection_reward), the request no screen sent before.
-	[Fact]
-	public void CollectionRewardButton_SendsRewardForTheGroup()
-	{
-		EngineLoop.Reset();
-		new GameObject("Lobby").AddComponent<LobbyManager>();
-		var wait = new GameObject("Wait");
-		new GameObject("Root").AddComponent<CanvasGroup>().transform.SetParent(wait.transform);
-		wait.AddComponent<UINetwork_WaitServerResponse>();
-		var cards = new GameObject("Cards").AddComponent<RelatedWorldTour_Collection_BlackCard_List>();
-
-		cards.OnSelectCategory(GDE_StarGroup.GDE_SG_TVXQ, 7);
-		cards.OnBtnClick_Reward();
-
-		var queue = (Queue<Network.Web.wrapped_header>)typeof(Network.Web.WebHandler)
-			.GetField("m_messege_queue", BindingFlags.NonPublic | BindingFlags.Instance)
-			.GetValue(Singleton.Component.SingletonComponent<Network.Web.WebHandler>.Instance);
-		var request = Assert.IsType<common.net.msg.web.request.collection_reward>(Assert.Single(queue).m_header);
-		Assert.Equal(7, request.m_collection_id);
-	}
 }
