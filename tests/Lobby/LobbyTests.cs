@@ -368,7 +368,7 @@ public class LobbyTests : WebServerTests
 			Assert.Contains("[32,33,34]", Sent<request.item_upgrade>());
 	}
 
-	// Issue 6 jobs 4 and 5: the gift box, the card backs, the collection reward (from the collection window's button) and
+	// Issue 6 jobs 4 and 5: the gift box (the world tour page's free box, grade 1's), the card backs, the collection reward (from the collection window's button) and
 	// the crafts (the item craft from the craft window's item tab, at the shipped recipe's dust and price), sent by the lobby's state, update it from the
 	// server's answer and show their result (gacha popup or message box).
 	[Theory]
@@ -383,7 +383,7 @@ public class LobbyTests : WebServerTests
 	{
 		response.account_login_dev account = Account();
 		account.starcard_back_list.Add(new STARCARD_BACK { STARCARD_BACK_UID = 42, STARCARD_BACK_ID = 2 });
-		account.account_info.BEST_USER_GRADE_ID = (GDE_UserGrade)1;
+		account.account_info.BEST_USER_GRADE_ID = account.account_info.USER_GRADE_ID = (GDE_UserGrade)1;
 		account.account_info.STAR_DUST = 10;
 		ClientLobbyStatus status = LogIn(account);
 		UI_PopUpWindow_Gacha gacha = Gacha();
@@ -391,7 +391,7 @@ public class LobbyTests : WebServerTests
 		Func<bool> box = () => rich() && Window<WindowBase>(WindowID.POPUP_WINDOW_MESSAGEBOX).IsShown;
 		var jobs = new Dictionary<string, Tuple<Action, Type, Func<bool>>>
 		{
-			{ "GiftBox", Tuple.Create((Action)(() => status.OnRequest_GiftBox(9001)), typeof(response.gift_box_open), (Func<bool>)(() => rich() && gacha.IsShown && null != status.FindStarCardFromStarCardUID(901))) },
+			{ "GiftBox", Tuple.Create((Action)(() => Window<UI_Window_Swipe_WorldTour>(WindowID.SWIPE_WINDOW_WORLDTOUR).giftBoxFree.OnBtnClick_Box()), typeof(response.gift_box_open), (Func<bool>)(() => rich() && Sent<request.gift_box_open>().Contains("\"product_id\":1") && gacha.IsShown && null != status.FindStarCardFromStarCardUID(901))) },
 			{ "CardBackUse", Tuple.Create((Action)(() => status.TryCardBack_UseCardBack(2)), typeof(response.use_starcard_back), (Func<bool>)(() => 42 == status.GetUseStarCardBackUID())) },
 			{ "CardBackBuy", Tuple.Create((Action)(() => status.TryCardBack_Buy(GDE_PriceType.GDE_PT_Gold, 2)), typeof(response.buy_starcard_back), rich) },
 			{ "CollectionReward", Tuple.Create((Action)(() =>
