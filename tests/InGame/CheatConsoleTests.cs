@@ -28,36 +28,33 @@ public class CheatConsoleTests : WebServerTests
 	[Fact]
 	public void InGameConsole_SendsTheGameServersCommand()
 	{
-		var server = new GameServer();
-		server.Start(0);
+		var game = new GameServer();
+		game.Start(0);
 		try
 		{
 			var account = Account();
 			account.account_info.ISADMIN = 1;
 			LogIn(account);
 			EngineLoop.step = 0.05f;
-			server.SetScript(new[] { "{\"msg\":\"ntf_cheat_list\",\"all_cheat_commands\":[\"AddMoney\"],\"all_cheat_examples\":[\"AddMoney 100\"],\"on\":\"req_cheat_open\"}" });
+			game.SetScript(new[] { "{\"msg\":\"ntf_cheat_list\",\"all_cheat_commands\":[\"AddMoney\"],\"all_cheat_examples\":[\"AddMoney 100\"],\"on\":\"req_cheat_open\"}" });
 			SceneSharedData.Instance.IsTutorial = false;
-			SceneSharedData.Instance.GameSrvInfo = new Network.Game.ConnectionInfo("127.0.0.1", (ushort)server.Port, 5);
+			SceneSharedData.Instance.GameSrvInfo = new Network.Game.ConnectionInfo("127.0.0.1", (ushort)game.Port, 5);
 			UnityEngine.SceneManagement.SceneManager.LoadScene("RenneRa_Game");
-			Assert.True(EngineLoop.RunUntil(() => server.ReceivedOf<common.protocol.c2g.req_enter_room>().Count > 0, 30f));
+			Assert.True(EngineLoop.RunUntil(() => game.ReceivedOf<common.protocol.c2g.req_enter_room>().Count > 0, 30f));
 
 			UIDevConsole.Get().ToggleOpenClose();
-			Assert.True(EngineLoop.RunUntil(() => server.ScriptDone, 10f));
+			Assert.True(EngineLoop.RunUntil(() => game.ScriptDone, 10f));
 			EngineLoop.RunFrames(5);
 			UIDevConsole.Get().OnEnterCheat("AddMoney 100");
 
-			Assert.True(EngineLoop.RunUntil(() => server.ReceivedOf<common.protocol.c2g.req_cheat_addcmd>().Count > 0, 10f));
-			var sent = server.ReceivedOf<common.protocol.c2g.req_cheat_addcmd>()[0];
+			Assert.True(EngineLoop.RunUntil(() => game.ReceivedOf<common.protocol.c2g.req_cheat_addcmd>().Count > 0, 10f));
+			var sent = game.ReceivedOf<common.protocol.c2g.req_cheat_addcmd>()[0];
 			Assert.Equal(("ADDMONEY", "100", 77L), (sent.cmd, sent.parameters, sent.user_id));
 		}
 		finally
 		{
-			server.Stop();
-			Object.Destroy(AbstractGlobalInstance<GameController>.Get()?.gameObject);
-			EngineLoop.RunFrames(1);
-			EngineLoop.Reset();
-			EngineLoop.step = 0;
+			game.Stop();
+			GameServerTests.EndGameScene();
 			SceneSharedData.Instance.GameSrvInfo = null;
 		}
 	}

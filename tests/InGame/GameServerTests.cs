@@ -44,7 +44,7 @@ public abstract class GameServerTests : IDisposable
 	}
 
 	// The game scene ends first: its OnDestroy reaches NetProcessorManager, which must still be alive.
-	protected static void EndGameScene()
+	internal static void EndGameScene()
 	{
 		UnityEngine.Object.Destroy(AbstractGlobalInstance<GameController>.Get()?.gameObject);
 		EngineLoop.RunFrames(1);

@@ -74,12 +74,11 @@ public class TutorialWindowTests : WebServerTests
 		return AbstractGlobalInstance<TutorialManager>.Get();
 	}
 
-	// The game scene ends before the world is reset: its OnDestroy reaches NetProcessorManager, which must still be alive.
+	// The game scene ends before the world is reset (GameServerTests.EndGameScene).
 	static void End()
 	{
 		SceneSharedData.Instance.IsTutorial = false;
-		UnityEngine.Object.Destroy(AbstractGlobalInstance<GameController>.Get()?.gameObject);
-		EngineLoop.RunFrames(1);
+		GameServerTests.EndGameScene();
 	}
 
 	[Theory]
