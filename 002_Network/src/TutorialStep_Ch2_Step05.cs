@@ -81,8 +81,7 @@ public class TutorialStep_Ch2_Step05 : TutorialStep
 	}
 
 	private void DoAction_My_OpenAward(rep_player_action data) {
-		// The selection list holds the user id at index 0 and the award index at 1; a shorter list
-		// would throw here.
+		// The select-block window answers [user id, block id] (UserSelectionParam.MakeParam_SelectBlock).
 		long user_id = data.user_selection_list[0];
 		int award_index = (int)data.user_selection_list[1];
 
@@ -113,7 +112,7 @@ public class TutorialStep_Ch2_Step05 : TutorialStep
 
 		// The action is started only after the edge and touch area are set, so the prompt opens
 		// already restricted.
-		List<long> temp_param = new List<long>() { 1, 0, 0, 1009 };
+		List<long> temp_param = PlayerActionParam.MakeParam_OPEN_AWARD_CONCERTHALL_SELECT(new List<int>() { 1009 });
 		AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.OPEN_AWARD_CONCERTHALL_BLOCK_SELECT, temp_param);
 	}
 

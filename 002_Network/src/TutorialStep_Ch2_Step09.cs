@@ -96,11 +96,10 @@ public class TutorialStep_Ch2_Step09 : TutorialStep
     /// </summary>
     private void DoAction_My_AirPlaneMove(rep_player_action data)
     {
-        // The payload is laid out as [instance id, move target, ...]. It matches the list {2, 0,
-        // 0, 1009} that DoOperation_AirPlaneMove builds.
-        long instance_id = data.user_selection_list[0];
-        int move_step = (int)data.user_selection_list[1];
-        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.AIRPLANE, instance_id, move_step, new List<MovePassEvent>());
+        // The select-block window answers [who, block] (UserSelectionParam.MakeParam_SelectBlock).
+        long who = 0; int block_id = 0;
+        UserSelectionParam.ParseParam_SelectBlock(data.user_selection_list, ref who, ref block_id);
+        AbstractGlobalInstance<TutorialManager>.Get().GOPT_MovePlayer(WhyMove.AIRPLANE, who, block_id, new List<MovePassEvent>());
 
         // The block edge and touch panel are switched off before moving, so no further touches
         // reach the board during the move.
@@ -185,9 +184,9 @@ public class TutorialStep_Ch2_Step09 : TutorialStep
         AbstractGlobalInstance<TutorialManager>.Get().SetPartTouchArea(edge_rect);
 
         // 항공권 이동 입력
-        List<long> selection_list = new List<long>() {2, 0, 0, 1009};
-        // The action is queued, and it comes back through OnNetEvent_PlayerAction as
-        // AIRPLANE_MOVE.
+        // No block warns; the touch area above leads the player to block 1009, and the choice comes back through
+        // OnNetEvent_PlayerAction as AIRPLANE_DESTINATION_BLOCK_SELECT.
+        List<long> selection_list = PlayerActionParam.MakeParam_AIRPLANE_DESTINATION_SELECT(new List<BlockWarningInfo>());
         AbstractGlobalInstance<TutorialManager>.Get().TUT_DoAction(PlayerActionID.AIRPLANE_DESTINATION_BLOCK_SELECT, selection_list);
     }
     /// <summary>

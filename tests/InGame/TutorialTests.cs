@@ -50,7 +50,7 @@ public class TutorialTests : GameServerTests
 }
 
 // From the program's start: the lobby's tutorial window, shown at a first login, starts the chapter that the ones
-// before it (done and rewarded) open; chapter 1, played to its end through its windows, reports itself done.
+// before it (done and rewarded) open; each chapter, played to its end through its windows, reports itself done.
 [Collection("Engine")]
 public class TutorialWindowTests : WebServerTests
 {
@@ -81,29 +81,17 @@ public class TutorialWindowTests : WebServerTests
 		GameServerTests.EndGameScene();
 	}
 
-	[Theory]
-	[InlineData(2)]
-	[InlineData(3)]
-	public void Chapter_StartsFromTheLobbysWindow(int _chapter)
-	{
-		try
-		{
-			Assert.Equal((TutorialManager.Chapter)_chapter, Start(_chapter).CurrentChapter);
-		}
-		finally
-		{
-			End();
-		}
-	}
-
 	// The player touches each talk and answers each action the chapter opens: the turn order card, the dice, the
-	// concert hall to host and the block to upgrade (step 15's select-block window).
-	[Fact]
-	public void Chapter1_PlayedToItsEnd_SendsTutorialUpdate()
+	// concert hall to host or upgrade, the block to select (the chapter's guided block) and the player to target.
+	[Theory]
+	[InlineData(1, 1020)]
+	[InlineData(2, 1009)]
+	[InlineData(3, 0)]
+	public void Chapter_PlayedToItsEnd_SendsTutorialUpdate(int _chapter, int _block)
 	{
 		try
 		{
-			TutorialManager tutorial = Start(1);
+			TutorialManager tutorial = Start(_chapter);
 			var windows = AbstractGlobalInstance<WindowInGameManager>.Get();
 			Func<WindowID, WindowBase> shown = _id => windows.GetWindow(_id)?.IsShown == true ? windows.GetWindow(_id) : null;
 			Assert.True(EngineLoop.RunUntil(() =>
@@ -123,12 +111,16 @@ public class TutorialWindowTests : WebServerTests
 				}
 				else if (shown(WindowID.PLAYERACTION_HOST_CONCERTHALL) is UI_Window_PlayerAction_Host_ConcertHall host)
 					host.OnBtnClick_Host();
+				else if (shown(WindowID.PLAYERACTION_UPGRADE_CONCERTHALL) is UI_Window_PlayerAction_Upgrade_ConcertHall upgrade)
+					upgrade.OnBtnClick_Upgrade();
 				else if (null != shown(WindowID.PLAYERACTION_SELECT_BLOCK))
-					AbstractGlobalInstance<GameMapManager>.Get().GetBlock(1020).OnPointerClick(null);
+					AbstractGlobalInstance<GameMapManager>.Get().GetBlock(_block).OnPointerClick(null);
+				else if (shown(WindowID.PLAYERACTION_SELECT_PLAYER) is UI_Window_PlayerAction_SelectPlayer target)
+					target.OnBtnClick_UserSelect((int)AbstractGlobalInstance<GamePlayerManager>.Get().GetPlayer(tutorial.AI_ID).BoardPos);
 				EngineLoop.RunFrames(10);
 				return null != Sent<common.net.msg.web.request.tutorial_update>();
 			}, 60f));
-			Assert.Contains("\"chapter_id\":1", Sent<common.net.msg.web.request.tutorial_update>());
+			Assert.Contains("\"chapter_id\":" + _chapter, Sent<common.net.msg.web.request.tutorial_update>());
 		}
 		finally
 		{
