@@ -157,19 +157,27 @@ public static class PlaceholderPrefabs
 		{
 			var e = at.ToList();
 			var locals = new Dictionary<int, List<GameObject>>();
-			var formats = new Dictionary<int, string>();
+			var strings = new Dictionary<int, IEnumerable<string>>();
+			// The names `string.Format(pattern, value)` gives: the strings that the value's local holds, else a number 1 to 4 (a game's players).
+			Func<string, int, IEnumerable<string>> formatted = (p, l) => (strings.TryGetValue(l, out var v) ? v : Enumerable.Range(1, 4).Select(n => n.ToString())).Select(v => p.Replace("{0}", v));
 			for (int j = 0; j < e.Count; j++)
 			{
 				object before = j > 0 && e[j - 1].Key == e[j].Key - 5 ? e[j - 1].Value : null;
-				// `local = string.Format("Slot0{0}", n)`: the names that local holds.
-				if (e[j].Value is string pattern && pattern.Contains("{0}") && j + 1 < e.Count && (e[j + 1].Value as MethodInfo)?.Name == "Format" && 0 <= Local(il, e[j + 1].Key + 5, true))
-					formats[Local(il, e[j + 1].Key + 5, true)] = pattern;
-				// A linked toggle object, `ToggleLinkedObject(linker, name, tag)` or `ActiveInHierarchy(linker, name, tag)`: the child "*name_{tag}";
-				// a GameObject field named after the tag (EmptySlot for State_{Empty}) is that child.
+				// The strings a local holds: the literals stored into it (or branched to its store, `done ? "None" : "Active"`), the names of
+				// a `string.Format("Slot0{0}", n)` stored into it, the literals of the project's method whose string it stores (`GetBoardPosTag(pos)`).
+				int to = e[j].Key + 5, into = Local(il, to < il.Length && 0x2B == il[to] ? to + 2 + (sbyte)il[to + 1] : to, true);
+				MethodInfo call = e[j].Value as MethodInfo;
+				if (0 <= into && (e[j].Value is string || call?.ReturnType == typeof(string) && (call.Name == "Format" ? 0 < j && (e[j - 1].Value as string)?.Contains("{0}") == true : call.DeclaringType.Assembly == project)))
+					strings[into] = (strings.TryGetValue(into, out var known) ? known : new string[0]).Concat(e[j].Value is string literal ? new[] { literal }
+						: call.Name == "Format" ? formatted((string)e[j - 1].Value, Local(il, e[j].Key, false)) : Code(new[] { call }).SelectMany(c => c.Item2.Values).OfType<string>()).ToList();
+				// A linked toggle object, `ToggleLinkedObject(linker, name, tag)` or `ActiveInHierarchy(linker, name, tag)`, name and tag literals or locals:
+				// the child "*name_{tag}" for each they hold; a GameObject field named after the tag (EmptySlot for State_{Empty}) is that child.
 				if (e[j].Value is MethodInfo toggle && (toggle.DeclaringType == typeof(Helper_Linker) && 3 == toggle.GetParameters().Length && (toggle.Name == "ToggleLinkedObject" || toggle.Name == "ActiveInHierarchy")
-					|| toggle.DeclaringType == typeof(UILinker) && (toggle.Name == "ToggleLinkedObject" || toggle.Name == "CheckToggleObject")) && before is string tag)
-					foreach (string name in 1 < j && e[j - 2].Key == e[j - 1].Key - 5 && e[j - 2].Value is string literal ? new[] { literal }
-						: formats.TryGetValue(Local(il, e[j - 1].Key, false), out pattern) ? Enumerable.Range(1, 4).Select(n => string.Format(pattern, n)) : new string[0])
+					|| toggle.DeclaringType == typeof(UILinker) && (toggle.Name == "ToggleLinkedObject" || toggle.Name == "CheckToggleObject")))
+				{
+					int from = before is string ? e[j - 1].Key : e[j].Key - (0x11 == il[e[j].Key - 2] && 3 < il[e[j].Key - 1] ? 2 : 1);
+					foreach (string tag in before is string tagLiteral ? new[] { tagLiteral } : strings.TryGetValue(Local(il, e[j].Key, false), out var tags) ? tags : new string[0])
+					foreach (string name in e.FirstOrDefault(n => n.Key == from - 5).Value is string nameLiteral ? new[] { nameLiteral } : strings.TryGetValue(Local(il, from, false), out var names) ? names : new string[0])
 					{
 						string child = "*" + name + "_{" + tag + "}";
 						GameObject same = refs.Where(r => r.Key.StartsWith(tag) && r.Value.name == r.Key && r.Value.transform.parent == _go.transform
@@ -179,6 +187,7 @@ public static class PlaceholderPrefabs
 						else
 							Child(_go, null == same ? child : same.name = child);
 					}
+				}
 				string held = Member(before, "get");
 				if (IsGet(e[j].Value) && null != held && refs.ContainsKey(held))
 					Add(refs[held], e[j].Value);
@@ -195,13 +204,15 @@ public static class PlaceholderPrefabs
 					if (j + 1 < e.Count && e[j + 1].Key == e[j].Key + 5 && null != Member(e[j + 1].Value, "set"))
 						refs[Member(e[j + 1].Value, "set")] = _go;
 				}
-				else if (e[j].Value is string link && linked.TryGetValue(j + 1 < e.Count && e[j + 1].Value is MethodInfo g && g.DeclaringType == typeof(UILinker) ? g.Name : Helper(il, e, j, method), out var kind))
-				{
-					if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
-						setters.Add(Tuple.Create(kind.Item1 + link, kind.Item2));
-					else
-						Add(Child(_go, kind.Item1 + link), kind.Item2);
-				}
+				// A linked object's name: a literal, a pattern formatted in the call, or a local right after the linker field (`SetActiveLinkedGO(Linker, mark, on)`).
+				else if ((e[j].Value is string link ? (link.Contains("{0}") && j + 1 < e.Count && (e[j + 1].Value as MethodInfo)?.Name == "Format" ? formatted(link, Local(il, e[j + 1].Key, false)) : new[] { link })
+					: e[j].Value is FieldInfo linker && typeof(UILinker).IsAssignableFrom(linker.FieldType) && strings.TryGetValue(Local(il, e[j].Key + (0x11 == il[e[j].Key + 5] ? 7 : 6), false), out var localNames) ? localNames : null) is IEnumerable<string> links
+					&& linked.TryGetValue(j + 1 < e.Count && e[j + 1].Value is MethodInfo g && g.DeclaringType == typeof(UILinker) ? g.Name : Helper(il, e, j, method), out var kind))
+					foreach (string linkName in links)
+						if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
+							setters.Add(Tuple.Create(kind.Item1 + linkName, kind.Item2));
+						else
+							Add(Child(_go, kind.Item1 + linkName), kind.Item2);
 				else if (e[j].Value is string path && ((before as MethodInfo)?.Name == "get_transform" || null != held && refs.ContainsKey(held)))
 				{
 					// `field.transform.Find(path)`: the path lies under that field's object.
@@ -249,7 +260,8 @@ public static class PlaceholderPrefabs
 	static string Helper(byte[] _il, List<KeyValuePair<int, object>> _e, int _j, MethodBase _method)
 	{
 		bool linker = 0 < _e[_j].Key && 0x02 == _il[_e[_j].Key - 1] && typeof(UILinker).IsAssignableFrom(_method.DeclaringType)
-			|| 0 < _j && _e[_j - 1].Key == _e[_j].Key - 5 && _e[_j - 1].Value is FieldInfo f && typeof(UILinker).IsAssignableFrom(f.FieldType);
+			|| 0 < _j && _e[_j - 1].Key == _e[_j].Key - 5 && _e[_j - 1].Value is FieldInfo f && typeof(UILinker).IsAssignableFrom(f.FieldType)
+			|| _e[_j].Value is FieldInfo l && typeof(UILinker).IsAssignableFrom(l.FieldType);
 		MethodInfo call = _e.Skip(_j + 1).Select(kv => kv.Value as MethodInfo).FirstOrDefault(m => m?.DeclaringType == typeof(Helper_Linker)
 			|| m?.DeclaringType?.Assembly == project && m.GetParameters().Any(p => p.ParameterType == typeof(UILinker)));
 		if (null != call && call.DeclaringType != typeof(Helper_Linker))
@@ -269,7 +281,7 @@ public static class PlaceholderPrefabs
 
 	// The local variable stored at _at (stloc), or loaded just before _at (ldloc); -1 if none.
 	static int Local(byte[] _il, int _at, bool _store) => _store ? (_at < _il.Length && 0x0A <= _il[_at] && _il[_at] <= 0x0D ? _il[_at] - 0x0A : _at + 1 < _il.Length && 0x13 == _il[_at] ? _il[_at + 1] : -1)
-		: _at < 2 ? -1 : 0x06 <= _il[_at - 1] && _il[_at - 1] <= 0x09 ? _il[_at - 1] - 0x06 : 0x11 == _il[_at - 2] ? _il[_at - 1] : -1;
+		: _at < 2 ? -1 : 0x11 == _il[_at - 2] && 3 < _il[_at - 1] ? _il[_at - 1] : 0x06 <= _il[_at - 1] && _il[_at - 1] <= 0x09 ? _il[_at - 1] - 0x06 : -1;
 
 	static GameObject Child(GameObject _go, string _path)
 	{
