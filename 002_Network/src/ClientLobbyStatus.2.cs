@@ -660,6 +660,7 @@ public partial class ClientLobbyStatus {
 	}
 
 	private void SetData_Item(account_relogin response) {
+		OwnedItemList.Clear();
 		SetOwnedItemList(response.item_list);
 	}
 

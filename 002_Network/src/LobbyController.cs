@@ -5,7 +5,7 @@ using RenneRa.Window;
 /// <summary>
 /// Root of the lobby scene. LoadTask_WaitInLobby waits for it and runs InitializeAsync: game
 /// data, the lobby managers and windows, then the login window on the first entry, or the lobby
-/// itself when coming back from a game.
+/// itself, with the account sent again (account_relogin), when coming back from a game.
 /// </summary>
 public class LobbyController : MonoBehaviour
 {
@@ -62,7 +62,12 @@ public class LobbyController : MonoBehaviour
 		}
 		else
 		{
-			AbstractGlobalInstance<LobbyManager>.Get().EntryToTheLobby();
+			// Back from a game: the account as the server holds it now, then the lobby.
+			Network.Web.Client.HttpProtocolManager.GetInstance().Request(new common.net.msg.web.request.account_relogin(), _response =>
+			{
+				AbstractGlobalInstance<LobbyManager>.Get().SetAccountData(_response as common.net.msg.web.response.account_relogin);
+				AbstractGlobalInstance<LobbyManager>.Get().EntryToTheLobby();
+			});
 		}
 	}
 }

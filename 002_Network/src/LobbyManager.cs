@@ -62,6 +62,11 @@ public class LobbyManager : AbstractGlobalInstance<LobbyManager>
 		LobbyStatus.SetData(_response);
 	}
 
+	public void SetAccountData(account_relogin _response)
+	{
+		LobbyStatus.SetData(_response);
+	}
+
 	/// <summary>After login (and the shop list): shows the lobby and fills it from the account.</summary>
 	public void EntryToTheLobby()
 	{

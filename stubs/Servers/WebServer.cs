@@ -1,7 +1,8 @@
 // Stand-in web API server (not the game's server): HTTP on 127.0.0.1 at the port of the client's web address setting
 // (ServerConfig.CurSecondGameServerIP, RENNERA_WEB_SERVER). For each [uri] the message registry knows, a POST is answered
 // with the paired response class as JSON: result_code success, or the tester's data from DATA_FOLDER/<uri>.json where that
-// file exists. The log-in requests get the "session" cookie that WebHandler reads. No payment is ever made here: without
+// file exists. The log-in requests get the "session" cookie that WebHandler reads; without the tester's file, the re-login
+// (api/account/relogin) is answered with the account of the last log-in reply. No payment is ever made here: without
 // the tester's file, the real-cash purchase requests (check_buy, buy_dia) are refused as unpaid (receipt check failed).
 // Received keeps the last request body of each uri, for the tester to read.
 using System;
@@ -21,6 +22,7 @@ namespace Servers
         readonly manager registry = new manager();
         readonly HttpListener listener = new HttpListener();
         readonly string dataFolder;
+        string logIn;
         public readonly ConcurrentDictionary<string, string> Received = new ConcurrentDictionary<string, string>();
 
         public WebServer(string _data_folder)
@@ -69,8 +71,9 @@ namespace Servers
             Type type = registry.find_message_pair(prototype.GetType());
             string file = dataFolder == null ? null : Path.Combine(dataFolder, uri + ".json");
             bool tester = file != null && File.Exists(file);
-            object answer = tester
-                ? JsonConvert.DeserializeObject(File.ReadAllText(file), type)
+            string json = tester ? File.ReadAllText(file) : prototype is request.account_relogin ? logIn : null;
+            object answer = null != json
+                ? JsonConvert.DeserializeObject(json, type)
                 : Activator.CreateInstance(type);
             if (!tester && (prototype is request.check_buy || prototype is request.buy_dia))
             {
@@ -82,7 +85,10 @@ namespace Servers
                 _context.Response.Headers.Add("Set-Cookie", "session=session_id=" + Guid.NewGuid().ToString("N") + "; Path=/");
             }
 
-            byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(answer));
+            string text = JsonConvert.SerializeObject(answer);
+            if (prototype is request.account_login || prototype is request.account_login_dev)
+                logIn = text;
+            byte[] body = Encoding.UTF8.GetBytes(text);
             _context.Response.ContentType = "application/json";
             _context.Response.OutputStream.Write(body, 0, body.Length);
         }

@@ -54,17 +54,23 @@ public class TutorialTests : GameServerTests
 [Collection("Engine")]
 public class TutorialWindowTests : WebServerTests
 {
-	TutorialManager Start(int _chapter)
+	// The tester's account with the chapters up to _done done and those up to _rewarded rewarded.
+	static common.net.msg.web.response.account_login_dev Chapters(int _done, int _rewarded)
 	{
 		var account = Account();
 		account.tutorial_chapter_list.Clear();
 		account.tutorial_chapter_rewarded_list.Clear();
 		for (int chapter = 1; chapter <= 3; ++chapter)
 		{
-			account.tutorial_chapter_list.Add(new KeyValuePair<int, bool>(chapter, chapter < _chapter));
-			account.tutorial_chapter_rewarded_list.Add(new KeyValuePair<int, bool>(chapter, chapter < _chapter));
+			account.tutorial_chapter_list.Add(new KeyValuePair<int, bool>(chapter, chapter <= _done));
+			account.tutorial_chapter_rewarded_list.Add(new KeyValuePair<int, bool>(chapter, chapter <= _rewarded));
 		}
-		LogIn(account, false, () => Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER)?.IsShown == true
+		return account;
+	}
+
+	TutorialManager Start(int _chapter)
+	{
+		LogIn(Chapters(_chapter - 1, _chapter - 1), false, () => Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER)?.IsShown == true
 			&& !Singleton.Component.SingletonComponent<LoadTaskMgr>.Instance.IsLoading);
 		EngineLoop.step = 0.05f;
 		Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER).OnBtnClick_Start(_chapter);
@@ -97,12 +103,17 @@ public class TutorialWindowTests : WebServerTests
 	}
 
 	// The player touches each talk and answers each action the chapter opens: the turn order card, the dice, the
-	// concert hall to host and the block to upgrade (step 15's select-block window).
+	// concert hall to host and the block to upgrade (step 15's select-block window). Back in the lobby, which learns
+	// the account from the server (account_relogin), the chapter's reward, taken in the window, opens the next chapter.
 	[Fact]
 	public void Chapter1_PlayedToItsEnd_SendsTutorialUpdate()
 	{
 		try
 		{
+			var done = Chapters(1, 1);
+			Answer<common.net.msg.web.response.account_relogin>(Chapters(1, 0));
+			Answer<common.net.msg.web.response.tutorial_reward>(new common.net.msg.web.response.tutorial_reward
+				{ account_info = done.account_info, tutorial_chapter_list = done.tutorial_chapter_list, tutorial_chapter_rewarded_list = done.tutorial_chapter_rewarded_list });
 			TutorialManager tutorial = Start(1);
 			var windows = AbstractGlobalInstance<WindowInGameManager>.Get();
 			Func<WindowID, WindowBase> shown = _id => windows.GetWindow(_id)?.IsShown == true ? windows.GetWindow(_id) : null;
@@ -129,6 +140,14 @@ public class TutorialWindowTests : WebServerTests
 				return null != Sent<common.net.msg.web.request.tutorial_update>();
 			}, 60f));
 			Assert.Contains("\"chapter_id\":1", Sent<common.net.msg.web.request.tutorial_update>());
+
+			Assert.True(Idle(() => Lobby?.IsEntryLobby == true));
+			Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).OnBtnClick_Option();
+			Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).accountPage.OnBtnClicked_Tutorial();
+			var window = Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER);
+			window.OnBtnClick_CH1_Reward();
+			Window<UI_Window_PopUp_MessageBox>(WindowID.POPUP_WINDOW_MESSAGEBOX).OnBtnClick_Confirm();
+			Assert.True(Idle(() => window.GetComponent<UILinker>().CheckToggleObject("Start02", "Active")));
 		}
 		finally
 		{
