@@ -145,6 +145,7 @@ public class TutorialWindowTests : WebServerTests
 			Window<UI_Window_Main_Controller>(WindowID.MAIN_WINDOW_CONTROLLER).OnBtnClick_Option();
 			Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).accountPage.OnBtnClicked_Tutorial();
 			var window = Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER);
+			Assert.True(window.GetComponent<UILinker>().CheckToggleObject("Reward01", "Active"));
 			window.OnBtnClick_CH1_Reward();
 			Window<UI_Window_PopUp_MessageBox>(WindowID.POPUP_WINDOW_MESSAGEBOX).OnBtnClick_Confirm();
 			Assert.True(Idle(() => window.GetComponent<UILinker>().CheckToggleObject("Start02", "Active")));
