@@ -207,7 +207,7 @@ public static class PlaceholderPrefabs
 				// A linked object's name: a literal, a pattern formatted in the call, or a local right after the linker field (`SetActiveLinkedGO(Linker, mark, on)`).
 				else if ((e[j].Value is string link ? (link.Contains("{0}") && j + 1 < e.Count && (e[j + 1].Value as MethodInfo)?.Name == "Format" ? formatted(link, Local(il, e[j + 1].Key, false)) : new[] { link })
 					: e[j].Value is FieldInfo linker && typeof(UILinker).IsAssignableFrom(linker.FieldType) && strings.TryGetValue(Local(il, e[j].Key + (0x11 == il[e[j].Key + 5] ? 7 : 6), false), out var localNames) ? localNames : null) is IEnumerable<string> links
-					&& linked.TryGetValue(j + 1 < e.Count && e[j + 1].Value is MethodInfo g && g.DeclaringType == typeof(UILinker) ? g.Name : Helper(il, e, j, method), out var kind))
+					&& linked.TryGetValue(j + 1 < e.Count && e[j + 1].Value is MethodInfo g && g.DeclaringType == typeof(UILinker) && linked.ContainsKey(g.Name) ? g.Name : Helper(il, e, j, method), out var kind))
 					foreach (string linkName in links)
 						if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
 							setters.Add(Tuple.Create(kind.Item1 + linkName, kind.Item2));
@@ -255,14 +255,14 @@ public static class PlaceholderPrefabs
 			_linked.ForEach(l => Add(Child(child.gameObject, l.Item1), l.Item2));
 	}
 
-	// `Helper_Linker.X(linker, name, ...)`, the linker being this object or a linker field, or a method of the project's that
+	// `Helper_Linker.X(linker, name, ...)`, the linker being this object or a linker field or property, or a method of the project's that
 	// takes a linker with the name (`newMark.Init(Linker, count, "Mail_Number_Text")`): the UILinker getter that X calls.
 	static string Helper(byte[] _il, List<KeyValuePair<int, object>> _e, int _j, MethodBase _method)
 	{
 		bool linker = 0 < _e[_j].Key && 0x02 == _il[_e[_j].Key - 1] && typeof(UILinker).IsAssignableFrom(_method.DeclaringType)
-			|| 0 < _j && _e[_j - 1].Key == _e[_j].Key - 5 && _e[_j - 1].Value is FieldInfo f && typeof(UILinker).IsAssignableFrom(f.FieldType)
+			|| 0 < _j && _e[_j - 1].Key == _e[_j].Key - 5 && typeof(UILinker).IsAssignableFrom((_e[_j - 1].Value as FieldInfo)?.FieldType ?? (_e[_j - 1].Value as MethodInfo)?.ReturnType ?? typeof(void))
 			|| _e[_j].Value is FieldInfo l && typeof(UILinker).IsAssignableFrom(l.FieldType);
-		MethodInfo call = _e.Skip(_j + 1).Select(kv => kv.Value as MethodInfo).FirstOrDefault(m => m?.DeclaringType == typeof(Helper_Linker)
+		MethodInfo call = _e.Skip(_j + 1).Select(kv => kv.Value as MethodInfo).FirstOrDefault(m => m?.DeclaringType == typeof(Helper_Linker) || linker && m?.DeclaringType == typeof(UILinker)
 			|| m?.DeclaringType?.Assembly == project && m.GetParameters().Any(p => p.ParameterType == typeof(UILinker)));
 		if (null != call && call.DeclaringType != typeof(Helper_Linker))
 		{
