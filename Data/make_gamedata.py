@@ -62,6 +62,9 @@ ROWS['DiceUpgradePrice'] = [rec("i i i i", (1, 1, 1, 100))]
 # Star cards: ID 1 and the cards the tutorial chapters deal and look up, one ability and one active skill.
 cards = [1, 206, 601, 602, 603, 604, 607, 608, 10101, 10102, 20101, 20102, 20104, 20105, 30102, 30107, 40101, 40102, 40103, 40105]
 ROWS['StarCard'] = [rec("i s s h h h i i i i s s s", (c, "StarCard_%d" % c, "", 1, 1 + c % 2, 0, 1, 0, 1, 1, "StarCard_%d" % c, "StarCard_%d" % c, "")) for c in cards]
+# The R card a mail's option and chapter 3's reward offer: card 602 (group 1, the group the choice window opens on).
+ROWS['RCardSelectList'] = [rec("i h i", (1, 1, 602))]
+ROWS['TutorialBlackcardList'] = [rec("i h i", (1, 1, 602))]
 # Upgrade group 1: grade 1 to 2 takes 2 stacked cards and 10 gold.
 ROWS['StarCardUpgrade'] = [rec("i i h h i i", (1, 1, 1, 2, 2, 10))]
 # Set buff 1: eight cards of group 1 in the deck.

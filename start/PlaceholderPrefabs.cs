@@ -300,13 +300,14 @@ public static class PlaceholderPrefabs
 
 	static bool IsGet(object _call) => _call is MethodInfo g && g.Name == "GetComponent" && g.IsGenericMethod && (g.DeclaringType == typeof(Component) || g.DeclaringType == typeof(GameObject));
 
+	// A component the code takes of an object; one of the project's holds its serialized references (a sub-window's confirm button).
 	static void Add(GameObject _go, object _get)
 	{
 		Type t = _get as Type ?? ((MethodInfo)_get)?.GetGenericArguments()[0];
 		if (null != t && !t.IsAbstract && !_go.GetComponents<Component>().Any(t.IsInstanceOfType))
 		{
 			if (t.Assembly == project)
-				Hold(_go, t, 0);
+				Hold(_go, t, 1);
 			else
 				Blank(_go, t);
 		}

@@ -102,7 +102,8 @@ public class TutorialWindowTests : WebServerTests
 			var done = Chapters(_chapter, _chapter);
 			Answer<common.net.msg.web.response.account_relogin>(Chapters(_chapter, _chapter - 1));
 			Answer<common.net.msg.web.response.tutorial_reward>(new common.net.msg.web.response.tutorial_reward
-				{ account_info = done.account_info, tutorial_chapter_list = done.tutorial_chapter_list, tutorial_chapter_rewarded_list = done.tutorial_chapter_rewarded_list });
+				{ account_info = done.account_info, tutorial_chapter_list = done.tutorial_chapter_list, tutorial_chapter_rewarded_list = done.tutorial_chapter_rewarded_list,
+				  starcard_info = _chapter < 3 ? null : new common.dto.web.STARCARD { STARCARD_UID = 9, STARCARD_ID = 602 } });
 			TutorialManager tutorial = Start(_chapter);
 			var windows = AbstractGlobalInstance<WindowInGameManager>.Get();
 			Func<WindowID, WindowBase> shown = _id => windows.GetWindow(_id)?.IsShown == true ? windows.GetWindow(_id) : null;
@@ -144,6 +145,17 @@ public class TutorialWindowTests : WebServerTests
 				window.GetType().GetMethod("OnBtnClick_CH" + _chapter + "_Reward").Invoke(window, null);
 				Window<UI_Window_PopUp_MessageBox>(WindowID.POPUP_WINDOW_MESSAGEBOX).OnBtnClick_Confirm();
 				Assert.True(Idle(() => window.GetComponent<UILinker>().CheckToggleObject("Start0" + (_chapter + 1), "Active")));
+			}
+			else
+			{
+				// Chapter 3's reward is a card, chosen in the R card window (the tutorial's cards).
+				window.OnBtnClick_CH3_Reward();
+				var cards = Window<UI_Window_RelatedWorldTour_RCardOption>(WindowID.RELATED_WORLDTOUR_R_CARD_OPTION);
+				cards.OnBtnClick_Select();
+				cards.GetComponentInChildren<UI_SubWindow_SelectBlackCard>().OnBtnClick_Confirm();
+				Assert.True(Idle(() => !cards.IsShown));
+				Assert.Contains("\"starcard_id\":602", Sent<common.net.msg.web.request.tutorial_reward>());
+				Assert.True(Lobby.LobbyStatus.IsTutorialComplete());
 			}
 		}
 		finally
