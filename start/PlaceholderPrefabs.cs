@@ -13,6 +13,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using RenneRa.Window;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -64,6 +65,9 @@ public static class PlaceholderPrefabs
 		{ "GetLinked_MoneyText", Tuple.Create("$", typeof(UIComponent_MoneyText)) }, { "GetLinkedSwitchObject", Tuple.Create("^", (Type)null) },
 	};
 	static readonly Dictionary<string, List<object>> taken = new Dictionary<string, List<object>>();
+	// IL opcodes by value, to walk a method's body; and what each method hands a linker (Names).
+	static readonly Dictionary<short, OpCode> opcodes = typeof(OpCodes).GetFields().Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => o.Value);
+	static readonly Dictionary<MethodBase, List<(int, string, string)>> names = new Dictionary<MethodBase, List<(int, string, string)>>();
 	// Components the code takes of the object of a component of the project's it holds (`window.gameObject.GetComponent<T>()`).
 	static readonly Dictionary<Type, List<object>> takenOf = new Dictionary<Type, List<object>>();
 	// Prefabs in serialized fields that the code copies through a local it picks them into: the component it takes of the copy.
@@ -151,7 +155,7 @@ public static class PlaceholderPrefabs
 		var own = new List<Type>();
 		for (Type t = _type; t != typeof(MonoBehaviour); t = t.BaseType)
 			own.AddRange(t.GetNestedTypes(BindingFlags.NonPublic).Append(t));
-		var setters = new List<Tuple<string, Type>>();
+		var setters = new List<Tuple<string, Type, Type>>();
 		foreach (MethodBase method in Methods(own))
 		foreach (var (il, at) in Code(new[] { method }))
 		{
@@ -183,11 +187,14 @@ public static class PlaceholderPrefabs
 						GameObject same = refs.Where(r => r.Key.StartsWith(tag) && r.Value.name == r.Key && r.Value.transform.parent == _go.transform
 							&& own.Any(t => t.GetField(r.Key, ALL)?.FieldType == typeof(GameObject))).Select(r => r.Value).FirstOrDefault();
 						if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
-							setters.Add(Tuple.Create(child, (Type)null));
+							setters.Add(Tuple.Create(child, (Type)null, method.DeclaringType));
 						else
 							Child(_go, null == same ? child : same.name = child);
 					}
 				}
+				// A method of another class's handed this object's linker (`userInfo.SetNickName(Linker, nick)`): the names it hands that linker.
+				if (e[j].Value is MethodInfo given && given.DeclaringType.Assembly == project && !own.Contains(given.DeclaringType) && given.GetParameters().Any(p => p.ParameterType == typeof(UILinker)))
+					Names(given).Where(n => null != n.Item2 && linked.ContainsKey(n.Item3)).ToList().ForEach(n => Add(Child(_go, linked[n.Item3].Item1 + n.Item2), linked[n.Item3].Item2));
 				string held = Member(before, "get");
 				if (IsGet(e[j].Value) && null != held && refs.ContainsKey(held))
 					Add(refs[held], e[j].Value);
@@ -210,7 +217,7 @@ public static class PlaceholderPrefabs
 					&& linked.TryGetValue(j + 1 < e.Count && e[j + 1].Value is MethodInfo g && g.DeclaringType == typeof(UILinker) && linked.ContainsKey(g.Name) ? g.Name : Helper(il, e, j, method), out var kind))
 					foreach (string linkName in links)
 						if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
-							setters.Add(Tuple.Create(kind.Item1 + linkName, kind.Item2));
+							setters.Add(Tuple.Create(kind.Item1 + linkName, kind.Item2, method.DeclaringType));
 						else
 							Add(Child(_go, kind.Item1 + linkName), kind.Item2);
 				else if (e[j].Value is string path && ((before as MethodInfo)?.Name == "get_transform" || null != held && refs.ContainsKey(held)))
@@ -228,7 +235,7 @@ public static class PlaceholderPrefabs
 							nodes.Add(node);
 							// A UIDataSetter's target is a child of the object: the path lies under each child too.
 							if (typeof(UIDataSetter).IsAssignableFrom(method.DeclaringType))
-								setters.Add(Tuple.Create(name, k + 1 < e.Count && IsGet(e[k + 1].Value) ? ((MethodInfo)e[k + 1].Value).GetGenericArguments()[0] : null));
+								setters.Add(Tuple.Create(name, k + 1 < e.Count && IsGet(e[k + 1].Value) ? ((MethodInfo)e[k + 1].Value).GetGenericArguments()[0] : null, method.DeclaringType));
 							if (k + 1 < e.Count && IsGet(e[k + 1].Value))
 								Add(node, e[k + 1].Value);
 							int s = k + 1 < e.Count && (e[k + 1].Value as MethodInfo)?.Name == "get_gameObject" ? k + 2 : k + 1;
@@ -236,11 +243,15 @@ public static class PlaceholderPrefabs
 								refs[Member(e[s].Value, "set")] = node;
 							if (0 <= Local(il, e[s - 1].Key + 5, true))
 								locals[Local(il, e[s - 1].Key + 5, true)] = nodes;
-							// `setter.LinkToGameObject(transform.Find(path).gameObject)`: the components the setter takes of its target.
+							// `setter.LinkToGameObject(transform.Find(path).gameObject)`: the components the setter takes of its target, and the linked
+							// objects of the setter's own methods (LinkToGameObject puts its CompLinker on the target).
 							if (s < e.Count && (e[s].Value as MethodInfo)?.Name == "LinkToGameObject" && e[j - 2].Value is FieldInfo sf && typeof(UIDataSetter).IsAssignableFrom(sf.FieldType))
+							{
 								foreach (var (lil, lat) in Code(new[] { sf.FieldType.GetMethod("LinkToGameObject") }))
 									foreach (object get in lat.Where(kv => IsGet(kv.Value) && 0x03 == lil[kv.Key - 1]).Select(kv => kv.Value))
 										Add(node, get);
+								setters.Where(l => l.Item3 == sf.FieldType).ToList().ForEach(l => Add(Child(node, l.Item1), l.Item2));
+							}
 						}
 				}
 			}
@@ -249,29 +260,53 @@ public static class PlaceholderPrefabs
 	}
 
 	// A UIDataSetter links a child of the object (one the code finds by path): its linked objects go under each child.
-	static void Setters(GameObject _go, List<Tuple<string, Type>> _linked)
+	static void Setters(GameObject _go, List<Tuple<string, Type, Type>> _linked)
 	{
 		foreach (Transform child in _go.transform.Cast<Transform>().Where(c => !"#@^$*".Contains(c.name[0])).ToList())
 			_linked.ForEach(l => Add(Child(child.gameObject, l.Item1), l.Item2));
 	}
 
-	// `Helper_Linker.X(linker, name, ...)`, the linker being this object or a linker field or property, or a method of the project's that
-	// takes a linker with the name (`newMark.Init(Linker, count, "Mail_Number_Text")`): the UILinker getter that X calls.
+	// `Helper_Linker.X(linker, name, ...)`, the linker being this object or a linker field or property: the UILinker getter that X calls.
+	// Or a method of the project's, of this class or taking a linker, that hands the name on (`SetPriceText("Cost_Text", "Cost_Text_USD", shop)`,
+	// `newMark.Init(Linker, count, "Mail_Number_Text")`): the literals up to the call stand for its last string parameters, each for the getter it ends in.
 	static string Helper(byte[] _il, List<KeyValuePair<int, object>> _e, int _j, MethodBase _method)
 	{
 		bool linker = 0 < _e[_j].Key && 0x02 == _il[_e[_j].Key - 1] && typeof(UILinker).IsAssignableFrom(_method.DeclaringType)
 			|| 0 < _j && _e[_j - 1].Key == _e[_j].Key - 5 && typeof(UILinker).IsAssignableFrom((_e[_j - 1].Value as FieldInfo)?.FieldType ?? (_e[_j - 1].Value as MethodInfo)?.ReturnType ?? typeof(void))
 			|| _e[_j].Value is FieldInfo l && typeof(UILinker).IsAssignableFrom(l.FieldType);
-		MethodInfo call = _e.Skip(_j + 1).Select(kv => kv.Value as MethodInfo).FirstOrDefault(m => m?.DeclaringType == typeof(Helper_Linker) || linker && m?.DeclaringType == typeof(UILinker)
-			|| m?.DeclaringType?.Assembly == project && m.GetParameters().Any(p => p.ParameterType == typeof(UILinker)));
-		if (null != call && call.DeclaringType != typeof(Helper_Linker))
-		{
-			linker = true;
+		Func<MethodInfo, int, string> passed = (m, k) => m.GetParameters().Where(p => p.ParameterType == typeof(string)).Reverse().Skip(_e.Skip(_j + 1).Take(k).Count(kv => kv.Value is string)).Select(p => p.Position + (m.IsStatic ? 0 : 1))
+			.Take(1).SelectMany(a => Names(m).Where(n => n.Item1 == a && "" != n.Item3)).Select(n => n.Item3).FirstOrDefault();
+		var (call, name) = _e.Skip(_j + 1).Select((kv, k) => (m: kv.Value as MethodInfo, k)).Where(c => null != c.m).Select(c => (c.m, c.m.DeclaringType != typeof(Helper_Linker) && c.m.DeclaringType != typeof(UILinker) && c.m.DeclaringType.Assembly == project
+			&& (c.m.DeclaringType.IsAssignableFrom(_method.DeclaringType) || c.m.GetParameters().Any(p => p.ParameterType == typeof(UILinker))) ? passed(c.m, c.k) : null))
+			.FirstOrDefault(c => c.m.DeclaringType == typeof(Helper_Linker) || linker && c.m.DeclaringType == typeof(UILinker) || null != c.Item2);
+		if (null != call && call.DeclaringType == typeof(UILinker))
 			call = Code(new[] { call }).SelectMany(c => c.Item2.Values).OfType<MethodInfo>().FirstOrDefault(m => m.DeclaringType == typeof(UILinker) || m.DeclaringType == typeof(Helper_Linker));
+		return name ?? (linker ? Getter(call) : "");
+	}
+
+	static string Getter(MethodInfo _call) => null == _call ? "" : _call.Name.Contains("Money") ? "GetLinked_MoneyText" : _call.Name.Contains("Text") ? "GetLinked_Text"
+		: _call.Name.Contains("Sprite") || _call.Name.Contains("Image") ? "GetLinked_Image" : _call.Name.Contains("Switch") || _call.Name.Contains("Active") ? "GetLinkedSwitchObject" : "";
+
+	// What a method loads right after a linker (the name it hands that linker), walked instruction by instruction, with the getter
+	// that the next Helper_Linker or UILinker call ends in: its arguments by index, and the literals it hands a linker it is given.
+	static List<(int, string, string)> Names(MethodBase _m)
+	{
+		if (names.TryGetValue(_m, out var found))
+			return found;
+		var (il, at) = Code(new[] { _m }).First();
+		var steps = new List<(int, int, Type)>();
+		for (int i = 0; i < il.Length; )
+		{
+			OpCode op = opcodes[0xFE == il[i] ? unchecked((short)(0xFE00 | il[i + 1])) : il[i]];
+			int arg = op.Name.StartsWith("ldarg.") ? (op == OpCodes.Ldarg_S ? il[i + 1] : op.Name[6] - '0') : -1;
+			steps.Add((i, arg, 0 > arg ? (at.TryGetValue(i, out object o) ? (o as FieldInfo)?.FieldType ?? (o as MethodInfo)?.ReturnType : null)
+				: !_m.IsStatic && 0 == arg ? _m.DeclaringType : _m.GetParameters()[arg - (_m.IsStatic ? 0 : 1)].ParameterType));
+			i += op.Size + (op.OperandType switch { OperandType.InlineNone => 0, OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1, OperandType.InlineVar => 2,
+				OperandType.InlineI8 or OperandType.InlineR => 8, OperandType.InlineSwitch => 4 + 4 * BitConverter.ToInt32(il, i + op.Size), _ => 4 });
 		}
-		string name = linker ? call?.Name : null;
-		return null == name ? "" : name.Contains("Money") ? "GetLinked_MoneyText" : name.Contains("Text") ? "GetLinked_Text"
-			: name.Contains("Sprite") || name.Contains("Image") ? "GetLinked_Image" : name.Contains("Switch") || name.Contains("Active") ? "GetLinkedSwitchObject" : "";
+		return names[_m] = steps.Skip(1).Zip(steps).Where(s => typeof(UILinker).IsAssignableFrom(s.Second.Item3) && (0 <= s.First.Item2 || at.TryGetValue(s.First.Item1, out object o) && o is string && (_m.IsStatic ? 0 : 1) <= s.Second.Item2))
+			.Select(s => (s.First.Item2, at.TryGetValue(s.First.Item1, out object o) ? o as string : null, Getter(at.Where(kv => kv.Key > s.First.Item1).Select(kv => kv.Value as MethodInfo)
+				.FirstOrDefault(m => m?.DeclaringType == typeof(Helper_Linker) || m?.DeclaringType == typeof(UILinker))))).ToList();
 	}
 
 	// The field or property of the project's own that _code loads ("get") or stores ("set").
