@@ -65,6 +65,9 @@ ROWS['StarCard'] = [rec("i s s h h h i i i i s s s", (c, "StarCard_%d" % c, "", 
 # The R card a mail's option and chapter 3's reward offer: card 602 (group 1, the group the choice window opens on).
 ROWS['RCardSelectList'] = [rec("i h i", (1, 1, 602))]
 ROWS['TutorialBlackcardList'] = [rec("i h i", (1, 1, 602))]
+# Collection group 7 (star group 1): cards 1 and 206, its reward 1000 gold.
+ROWS['Collection'] = [rec("i i h i i", (1, 7, 1, 0, 1000))]
+ROWS['CollectionList'] = [rec("i i h i", (i + 1, 7, 1, c)) for i, c in enumerate((1, 206))]
 # Upgrade group 1: grade 1 to 2 takes 2 stacked cards and 10 gold.
 ROWS['StarCardUpgrade'] = [rec("i i h h i i", (1, 1, 1, 2, 2, 10))]
 # Set buff 1: eight cards of group 1 in the deck.

@@ -368,7 +368,7 @@ public class LobbyTests : WebServerTests
 			Assert.Contains("[32,33,34]", Sent<request.item_upgrade>());
 	}
 
-	// Issue 6 jobs 4 and 5: the gift box (the world tour page's free box, grade 1's), the card backs, the collection reward (from the collection window's button) and
+	// Issue 6 jobs 4 and 5: the gift box (the world tour page's free box, grade 1's), the card backs, the collection reward (from the collection window's button on the group it opens on) and
 	// the crafts (the item craft from the craft window's item tab, at the shipped recipe's dust and price), sent by the lobby's state, update it from the
 	// server's answer and show their result (gacha popup or message box).
 	[Theory]
@@ -385,6 +385,8 @@ public class LobbyTests : WebServerTests
 		account.starcard_back_list.Add(new STARCARD_BACK { STARCARD_BACK_UID = 42, STARCARD_BACK_ID = 2 });
 		account.account_info.BEST_USER_GRADE_ID = account.account_info.USER_GRADE_ID = (GDE_UserGrade)1;
 		account.account_info.STAR_DUST = 10;
+		// With card 1, all of the shipped collection group 7.
+		account.starcard_list.Add(new STARCARD { STARCARD_UID = 906, STARCARD_ID = 206, GRADE = 1 });
 		ClientLobbyStatus status = LogIn(account);
 		UI_PopUpWindow_Gacha gacha = Gacha();
 		Func<bool> rich = () => 5000 == status.GetAccountGold();
@@ -398,9 +400,9 @@ public class LobbyTests : WebServerTests
 			{
 				Window<UI_Window_Swipe_WorldTour>(WindowID.SWIPE_WINDOW_WORLDTOUR).OnBtnClick_Collection();
 				RelatedWorldTour_Collection_BlackCard_List cards = Window<UI_Window_RelatedWorldTour_Collection>(WindowID.RELATED_WORLDTOUR_COLLECTION).blackCardList;
-				cards.OnSelectCategory(GDE_StarGroup.GDE_SG_TVXQ, 7);
+				Assert.True(cards.rewardBtnObj.activeSelf);
 				cards.OnBtnClick_Reward();
-			}), typeof(response.collection_reward), (Func<bool>)(() => rich() && Sent<request.collection_reward>().Contains("\"m_collection_id\":7"))) },
+			}), typeof(response.collection_reward), (Func<bool>)(() => box() && Sent<request.collection_reward>().Contains("\"m_collection_id\":7"))) },
 			{ "CraftStarDust", Tuple.Create((Action)(() => status.TryCraft_MakeStarDust(900, 1)), typeof(response.star_dust_craft), box) },
 			{ "CraftStarCard", Tuple.Create((Action)(() => status.TryCraft_MakeStarCard(1, 1, 100, 0)), typeof(response.starcard_craft), box) },
 			{ "CraftItem", Tuple.Create((Action)(() =>
