@@ -2,7 +2,7 @@
 // Resources.provider hook): prefabs are engine assets and are not in the sources. A GameObject asked by name holds
 // the component the code expects of it: for a window, the WindowBase whose WndID the window registers give that
 // name; else the MonoBehaviour named like it (underscores aside); else the one that the code naming the prefab, or
-// the method asking for it, takes from it; else nothing. Around it goes what that component's own code takes of its
+// the method asking for it, takes from it (for an abstract one, its kind whose name ends as the prefab's); else nothing. Around it goes what that component's own code takes of its
 // object, read from its IL: the components it gets of itself; the children it finds by path, with the component it
 // gets of them there or through the field, property or local it keeps them in (a path formatted from a number gives
 // children 1 to 4, a game's players); and blank children for its null serialized references, at every level (the project's
@@ -81,7 +81,7 @@ public static class PlaceholderPrefabs
 		if (_type != typeof(GameObject))
 			return null;
 		GameObject prefab = Node(Path.GetFileName(_path), null);
-		if (Types().TryGetValue(Key(prefab.name), out Type type) || null != (type = Caller()))
+		if (Types().TryGetValue(Key(prefab.name), out Type type) || null != (type = Caller(prefab.name)))
 			Hold(prefab, type, int.MaxValue);
 		// A prefab that the code keeps in a field and copies: the components it takes of the copies.
 		if (taken.TryGetValue(prefab.name, out var gets))
@@ -374,15 +374,19 @@ public static class PlaceholderPrefabs
 		&& types.Contains(g.GetGenericArguments()[0]) ? g.GetGenericArguments()[0] : null;
 
 	// A prefab named by data: the component that the project method asking for it (synchronously) takes.
-	static Type Caller()
+	static Type Caller(string _name)
 	{
 		foreach (MethodBase m in new StackTrace().GetFrames().Select(f => f.GetMethod()).Where(m => m?.DeclaringType?.Assembly == project))
 			foreach (var (_, at) in Code(new[] { m }))
 				foreach (object o in at.Values)
-					if (null != Takes(o))
-						return Takes(o);
+					if (null != (Takes(o) ?? Kind(o, _name)))
+						return Takes(o) ?? Kind(o, _name);
 		return null;
 	}
+
+	// An abstract component taken: its kind whose name ends as the prefab's does (ChatElement_User: ChatElementUI_User).
+	static Type Kind(object _call, string _name) => _call is MethodInfo g && g.IsGenericMethod && (g.Name == "GetComponent" || g.Name == "LoadComponent") && g.GetGenericArguments()[0].IsAbstract
+		? types.FirstOrDefault(k => g.GetGenericArguments()[0].IsAssignableFrom(k) && Key(_name).EndsWith(Key(k.Name.Substring(k.Name.LastIndexOf('_') + 1)))) : null;
 
 	static string Key(string _name) => _name.Replace("_", "").ToLowerInvariant();
 

@@ -284,14 +284,14 @@ public class CommunityChatTests : IDisposable
 			bob.Send(new c2ch.req_send_message { chat_data_type = chat_data_type.id.normal_chat, message_str = "hi from bob" });
 			Assert.True(EngineLoop.RunUntil(() => Shows(ChatGroupType.Normal, "hi from bob"), 10f));
 		}
-		// The chat window's club and normal tabs, each listing its channel's messages.
+		// The chat window's club and normal tabs, each showing its channel's messages.
 		AbstractGlobalInstance<LobbyUI>.Get().RelatedWorldTour_ShowChatting();
 		var chatting = Window<UI_PopupWindow_Chatting>(WindowID.POPUP_WINDOW_CHATTING);
 		foreach (var (tab, text) in new[] { (1, "hello club"), (0, "hi from bob") })
 		{
 			chatting.toggleGroup.toggleArray[tab].SetToggleOn(true);
 			chatting.toggleGroup.OnClickToggle(tab);
-			Assert.Contains(chatting.chatListUI.contentTransform.GetComponentsInChildren<ChatElementGroupUI>(), g => g.chatData.elementList.Any(e => e.GetString().Contains(text)));
+			Assert.Contains(chatting.chatListUI.contentTransform.GetComponentsInChildren<ChatElementUI_String>(), e => e.GetComponent<UnityEngine.UI.Text>().text.Contains(text));
 		}
 
 		mgr.TryChangeChannel(3);
