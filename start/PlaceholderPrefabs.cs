@@ -370,8 +370,10 @@ public static class PlaceholderPrefabs
 			}
 	}
 
-	static Type Takes(object _call) => _call is MethodInfo g && g.IsGenericMethod && (g.Name == "GetComponent" || g.Name == "LoadComponent")
-		&& types.Contains(g.GetGenericArguments()[0]) ? g.GetGenericArguments()[0] : null;
+	// The component a GetComponent<T>/LoadComponent<T> call takes: T; Takes keeps it where a prefab can hold it.
+	static Type ComponentOf(object _call) => _call is MethodInfo g && g.IsGenericMethod && (g.Name == "GetComponent" || g.Name == "LoadComponent") ? g.GetGenericArguments()[0] : null;
+
+	static Type Takes(object _call) => ComponentOf(_call) is Type t && types.Contains(t) ? t : null;
 
 	// A prefab named by data: the component that the project method asking for it (synchronously) takes.
 	static Type Caller(string _name)
@@ -379,14 +381,14 @@ public static class PlaceholderPrefabs
 		foreach (MethodBase m in new StackTrace().GetFrames().Select(f => f.GetMethod()).Where(m => m?.DeclaringType?.Assembly == project))
 			foreach (var (_, at) in Code(new[] { m }))
 				foreach (object o in at.Values)
-					if (null != (Takes(o) ?? Kind(o, _name)))
-						return Takes(o) ?? Kind(o, _name);
+					if ((Takes(o) ?? Kind(o, _name)) is Type kind)
+						return kind;
 		return null;
 	}
 
 	// An abstract component taken: its kind whose name ends as the prefab's does (ChatElement_User: ChatElementUI_User).
-	static Type Kind(object _call, string _name) => _call is MethodInfo g && g.IsGenericMethod && (g.Name == "GetComponent" || g.Name == "LoadComponent") && g.GetGenericArguments()[0].IsAbstract
-		? types.FirstOrDefault(k => g.GetGenericArguments()[0].IsAssignableFrom(k) && Key(_name).EndsWith(Key(k.Name.Substring(k.Name.LastIndexOf('_') + 1)))) : null;
+	static Type Kind(object _call, string _name) => ComponentOf(_call) is Type t && t.IsAbstract
+		? types.FirstOrDefault(k => t.IsAssignableFrom(k) && Key(_name).EndsWith(Key(k.Name.Substring(k.Name.LastIndexOf('_') + 1)))) : null;
 
 	static string Key(string _name) => _name.Replace("_", "").ToLowerInvariant();
 
