@@ -43,7 +43,7 @@ namespace GDS_ClientReader
                     break;
             }
 
-            BinaryReader Reader =
+            using BinaryReader Reader =
                 new BinaryReader(File.Open(DataFilePath, FileMode.Open));
 
             // Type must be exactly 5098 and version 1 or more. The Int32 record count follows.
