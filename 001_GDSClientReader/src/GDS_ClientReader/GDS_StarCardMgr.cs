@@ -44,7 +44,7 @@ namespace GDS_ClientReader
                     break;
             }
 
-            BinaryReader Reader =
+            using BinaryReader Reader =
                 new BinaryReader(File.Open(DataFilePath, FileMode.Open));
 
             // Header is Int16 type (must equal 5098), Int16 version (at least 1), then Int32
