@@ -43,7 +43,7 @@ namespace GDS_ClientReader
                     break;
             }
 
-            BinaryReader Reader =
+            using BinaryReader Reader =
                 new BinaryReader(File.Open(DataFilePath, FileMode.Open));
 
             // Layout: Int16 type (5098 only), Int16 version (at least 1), Int32 count, then
