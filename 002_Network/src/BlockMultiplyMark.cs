@@ -98,7 +98,7 @@ public class BlockMultiplyMark : BlockAttachObject
 		// 0 and 1 show no text.
 		if (Num == 0 || Num == 1)
 			NumText = string.Empty;
-		else if (Num < 100)			NumText = string.Format("x{0:F1}", Num);
+		else if (Num < 100 && string.Format("{0:F1}", Num).Length < 5)			NumText = string.Format("x{0:F1}", Num);
 		else if (Num < 1000)		NumText = string.Format("x{0}", (int)Num);
 		else
 			NumText = "xxxxx";
