@@ -34,6 +34,8 @@ public class BlockNation : BlockBase
 
     public ConcertHallSkillMark SkillMark { get; private set; }
 
+    string SkillMarkName;
+
     /// <summary>
     /// A non-empty name swaps the plain block icon for a skill mark in the owner's team colour and
     /// hides the block name. Null or empty destroys the mark and restores the icon sprite from the
@@ -45,11 +47,17 @@ public class BlockNation : BlockBase
         {
             goBlockIcon.SetActive(false);
 
+            if (SkillMark != null && SkillMarkName != starcard_skill_name)
+            {
+                GameObject.Destroy(SkillMark.gameObject);
+                SkillMark = null;
+            }
             if (SkillMark == null)
             {
-                // The mark is created once and reused, so a later change of skill name only
-                // recolours and re-enters the existing mark and does not rebuild it.
+                // The mark is reused while the skill name stays the same, and rebuilt when the
+                // skill name changes.
                 SkillMark = ConcertHallSkillMark.Create(this, starcard_skill_name);
+                SkillMarkName = starcard_skill_name;
             }
             SkillMark.gameObject.SetActive(true);
             // Owner is read without a null check, so this branch expects the block to have an
