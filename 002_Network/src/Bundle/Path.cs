@@ -91,14 +91,14 @@ namespace Bundle
         }
 
         /// <summary>
-        /// Appends ".pak" to whatever SplitPackName returns, so "a/b/c" gives "c.pak". Empty input
-        /// stays empty.
+        /// Appends ".pak" to what SplitPackName returns unless it already contains ".pak", so
+        /// "a/b/c" gives "c.pak" and "a/b.pak/c" gives "b.pak". Empty input stays empty.
         /// </summary>
         public static string MakePackFileName(string _bundle_name)
         {
             string pack_name = SplitPackName(_bundle_name);
 
-            if (!string.IsNullOrEmpty(pack_name))
+            if (!string.IsNullOrEmpty(pack_name) && !pack_name.Contains(".pak"))
             {
                 pack_name += ".pak";
             }
