@@ -790,7 +790,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
 
             // 일반, 장원 둘다에 출력
             PushChatData(ChatGroupType.Normal, chat_data);
-            PushChatData(ChatGroupType.Guild, chat_data);
+            PushChatData(ChatGroupType.Guild, chat_data.Clone());
         }
     }
 
@@ -808,7 +808,7 @@ public class ChatDataMgr : SingletonComponent<ChatDataMgr>
 
             // 클럽 채팅 채널 처리
             if (IsGuildChatGroup(chat_data)) {
-                PushChatData(ChatGroupType.Guild, chat_data);
+                PushChatData(ChatGroupType.Guild, chat_data.Clone());
             }
         }
     }
