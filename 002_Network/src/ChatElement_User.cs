@@ -29,7 +29,7 @@ public class ChatElement_User : ChatElement
 
 	protected override ChatElement MakeClone()
 	{
-		return MakeElement(accountID, nickName);
+		return MakeElement(accountID, nickName, false);
 	}
 
 	/// <summary>
