@@ -221,6 +221,10 @@ public class ClientGameOperationController : AbstractGlobalInstance<ClientGameOp
 
             // Throws KeyNotFoundException for an ID with no registered handler.
             DoingOperation = _Operations[ID];
+            if (OverTimeOperations.Remove(DoingOperation))
+            {
+                DoingOperation.Reset();
+            }
             DoingOperation.Begin(Params);
             return;
         }
