@@ -139,7 +139,9 @@ public class ClientGameRecordPlayer
         int FrameIndex = 0;
         if (SkipFrameNo >= 10)
         {
-            FrameIndex = SkipFrameNo / 10;
+            // A skip at the end of a recording whose count is a multiple of ten starts from the
+            // last snapshot, which still has operations after it.
+            FrameIndex = Math.Min(SkipFrameNo / 10, RecodingData.FrameSnapShots.Count - 1);
             // The skip rounds down to the nearest snapshot: SkipFrameNo 37 drops the first 30
             // operations and starts from snapshot 3, then replays operations 30 to 36 before
             // pausing at 37.
