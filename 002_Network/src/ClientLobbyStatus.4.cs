@@ -449,11 +449,10 @@ public partial class ClientLobbyStatus
     #region 계정 상점 정보 갱신
     public void RenewalAccountShop(ACCOUNT_SHOP renewal_data)
     {
-        // The stored shop data is replaced only when the incoming record has a positive account
-        // UID that differs from the current one. A record for the same account is ignored.
+        // The stored shop data is replaced whenever the incoming record has a positive account
+        // UID.
         if (renewal_data != null
-            && 0 < renewal_data.ACCOUNT_UID
-            && renewal_data.ACCOUNT_UID != Account_Shop.ACCOUNT_UID)
+            && 0 < renewal_data.ACCOUNT_UID)
         {
             Account_Shop = renewal_data;
         }
