@@ -82,6 +82,12 @@ public class CouponMgr : SingletonComponent<CouponMgr>
             return false;
         }
 
+        // another request is still pending; keep the stored coupon for a later attempt.
+        if (HttpProtocolManager.GetInstance().IsWaitingResponse == true)
+        {
+            return false;
+        }
+
         // request use coupon.
         this.TryUseCoupon(_coupon);
 
