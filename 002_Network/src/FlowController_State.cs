@@ -60,6 +60,15 @@ public class FlowController_State<STATE_ID> where STATE_ID : System.IConvertible
 	
 	public void ResetStateNow()
 	{
+		if(CurrentState != null && CurrentState.OnExit != null)
+		{
+			CurrentState.OnExit();
+		}
+
+		CurrentStateDoingTime = 0;
+
+		NextStateID = default(STATE_ID);
+
 		InitState();
 	}
 	
