@@ -302,7 +302,7 @@ public class GameDiceAnimator : MonoBehaviour {
 		if(bThrowDice == true)
 		{
 			// 실제 애니메이션 보간이 끝난 시점
-			if(_Animation[_CurrentRollingAniName].normalizedTime > 0.98f)
+			if(_Animation[_CurrentRollingAniName].normalizedTime > 0.98f || !_Animation.IsPlaying(_CurrentRollingAniName))
 			{
 				OnAniDone();
 
