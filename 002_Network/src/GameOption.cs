@@ -555,7 +555,7 @@ public static class GameOption
             }
             set
             {
-                int needReviewe = 1;
+                int needReviewe = value == true ? 1 : 0;
                 PlayerPrefs.SetInt(DefGameOptionKey.KEY_INDUCE_NEED_GAME_REVIEW, needReviewe);
             }
         }
