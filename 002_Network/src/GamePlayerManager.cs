@@ -198,13 +198,12 @@ public class GamePlayerManager : AbstractGlobalInstance<GamePlayerManager>
 
 
             // Turn is the seat distance after the current turn player. For example, with i=1 and
-            // BaseIdx=3, Dif is -2, Mod is -2 and Turn is 2. The fixed 4 assumes there are at most
-            // four seats.
+            // BaseIdx=3 in a four-player game, Dif is -2, Mod is -2 and Turn is 2.
             int Dif = i - BaseIdx;
-            int Mod = Dif % 4;
-            // C# % keeps the sign of the dividend, so negative differences are moved into the 0..3
-            // range.
-            int Turn = Dif >= 0 ? Mod : Mod + 4;
+            int Mod = Dif % AbstractGlobalInstance<GameManager>.Get().GameStatus.UserCount;
+            // C# % keeps the sign of the dividend, so negative differences are moved into the
+            // 0..UserCount-1 range.
+            int Turn = Dif >= 0 ? Mod : Mod + AbstractGlobalInstance<GameManager>.Get().GameStatus.UserCount;
 
             player.OnTurnPlayerChanged(Turn);
         }
