@@ -456,7 +456,7 @@ public class GameUI : AbstractGlobalInstance<GameUI>
 	public void ShowInformationWindow_BlockInfo(int BlockID)
 	{
 		//이미 창이 열려 있다면 무시로 하자.
-		if (this.BlockInfoWindowOpened == true)
+		if (this.BlockInfoWindowOpened == true || this.CanShowBlockInfo == false)
 		{
 			return;
 		}
