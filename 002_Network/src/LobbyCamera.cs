@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // 아웃게임 카메라로서 필요한 설정을 넣어줍니다.
-public class LobbyCamera : AbstractGlobalInstance<GameCamera> {
+public class LobbyCamera : AbstractGlobalInstance<LobbyCamera> {
 	public Camera		Cam { get; private set; }
 	
 	/// <summary>
