@@ -422,6 +422,8 @@ public class LobbyRTMgr : AbstractGlobalInstance<LobbyRTMgr>
 		{
 			if (AllRT_LobbyCharacters[i].id == rt_id)
 			{
+				AllRT_LobbyCharacters[i].rt.Release();
+				Destroy(AllRT_LobbyCharacters[i].rt);
 				Destroy(AllRT_LobbyCharacters[i].go);
 				AllRT_LobbyCharacters.RemoveAt(i);
 			}
@@ -627,8 +629,7 @@ public class LobbyRTMgr : AbstractGlobalInstance<LobbyRTMgr>
 
 	/// <summary>
 	/// The dice counterpart of AddRT_SelectCharacter. It has its own lock, _IsChangeingDice, and
-	/// uses a 256x256 texture. This version does not check the dice ID against GameDB before using
-	/// it.
+	/// uses a 256x256 texture. An unknown dice ID loads no model and unlocks the picker.
 	/// </summary>
 	public IEnumerator AddRT_SelectDice(RawImage image, int DiceID)
 	{
@@ -663,6 +664,7 @@ public class LobbyRTMgr : AbstractGlobalInstance<LobbyRTMgr>
 		image.color = UIUtility.HexToColor("FFFFFF", 1f);		
 
 		GDS_ClientDefine.GDS_Dice DB_Dice = GameDB.instance.FindDice(DiceID);
+		if (DB_Dice == null) { _IsChangeingDice = false; yield break; }
 		yield return MakeNewDiceModel_Async(DB_Dice.ModelName, RTSelectDice.Go.transform, (GameDiceAnimator_Double_Lobby m) =>
 		{
 			RTSelectDice.Model = m;
