@@ -51,9 +51,10 @@ public class MapInfoXml
     /// </summary>
     public static bool LoadMapInfo(string filename, ref MapInfo mapinfo)
     {
-        // Only Blocks is cleared; MapObjects keeps earlier entries and new ones are appended after
-        // them, and BGInfo is overwritten only if a Background element exists.
+        // Blocks and MapObjects are cleared before loading,
+        // and BGInfo is overwritten only if a Background element exists.
         mapinfo.Blocks.Clear();
+        mapinfo.MapObjects.Clear();
 
         TextAsset _data = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<TextAsset>(ResourceMgr.ResType.GAMEDATA_MAPINFO, filename);
         if (!_data) return false;
