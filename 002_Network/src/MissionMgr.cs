@@ -353,12 +353,12 @@ public class MissionMgr : Singleton.Data.SingletonData<MissionMgr> {
     }
 
     /// <summary>
-    /// A grade mission counts 1 when its state is None or Reward. A non-grade mission counts Count
+    /// A grade mission counts 1 when its state is Complete or Reward. A non-grade mission counts Count
     /// when its state is Reward, so a rewarded row shows as full whatever the stat now holds.
     /// </summary>
     public long GetMissionCurCount(GDS_ClientDefine.GDS_Mission _db_mission, MissionState _mission_state) {
         if (IsGradeMission(_db_mission.MissionType)) {
-            if (MissionState.None == _mission_state || MissionState.Reward == _mission_state)
+            if (MissionState.Complete == _mission_state || MissionState.Reward == _mission_state)
                 return 1;
             else
                 return GetMissionCurCount(_db_mission.MissionType, _db_mission.StatEnum, _db_mission.RepeatType);
