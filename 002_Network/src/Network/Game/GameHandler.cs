@@ -160,8 +160,8 @@ namespace Network.Game
             auth_token = string.Empty;
 
             SecurityOption tlsOption = new SecurityOption(SslProtocols.Tls);
-            tlsOption.AllowNameMismatchCertificate = true;
-            tlsOption.AllowUnstrustedCertificate = true;                                                                                                             
+            tlsOption.AllowNameMismatchCertificate = false;
+            tlsOption.AllowUnstrustedCertificate = false;
 
             m_client = new EasyClient();
             m_client.Initialize<BufferedPackageInfo<ushort>>(
