@@ -495,6 +495,7 @@ public sealed class SoundMgr : Singleton.Component.SingletonComponent<SoundMgr>
         // Clears both paths even when a fade is still running, so a fade started to load the next
         // track ends with nothing reserved.
         _curBGMPath = _reservedBGMPath = string.Empty;
+        _curBgmClip = null;
     }
     #endregion //BGM Method
 
