@@ -593,6 +593,7 @@ public class UIComponent_BlackCard_SwipeSelector : MonoBehaviour, IPointerDownHa
 			{
 			SelectNextCard();
 			}
+			FlowControl.ChangeState("DRAG");
 		}
 	}
 
