@@ -99,7 +99,11 @@ public class UIComponent_CustomButton : MonoBehaviour, IPointerDownHandler, IPoi
 
   private Vector3 GetInputPos()
   {
-    // Reads the first touch, so it needs at least one active touch while pressed.
-    return Input.GetTouch(0).position;
+    // Reads the first touch when one is active, otherwise the mouse position.
+    if( Input.touchCount > 0 )
+    {
+      return Input.GetTouch(0).position;
+    }
+    return Input.mousePosition;
   }
 }

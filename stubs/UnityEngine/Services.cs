@@ -178,6 +178,8 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
         public static Touch GetTouch(int index) => default;
+        public static int touchCount => 0;
+        public static Vector3 mousePosition => default;
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
