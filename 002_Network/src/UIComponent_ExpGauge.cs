@@ -193,7 +193,7 @@ public class UIComponent_ExpGauge : MonoBehaviour
         
         // When the target lies past this level's cap, the run stops at the cap and a level-up
         // follows.
-        if (_ToExp > GetLevelExp_Top(this._CurLv))
+        if (_ToExp > GetLevelExp_Top(this._CurLv) && this._CurLv < _ExpTable.Count)
         {
             _ToExp_Lv = GetLevelExp_Top(this._CurLv);
             _IsLvUp = true;
@@ -226,9 +226,9 @@ public class UIComponent_ExpGauge : MonoBehaviour
 
     void StateLevelUpAni_OnEnter()
     {
-        // Hitting the exact cap moves the level to the next one, with the level-up callback
-        // suppressed.
-        SetCurrentExp(_ToExp_Lv);
+        // Hitting the exact cap moves the level to the next one and reports it to the level-up
+        // callback.
+        SetCurrentExp(_ToExp_Lv, false);
         PlayLevelUpAni();
 
         // Holds for this many seconds before the gauge resumes or finishes.
