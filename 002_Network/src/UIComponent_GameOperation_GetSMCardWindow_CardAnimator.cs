@@ -107,6 +107,7 @@ public class UIComponent_GameOperation_GetSMCardWindow_CardAnimator : MonoBehavi
 	private void DoStep_PlayHideAni()
 	{
 		this.bAnimStart_Hide = true;
+		this.HideMovingStartPos = this._RectTR.position;
 		// The countdown starts at the full clip length, so progress in UpdateHideMoving runs from
 		// 0 to 1 over the hide clip.
 		this.HideMovingTime = this.HIDE_ANI_LENGTH;
