@@ -149,10 +149,14 @@ public class UIComponent_HUD_DiceStepWindow_ContentBox : UILinker
         // 경고!!
         common.dto.game.game_status_player me_status = GameManager.Get().GameStatus.GetPlayerStatus( MyAccountID );
 
-        // The icon is only switched on here; it is hidden again only when the block has no owner.
+        // The icon is shown while the local player cannot afford the admission, and hidden otherwise.
         if( OwnerBlock.OwnerID != MyAccountID && OwnerBlock.CalMoney_Admission( MyAccountID ) > me_status.money )
         {
             SwitchGameObject( "WarnningIcon", true );
+        }
+        else if( CheckSwitchObject( "WarnningIcon" ) == true )
+        {
+            SwitchGameObject( "WarnningIcon", false );
         }
     }
 
