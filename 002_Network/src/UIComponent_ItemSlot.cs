@@ -50,7 +50,7 @@ public class UIComponent_ItemSlot : ScrollListItem
     }
 
     /// <summary>
-    /// The material-slot handler is not reset here, so it stays across reuse of the slot.
+    /// The material-slot handler is reset here along with the other slot state.
     /// </summary>
     public override void Clear()
     {
@@ -61,6 +61,7 @@ public class UIComponent_ItemSlot : ScrollListItem
         Grade = default(GDE_ItemGrade);
         SelfButton.interactable = false;
         OnEventHandler_SelectSlot = null;
+        OnEventHandler_SelectMaterialSlot = null;
         Helper_Linker.SetActiveLinkedGO( this, "CheckMark", false );
     }
 
