@@ -213,13 +213,15 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus_ChangeMoney : UILinke
     /// </summary>
     void UpdateStep_COMPLETE()
     {
-        if (OnComplete != null)
-        {
-            OnComplete();
-        }
+        CallbackEmpty Callback = OnComplete;
         OnComplete = null;
 
         CurStep = InternalStep.NONE;
+
+        if (Callback != null)
+        {
+            Callback();
+        }
     }
     
 
