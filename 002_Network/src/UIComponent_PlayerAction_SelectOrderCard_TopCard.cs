@@ -99,6 +99,7 @@ public class UIComponent_PlayerAction_SelectOrderCard_TopCard : MonoBehaviour
     void STATE_MOVE_OnEnter()
     {
         AnimationUtil.PlayAnimation(_Anim, "Select_OrderCard_TopCard_Move", WrapMode.Once, 1.0f);
+        MoveStart();
     }
     //
     void STATE_MOVE_OnUpdate()
