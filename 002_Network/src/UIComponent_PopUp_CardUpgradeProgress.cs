@@ -82,8 +82,8 @@
 
 			var target = isUpgrade ? this.fullGage : this.defaultGage;
 
-			// This split applies only when _add_count is larger than maxCount.
-			if (!isUpgrade && maxCount < _add_count)
+			// This split applies only when _owned_count plus _add_count is larger than maxCount.
+			if (!isUpgrade && maxCount < _owned_count + _add_count)
 			{
 				//넘어서면 한바퀴만 돌림
 				_defaultAddCount = maxCount - _owned_count;
