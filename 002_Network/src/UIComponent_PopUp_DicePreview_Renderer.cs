@@ -33,6 +33,7 @@
 		public Camera		renderTargetCamera	= null;
 
 		RawImage						_rImage		= null;
+		RenderTexture					_rTexture	= null;
 		List<DicePreviewData>			_diceList	= new List<DicePreviewData>();
 
 
@@ -56,7 +57,8 @@
 					// example, a 400x300 rect gives 512x384.
 					int rHeight = (int)(rTransform.sizeDelta.y * 512f / rTransform.sizeDelta.x);
 
-					renderTargetCamera.targetTexture = new RenderTexture(512, rHeight, 16, RenderTextureFormat.ARGB32);
+					_rTexture = new RenderTexture(512, rHeight, 16, RenderTextureFormat.ARGB32);
+					renderTargetCamera.targetTexture = _rTexture;
 					_rImage.texture = renderTargetCamera.targetTexture;
 				}
 			}
@@ -72,6 +74,15 @@
 			}
 
 			_diceList.Clear();
+
+			if (null != _rTexture)
+			{
+				if (null != renderTargetCamera && renderTargetCamera.targetTexture == _rTexture)
+					renderTargetCamera.targetTexture = null;
+				_rTexture.Release();
+				Destroy(_rTexture);
+				_rTexture = null;
+			}
 
 			// Dropping _rImage lets a later SetTexture build a new render texture.
 			_rImage = null;
