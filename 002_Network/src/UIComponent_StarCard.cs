@@ -52,6 +52,7 @@ public class UIComponent_StarCard : MonoBehaviour
                 {
                     Sprite spTeam = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<Sprite>(ResourceMgr.ResType.UI_ATLAS_STARCARD_FRAME, stc.Group_Img_Path);
                     Helper_Linker.SetSprite(this.CompLinker, "Team", spTeam);
+                    this.CompLinker.GetLinked_Image("Team").gameObject.SetActive(true);
 
                     Helper_Linker.SetActiveLinkedGO(this.CompLinker, "TeamBox", true);
                 }
