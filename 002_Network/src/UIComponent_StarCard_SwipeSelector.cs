@@ -727,6 +727,8 @@ IPointerDownHandler, IPointerUpHandler, IBeginDragHandler, IDragHandler, IEndDra
 
 	private void SelectNextCard()
 	{
+		if (CurrentCardCount <= 0)
+			return;
 		this.CurrentSelectedCardIdx = (this.CurrentSelectedCardIdx + 1) % CurrentCardCount;
 
 		if (null != OnSwipeComplete)
@@ -737,6 +739,8 @@ IPointerDownHandler, IPointerUpHandler, IBeginDragHandler, IDragHandler, IEndDra
 	
 	private void SelectPreCard()
 	{
+		if (CurrentCardCount <= 0)
+			return;
 		// -1 % n is -1 in C#, so index 0 wraps to the last card.
 		this.CurrentSelectedCardIdx = (this.CurrentSelectedCardIdx - 1) % CurrentCardCount;
 		if (this.CurrentSelectedCardIdx < 0)
