@@ -55,11 +55,13 @@ public class UIComponent_TooltipTarget : MonoBehaviour, IPointerDownHandler, IPo
             // The target is reparented to the canvas for the duration of the positioning, so that
             // its anchoredPosition is read in canvas space. The original parent is then restored.
             Transform parent = this.gameObject.transform.parent;
+            int siblingIndex = this.gameObject.transform.GetSiblingIndex();
             this.gameObject.transform.SetParent(_uiCanvas.transform);
 
             SetTooltipPosition();
 
             this.gameObject.transform.SetParent(parent);
+            this.gameObject.transform.SetSiblingIndex(siblingIndex);
         }
     }
 

@@ -261,6 +261,7 @@ namespace UnityEngine
         }
         public Transform FindChild(string name) => Find(name);
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+        public int GetSiblingIndex() => _parent ? _parent.children.IndexOf(this) : 0;
         public void SetSiblingIndex(int index)
         {
             if (!_parent) return;
