@@ -48,8 +48,8 @@ public class UIComponent_Tutorial_SpeechBubble : MonoBehaviour
 
     public void CloseAnim()
     {
-        // CLOSED's enter handler does nothing and plays no clip.
-        this.FlowControl.ChangeState(StateID.CLOSED);
+        // END plays its clip and then moves itself to CLOSED.
+        this.FlowControl.ChangeState(StateID.END);
     }
 
     public void SetText(string message)
