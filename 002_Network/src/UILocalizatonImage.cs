@@ -145,7 +145,10 @@ public class UILocalizatonImage : MonoBehaviour
 	{
 		if (Application.isPlaying)
 		{
-			AllUILocalizationImage.Add(this);
+			if (!AllUILocalizationImage.Contains(this))
+			{
+				AllUILocalizationImage.Add(this);
+			}
 		}
 	}
 
