@@ -45,9 +45,11 @@ public class UILocalizatonText : MonoBehaviour
 	{
 		if (Application.isPlaying)
 		{
-			// Added on every enable but removed only on destroy, so a component re-enabled several
-			// times is refreshed once per listing.
-			AllUILocalizationText.Add(this);
+			// Listed once, on the first enable, and removed only on destroy.
+			if (!AllUILocalizationText.Contains(this))
+			{
+				AllUILocalizationText.Add(this);
+			}
 		}
 	}
 
