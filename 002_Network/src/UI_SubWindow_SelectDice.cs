@@ -219,7 +219,7 @@ public class UI_SubWindow_SelectDice : SubWindowBase
 	private void SetButtonState()
 	{
 		// Only index 0 shows the checked state, so this depends on each sorted rebuild leaving the
-		// die in use at the top. The refresh paths always reset CurSelectIndex to 0 after sorting.
+		// die in use at the top.
 		bool isSelectedItem = (0==CurSelectIndex);
 		Helper_Linker.SetActiveLinkedGO(Linker, "Btn_Select",		!isSelectedItem);
 		Helper_Linker.SetActiveLinkedGO(Linker, "Btn_Select_Check",	isSelectedItem);
@@ -762,7 +762,14 @@ public class UI_SubWindow_SelectDice : SubWindowBase
 		if (false == AnimationUtil.IsPlayingAnimation(_Animation, "Dice_Upgrade"))
 		{
 			// Update DisplayList
-			InitDiceData(false);
+			DICE prevDice = GetCurSelectDiceData();
+			long prevUID  = (null != prevDice) ? prevDice.DICE_UID : 0;
+			InitDiceData(true);
+			int foundIndex = DiceDataList.FindIndex((DiceSlotData data) =>
+			{
+				return data.DiceUID == prevUID;
+			});
+			CurSelectIndex = (foundIndex >= 0) ? foundIndex : 0;
 			TryListUpdate(true, false);
 
 			// Enable button
