@@ -106,6 +106,7 @@ public class UI_SubWindow_SelectPaymentMethod : SubWindowBase
         Btn_Loan.SetButtonColor(CanLoan == WhyCanNotLoanMoney.NONE);
 
         // 대출 버튼 활성화 제어
+        Btn_Loan.enabled = isEnableLoanBtn;
         if(isEnableLoanBtn == false)
         {
             // Disabling the button overrides the colour chosen from CanLoan, so a disabled loan
