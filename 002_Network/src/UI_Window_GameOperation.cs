@@ -28,12 +28,13 @@ public class UI_Window_GameOperation : WindowInGame
 
     protected void OnEndAnim()
     {
-        if (OnComplete != null)
-        {
-            OnComplete();
-        }
-        // Cleared after the call, so repeated ends do nothing until the next start.
+        CallbackEmpty Callback = OnComplete;
+        // Cleared before the call, so repeated ends do nothing until the next start.
         OnComplete = null;
+        if (Callback != null)
+        {
+            Callback();
+        }
     }
 
     /// <summary>
