@@ -126,7 +126,7 @@ public class UI_Window_GameOperation_MiniGame : UI_Window_GameOperation
 
         FlowControl.AddState( StateID.NEXT_GAME, StateNextGame_OnEnter, StateNextGame_OnUpdate, null );
         FlowControl.AddState( StateID.IDLE, StateIdle_OnEnter, null, null );
-        FlowControl.AddState( StateID.RESULT, StateResult_OnEnter, null, null );
+        FlowControl.AddState( StateID.RESULT, StateResult_OnEnter, StateResult_OnUpdate, null );
         FlowControl.AddState( StateID.RESULT_LOOP, StateResultLoop_OnEnter, null, null );
         FlowControl.AddState( StateID.RESULT_END, StateResultEnd_OnEnter, StateResultEnd_OnUpdate, null );
 
