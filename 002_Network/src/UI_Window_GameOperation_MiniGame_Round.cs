@@ -201,7 +201,7 @@ public class UI_Window_GameOperation_MiniGame_Round : UI_Window_GameOperation
 
         FlowControl.AddState(StateID.NEXT_GAME, StateNextGame_OnEnter, StateNextGame_OnUpdate, null);
         FlowControl.AddState(StateID.IDLE, StateIdle_OnEnter, null, null);
-        FlowControl.AddState(StateID.RESULT, StateResult_OnEnter, null, null);
+        FlowControl.AddState(StateID.RESULT, StateResult_OnEnter, StateResult_OnUpdate, null);
         FlowControl.AddState(StateID.RESULT_IDLE, StateResultIdle_OnEnter, null, null);
 
         FlowControl.AddState(StateID.CLOSING, StateClosing_OnEnter, StateClosing_OnUpdate, null);
