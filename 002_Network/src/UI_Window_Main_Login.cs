@@ -175,9 +175,8 @@ public class UI_Window_Main_Login : WindowOutGame
                     //게임 서버 주소와 접속 게임 번호 있는 경우
                     string server_ip = _stage_info.IP;
                     int server_port = _stage_info.PORT;
-                    // Taken from the account info, not from _stage_info, which is the value tested
-                    // above.
-                    long stage_uid = _account_info.STAGE_UID;
+                    // Taken from _stage_info, the value tested above.
+                    long stage_uid = _stage_info.STAGE_UID;
 
                     Singleton.Data.SingletonData<SceneSharedData>.Instance.GameSrvInfo = new Network.Game.ConnectionInfo(server_ip, (ushort)server_port, stage_uid);
 					Singleton.Data.SingletonData<SceneSharedData>.Instance.GameSrvInfo.Reenter = true;
