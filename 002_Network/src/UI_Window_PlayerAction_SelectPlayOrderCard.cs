@@ -76,6 +76,7 @@ public class UI_Window_PlayerAction_SelectPlayOrderCard : UI_Window_PlayerAction
 
         // One slot per player, so the player count must not exceed the cards found in
         // CacheAllOrderCards.
+        CardSelectedUser.Clear();
         for(int i = 0 ; i < AllUserIds.Count; ++i)
         {
             CardSelectedUser.Add(0);
@@ -141,6 +142,8 @@ public class UI_Window_PlayerAction_SelectPlayOrderCard : UI_Window_PlayerAction
         ReadyAllCard();
 
         ResultDone = false;
+        IsSelectDone = false;
+        UserSelectCardDone = false;
         // Reset so a result from a previous round does not skip straight to SHOW_RESULT.
         ResultOrder = 1000;
         
