@@ -409,7 +409,7 @@ public class UI_Window_PlayerAction_SelectPlayer : UI_Window_PlayerAction
     /// </summary>
     void StateEnd_OnUpdate()
     {
-        if (false == AnimationUtil.IsPlayingAnimation(SelectPlayerAnim, ANI_NAME_TOGGLE_SKILL)) // Animation이 완료되면,
+        if (false == AnimationUtil.IsPlayingAnimation(SelectPlayerAnim, ANI_NAME_End)) // Animation이 완료되면,
         {
             int count = SelectPlayerList.Count;
             for (int i = 0; i < count; ++i)
