@@ -30,7 +30,7 @@ public class UI_Window_RelatedCharacter_ItemDetailInfo : UI_Window_RelatedCharac
     protected long CharacterUID;
 
     /// <summary>
-    /// One-based index of the last empty equip slot found by the supervise window; 0 means no slot
+    /// One-based index of the first empty equip slot found by the supervise window; 0 means no slot
     /// is free and equipping is refused.
     /// </summary>
     protected int FirstWearableIndex = 0;

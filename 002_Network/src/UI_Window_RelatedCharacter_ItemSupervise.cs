@@ -206,13 +206,14 @@ public class UI_Window_RelatedCharacter_ItemSupervise : UI_Window_RelatedCharact
     private void OnEventHandler_SelectSlot(long itemUID)
     {
         int firstWearableIndex = 0;
-        // Keeps the last empty slot rather than the first, stored one-based so 0 can mean none
+        // Keeps the first empty slot, stored one-based so 0 can mean none
         // free; locked slots are counted if IsEmptySlot reports them as empty.
         for(int i = 0, size = EquipItemSlotList.Length; i < size; i++)
         {
             if (EquipItemSlotList[i].IsEmptySlot())
             {
                 firstWearableIndex = i + 1;
+                break;
             }
         }
 
