@@ -68,13 +68,15 @@ public class UI_Window_RelatedWorldTour_MatchingList : UI_Window_RelatedWorldTou
 	}
 
 	/// <summary>
-	/// Slots not filled on this call keep any earlier active state, so a scheme with fewer infos
-	/// can leave slots from a previous call visible.
+	/// Slots not filled on this call are hidden.
 	/// </summary>
 	void SetUserGradeSlotList()
 	{
 		// 맞춤으로 돌린다 .
 		int count = 0;
+
+		for( int i = 0 ; i < UserGradeSlotList.Length; i++ )
+			UserGradeSlotList[i].gameObject.SetActive( false );
 
 		for( int i = 0 ; i < AllGameInfoList.Count; i++ )
 		{
