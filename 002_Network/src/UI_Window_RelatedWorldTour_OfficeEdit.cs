@@ -395,9 +395,8 @@ public class UI_Window_RelatedWorldTour_OfficeEdit : UI_Window_RelatedWorldTour
                 {
                     if( i + 1 < officeList.Count ) // 다음이 있는지 확인.
                     {
-                        // Steps the ID by one instead of taking the next list entry, so this
-                        // assumes sorted office IDs are consecutive, e.g. 3 after 2.
-                        OfficeID += 1;
+                        // Takes the next entry in the sorted list.
+                        OfficeID = officeList[i + 1].ID;
                         SetWindowData(OfficeID);
                         break;
                     }
@@ -420,8 +419,8 @@ public class UI_Window_RelatedWorldTour_OfficeEdit : UI_Window_RelatedWorldTour
                 {
                     if( i - 1 >= 0 ) // 앞이 있는지 확인.
                     {
-                        // Same as Next: assumes the previous office ID is exactly one lower.
-                        OfficeID -= 1;
+                        // Same as Next: takes the previous entry in the sorted list.
+                        OfficeID = officeList[i - 1].ID;
                         SetWindowData(OfficeID);
                         break;
                     }
