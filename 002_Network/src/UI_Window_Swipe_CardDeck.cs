@@ -515,7 +515,14 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
 
         // Only the second tween gets the completion callback. Both tweens use the same duration,
         // so it stands for the end of the whole swap.
-        TweenMove[1].setOnComplete(OnChangeCardDeckCompletion);
+        if (null != TweenMove[1])
+        {
+            TweenMove[1].setOnComplete(OnChangeCardDeckCompletion);
+        }
+        else
+        {
+            OnChangeCardDeckCompletion();
+        }
         // The blocking panel, shown since the change started, is lifted once the swap animation
         // begins.
         TrickPanel.gameObject.SetActive(false);
@@ -593,8 +600,9 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
     }
 
     /// <summary>
-    /// The target slot is skipped because its card is about to be replaced. Any failed lookup ends
-    /// the scan with false, so slots after it are not checked.
+    /// The target slot is skipped because its card is about to be replaced. A slot whose card is
+    /// not found is skipped. Any other failed lookup ends the scan with false, so slots after it
+    /// are not checked.
     /// </summary>
     private bool IsUseCardDeckSkillOverlap(int index, int skillID)
     {
@@ -608,7 +616,7 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
             STARCARD MyStarCard = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.FindStarCardFromStarCardUID(UseCardDeckList[i].StarCardUID);
             if(null == MyStarCard)
             {
-                return false;
+                continue;
             }
 
             GDS_ClientDefine.GDS_StarCard MyStarCard_GameDB = GameDB.instance.FindStarCard(MyStarCard.STARCARD_ID);
@@ -789,7 +797,7 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
     {
         List<STARCARD> dataList = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetOwnedCardDeckList();
         // The component list is grown to match the data but never shrunk. Extra components from a
-        // longer earlier list are left as they are.
+        // longer earlier list are hidden.
         if (OwnedCardDeckList.Count != dataList.Count)
         {
             for (int i = 0, count = dataList.Count; i < count; ++i)
@@ -799,6 +807,10 @@ public class UI_Window_Swipe_CardDeck : WindowOutGame
                     OwnedCardDeckList.Add(UIComponent_OwnedDeck.CreateComponent(OwnedCardDeckHolder));
                     OwnedCardDeckList[i].SetCardDeckState(UIComponent_OwnedDeck.CardDeckState.NORMAL);
                 }
+            }
+            for (int i = dataList.Count; i < OwnedCardDeckList.Count; ++i)
+            {
+                OwnedCardDeckList[i].gameObject.SetActive(false);
             }
         }
 
