@@ -65,9 +65,8 @@ public class UI_Window_Tutorial_Character : MonoBehaviour {
 	/// </summary>
 	void OnDisable()
 	{
-		// Everything is reset on disable because SetWindowData adds to the count and the list
-		// rather than replacing them; without this reset, lines from an earlier run would shift
-		// the indices.
+		// Everything is reset on disable so that no count or lines from an earlier run are kept
+		// while the window is hidden.
 		TotalTaskCount = 0;
 		CurrentTaskCount = 0;
 		TutorialLocalList.Clear();
@@ -84,9 +83,10 @@ public class UI_Window_Tutorial_Character : MonoBehaviour {
 	{
 		// The first line is shown straight away, so the count starts at 1; line n is read from
 		// list index n-1.
-		++CurrentTaskCount;
+		CurrentTaskCount = 1;
 		LookDir = direction;
 		TotalTaskCount = task_count;
+		TutorialLocalList.Clear();
 		TutorialLocalList.AddRange(args);
 		IsChapterComplete = is_chapter_complete;
 
