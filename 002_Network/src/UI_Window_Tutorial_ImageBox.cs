@@ -124,7 +124,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 	private void SetTaskText()
 	{
 		// A guard for a step count larger than the supplied lines or zero.
-		if( CurrentTaskStep > 0 && CurrentTaskStep <= TotalTaskStep )
+		if( CurrentTaskStep > 0 && CurrentTaskStep <= TotalTaskStep && CurrentTaskStep <= TutorialLocalList.Count )
 		{
 			string task_string = SingletonData<Localization>.Instance.GetLocalizeStr(TutorialLocalList[CurrentTaskStep - 1]);
 			SpeechBubbleText.text = task_string;
