@@ -31,7 +31,7 @@ namespace common.dto.game
 			global = new game_status_global(value.global);
 			all_players = new List<game_status_player>(value.all_players);
 			all_blocks = new List<game_status_block>(value.all_blocks);
-            ghost_cards = new List<star_card>();
+            ghost_cards = new List<star_card>(value.ghost_cards);
 		}
 
 		//▽▽▽
