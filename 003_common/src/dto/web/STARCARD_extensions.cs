@@ -165,16 +165,16 @@ namespace common.dto.web
                     work_list.Add(e);
             }
 
+            var stack_by_card = new Dictionary<STARCARD, int>();
             foreach (var starcard in work_list)
             {
-                if (starcard.GRADE > 1)
-                	starcard.STACK_COUNT = get_total_stack_count(starcard);
+                stack_by_card[starcard] = starcard.GRADE > 1 ? get_total_stack_count(starcard) : starcard.STACK_COUNT;
             }
             
             
             // Cards with equal stacks are shuffled by random Guid so ties come out in random
             // order.
-            List<STARCARD> stack_list = work_list.OrderByDescending(x => x.STACK_COUNT).ThenBy(x => Guid.NewGuid()).ToList();
+            List<STARCARD> stack_list = work_list.OrderByDescending(x => stack_by_card[x]).ThenBy(x => Guid.NewGuid()).ToList();
 
             var card_count = stack_list.Count;
             var div_number = card_count / 3;
@@ -222,13 +222,13 @@ namespace common.dto.web
                     // Each drop to a lower stack count lowers the weight by 3, down to a floor of
                     // 5. Equal stacks keep the same weight: stacks 9, 9, 7 give weights 40, 40,
                     // 37.
-                    if (group_prob_val.prev_stack_count != -1 && group_prob_val.prev_stack_count > stack_list[card_index].STACK_COUNT)
+                    if (group_prob_val.prev_stack_count != -1 && group_prob_val.prev_stack_count > stack_by_card[stack_list[card_index]])
                         start_prob = (start_prob - 3) < 5 ? 5 : start_prob - 3;
 
                     // Add throws if one STARCARD_ID appears twice in a group.
                     group_cards_prob_list.Add(stack_list[card_index].STARCARD_ID, start_prob);
                     group_prob_val.accum_prob_val += start_prob;
-                    group_prob_val.prev_stack_count = stack_list[card_index].STACK_COUNT;
+                    group_prob_val.prev_stack_count = stack_by_card[stack_list[card_index]];
                 }
                 
                 group_starcard_list.Add(group_prob_val, group_cards_prob_list);
