@@ -298,13 +298,14 @@ public class GameMoneyStack : MonoBehaviour
             case InternalStep.WAITDONE_GETANI: UpdateStep_WAITDONE_GETANI(); break;
             case InternalStep.IDLELAST: UpdateStep_IDLELAST(); break;
 
-            // The callback is cleared before CurStep goes to NONE, so it runs once per MoveMoney
-            // call even if the step is set again.
+            // The callback and the step are cleared before the call, so it runs once per MoveMoney
+            // call and a MoveMoney started from it keeps its own callback and step.
             case InternalStep.COMPLETE:
-                if (OnComplete != null)
-                    OnComplete();
+                CallbackEmpty Callback = OnComplete;
                 OnComplete = null;
                 CurStep = InternalStep.NONE;
+                if (Callback != null)
+                    Callback();
                 break;
         }
     }
