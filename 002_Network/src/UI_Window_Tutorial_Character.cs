@@ -112,7 +112,7 @@ public class UI_Window_Tutorial_Character : MonoBehaviour {
 	{
 		// A guard for a task count larger than the supplied lines or a zero count, which would
 		// otherwise index past the list.
-		if( CurrentTaskCount > 0 && CurrentTaskCount <= TotalTaskCount )
+		if( CurrentTaskCount > 0 && CurrentTaskCount <= TotalTaskCount && CurrentTaskCount <= TutorialLocalList.Count )
 		{
 			string task_string = SingletonData<Localization>.Instance.GetLocalizeStr(TutorialLocalList[CurrentTaskCount - 1]);
 			SpeechBubbleText.text = task_string;
