@@ -91,7 +91,7 @@ public class UI_Window_Tutorial_SpeechBubble : MonoBehaviour {
 	/// </summary>
 	private void SetTaskText()
 	{
-		if( CurrentTaskCount > 0 && CurrentTaskCount <= TotalTaskCount )
+		if( CurrentTaskCount > 0 && CurrentTaskCount <= TotalTaskCount && CurrentTaskCount <= TutorialLocalList.Count )
 		{
 			string task_string = SingletonData<Localization>.Instance.GetLocalizeStr(TutorialLocalList[CurrentTaskCount - 1]);
 			SpeechText.text = task_string;
