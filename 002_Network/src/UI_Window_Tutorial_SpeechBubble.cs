@@ -38,7 +38,7 @@ public class UI_Window_Tutorial_SpeechBubble : MonoBehaviour {
 	/// </summary>
 	void OnDisable()
 	{
-		// Reset because SetWindowData appends lines and adds to the count.
+		// Reset so that no count or lines from an earlier run are kept while the window is hidden.
 		TotalTaskCount = 0;
 		CurrentTaskCount = 0;
 		TutorialLocalList.Clear();
@@ -60,8 +60,9 @@ public class UI_Window_Tutorial_SpeechBubble : MonoBehaviour {
 			_ParentRect = transform.GetComponent<RectTransform>();
 		}
 
-		++CurrentTaskCount;
+		CurrentTaskCount = 1;
 		TotalTaskCount = taskCount;
+		TutorialLocalList.Clear();
 		TutorialLocalList.AddRange(args);
 
 		// 스크린 좌표에 맞게 말풍선의 위치를 재조정합니다.
