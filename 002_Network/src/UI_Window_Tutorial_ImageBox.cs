@@ -64,7 +64,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 	/// </summary>
 	void OnDisable()
 	{
-		// Reset because SetWindowData appends to the list and adds to the step count.
+		// Reset so that no step count or lines from an earlier run are kept while the window is hidden.
 		TotalTaskStep = 0;
 		CurrentTaskStep = 0;
 		TutorialLocalList.Clear();
@@ -83,9 +83,10 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 	{
 		// The first step is shown straight away, so CurrentTaskStep starts at 1 and step n reads
 		// list index n-1.
-		++CurrentTaskStep;
+		CurrentTaskStep = 1;
 		LookDir = direction;
 		TotalTaskStep = totalTaskStep;
+		TutorialLocalList.Clear();
 		TutorialLocalList.AddRange(args);
 
 		SetTaskText();
