@@ -80,6 +80,21 @@ public class GameOperationTests : GameServerTests
 		Assert.True(windows.GetWindow(RenneRa.Window.WindowID.INFORMATION_HOLD_SMCARD).IsShown);
 	}
 
+	// A take-over sent while the one before is still animating after applying its status starts over and ends.
+	[Fact]
+	public void TakeOvers_BackToBack_BothEnd()
+	{
+		Assert.True(Play(new[]
+		{
+			Op(GameOperationID.HOST_CONCERTHALL, GameOperationParam.MakeParam_HOST_CONCERTHALL(ME, 1003, 1102, GDE_ConcertHallGrade.GDE_CHG_OnAir)),
+			Op(GameOperationID.HOST_CONCERTHALL, GameOperationParam.MakeParam_HOST_CONCERTHALL(ME, 1004, 1101, GDE_ConcertHallGrade.GDE_CHG_OnAir)),
+			Op(GameOperationID.TAKEOVER_CONCERTHALL, GameOperationParam.MakeParam_TAKEOVER_CONCERTHALL(OTHER, 1003, 1201, GDE_ConcertHallGrade.GDE_CHG_Concert)),
+			Op(GameOperationID.TAKEOVER_CONCERTHALL, GameOperationParam.MakeParam_TAKEOVER_CONCERTHALL(OTHER, 1004, 1202, GDE_ConcertHallGrade.GDE_CHG_Concert)),
+		}, () => OTHER == Status.GetBlockStatus(1004).owner_user_id && !AbstractGlobalInstance<ClientGameOperationController>.Get().HasRunningOperations()));
+
+		Assert.Equal(OTHER, Status.GetBlockStatus(1003).owner_user_id);
+	}
+
 	// Emoticon, auto play, a system message and the end-of-game reward reach GameManager and GameUI.
 	[Fact]
 	public void Notices_ReachGameManager_AndGameUI()
