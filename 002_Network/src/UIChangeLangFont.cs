@@ -64,9 +64,11 @@ public class UIChangeLangFont : MonoBehaviour
 	{
 		if (Application.isPlaying)
 		{
-			// Added on every enable but removed only on destroy, so a component disabled and
-			// re-enabled appears more than once and is updated more than once.
-			AllUIChangeLangFont.Add(this);
+			// Listed once, on the first enable, and removed only on destroy.
+			if (!AllUIChangeLangFont.Contains(this))
+			{
+				AllUIChangeLangFont.Add(this);
+			}
 		}
 	}
 
