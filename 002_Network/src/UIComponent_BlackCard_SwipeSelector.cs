@@ -606,8 +606,12 @@ public class UIComponent_BlackCard_SwipeSelector : MonoBehaviour, IPointerDownHa
 
 	private Vector3 GetInputPos()
 	{
-		// Reads touch 0 directly, so it relies on an active touch.
-		return Input.GetTouch(0).position;
+		// Reads the first touch when one is active, otherwise the mouse position.
+		if(Input.touchCount > 0)
+		{
+			return Input.GetTouch(0).position;
+		}
+		return Input.mousePosition;
 	}
 
 	private void MakeMoveTransition()
