@@ -307,6 +307,26 @@ public class CommunityChatTests : IDisposable
 		Assert.True(EngineLoop.RunUntil(() => Shows(ChatGroupType.Notice, "top notice"), 10f));
 	}
 
+	// The channel's entry line stands under both tabs; a hundred normal messages push it out of the normal list,
+	// and the club list keeps its own line and none of those messages.
+	[Fact]
+	public void Chat_NormalListFull_LeavesTheClubListAsItWas()
+	{
+		LogInAndConnect();
+		var club = SingletonComponent<ChatDataMgr>.Instance.GetChatList(ChatGroupType.Guild);
+		Assert.NotEmpty(club);
+		string entry = club[0].elementList[0].GetString();
+
+		using (var bob = new Peer(chat, new c2ch.req_authentication { web_session_id = "bob" }))
+		{
+			for (int i = 1; i <= 110; ++i)
+				bob.Send(new c2ch.req_send_message { chat_data_type = chat_data_type.id.normal_chat, message_str = "bob says " + i });
+			Assert.True(EngineLoop.RunUntil(() => Shows(ChatGroupType.Normal, "bob says 110"), 10f));
+		}
+		Assert.False(Shows(ChatGroupType.Guild, "bob says"));
+		Assert.Equal(entry, club[0].elementList[0].GetString());
+	}
+
 	// ChatBlock: the fifth club message inside ten seconds still goes out and starts a ten-second block;
 	// the sixth is refused on the client.
 	[Fact]
