@@ -486,24 +486,28 @@ public class LobbyTests : WebServerTests
 		Assert.True(Idle(() => 12 == status.GetInUseCharacter().CHARACTER_UID || 22 == status.GetInUseDice().DICE_UID));
 	}
 
-	// Issue 6 jobs 5, 11 and 12: the card deck places an owned card in a deck slot (and, its set buff no longer met,
+	// Issue 6 jobs 5, 11 and 12: the card deck places an owned card in a deck slot, one holding a card or one of an empty deck (and, its set buff no longer met,
 	// sends the deck's buffs again), the set buff window takes a buff off (its slots as the prefab links them), the tutorial window takes a chapter's reward, the lobby's
-	// second entry asks for the review, the options window redeems a coupon and resets the account; each from the
+	// second entry asks for the review (and clears the stored wish for one), the options window redeems a coupon (also one first tried while
+	// another answer was awaited) and resets the account; each from the
 	// screen's own button, answered by the server, updating the lobby (a reset restarts the program to the login
 	// window, with no exception logged).
 	[Theory]
 	[InlineData("DeckSlot")]
+	[InlineData("DeckSlotEmpty")]
 	[InlineData("DeckBuff")]
 	[InlineData("TutorialReward")]
 	[InlineData("Review")]
 	[InlineData("Coupon")]
+	[InlineData("CouponWhileBusy")]
 	[InlineData("Withdrawal")]
 	public void Lobby_Job_UpdatesTheLobby(string _job)
 	{
 		const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 		response.account_login_dev account = Account();
 		account.starcard_list.Add(new STARCARD { STARCARD_UID = 901, STARCARD_ID = 206, GRADE = 1 });
-		account.deck_list[0] = new DECK { DECK_NUM = 1, ISUSE_DECK = 1, DECK_SLOT_1 = 901, BUFF_ID_1 = 1 };
+		if ("DeckSlotEmpty" != _job)
+			account.deck_list[0] = new DECK { DECK_NUM = 1, ISUSE_DECK = 1, DECK_SLOT_1 = 901, BUFF_ID_1 = 1 };
 		account.account_info.ACCUM_WIN_COUNT = 3;
 		if ("TutorialReward" == _job)
 			account.tutorial_chapter_rewarded_list[0] = new KeyValuePair<int, bool>(1, false);
@@ -517,15 +521,28 @@ public class LobbyTests : WebServerTests
 		reward["mail_list"] = new[] { new MAIL { MAIL_UID = 6, CREATE_DATE = DateTime.Now, EXPIRE_TIME = 3600 } };
 		Func<bool> box = () => Window<WindowBase>(WindowID.POPUP_WINDOW_MESSAGEBOX).IsShown;
 		Action confirm = () => { Assert.True(EngineLoop.RunUntil(box, 10f)); Window<UI_Window_PopUp_MessageBox>(WindowID.POPUP_WINDOW_MESSAGEBOX).OnBtnClick_Confirm(); };
+		Action redeem = () =>
+		{
+			ui.RelatedWorldTour_ShowOption();
+			UIComponent_PopUp_Option_Coupon coupon = Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).optionPage.coupon;
+			Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).optionPage.OnClick_Coupon();
+			// The typed code, in the text the prefab links.
+			coupon.txtCoupon.text = "GIFT";
+			coupon.OnClick_UseCoupon();
+		};
+		Func<int, Action> place = _slot => () =>
+		{
+			var deck = Window<UI_Window_Swipe_CardDeck>(WindowID.SWIPE_WINDOW_CARDDECK);
+			Lobby.ReceiveUIServerData(WindowID.SWIPE_WINDOW_CARDDECK);
+			((List<UIComponent_OwnedDeck>)typeof(UI_Window_Swipe_CardDeck).GetField("OwnedCardDeckList", all).GetValue(deck)).Find(c => 900 == c.StarCardUID).OnBtnClick_Allocate();
+			((UIComponent_UseDeck[])typeof(UI_Window_Swipe_CardDeck).GetField("UseCardDeckList", all).GetValue(deck))[_slot].OnBtnClick_CardDeck();
+		};
 		var jobs = new Dictionary<string, Tuple<Type, Action, Func<bool>>>
 		{
-			{ "DeckSlot", Tuple.Create(typeof(response.starcard_deck_slot_update), (Action)(() =>
-			{
-				var deck = Window<UI_Window_Swipe_CardDeck>(WindowID.SWIPE_WINDOW_CARDDECK);
-				Lobby.ReceiveUIServerData(WindowID.SWIPE_WINDOW_CARDDECK);
-				((List<UIComponent_OwnedDeck>)typeof(UI_Window_Swipe_CardDeck).GetField("OwnedCardDeckList", all).GetValue(deck)).Find(c => 900 == c.StarCardUID).OnBtnClick_Allocate();
-				((UIComponent_UseDeck[])typeof(UI_Window_Swipe_CardDeck).GetField("UseCardDeckList", all).GetValue(deck))[0].OnBtnClick_CardDeck();
-			}), (Func<bool>)(() => 900 == status.GetUseCardDeckList()[0] && 78 == status.GetUseCardDeck().BUFF_ID_2)) },
+			{ "DeckSlot", Tuple.Create(typeof(response.starcard_deck_slot_update), place(0), (Func<bool>)(() => 900 == status.GetUseCardDeckList()[0] && 78 == status.GetUseCardDeck().BUFF_ID_2)) },
+			// Into the empty deck: no card flies back to the owned list, and the change mode still closes.
+			{ "DeckSlotEmpty", Tuple.Create(typeof(response.starcard_deck_slot_update), place(0), (Func<bool>)(() => 900 == status.GetUseCardDeckList()[0]
+				&& !((RectTransform)typeof(UI_Window_Swipe_CardDeck).GetField("TrickPanel", all).GetValue(Window<UI_Window_Swipe_CardDeck>(WindowID.SWIPE_WINDOW_CARDDECK))).gameObject.activeSelf)) },
 			{ "DeckBuff", Tuple.Create(typeof(response.deck_buff_update), (Action)(() =>
 			{
 				var window = Window<UI_Window_RelatedCardDeck_StarCardSetEffect>(WindowID.RELATED_CARDDECK_WINDOW_STARCARD_SETEFFECT);
@@ -537,15 +554,16 @@ public class LobbyTests : WebServerTests
 				Window<UI_Window_RelatedWorldTour_TutorialChapter>(WindowID.RELATED_WORLDTOUR_TUTORIAL_CHAPTER).OnBtnClick_CH1_Reward();
 				confirm();
 			}), (Func<bool>)(() => 5000 == status.GetAccountGold() && status.IsTutorialChapterGetReward(1))) },
-			{ "Review", Tuple.Create(typeof(response.write_review), (Action)(() => Lobby.EntryToTheLobby()), (Func<bool>)(() => 1 == status.GetNeedReview() && Window<WindowBase>(WindowID.POPUP_WINDOW_INDUCE_GAME_REVIEW).IsShown)) },
-			{ "Coupon", Tuple.Create(typeof(response.coupon_reward), (Action)(() =>
+			{ "Review", Tuple.Create(typeof(response.write_review), (Action)(() => Lobby.EntryToTheLobby()), (Func<bool>)(() => 1 == status.GetNeedReview() && Window<WindowBase>(WindowID.POPUP_WINDOW_INDUCE_GAME_REVIEW).IsShown
+				&& !GameOption.NeedReviwe)) },
+			{ "Coupon", Tuple.Create(typeof(response.coupon_reward), redeem, (Func<bool>)(() => 2 == status.GetMailCount())) },
+			// Used while another answer is awaited the code is not sent, and the next try is.
+			{ "CouponWhileBusy", Tuple.Create(typeof(response.coupon_reward), (Action)(() =>
 			{
-				ui.RelatedWorldTour_ShowOption();
-				UIComponent_PopUp_Option_Coupon coupon = Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).optionPage.coupon;
-				Window<UI_PopupWindow_Option>(WindowID.POPUP_WINDOW_OPTION).optionPage.OnClick_Coupon();
-				// The typed code, in the text the prefab links.
-				coupon.txtCoupon.text = "GIFT";
-				coupon.OnClick_UseCoupon();
+				HttpProtocolManager.GetInstance().Request(new request.mission_completion(), _ => { });
+				redeem();
+				Assert.True(Idle());
+				redeem();
 			}), (Func<bool>)(() => 2 == status.GetMailCount())) },
 			{ "Withdrawal", Tuple.Create(typeof(response.withdrawal), (Action)(() => RestartsToLogin(() =>
 			{
