@@ -47,8 +47,7 @@ namespace GDS_ClientReader
         }
 
         /// <summary>
-        /// File.Open with only a mode asks for read/write access and no sharing, so the file must
-        /// be writable.
+        /// File.Open asks for read access and no sharing.
         /// </summary>
         public override void LoadDataFile(string DataFilePath)
         {
@@ -60,7 +59,7 @@ namespace GDS_ClientReader
             }
 
             //Reader 생성            
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             //Dictionary 클리어하지 않음.
 

@@ -57,7 +57,7 @@ namespace GDS_ClientReader
 			{
 				Thread.Sleep(1000);//1초간 대기하기
 			}
-			using BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+			using BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 			// The type tag must be 5098 and the version at least MinDataVersion, or the load
 			// throws.
 			Int16 type = reader.ReadInt16();

@@ -56,7 +56,7 @@ namespace GDS_ClientReader
 			{
 				Thread.Sleep(1000);//1초간 대기하기
 			}
-			using BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+			using BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 			// The file must start with tag 5098 and a version of at least MinDataVersion, or
 			// nothing is read.
 			Int16 type = reader.ReadInt16();

@@ -44,7 +44,7 @@ namespace GDS_ClientReader
             }
 
             BinaryReader Reader =
-                new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+                new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // Header: Int16 type equal to 5098, Int16 version of at least 1, then Int32 count. A
             // count of zero or less adds nothing.

@@ -43,7 +43,7 @@ namespace GDS_ClientReader
             }
 
             BinaryReader Reader =
-                new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+                new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // Type must equal 5098 and version must be at least 1. The Int32 count comes next.
             int nDataType = Reader.ReadInt16();

@@ -57,9 +57,8 @@ namespace GDS_ClientReader
                     continue;
                 }
             
-                // This File.Open overload asks for read and write access with no sharing, so the
-                // file must be writable.
-                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+                // This File.Open overload asks for read access with no sharing.
+                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                 int DataType = Reader.ReadInt16();
                 if (DataType != 5098)

@@ -59,9 +59,8 @@ namespace GDS_ClientReader
                     continue;
                 }
             
-                // This overload requests read and write access with no sharing, so the file must
-                // be writable.
-                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+                // This overload requests read access with no sharing.
+                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                 // Header: Int16 type 5098, Int16 version of at least 1, Int32 count.
                 int DataType = Reader.ReadInt16();

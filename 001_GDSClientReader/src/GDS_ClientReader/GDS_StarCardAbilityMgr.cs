@@ -45,7 +45,7 @@ namespace GDS_ClientReader
             }
 
             BinaryReader Reader =
-                new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+                new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // The header must read type 5098 and version 1 or higher, in that order, before the
             // Int32 count.

@@ -44,7 +44,7 @@ namespace GDS_ClientReader
             }
 
             using BinaryReader Reader =
-                new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+                new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // Type must be exactly 5098 and version 1 or more. The Int32 record count follows.
             int nDataType = Reader.ReadInt16();

@@ -45,7 +45,7 @@ namespace GDS_ClientReader
             }
 
             using BinaryReader Reader =
-                new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+                new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // Header is Int16 type (must equal 5098), Int16 version (at least 1), then Int32
             // record count. A count of zero or less leaves DataList unchanged.

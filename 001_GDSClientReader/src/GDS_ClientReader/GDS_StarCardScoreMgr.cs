@@ -72,7 +72,7 @@ namespace GDS_ClientReader
                 break;
             }
 
-            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
             // Rejects a type other than 5098 or a version under 1 before reading the Int32 count.
             int DataType = Reader.ReadInt16();
 

@@ -47,7 +47,7 @@ namespace GDS_ClientReader
         }
 
         /// <summary>
-        /// The file is opened with read/write access and no sharing, so it must be writable.
+        /// The file is opened with read access and no sharing.
         /// </summary>
         public override void LoadDataFile(string DataFilePath)
         {
@@ -59,7 +59,7 @@ namespace GDS_ClientReader
             }
 
             //Reader 생성            
-            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             //Dictionary 클리어하지 않음.
 

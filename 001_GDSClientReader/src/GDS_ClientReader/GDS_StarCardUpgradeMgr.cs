@@ -44,7 +44,7 @@ namespace GDS_ClientReader
             }
 
             using BinaryReader Reader =
-                new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+                new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // Layout: Int16 type (5098 only), Int16 version (at least 1), Int32 count, then
             // records.

@@ -59,7 +59,7 @@ namespace GDS_ClientReader
                 // The loader thread sleeps in one-second steps until the file is free.
                 System.Threading.Thread.Sleep(1000);
             }
-            System.IO.FileStream source = System.IO.File.Open(DataFilePath, System.IO.FileMode.Open);
+            System.IO.FileStream source = System.IO.File.Open(DataFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             using System.IO.BinaryReader Reader = new System.IO.BinaryReader(source);
 
             // Check Version and Data Type

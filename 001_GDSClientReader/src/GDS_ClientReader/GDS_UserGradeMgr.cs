@@ -59,7 +59,7 @@ namespace GDS_ClientReader
                     continue;
                 }
             
-                using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+                using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                 // The header is Int16 type (must be 5098), Int16 version (at least 1) and Int32
                 // record count, 8 bytes in all.
