@@ -55,7 +55,7 @@ namespace GDS_ClientReader
 			{
 				Thread.Sleep(1000);//1초간 대기하기
 			}
-			BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+			using BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 			// The header is checked before any record is read, so a wrong file changes nothing.
 			Int16 type = reader.ReadInt16();
 			//5098 : //GDS_ReaderType.GDS_ReaderType_Refer

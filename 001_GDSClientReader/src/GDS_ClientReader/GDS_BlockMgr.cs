@@ -57,7 +57,7 @@ namespace GDS_ClientReader
 			{
 				Thread.Sleep(1000);//1초간 대기하기
 			}
-			BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+			using BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 			// The type tag and version are read before any record. A mismatch throws before
 			// DataList changes.
 			Int16 type = reader.ReadInt16();

@@ -59,7 +59,7 @@ namespace GDS_ClientReader
                     continue;
                 }
             
-                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+                using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                 int DataType = Reader.ReadInt16();
                 // Header: Int16 type 5098, Int16 version of at least 1, Int32 count.

@@ -60,7 +60,7 @@ namespace GDS_ClientReader
                 System.Threading.Thread.Sleep(1000);
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             int DataType = Reader.ReadInt16();
             if (DataType != 0x13ea)

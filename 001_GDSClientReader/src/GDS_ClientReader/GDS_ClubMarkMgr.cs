@@ -61,7 +61,7 @@ namespace GDS_ClientReader
                 System.Threading.Thread.Sleep(1000);
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // The header is 8 bytes, all little-endian: an Int16 type tag, an Int16 version and an
             // Int32 record count.

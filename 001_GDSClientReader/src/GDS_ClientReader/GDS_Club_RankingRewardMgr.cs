@@ -61,7 +61,7 @@ namespace GDS_ClientReader
                 System.Threading.Thread.Sleep(1000);
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // Every reader shown checks the same tag 0x13ea, so the tag alone does not tell these
             // tables apart.

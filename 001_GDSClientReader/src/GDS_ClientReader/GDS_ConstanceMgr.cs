@@ -69,7 +69,7 @@ namespace GDS_ClientReader
 			{
 				Thread.Sleep(1000);//1초간 대기하기
 			}
-			BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+			using BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 			// Header: Int16 type tag, Int16 version, Int32 record count, then that many records
 			// back to back.
 			Int16 type = reader.ReadInt16();

@@ -43,7 +43,7 @@ namespace GDS_ClientReader
                     break;
             }
 
-            BinaryReader Reader =
+            using BinaryReader Reader =
                 new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // Header: Int16 type equal to 5098, Int16 version of at least 1, then Int32 count. A

@@ -42,7 +42,7 @@ namespace GDS_ClientReader
                     break;
             }
 
-            BinaryReader Reader =
+            using BinaryReader Reader =
                 new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // Type must equal 5098 and version must be at least 1. The Int32 count comes next.

@@ -73,7 +73,7 @@ namespace GDS_ClientReader
                 break;
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
             // Header is an Int16 type that must be 5098, an Int16 version of at least 1, then an
             // Int32 record count. A zero or negative count loads nothing.
             int DataType = Reader.ReadInt16();

@@ -61,7 +61,7 @@ namespace GDS_ClientReader
                 System.Threading.Thread.Sleep(1000);
             }
             System.IO.FileStream source = System.IO.File.Open(DataFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            System.IO.BinaryReader Reader = new System.IO.BinaryReader(source);
+            using System.IO.BinaryReader Reader = new System.IO.BinaryReader(source);
 
             // Check Version and Data Type
             Int32 iType = Reader.ReadInt16();

@@ -72,7 +72,7 @@ namespace GDS_ClientReader
                 break;
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
             // Rejects a type other than 5098 or a version below 1. A count of zero or less adds
             // nothing.
             int DataType = Reader.ReadInt16();

@@ -72,7 +72,7 @@ namespace GDS_ClientReader
                 break;
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
             // Header is an Int16 type of 5098, an Int16 version of at least 1, and an Int32 count.
             int DataType = Reader.ReadInt16();
 

@@ -72,7 +72,7 @@ namespace GDS_ClientReader
                 break;
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
             // Type tag must be 5098 and version at least 1. Zero or negative counts read no
             // records.
             int DataType = Reader.ReadInt16();

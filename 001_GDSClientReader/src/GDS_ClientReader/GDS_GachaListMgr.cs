@@ -71,7 +71,7 @@ namespace GDS_ClientReader
                 break;
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
             // Header is a 5098 type tag, a version of at least 1, and an Int32 record count.
             // Negative or zero counts read no records.
             int DataType = Reader.ReadInt16();

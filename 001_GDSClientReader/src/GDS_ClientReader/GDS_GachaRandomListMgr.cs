@@ -71,7 +71,7 @@ namespace GDS_ClientReader
                 break;
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
             // Type tag must be 5098 and version 1 or more. The Int32 count that follows sets how
             // many records are read.
             int DataType = Reader.ReadInt16();

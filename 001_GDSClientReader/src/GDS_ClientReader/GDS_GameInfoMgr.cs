@@ -57,7 +57,7 @@ namespace GDS_ClientReader
 			{
 				Thread.Sleep(1000);//1초간 대기하기
 			}
-			BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+			using BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 			// The file must begin with the Int16 tag 5098, then an Int16 version of at least
 			// MinDataVersion.
 			Int16 type = reader.ReadInt16();

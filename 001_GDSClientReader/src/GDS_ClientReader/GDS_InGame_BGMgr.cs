@@ -61,7 +61,7 @@ namespace GDS_ClientReader
 
             // Opened with the default FileShare, so another writer that grabs the file after the
             // lock check can still make this throw.
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // 바이너리 파일 시그니쳐 확인
             short DataType = Reader.ReadInt16();

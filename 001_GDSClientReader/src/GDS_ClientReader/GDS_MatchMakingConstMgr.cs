@@ -72,7 +72,7 @@ namespace GDS_ClientReader
                 break;
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
             // Header is a 5098 type tag, a version of at least 1, then an Int32 count.
             int DataType = Reader.ReadInt16();
 

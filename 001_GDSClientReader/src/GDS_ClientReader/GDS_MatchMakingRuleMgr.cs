@@ -71,7 +71,7 @@ namespace GDS_ClientReader
                 break;
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
             // Type must be 5098 and version at least 1. A zero or negative count reads no records.
             int DataType = Reader.ReadInt16();
 

@@ -59,7 +59,7 @@ namespace GDS_ClientReader
                     continue;
                 }
             
-                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+                using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                 int DataType = Reader.ReadInt16();
                 // Type must be 5098 and version at least 1.

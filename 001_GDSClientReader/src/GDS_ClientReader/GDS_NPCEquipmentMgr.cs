@@ -59,7 +59,7 @@ namespace GDS_ClientReader
                     continue;
                 }
             
-                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+                using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                 // Header: Int16 type 5098, Int16 version of at least 1, then an Int32 count.
                 int DataType = Reader.ReadInt16();

@@ -58,7 +58,7 @@ namespace GDS_ClientReader
                 }
             
                 // This File.Open overload asks for read access with no sharing.
-                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+                using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                 int DataType = Reader.ReadInt16();
                 if (DataType != 5098)

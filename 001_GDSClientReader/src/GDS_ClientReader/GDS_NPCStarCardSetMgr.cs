@@ -57,7 +57,7 @@ namespace GDS_ClientReader
                     continue;
                 }
             
-                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+                using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                 int DataType = Reader.ReadInt16();
                 // Every reader in this set checks the same type value 5098, so the header alone

@@ -60,7 +60,7 @@ namespace GDS_ClientReader
                 }
             
                 // This overload requests read access with no sharing.
-                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+                using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                 // Header: Int16 type 5098, Int16 version of at least 1, Int32 count.
                 int DataType = Reader.ReadInt16();

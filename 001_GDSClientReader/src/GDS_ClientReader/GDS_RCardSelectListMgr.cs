@@ -63,7 +63,7 @@ namespace GDS_ClientReader
                 }
                 else
                 {
-                    BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+                    using BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
                     int MagicKey = reader.ReadInt16();
                     if (MagicKey != 5098)
                         throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");

@@ -59,7 +59,7 @@ namespace GDS_ClientReader
                     continue;
                 }
             
-                BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+                using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                 int DataType = Reader.ReadInt16();
                 // The header carries type 5098 and a version of at least 1, followed by an Int32

@@ -63,7 +63,7 @@ namespace GDS_ClientReader
                 }
                 else
                 {
-                    BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+                    using BinaryReader reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
                     int MagicKey = reader.ReadInt16();
                     if (MagicKey != 5098)

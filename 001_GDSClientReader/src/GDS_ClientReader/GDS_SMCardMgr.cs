@@ -43,7 +43,7 @@ namespace GDS_ClientReader
                     break;
             }
 
-            BinaryReader Reader =
+            using BinaryReader Reader =
                 new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // Header order: Int16 type (5098), Int16 version (1 or more), Int32 count.

@@ -55,7 +55,7 @@ namespace GDS_ClientReader
             }
 
             //Reader 생성            
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             //Dictionary 클리어하지 않음.
 

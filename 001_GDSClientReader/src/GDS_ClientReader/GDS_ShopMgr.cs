@@ -72,7 +72,7 @@ namespace GDS_ClientReader
                 break;
             }
 
-            BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
+            using BinaryReader Reader = new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
             // Type must be 5098 and version at least 1 before the Int32 count is read. A count of
             // zero or less leaves DataList as it was.
             int DataType = Reader.ReadInt16();

@@ -44,7 +44,7 @@ namespace GDS_ClientReader
                     break;
             }
 
-            BinaryReader Reader =
+            using BinaryReader Reader =
                 new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // The header must read type 5098 and version 1 or higher, in that order, before the
