@@ -64,7 +64,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 	/// </summary>
 	void OnDisable()
 	{
-		// Reset because SetWindowData appends to the list and adds to the step count.
+		// Reset so that no step count or lines from an earlier run are kept while the window is hidden.
 		TotalTaskStep = 0;
 		CurrentTaskStep = 0;
 		TutorialLocalList.Clear();
@@ -83,9 +83,10 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 	{
 		// The first step is shown straight away, so CurrentTaskStep starts at 1 and step n reads
 		// list index n-1.
-		++CurrentTaskStep;
+		CurrentTaskStep = 1;
 		LookDir = direction;
 		TotalTaskStep = totalTaskStep;
+		TutorialLocalList.Clear();
 		TutorialLocalList.AddRange(args);
 
 		SetTaskText();
@@ -124,7 +125,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 	private void SetTaskText()
 	{
 		// A guard for a step count larger than the supplied lines or zero.
-		if( CurrentTaskStep > 0 && CurrentTaskStep <= TotalTaskStep )
+		if( CurrentTaskStep > 0 && CurrentTaskStep <= TotalTaskStep && CurrentTaskStep <= TutorialLocalList.Count )
 		{
 			string task_string = SingletonData<Localization>.Instance.GetLocalizeStr(TutorialLocalList[CurrentTaskStep - 1]);
 			SpeechBubbleText.text = task_string;

@@ -44,8 +44,8 @@ namespace GDS_ClientReader
                     break;
             }
 
-            BinaryReader Reader =
-                new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+            using BinaryReader Reader =
+                new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // The header must read type 5098 and version 1 or higher, in that order, before the
             // Int32 count.

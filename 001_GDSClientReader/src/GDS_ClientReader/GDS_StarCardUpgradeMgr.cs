@@ -43,8 +43,8 @@ namespace GDS_ClientReader
                     break;
             }
 
-            BinaryReader Reader =
-                new BinaryReader(File.Open(DataFilePath, FileMode.Open));
+            using BinaryReader Reader =
+                new BinaryReader(File.Open(DataFilePath, FileMode.Open, FileAccess.Read));
 
             // Layout: Int16 type (5098 only), Int16 version (at least 1), Int32 count, then
             // records.
