@@ -13,9 +13,9 @@ using Singleton.Component;
 using UnityEngine;
 using Xunit;
 
-// Issue 8: the community and chat connections the client keeps after login, from the program's start
+// The community and chat connections the client keeps after login, from the program's start
 // against the stand-in servers (stubs/Servers): web log-in, CommunityHandler and ChatHandler loops; and the
-// game entries that start from the lobby after log-in (issue 11: party match, unfinished stage).
+// game entries that start from the lobby after log-in (party match, unfinished stage).
 [Collection("Engine")]
 public class CommunityChatTests : IDisposable
 {
@@ -129,7 +129,7 @@ public class CommunityChatTests : IDisposable
 		return mgr;
 	}
 
-	// Job 1: after log-in CommunityHandler connects and answers the start notice with the web session, then
+	// After log-in CommunityHandler connects and answers the start notice with the web session, then
 	// ChatHandler does the same; the chat server puts the signed-in player in a normal channel.
 	[Fact]
 	public void Connects_AndSignsIn_ToCommunityThenChat_AfterLogin()
@@ -140,7 +140,7 @@ public class CommunityChatTests : IDisposable
 		Assert.True(SingletonComponent<ChatHandler>.Instance.connected);
 	}
 
-	// Job 2: friend list from the web, then request, accept, present sent and received, who is online, recommendations,
+	// Friend list from the web, then request, accept, present sent and received, who is online, recommendations,
 	// reject, delete, and a search that opens the found user's profile, through the community server.
 	[Fact]
 	public void Friends_ListRequestAcceptPresentOnlineRecommendRejectDeleteSearchProfile()
@@ -191,7 +191,7 @@ public class CommunityChatTests : IDisposable
 		Assert.True(EngineLoop.RunUntil(() => true == Window<UI_PopupWindow_Profile>(WindowID.POPUP_WINDOW_PROFILE)?.IsShown, 10f));
 	}
 
-	// Job 3: a friend's invitation shown and declined; a party made with that friend, its match joined from the
+	// A friend's invitation shown and declined; a party made with that friend, its match joined from the
 	// client's own match entry, cancelled, timed out, and found: the notice takes the client into the game scene,
 	// which joins the stage on the game server it names.
 	[Fact]
@@ -234,7 +234,7 @@ public class CommunityChatTests : IDisposable
 		}
 	}
 
-	// Issue 11, job 3: a log-in with an unfinished stage has the game server check it; a running stage sends the
+	// A log-in with an unfinished stage has the game server check it; a running stage sends the
 	// player back into that game (the game scene reenters the stage), one that is over leaves them in the lobby.
 	[Theory]
 	[InlineData(true)]
@@ -267,7 +267,7 @@ public class CommunityChatTests : IDisposable
 	static bool Shows(ChatGroupType _group, string _text) =>
 		SingletonComponent<ChatDataMgr>.Instance.GetChatList(_group).Any(d => d.elementList.Any(e => e.GetString().Contains(_text)));
 
-	// Job 4: club channel entered, club chat sent and received, normal chat received and listed under the chat window's
+	// Club channel entered, club chat sent and received, normal chat received and listed under the chat window's
 	// tabs, channel change, GM notices pushed by the chat and the community server, and the notice list asked for.
 	[Fact]
 	public void Chat_ClubAndNormal_ChannelChange_Notices()

@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using response = common.net.msg.web.response;
 
-// Issue 6 job 7: the club jobs, each pressed on its screen as the program opens it, sent to the stand-in web
+// The club jobs, each pressed on its screen as the program opens it, sent to the stand-in web
 // server, and the answer kept in the lobby's club state and shown by the screen's refresh.
 [Collection("Engine")]
 public class ClubTests : WebServerTests

@@ -17,7 +17,7 @@ using response = common.net.msg.web.response;
 [Collection("Engine")]
 public class LobbyTests : WebServerTests
 {
-	// Issue 4 job 1 / issue 6 job 1: the platform login (account_login) and the dev login (account_login_dev)
+	// The platform login (account_login) and the dev login (account_login_dev)
 	// fill the lobby from the server's account data, keep the session cookie and enter the lobby.
 	[Theory]
 	[InlineData(false)]
@@ -36,7 +36,7 @@ public class LobbyTests : WebServerTests
 		Assert.Matches("^[0-9a-f]{32}$", web.session_id());
 	}
 
-	// Issue 4 job 2: a result other than success goes to the caller's error callback, not to its success callback,
+	// A result other than success goes to the caller's error callback, not to its success callback,
 	// and the next request is sent.
 	[Fact]
 	public void ErrorResult_ReachesTheCallersErrorPath()
@@ -53,7 +53,7 @@ public class LobbyTests : WebServerTests
 		Assert.Equal(result.failed_to_update_duplicate_nickname, got);
 	}
 
-	// Issue 6 job 9: the ranking lists come from the server and are kept for an hour of server time.
+	// The ranking lists come from the server and are kept for an hour of server time.
 	[Fact]
 	public void Ranking_IsKeptForItsHour()
 	{
@@ -79,7 +79,7 @@ public class LobbyTests : WebServerTests
 		Assert.Equal(2, status.GetRanking_AllList(true).Count);
 	}
 
-	// Issue 6 job 10: the mission completion request refreshes the missions; entries the server reports as not
+	// The mission completion request refreshes the missions; entries the server reports as not
 	// completed are dropped.
 	[Fact]
 	public void MissionCompletion_UpdatesTheMissions()
@@ -98,7 +98,7 @@ public class LobbyTests : WebServerTests
 		Assert.False(missions.IsMissionComplete(102));
 	}
 
-	// Issue 6 job 7: the info of the player's own club is kept with its members.
+	// The info of the player's own club is kept with its members.
 	[Fact]
 	public void ClubInfo_OfMyClub_IsKept()
 	{
@@ -117,7 +117,7 @@ public class LobbyTests : WebServerTests
 		Assert.Equal("Club", status.myClubInfo.CLUB_NAME);
 	}
 
-	// Issue 6 job 12 / issue 18: once the session cookie is gone, WebHandler logs out and the program restarts to the
+	// Once the session cookie is gone, WebHandler logs out and the program restarts to the
 	// login window, with no exception logged.
 	[Fact]
 	public void SessionLoss_RestartsTheProgram()
@@ -127,7 +127,7 @@ public class LobbyTests : WebServerTests
 		RestartsToLogin(BestHTTP.Cookies.CookieJar.Clear);
 	}
 
-	// Issue 18: the options window's logout sends the client's own logout (account_logout) and restarts the program
+	// The options window's logout sends the client's own logout (account_logout) and restarts the program
 	// to the login window.
 	[Fact]
 	public void Logout_SendsAccountLogout_AndShowsTheLoginWindow()
@@ -139,7 +139,7 @@ public class LobbyTests : WebServerTests
 		Assert.NotNull(Sent<request.account_logout>());
 	}
 
-	// Issue 6 job 2: the nickname window sends the name; the server's answer sets it and enters the lobby, or its
+	// The nickname window sends the name; the server's answer sets it and enters the lobby, or its
 	// fault is shown; a name the inspector refuses, or an empty one, is not sent.
 	[Theory]
 	[InlineData("NewName", result.success, null)]
@@ -173,7 +173,7 @@ public class LobbyTests : WebServerTests
 			Assert.Equal(Localization.Instance.GetLocalizeStr(_alert), alert.text);
 	}
 
-	// Issue 4 job 2: an error result for a caller that gave no error callback shows the restart box, whose button
+	// An error result for a caller that gave no error callback shows the restart box, whose button
 	// restarts the program.
 	[Fact]
 	public void ErrorResult_WithoutErrorCallback_ShowsTheRestartBox()
@@ -225,7 +225,7 @@ public class LobbyTests : WebServerTests
 		return Window<UI_PopUpWindow_Gacha>(WindowID.POPUP_WINDOW_GACHA);
 	}
 
-	// Issue 6 job 3: each purchase of the shop sends its product, takes the account and goods the server answers,
+	// Each purchase of the shop sends its product, takes the account and goods the server answers,
 	// and refreshes the money shown (card pack and rotation pack through the gacha popup). The server lists the
 	// shipped store products and a random star card product 9001 of its own; the dia purchase is real cash, which
 	// the server grants only as the tester's check_buy and buy_dia replies say.
@@ -276,7 +276,7 @@ public class LobbyTests : WebServerTests
 		Assert.Contains("Exchange" == _kind ? "\"delta_gold\":100" : "\"product_id\":" + _product, Sent(buy.Item1));
 	}
 
-	// Issue 18: a dia (real-cash) product bought from the store, with no tester's reply for its purchase, is refused as
+	// A dia (real-cash) product bought from the store, with no tester's reply for its purchase, is refused as
 	// unpaid: the refusal is shown, buy_dia is not sent and the account stays as it was.
 	[Fact]
 	public void Shop_BuyDia_Unpaid_IsRefused()
@@ -302,7 +302,7 @@ public class LobbyTests : WebServerTests
 		Assert.Equal(1234, status.GetAccountGold());
 	}
 
-	// Issue 6 jobs 5 and 6: each screen's request for a star card, character, dice, voice or item goes out from the
+	// Each screen's request for a star card, character, dice, voice or item goes out from the
 	// screen (the item's unequip, sale and upgrade with three picked materials, the office purchase and the dice upgrade
 	// from their buttons, at the shipped price), and the server's answer updates the lobby's state.
 	[Theory]
@@ -368,7 +368,7 @@ public class LobbyTests : WebServerTests
 			Assert.Contains("[32,33,34]", Sent<request.item_upgrade>());
 	}
 
-	// Issue 6 jobs 4 and 5: the gift box (the world tour page's free box, grade 1's), the card backs, the collection reward (from the collection window's button on the group it opens on) and
+	// The gift box (the world tour page's free box, grade 1's), the card backs, the collection reward (from the collection window's button on the group it opens on) and
 	// the crafts (the item craft from the craft window's item tab, at the shipped recipe's dust and price), sent by the lobby's state, update it from the
 	// server's answer and show their result (gacha popup or message box).
 	[Theory]
@@ -419,7 +419,7 @@ public class LobbyTests : WebServerTests
 		Assert.True(Idle(job.Item3));
 	}
 
-	// Issue 6 job 8: the mailbox asks for the mails; a mail's slot receives it (a gacha mail through the gacha
+	// The mailbox asks for the mails; a mail's slot receives it (a gacha mail through the gacha
 	// popup) and the mailbox receives them all; each removes the mail received and shows what it gave.
 	[Theory]
 	[InlineData("One")]
@@ -456,7 +456,7 @@ public class LobbyTests : WebServerTests
 		Assert.Equal("Gacha" != _how, Window<WindowBase>(WindowID.POPUP_WINDOW_GET_MAIL_LIST).IsShown);
 	}
 
-	// Issue 6 job 6: the character page's character and dice lists, opened from the page's tabs, switch the one in use
+	// The character page's character and dice lists, opened from the page's tabs, switch the one in use
 	// to the one picked, as the server answers.
 	[Theory]
 	[InlineData("SubWindow_SelectCharacter", 0, "CharacterDataList", "CharacterUID", "OnRequest_UseCharacter", typeof(response.use_character))]
@@ -486,7 +486,7 @@ public class LobbyTests : WebServerTests
 		Assert.True(Idle(() => 12 == status.GetInUseCharacter().CHARACTER_UID || 22 == status.GetInUseDice().DICE_UID));
 	}
 
-	// Issue 6 jobs 5, 11 and 12: the card deck places an owned card in a deck slot, one holding a card or one of an empty deck (and, its set buff no longer met,
+	// The card deck places an owned card in a deck slot, one holding a card or one of an empty deck (and, its set buff no longer met,
 	// sends the deck's buffs again), the set buff window takes a buff off (its slots as the prefab links them), the tutorial window takes a chapter's reward, the lobby's
 	// second entry asks for the review (and clears the stored wish for one), the options window redeems a coupon (also one first tried while
 	// another answer was awaited) and resets the account; each from the

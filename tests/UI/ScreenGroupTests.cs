@@ -22,7 +22,7 @@ public class ScreenGroupTests : WebServerTests
 
 	static UI_Window_Swipe_WorldTour WorldTour { get { return Window<UI_Window_Swipe_WorldTour>(WindowID.SWIPE_WINDOW_WORLDTOUR); } }
 
-	// Issue 7 job 2: each screen group opened as the program opens it (mostly from the world-tour page's buttons),
+	// Each screen group opened as the program opens it (mostly from the world-tour page's buttons),
 	// showing the lobby's data and the shipped game data, and its button sending the screen's request to the web server
 	// (the attendance window only shows the days).
 	[Theory]

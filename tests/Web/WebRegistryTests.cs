@@ -4,7 +4,7 @@ using Xunit;
 
 public class WebRegistryTests
 {
-    // Issue 4, job 3: each request pairs with the response of its own name and one uri.
+    // Each request pairs with the response of its own name and one uri.
     [Fact]
     public void Every_request_has_one_response_and_one_uri()
     {
