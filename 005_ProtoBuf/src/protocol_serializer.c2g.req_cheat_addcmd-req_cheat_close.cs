@@ -4,8 +4,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     private static void Write(common.protocol.c2g.req_cheat_addcmd source, ProtoBuf.ProtoWriter writer) {
         // Only this exact type is accepted. A subclass would carry fields this writer cannot
         // encode, so it throws rather than silently dropping them.
-        if(((object)source).GetType() != typeof(common.protocol.c2g.req_cheat_addcmd))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_cheat_addcmd), ((object)source).GetType());
+        if(source.GetType() != typeof(common.protocol.c2g.req_cheat_addcmd))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_cheat_addcmd), source.GetType());
         common.protocol.message_id __msg_id = source.msg_id;
         // A msg_id of 91 is treated as this message's default and is never written. The read side
         // then leaves msg_id as a fresh instance holds it, so 91 comes back only if a new instance
@@ -22,187 +22,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             switch(__msg_id)
             {
                 case (common.protocol.message_id)(0):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(0), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
                 case (common.protocol.message_id)(1):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(1), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 case (common.protocol.message_id)(2):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(2), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 case (common.protocol.message_id)(3):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(3), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 case (common.protocol.message_id)(4):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(4), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
                 case (common.protocol.message_id)(5):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(5), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                     break;
                 case (common.protocol.message_id)(6):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(6), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                     break;
                 case (common.protocol.message_id)(20):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(20), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(20, writer);
                     break;
                 case (common.protocol.message_id)(60):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(60), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(60, writer);
                     break;
                 case (common.protocol.message_id)(90):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(90), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(90, writer);
                     break;
                 case (common.protocol.message_id)(91):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(91), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(91, writer);
                     break;
                 case (common.protocol.message_id)(92):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(92), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(92, writer);
                     break;
                 case (common.protocol.message_id)(93):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(93), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(93, writer);
                     break;
                 case (common.protocol.message_id)(94):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(94), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(94, writer);
                     break;
                 case (common.protocol.message_id)(100):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(100), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(100, writer);
                     break;
                 case (common.protocol.message_id)(101):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(101), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(101, writer);
                     break;
                 case (common.protocol.message_id)(102):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(102), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(102, writer);
                     break;
                 case (common.protocol.message_id)(103):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(103), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(103, writer);
                     break;
                 case (common.protocol.message_id)(104):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(104), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(104, writer);
                     break;
                 case (common.protocol.message_id)(105):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(105), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(105, writer);
                     break;
                 case (common.protocol.message_id)(106):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(106), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(106, writer);
                     break;
                 case (common.protocol.message_id)(200):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(200), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(200, writer);
                     break;
                 case (common.protocol.message_id)(201):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(201), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(201, writer);
                     break;
                 case (common.protocol.message_id)(202):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(202), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(202, writer);
                     break;
                 case (common.protocol.message_id)(203):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(203), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(203, writer);
                     break;
                 case (common.protocol.message_id)(204):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(204), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(204, writer);
                     break;
                 case (common.protocol.message_id)(205):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(205), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(205, writer);
                     break;
                 case (common.protocol.message_id)(206):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(206), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(206, writer);
                     break;
                 case (common.protocol.message_id)(207):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(207), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(207, writer);
                     break;
                 case (common.protocol.message_id)(208):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(208), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(208, writer);
                     break;
                 case (common.protocol.message_id)(209):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(209), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(209, writer);
                     break;
                 case (common.protocol.message_id)(210):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(210), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(210, writer);
                     break;
                 case (common.protocol.message_id)(211):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(211), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(211, writer);
                     break;
                 case (common.protocol.message_id)(212):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(212), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(212, writer);
                     break;
                 case (common.protocol.message_id)(213):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(213), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(213, writer);
                     break;
                 case (common.protocol.message_id)(214):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(214), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(214, writer);
                     break;
                 case (common.protocol.message_id)(215):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(215), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(215, writer);
                     break;
                 case (common.protocol.message_id)(216):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(216), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(216, writer);
                     break;
                 case (common.protocol.message_id)(217):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(217), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(217, writer);
                     break;
                 case (common.protocol.message_id)(218):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(218), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(218, writer);
                     break;
                 case (common.protocol.message_id)(219):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(219), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(219, writer);
                     break;
                 case (common.protocol.message_id)(220):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(220), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(220, writer);
                     break;
                 case (common.protocol.message_id)(221):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(221), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(221, writer);
                     break;
                 case (common.protocol.message_id)(222):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(222), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(222, writer);
                     break;
                 case (common.protocol.message_id)(260):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(260), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(260, writer);
                     break;
                 case (common.protocol.message_id)(300):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(300), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(300, writer);
                     break;
                 case (common.protocol.message_id)(301):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(301), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(301, writer);
                     break;
                 case (common.protocol.message_id)(302):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(302), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(302, writer);
                     break;
                 case (common.protocol.message_id)(350):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(350), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(350, writer);
                     break;
                 case (common.protocol.message_id)(351):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(351), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(351, writer);
                     break;
                 case (common.protocol.message_id)(352):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(352), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(352, writer);
                     break;
                 case (common.protocol.message_id)(353):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(353), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(353, writer);
                     break;
                 case (common.protocol.message_id)(354):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(354), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(354, writer);
                     break;
                 case (common.protocol.message_id)(355):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(355), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(355, writer);
                     break;
                 case (common.protocol.message_id)(1001):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(1001), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(1001, writer);
                     break;
                 case (common.protocol.message_id)(1002):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(1002), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(1002, writer);
                     break;
                 case (common.protocol.message_id)(1003):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(1003), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(1003, writer);
                     break;
                 case (common.protocol.message_id)(10001):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(10001), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(10001, writer);
                     break;
                 case (common.protocol.message_id)(10002):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(10002), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(10002, writer);
                     break;
                 case (common.protocol.message_id)(10003):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(10003), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(10003, writer);
                     break;
                 case (common.protocol.message_id)(10009):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(10009), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(10009, writer);
                     break;
                 default:
                     // Any value not listed, such as an int cast into the enum, is rejected here
@@ -268,187 +268,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                 // If field 1 appears more than once, each value is checked, and the last one wins.
                 switch(__msg_id_value)
                 {
-                    case (int)(0):
+                    case 0:
                         instance.msg_id = (common.protocol.message_id)(0);
                         break;
-                    case (int)(1):
+                    case 1:
                         instance.msg_id = (common.protocol.message_id)(1);
                         break;
-                    case (int)(2):
+                    case 2:
                         instance.msg_id = (common.protocol.message_id)(2);
                         break;
-                    case (int)(3):
+                    case 3:
                         instance.msg_id = (common.protocol.message_id)(3);
                         break;
-                    case (int)(4):
+                    case 4:
                         instance.msg_id = (common.protocol.message_id)(4);
                         break;
-                    case (int)(5):
+                    case 5:
                         instance.msg_id = (common.protocol.message_id)(5);
                         break;
-                    case (int)(6):
+                    case 6:
                         instance.msg_id = (common.protocol.message_id)(6);
                         break;
-                    case (int)(20):
+                    case 20:
                         instance.msg_id = (common.protocol.message_id)(20);
                         break;
-                    case (int)(60):
+                    case 60:
                         instance.msg_id = (common.protocol.message_id)(60);
                         break;
-                    case (int)(90):
+                    case 90:
                         instance.msg_id = (common.protocol.message_id)(90);
                         break;
-                    case (int)(91):
+                    case 91:
                         instance.msg_id = (common.protocol.message_id)(91);
                         break;
-                    case (int)(92):
+                    case 92:
                         instance.msg_id = (common.protocol.message_id)(92);
                         break;
-                    case (int)(93):
+                    case 93:
                         instance.msg_id = (common.protocol.message_id)(93);
                         break;
-                    case (int)(94):
+                    case 94:
                         instance.msg_id = (common.protocol.message_id)(94);
                         break;
-                    case (int)(100):
+                    case 100:
                         instance.msg_id = (common.protocol.message_id)(100);
                         break;
-                    case (int)(101):
+                    case 101:
                         instance.msg_id = (common.protocol.message_id)(101);
                         break;
-                    case (int)(102):
+                    case 102:
                         instance.msg_id = (common.protocol.message_id)(102);
                         break;
-                    case (int)(103):
+                    case 103:
                         instance.msg_id = (common.protocol.message_id)(103);
                         break;
-                    case (int)(104):
+                    case 104:
                         instance.msg_id = (common.protocol.message_id)(104);
                         break;
-                    case (int)(105):
+                    case 105:
                         instance.msg_id = (common.protocol.message_id)(105);
                         break;
-                    case (int)(106):
+                    case 106:
                         instance.msg_id = (common.protocol.message_id)(106);
                         break;
-                    case (int)(200):
+                    case 200:
                         instance.msg_id = (common.protocol.message_id)(200);
                         break;
-                    case (int)(201):
+                    case 201:
                         instance.msg_id = (common.protocol.message_id)(201);
                         break;
-                    case (int)(202):
+                    case 202:
                         instance.msg_id = (common.protocol.message_id)(202);
                         break;
-                    case (int)(203):
+                    case 203:
                         instance.msg_id = (common.protocol.message_id)(203);
                         break;
-                    case (int)(204):
+                    case 204:
                         instance.msg_id = (common.protocol.message_id)(204);
                         break;
-                    case (int)(205):
+                    case 205:
                         instance.msg_id = (common.protocol.message_id)(205);
                         break;
-                    case (int)(206):
+                    case 206:
                         instance.msg_id = (common.protocol.message_id)(206);
                         break;
-                    case (int)(207):
+                    case 207:
                         instance.msg_id = (common.protocol.message_id)(207);
                         break;
-                    case (int)(208):
+                    case 208:
                         instance.msg_id = (common.protocol.message_id)(208);
                         break;
-                    case (int)(209):
+                    case 209:
                         instance.msg_id = (common.protocol.message_id)(209);
                         break;
-                    case (int)(210):
+                    case 210:
                         instance.msg_id = (common.protocol.message_id)(210);
                         break;
-                    case (int)(211):
+                    case 211:
                         instance.msg_id = (common.protocol.message_id)(211);
                         break;
-                    case (int)(212):
+                    case 212:
                         instance.msg_id = (common.protocol.message_id)(212);
                         break;
-                    case (int)(213):
+                    case 213:
                         instance.msg_id = (common.protocol.message_id)(213);
                         break;
-                    case (int)(214):
+                    case 214:
                         instance.msg_id = (common.protocol.message_id)(214);
                         break;
-                    case (int)(215):
+                    case 215:
                         instance.msg_id = (common.protocol.message_id)(215);
                         break;
-                    case (int)(216):
+                    case 216:
                         instance.msg_id = (common.protocol.message_id)(216);
                         break;
-                    case (int)(217):
+                    case 217:
                         instance.msg_id = (common.protocol.message_id)(217);
                         break;
-                    case (int)(218):
+                    case 218:
                         instance.msg_id = (common.protocol.message_id)(218);
                         break;
-                    case (int)(219):
+                    case 219:
                         instance.msg_id = (common.protocol.message_id)(219);
                         break;
-                    case (int)(220):
+                    case 220:
                         instance.msg_id = (common.protocol.message_id)(220);
                         break;
-                    case (int)(221):
+                    case 221:
                         instance.msg_id = (common.protocol.message_id)(221);
                         break;
-                    case (int)(222):
+                    case 222:
                         instance.msg_id = (common.protocol.message_id)(222);
                         break;
-                    case (int)(260):
+                    case 260:
                         instance.msg_id = (common.protocol.message_id)(260);
                         break;
-                    case (int)(300):
+                    case 300:
                         instance.msg_id = (common.protocol.message_id)(300);
                         break;
-                    case (int)(301):
+                    case 301:
                         instance.msg_id = (common.protocol.message_id)(301);
                         break;
-                    case (int)(302):
+                    case 302:
                         instance.msg_id = (common.protocol.message_id)(302);
                         break;
-                    case (int)(350):
+                    case 350:
                         instance.msg_id = (common.protocol.message_id)(350);
                         break;
-                    case (int)(351):
+                    case 351:
                         instance.msg_id = (common.protocol.message_id)(351);
                         break;
-                    case (int)(352):
+                    case 352:
                         instance.msg_id = (common.protocol.message_id)(352);
                         break;
-                    case (int)(353):
+                    case 353:
                         instance.msg_id = (common.protocol.message_id)(353);
                         break;
-                    case (int)(354):
+                    case 354:
                         instance.msg_id = (common.protocol.message_id)(354);
                         break;
-                    case (int)(355):
+                    case 355:
                         instance.msg_id = (common.protocol.message_id)(355);
                         break;
-                    case (int)(1001):
+                    case 1001:
                         instance.msg_id = (common.protocol.message_id)(1001);
                         break;
-                    case (int)(1002):
+                    case 1002:
                         instance.msg_id = (common.protocol.message_id)(1002);
                         break;
-                    case (int)(1003):
+                    case 1003:
                         instance.msg_id = (common.protocol.message_id)(1003);
                         break;
-                    case (int)(10001):
+                    case 10001:
                         instance.msg_id = (common.protocol.message_id)(10001);
                         break;
-                    case (int)(10002):
+                    case 10002:
                         instance.msg_id = (common.protocol.message_id)(10002);
                         break;
-                    case (int)(10003):
+                    case 10003:
                         instance.msg_id = (common.protocol.message_id)(10003);
                         break;
-                    case (int)(10009):
+                    case 10009:
                         instance.msg_id = (common.protocol.message_id)(10009);
                         break;
                     default:
@@ -512,8 +512,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     // Write protocol
     private static void Write(common.protocol.c2g.req_cheat_close source, ProtoBuf.ProtoWriter writer) {
         // Exact-type check, as for the command request. Derived types are refused.
-        if(((object)source).GetType() != typeof(common.protocol.c2g.req_cheat_close))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_cheat_close), ((object)source).GetType());
+        if(source.GetType() != typeof(common.protocol.c2g.req_cheat_close))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_cheat_close), source.GetType());
         common.protocol.message_id __msg_id = source.msg_id;
         // Same rule as the command request, but here the skipped default is 92. Each message type
         // has its own omitted code, so copying this block between types needs the constant
@@ -524,187 +524,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             switch(__msg_id)
             {
                 case (common.protocol.message_id)(0):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(0), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
                 case (common.protocol.message_id)(1):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(1), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 case (common.protocol.message_id)(2):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(2), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 case (common.protocol.message_id)(3):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(3), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 case (common.protocol.message_id)(4):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(4), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
                 case (common.protocol.message_id)(5):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(5), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                     break;
                 case (common.protocol.message_id)(6):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(6), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                     break;
                 case (common.protocol.message_id)(20):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(20), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(20, writer);
                     break;
                 case (common.protocol.message_id)(60):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(60), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(60, writer);
                     break;
                 case (common.protocol.message_id)(90):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(90), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(90, writer);
                     break;
                 case (common.protocol.message_id)(91):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(91), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(91, writer);
                     break;
                 case (common.protocol.message_id)(92):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(92), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(92, writer);
                     break;
                 case (common.protocol.message_id)(93):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(93), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(93, writer);
                     break;
                 case (common.protocol.message_id)(94):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(94), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(94, writer);
                     break;
                 case (common.protocol.message_id)(100):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(100), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(100, writer);
                     break;
                 case (common.protocol.message_id)(101):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(101), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(101, writer);
                     break;
                 case (common.protocol.message_id)(102):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(102), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(102, writer);
                     break;
                 case (common.protocol.message_id)(103):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(103), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(103, writer);
                     break;
                 case (common.protocol.message_id)(104):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(104), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(104, writer);
                     break;
                 case (common.protocol.message_id)(105):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(105), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(105, writer);
                     break;
                 case (common.protocol.message_id)(106):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(106), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(106, writer);
                     break;
                 case (common.protocol.message_id)(200):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(200), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(200, writer);
                     break;
                 case (common.protocol.message_id)(201):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(201), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(201, writer);
                     break;
                 case (common.protocol.message_id)(202):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(202), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(202, writer);
                     break;
                 case (common.protocol.message_id)(203):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(203), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(203, writer);
                     break;
                 case (common.protocol.message_id)(204):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(204), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(204, writer);
                     break;
                 case (common.protocol.message_id)(205):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(205), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(205, writer);
                     break;
                 case (common.protocol.message_id)(206):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(206), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(206, writer);
                     break;
                 case (common.protocol.message_id)(207):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(207), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(207, writer);
                     break;
                 case (common.protocol.message_id)(208):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(208), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(208, writer);
                     break;
                 case (common.protocol.message_id)(209):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(209), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(209, writer);
                     break;
                 case (common.protocol.message_id)(210):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(210), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(210, writer);
                     break;
                 case (common.protocol.message_id)(211):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(211), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(211, writer);
                     break;
                 case (common.protocol.message_id)(212):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(212), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(212, writer);
                     break;
                 case (common.protocol.message_id)(213):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(213), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(213, writer);
                     break;
                 case (common.protocol.message_id)(214):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(214), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(214, writer);
                     break;
                 case (common.protocol.message_id)(215):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(215), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(215, writer);
                     break;
                 case (common.protocol.message_id)(216):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(216), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(216, writer);
                     break;
                 case (common.protocol.message_id)(217):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(217), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(217, writer);
                     break;
                 case (common.protocol.message_id)(218):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(218), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(218, writer);
                     break;
                 case (common.protocol.message_id)(219):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(219), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(219, writer);
                     break;
                 case (common.protocol.message_id)(220):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(220), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(220, writer);
                     break;
                 case (common.protocol.message_id)(221):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(221), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(221, writer);
                     break;
                 case (common.protocol.message_id)(222):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(222), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(222, writer);
                     break;
                 case (common.protocol.message_id)(260):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(260), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(260, writer);
                     break;
                 case (common.protocol.message_id)(300):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(300), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(300, writer);
                     break;
                 case (common.protocol.message_id)(301):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(301), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(301, writer);
                     break;
                 case (common.protocol.message_id)(302):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(302), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(302, writer);
                     break;
                 case (common.protocol.message_id)(350):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(350), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(350, writer);
                     break;
                 case (common.protocol.message_id)(351):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(351), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(351, writer);
                     break;
                 case (common.protocol.message_id)(352):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(352), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(352, writer);
                     break;
                 case (common.protocol.message_id)(353):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(353), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(353, writer);
                     break;
                 case (common.protocol.message_id)(354):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(354), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(354, writer);
                     break;
                 case (common.protocol.message_id)(355):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(355), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(355, writer);
                     break;
                 case (common.protocol.message_id)(1001):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(1001), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(1001, writer);
                     break;
                 case (common.protocol.message_id)(1002):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(1002), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(1002, writer);
                     break;
                 case (common.protocol.message_id)(1003):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(1003), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(1003, writer);
                     break;
                 case (common.protocol.message_id)(10001):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(10001), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(10001, writer);
                     break;
                 case (common.protocol.message_id)(10002):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(10002), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(10002, writer);
                     break;
                 case (common.protocol.message_id)(10003):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(10003), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(10003, writer);
                     break;
                 case (common.protocol.message_id)(10009):
-                    ProtoBuf.ProtoWriter.WriteInt32((int)(10009), writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(10009, writer);
                     break;
                 default:
                     ProtoBuf.ProtoWriter.ThrowEnumException(writer, __msg_id);

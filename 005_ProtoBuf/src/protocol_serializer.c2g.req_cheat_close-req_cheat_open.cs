@@ -280,9 +280,9 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 	{
 		// Only the exact type is accepted, and a subclass throws. This method writes only the
 		// three fields it knows, so a subtype's extra state would be silently lost.
-		if (((object)obj).GetType() != typeof(common.protocol.c2g.req_cheat_open))
+		if (obj.GetType() != typeof(common.protocol.c2g.req_cheat_open))
 		{
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_cheat_open), ((object)obj).GetType());
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_cheat_open), obj.GetType());
 		}
 
 		message_id msgId = obj.msg_id;

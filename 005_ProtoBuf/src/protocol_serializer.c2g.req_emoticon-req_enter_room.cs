@@ -8,8 +8,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
   {
     // Only the exact type is accepted. A derived type could carry members this writer never emits,
     // so it is rejected instead of being cut down without notice.
-    if ((object) ((object) obj).GetType() != (object) typeof (common.protocol.c2g.req_emoticon))
-      ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.c2g.req_emoticon), ((object) obj).GetType());
+    if (obj.GetType() != (object) typeof (common.protocol.c2g.req_emoticon))
+      ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.c2g.req_emoticon), obj.GetType());
     common.protocol.message_id msgId = obj.msg_id;
     // A msg_id of 6 is treated as this message's default and is not put on the wire. If field 1 is
     // missing, Read leaves msg_id as the new or passed-in instance already holds it. A reader that
@@ -210,7 +210,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         default:
           // Used for any msg_id that is not in the list, such as a value cast from an int that has
           // no named member. It throws, so nothing more is written for this object.
-          ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) msgId);
+          ProtoBuf.ProtoWriter.ThrowEnumException(dest, msgId);
           break;
       }
     }
@@ -230,7 +230,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     ProtoBuf.ProtoWriter.WriteInt32(emoticonId, dest);
     // Unknown fields kept by Read go out after the known ones. This lets a message pass through
     // unchanged even when it has fields this version does not know.
-    ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) obj, dest);
+    ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   /// <summary>
@@ -256,7 +256,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             common.protocol.c2g.req_emoticon instance = new common.protocol.c2g.req_emoticon();
-            ProtoBuf.ProtoReader.NoteObject((object) instance, source);
+            ProtoBuf.ProtoReader.NoteObject(instance, source);
             obj = instance;
           }
           int num2 = source.ReadInt32();
@@ -464,7 +464,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             common.protocol.c2g.req_emoticon instance = new common.protocol.c2g.req_emoticon();
-            ProtoBuf.ProtoReader.NoteObject((object) instance, source);
+            ProtoBuf.ProtoReader.NoteObject(instance, source);
             obj = instance;
           }
           int num3 = source.ReadInt32();
@@ -475,7 +475,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             common.protocol.c2g.req_emoticon instance = new common.protocol.c2g.req_emoticon();
-            ProtoBuf.ProtoReader.NoteObject((object) instance, source);
+            ProtoBuf.ProtoReader.NoteObject(instance, source);
             obj = instance;
           }
           int num4 = source.ReadInt32();
@@ -487,10 +487,10 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             common.protocol.c2g.req_emoticon instance = new common.protocol.c2g.req_emoticon();
-            ProtoBuf.ProtoReader.NoteObject((object) instance, source);
+            ProtoBuf.ProtoReader.NoteObject(instance, source);
             obj = instance;
           }
-          source.AppendExtensionData((ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     }
@@ -498,7 +498,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     if (obj == null)
     {
       common.protocol.c2g.req_emoticon instance = new common.protocol.c2g.req_emoticon();
-      ProtoBuf.ProtoReader.NoteObject((object) instance, source);
+      ProtoBuf.ProtoReader.NoteObject(instance, source);
       obj = instance;
     }
     return obj;
@@ -511,8 +511,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
   private static void Write(common.protocol.c2g.req_enter_room obj, ProtoBuf.ProtoWriter dest)
   {
     // Only the exact type is accepted, for the same reason as in the req_emoticon writer.
-    if ((object) ((object) obj).GetType() != (object) typeof (common.protocol.c2g.req_enter_room))
-      ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.c2g.req_enter_room), ((object) obj).GetType());
+    if (obj.GetType() != (object) typeof (common.protocol.c2g.req_enter_room))
+      ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.c2g.req_enter_room), obj.GetType());
     common.protocol.message_id msgId = obj.msg_id;
     // The default id for this message is 3, not 6. A msg_id of 3 is left out, and any reader has
     // to assume 3 when field 1 is missing.
@@ -709,7 +709,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         default:
           // Throws for an msg_id outside the list, which leaves the field 1 header written above
           // without a value.
-          ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) msgId);
+          ProtoBuf.ProtoWriter.ThrowEnumException(dest, msgId);
           break;
       }
     }
@@ -726,6 +726,6 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(userId, dest);
     // Unknown fields kept from an earlier read go out last, after the known fields.
-    ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) obj, dest);
+    ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 }

@@ -10,14 +10,14 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     {
         // Only the exact type is accepted; a subclass instance throws instead of being written, so
         // fields a subclass adds can never reach the wire silently.
-        if ((((object)obj).GetType() != typeof(common.protocol.c2g.req_join_stage))) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_join_stage), ((object)obj).GetType());
+        if ((obj.GetType() != typeof(common.protocol.c2g.req_join_stage))) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_join_stage), obj.GetType());
         // Field 1 is left out when msg_id equals c2g_req_join_stage, which this code treats as the
         // default for a join-stage request. Leaving it out is only correct if the reading side
         // applies the same default, because Read never assigns msg_id when field 1 is absent. An
         // object whose msg_id really is MSGID_STAGE_JOIN is still written, as the value 20.
-        if ((common.protocol.message_id.c2g_req_join_stage != (common.protocol.message_id)obj.msg_id)) {
+        if ((common.protocol.message_id.c2g_req_join_stage != obj.msg_id)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-            common.protocol.message_id tmp = (common.protocol.message_id)obj.msg_id;
+            common.protocol.message_id tmp = obj.msg_id;
             // Each enum member is mapped to its wire number here rather than by casting. The
             // numbers on the wire are therefore fixed by this table and not by the enum's own
             // underlying values. Changing a number here without changing the matching case in Read
@@ -96,22 +96,22 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // under standard protobuf encoding.
         if ((0 != obj.result)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt32((int)obj.result, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(obj.result, dest);
         }
         // A null string is left out entirely, while an empty string is written as a field of
         // length zero. Read keeps that difference, because it only assigns non-null strings.
         if ((null != obj.device_id)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString((string)obj.device_id, dest);
+            ProtoBuf.ProtoWriter.WriteString(obj.device_id, dest);
         }
         if ((null != obj.web_session_id)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString((string)obj.web_session_id, dest);
+            ProtoBuf.ProtoWriter.WriteString(obj.web_session_id, dest);
         }
         // stage_uid has no default check and is always written, even when it is 0. For example, a
         // stage_uid of 0 still costs two bytes: the tag and a single zero byte.
         ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt64((long)obj.stage_uid, dest);
+        ProtoBuf.ProtoWriter.WriteInt64(obj.stage_uid, dest);
         // Fields that were read earlier but not recognised are copied back out after the known
         // fields. This keeps fields from newer senders through a read and write round trip.
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -280,12 +280,12 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(common.protocol.c2g.req_ping obj, ProtoBuf.ProtoWriter dest)
     {
-        if ((((object)obj).GetType() != typeof(common.protocol.c2g.req_ping))) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_ping), ((object)obj).GetType());
+        if ((obj.GetType() != typeof(common.protocol.c2g.req_ping))) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.c2g.req_ping), obj.GetType());
         // Field 1 is skipped only for c2g_req_ping. A ping whose msg_id was never changed from
         // that default therefore takes no bytes for its type.
-        if ((common.protocol.message_id.c2g_req_ping != (common.protocol.message_id)obj.msg_id)) {
+        if ((common.protocol.message_id.c2g_req_ping != obj.msg_id)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-            common.protocol.message_id tmp = (common.protocol.message_id)obj.msg_id;
+            common.protocol.message_id tmp = obj.msg_id;
             switch (tmp)
             {
                 case common.protocol.message_id.none: ProtoBuf.ProtoWriter.WriteInt32(0, dest); break;
@@ -354,14 +354,14 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         }
         if ((0 != obj.result)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt32((int)obj.result, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(obj.result, dest);
         }
         // seqid is always written, even when it is zero, so a sequence number of 0 stays
         // distinguishable from a missing one. The int cast means that values outside the 32-bit
         // range wrap around. For example, 2147483648 becomes -2147483648, which is written as a
         // ten-byte varint.
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32((int)obj.seqid, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(obj.seqid, dest);
         // Unknown fields kept by an earlier read are sent back out last, after seqid, so that a
         // round trip keeps them.
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);

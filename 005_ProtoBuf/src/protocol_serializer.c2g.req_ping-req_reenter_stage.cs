@@ -27,187 +27,187 @@ public sealed partial class protocol_serializer : TypeModel {
                     common.protocol.message_id _msg_id = default(common.protocol.message_id);_msg_id=(common.protocol.message_id) source.ReadInt32();
                     switch ((int)_msg_id)
                     {
-                        case (int)0:
+                        case 0:
                             _msg_id = common.protocol.message_id.none;
                             break;
-                        case (int)1:
+                        case 1:
                             _msg_id = common.protocol.message_id.c2g_req_authentication;
                             break;
-                        case (int)2:
+                        case 2:
                             _msg_id = common.protocol.message_id.c2g_req_join_stage;
                             break;
-                        case (int)3:
+                        case 3:
                             _msg_id = common.protocol.message_id.c2g_req_enter_room;
                             break;
-                        case (int)4:
+                        case 4:
                             _msg_id = common.protocol.message_id.c2g_rep_player_action;
                             break;
-                        case (int)5:
+                        case 5:
                             _msg_id = common.protocol.message_id.c2g_req_auto_play;
                             break;
-                        case (int)6:
+                        case 6:
                             _msg_id = common.protocol.message_id.c2g_req_emoticon;
                             break;
-                        case (int)20:
+                        case 20:
                             _msg_id = common.protocol.message_id.c2g_req_exit_game;
                             break;
-                        case (int)60:
+                        case 60:
                             _msg_id = common.protocol.message_id.c2g_req_ping;
                             break;
-                        case (int)90:
+                        case 90:
                             _msg_id = common.protocol.message_id.c2g_req_cheat_open;
                             break;
-                        case (int)91:
+                        case 91:
                             _msg_id = common.protocol.message_id.c2g_req_cheat_addcmd;
                             break;
-                        case (int)92:
+                        case 92:
                             _msg_id = common.protocol.message_id.c2g_req_cheat_close;
                             break;
-                        case (int)93:
+                        case 93:
                             _msg_id = common.protocol.message_id.c2g_req_reenter_stage;
                             break;
-                        case (int)94:
+                        case 94:
                             _msg_id = common.protocol.message_id.c2g_req_validate_stage;
                             break;
-                        case (int)100:
+                        case 100:
                             _msg_id = common.protocol.message_id.g2c_ntf_start_authentication;
                             break;
-                        case (int)101:
+                        case 101:
                             _msg_id = common.protocol.message_id.g2c_rep_authentication;
                             break;
-                        case (int)102:
+                        case 102:
                             _msg_id = common.protocol.message_id.g2c_rep_validate_stage;
                             break;
-                        case (int)103:
+                        case 103:
                             _msg_id = common.protocol.message_id.g2c_ntf_join_stage;
                             break;
-                        case (int)104:
+                        case 104:
                             _msg_id = common.protocol.message_id.g2c_rep_join_stage;
                             break;
-                        case (int)105:
+                        case 105:
                             _msg_id = common.protocol.message_id.g2c_ntf_start_game_reenter;
                             break;
-                        case (int)106:
+                        case 106:
                             _msg_id = common.protocol.message_id.g2c_rep_reenter_stage;
                             break;
-                        case (int)200:
+                        case 200:
                             _msg_id = common.protocol.message_id.g2c_rep_enter_room;
                             break;
-                        case (int)201:
+                        case 201:
                             _msg_id = common.protocol.message_id.g2c_ntf_enter_room;
                             break;
-                        case (int)202:
+                        case 202:
                             _msg_id = common.protocol.message_id.g2c_ntf_cheat_list;
                             break;
-                        case (int)203:
+                        case 203:
                             _msg_id = common.protocol.message_id.g2c_ntf_loading_wait;
                             break;
-                        case (int)204:
+                        case 204:
                             _msg_id = common.protocol.message_id.g2c_ntf_ready_game;
                             break;
-                        case (int)205:
+                        case 205:
                             _msg_id = common.protocol.message_id.g2c_ntf_show_all_player;
                             break;
-                        case (int)206:
+                        case 206:
                             _msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                             break;
-                        case (int)207:
+                        case 207:
                             _msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                             break;
-                        case (int)208:
+                        case 208:
                             _msg_id = common.protocol.message_id.g2c_ntf_start_game;
                             break;
-                        case (int)209:
+                        case 209:
                             _msg_id = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                             break;
-                        case (int)210:
+                        case 210:
                             _msg_id = common.protocol.message_id.g2c_req_player_action;
                             break;
-                        case (int)211:
+                        case 211:
                             _msg_id = common.protocol.message_id.g2c_rep_player_action_result;
                             break;
-                        case (int)212:
+                        case 212:
                             _msg_id = common.protocol.message_id.g2c_ntf_player_action;
                             break;
-                        case (int)213:
+                        case 213:
                             _msg_id = common.protocol.message_id.g2c_ntf_player_action_result;
                             break;
-                        case (int)214:
+                        case 214:
                             _msg_id = common.protocol.message_id.g2c_ntf_auto_play;
                             break;
-                        case (int)215:
+                        case 215:
                             _msg_id = common.protocol.message_id.g2c_ntf_emoticon;
                             break;
-                        case (int)216:
+                        case 216:
                             _msg_id = common.protocol.message_id.g2c_ntf_exit_game;
                             break;
-                        case (int)217:
+                        case 217:
                             _msg_id = common.protocol.message_id.g2c_ntf_game_operation;
                             break;
-                        case (int)218:
+                        case 218:
                             _msg_id = common.protocol.message_id.g2c_ntf_game_reward;
                             break;
-                        case (int)219:
+                        case 219:
                             _msg_id = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                             break;
-                        case (int)220:
+                        case 220:
                             _msg_id = common.protocol.message_id.g2c_ntf_system_message;
                             break;
-                        case (int)221:
+                        case 221:
                             _msg_id = common.protocol.message_id.g2c_ntf_system_message_cheat;
                             break;
-                        case (int)222:
+                        case 222:
                             _msg_id = common.protocol.message_id.g2c_ntf_system_message_error;
                             break;
-                        case (int)260:
+                        case 260:
                             _msg_id = common.protocol.message_id.g2c_rep_pong;
                             break;
-                        case (int)300:
+                        case 300:
                             _msg_id = common.protocol.message_id.c2m_req_authentication;
                             break;
-                        case (int)301:
+                        case 301:
                             _msg_id = common.protocol.message_id.c2m_req_join_match;
                             break;
-                        case (int)302:
+                        case 302:
                             _msg_id = common.protocol.message_id.c2m_req_cancel_match;
                             break;
-                        case (int)350:
+                        case 350:
                             _msg_id = common.protocol.message_id.m2c_ntf_start_authentication;
                             break;
-                        case (int)351:
+                        case 351:
                             _msg_id = common.protocol.message_id.m2c_rep_authentication;
                             break;
-                        case (int)352:
+                        case 352:
                             _msg_id = common.protocol.message_id.m2c_rep_join_match;
                             break;
-                        case (int)353:
+                        case 353:
                             _msg_id = common.protocol.message_id.m2c_rep_cancel_match;
                             break;
-                        case (int)354:
+                        case 354:
                             _msg_id = common.protocol.message_id.m2c_ntf_cancel_match;
                             break;
-                        case (int)355:
+                        case 355:
                             _msg_id = common.protocol.message_id.m2c_ntf_succeed_match;
                             break;
-                        case (int)1001:
+                        case 1001:
                             _msg_id = common.protocol.message_id.local_internal_connected;
                             break;
-                        case (int)1002:
+                        case 1002:
                             _msg_id = common.protocol.message_id.local_internal_session_closed;
                             break;
-                        case (int)1003:
+                        case 1003:
                             _msg_id = common.protocol.message_id.local_internal_error_occurred;
                             break;
-                        case (int)10001:
+                        case 10001:
                             _msg_id = common.protocol.message_id.client_internal_ntf_connect;
                             break;
-                        case (int)10002:
+                        case 10002:
                             _msg_id = common.protocol.message_id.client_internal_ntf_connected;
                             break;
-                        case (int)10003:
+                        case 10003:
                             _msg_id = common.protocol.message_id.client_internal_ntf_disconnected;
                             break;
-                        case (int)10009:
+                        case 10009:
                             _msg_id = common.protocol.message_id.client_internal_ntf_error;
                             break;
                         default:
@@ -286,188 +286,188 @@ public sealed partial class protocol_serializer : TypeModel {
             // case here and in both readers, or it cannot be sent or received.
             switch ((int)__msg_id)
             {
-                case (int)0:
-                    ProtoWriter.WriteInt32((int)0, dest);
+                case 0:
+                    ProtoWriter.WriteInt32(0, dest);
                     break;
-                case (int)1:
-                    ProtoWriter.WriteInt32((int)1, dest);
+                case 1:
+                    ProtoWriter.WriteInt32(1, dest);
                     break;
-                case (int)2:
-                    ProtoWriter.WriteInt32((int)2, dest);
+                case 2:
+                    ProtoWriter.WriteInt32(2, dest);
                     break;
-                case (int)3:
-                    ProtoWriter.WriteInt32((int)3, dest);
+                case 3:
+                    ProtoWriter.WriteInt32(3, dest);
                     break;
-                case (int)4:
-                    ProtoWriter.WriteInt32((int)4, dest);
+                case 4:
+                    ProtoWriter.WriteInt32(4, dest);
                     break;
-                case (int)5:
-                    ProtoWriter.WriteInt32((int)5, dest);
+                case 5:
+                    ProtoWriter.WriteInt32(5, dest);
                     break;
-                case (int)6:
-                    ProtoWriter.WriteInt32((int)6, dest);
+                case 6:
+                    ProtoWriter.WriteInt32(6, dest);
                     break;
-                case (int)20:
-                    ProtoWriter.WriteInt32((int)20, dest);
+                case 20:
+                    ProtoWriter.WriteInt32(20, dest);
                     break;
-                case (int)60:
-                    ProtoWriter.WriteInt32((int)60, dest);
+                case 60:
+                    ProtoWriter.WriteInt32(60, dest);
                     break;
-                case (int)90:
-                    ProtoWriter.WriteInt32((int)90, dest);
+                case 90:
+                    ProtoWriter.WriteInt32(90, dest);
                     break;
-                case (int)91:
-                    ProtoWriter.WriteInt32((int)91, dest);
+                case 91:
+                    ProtoWriter.WriteInt32(91, dest);
                     break;
-                case (int)92:
-                    ProtoWriter.WriteInt32((int)92, dest);
+                case 92:
+                    ProtoWriter.WriteInt32(92, dest);
                     break;
-                case (int)93:
-                    ProtoWriter.WriteInt32((int)93, dest);
+                case 93:
+                    ProtoWriter.WriteInt32(93, dest);
                     break;
-                case (int)94:
-                    ProtoWriter.WriteInt32((int)94, dest);
+                case 94:
+                    ProtoWriter.WriteInt32(94, dest);
                     break;
-                case (int)100:
-                    ProtoWriter.WriteInt32((int)100, dest);
+                case 100:
+                    ProtoWriter.WriteInt32(100, dest);
                     break;
-                case (int)101:
-                    ProtoWriter.WriteInt32((int)101, dest);
+                case 101:
+                    ProtoWriter.WriteInt32(101, dest);
                     break;
-                case (int)102:
-                    ProtoWriter.WriteInt32((int)102, dest);
+                case 102:
+                    ProtoWriter.WriteInt32(102, dest);
                     break;
-                case (int)103:
-                    ProtoWriter.WriteInt32((int)103, dest);
+                case 103:
+                    ProtoWriter.WriteInt32(103, dest);
                     break;
-                case (int)104:
-                    ProtoWriter.WriteInt32((int)104, dest);
+                case 104:
+                    ProtoWriter.WriteInt32(104, dest);
                     break;
-                case (int)105:
-                    ProtoWriter.WriteInt32((int)105, dest);
+                case 105:
+                    ProtoWriter.WriteInt32(105, dest);
                     break;
-                case (int)106:
-                    ProtoWriter.WriteInt32((int)106, dest);
+                case 106:
+                    ProtoWriter.WriteInt32(106, dest);
                     break;
-                case (int)200:
-                    ProtoWriter.WriteInt32((int)200, dest);
+                case 200:
+                    ProtoWriter.WriteInt32(200, dest);
                     break;
-                case (int)201:
-                    ProtoWriter.WriteInt32((int)201, dest);
+                case 201:
+                    ProtoWriter.WriteInt32(201, dest);
                     break;
-                case (int)202:
-                    ProtoWriter.WriteInt32((int)202, dest);
+                case 202:
+                    ProtoWriter.WriteInt32(202, dest);
                     break;
-                case (int)203:
-                    ProtoWriter.WriteInt32((int)203, dest);
+                case 203:
+                    ProtoWriter.WriteInt32(203, dest);
                     break;
-                case (int)204:
-                    ProtoWriter.WriteInt32((int)204, dest);
+                case 204:
+                    ProtoWriter.WriteInt32(204, dest);
                     break;
-                case (int)205:
-                    ProtoWriter.WriteInt32((int)205, dest);
+                case 205:
+                    ProtoWriter.WriteInt32(205, dest);
                     break;
-                case (int)206:
-                    ProtoWriter.WriteInt32((int)206, dest);
+                case 206:
+                    ProtoWriter.WriteInt32(206, dest);
                     break;
-                case (int)207:
-                    ProtoWriter.WriteInt32((int)207, dest);
+                case 207:
+                    ProtoWriter.WriteInt32(207, dest);
                     break;
-                case (int)208:
-                    ProtoWriter.WriteInt32((int)208, dest);
+                case 208:
+                    ProtoWriter.WriteInt32(208, dest);
                     break;
-                case (int)209:
-                    ProtoWriter.WriteInt32((int)209, dest);
+                case 209:
+                    ProtoWriter.WriteInt32(209, dest);
                     break;
-                case (int)210:
-                    ProtoWriter.WriteInt32((int)210, dest);
+                case 210:
+                    ProtoWriter.WriteInt32(210, dest);
                     break;
-                case (int)211:
-                    ProtoWriter.WriteInt32((int)211, dest);
+                case 211:
+                    ProtoWriter.WriteInt32(211, dest);
                     break;
-                case (int)212:
-                    ProtoWriter.WriteInt32((int)212, dest);
+                case 212:
+                    ProtoWriter.WriteInt32(212, dest);
                     break;
-                case (int)213:
-                    ProtoWriter.WriteInt32((int)213, dest);
+                case 213:
+                    ProtoWriter.WriteInt32(213, dest);
                     break;
-                case (int)214:
-                    ProtoWriter.WriteInt32((int)214, dest);
+                case 214:
+                    ProtoWriter.WriteInt32(214, dest);
                     break;
-                case (int)215:
-                    ProtoWriter.WriteInt32((int)215, dest);
+                case 215:
+                    ProtoWriter.WriteInt32(215, dest);
                     break;
-                case (int)216:
-                    ProtoWriter.WriteInt32((int)216, dest);
+                case 216:
+                    ProtoWriter.WriteInt32(216, dest);
                     break;
-                case (int)217:
-                    ProtoWriter.WriteInt32((int)217, dest);
+                case 217:
+                    ProtoWriter.WriteInt32(217, dest);
                     break;
-                case (int)218:
-                    ProtoWriter.WriteInt32((int)218, dest);
+                case 218:
+                    ProtoWriter.WriteInt32(218, dest);
                     break;
-                case (int)219:
-                    ProtoWriter.WriteInt32((int)219, dest);
+                case 219:
+                    ProtoWriter.WriteInt32(219, dest);
                     break;
-                case (int)220:
-                    ProtoWriter.WriteInt32((int)220, dest);
+                case 220:
+                    ProtoWriter.WriteInt32(220, dest);
                     break;
-                case (int)221:
-                    ProtoWriter.WriteInt32((int)221, dest);
+                case 221:
+                    ProtoWriter.WriteInt32(221, dest);
                     break;
-                case (int)222:
-                    ProtoWriter.WriteInt32((int)222, dest);
+                case 222:
+                    ProtoWriter.WriteInt32(222, dest);
                     break;
-                case (int)260:
-                    ProtoWriter.WriteInt32((int)260, dest);
+                case 260:
+                    ProtoWriter.WriteInt32(260, dest);
                     break;
-                case (int)300:
-                    ProtoWriter.WriteInt32((int)300, dest);
+                case 300:
+                    ProtoWriter.WriteInt32(300, dest);
                     break;
-                case (int)301:
-                    ProtoWriter.WriteInt32((int)301, dest);
+                case 301:
+                    ProtoWriter.WriteInt32(301, dest);
                     break;
-                case (int)302:
-                    ProtoWriter.WriteInt32((int)302, dest);
+                case 302:
+                    ProtoWriter.WriteInt32(302, dest);
                     break;
-                case (int)350:
-                    ProtoWriter.WriteInt32((int)350, dest);
+                case 350:
+                    ProtoWriter.WriteInt32(350, dest);
                     break;
-                case (int)351:
-                    ProtoWriter.WriteInt32((int)351, dest);
+                case 351:
+                    ProtoWriter.WriteInt32(351, dest);
                     break;
-                case (int)352:
-                    ProtoWriter.WriteInt32((int)352, dest);
+                case 352:
+                    ProtoWriter.WriteInt32(352, dest);
                     break;
-                case (int)353:
-                    ProtoWriter.WriteInt32((int)353, dest);
+                case 353:
+                    ProtoWriter.WriteInt32(353, dest);
                     break;
-                case (int)354:
-                    ProtoWriter.WriteInt32((int)354, dest);
+                case 354:
+                    ProtoWriter.WriteInt32(354, dest);
                     break;
-                case (int)355:
-                    ProtoWriter.WriteInt32((int)355, dest);
+                case 355:
+                    ProtoWriter.WriteInt32(355, dest);
                     break;
-                case (int)1001:
-                    ProtoWriter.WriteInt32((int)1001, dest);
+                case 1001:
+                    ProtoWriter.WriteInt32(1001, dest);
                     break;
-                case (int)1002:
-                    ProtoWriter.WriteInt32((int)1002, dest);
+                case 1002:
+                    ProtoWriter.WriteInt32(1002, dest);
                     break;
-                case (int)1003:
-                    ProtoWriter.WriteInt32((int)1003, dest);
+                case 1003:
+                    ProtoWriter.WriteInt32(1003, dest);
                     break;
-                case (int)10001:
-                    ProtoWriter.WriteInt32((int)10001, dest);
+                case 10001:
+                    ProtoWriter.WriteInt32(10001, dest);
                     break;
-                case (int)10002:
-                    ProtoWriter.WriteInt32((int)10002, dest);
+                case 10002:
+                    ProtoWriter.WriteInt32(10002, dest);
                     break;
-                case (int)10003:
-                    ProtoWriter.WriteInt32((int)10003, dest);
+                case 10003:
+                    ProtoWriter.WriteInt32(10003, dest);
                     break;
-                case (int)10009:
-                    ProtoWriter.WriteInt32((int)10009, dest);
+                case 10009:
+                    ProtoWriter.WriteInt32(10009, dest);
                     break;
                 default:
                     // This throws, and it happens after the field 1 header has already been
@@ -529,187 +529,187 @@ public sealed partial class protocol_serializer : TypeModel {
                     common.protocol.message_id _msg_id = default(common.protocol.message_id);_msg_id=(common.protocol.message_id) source.ReadInt32();
                     switch ((int)_msg_id)
                     {
-                        case (int)0:
+                        case 0:
                             _msg_id = common.protocol.message_id.none;
                             break;
-                        case (int)1:
+                        case 1:
                             _msg_id = common.protocol.message_id.c2g_req_authentication;
                             break;
-                        case (int)2:
+                        case 2:
                             _msg_id = common.protocol.message_id.c2g_req_join_stage;
                             break;
-                        case (int)3:
+                        case 3:
                             _msg_id = common.protocol.message_id.c2g_req_enter_room;
                             break;
-                        case (int)4:
+                        case 4:
                             _msg_id = common.protocol.message_id.c2g_rep_player_action;
                             break;
-                        case (int)5:
+                        case 5:
                             _msg_id = common.protocol.message_id.c2g_req_auto_play;
                             break;
-                        case (int)6:
+                        case 6:
                             _msg_id = common.protocol.message_id.c2g_req_emoticon;
                             break;
-                        case (int)20:
+                        case 20:
                             _msg_id = common.protocol.message_id.c2g_req_exit_game;
                             break;
-                        case (int)60:
+                        case 60:
                             _msg_id = common.protocol.message_id.c2g_req_ping;
                             break;
-                        case (int)90:
+                        case 90:
                             _msg_id = common.protocol.message_id.c2g_req_cheat_open;
                             break;
-                        case (int)91:
+                        case 91:
                             _msg_id = common.protocol.message_id.c2g_req_cheat_addcmd;
                             break;
-                        case (int)92:
+                        case 92:
                             _msg_id = common.protocol.message_id.c2g_req_cheat_close;
                             break;
-                        case (int)93:
+                        case 93:
                             _msg_id = common.protocol.message_id.c2g_req_reenter_stage;
                             break;
-                        case (int)94:
+                        case 94:
                             _msg_id = common.protocol.message_id.c2g_req_validate_stage;
                             break;
-                        case (int)100:
+                        case 100:
                             _msg_id = common.protocol.message_id.g2c_ntf_start_authentication;
                             break;
-                        case (int)101:
+                        case 101:
                             _msg_id = common.protocol.message_id.g2c_rep_authentication;
                             break;
-                        case (int)102:
+                        case 102:
                             _msg_id = common.protocol.message_id.g2c_rep_validate_stage;
                             break;
-                        case (int)103:
+                        case 103:
                             _msg_id = common.protocol.message_id.g2c_ntf_join_stage;
                             break;
-                        case (int)104:
+                        case 104:
                             _msg_id = common.protocol.message_id.g2c_rep_join_stage;
                             break;
-                        case (int)105:
+                        case 105:
                             _msg_id = common.protocol.message_id.g2c_ntf_start_game_reenter;
                             break;
-                        case (int)106:
+                        case 106:
                             _msg_id = common.protocol.message_id.g2c_rep_reenter_stage;
                             break;
-                        case (int)200:
+                        case 200:
                             _msg_id = common.protocol.message_id.g2c_rep_enter_room;
                             break;
-                        case (int)201:
+                        case 201:
                             _msg_id = common.protocol.message_id.g2c_ntf_enter_room;
                             break;
-                        case (int)202:
+                        case 202:
                             _msg_id = common.protocol.message_id.g2c_ntf_cheat_list;
                             break;
-                        case (int)203:
+                        case 203:
                             _msg_id = common.protocol.message_id.g2c_ntf_loading_wait;
                             break;
-                        case (int)204:
+                        case 204:
                             _msg_id = common.protocol.message_id.g2c_ntf_ready_game;
                             break;
-                        case (int)205:
+                        case 205:
                             _msg_id = common.protocol.message_id.g2c_ntf_show_all_player;
                             break;
-                        case (int)206:
+                        case 206:
                             _msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                             break;
-                        case (int)207:
+                        case 207:
                             _msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                             break;
-                        case (int)208:
+                        case 208:
                             _msg_id = common.protocol.message_id.g2c_ntf_start_game;
                             break;
-                        case (int)209:
+                        case 209:
                             _msg_id = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                             break;
-                        case (int)210:
+                        case 210:
                             _msg_id = common.protocol.message_id.g2c_req_player_action;
                             break;
-                        case (int)211:
+                        case 211:
                             _msg_id = common.protocol.message_id.g2c_rep_player_action_result;
                             break;
-                        case (int)212:
+                        case 212:
                             _msg_id = common.protocol.message_id.g2c_ntf_player_action;
                             break;
-                        case (int)213:
+                        case 213:
                             _msg_id = common.protocol.message_id.g2c_ntf_player_action_result;
                             break;
-                        case (int)214:
+                        case 214:
                             _msg_id = common.protocol.message_id.g2c_ntf_auto_play;
                             break;
-                        case (int)215:
+                        case 215:
                             _msg_id = common.protocol.message_id.g2c_ntf_emoticon;
                             break;
-                        case (int)216:
+                        case 216:
                             _msg_id = common.protocol.message_id.g2c_ntf_exit_game;
                             break;
-                        case (int)217:
+                        case 217:
                             _msg_id = common.protocol.message_id.g2c_ntf_game_operation;
                             break;
-                        case (int)218:
+                        case 218:
                             _msg_id = common.protocol.message_id.g2c_ntf_game_reward;
                             break;
-                        case (int)219:
+                        case 219:
                             _msg_id = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                             break;
-                        case (int)220:
+                        case 220:
                             _msg_id = common.protocol.message_id.g2c_ntf_system_message;
                             break;
-                        case (int)221:
+                        case 221:
                             _msg_id = common.protocol.message_id.g2c_ntf_system_message_cheat;
                             break;
-                        case (int)222:
+                        case 222:
                             _msg_id = common.protocol.message_id.g2c_ntf_system_message_error;
                             break;
-                        case (int)260:
+                        case 260:
                             _msg_id = common.protocol.message_id.g2c_rep_pong;
                             break;
-                        case (int)300:
+                        case 300:
                             _msg_id = common.protocol.message_id.c2m_req_authentication;
                             break;
-                        case (int)301:
+                        case 301:
                             _msg_id = common.protocol.message_id.c2m_req_join_match;
                             break;
-                        case (int)302:
+                        case 302:
                             _msg_id = common.protocol.message_id.c2m_req_cancel_match;
                             break;
-                        case (int)350:
+                        case 350:
                             _msg_id = common.protocol.message_id.m2c_ntf_start_authentication;
                             break;
-                        case (int)351:
+                        case 351:
                             _msg_id = common.protocol.message_id.m2c_rep_authentication;
                             break;
-                        case (int)352:
+                        case 352:
                             _msg_id = common.protocol.message_id.m2c_rep_join_match;
                             break;
-                        case (int)353:
+                        case 353:
                             _msg_id = common.protocol.message_id.m2c_rep_cancel_match;
                             break;
-                        case (int)354:
+                        case 354:
                             _msg_id = common.protocol.message_id.m2c_ntf_cancel_match;
                             break;
-                        case (int)355:
+                        case 355:
                             _msg_id = common.protocol.message_id.m2c_ntf_succeed_match;
                             break;
-                        case (int)1001:
+                        case 1001:
                             _msg_id = common.protocol.message_id.local_internal_connected;
                             break;
-                        case (int)1002:
+                        case 1002:
                             _msg_id = common.protocol.message_id.local_internal_session_closed;
                             break;
-                        case (int)1003:
+                        case 1003:
                             _msg_id = common.protocol.message_id.local_internal_error_occurred;
                             break;
-                        case (int)10001:
+                        case 10001:
                             _msg_id = common.protocol.message_id.client_internal_ntf_connect;
                             break;
-                        case (int)10002:
+                        case 10002:
                             _msg_id = common.protocol.message_id.client_internal_ntf_connected;
                             break;
-                        case (int)10003:
+                        case 10003:
                             _msg_id = common.protocol.message_id.client_internal_ntf_disconnected;
                             break;
-                        case (int)10009:
+                        case 10009:
                             _msg_id = common.protocol.message_id.client_internal_ntf_error;
                             break;
                         default:

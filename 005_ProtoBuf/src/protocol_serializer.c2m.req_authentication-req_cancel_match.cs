@@ -534,7 +534,7 @@ public sealed partial class protocol_serializer : TypeModel
 				// Any msg_id value not in the listed set throws here after the field header for
 				// field 1 has already been written, so the writer is left mid-field and the output
 				// must not be used.
-				ProtoWriter.ThrowEnumException(writer, (object)msg_id);
+				ProtoWriter.ThrowEnumException(writer, msg_id);
 				break;
 			}
 		}

@@ -16,7 +16,7 @@ public sealed partial class protocol_serializer : TypeModel {
 	/// fields. Only the exact block_buff type is allowed, because subclasses have no layout here.
 	/// </summary>
 	private static void Write(global::common.dto.block_buff obj, ProtoWriter dest) {
-		Type effectiveType = ((object)obj).GetType();
+		Type effectiveType = obj.GetType();
 		if(effectiveType != typeof(global::common.dto.block_buff)) {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.block_buff), effectiveType);
 		}
@@ -108,7 +108,7 @@ public sealed partial class protocol_serializer : TypeModel {
 		return obj;
 	}
 	private static void Write(global::common.dto.char_item obj, ProtoWriter dest) {
-		Type effectiveType = ((object)obj).GetType();
+		Type effectiveType = obj.GetType();
 		if(effectiveType != typeof(global::common.dto.char_item)) {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.char_item), effectiveType);
 		}
@@ -213,7 +213,7 @@ public sealed partial class protocol_serializer : TypeModel {
 		return obj;
 	}
 	private static void Write(global::common.dto.game_operation obj, ProtoWriter dest) {
-		Type effectiveType = ((object)obj).GetType();
+		Type effectiveType = obj.GetType();
 		if(effectiveType != typeof(global::common.dto.game_operation)) {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.game_operation), effectiveType);
 		}
@@ -291,7 +291,7 @@ public sealed partial class protocol_serializer : TypeModel {
 		return obj;
 	}
 	private static void Write(global::common.dto.game_status obj, ProtoWriter dest) {
-		Type effectiveType = ((object)obj).GetType();
+		Type effectiveType = obj.GetType();
 		if(effectiveType != typeof(global::common.dto.game_status)) {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.game_status), effectiveType);
 		}
@@ -310,7 +310,7 @@ public sealed partial class protocol_serializer : TypeModel {
 		}
 		// The cast to object makes this a reference null check, bypassing any overloaded equality
 		// on the type.
-		if((object)obj.global != null) {
+		if(obj.global != null) {
 			global::common.dto.game_status_global val4 = obj.global;
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
 			token = ProtoWriter.StartSubItem(val4, dest);
@@ -434,7 +434,7 @@ public sealed partial class protocol_serializer : TypeModel {
 	/// sub-messages, and every other field is always written, zero and false included.
 	/// </summary>
 	private static void Write(global::common.dto.game_status_block obj, ProtoWriter dest) {
-		Type effectiveType = ((object)obj).GetType();
+		Type effectiveType = obj.GetType();
 		if(effectiveType != typeof(global::common.dto.game_status_block)) {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.game_status_block), effectiveType);
 		}
@@ -454,14 +454,14 @@ public sealed partial class protocol_serializer : TypeModel {
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val7, dest);
 		SubItemToken token;
-		if((object)obj.current_buff != null) {
+		if(obj.current_buff != null) {
 			global::common.dto.block_buff val8 = obj.current_buff;
 			ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
 			token = ProtoWriter.StartSubItem(val8, dest);
 			Write(val8, dest);
 			ProtoWriter.EndSubItem(token, dest);
 		}
-		if((object)obj.current_passive_buff != null) {
+		if(obj.current_passive_buff != null) {
 			global::common.dto.block_buff val9 = obj.current_passive_buff;
 			ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
 			token = ProtoWriter.StartSubItem(val9, dest);

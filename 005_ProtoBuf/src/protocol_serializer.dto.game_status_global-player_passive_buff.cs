@@ -43,7 +43,7 @@ public sealed partial class protocol_serializer : TypeModel {
         ProtoWriter.WriteInt64(num8, dest);
         // Re-emits fields this build did not recognise when the object was read, so data from a
         // newer peer survives a read-modify-write round trip.
-        ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+        ProtoWriter.AppendExtensionData(instance, dest);
     }
 
     /// <summary>
@@ -65,7 +65,7 @@ public sealed partial class protocol_serializer : TypeModel {
                         // NoteObject registers the new object with the reader before any fields
                         // are assigned, which protobuf-net needs for reference tracking; it must
                         // come before the first field is stored.
-                        ProtoReader.NoteObject((object) gameStatusGlobal, source);
+                        ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
                     int num1 = source.ReadInt32();
@@ -74,7 +74,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 2:
                     if (instance == null) {
                         common.dto.game_status_global gameStatusGlobal = new common.dto.game_status_global();
-                        ProtoReader.NoteObject((object) gameStatusGlobal, source);
+                        ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
                     long num2 = source.ReadInt64();
@@ -83,7 +83,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 3:
                     if (instance == null) {
                         common.dto.game_status_global gameStatusGlobal = new common.dto.game_status_global();
-                        ProtoReader.NoteObject((object) gameStatusGlobal, source);
+                        ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
                     long num3 = source.ReadInt64();
@@ -92,7 +92,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 4:
                     if (instance == null) {
                         common.dto.game_status_global gameStatusGlobal = new common.dto.game_status_global();
-                        ProtoReader.NoteObject((object) gameStatusGlobal, source);
+                        ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
                     int num4 = source.ReadInt32();
@@ -101,7 +101,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 5:
                     if (instance == null) {
                         common.dto.game_status_global gameStatusGlobal = new common.dto.game_status_global();
-                        ProtoReader.NoteObject((object) gameStatusGlobal, source);
+                        ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
                     int num5 = source.ReadInt32();
@@ -110,7 +110,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 6:
                     if (instance == null) {
                         common.dto.game_status_global gameStatusGlobal = new common.dto.game_status_global();
-                        ProtoReader.NoteObject((object) gameStatusGlobal, source);
+                        ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
                     long num6 = source.ReadInt64();
@@ -119,7 +119,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 7:
                     if (instance == null) {
                         common.dto.game_status_global gameStatusGlobal = new common.dto.game_status_global();
-                        ProtoReader.NoteObject((object) gameStatusGlobal, source);
+                        ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
                     long num7 = source.ReadInt64();
@@ -128,7 +128,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 8:
                     if (instance == null) {
                         common.dto.game_status_global gameStatusGlobal = new common.dto.game_status_global();
-                        ProtoReader.NoteObject((object) gameStatusGlobal, source);
+                        ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
                     long num8 = source.ReadInt64();
@@ -139,10 +139,10 @@ public sealed partial class protocol_serializer : TypeModel {
                 default:
                     if (instance == null) {
                         common.dto.game_status_global gameStatusGlobal = new common.dto.game_status_global();
-                        ProtoReader.NoteObject((object) gameStatusGlobal, source);
+                        ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
-                    source.AppendExtensionData((IExtensible) instance);
+                    source.AppendExtensionData(instance);
                     continue;
             }
         }
@@ -150,7 +150,7 @@ public sealed partial class protocol_serializer : TypeModel {
         // message still produces a new default object.
         if (instance == null) {
             common.dto.game_status_global gameStatusGlobal = new common.dto.game_status_global();
-            ProtoReader.NoteObject((object) gameStatusGlobal, source);
+            ProtoReader.NoteObject(gameStatusGlobal, source);
             instance = gameStatusGlobal;
         }
         return instance;
@@ -199,7 +199,7 @@ public sealed partial class protocol_serializer : TypeModel {
         common.dto.player_buff currentBuff = instance.current_buff;
         if (currentBuff != null) {
             ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-            SubItemToken token = ProtoWriter.StartSubItem((object) currentBuff, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(currentBuff, dest);
             protocol_serializer.Write(currentBuff, dest);
             ProtoWriter.EndSubItem(token, dest);
         }
@@ -211,7 +211,7 @@ public sealed partial class protocol_serializer : TypeModel {
             for (int count = currentPassiveBuff.Count; index < count; ++index) {
                 common.dto.player_passive_buff propteryValue = currentPassiveBuff[index];
                 ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
-                SubItemToken token = ProtoWriter.StartSubItem((object) propteryValue, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(propteryValue, dest);
                 protocol_serializer.Write(propteryValue, dest);
                 ProtoWriter.EndSubItem(token, dest);
             }
@@ -224,7 +224,7 @@ public sealed partial class protocol_serializer : TypeModel {
         ProtoWriter.WriteBoolean(num8, dest);
         // Extension data is appended after the known fields, so unrecognised fields end up after
         // field 11 on the wire whatever their numbers were.
-        ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+        ProtoWriter.AppendExtensionData(instance, dest);
     }
 
     /// <summary>
@@ -239,7 +239,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 1:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     long num1 = source.ReadInt64();
@@ -248,7 +248,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 2:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     int num2 = source.ReadInt32();
@@ -257,7 +257,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 3:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     long num3 = source.ReadInt64();
@@ -266,7 +266,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 4:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     long num4 = source.ReadInt64();
@@ -275,7 +275,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 5:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     int num5 = source.ReadInt32();
@@ -284,7 +284,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 6:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     int num6 = source.ReadInt32();
@@ -293,7 +293,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 7:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     // When the list property is null, a new list is created, but nothing in this
@@ -327,7 +327,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 8:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     // The existing buff, if any, is passed in so the incoming fields merge into
@@ -345,7 +345,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 9:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     // When the list property is null, a new list is created, but nothing in this
@@ -366,7 +366,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 10:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     int num7 = source.ReadInt32();
@@ -375,7 +375,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 11:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
                     bool flag = source.ReadBoolean();
@@ -384,16 +384,16 @@ public sealed partial class protocol_serializer : TypeModel {
                 default:
                     if (instance == null) {
                         common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-                        ProtoReader.NoteObject((object) gameStatusPlayer, source);
+                        ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
-                    source.AppendExtensionData((IExtensible) instance);
+                    source.AppendExtensionData(instance);
                     continue;
             }
         }
         if (instance == null) {
             common.dto.game_status_player gameStatusPlayer = new common.dto.game_status_player();
-            ProtoReader.NoteObject((object) gameStatusPlayer, source);
+            ProtoReader.NoteObject(gameStatusPlayer, source);
             instance = gameStatusPlayer;
         }
         return instance;
@@ -428,7 +428,7 @@ public sealed partial class protocol_serializer : TypeModel {
             for (int count = userList.Count; index < count; ++index) {
                 common.dto.match_info._element_user_list propteryValue = userList[index];
                 ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-                SubItemToken token = ProtoWriter.StartSubItem((object) propteryValue, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(propteryValue, dest);
                 protocol_serializer.Write(propteryValue, dest);
                 ProtoWriter.EndSubItem(token, dest);
             }
@@ -454,7 +454,7 @@ public sealed partial class protocol_serializer : TypeModel {
             ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
             ProtoWriter.WriteString(gameAnalytics, dest);
         }
-        ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+        ProtoWriter.AppendExtensionData(instance, dest);
     }
 
     /// <summary>
@@ -468,7 +468,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 1:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
                     long num1 = source.ReadInt64();
@@ -477,7 +477,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 2:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
                     string str1 = source.ReadString();
@@ -489,7 +489,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 3:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
                     int num2 = source.ReadInt32();
@@ -498,7 +498,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 4:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
                     bool flag = source.ReadBoolean();
@@ -507,7 +507,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 5:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
                     // When user_list is null, a new list is created, but nothing in this case
@@ -526,7 +526,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 6:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
                     long num3 = source.ReadInt64();
@@ -535,7 +535,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 7:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
                     long num4 = source.ReadInt64();
@@ -544,7 +544,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 8:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
                     string str2 = source.ReadString();
@@ -554,7 +554,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 9:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
                     string str3 = source.ReadString();
@@ -564,7 +564,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 10:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
                     string str4 = source.ReadString();
@@ -574,16 +574,16 @@ public sealed partial class protocol_serializer : TypeModel {
                 default:
                     if (instance == null) {
                         common.dto.match_info matchInfo = new common.dto.match_info();
-                        ProtoReader.NoteObject((object) matchInfo, source);
+                        ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
-                    source.AppendExtensionData((IExtensible) instance);
+                    source.AppendExtensionData(instance);
                     continue;
             }
         }
         if (instance == null) {
             common.dto.match_info matchInfo = new common.dto.match_info();
-            ProtoReader.NoteObject((object) matchInfo, source);
+            ProtoReader.NoteObject(matchInfo, source);
             instance = matchInfo;
         }
         return instance;
@@ -601,7 +601,7 @@ public sealed partial class protocol_serializer : TypeModel {
         int num2 = instance.team_color;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
-        ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+        ProtoWriter.AppendExtensionData(instance, dest);
     }
 
     /// <summary>
@@ -615,7 +615,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 1:
                     if (instance == null) {
                         common.dto.match_info._element_user_list elementUserList = new common.dto.match_info._element_user_list();
-                        ProtoReader.NoteObject((object) elementUserList, source);
+                        ProtoReader.NoteObject(elementUserList, source);
                         instance = elementUserList;
                     }
                     long num1 = source.ReadInt64();
@@ -624,7 +624,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 2:
                     if (instance == null) {
                         common.dto.match_info._element_user_list elementUserList = new common.dto.match_info._element_user_list();
-                        ProtoReader.NoteObject((object) elementUserList, source);
+                        ProtoReader.NoteObject(elementUserList, source);
                         instance = elementUserList;
                     }
                     int num2 = source.ReadInt32();
@@ -633,16 +633,16 @@ public sealed partial class protocol_serializer : TypeModel {
                 default:
                     if (instance == null) {
                         common.dto.match_info._element_user_list elementUserList = new common.dto.match_info._element_user_list();
-                        ProtoReader.NoteObject((object) elementUserList, source);
+                        ProtoReader.NoteObject(elementUserList, source);
                         instance = elementUserList;
                     }
-                    source.AppendExtensionData((IExtensible) instance);
+                    source.AppendExtensionData(instance);
                     continue;
             }
         }
         if (instance == null) {
             common.dto.match_info._element_user_list elementUserList = new common.dto.match_info._element_user_list();
-            ProtoReader.NoteObject((object) elementUserList, source);
+            ProtoReader.NoteObject(elementUserList, source);
             instance = elementUserList;
         }
         return instance;
@@ -661,7 +661,7 @@ public sealed partial class protocol_serializer : TypeModel {
         int num2 = instance.value;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
-        ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+        ProtoWriter.AppendExtensionData(instance, dest);
     }
 
     /// <summary>
@@ -675,7 +675,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 1:
                     if (instance == null) {
                         common.dto.pair_option_value pairOptionValue = new common.dto.pair_option_value();
-                        ProtoReader.NoteObject((object) pairOptionValue, source);
+                        ProtoReader.NoteObject(pairOptionValue, source);
                         instance = pairOptionValue;
                     }
                     int num1 = source.ReadInt32();
@@ -684,7 +684,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 2:
                     if (instance == null) {
                         common.dto.pair_option_value pairOptionValue = new common.dto.pair_option_value();
-                        ProtoReader.NoteObject((object) pairOptionValue, source);
+                        ProtoReader.NoteObject(pairOptionValue, source);
                         instance = pairOptionValue;
                     }
                     int num2 = source.ReadInt32();
@@ -693,16 +693,16 @@ public sealed partial class protocol_serializer : TypeModel {
                 default:
                     if (instance == null) {
                         common.dto.pair_option_value pairOptionValue = new common.dto.pair_option_value();
-                        ProtoReader.NoteObject((object) pairOptionValue, source);
+                        ProtoReader.NoteObject(pairOptionValue, source);
                         instance = pairOptionValue;
                     }
-                    source.AppendExtensionData((IExtensible) instance);
+                    source.AppendExtensionData(instance);
                     continue;
             }
         }
         if (instance == null) {
             common.dto.pair_option_value pairOptionValue = new common.dto.pair_option_value();
-            ProtoReader.NoteObject((object) pairOptionValue, source);
+            ProtoReader.NoteObject(pairOptionValue, source);
             instance = pairOptionValue;
         }
         return instance;
@@ -733,7 +733,7 @@ public sealed partial class protocol_serializer : TypeModel {
         int num6 = instance.trigger_rate;
         ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num6, dest);
-        ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+        ProtoWriter.AppendExtensionData(instance, dest);
     }
 
     /// <summary>
@@ -747,7 +747,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 1:
                     if (instance == null) {
                         common.dto.player_buff playerBuff = new common.dto.player_buff();
-                        ProtoReader.NoteObject((object) playerBuff, source);
+                        ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
                     long num1 = source.ReadInt64();
@@ -756,7 +756,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 2:
                     if (instance == null) {
                         common.dto.player_buff playerBuff = new common.dto.player_buff();
-                        ProtoReader.NoteObject((object) playerBuff, source);
+                        ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
                     int num2 = source.ReadInt32();
@@ -765,7 +765,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 3:
                     if (instance == null) {
                         common.dto.player_buff playerBuff = new common.dto.player_buff();
-                        ProtoReader.NoteObject((object) playerBuff, source);
+                        ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
                     int num3 = source.ReadInt32();
@@ -774,7 +774,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 4:
                     if (instance == null) {
                         common.dto.player_buff playerBuff = new common.dto.player_buff();
-                        ProtoReader.NoteObject((object) playerBuff, source);
+                        ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
                     int num4 = source.ReadInt32();
@@ -783,7 +783,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 5:
                     if (instance == null) {
                         common.dto.player_buff playerBuff = new common.dto.player_buff();
-                        ProtoReader.NoteObject((object) playerBuff, source);
+                        ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
                     int num5 = source.ReadInt32();
@@ -792,7 +792,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 6:
                     if (instance == null) {
                         common.dto.player_buff playerBuff = new common.dto.player_buff();
-                        ProtoReader.NoteObject((object) playerBuff, source);
+                        ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
                     int num6 = source.ReadInt32();
@@ -801,16 +801,16 @@ public sealed partial class protocol_serializer : TypeModel {
                 default:
                     if (instance == null) {
                         common.dto.player_buff playerBuff = new common.dto.player_buff();
-                        ProtoReader.NoteObject((object) playerBuff, source);
+                        ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
-                    source.AppendExtensionData((IExtensible) instance);
+                    source.AppendExtensionData(instance);
                     continue;
             }
         }
         if (instance == null) {
             common.dto.player_buff playerBuff = new common.dto.player_buff();
-            ProtoReader.NoteObject((object) playerBuff, source);
+            ProtoReader.NoteObject(playerBuff, source);
             instance = playerBuff;
         }
         return instance;
@@ -832,6 +832,6 @@ public sealed partial class protocol_serializer : TypeModel {
         int num3 = instance.host_block_id;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num3, dest);
-        ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+        ProtoWriter.AppendExtensionData(instance, dest);
     }
 }

@@ -55,7 +55,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
                         global::ProtoBuf.ProtoReader.NoteObject(newObj = new global::common.dto.player_passive_buff(), source);
                         value = (global::common.dto.player_passive_buff)newObj;
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                    source.AppendExtensionData(value);
                     break;
             }
         }
@@ -73,7 +73,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
     {
         // Only the exact type is accepted. A subclass would lose its extra members on the wire, so
         // any subtype throws instead.
-        if ((object)value.GetType() != (object)typeof(global::common.dto.star_card))
+        if (value.GetType() != (object)typeof(global::common.dto.star_card))
         { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.star_card), value.GetType()); }
         // id_instance is a 64-bit value written as a varint. The reader must use ReadInt64 for
         // field 1, because ReadInt32 would fail or truncate values above the int range.
@@ -112,7 +112,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
         // Unknown fields collected by Read are written last, after every known field. This
         // preserves data this model does not define.
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     /// <summary>
     /// Reads one star_card. It follows the same rules as the other readers: lazy creation, merging
@@ -197,7 +197,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
                         global::ProtoBuf.ProtoReader.NoteObject(newObj = new global::common.dto.star_card(), source);
                         value = (global::common.dto.star_card)newObj;
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                    source.AppendExtensionData(value);
                     break;
             }
         }
@@ -215,7 +215,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
     /// </summary>
     private static void Write(global::common.dto.star_card._element_options value, global::ProtoBuf.ProtoWriter dest)
     {
-        if ((object)value.GetType() != (object)typeof(global::common.dto.star_card._element_options))
+        if (value.GetType() != (object)typeof(global::common.dto.star_card._element_options))
         { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.star_card._element_options), value.GetType()); }
         int val = value.option;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
@@ -223,7 +223,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
         int val0 = value.value;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     /// <summary>
     /// Reads one option entry. An entry with no fields still gives back a new instance whose
@@ -261,7 +261,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
                         global::ProtoBuf.ProtoReader.NoteObject(newObj = new global::common.dto.star_card._element_options(), source);
                         value = (global::common.dto.star_card._element_options)newObj;
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                    source.AppendExtensionData(value);
                     break;
             }
         }
@@ -279,7 +279,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
     /// </summary>
     private static void Write(global::common.dto.user_info value, global::ProtoBuf.ProtoWriter dest)
     {
-        if ((object)value.GetType() != (object)typeof(global::common.dto.user_info))
+        if (value.GetType() != (object)typeof(global::common.dto.user_info))
         { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.user_info), value.GetType()); }
         // account_uid and poly are 64-bit values. Their readers use ReadInt64 to match.
         long val = value.account_uid;
@@ -438,7 +438,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
         int val22 = value.challenge_mode_lose_count;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(30, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(val22, dest);
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     /// <summary>
     /// Reads a user_info by merging into value when it is given, and otherwise into a lazily
@@ -809,7 +809,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
                         global::ProtoBuf.ProtoReader.NoteObject(newObj = new global::common.dto.user_info(), source);
                         value = (global::common.dto.user_info)newObj;
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                    source.AppendExtensionData(value);
                     break;
             }
         }
@@ -826,9 +826,9 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
     /// </summary>
     private static void Write(global::common.protocol.c2g value, global::ProtoBuf.ProtoWriter dest)
     {
-        if ((object)value.GetType() != (object)typeof(global::common.protocol.c2g))
+        if (value.GetType() != (object)typeof(global::common.protocol.c2g))
         { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.c2g), value.GetType()); }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     /// <summary>
     /// Every field of a c2g goes to extension data. With zero fields, the method still returns a
@@ -848,7 +848,7 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
                         global::ProtoBuf.ProtoReader.NoteObject(newObj = new global::common.protocol.c2g(), source);
                         value = (global::common.protocol.c2g)newObj;
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                    source.AppendExtensionData(value);
                     break;
             }
         }

@@ -124,7 +124,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // Only the exact ntf_cheat_list type is accepted; a derived instance throws before
         // anything is written, because this writer knows only this type's fields and would
         // otherwise drop a subtype's extra members without warning.
-        if ((object)instance.GetType() != (object)typeof(common.protocol.g2c.ntf_cheat_list)) TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_cheat_list), instance.GetType());
+        if (instance.GetType() != (object)typeof(common.protocol.g2c.ntf_cheat_list)) TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_cheat_list), instance.GetType());
         // A msg_id equal to g2c_ntf_cheat_list writes no field 1 at all, so a reader that sees no field
         // 1 leaves msg_id as the new object's own value. Any other id is written as its fixed wire
         // number, for example c2g_req_cheat_open as 90 and client_internal_ntf_error as 10009.

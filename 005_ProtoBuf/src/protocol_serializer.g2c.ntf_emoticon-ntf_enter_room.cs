@@ -22,67 +22,67 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // here makes writing it throw.
         switch(tmp)
         {
-            case global::common.protocol.message_id.none: ProtoWriter.WriteInt32((int)0, writer); break;
-            case global::common.protocol.message_id.c2g_req_authentication: ProtoWriter.WriteInt32((int)1, writer); break;
-            case global::common.protocol.message_id.c2g_req_join_stage: ProtoWriter.WriteInt32((int)2, writer); break;
-            case global::common.protocol.message_id.c2g_req_enter_room: ProtoWriter.WriteInt32((int)3, writer); break;
-            case global::common.protocol.message_id.c2g_rep_player_action: ProtoWriter.WriteInt32((int)4, writer); break;
-            case global::common.protocol.message_id.c2g_req_auto_play: ProtoWriter.WriteInt32((int)5, writer); break;
-            case global::common.protocol.message_id.c2g_req_emoticon: ProtoWriter.WriteInt32((int)6, writer); break;
-            case global::common.protocol.message_id.c2g_req_exit_game: ProtoWriter.WriteInt32((int)20, writer); break;
-            case global::common.protocol.message_id.c2g_req_ping: ProtoWriter.WriteInt32((int)60, writer); break;
-            case global::common.protocol.message_id.c2g_req_cheat_open: ProtoWriter.WriteInt32((int)90, writer); break;
-            case global::common.protocol.message_id.c2g_req_cheat_addcmd: ProtoWriter.WriteInt32((int)91, writer); break;
-            case global::common.protocol.message_id.c2g_req_cheat_close: ProtoWriter.WriteInt32((int)92, writer); break;
-            case global::common.protocol.message_id.c2g_req_reenter_stage: ProtoWriter.WriteInt32((int)93, writer); break;
-            case global::common.protocol.message_id.c2g_req_validate_stage: ProtoWriter.WriteInt32((int)94, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_start_authentication: ProtoWriter.WriteInt32((int)100, writer); break;
-            case global::common.protocol.message_id.g2c_rep_authentication: ProtoWriter.WriteInt32((int)101, writer); break;
-            case global::common.protocol.message_id.g2c_rep_validate_stage: ProtoWriter.WriteInt32((int)102, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_join_stage: ProtoWriter.WriteInt32((int)103, writer); break;
-            case global::common.protocol.message_id.g2c_rep_join_stage: ProtoWriter.WriteInt32((int)104, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_start_game_reenter: ProtoWriter.WriteInt32((int)105, writer); break;
-            case global::common.protocol.message_id.g2c_rep_reenter_stage: ProtoWriter.WriteInt32((int)106, writer); break;
-            case global::common.protocol.message_id.g2c_rep_enter_room: ProtoWriter.WriteInt32((int)200, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_enter_room: ProtoWriter.WriteInt32((int)201, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_cheat_list: ProtoWriter.WriteInt32((int)202, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_loading_wait: ProtoWriter.WriteInt32((int)203, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_ready_game: ProtoWriter.WriteInt32((int)204, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_show_all_player: ProtoWriter.WriteInt32((int)205, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_select_player_turn_order: ProtoWriter.WriteInt32((int)206, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result: ProtoWriter.WriteInt32((int)207, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_start_game: ProtoWriter.WriteInt32((int)208, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_user_bankruptcy: ProtoWriter.WriteInt32((int)209, writer); break;
-            case global::common.protocol.message_id.g2c_req_player_action: ProtoWriter.WriteInt32((int)210, writer); break;
-            case global::common.protocol.message_id.g2c_rep_player_action_result: ProtoWriter.WriteInt32((int)211, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_player_action: ProtoWriter.WriteInt32((int)212, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_player_action_result: ProtoWriter.WriteInt32((int)213, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_auto_play: ProtoWriter.WriteInt32((int)214, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_emoticon: ProtoWriter.WriteInt32((int)215, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_exit_game: ProtoWriter.WriteInt32((int)216, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_game_operation: ProtoWriter.WriteInt32((int)217, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_game_reward: ProtoWriter.WriteInt32((int)218, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_verify_gamestatus: ProtoWriter.WriteInt32((int)219, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_system_message: ProtoWriter.WriteInt32((int)220, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_system_message_cheat: ProtoWriter.WriteInt32((int)221, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_system_message_error: ProtoWriter.WriteInt32((int)222, writer); break;
-            case global::common.protocol.message_id.g2c_rep_pong: ProtoWriter.WriteInt32((int)260, writer); break;
-            case global::common.protocol.message_id.c2m_req_authentication: ProtoWriter.WriteInt32((int)300, writer); break;
-            case global::common.protocol.message_id.c2m_req_join_match: ProtoWriter.WriteInt32((int)301, writer); break;
-            case global::common.protocol.message_id.c2m_req_cancel_match: ProtoWriter.WriteInt32((int)302, writer); break;
-            case global::common.protocol.message_id.m2c_ntf_start_authentication: ProtoWriter.WriteInt32((int)350, writer); break;
-            case global::common.protocol.message_id.m2c_rep_authentication: ProtoWriter.WriteInt32((int)351, writer); break;
-            case global::common.protocol.message_id.m2c_rep_join_match: ProtoWriter.WriteInt32((int)352, writer); break;
-            case global::common.protocol.message_id.m2c_rep_cancel_match: ProtoWriter.WriteInt32((int)353, writer); break;
-            case global::common.protocol.message_id.m2c_ntf_cancel_match: ProtoWriter.WriteInt32((int)354, writer); break;
-            case global::common.protocol.message_id.m2c_ntf_succeed_match: ProtoWriter.WriteInt32((int)355, writer); break;
-            case global::common.protocol.message_id.local_internal_connected: ProtoWriter.WriteInt32((int)1001, writer); break;
-            case global::common.protocol.message_id.local_internal_session_closed: ProtoWriter.WriteInt32((int)1002, writer); break;
-            case global::common.protocol.message_id.local_internal_error_occurred: ProtoWriter.WriteInt32((int)1003, writer); break;
-            case global::common.protocol.message_id.client_internal_ntf_connect: ProtoWriter.WriteInt32((int)10001, writer); break;
-            case global::common.protocol.message_id.client_internal_ntf_connected: ProtoWriter.WriteInt32((int)10002, writer); break;
-            case global::common.protocol.message_id.client_internal_ntf_disconnected: ProtoWriter.WriteInt32((int)10003, writer); break;
-            case global::common.protocol.message_id.client_internal_ntf_error: ProtoWriter.WriteInt32((int)10009, writer); break;
+            case global::common.protocol.message_id.none: ProtoWriter.WriteInt32(0, writer); break;
+            case global::common.protocol.message_id.c2g_req_authentication: ProtoWriter.WriteInt32(1, writer); break;
+            case global::common.protocol.message_id.c2g_req_join_stage: ProtoWriter.WriteInt32(2, writer); break;
+            case global::common.protocol.message_id.c2g_req_enter_room: ProtoWriter.WriteInt32(3, writer); break;
+            case global::common.protocol.message_id.c2g_rep_player_action: ProtoWriter.WriteInt32(4, writer); break;
+            case global::common.protocol.message_id.c2g_req_auto_play: ProtoWriter.WriteInt32(5, writer); break;
+            case global::common.protocol.message_id.c2g_req_emoticon: ProtoWriter.WriteInt32(6, writer); break;
+            case global::common.protocol.message_id.c2g_req_exit_game: ProtoWriter.WriteInt32(20, writer); break;
+            case global::common.protocol.message_id.c2g_req_ping: ProtoWriter.WriteInt32(60, writer); break;
+            case global::common.protocol.message_id.c2g_req_cheat_open: ProtoWriter.WriteInt32(90, writer); break;
+            case global::common.protocol.message_id.c2g_req_cheat_addcmd: ProtoWriter.WriteInt32(91, writer); break;
+            case global::common.protocol.message_id.c2g_req_cheat_close: ProtoWriter.WriteInt32(92, writer); break;
+            case global::common.protocol.message_id.c2g_req_reenter_stage: ProtoWriter.WriteInt32(93, writer); break;
+            case global::common.protocol.message_id.c2g_req_validate_stage: ProtoWriter.WriteInt32(94, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_start_authentication: ProtoWriter.WriteInt32(100, writer); break;
+            case global::common.protocol.message_id.g2c_rep_authentication: ProtoWriter.WriteInt32(101, writer); break;
+            case global::common.protocol.message_id.g2c_rep_validate_stage: ProtoWriter.WriteInt32(102, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_join_stage: ProtoWriter.WriteInt32(103, writer); break;
+            case global::common.protocol.message_id.g2c_rep_join_stage: ProtoWriter.WriteInt32(104, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_start_game_reenter: ProtoWriter.WriteInt32(105, writer); break;
+            case global::common.protocol.message_id.g2c_rep_reenter_stage: ProtoWriter.WriteInt32(106, writer); break;
+            case global::common.protocol.message_id.g2c_rep_enter_room: ProtoWriter.WriteInt32(200, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_enter_room: ProtoWriter.WriteInt32(201, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_cheat_list: ProtoWriter.WriteInt32(202, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_loading_wait: ProtoWriter.WriteInt32(203, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_ready_game: ProtoWriter.WriteInt32(204, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_show_all_player: ProtoWriter.WriteInt32(205, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_select_player_turn_order: ProtoWriter.WriteInt32(206, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result: ProtoWriter.WriteInt32(207, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_start_game: ProtoWriter.WriteInt32(208, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_user_bankruptcy: ProtoWriter.WriteInt32(209, writer); break;
+            case global::common.protocol.message_id.g2c_req_player_action: ProtoWriter.WriteInt32(210, writer); break;
+            case global::common.protocol.message_id.g2c_rep_player_action_result: ProtoWriter.WriteInt32(211, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_player_action: ProtoWriter.WriteInt32(212, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_player_action_result: ProtoWriter.WriteInt32(213, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_auto_play: ProtoWriter.WriteInt32(214, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_emoticon: ProtoWriter.WriteInt32(215, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_exit_game: ProtoWriter.WriteInt32(216, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_game_operation: ProtoWriter.WriteInt32(217, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_game_reward: ProtoWriter.WriteInt32(218, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_verify_gamestatus: ProtoWriter.WriteInt32(219, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_system_message: ProtoWriter.WriteInt32(220, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_system_message_cheat: ProtoWriter.WriteInt32(221, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_system_message_error: ProtoWriter.WriteInt32(222, writer); break;
+            case global::common.protocol.message_id.g2c_rep_pong: ProtoWriter.WriteInt32(260, writer); break;
+            case global::common.protocol.message_id.c2m_req_authentication: ProtoWriter.WriteInt32(300, writer); break;
+            case global::common.protocol.message_id.c2m_req_join_match: ProtoWriter.WriteInt32(301, writer); break;
+            case global::common.protocol.message_id.c2m_req_cancel_match: ProtoWriter.WriteInt32(302, writer); break;
+            case global::common.protocol.message_id.m2c_ntf_start_authentication: ProtoWriter.WriteInt32(350, writer); break;
+            case global::common.protocol.message_id.m2c_rep_authentication: ProtoWriter.WriteInt32(351, writer); break;
+            case global::common.protocol.message_id.m2c_rep_join_match: ProtoWriter.WriteInt32(352, writer); break;
+            case global::common.protocol.message_id.m2c_rep_cancel_match: ProtoWriter.WriteInt32(353, writer); break;
+            case global::common.protocol.message_id.m2c_ntf_cancel_match: ProtoWriter.WriteInt32(354, writer); break;
+            case global::common.protocol.message_id.m2c_ntf_succeed_match: ProtoWriter.WriteInt32(355, writer); break;
+            case global::common.protocol.message_id.local_internal_connected: ProtoWriter.WriteInt32(1001, writer); break;
+            case global::common.protocol.message_id.local_internal_session_closed: ProtoWriter.WriteInt32(1002, writer); break;
+            case global::common.protocol.message_id.local_internal_error_occurred: ProtoWriter.WriteInt32(1003, writer); break;
+            case global::common.protocol.message_id.client_internal_ntf_connect: ProtoWriter.WriteInt32(10001, writer); break;
+            case global::common.protocol.message_id.client_internal_ntf_connected: ProtoWriter.WriteInt32(10002, writer); break;
+            case global::common.protocol.message_id.client_internal_ntf_disconnected: ProtoWriter.WriteInt32(10003, writer); break;
+            case global::common.protocol.message_id.client_internal_ntf_error: ProtoWriter.WriteInt32(10009, writer); break;
             // A msg_id value with no case here, such as an integer cast to the enum, aborts
             // serialization instead of writing a number the reader would reject.
             default: ProtoWriter.ThrowEnumException(writer, tmp); break;
@@ -108,7 +108,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // Unknown fields captured during an earlier Read are written back after the known fields.
         // This lets a message pass through this code without losing fields added by a newer
         // sender.
-        ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
     /// The loop runs until ReadFieldHeader returns zero, which marks the end of the message or
@@ -218,7 +218,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                 // Field numbers this class does not know are stored on the object instead of being
                 // dropped. Write appends them again at the end of the message, so they survive a
                 // round trip, though possibly in a different position.
-                reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
         }
         // An empty message produces no field headers, so the loop body never runs. This still
@@ -238,67 +238,67 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch(tmp)
         {
-            case global::common.protocol.message_id.none: ProtoWriter.WriteInt32((int)0, writer); break;
-            case global::common.protocol.message_id.c2g_req_authentication: ProtoWriter.WriteInt32((int)1, writer); break;
-            case global::common.protocol.message_id.c2g_req_join_stage: ProtoWriter.WriteInt32((int)2, writer); break;
-            case global::common.protocol.message_id.c2g_req_enter_room: ProtoWriter.WriteInt32((int)3, writer); break;
-            case global::common.protocol.message_id.c2g_rep_player_action: ProtoWriter.WriteInt32((int)4, writer); break;
-            case global::common.protocol.message_id.c2g_req_auto_play: ProtoWriter.WriteInt32((int)5, writer); break;
-            case global::common.protocol.message_id.c2g_req_emoticon: ProtoWriter.WriteInt32((int)6, writer); break;
-            case global::common.protocol.message_id.c2g_req_exit_game: ProtoWriter.WriteInt32((int)20, writer); break;
-            case global::common.protocol.message_id.c2g_req_ping: ProtoWriter.WriteInt32((int)60, writer); break;
-            case global::common.protocol.message_id.c2g_req_cheat_open: ProtoWriter.WriteInt32((int)90, writer); break;
-            case global::common.protocol.message_id.c2g_req_cheat_addcmd: ProtoWriter.WriteInt32((int)91, writer); break;
-            case global::common.protocol.message_id.c2g_req_cheat_close: ProtoWriter.WriteInt32((int)92, writer); break;
-            case global::common.protocol.message_id.c2g_req_reenter_stage: ProtoWriter.WriteInt32((int)93, writer); break;
-            case global::common.protocol.message_id.c2g_req_validate_stage: ProtoWriter.WriteInt32((int)94, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_start_authentication: ProtoWriter.WriteInt32((int)100, writer); break;
-            case global::common.protocol.message_id.g2c_rep_authentication: ProtoWriter.WriteInt32((int)101, writer); break;
-            case global::common.protocol.message_id.g2c_rep_validate_stage: ProtoWriter.WriteInt32((int)102, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_join_stage: ProtoWriter.WriteInt32((int)103, writer); break;
-            case global::common.protocol.message_id.g2c_rep_join_stage: ProtoWriter.WriteInt32((int)104, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_start_game_reenter: ProtoWriter.WriteInt32((int)105, writer); break;
-            case global::common.protocol.message_id.g2c_rep_reenter_stage: ProtoWriter.WriteInt32((int)106, writer); break;
-            case global::common.protocol.message_id.g2c_rep_enter_room: ProtoWriter.WriteInt32((int)200, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_enter_room: ProtoWriter.WriteInt32((int)201, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_cheat_list: ProtoWriter.WriteInt32((int)202, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_loading_wait: ProtoWriter.WriteInt32((int)203, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_ready_game: ProtoWriter.WriteInt32((int)204, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_show_all_player: ProtoWriter.WriteInt32((int)205, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_select_player_turn_order: ProtoWriter.WriteInt32((int)206, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result: ProtoWriter.WriteInt32((int)207, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_start_game: ProtoWriter.WriteInt32((int)208, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_user_bankruptcy: ProtoWriter.WriteInt32((int)209, writer); break;
-            case global::common.protocol.message_id.g2c_req_player_action: ProtoWriter.WriteInt32((int)210, writer); break;
-            case global::common.protocol.message_id.g2c_rep_player_action_result: ProtoWriter.WriteInt32((int)211, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_player_action: ProtoWriter.WriteInt32((int)212, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_player_action_result: ProtoWriter.WriteInt32((int)213, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_auto_play: ProtoWriter.WriteInt32((int)214, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_emoticon: ProtoWriter.WriteInt32((int)215, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_exit_game: ProtoWriter.WriteInt32((int)216, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_game_operation: ProtoWriter.WriteInt32((int)217, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_game_reward: ProtoWriter.WriteInt32((int)218, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_verify_gamestatus: ProtoWriter.WriteInt32((int)219, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_system_message: ProtoWriter.WriteInt32((int)220, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_system_message_cheat: ProtoWriter.WriteInt32((int)221, writer); break;
-            case global::common.protocol.message_id.g2c_ntf_system_message_error: ProtoWriter.WriteInt32((int)222, writer); break;
-            case global::common.protocol.message_id.g2c_rep_pong: ProtoWriter.WriteInt32((int)260, writer); break;
-            case global::common.protocol.message_id.c2m_req_authentication: ProtoWriter.WriteInt32((int)300, writer); break;
-            case global::common.protocol.message_id.c2m_req_join_match: ProtoWriter.WriteInt32((int)301, writer); break;
-            case global::common.protocol.message_id.c2m_req_cancel_match: ProtoWriter.WriteInt32((int)302, writer); break;
-            case global::common.protocol.message_id.m2c_ntf_start_authentication: ProtoWriter.WriteInt32((int)350, writer); break;
-            case global::common.protocol.message_id.m2c_rep_authentication: ProtoWriter.WriteInt32((int)351, writer); break;
-            case global::common.protocol.message_id.m2c_rep_join_match: ProtoWriter.WriteInt32((int)352, writer); break;
-            case global::common.protocol.message_id.m2c_rep_cancel_match: ProtoWriter.WriteInt32((int)353, writer); break;
-            case global::common.protocol.message_id.m2c_ntf_cancel_match: ProtoWriter.WriteInt32((int)354, writer); break;
-            case global::common.protocol.message_id.m2c_ntf_succeed_match: ProtoWriter.WriteInt32((int)355, writer); break;
-            case global::common.protocol.message_id.local_internal_connected: ProtoWriter.WriteInt32((int)1001, writer); break;
-            case global::common.protocol.message_id.local_internal_session_closed: ProtoWriter.WriteInt32((int)1002, writer); break;
-            case global::common.protocol.message_id.local_internal_error_occurred: ProtoWriter.WriteInt32((int)1003, writer); break;
-            case global::common.protocol.message_id.client_internal_ntf_connect: ProtoWriter.WriteInt32((int)10001, writer); break;
-            case global::common.protocol.message_id.client_internal_ntf_connected: ProtoWriter.WriteInt32((int)10002, writer); break;
-            case global::common.protocol.message_id.client_internal_ntf_disconnected: ProtoWriter.WriteInt32((int)10003, writer); break;
-            case global::common.protocol.message_id.client_internal_ntf_error: ProtoWriter.WriteInt32((int)10009, writer); break;
+            case global::common.protocol.message_id.none: ProtoWriter.WriteInt32(0, writer); break;
+            case global::common.protocol.message_id.c2g_req_authentication: ProtoWriter.WriteInt32(1, writer); break;
+            case global::common.protocol.message_id.c2g_req_join_stage: ProtoWriter.WriteInt32(2, writer); break;
+            case global::common.protocol.message_id.c2g_req_enter_room: ProtoWriter.WriteInt32(3, writer); break;
+            case global::common.protocol.message_id.c2g_rep_player_action: ProtoWriter.WriteInt32(4, writer); break;
+            case global::common.protocol.message_id.c2g_req_auto_play: ProtoWriter.WriteInt32(5, writer); break;
+            case global::common.protocol.message_id.c2g_req_emoticon: ProtoWriter.WriteInt32(6, writer); break;
+            case global::common.protocol.message_id.c2g_req_exit_game: ProtoWriter.WriteInt32(20, writer); break;
+            case global::common.protocol.message_id.c2g_req_ping: ProtoWriter.WriteInt32(60, writer); break;
+            case global::common.protocol.message_id.c2g_req_cheat_open: ProtoWriter.WriteInt32(90, writer); break;
+            case global::common.protocol.message_id.c2g_req_cheat_addcmd: ProtoWriter.WriteInt32(91, writer); break;
+            case global::common.protocol.message_id.c2g_req_cheat_close: ProtoWriter.WriteInt32(92, writer); break;
+            case global::common.protocol.message_id.c2g_req_reenter_stage: ProtoWriter.WriteInt32(93, writer); break;
+            case global::common.protocol.message_id.c2g_req_validate_stage: ProtoWriter.WriteInt32(94, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_start_authentication: ProtoWriter.WriteInt32(100, writer); break;
+            case global::common.protocol.message_id.g2c_rep_authentication: ProtoWriter.WriteInt32(101, writer); break;
+            case global::common.protocol.message_id.g2c_rep_validate_stage: ProtoWriter.WriteInt32(102, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_join_stage: ProtoWriter.WriteInt32(103, writer); break;
+            case global::common.protocol.message_id.g2c_rep_join_stage: ProtoWriter.WriteInt32(104, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_start_game_reenter: ProtoWriter.WriteInt32(105, writer); break;
+            case global::common.protocol.message_id.g2c_rep_reenter_stage: ProtoWriter.WriteInt32(106, writer); break;
+            case global::common.protocol.message_id.g2c_rep_enter_room: ProtoWriter.WriteInt32(200, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_enter_room: ProtoWriter.WriteInt32(201, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_cheat_list: ProtoWriter.WriteInt32(202, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_loading_wait: ProtoWriter.WriteInt32(203, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_ready_game: ProtoWriter.WriteInt32(204, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_show_all_player: ProtoWriter.WriteInt32(205, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_select_player_turn_order: ProtoWriter.WriteInt32(206, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result: ProtoWriter.WriteInt32(207, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_start_game: ProtoWriter.WriteInt32(208, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_user_bankruptcy: ProtoWriter.WriteInt32(209, writer); break;
+            case global::common.protocol.message_id.g2c_req_player_action: ProtoWriter.WriteInt32(210, writer); break;
+            case global::common.protocol.message_id.g2c_rep_player_action_result: ProtoWriter.WriteInt32(211, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_player_action: ProtoWriter.WriteInt32(212, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_player_action_result: ProtoWriter.WriteInt32(213, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_auto_play: ProtoWriter.WriteInt32(214, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_emoticon: ProtoWriter.WriteInt32(215, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_exit_game: ProtoWriter.WriteInt32(216, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_game_operation: ProtoWriter.WriteInt32(217, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_game_reward: ProtoWriter.WriteInt32(218, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_verify_gamestatus: ProtoWriter.WriteInt32(219, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_system_message: ProtoWriter.WriteInt32(220, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_system_message_cheat: ProtoWriter.WriteInt32(221, writer); break;
+            case global::common.protocol.message_id.g2c_ntf_system_message_error: ProtoWriter.WriteInt32(222, writer); break;
+            case global::common.protocol.message_id.g2c_rep_pong: ProtoWriter.WriteInt32(260, writer); break;
+            case global::common.protocol.message_id.c2m_req_authentication: ProtoWriter.WriteInt32(300, writer); break;
+            case global::common.protocol.message_id.c2m_req_join_match: ProtoWriter.WriteInt32(301, writer); break;
+            case global::common.protocol.message_id.c2m_req_cancel_match: ProtoWriter.WriteInt32(302, writer); break;
+            case global::common.protocol.message_id.m2c_ntf_start_authentication: ProtoWriter.WriteInt32(350, writer); break;
+            case global::common.protocol.message_id.m2c_rep_authentication: ProtoWriter.WriteInt32(351, writer); break;
+            case global::common.protocol.message_id.m2c_rep_join_match: ProtoWriter.WriteInt32(352, writer); break;
+            case global::common.protocol.message_id.m2c_rep_cancel_match: ProtoWriter.WriteInt32(353, writer); break;
+            case global::common.protocol.message_id.m2c_ntf_cancel_match: ProtoWriter.WriteInt32(354, writer); break;
+            case global::common.protocol.message_id.m2c_ntf_succeed_match: ProtoWriter.WriteInt32(355, writer); break;
+            case global::common.protocol.message_id.local_internal_connected: ProtoWriter.WriteInt32(1001, writer); break;
+            case global::common.protocol.message_id.local_internal_session_closed: ProtoWriter.WriteInt32(1002, writer); break;
+            case global::common.protocol.message_id.local_internal_error_occurred: ProtoWriter.WriteInt32(1003, writer); break;
+            case global::common.protocol.message_id.client_internal_ntf_connect: ProtoWriter.WriteInt32(10001, writer); break;
+            case global::common.protocol.message_id.client_internal_ntf_connected: ProtoWriter.WriteInt32(10002, writer); break;
+            case global::common.protocol.message_id.client_internal_ntf_disconnected: ProtoWriter.WriteInt32(10003, writer); break;
+            case global::common.protocol.message_id.client_internal_ntf_error: ProtoWriter.WriteInt32(10009, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, tmp); break;
         }
         }
@@ -327,7 +327,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         }
         // Extension data goes after the repeated field, so any unknown fields that originally sat
         // between known ones end up at the tail of the message.
-        ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
 }

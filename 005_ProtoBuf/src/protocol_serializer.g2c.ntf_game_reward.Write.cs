@@ -24,189 +24,189 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
       // number. A new message_id member must also be added here, or sending it throws in the
       // default branch below.
       case (common.protocol.message_id)0:
-        ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         break;
       case (common.protocol.message_id)1:
-        ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
       case (common.protocol.message_id)2:
-        ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         break;
       case (common.protocol.message_id)3:
-        ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         break;
       case (common.protocol.message_id)4:
-        ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(4, dest);
         break;
       case (common.protocol.message_id)5:
-        ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(5, dest);
         break;
       case (common.protocol.message_id)6:
-        ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(6, dest);
         break;
       case (common.protocol.message_id)20:
-        ProtoBuf.ProtoWriter.WriteInt32((int)20, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(20, dest);
         break;
       case (common.protocol.message_id)60:
-        ProtoBuf.ProtoWriter.WriteInt32((int)60, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(60, dest);
         break;
       case (common.protocol.message_id)90:
-        ProtoBuf.ProtoWriter.WriteInt32((int)90, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(90, dest);
         break;
       case (common.protocol.message_id)91:
-        ProtoBuf.ProtoWriter.WriteInt32((int)91, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(91, dest);
         break;
       case (common.protocol.message_id)92:
-        ProtoBuf.ProtoWriter.WriteInt32((int)92, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(92, dest);
         break;
       case (common.protocol.message_id)93:
-        ProtoBuf.ProtoWriter.WriteInt32((int)93, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(93, dest);
         break;
       case (common.protocol.message_id)94:
-        ProtoBuf.ProtoWriter.WriteInt32((int)94, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(94, dest);
         break;
       case (common.protocol.message_id)100:
-        ProtoBuf.ProtoWriter.WriteInt32((int)100, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(100, dest);
         break;
       case (common.protocol.message_id)101:
-        ProtoBuf.ProtoWriter.WriteInt32((int)101, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(101, dest);
         break;
       case (common.protocol.message_id)102:
-        ProtoBuf.ProtoWriter.WriteInt32((int)102, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(102, dest);
         break;
       case (common.protocol.message_id)103:
-        ProtoBuf.ProtoWriter.WriteInt32((int)103, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(103, dest);
         break;
       case (common.protocol.message_id)104:
-        ProtoBuf.ProtoWriter.WriteInt32((int)104, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(104, dest);
         break;
       case (common.protocol.message_id)105:
-        ProtoBuf.ProtoWriter.WriteInt32((int)105, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(105, dest);
         break;
       case (common.protocol.message_id)106:
-        ProtoBuf.ProtoWriter.WriteInt32((int)106, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(106, dest);
         break;
       case (common.protocol.message_id)200:
-        ProtoBuf.ProtoWriter.WriteInt32((int)200, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(200, dest);
         break;
       case (common.protocol.message_id)201:
-        ProtoBuf.ProtoWriter.WriteInt32((int)201, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(201, dest);
         break;
       case (common.protocol.message_id)202:
-        ProtoBuf.ProtoWriter.WriteInt32((int)202, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(202, dest);
         break;
       case (common.protocol.message_id)203:
-        ProtoBuf.ProtoWriter.WriteInt32((int)203, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(203, dest);
         break;
       case (common.protocol.message_id)204:
-        ProtoBuf.ProtoWriter.WriteInt32((int)204, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(204, dest);
         break;
       case (common.protocol.message_id)205:
-        ProtoBuf.ProtoWriter.WriteInt32((int)205, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(205, dest);
         break;
       case (common.protocol.message_id)206:
-        ProtoBuf.ProtoWriter.WriteInt32((int)206, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(206, dest);
         break;
       case (common.protocol.message_id)207:
-        ProtoBuf.ProtoWriter.WriteInt32((int)207, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(207, dest);
         break;
       case (common.protocol.message_id)208:
-        ProtoBuf.ProtoWriter.WriteInt32((int)208, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(208, dest);
         break;
       case (common.protocol.message_id)209:
-        ProtoBuf.ProtoWriter.WriteInt32((int)209, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(209, dest);
         break;
       case (common.protocol.message_id)210:
-        ProtoBuf.ProtoWriter.WriteInt32((int)210, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(210, dest);
         break;
       case (common.protocol.message_id)211:
-        ProtoBuf.ProtoWriter.WriteInt32((int)211, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(211, dest);
         break;
       case (common.protocol.message_id)212:
-        ProtoBuf.ProtoWriter.WriteInt32((int)212, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(212, dest);
         break;
       case (common.protocol.message_id)213:
-        ProtoBuf.ProtoWriter.WriteInt32((int)213, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(213, dest);
         break;
       case (common.protocol.message_id)214:
-        ProtoBuf.ProtoWriter.WriteInt32((int)214, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(214, dest);
         break;
       case (common.protocol.message_id)215:
-        ProtoBuf.ProtoWriter.WriteInt32((int)215, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(215, dest);
         break;
       case (common.protocol.message_id)216:
-        ProtoBuf.ProtoWriter.WriteInt32((int)216, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(216, dest);
         break;
       case (common.protocol.message_id)217:
-        ProtoBuf.ProtoWriter.WriteInt32((int)217, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(217, dest);
         break;
       // This case is unreachable because the outer switch already skipped 218; it is kept only
       // because the inner list mirrors every defined member.
       case (common.protocol.message_id)218:
-        ProtoBuf.ProtoWriter.WriteInt32((int)218, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(218, dest);
         break;
       case (common.protocol.message_id)219:
-        ProtoBuf.ProtoWriter.WriteInt32((int)219, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(219, dest);
         break;
       case (common.protocol.message_id)220:
-        ProtoBuf.ProtoWriter.WriteInt32((int)220, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(220, dest);
         break;
       case (common.protocol.message_id)221:
-        ProtoBuf.ProtoWriter.WriteInt32((int)221, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(221, dest);
         break;
       case (common.protocol.message_id)222:
-        ProtoBuf.ProtoWriter.WriteInt32((int)222, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(222, dest);
         break;
       case (common.protocol.message_id)260:
-        ProtoBuf.ProtoWriter.WriteInt32((int)260, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(260, dest);
         break;
       case (common.protocol.message_id)300:
-        ProtoBuf.ProtoWriter.WriteInt32((int)300, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(300, dest);
         break;
       case (common.protocol.message_id)301:
-        ProtoBuf.ProtoWriter.WriteInt32((int)301, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(301, dest);
         break;
       case (common.protocol.message_id)302:
-        ProtoBuf.ProtoWriter.WriteInt32((int)302, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(302, dest);
         break;
       case (common.protocol.message_id)350:
-        ProtoBuf.ProtoWriter.WriteInt32((int)350, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(350, dest);
         break;
       case (common.protocol.message_id)351:
-        ProtoBuf.ProtoWriter.WriteInt32((int)351, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(351, dest);
         break;
       case (common.protocol.message_id)352:
-        ProtoBuf.ProtoWriter.WriteInt32((int)352, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(352, dest);
         break;
       case (common.protocol.message_id)353:
-        ProtoBuf.ProtoWriter.WriteInt32((int)353, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(353, dest);
         break;
       case (common.protocol.message_id)354:
-        ProtoBuf.ProtoWriter.WriteInt32((int)354, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(354, dest);
         break;
       case (common.protocol.message_id)355:
-        ProtoBuf.ProtoWriter.WriteInt32((int)355, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(355, dest);
         break;
       case (common.protocol.message_id)1001:
-        ProtoBuf.ProtoWriter.WriteInt32((int)1001, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(1001, dest);
         break;
       case (common.protocol.message_id)1002:
-        ProtoBuf.ProtoWriter.WriteInt32((int)1002, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(1002, dest);
         break;
       case (common.protocol.message_id)1003:
-        ProtoBuf.ProtoWriter.WriteInt32((int)1003, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(1003, dest);
         break;
       case (common.protocol.message_id)10001:
-        ProtoBuf.ProtoWriter.WriteInt32((int)10001, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(10001, dest);
         break;
       case (common.protocol.message_id)10002:
-        ProtoBuf.ProtoWriter.WriteInt32((int)10002, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(10002, dest);
         break;
       case (common.protocol.message_id)10003:
-        ProtoBuf.ProtoWriter.WriteInt32((int)10003, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(10003, dest);
         break;
       case (common.protocol.message_id)10009:
-        ProtoBuf.ProtoWriter.WriteInt32((int)10009, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(10009, dest);
         break;
       // Values outside the listed members are rejected rather than written as raw integers.
       default:
@@ -364,6 +364,6 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     // Unknown fields kept from an earlier read are appended after all known fields, so a relayed
     // message keeps data this type does not model. This must stay last so known fields keep their
     // order ahead of it.
-    ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, dest);
+    ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 }

@@ -12,7 +12,7 @@ public sealed partial class protocol_serializer : TypeModel {
         // Only the exact type may be written. A derived instance throws here, because this writer
         // knows only the fields declared on this type and would silently drop anything a subclass
         // adds.
-        if (((object)obj).GetType() != typeof(global::common.protocol.g2c.ntf_player_action)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_player_action), ((object)obj).GetType());
+        if (obj.GetType() != typeof(global::common.protocol.g2c.ntf_player_action)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_player_action), obj.GetType());
         // msg_id
         {
             // msg_id is field 1. It is encoded as a varint of the protocol's own wire number, not
@@ -261,7 +261,7 @@ public sealed partial class protocol_serializer : TypeModel {
         }
         // Unknown fields captured by Read are re-emitted after the known ones. Field order changes
         // between reading and writing, but the contents do not.
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -278,7 +278,7 @@ public sealed partial class protocol_serializer : TypeModel {
                     // The instance is created lazily, in each case, and registered with NoteObject
                     // before any value is read, so that the reader's object tracking refers to
                     // this instance.
-                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject((object)created, reader); obj = created; }
+                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject(created, reader); obj = created; }
                     // The raw wire number is read as int32 and mapped back through the same sparse
                     // table Write uses. A number outside the table throws below, so a message of
                     // an unknown kind is rejected rather than stored with an undefined enum value.
@@ -476,7 +476,7 @@ public sealed partial class protocol_serializer : TypeModel {
                     break;
                 }
                 case 2: {
-                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject((object)created, reader); obj = created; }
+                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject(created, reader); obj = created; }
                     // A later field 2 overwrites an earlier one. If field 2 never arrives, result
                     // stays at whatever the object held, which is 0 for a fresh instance, and that
                     // matches Write omitting zero.
@@ -484,14 +484,14 @@ public sealed partial class protocol_serializer : TypeModel {
                     break;
                 }
                 case 3: {
-                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject((object)created, reader); obj = created; }
+                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject(created, reader); obj = created; }
                     // user_id is read as a 64-bit varint. The full signed range round-trips with
                     // WriteInt64.
                     obj.user_id = reader.ReadInt64();
                     break;
                 }
                 case 4: {
-                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject((object)created, reader); obj = created; }
+                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject(created, reader); obj = created; }
                     obj.action_id = reader.ReadInt32();
                     break;
                 }
@@ -501,7 +501,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 // emit. Both forms append to the list rather than replace it, so a merge into an
                 // existing object accumulates elements.
                 case 5: {
-                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject((object)created, reader); obj = created; }
+                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject(created, reader); obj = created; }
                     global::System.Collections.Generic.List<long> choices = obj.user_choice_list;
                     // A fresh list is made when the object has none, so an empty or missing field
                     // 5 never triggers a null access here.
@@ -533,8 +533,8 @@ public sealed partial class protocol_serializer : TypeModel {
                 // Unrecognised field numbers are stored as extension data instead of being
                 // skipped, so that Write can re-emit them unchanged.
                 default: {
-                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject((object)created, reader); obj = created; }
-                    reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                    if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject(created, reader); obj = created; }
+                    reader.AppendExtensionData(obj);
                     break;
                 }
             }
@@ -542,7 +542,7 @@ public sealed partial class protocol_serializer : TypeModel {
         // A message with no fields at all (zero bytes, or only an end marker) never enters a case.
         // An empty instance is created here, so the result is never null, even when the caller
         // passed null.
-        if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject((object)created, reader); obj = created; }
+        if (obj == null) { global::common.protocol.g2c.ntf_player_action created = new global::common.protocol.g2c.ntf_player_action(); global::ProtoBuf.ProtoReader.NoteObject(created, reader); obj = created; }
         return obj;
     }
 
@@ -555,7 +555,7 @@ public sealed partial class protocol_serializer : TypeModel {
     /// </summary>
     private static void Write(global::common.protocol.g2c.ntf_player_action_result obj, global::ProtoBuf.ProtoWriter writer) {
         // As with the notification, only the exact type is accepted. A subclass instance throws.
-        if (((object)obj).GetType() != typeof(global::common.protocol.g2c.ntf_player_action_result)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_player_action_result), ((object)obj).GetType());
+        if (obj.GetType() != typeof(global::common.protocol.g2c.ntf_player_action_result)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_player_action_result), obj.GetType());
         // msg_id
         {
             global::common.protocol.message_id msgId = obj.msg_id;
@@ -776,6 +776,6 @@ public sealed partial class protocol_serializer : TypeModel {
         global::ProtoBuf.ProtoWriter.WriteInt32(actionId, writer);
         // Extension data kept from a previous read is appended after the known fields, preserving
         // fields this model does not define.
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 }

@@ -258,7 +258,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             {
                 // The collection is cast to List<user_info> so it can be indexed by position.
                 // Entries are written in list order.
-                var arr = (System.Collections.Generic.List<common.dto.user_info>)list;
+                var arr = list;
                 var len_ = arr.Count;
                 for (int indx_ = 0; indx_ < len_; ++indx_)
                 {

@@ -8,7 +8,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 	{
 		// Only the exact type is accepted. A subclass would carry members this method never
 		// writes, so it throws instead of silently dropping them.
-		if (((object) obj).GetType() != typeof(global::common.protocol.g2c.ntf_select_player_turn_order)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_select_player_turn_order), ((object) obj).GetType());
+		if (obj.GetType() != typeof(global::common.protocol.g2c.ntf_select_player_turn_order)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_select_player_turn_order), obj.GetType());
 		global::common.protocol.message_id _msg_id = obj.msg_id;
 		// Field 1 is left off the wire when msg_id already equals this message's own id (206). A
 		// reader then leaves obj.msg_id untouched, so this only round-trips if a newly constructed
@@ -378,7 +378,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 				{
 					// The object is created on the first field and registered with NoteObject, so
 					// reference tracking in the reader sees the same instance that is returned.
-					if (obj == null) ProtoBuf.ProtoReader.NoteObject((object) (obj = new global::common.protocol.g2c.ntf_select_player_turn_order()), source);
+					if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::common.protocol.g2c.ntf_select_player_turn_order(), source);
 					tmp = source.ReadInt32();
 					// This is the inverse of the writer's mapping. An integer with no named
 					// member, for example 7, throws instead of producing an undefined enum value.
@@ -457,14 +457,14 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 				// Result is present only when the writer saw a nonzero value.
 				case 2:
 				{
-					if (obj == null) ProtoBuf.ProtoReader.NoteObject((object) (obj = new global::common.protocol.g2c.ntf_select_player_turn_order()), source);
+					if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::common.protocol.g2c.ntf_select_player_turn_order(), source);
 					tmp = source.ReadInt32();
 					obj.result = tmp;
 					break;
 				}
 				case 3:
 				{
-					if (obj == null) ProtoBuf.ProtoReader.NoteObject((object) (obj = new global::common.protocol.g2c.ntf_select_player_turn_order()), source);
+					if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::common.protocol.g2c.ntf_select_player_turn_order(), source);
 					// User is read as a 64-bit varint, matching WriteInt64 on the writer side.
 					// Reading it with ReadInt32 would fail for ids above Int32.MaxValue.
 					long _user = source.ReadInt64();
@@ -473,7 +473,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 				}
 				case 4:
 				{
-					if (obj == null) ProtoBuf.ProtoReader.NoteObject((object) (obj = new global::common.protocol.g2c.ntf_select_player_turn_order()), source);
+					if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::common.protocol.g2c.ntf_select_player_turn_order(), source);
 					tmp = source.ReadInt32();
 					obj.card_no = tmp;
 					break;
@@ -482,7 +482,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 				// This lets Write append it again unchanged.
 				default:
 				{
-					if (obj == null) ProtoBuf.ProtoReader.NoteObject((object) (obj = new global::common.protocol.g2c.ntf_select_player_turn_order()), source);
+					if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::common.protocol.g2c.ntf_select_player_turn_order(), source);
 					source.AppendExtensionData(obj);
 					break;
 				}
@@ -490,7 +490,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 		}
 		// An empty payload has no fields, so this guarantees a non-null result. That result is a
 		// default-constructed object with msg_id left at its constructor value.
-		if (obj == null) ProtoBuf.ProtoReader.NoteObject((object) (obj = new global::common.protocol.g2c.ntf_select_player_turn_order()), source);
+		if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::common.protocol.g2c.ntf_select_player_turn_order(), source);
 		return obj;
 	}
 	/// <summary>
@@ -500,7 +500,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::common.protocol.g2c.ntf_select_player_turn_order_result obj, ProtoBuf.ProtoWriter dest)
 	{
 		// An exact type match is required here too, so derived types cannot be passed in.
-		if (((object) obj).GetType() != typeof(global::common.protocol.g2c.ntf_select_player_turn_order_result)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_select_player_turn_order_result), ((object) obj).GetType());
+		if (obj.GetType() != typeof(global::common.protocol.g2c.ntf_select_player_turn_order_result)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_select_player_turn_order_result), obj.GetType());
 		global::common.protocol.message_id _msg_id = obj.msg_id;
 		// Omitted when equal to 207. The receiver must already default msg_id to 207 for the id to
 		// survive the round trip.

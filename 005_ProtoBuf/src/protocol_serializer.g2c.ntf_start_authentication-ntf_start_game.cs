@@ -8,15 +8,15 @@ private static void Write(common.protocol.g2c.ntf_start_authentication obj, Prot
 {
 // Only the exact type is accepted here. A subclass would carry members this writer knows nothing
 // about, so it is rejected rather than silently truncated.
-if (ReferenceEquals((object)obj.GetType(), (object)typeof(common.protocol.g2c.ntf_start_authentication)) == false)
+if (ReferenceEquals(obj.GetType(), typeof(common.protocol.g2c.ntf_start_authentication)) == false)
 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_start_authentication), obj.GetType());
-common.protocol.message_id __value_common_protocol_message_id_0 = (common.protocol.message_id)(obj.msg_id);
+common.protocol.message_id __value_common_protocol_message_id_0 = obj.msg_id;
 // 100 is this message's default msg_id, so it is left off the wire entirely. A decoder that never
 // sees field 1 must fall back to the same default, so this number and the class's default value
 // have to change together.
 if(((int)__value_common_protocol_message_id_0)!=100)
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, (ProtoBuf.WireType.Variant), writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType.Variant), writer);
 // Every declared message_id is echoed as its own number. Any other value cast into the enum
 // throws, so the switch must list exactly the same numbers as the reader's switch, or a value
 // written here could fail to read back.
@@ -24,312 +24,312 @@ switch((int)__value_common_protocol_message_id_0)
 {
 case 0:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(0), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(0, (writer));
     break;
     }
 case 1:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(1), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(1, (writer));
     break;
     }
 case 2:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(2), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(2, (writer));
     break;
     }
 case 3:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(3), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(3, (writer));
     break;
     }
 case 4:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(4), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(4, (writer));
     break;
     }
 case 5:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(5), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(5, (writer));
     break;
     }
 case 6:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(6), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(6, (writer));
     break;
     }
 case 20:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(20), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(20, (writer));
     break;
     }
 case 60:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(60), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(60, (writer));
     break;
     }
 case 90:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(90), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(90, (writer));
     break;
     }
 case 91:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(91), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(91, (writer));
     break;
     }
 case 92:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(92), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(92, (writer));
     break;
     }
 case 93:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(93), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(93, (writer));
     break;
     }
 case 94:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(94), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(94, (writer));
     break;
     }
 case 100:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(100), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(100, (writer));
     break;
     }
 case 101:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(101), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(101, (writer));
     break;
     }
 case 102:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(102), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(102, (writer));
     break;
     }
 case 103:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(103), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(103, (writer));
     break;
     }
 case 104:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(104), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(104, (writer));
     break;
     }
 case 105:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(105), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(105, (writer));
     break;
     }
 case 106:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(106), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(106, (writer));
     break;
     }
 case 200:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(200), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(200, (writer));
     break;
     }
 case 201:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(201), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(201, (writer));
     break;
     }
 case 202:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(202), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(202, (writer));
     break;
     }
 case 203:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(203), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(203, (writer));
     break;
     }
 case 204:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(204), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(204, (writer));
     break;
     }
 case 205:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(205), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(205, (writer));
     break;
     }
 case 206:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(206), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(206, (writer));
     break;
     }
 case 207:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(207), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(207, (writer));
     break;
     }
 case 208:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(208), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(208, (writer));
     break;
     }
 case 209:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(209), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(209, (writer));
     break;
     }
 case 210:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(210), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(210, (writer));
     break;
     }
 case 211:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(211), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(211, (writer));
     break;
     }
 case 212:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(212), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(212, (writer));
     break;
     }
 case 213:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(213), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(213, (writer));
     break;
     }
 case 214:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(214), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(214, (writer));
     break;
     }
 case 215:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(215), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(215, (writer));
     break;
     }
 case 216:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(216), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(216, (writer));
     break;
     }
 case 217:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(217), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(217, (writer));
     break;
     }
 case 218:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(218), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(218, (writer));
     break;
     }
 case 219:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(219), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(219, (writer));
     break;
     }
 case 220:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(220), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(220, (writer));
     break;
     }
 case 221:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(221), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(221, (writer));
     break;
     }
 case 222:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(222), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(222, (writer));
     break;
     }
 case 260:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(260), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(260, (writer));
     break;
     }
 case 300:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(300), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(300, (writer));
     break;
     }
 case 301:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(301), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(301, (writer));
     break;
     }
 case 302:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(302), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(302, (writer));
     break;
     }
 case 350:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(350), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(350, (writer));
     break;
     }
 case 351:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(351), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(351, (writer));
     break;
     }
 case 352:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(352), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(352, (writer));
     break;
     }
 case 353:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(353), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(353, (writer));
     break;
     }
 case 354:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(354), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(354, (writer));
     break;
     }
 case 355:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(355), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(355, (writer));
     break;
     }
 case 1001:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(1001), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(1001, (writer));
     break;
     }
 case 1002:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(1002), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(1002, (writer));
     break;
     }
 case 1003:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(1003), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(1003, (writer));
     break;
     }
 case 10001:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(10001), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(10001, (writer));
     break;
     }
 case 10002:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(10002), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(10002, (writer));
     break;
     }
 case 10003:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(10003), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(10003, (writer));
     break;
     }
 case 10009:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(10009), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(10009, (writer));
     break;
     }
 default:
     {
-    ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)__value_common_protocol_message_id_0);
+    ProtoBuf.ProtoWriter.ThrowEnumException(writer, __value_common_protocol_message_id_0);
     break;
     }
 }
@@ -339,10 +339,10 @@ else
 }
 // Zero is the default for result and is omitted. A reader that sees no field 2 leaves result at
 // its zero default, so zero and absent mean the same thing.
-int __value_int32_0 = (int)(obj.result);
-if(__value_int32_0 != (int)(0))
+int __value_int32_0 = obj.result;
+if(__value_int32_0 != 0)
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, (ProtoBuf.WireType.Variant), writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType.Variant), writer);
 ProtoBuf.ProtoWriter.WriteInt32(__value_int32_0, writer);
 }
 else
@@ -350,7 +350,7 @@ else
 }
 // Extension data goes after all known fields. This passes through fields that were kept as unknown
 // when the object was read.
-ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
 }
 
 private static common.protocol.g2c.ntf_start_authentication Read(common.protocol.g2c.ntf_start_authentication obj, ProtoBuf.ProtoReader reader)
@@ -368,7 +368,7 @@ case 1:
     // The target object is created lazily, on the first field that needs it, and registered with
     // NoteObject so the reader can track it. Every branch repeats this check because any field may
     // come first.
-    if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject((object)obj, reader); }
+    if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
     __value_int32_0 = reader.ReadInt32();
 // Only the listed message_id numbers are accepted. Any other number read from the wire throws
 // instead of producing an enum value that was never declared.
@@ -690,7 +690,7 @@ obj.msg_id = __value_common_protocol_message_id_0;
     }
 case 2:
     {
-    if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject((object)obj, reader); }
+    if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
     __value_int32_0 = reader.ReadInt32();
     obj.result = __value_int32_0;
     break;
@@ -699,338 +699,338 @@ default:
     {
     // Unrecognised field numbers are kept as extension data on obj, not dropped, so they are
     // written back out unchanged by AppendExtensionData on re-encode.
-    if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject((object)obj, reader); }
+    if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
     reader.AppendExtensionData(obj);
     break;
     }
 }
 // An empty payload, with no fields at all, still returns a fresh object, never null, when the
 // caller passed none in.
-if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject((object)obj, reader); }
+if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
 return obj;
 }
 
 private static void Write(common.protocol.g2c.ntf_start_game obj, ProtoBuf.ProtoWriter writer)
 {
-if (ReferenceEquals((object)obj.GetType(), (object)typeof(common.protocol.g2c.ntf_start_game)) == false)
+if (ReferenceEquals(obj.GetType(), typeof(common.protocol.g2c.ntf_start_game)) == false)
 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_start_game), obj.GetType());
-common.protocol.message_id __value_common_protocol_message_id_0 = (common.protocol.message_id)(obj.msg_id);
+common.protocol.message_id __value_common_protocol_message_id_0 = obj.msg_id;
 // 208 is this message's default msg_id, so it is left off the wire, and a reader that never sees
 // field 1 keeps whatever msg_id the new object was built with. Changing this number without
 // changing the reader's default makes round-trips disagree.
 if(((int)__value_common_protocol_message_id_0)!=208)
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, (ProtoBuf.WireType.Variant), writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType.Variant), writer);
 switch((int)__value_common_protocol_message_id_0)
 {
 case 0:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(0), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(0, (writer));
     break;
     }
 case 1:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(1), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(1, (writer));
     break;
     }
 case 2:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(2), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(2, (writer));
     break;
     }
 case 3:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(3), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(3, (writer));
     break;
     }
 case 4:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(4), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(4, (writer));
     break;
     }
 case 5:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(5), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(5, (writer));
     break;
     }
 case 6:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(6), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(6, (writer));
     break;
     }
 case 20:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(20), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(20, (writer));
     break;
     }
 case 60:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(60), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(60, (writer));
     break;
     }
 case 90:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(90), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(90, (writer));
     break;
     }
 case 91:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(91), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(91, (writer));
     break;
     }
 case 92:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(92), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(92, (writer));
     break;
     }
 case 93:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(93), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(93, (writer));
     break;
     }
 case 94:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(94), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(94, (writer));
     break;
     }
 case 100:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(100), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(100, (writer));
     break;
     }
 case 101:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(101), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(101, (writer));
     break;
     }
 case 102:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(102), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(102, (writer));
     break;
     }
 case 103:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(103), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(103, (writer));
     break;
     }
 case 104:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(104), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(104, (writer));
     break;
     }
 case 105:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(105), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(105, (writer));
     break;
     }
 case 106:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(106), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(106, (writer));
     break;
     }
 case 200:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(200), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(200, (writer));
     break;
     }
 case 201:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(201), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(201, (writer));
     break;
     }
 case 202:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(202), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(202, (writer));
     break;
     }
 case 203:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(203), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(203, (writer));
     break;
     }
 case 204:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(204), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(204, (writer));
     break;
     }
 case 205:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(205), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(205, (writer));
     break;
     }
 case 206:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(206), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(206, (writer));
     break;
     }
 case 207:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(207), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(207, (writer));
     break;
     }
 case 208:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(208), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(208, (writer));
     break;
     }
 case 209:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(209), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(209, (writer));
     break;
     }
 case 210:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(210), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(210, (writer));
     break;
     }
 case 211:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(211), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(211, (writer));
     break;
     }
 case 212:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(212), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(212, (writer));
     break;
     }
 case 213:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(213), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(213, (writer));
     break;
     }
 case 214:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(214), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(214, (writer));
     break;
     }
 case 215:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(215), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(215, (writer));
     break;
     }
 case 216:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(216), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(216, (writer));
     break;
     }
 case 217:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(217), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(217, (writer));
     break;
     }
 case 218:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(218), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(218, (writer));
     break;
     }
 case 219:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(219), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(219, (writer));
     break;
     }
 case 220:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(220), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(220, (writer));
     break;
     }
 case 221:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(221), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(221, (writer));
     break;
     }
 case 222:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(222), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(222, (writer));
     break;
     }
 case 260:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(260), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(260, (writer));
     break;
     }
 case 300:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(300), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(300, (writer));
     break;
     }
 case 301:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(301), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(301, (writer));
     break;
     }
 case 302:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(302), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(302, (writer));
     break;
     }
 case 350:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(350), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(350, (writer));
     break;
     }
 case 351:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(351), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(351, (writer));
     break;
     }
 case 352:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(352), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(352, (writer));
     break;
     }
 case 353:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(353), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(353, (writer));
     break;
     }
 case 354:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(354), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(354, (writer));
     break;
     }
 case 355:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(355), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(355, (writer));
     break;
     }
 case 1001:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(1001), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(1001, (writer));
     break;
     }
 case 1002:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(1002), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(1002, (writer));
     break;
     }
 case 1003:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(1003), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(1003, (writer));
     break;
     }
 case 10001:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(10001), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(10001, (writer));
     break;
     }
 case 10002:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(10002), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(10002, (writer));
     break;
     }
 case 10003:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(10003), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(10003, (writer));
     break;
     }
 case 10009:
     {
-    ProtoBuf.ProtoWriter.WriteInt32((int)(10009), (writer));
+    ProtoBuf.ProtoWriter.WriteInt32(10009, (writer));
     break;
     }
 default:
     {
-    ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)__value_common_protocol_message_id_0);
+    ProtoBuf.ProtoWriter.ThrowEnumException(writer, __value_common_protocol_message_id_0);
     break;
     }
 }
@@ -1038,11 +1038,11 @@ default:
 else
 {
 }
-int __value_int32_0 = (int)(obj.result);
+int __value_int32_0 = obj.result;
 // Zero result is omitted, as with the authentication notice.
-if(__value_int32_0 != (int)(0))
+if(__value_int32_0 != 0)
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, (ProtoBuf.WireType.Variant), writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType.Variant), writer);
 ProtoBuf.ProtoWriter.WriteInt32(__value_int32_0, writer);
 }
 else
@@ -1050,18 +1050,18 @@ else
 }
 // game_start_time_utc is always written, even when zero, unlike msg_id and result, so a zero start
 // time still takes up field 3 on the wire.
-System.Int64 __value_int64_0 = (System.Int64)(obj.game_start_time_utc);
-ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, (ProtoBuf.WireType.Variant), writer);
+System.Int64 __value_int64_0 = obj.game_start_time_utc;
+ProtoBuf.ProtoWriter.WriteFieldHeader(3, (ProtoBuf.WireType.Variant), writer);
 ProtoBuf.ProtoWriter.WriteInt64(__value_int64_0, writer);
 // A null game_status is simply omitted. The reader then leaves the member as the constructor set
 // it, so null is not preserved as distinct from that default.
-common.dto.game_status __value_common_dto_game_status_0 = (common.dto.game_status)(obj.game_status);
+common.dto.game_status __value_common_dto_game_status_0 = obj.game_status;
 if(__value_common_dto_game_status_0 != null)
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, (ProtoBuf.WireType.String), writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(4, (ProtoBuf.WireType.String), writer);
 // The nested game_status is length-prefixed. StartSubItem and EndSubItem must stay paired around
 // the inner Write so the length is patched in after the child is encoded.
-ProtoBuf.SubItemToken writeToken3510 = ProtoBuf.ProtoWriter.StartSubItem((object)__value_common_dto_game_status_0, writer);
+ProtoBuf.SubItemToken writeToken3510 = ProtoBuf.ProtoWriter.StartSubItem(__value_common_dto_game_status_0, writer);
 Write(__value_common_dto_game_status_0, writer);
 ProtoBuf.ProtoWriter.EndSubItem(writeToken3510, writer);
 }
@@ -1070,7 +1070,7 @@ else
 }
 // Unknown fields kept from an earlier read are appended after the known ones, so they survive a
 // round trip.
-ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
 }
 
 }

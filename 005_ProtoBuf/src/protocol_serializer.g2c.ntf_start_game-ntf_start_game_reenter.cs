@@ -18,7 +18,7 @@ public sealed partial class protocol_serializer : TypeModel {
                     // stays valid on its own.
                     if (obj == null) {
                         global::common.protocol.g2c.ntf_start_game created = new global::common.protocol.g2c.ntf_start_game();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     // Unknown field numbers are kept as extension data rather than dropped, so a
@@ -28,7 +28,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 1:
                     if (obj == null) {
                         global::common.protocol.g2c.ntf_start_game created = new global::common.protocol.g2c.ntf_start_game();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     int msgIdValue = reader.ReadInt32();
@@ -41,7 +41,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 2:
                     if (obj == null) {
                         global::common.protocol.g2c.ntf_start_game created = new global::common.protocol.g2c.ntf_start_game();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     int result = reader.ReadInt32();
@@ -50,7 +50,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 3:
                     if (obj == null) {
                         global::common.protocol.g2c.ntf_start_game created = new global::common.protocol.g2c.ntf_start_game();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     long startTime = reader.ReadInt64();
@@ -59,7 +59,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 4:
                     if (obj == null) {
                         global::common.protocol.g2c.ntf_start_game created = new global::common.protocol.g2c.ntf_start_game();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     // Field 4 merges into any game_status already on the target. The existing
@@ -76,7 +76,7 @@ public sealed partial class protocol_serializer : TypeModel {
         // Empty input still yields a fresh instance, never null.
         if (obj == null) {
             global::common.protocol.g2c.ntf_start_game created = new global::common.protocol.g2c.ntf_start_game();
-            ProtoReader.NoteObject((object)created, reader);
+            ProtoReader.NoteObject(created, reader);
             obj = created;
         }
         return obj;
@@ -88,7 +88,7 @@ public sealed partial class protocol_serializer : TypeModel {
     private static void Write(global::common.protocol.g2c.ntf_start_game_reenter obj, ProtoWriter writer) {
         // Only the exact type is accepted; a subtype throws rather than being written with this
         // layout.
-        if (((object)obj).GetType() != typeof(global::common.protocol.g2c.ntf_start_game_reenter)) TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_start_game_reenter), ((object)obj).GetType());
+        if (obj.GetType() != typeof(global::common.protocol.g2c.ntf_start_game_reenter)) TypeModel.ThrowUnexpectedSubtype(typeof(global::common.protocol.g2c.ntf_start_game_reenter), obj.GetType());
         global::common.protocol.message_id msgId = obj.msg_id;
         // A msg_id of 105 writes no field 1. A reader then keeps whatever value its target already
         // had.
@@ -96,7 +96,7 @@ public sealed partial class protocol_serializer : TypeModel {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             // An undefined enum value throws rather than writing an arbitrary integer.
             if (!Enum.IsDefined(typeof(global::common.protocol.message_id), msgId))
-                ProtoWriter.ThrowEnumException(writer, (object)msgId);
+                ProtoWriter.ThrowEnumException(writer, msgId);
             else
                 ProtoWriter.WriteInt32((int)msgId, writer);
         }
@@ -109,7 +109,7 @@ public sealed partial class protocol_serializer : TypeModel {
         global::common.dto.game_status status = obj.game_status;
         if (status != null) {
             ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
-            SubItemToken token = ProtoWriter.StartSubItem((object)status, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(status, writer);
             Write(status, writer);
             ProtoWriter.EndSubItem(token, writer);
         }
@@ -126,7 +126,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 default:
                     if (obj == null) {
                         global::common.protocol.g2c.ntf_start_game_reenter created = new global::common.protocol.g2c.ntf_start_game_reenter();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     reader.AppendExtensionData((IExtensible)(object)obj);
@@ -134,7 +134,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 1:
                     if (obj == null) {
                         global::common.protocol.g2c.ntf_start_game_reenter created = new global::common.protocol.g2c.ntf_start_game_reenter();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     int msgIdValue = reader.ReadInt32();
@@ -145,7 +145,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 2:
                     if (obj == null) {
                         global::common.protocol.g2c.ntf_start_game_reenter created = new global::common.protocol.g2c.ntf_start_game_reenter();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     int result = reader.ReadInt32();
@@ -154,7 +154,7 @@ public sealed partial class protocol_serializer : TypeModel {
                 case 3:
                     if (obj == null) {
                         global::common.protocol.g2c.ntf_start_game_reenter created = new global::common.protocol.g2c.ntf_start_game_reenter();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     // This merges into the existing game_status just as the ntf_start_game reader
@@ -169,7 +169,7 @@ public sealed partial class protocol_serializer : TypeModel {
             }
         if (obj == null) {
             global::common.protocol.g2c.ntf_start_game_reenter created = new global::common.protocol.g2c.ntf_start_game_reenter();
-            ProtoReader.NoteObject((object)created, reader);
+            ProtoReader.NoteObject(created, reader);
             obj = created;
         }
         return obj;

@@ -42,7 +42,7 @@ case 4:if(obj==null){global::common.protocol.g2c.ntf_verify_gamestatus created=n
  }
 case 5:if(obj==null){global::common.protocol.g2c.ntf_verify_gamestatus created=new global::common.protocol.g2c.ntf_verify_gamestatus();global::ProtoBuf.ProtoReader.NoteObject(created,reader);obj=created;}obj.opt_sequence_id=reader.ReadInt32();break;
 // Unknown field numbers are kept as extension data, not dropped, so they can be written back out.
-default:if(obj==null){global::common.protocol.g2c.ntf_verify_gamestatus created=new global::common.protocol.g2c.ntf_verify_gamestatus();global::ProtoBuf.ProtoReader.NoteObject(created,reader);obj=created;}reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);break;
+default:if(obj==null){global::common.protocol.g2c.ntf_verify_gamestatus created=new global::common.protocol.g2c.ntf_verify_gamestatus();global::ProtoBuf.ProtoReader.NoteObject(created,reader);obj=created;}reader.AppendExtensionData(obj);break;
  }
 // An empty input still yields a new object, never null.
 if(obj==null){global::common.protocol.g2c.ntf_verify_gamestatus created=new global::common.protocol.g2c.ntf_verify_gamestatus();global::ProtoBuf.ProtoReader.NoteObject(created,reader);obj=created;}return obj;}
@@ -72,7 +72,7 @@ default:global::ProtoBuf.ProtoWriter.ThrowEnumException(writer,msgId);break;
 // Zero is never written, so a reader that finds no field 2 leaves result at 0.
 int result=obj.result;if(result!=0){global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(result,writer);}
 // Unknown fields kept from an earlier read are written back after the known ones.
-global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj,writer);}
+global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);}
 static global::common.protocol.g2c.rep_authentication Read(global::common.protocol.g2c.rep_authentication obj,global::ProtoBuf.ProtoReader reader)
 {
 global::common.protocol.message_id msgId=default(global::common.protocol.message_id);
@@ -96,7 +96,7 @@ default:reader.ThrowEnumException(typeof(global::common.protocol.message_id),raw
 }
 obj.msg_id=msgId;break;}
 case 2:if(obj==null){global::common.protocol.g2c.rep_authentication created=new global::common.protocol.g2c.rep_authentication();global::ProtoBuf.ProtoReader.NoteObject(created,reader);obj=created;}obj.result=reader.ReadInt32();break;
-default:if(obj==null){global::common.protocol.g2c.rep_authentication created=new global::common.protocol.g2c.rep_authentication();global::ProtoBuf.ProtoReader.NoteObject(created,reader);obj=created;}reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);break;
+default:if(obj==null){global::common.protocol.g2c.rep_authentication created=new global::common.protocol.g2c.rep_authentication();global::ProtoBuf.ProtoReader.NoteObject(created,reader);obj=created;}reader.AppendExtensionData(obj);break;
  }
 if(obj==null){global::common.protocol.g2c.rep_authentication created=new global::common.protocol.g2c.rep_authentication();global::ProtoBuf.ProtoReader.NoteObject(created,reader);obj=created;}return obj;}
 }

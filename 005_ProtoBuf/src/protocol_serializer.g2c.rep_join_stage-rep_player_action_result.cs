@@ -29,7 +29,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             global::common.protocol.g2c.rep_join_stage obj1 = new global::common.protocol.g2c.rep_join_stage();
-            ProtoBuf.ProtoReader.NoteObject((object) obj1, source);
+            ProtoBuf.ProtoReader.NoteObject(obj1, source);
             obj = obj1;
           }
           // The raw number is mapped explicitly rather than cast. A cast would accept any integer,
@@ -107,7 +107,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             global::common.protocol.g2c.rep_join_stage obj2 = new global::common.protocol.g2c.rep_join_stage();
-            ProtoBuf.ProtoReader.NoteObject((object) obj2, source);
+            ProtoBuf.ProtoReader.NoteObject(obj2, source);
             obj = obj2;
           }
           // result is taken as-is, with no range check. A missing field 2 leaves the constructor's
@@ -121,10 +121,10 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             global::common.protocol.g2c.rep_join_stage obj3 = new global::common.protocol.g2c.rep_join_stage();
-            ProtoBuf.ProtoReader.NoteObject((object) obj3, source);
+            ProtoBuf.ProtoReader.NoteObject(obj3, source);
             obj = obj3;
           }
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     // obj is still null here only when the caller passed null and the message had no fields at
@@ -134,7 +134,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     // The empty-message case is registered the same way as the lazy paths, so callers always get a
     // tracked instance.
     global::common.protocol.g2c.rep_join_stage obj4 = new global::common.protocol.g2c.rep_join_stage();
-    ProtoBuf.ProtoReader.NoteObject((object) obj4, source);
+    ProtoBuf.ProtoReader.NoteObject(obj4, source);
     return obj4;
   }
 
@@ -142,8 +142,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
   {
     // Only the exact type is accepted. A derived instance would have its extra members silently
     // dropped by this writer, so it is rejected before any bytes are written.
-    if ((object) ((object) obj).GetType() != (object) typeof (global::common.protocol.g2c.rep_player_action_result))
-      ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::common.protocol.g2c.rep_player_action_result), ((object) obj).GetType());
+    if (obj.GetType() != (object) typeof (global::common.protocol.g2c.rep_player_action_result))
+      ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::common.protocol.g2c.rep_player_action_result), obj.GetType());
     common.protocol.message_id msgId = obj.msg_id;
     // This one identifier is treated as the field's default and never written, so field 1 is
     // absent from the output. On reading, msg_id then keeps whatever a freshly constructed
@@ -346,7 +346,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         default:
           // Any enum value without a case here, including one cast from an arbitrary integer,
           // stops the write instead of emitting a number that readers would reject.
-          ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) msgId);
+          ProtoBuf.ProtoWriter.ThrowEnumException(dest, msgId);
           break;
       }
     }
@@ -367,7 +367,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     ProtoBuf.ProtoWriter.WriteInt32(actionId, dest);
     // Unknown fields captured while reading are written back after the known ones. This lets a
     // message pass through this code without losing fields it does not understand.
-    ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) obj, dest);
+    ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   /// <summary>
@@ -394,7 +394,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             global::common.protocol.g2c.rep_player_action_result obj1 = new global::common.protocol.g2c.rep_player_action_result();
-            ProtoBuf.ProtoReader.NoteObject((object) obj1, source);
+            ProtoBuf.ProtoReader.NoteObject(obj1, source);
             obj = obj1;
           }
           // This mapping must match the writer's switch case for case, or a value it writes would
@@ -471,7 +471,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             global::common.protocol.g2c.rep_player_action_result obj2 = new global::common.protocol.g2c.rep_player_action_result();
-            ProtoBuf.ProtoReader.NoteObject((object) obj2, source);
+            ProtoBuf.ProtoReader.NoteObject(obj2, source);
             obj = obj2;
           }
           int num1 = source.ReadInt32();
@@ -481,7 +481,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             global::common.protocol.g2c.rep_player_action_result obj3 = new global::common.protocol.g2c.rep_player_action_result();
-            ProtoBuf.ProtoReader.NoteObject((object) obj3, source);
+            ProtoBuf.ProtoReader.NoteObject(obj3, source);
             obj = obj3;
           }
           // action_id accepts any int32. A missing field 3 leaves the constructor's value, even
@@ -493,18 +493,18 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             global::common.protocol.g2c.rep_player_action_result obj4 = new global::common.protocol.g2c.rep_player_action_result();
-            ProtoBuf.ProtoReader.NoteObject((object) obj4, source);
+            ProtoBuf.ProtoReader.NoteObject(obj4, source);
             obj = obj4;
           }
           // Unrecognized fields are preserved for the write-back in Write.
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     // Reached with a null obj only for an input with no fields, when no instance was supplied.
     if (obj != null)
       return obj;
     global::common.protocol.g2c.rep_player_action_result obj5 = new global::common.protocol.g2c.rep_player_action_result();
-    ProtoBuf.ProtoReader.NoteObject((object) obj5, source);
+    ProtoBuf.ProtoReader.NoteObject(obj5, source);
     return obj5;
   }
 }

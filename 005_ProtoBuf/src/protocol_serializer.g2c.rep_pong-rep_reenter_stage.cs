@@ -27,7 +27,7 @@ ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 common.protocol.message_id enumVal=tmpMsg_id;switch(enumVal){
             case 0x0000:
                 
-                    ProtoBuf.ProtoWriter.WriteInt32(((int)0x0000), dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(0x0000, dest);
                 
                 break;
             case (common.protocol.message_id)1:
@@ -341,7 +341,7 @@ default:ProtoBuf.ProtoWriter.ThrowEnumException(dest, enumVal);break;}
     int tmpResult=obj.result;
     // A result of 0 is left off the wire. The reader leaves result untouched when field 2 is
     // absent, so 0 round-trips only if a new object starts at 0.
-    if(tmpResult!=((int)0x0000))
+    if(tmpResult!= 0x0000)
     {
 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(tmpResult, dest);
@@ -356,7 +356,7 @@ ProtoBuf.ProtoWriter.WriteInt32(tmpSeqid, dest);
 }
 // Unknown fields captured by Read are re-emitted after the known ones. This lets a message pass
 // through without losing fields this model doesn't know.
-ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, dest);
+ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
     /// <summary>
     /// Reads fields until the end of the current message or sub-message. A non-null obj is filled
@@ -541,7 +541,7 @@ ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 common.protocol.message_id enumVal=tmpMsg_id;switch(enumVal){
             case 0x0000:
                 
-                    ProtoBuf.ProtoWriter.WriteInt32(((int)0x0000), dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(0x0000, dest);
                 
                 break;
             case (common.protocol.message_id)1:
@@ -852,7 +852,7 @@ default:ProtoBuf.ProtoWriter.ThrowEnumException(dest, enumVal);break;}
 {
     int tmpResult=obj.result;
     // A result of 0 is omitted, as in the pong writer.
-    if(tmpResult!=((int)0x0000))
+    if(tmpResult!= 0x0000)
     {
 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(tmpResult, dest);
@@ -879,7 +879,7 @@ foreach (common.dto.game_operation item in (System.Collections.Generic.IEnumerab
     ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
     // StartSubItem reserves the length prefix that EndSubItem fills in. Each token must be ended
     // in the same nesting order, or the lengths on the wire break.
-    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object)item, dest);
+    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, dest);
     // This calls the game_operation overload of Write.
     Write(item, dest);
     ProtoBuf.ProtoWriter.EndSubItem(token, dest);
@@ -892,13 +892,13 @@ foreach (common.dto.game_operation item in (System.Collections.Generic.IEnumerab
     if(tmpGame_status != null)
 {
     ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object)tmpGame_status, dest);
+    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(tmpGame_status, dest);
     // This calls the game_status overload of Write.
     Write(tmpGame_status, dest);
     ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 }
 }
 // Kept unknown fields follow all known ones, as in the pong writer.
-ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, dest);
+ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 }

@@ -340,7 +340,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         );
                     // Field 2 is a plain varint. A missing field leaves the instance's initial
                     // result in place.
-                    instance.result = (int)(source.ReadInt32());
+                    instance.result = source.ReadInt32();
                     continue;
                 case 3:
                     if (instance == null)
@@ -350,7 +350,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         );
                     // Times are read as signed 64-bit varints. Any unit or epoch is defined by the
                     // sender, not checked here.
-                    instance.game_start_time_utc = (long)(source.ReadInt64());
+                    instance.game_start_time_utc = source.ReadInt64();
                     continue;
                 case 4:
                     if (instance == null)
@@ -358,7 +358,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                             (instance = new global::common.protocol.g2c.rep_reenter_stage()),
                             source
                         );
-                    instance.game_current_time_utc = (long)(source.ReadInt64());
+                    instance.game_current_time_utc = source.ReadInt64();
                     continue;
                 case 5:
                     if (instance == null)
@@ -997,7 +997,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                             (instance = new global::common.protocol.g2c.rep_validate_stage()),
                             source
                         );
-                    instance.result = (int)(source.ReadInt32());
+                    instance.result = source.ReadInt32();
                     continue;
             }
             // Any field other than 1 or 2 is preserved as extension data rather than discarded.

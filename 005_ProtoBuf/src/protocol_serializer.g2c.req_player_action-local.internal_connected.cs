@@ -24,243 +24,243 @@ public sealed partial class protocol_serializer : TypeModel
         {
           case message_id.none:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)0, dest);
+            ProtoWriter.WriteInt32(0, dest);
             break;
           case message_id.c2g_req_authentication:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)1, dest);
+            ProtoWriter.WriteInt32(1, dest);
             break;
           case message_id.c2g_req_join_stage:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)2, dest);
+            ProtoWriter.WriteInt32(2, dest);
             break;
           case message_id.c2g_req_enter_room:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)3, dest);
+            ProtoWriter.WriteInt32(3, dest);
             break;
           case message_id.c2g_rep_player_action:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)4, dest);
+            ProtoWriter.WriteInt32(4, dest);
             break;
           case message_id.c2g_req_auto_play:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)5, dest);
+            ProtoWriter.WriteInt32(5, dest);
             break;
           case message_id.c2g_req_emoticon:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)6, dest);
+            ProtoWriter.WriteInt32(6, dest);
             break;
           case message_id.c2g_req_exit_game:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)20, dest);
+            ProtoWriter.WriteInt32(20, dest);
             break;
           case message_id.c2g_req_ping:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)60, dest);
+            ProtoWriter.WriteInt32(60, dest);
             break;
           case message_id.c2g_req_cheat_open:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)90, dest);
+            ProtoWriter.WriteInt32(90, dest);
             break;
           case message_id.c2g_req_cheat_addcmd:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)91, dest);
+            ProtoWriter.WriteInt32(91, dest);
             break;
           case message_id.c2g_req_cheat_close:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)92, dest);
+            ProtoWriter.WriteInt32(92, dest);
             break;
           case message_id.c2g_req_reenter_stage:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)93, dest);
+            ProtoWriter.WriteInt32(93, dest);
             break;
           case message_id.c2g_req_validate_stage:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)94, dest);
+            ProtoWriter.WriteInt32(94, dest);
             break;
           case message_id.g2c_ntf_start_authentication:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)100, dest);
+            ProtoWriter.WriteInt32(100, dest);
             break;
           case message_id.g2c_rep_authentication:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)101, dest);
+            ProtoWriter.WriteInt32(101, dest);
             break;
           case message_id.g2c_rep_validate_stage:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)102, dest);
+            ProtoWriter.WriteInt32(102, dest);
             break;
           case message_id.g2c_ntf_join_stage:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)103, dest);
+            ProtoWriter.WriteInt32(103, dest);
             break;
           case message_id.g2c_rep_join_stage:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)104, dest);
+            ProtoWriter.WriteInt32(104, dest);
             break;
           case message_id.g2c_ntf_start_game_reenter:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)105, dest);
+            ProtoWriter.WriteInt32(105, dest);
             break;
           case message_id.g2c_rep_reenter_stage:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)106, dest);
+            ProtoWriter.WriteInt32(106, dest);
             break;
           case message_id.g2c_rep_enter_room:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)200, dest);
+            ProtoWriter.WriteInt32(200, dest);
             break;
           case message_id.g2c_ntf_enter_room:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)201, dest);
+            ProtoWriter.WriteInt32(201, dest);
             break;
           case message_id.g2c_ntf_cheat_list:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)202, dest);
+            ProtoWriter.WriteInt32(202, dest);
             break;
           case message_id.g2c_ntf_loading_wait:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)203, dest);
+            ProtoWriter.WriteInt32(203, dest);
             break;
           case message_id.g2c_ntf_ready_game:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)204, dest);
+            ProtoWriter.WriteInt32(204, dest);
             break;
           case message_id.g2c_ntf_show_all_player:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)205, dest);
+            ProtoWriter.WriteInt32(205, dest);
             break;
           case message_id.g2c_ntf_select_player_turn_order:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)206, dest);
+            ProtoWriter.WriteInt32(206, dest);
             break;
           case message_id.g2c_ntf_select_player_turn_order_result:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)207, dest);
+            ProtoWriter.WriteInt32(207, dest);
             break;
           case message_id.g2c_ntf_start_game:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)208, dest);
+            ProtoWriter.WriteInt32(208, dest);
             break;
           case message_id.g2c_ntf_user_bankruptcy:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)209, dest);
+            ProtoWriter.WriteInt32(209, dest);
             break;
           case message_id.g2c_rep_player_action_result:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)211, dest);
+            ProtoWriter.WriteInt32(211, dest);
             break;
           case message_id.g2c_ntf_player_action:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)212, dest);
+            ProtoWriter.WriteInt32(212, dest);
             break;
           case message_id.g2c_ntf_player_action_result:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)213, dest);
+            ProtoWriter.WriteInt32(213, dest);
             break;
           case message_id.g2c_ntf_auto_play:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)214, dest);
+            ProtoWriter.WriteInt32(214, dest);
             break;
           case message_id.g2c_ntf_emoticon:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)215, dest);
+            ProtoWriter.WriteInt32(215, dest);
             break;
           case message_id.g2c_ntf_exit_game:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)216, dest);
+            ProtoWriter.WriteInt32(216, dest);
             break;
           case message_id.g2c_ntf_game_operation:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)217, dest);
+            ProtoWriter.WriteInt32(217, dest);
             break;
           case message_id.g2c_ntf_game_reward:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)218, dest);
+            ProtoWriter.WriteInt32(218, dest);
             break;
           case message_id.g2c_ntf_verify_gamestatus:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)219, dest);
+            ProtoWriter.WriteInt32(219, dest);
             break;
           case message_id.g2c_ntf_system_message:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)220, dest);
+            ProtoWriter.WriteInt32(220, dest);
             break;
           case message_id.g2c_ntf_system_message_cheat:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)221, dest);
+            ProtoWriter.WriteInt32(221, dest);
             break;
           case message_id.g2c_ntf_system_message_error:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)222, dest);
+            ProtoWriter.WriteInt32(222, dest);
             break;
           case message_id.g2c_rep_pong:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)260, dest);
+            ProtoWriter.WriteInt32(260, dest);
             break;
           case message_id.c2m_req_authentication:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)300, dest);
+            ProtoWriter.WriteInt32(300, dest);
             break;
           case message_id.c2m_req_join_match:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)301, dest);
+            ProtoWriter.WriteInt32(301, dest);
             break;
           case message_id.c2m_req_cancel_match:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)302, dest);
+            ProtoWriter.WriteInt32(302, dest);
             break;
           case message_id.m2c_ntf_start_authentication:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)350, dest);
+            ProtoWriter.WriteInt32(350, dest);
             break;
           case message_id.m2c_rep_authentication:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)351, dest);
+            ProtoWriter.WriteInt32(351, dest);
             break;
           case message_id.m2c_rep_join_match:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)352, dest);
+            ProtoWriter.WriteInt32(352, dest);
             break;
           case message_id.m2c_rep_cancel_match:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)353, dest);
+            ProtoWriter.WriteInt32(353, dest);
             break;
           case message_id.m2c_ntf_cancel_match:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)354, dest);
+            ProtoWriter.WriteInt32(354, dest);
             break;
           case message_id.m2c_ntf_succeed_match:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)355, dest);
+            ProtoWriter.WriteInt32(355, dest);
             break;
           case message_id.local_internal_connected:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)1001, dest);
+            ProtoWriter.WriteInt32(1001, dest);
             break;
           case message_id.local_internal_session_closed:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)1002, dest);
+            ProtoWriter.WriteInt32(1002, dest);
             break;
           case message_id.local_internal_error_occurred:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)1003, dest);
+            ProtoWriter.WriteInt32(1003, dest);
             break;
           case message_id.client_internal_ntf_connect:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)10001, dest);
+            ProtoWriter.WriteInt32(10001, dest);
             break;
           case message_id.client_internal_ntf_connected:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)10002, dest);
+            ProtoWriter.WriteInt32(10002, dest);
             break;
           case message_id.client_internal_ntf_disconnected:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)10003, dest);
+            ProtoWriter.WriteInt32(10003, dest);
             break;
           case message_id.client_internal_ntf_error:
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32((int)10009, dest);
+            ProtoWriter.WriteInt32(10009, dest);
             break;
           // The header is already written when this throws. The writer is left mid-field, so the
           // output buffer must not be used after the exception.
@@ -282,7 +282,7 @@ public sealed partial class protocol_serializer : TypeModel
       ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       // The cast to long happens before the varint encoding. A value outside the long range would
       // not survive this cast.
-      ProtoWriter.WriteInt64((long) obj.action_expired_time_utc, dest);
+      ProtoWriter.WriteInt64(obj.action_expired_time_utc, dest);
       ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
       ProtoWriter.WriteInt32(obj.action_id, dest);
       // A null list and an empty list both write nothing for field 5. On the wire the two cannot
@@ -291,7 +291,7 @@ public sealed partial class protocol_serializer : TypeModel
           {
               // The cast requires the member to actually hold a List<long>. Any other collection
               // type throws InvalidCastException here.
-              var arr = (global::System.Collections.Generic.List<long>)obj.user_choice_list;
+              var arr = obj.user_choice_list;
               var count = arr.Count;
               for(int i2 = 0;i2 < count;++i2)
               {

@@ -12,7 +12,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     {
         // Only the exact type is accepted. A subclass would carry members this fixed layout cannot
         // write, so it is rejected rather than silently truncated.
-        Type type = ((object) instance).GetType();
+        Type type = instance.GetType();
         if (type != typeof (common.protocol.m2c.ntf_succeed_match))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.m2c.ntf_succeed_match), type);
         // Field 1 is left out when msg_id equals m2c_ntf_succeed_match. A reader that sees no field 1 keeps
@@ -219,7 +219,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                 // An enum value with no case, such as one produced by casting an arbitrary int,
                 // throws. It is not written as a raw number.
                 default:
-                    ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) msgId);
+                    ProtoBuf.ProtoWriter.ThrowEnumException(dest, msgId);
                     break;
             }
         }
@@ -252,7 +252,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteInt64(stageUid, dest);
         // Unknown fields kept from an earlier read are re-emitted after the known ones. This lets
         // a message pass through this code without losing fields it does not understand.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) instance, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
 
     /// <summary>
@@ -281,7 +281,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     if (instance == null)
                     {
                         common.protocol.m2c.ntf_succeed_match created = new common.protocol.m2c.ntf_succeed_match();
-                        ProtoBuf.ProtoReader.NoteObject((object) created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // The raw value is read as Int32. A wire value outside the listed numbers does
@@ -492,7 +492,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     if (instance == null)
                     {
                         common.protocol.m2c.ntf_succeed_match created = new common.protocol.m2c.ntf_succeed_match();
-                        ProtoBuf.ProtoReader.NoteObject((object) created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // A repeated field 2 overwrites the earlier value. An absent one leaves result
@@ -504,7 +504,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     if (instance == null)
                     {
                         common.protocol.m2c.ntf_succeed_match created = new common.protocol.m2c.ntf_succeed_match();
-                        ProtoBuf.ProtoReader.NoteObject((object) created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // A string is assigned only when it is non-null. An empty string on the wire
@@ -519,7 +519,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     if (instance == null)
                     {
                         common.protocol.m2c.ntf_succeed_match created = new common.protocol.m2c.ntf_succeed_match();
-                        ProtoBuf.ProtoReader.NoteObject((object) created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // A negative port on the wire arrives as a 10-byte varint and is read back
@@ -531,7 +531,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     if (instance == null)
                     {
                         common.protocol.m2c.ntf_succeed_match created = new common.protocol.m2c.ntf_succeed_match();
-                        ProtoBuf.ProtoReader.NoteObject((object) created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // Read as a signed 64-bit varint, mirroring WriteInt64 in Write.
@@ -544,10 +544,10 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     if (instance == null)
                     {
                         common.protocol.m2c.ntf_succeed_match created = new common.protocol.m2c.ntf_succeed_match();
-                        ProtoBuf.ProtoReader.NoteObject((object) created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
-                    source.AppendExtensionData((ProtoBuf.IExtensible) instance);
+                    source.AppendExtensionData(instance);
                     continue;
             }
         }
@@ -556,7 +556,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         if (instance == null)
         {
             common.protocol.m2c.ntf_succeed_match created = new common.protocol.m2c.ntf_succeed_match();
-            ProtoBuf.ProtoReader.NoteObject((object) created, source);
+            ProtoBuf.ProtoReader.NoteObject(created, source);
             instance = created;
         }
         return instance;
@@ -569,7 +569,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     private static void Write(common.protocol.m2c.rep_authentication instance, ProtoBuf.ProtoWriter dest)
     {
         // Only the exact type is accepted. A subclass would not fit this fixed layout.
-        Type type = ((object) instance).GetType();
+        Type type = instance.GetType();
         if (type != typeof (common.protocol.m2c.rep_authentication))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.m2c.rep_authentication), type);
         common.protocol.message_id msgId = instance.msg_id;
@@ -770,7 +770,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     break;
                 // An enum value with no case throws instead of being written as a raw number.
                 default:
-                    ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) msgId);
+                    ProtoBuf.ProtoWriter.ThrowEnumException(dest, msgId);
                     break;
             }
         }
@@ -792,6 +792,6 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         }
         // Unknown fields kept from an earlier read are written after the known ones so that they
         // pass through unchanged.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) instance, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
 }

@@ -34,7 +34,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel {
             ProtoBuf.ProtoWriter.WriteInt64(val, writer);
         }
         // Unknown fields kept by Read are written back after the known fields.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)value, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
     private static common.protocol.m2c.rep_join_match Read(common.protocol.m2c.rep_join_match value, ProtoBuf.ProtoReader reader)
     {
@@ -42,7 +42,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel {
         while ((num = reader.ReadFieldHeader()) > 0) switch(num)
         {
             case 1: {
-                if ((object)value == null) { value = new common.protocol.m2c.rep_join_match();ProtoBuf.ProtoReader.NoteObject(value, reader); }
+                if (value == null) { value = new common.protocol.m2c.rep_join_match();ProtoBuf.ProtoReader.NoteObject(value, reader); }
                 int raw = reader.ReadInt32();
                 if (!System.Enum.IsDefined(typeof(common.protocol.message_id), raw))
                     reader.ThrowEnumException(typeof(common.protocol.message_id), raw);
@@ -50,24 +50,24 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel {
                 break;
             }
             case 2: {
-                if ((object)value == null) { value = new common.protocol.m2c.rep_join_match();ProtoBuf.ProtoReader.NoteObject(value, reader); }
+                if (value == null) { value = new common.protocol.m2c.rep_join_match();ProtoBuf.ProtoReader.NoteObject(value, reader); }
                 value.result = /*int*/reader.ReadInt32();
                 break;
             }
             case 3: {
-                if ((object)value == null) { value = new common.protocol.m2c.rep_join_match();ProtoBuf.ProtoReader.NoteObject(value, reader); }
+                if (value == null) { value = new common.protocol.m2c.rep_join_match();ProtoBuf.ProtoReader.NoteObject(value, reader); }
                 value.estimate_time = /*long*/reader.ReadInt64();
                 break;
             }
             // Unrecognised field numbers are kept as extension data rather than dropped.
             default: {
-                if((object)value == null) {value = new common.protocol.m2c.rep_join_match();ProtoBuf.ProtoReader.NoteObject(value, reader);}
+                if(value == null) {value = new common.protocol.m2c.rep_join_match();ProtoBuf.ProtoReader.NoteObject(value, reader);}
                 reader.AppendExtensionData(value);
                 break;
             }
         }
         // Empty input still returns a new object.
-        if((object)value == null) {value = new common.protocol.m2c.rep_join_match();ProtoBuf.ProtoReader.NoteObject(value, reader);}
+        if(value == null) {value = new common.protocol.m2c.rep_join_match();ProtoBuf.ProtoReader.NoteObject(value, reader);}
         return value;
     }
 

@@ -32,189 +32,189 @@ public sealed partial class protocol_serializer : TypeModel
             switch (tmp1) 
             {
                 case common.protocol.@message_id.@none:
-                    ProtoWriter.WriteInt32((int) 0, dest);
+                    ProtoWriter.WriteInt32(0, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_authentication:
-                    ProtoWriter.WriteInt32((int) 1, dest);
+                    ProtoWriter.WriteInt32(1, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_join_stage:
-                    ProtoWriter.WriteInt32((int) 2, dest);
+                    ProtoWriter.WriteInt32(2, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_enter_room:
-                    ProtoWriter.WriteInt32((int) 3, dest);
+                    ProtoWriter.WriteInt32(3, dest);
                     break;
                 case common.protocol.@message_id.@c2g_rep_player_action:
-                    ProtoWriter.WriteInt32((int) 4, dest);
+                    ProtoWriter.WriteInt32(4, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_auto_play:
-                    ProtoWriter.WriteInt32((int) 5, dest);
+                    ProtoWriter.WriteInt32(5, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_emoticon:
-                    ProtoWriter.WriteInt32((int) 6, dest);
+                    ProtoWriter.WriteInt32(6, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_exit_game:
                     // Codes up to 127 fit in one varint byte. From 128 onward they take two bytes:
                     // 354 encodes as 0xE2 0x02 and 10009 as 0x99 0x4E.
-                    ProtoWriter.WriteInt32((int) 20, dest);
+                    ProtoWriter.WriteInt32(20, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_ping:
-                    ProtoWriter.WriteInt32((int) 60, dest);
+                    ProtoWriter.WriteInt32(60, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_cheat_open:
-                    ProtoWriter.WriteInt32((int) 90, dest);
+                    ProtoWriter.WriteInt32(90, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_cheat_addcmd:
-                    ProtoWriter.WriteInt32((int) 91, dest);
+                    ProtoWriter.WriteInt32(91, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_cheat_close:
-                    ProtoWriter.WriteInt32((int) 92, dest);
+                    ProtoWriter.WriteInt32(92, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_reenter_stage:
-                    ProtoWriter.WriteInt32((int) 93, dest);
+                    ProtoWriter.WriteInt32(93, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_validate_stage:
-                    ProtoWriter.WriteInt32((int) 94, dest);
+                    ProtoWriter.WriteInt32(94, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_start_authentication:
-                    ProtoWriter.WriteInt32((int) 100, dest);
+                    ProtoWriter.WriteInt32(100, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_authentication:
-                    ProtoWriter.WriteInt32((int) 101, dest);
+                    ProtoWriter.WriteInt32(101, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_validate_stage:
-                    ProtoWriter.WriteInt32((int) 102, dest);
+                    ProtoWriter.WriteInt32(102, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_join_stage:
-                    ProtoWriter.WriteInt32((int) 103, dest);
+                    ProtoWriter.WriteInt32(103, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_join_stage:
-                    ProtoWriter.WriteInt32((int) 104, dest);
+                    ProtoWriter.WriteInt32(104, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_start_game_reenter:
-                    ProtoWriter.WriteInt32((int) 105, dest);
+                    ProtoWriter.WriteInt32(105, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_reenter_stage:
-                    ProtoWriter.WriteInt32((int) 106, dest);
+                    ProtoWriter.WriteInt32(106, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_enter_room:
-                    ProtoWriter.WriteInt32((int) 200, dest);
+                    ProtoWriter.WriteInt32(200, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_enter_room:
-                    ProtoWriter.WriteInt32((int) 201, dest);
+                    ProtoWriter.WriteInt32(201, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_cheat_list:
-                    ProtoWriter.WriteInt32((int) 202, dest);
+                    ProtoWriter.WriteInt32(202, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_loading_wait:
-                    ProtoWriter.WriteInt32((int) 203, dest);
+                    ProtoWriter.WriteInt32(203, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_ready_game:
-                    ProtoWriter.WriteInt32((int) 204, dest);
+                    ProtoWriter.WriteInt32(204, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_show_all_player:
-                    ProtoWriter.WriteInt32((int) 205, dest);
+                    ProtoWriter.WriteInt32(205, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_select_player_turn_order:
-                    ProtoWriter.WriteInt32((int) 206, dest);
+                    ProtoWriter.WriteInt32(206, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_select_player_turn_order_result:
-                    ProtoWriter.WriteInt32((int) 207, dest);
+                    ProtoWriter.WriteInt32(207, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_start_game:
-                    ProtoWriter.WriteInt32((int) 208, dest);
+                    ProtoWriter.WriteInt32(208, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_user_bankruptcy:
-                    ProtoWriter.WriteInt32((int) 209, dest);
+                    ProtoWriter.WriteInt32(209, dest);
                     break;
                 case common.protocol.@message_id.@g2c_req_player_action:
-                    ProtoWriter.WriteInt32((int) 210, dest);
+                    ProtoWriter.WriteInt32(210, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_player_action_result:
-                    ProtoWriter.WriteInt32((int) 211, dest);
+                    ProtoWriter.WriteInt32(211, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_player_action:
-                    ProtoWriter.WriteInt32((int) 212, dest);
+                    ProtoWriter.WriteInt32(212, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_player_action_result:
-                    ProtoWriter.WriteInt32((int) 213, dest);
+                    ProtoWriter.WriteInt32(213, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_auto_play:
-                    ProtoWriter.WriteInt32((int) 214, dest);
+                    ProtoWriter.WriteInt32(214, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_emoticon:
-                    ProtoWriter.WriteInt32((int) 215, dest);
+                    ProtoWriter.WriteInt32(215, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_exit_game:
-                    ProtoWriter.WriteInt32((int) 216, dest);
+                    ProtoWriter.WriteInt32(216, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_game_operation:
-                    ProtoWriter.WriteInt32((int) 217, dest);
+                    ProtoWriter.WriteInt32(217, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_game_reward:
-                    ProtoWriter.WriteInt32((int) 218, dest);
+                    ProtoWriter.WriteInt32(218, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_verify_gamestatus:
-                    ProtoWriter.WriteInt32((int) 219, dest);
+                    ProtoWriter.WriteInt32(219, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_system_message:
-                    ProtoWriter.WriteInt32((int) 220, dest);
+                    ProtoWriter.WriteInt32(220, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_system_message_cheat:
-                    ProtoWriter.WriteInt32((int) 221, dest);
+                    ProtoWriter.WriteInt32(221, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_system_message_error:
-                    ProtoWriter.WriteInt32((int) 222, dest);
+                    ProtoWriter.WriteInt32(222, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_pong:
-                    ProtoWriter.WriteInt32((int) 260, dest);
+                    ProtoWriter.WriteInt32(260, dest);
                     break;
                 case common.protocol.@message_id.@c2m_req_authentication:
-                    ProtoWriter.WriteInt32((int) 300, dest);
+                    ProtoWriter.WriteInt32(300, dest);
                     break;
                 case common.protocol.@message_id.@c2m_req_join_match:
-                    ProtoWriter.WriteInt32((int) 301, dest);
+                    ProtoWriter.WriteInt32(301, dest);
                     break;
                 case common.protocol.@message_id.@c2m_req_cancel_match:
-                    ProtoWriter.WriteInt32((int) 302, dest);
+                    ProtoWriter.WriteInt32(302, dest);
                     break;
                 case common.protocol.@message_id.@m2c_ntf_start_authentication:
-                    ProtoWriter.WriteInt32((int) 350, dest);
+                    ProtoWriter.WriteInt32(350, dest);
                     break;
                 case common.protocol.@message_id.@m2c_rep_authentication:
-                    ProtoWriter.WriteInt32((int) 351, dest);
+                    ProtoWriter.WriteInt32(351, dest);
                     break;
                 case common.protocol.@message_id.@m2c_rep_join_match:
-                    ProtoWriter.WriteInt32((int) 352, dest);
+                    ProtoWriter.WriteInt32(352, dest);
                     break;
                 case common.protocol.@message_id.@m2c_rep_cancel_match:
-                    ProtoWriter.WriteInt32((int) 353, dest);
+                    ProtoWriter.WriteInt32(353, dest);
                     break;
                 case common.protocol.@message_id.@m2c_ntf_cancel_match:
-                    ProtoWriter.WriteInt32((int) 354, dest);
+                    ProtoWriter.WriteInt32(354, dest);
                     break;
                 case common.protocol.@message_id.@m2c_ntf_succeed_match:
-                    ProtoWriter.WriteInt32((int) 355, dest);
+                    ProtoWriter.WriteInt32(355, dest);
                     break;
                 case common.protocol.@message_id.@local_internal_connected:
-                    ProtoWriter.WriteInt32((int) 1001, dest);
+                    ProtoWriter.WriteInt32(1001, dest);
                     break;
                 case common.protocol.@message_id.@local_internal_session_closed:
-                    ProtoWriter.WriteInt32((int) 1002, dest);
+                    ProtoWriter.WriteInt32(1002, dest);
                     break;
                 case common.protocol.@message_id.@local_internal_error_occurred:
-                    ProtoWriter.WriteInt32((int) 1003, dest);
+                    ProtoWriter.WriteInt32(1003, dest);
                     break;
                 case common.protocol.@message_id.@client_internal_ntf_connect:
-                    ProtoWriter.WriteInt32((int) 10001, dest);
+                    ProtoWriter.WriteInt32(10001, dest);
                     break;
                 case common.protocol.@message_id.@client_internal_ntf_connected:
-                    ProtoWriter.WriteInt32((int) 10002, dest);
+                    ProtoWriter.WriteInt32(10002, dest);
                     break;
                 case common.protocol.@message_id.@client_internal_ntf_disconnected:
-                    ProtoWriter.WriteInt32((int) 10003, dest);
+                    ProtoWriter.WriteInt32(10003, dest);
                     break;
                 case common.protocol.@message_id.@client_internal_ntf_error:
-                    ProtoWriter.WriteInt32((int) 10009, dest);
+                    ProtoWriter.WriteInt32(10009, dest);
                     break;
                 // Any kind with no case here, including an out-of-range value cast into the enum,
                 // stops the write with an exception. No guessed code is emitted.
@@ -529,187 +529,187 @@ public sealed partial class protocol_serializer : TypeModel
             switch (tmp1) 
             {
                 case common.protocol.@message_id.@none:
-                    ProtoWriter.WriteInt32((int) 0, dest);
+                    ProtoWriter.WriteInt32(0, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_authentication:
-                    ProtoWriter.WriteInt32((int) 1, dest);
+                    ProtoWriter.WriteInt32(1, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_join_stage:
-                    ProtoWriter.WriteInt32((int) 2, dest);
+                    ProtoWriter.WriteInt32(2, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_enter_room:
-                    ProtoWriter.WriteInt32((int) 3, dest);
+                    ProtoWriter.WriteInt32(3, dest);
                     break;
                 case common.protocol.@message_id.@c2g_rep_player_action:
-                    ProtoWriter.WriteInt32((int) 4, dest);
+                    ProtoWriter.WriteInt32(4, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_auto_play:
-                    ProtoWriter.WriteInt32((int) 5, dest);
+                    ProtoWriter.WriteInt32(5, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_emoticon:
-                    ProtoWriter.WriteInt32((int) 6, dest);
+                    ProtoWriter.WriteInt32(6, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_exit_game:
-                    ProtoWriter.WriteInt32((int) 20, dest);
+                    ProtoWriter.WriteInt32(20, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_ping:
-                    ProtoWriter.WriteInt32((int) 60, dest);
+                    ProtoWriter.WriteInt32(60, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_cheat_open:
-                    ProtoWriter.WriteInt32((int) 90, dest);
+                    ProtoWriter.WriteInt32(90, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_cheat_addcmd:
-                    ProtoWriter.WriteInt32((int) 91, dest);
+                    ProtoWriter.WriteInt32(91, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_cheat_close:
-                    ProtoWriter.WriteInt32((int) 92, dest);
+                    ProtoWriter.WriteInt32(92, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_reenter_stage:
-                    ProtoWriter.WriteInt32((int) 93, dest);
+                    ProtoWriter.WriteInt32(93, dest);
                     break;
                 case common.protocol.@message_id.@c2g_req_validate_stage:
-                    ProtoWriter.WriteInt32((int) 94, dest);
+                    ProtoWriter.WriteInt32(94, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_start_authentication:
-                    ProtoWriter.WriteInt32((int) 100, dest);
+                    ProtoWriter.WriteInt32(100, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_authentication:
-                    ProtoWriter.WriteInt32((int) 101, dest);
+                    ProtoWriter.WriteInt32(101, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_validate_stage:
-                    ProtoWriter.WriteInt32((int) 102, dest);
+                    ProtoWriter.WriteInt32(102, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_join_stage:
-                    ProtoWriter.WriteInt32((int) 103, dest);
+                    ProtoWriter.WriteInt32(103, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_join_stage:
-                    ProtoWriter.WriteInt32((int) 104, dest);
+                    ProtoWriter.WriteInt32(104, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_start_game_reenter:
-                    ProtoWriter.WriteInt32((int) 105, dest);
+                    ProtoWriter.WriteInt32(105, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_reenter_stage:
-                    ProtoWriter.WriteInt32((int) 106, dest);
+                    ProtoWriter.WriteInt32(106, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_enter_room:
-                    ProtoWriter.WriteInt32((int) 200, dest);
+                    ProtoWriter.WriteInt32(200, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_enter_room:
-                    ProtoWriter.WriteInt32((int) 201, dest);
+                    ProtoWriter.WriteInt32(201, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_cheat_list:
-                    ProtoWriter.WriteInt32((int) 202, dest);
+                    ProtoWriter.WriteInt32(202, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_loading_wait:
-                    ProtoWriter.WriteInt32((int) 203, dest);
+                    ProtoWriter.WriteInt32(203, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_ready_game:
-                    ProtoWriter.WriteInt32((int) 204, dest);
+                    ProtoWriter.WriteInt32(204, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_show_all_player:
-                    ProtoWriter.WriteInt32((int) 205, dest);
+                    ProtoWriter.WriteInt32(205, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_select_player_turn_order:
-                    ProtoWriter.WriteInt32((int) 206, dest);
+                    ProtoWriter.WriteInt32(206, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_select_player_turn_order_result:
-                    ProtoWriter.WriteInt32((int) 207, dest);
+                    ProtoWriter.WriteInt32(207, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_start_game:
-                    ProtoWriter.WriteInt32((int) 208, dest);
+                    ProtoWriter.WriteInt32(208, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_user_bankruptcy:
-                    ProtoWriter.WriteInt32((int) 209, dest);
+                    ProtoWriter.WriteInt32(209, dest);
                     break;
                 case common.protocol.@message_id.@g2c_req_player_action:
-                    ProtoWriter.WriteInt32((int) 210, dest);
+                    ProtoWriter.WriteInt32(210, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_player_action_result:
-                    ProtoWriter.WriteInt32((int) 211, dest);
+                    ProtoWriter.WriteInt32(211, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_player_action:
-                    ProtoWriter.WriteInt32((int) 212, dest);
+                    ProtoWriter.WriteInt32(212, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_player_action_result:
-                    ProtoWriter.WriteInt32((int) 213, dest);
+                    ProtoWriter.WriteInt32(213, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_auto_play:
-                    ProtoWriter.WriteInt32((int) 214, dest);
+                    ProtoWriter.WriteInt32(214, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_emoticon:
-                    ProtoWriter.WriteInt32((int) 215, dest);
+                    ProtoWriter.WriteInt32(215, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_exit_game:
-                    ProtoWriter.WriteInt32((int) 216, dest);
+                    ProtoWriter.WriteInt32(216, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_game_operation:
-                    ProtoWriter.WriteInt32((int) 217, dest);
+                    ProtoWriter.WriteInt32(217, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_game_reward:
-                    ProtoWriter.WriteInt32((int) 218, dest);
+                    ProtoWriter.WriteInt32(218, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_verify_gamestatus:
-                    ProtoWriter.WriteInt32((int) 219, dest);
+                    ProtoWriter.WriteInt32(219, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_system_message:
-                    ProtoWriter.WriteInt32((int) 220, dest);
+                    ProtoWriter.WriteInt32(220, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_system_message_cheat:
-                    ProtoWriter.WriteInt32((int) 221, dest);
+                    ProtoWriter.WriteInt32(221, dest);
                     break;
                 case common.protocol.@message_id.@g2c_ntf_system_message_error:
-                    ProtoWriter.WriteInt32((int) 222, dest);
+                    ProtoWriter.WriteInt32(222, dest);
                     break;
                 case common.protocol.@message_id.@g2c_rep_pong:
-                    ProtoWriter.WriteInt32((int) 260, dest);
+                    ProtoWriter.WriteInt32(260, dest);
                     break;
                 case common.protocol.@message_id.@c2m_req_authentication:
-                    ProtoWriter.WriteInt32((int) 300, dest);
+                    ProtoWriter.WriteInt32(300, dest);
                     break;
                 case common.protocol.@message_id.@c2m_req_join_match:
-                    ProtoWriter.WriteInt32((int) 301, dest);
+                    ProtoWriter.WriteInt32(301, dest);
                     break;
                 case common.protocol.@message_id.@c2m_req_cancel_match:
-                    ProtoWriter.WriteInt32((int) 302, dest);
+                    ProtoWriter.WriteInt32(302, dest);
                     break;
                 case common.protocol.@message_id.@m2c_ntf_start_authentication:
-                    ProtoWriter.WriteInt32((int) 350, dest);
+                    ProtoWriter.WriteInt32(350, dest);
                     break;
                 case common.protocol.@message_id.@m2c_rep_authentication:
-                    ProtoWriter.WriteInt32((int) 351, dest);
+                    ProtoWriter.WriteInt32(351, dest);
                     break;
                 case common.protocol.@message_id.@m2c_rep_join_match:
-                    ProtoWriter.WriteInt32((int) 352, dest);
+                    ProtoWriter.WriteInt32(352, dest);
                     break;
                 case common.protocol.@message_id.@m2c_rep_cancel_match:
-                    ProtoWriter.WriteInt32((int) 353, dest);
+                    ProtoWriter.WriteInt32(353, dest);
                     break;
                 case common.protocol.@message_id.@m2c_ntf_cancel_match:
-                    ProtoWriter.WriteInt32((int) 354, dest);
+                    ProtoWriter.WriteInt32(354, dest);
                     break;
                 case common.protocol.@message_id.@m2c_ntf_succeed_match:
-                    ProtoWriter.WriteInt32((int) 355, dest);
+                    ProtoWriter.WriteInt32(355, dest);
                     break;
                 case common.protocol.@message_id.@local_internal_connected:
-                    ProtoWriter.WriteInt32((int) 1001, dest);
+                    ProtoWriter.WriteInt32(1001, dest);
                     break;
                 case common.protocol.@message_id.@local_internal_session_closed:
-                    ProtoWriter.WriteInt32((int) 1002, dest);
+                    ProtoWriter.WriteInt32(1002, dest);
                     break;
                 case common.protocol.@message_id.@local_internal_error_occurred:
-                    ProtoWriter.WriteInt32((int) 1003, dest);
+                    ProtoWriter.WriteInt32(1003, dest);
                     break;
                 case common.protocol.@message_id.@client_internal_ntf_connect:
-                    ProtoWriter.WriteInt32((int) 10001, dest);
+                    ProtoWriter.WriteInt32(10001, dest);
                     break;
                 case common.protocol.@message_id.@client_internal_ntf_connected:
-                    ProtoWriter.WriteInt32((int) 10002, dest);
+                    ProtoWriter.WriteInt32(10002, dest);
                     break;
                 case common.protocol.@message_id.@client_internal_ntf_disconnected:
-                    ProtoWriter.WriteInt32((int) 10003, dest);
+                    ProtoWriter.WriteInt32(10003, dest);
                     break;
                 case common.protocol.@message_id.@client_internal_ntf_error:
-                    ProtoWriter.WriteInt32((int) 10009, dest);
+                    ProtoWriter.WriteInt32(10009, dest);
                     break;
                 // Kinds with no mapping throw instead of writing an invented code.
                 default:
@@ -720,7 +720,7 @@ public sealed partial class protocol_serializer : TypeModel
         int val2 = obj.@result;
         // A zero result is not written, since a reader that sees no field 2 leaves the int at its
         // current value. This saves two bytes, for example for a result of 0.
-        if (val2 != ((int) 0)) 
+        if (val2 != 0) 
         {
             // Field 2 as a varint gives the tag byte 0x10. A result of 5 then encodes as 0x10
             // 0x05.

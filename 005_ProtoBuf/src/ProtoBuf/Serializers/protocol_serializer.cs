@@ -271,7 +271,7 @@ using System.Collections.Generic;
                             {
                                 // Each value is read as a signed 64-bit varint, so negative ids
                                 // take the full ten-byte encoding.
-                                regionField.Add((long)source.ReadInt64());
+                                regionField.Add(source.ReadInt64());
                             }
                             while(source.TryReadFieldHeader(nums));
                         }
@@ -286,7 +286,7 @@ using System.Collections.Generic;
                             // packed block adds nothing to the list.
                             while(ProtoReader.HasSubValue(WireType.Variant, source))
                             {
-                                regionField.Add((long)source.ReadInt64());
+                                regionField.Add(source.ReadInt64());
                             }
                             ProtoReader.EndSubItem(regiontoken, source);
                         }
@@ -786,7 +786,7 @@ using System.Collections.Generic;
                         }
                         // Field 3 is a single value, and a later occurrence overwrites an earlier
                         // one.
-                        obj.user_id = (long)source.ReadInt64();
+                        obj.user_id = source.ReadInt64();
                         break;
                     default:
                         if(obj == null)

@@ -28,127 +28,127 @@ using common.protocol;
                     // together. Otherwise the value is rejected or decoded as a different message
                     // code.
                     if(tmp == global::common.protocol.message_id.none)
-                        ProtoWriter.WriteInt32((int)0, dest);
+                        ProtoWriter.WriteInt32(0, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_authentication)
-                        ProtoWriter.WriteInt32((int)1, dest);
+                        ProtoWriter.WriteInt32(1, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_join_stage)
-                        ProtoWriter.WriteInt32((int)2, dest);
+                        ProtoWriter.WriteInt32(2, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_enter_room)
-                        ProtoWriter.WriteInt32((int)3, dest);
+                        ProtoWriter.WriteInt32(3, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_rep_player_action)
-                        ProtoWriter.WriteInt32((int)4, dest);
+                        ProtoWriter.WriteInt32(4, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_auto_play)
-                        ProtoWriter.WriteInt32((int)5, dest);
+                        ProtoWriter.WriteInt32(5, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_emoticon)
-                        ProtoWriter.WriteInt32((int)6, dest);
+                        ProtoWriter.WriteInt32(6, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_exit_game)
-                        ProtoWriter.WriteInt32((int)20, dest);
+                        ProtoWriter.WriteInt32(20, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_ping)
-                        ProtoWriter.WriteInt32((int)60, dest);
+                        ProtoWriter.WriteInt32(60, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_cheat_open)
-                        ProtoWriter.WriteInt32((int)90, dest);
+                        ProtoWriter.WriteInt32(90, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_cheat_addcmd)
-                        ProtoWriter.WriteInt32((int)91, dest);
+                        ProtoWriter.WriteInt32(91, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_cheat_close)
-                        ProtoWriter.WriteInt32((int)92, dest);
+                        ProtoWriter.WriteInt32(92, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_reenter_stage)
-                        ProtoWriter.WriteInt32((int)93, dest);
+                        ProtoWriter.WriteInt32(93, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_validate_stage)
-                        ProtoWriter.WriteInt32((int)94, dest);
+                        ProtoWriter.WriteInt32(94, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_start_authentication)
-                        ProtoWriter.WriteInt32((int)100, dest);
+                        ProtoWriter.WriteInt32(100, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_authentication)
-                        ProtoWriter.WriteInt32((int)101, dest);
+                        ProtoWriter.WriteInt32(101, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_validate_stage)
-                        ProtoWriter.WriteInt32((int)102, dest);
+                        ProtoWriter.WriteInt32(102, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_join_stage)
-                        ProtoWriter.WriteInt32((int)103, dest);
+                        ProtoWriter.WriteInt32(103, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_join_stage)
-                        ProtoWriter.WriteInt32((int)104, dest);
+                        ProtoWriter.WriteInt32(104, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_start_game_reenter)
-                        ProtoWriter.WriteInt32((int)105, dest);
+                        ProtoWriter.WriteInt32(105, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_reenter_stage)
-                        ProtoWriter.WriteInt32((int)106, dest);
+                        ProtoWriter.WriteInt32(106, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_enter_room)
-                        ProtoWriter.WriteInt32((int)200, dest);
+                        ProtoWriter.WriteInt32(200, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_enter_room)
-                        ProtoWriter.WriteInt32((int)201, dest);
+                        ProtoWriter.WriteInt32(201, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_cheat_list)
-                        ProtoWriter.WriteInt32((int)202, dest);
+                        ProtoWriter.WriteInt32(202, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_loading_wait)
-                        ProtoWriter.WriteInt32((int)203, dest);
+                        ProtoWriter.WriteInt32(203, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_ready_game)
-                        ProtoWriter.WriteInt32((int)204, dest);
+                        ProtoWriter.WriteInt32(204, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_show_all_player)
-                        ProtoWriter.WriteInt32((int)205, dest);
+                        ProtoWriter.WriteInt32(205, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_select_player_turn_order)
-                        ProtoWriter.WriteInt32((int)206, dest);
+                        ProtoWriter.WriteInt32(206, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result)
-                        ProtoWriter.WriteInt32((int)207, dest);
+                        ProtoWriter.WriteInt32(207, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_start_game)
-                        ProtoWriter.WriteInt32((int)208, dest);
+                        ProtoWriter.WriteInt32(208, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_user_bankruptcy)
-                        ProtoWriter.WriteInt32((int)209, dest);
+                        ProtoWriter.WriteInt32(209, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_req_player_action)
-                        ProtoWriter.WriteInt32((int)210, dest);
+                        ProtoWriter.WriteInt32(210, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_player_action_result)
-                        ProtoWriter.WriteInt32((int)211, dest);
+                        ProtoWriter.WriteInt32(211, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_player_action)
-                        ProtoWriter.WriteInt32((int)212, dest);
+                        ProtoWriter.WriteInt32(212, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_player_action_result)
-                        ProtoWriter.WriteInt32((int)213, dest);
+                        ProtoWriter.WriteInt32(213, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_auto_play)
-                        ProtoWriter.WriteInt32((int)214, dest);
+                        ProtoWriter.WriteInt32(214, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_emoticon)
-                        ProtoWriter.WriteInt32((int)215, dest);
+                        ProtoWriter.WriteInt32(215, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_exit_game)
-                        ProtoWriter.WriteInt32((int)216, dest);
+                        ProtoWriter.WriteInt32(216, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_game_operation)
-                        ProtoWriter.WriteInt32((int)217, dest);
+                        ProtoWriter.WriteInt32(217, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_game_reward)
-                        ProtoWriter.WriteInt32((int)218, dest);
+                        ProtoWriter.WriteInt32(218, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_verify_gamestatus)
-                        ProtoWriter.WriteInt32((int)219, dest);
+                        ProtoWriter.WriteInt32(219, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message)
-                        ProtoWriter.WriteInt32((int)220, dest);
+                        ProtoWriter.WriteInt32(220, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message_cheat)
-                        ProtoWriter.WriteInt32((int)221, dest);
+                        ProtoWriter.WriteInt32(221, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message_error)
-                        ProtoWriter.WriteInt32((int)222, dest);
+                        ProtoWriter.WriteInt32(222, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_pong)
-                        ProtoWriter.WriteInt32((int)260, dest);
+                        ProtoWriter.WriteInt32(260, dest);
                     else if(tmp == global::common.protocol.message_id.c2m_req_authentication)
-                        ProtoWriter.WriteInt32((int)300, dest);
+                        ProtoWriter.WriteInt32(300, dest);
                     else if(tmp == global::common.protocol.message_id.c2m_req_join_match)
-                        ProtoWriter.WriteInt32((int)301, dest);
+                        ProtoWriter.WriteInt32(301, dest);
                     else if(tmp == global::common.protocol.message_id.c2m_req_cancel_match)
-                        ProtoWriter.WriteInt32((int)302, dest);
+                        ProtoWriter.WriteInt32(302, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_ntf_start_authentication)
-                        ProtoWriter.WriteInt32((int)350, dest);
+                        ProtoWriter.WriteInt32(350, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_rep_authentication)
-                        ProtoWriter.WriteInt32((int)351, dest);
+                        ProtoWriter.WriteInt32(351, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_rep_join_match)
-                        ProtoWriter.WriteInt32((int)352, dest);
+                        ProtoWriter.WriteInt32(352, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_rep_cancel_match)
-                        ProtoWriter.WriteInt32((int)353, dest);
+                        ProtoWriter.WriteInt32(353, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_ntf_cancel_match)
-                        ProtoWriter.WriteInt32((int)354, dest);
+                        ProtoWriter.WriteInt32(354, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_ntf_succeed_match)
-                        ProtoWriter.WriteInt32((int)355, dest);
+                        ProtoWriter.WriteInt32(355, dest);
                     else if(tmp == global::common.protocol.message_id.local_internal_connected)
-                        ProtoWriter.WriteInt32((int)1001, dest);
+                        ProtoWriter.WriteInt32(1001, dest);
                     else if(tmp == global::common.protocol.message_id.local_internal_session_closed)
-                        ProtoWriter.WriteInt32((int)1002, dest);
+                        ProtoWriter.WriteInt32(1002, dest);
                     else if(tmp == global::common.protocol.message_id.local_internal_error_occurred)
-                        ProtoWriter.WriteInt32((int)1003, dest);
+                        ProtoWriter.WriteInt32(1003, dest);
                     else if(tmp == global::common.protocol.message_id.client_internal_ntf_connect)
-                        ProtoWriter.WriteInt32((int)10001, dest);
+                        ProtoWriter.WriteInt32(10001, dest);
                     else if(tmp == global::common.protocol.message_id.client_internal_ntf_connected)
-                        ProtoWriter.WriteInt32((int)10002, dest);
+                        ProtoWriter.WriteInt32(10002, dest);
                     else if(tmp == global::common.protocol.message_id.client_internal_ntf_disconnected)
-                        ProtoWriter.WriteInt32((int)10003, dest);
+                        ProtoWriter.WriteInt32(10003, dest);
                     else if(tmp == global::common.protocol.message_id.client_internal_ntf_error)
-                        ProtoWriter.WriteInt32((int)10009, dest);
+                        ProtoWriter.WriteInt32(10009, dest);
                     else ProtoWriter.ThrowEnumException(dest, val);
                 }
             }
@@ -162,7 +162,7 @@ using common.protocol;
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 // A negative result is written as a ten-byte varint, per the protobuf int32
                 // encoding. For example, -1 costs 10 bytes plus the header, while 5 costs 1.
-                ProtoWriter.WriteInt32((int)obj.result, dest);
+                ProtoWriter.WriteInt32(obj.result, dest);
             }
             // Re-emits fields that were unknown when the object was read, and the default case of
             // the reader kept them. A message can therefore pass through this code without losing
@@ -380,127 +380,127 @@ using common.protocol;
                     // Same mapping as in rep_enter_room's writer. Keep the two writers and the
                     // reader in step whenever message_id gains, loses or renumbers a member.
                     if(tmp == global::common.protocol.message_id.none)
-                        ProtoWriter.WriteInt32((int)0, dest);
+                        ProtoWriter.WriteInt32(0, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_authentication)
-                        ProtoWriter.WriteInt32((int)1, dest);
+                        ProtoWriter.WriteInt32(1, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_join_stage)
-                        ProtoWriter.WriteInt32((int)2, dest);
+                        ProtoWriter.WriteInt32(2, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_enter_room)
-                        ProtoWriter.WriteInt32((int)3, dest);
+                        ProtoWriter.WriteInt32(3, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_rep_player_action)
-                        ProtoWriter.WriteInt32((int)4, dest);
+                        ProtoWriter.WriteInt32(4, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_auto_play)
-                        ProtoWriter.WriteInt32((int)5, dest);
+                        ProtoWriter.WriteInt32(5, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_emoticon)
-                        ProtoWriter.WriteInt32((int)6, dest);
+                        ProtoWriter.WriteInt32(6, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_exit_game)
-                        ProtoWriter.WriteInt32((int)20, dest);
+                        ProtoWriter.WriteInt32(20, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_ping)
-                        ProtoWriter.WriteInt32((int)60, dest);
+                        ProtoWriter.WriteInt32(60, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_cheat_open)
-                        ProtoWriter.WriteInt32((int)90, dest);
+                        ProtoWriter.WriteInt32(90, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_cheat_addcmd)
-                        ProtoWriter.WriteInt32((int)91, dest);
+                        ProtoWriter.WriteInt32(91, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_cheat_close)
-                        ProtoWriter.WriteInt32((int)92, dest);
+                        ProtoWriter.WriteInt32(92, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_reenter_stage)
-                        ProtoWriter.WriteInt32((int)93, dest);
+                        ProtoWriter.WriteInt32(93, dest);
                     else if(tmp == global::common.protocol.message_id.c2g_req_validate_stage)
-                        ProtoWriter.WriteInt32((int)94, dest);
+                        ProtoWriter.WriteInt32(94, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_start_authentication)
-                        ProtoWriter.WriteInt32((int)100, dest);
+                        ProtoWriter.WriteInt32(100, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_authentication)
-                        ProtoWriter.WriteInt32((int)101, dest);
+                        ProtoWriter.WriteInt32(101, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_validate_stage)
-                        ProtoWriter.WriteInt32((int)102, dest);
+                        ProtoWriter.WriteInt32(102, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_join_stage)
-                        ProtoWriter.WriteInt32((int)103, dest);
+                        ProtoWriter.WriteInt32(103, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_join_stage)
-                        ProtoWriter.WriteInt32((int)104, dest);
+                        ProtoWriter.WriteInt32(104, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_start_game_reenter)
-                        ProtoWriter.WriteInt32((int)105, dest);
+                        ProtoWriter.WriteInt32(105, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_reenter_stage)
-                        ProtoWriter.WriteInt32((int)106, dest);
+                        ProtoWriter.WriteInt32(106, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_enter_room)
-                        ProtoWriter.WriteInt32((int)200, dest);
+                        ProtoWriter.WriteInt32(200, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_enter_room)
-                        ProtoWriter.WriteInt32((int)201, dest);
+                        ProtoWriter.WriteInt32(201, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_cheat_list)
-                        ProtoWriter.WriteInt32((int)202, dest);
+                        ProtoWriter.WriteInt32(202, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_loading_wait)
-                        ProtoWriter.WriteInt32((int)203, dest);
+                        ProtoWriter.WriteInt32(203, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_ready_game)
-                        ProtoWriter.WriteInt32((int)204, dest);
+                        ProtoWriter.WriteInt32(204, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_show_all_player)
-                        ProtoWriter.WriteInt32((int)205, dest);
+                        ProtoWriter.WriteInt32(205, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_select_player_turn_order)
-                        ProtoWriter.WriteInt32((int)206, dest);
+                        ProtoWriter.WriteInt32(206, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result)
-                        ProtoWriter.WriteInt32((int)207, dest);
+                        ProtoWriter.WriteInt32(207, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_start_game)
-                        ProtoWriter.WriteInt32((int)208, dest);
+                        ProtoWriter.WriteInt32(208, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_user_bankruptcy)
-                        ProtoWriter.WriteInt32((int)209, dest);
+                        ProtoWriter.WriteInt32(209, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_req_player_action)
-                        ProtoWriter.WriteInt32((int)210, dest);
+                        ProtoWriter.WriteInt32(210, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_player_action_result)
-                        ProtoWriter.WriteInt32((int)211, dest);
+                        ProtoWriter.WriteInt32(211, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_player_action)
-                        ProtoWriter.WriteInt32((int)212, dest);
+                        ProtoWriter.WriteInt32(212, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_player_action_result)
-                        ProtoWriter.WriteInt32((int)213, dest);
+                        ProtoWriter.WriteInt32(213, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_auto_play)
-                        ProtoWriter.WriteInt32((int)214, dest);
+                        ProtoWriter.WriteInt32(214, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_emoticon)
-                        ProtoWriter.WriteInt32((int)215, dest);
+                        ProtoWriter.WriteInt32(215, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_exit_game)
-                        ProtoWriter.WriteInt32((int)216, dest);
+                        ProtoWriter.WriteInt32(216, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_game_operation)
-                        ProtoWriter.WriteInt32((int)217, dest);
+                        ProtoWriter.WriteInt32(217, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_game_reward)
-                        ProtoWriter.WriteInt32((int)218, dest);
+                        ProtoWriter.WriteInt32(218, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_verify_gamestatus)
-                        ProtoWriter.WriteInt32((int)219, dest);
+                        ProtoWriter.WriteInt32(219, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message)
-                        ProtoWriter.WriteInt32((int)220, dest);
+                        ProtoWriter.WriteInt32(220, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message_cheat)
-                        ProtoWriter.WriteInt32((int)221, dest);
+                        ProtoWriter.WriteInt32(221, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_ntf_system_message_error)
-                        ProtoWriter.WriteInt32((int)222, dest);
+                        ProtoWriter.WriteInt32(222, dest);
                     else if(tmp == global::common.protocol.message_id.g2c_rep_pong)
-                        ProtoWriter.WriteInt32((int)260, dest);
+                        ProtoWriter.WriteInt32(260, dest);
                     else if(tmp == global::common.protocol.message_id.c2m_req_authentication)
-                        ProtoWriter.WriteInt32((int)300, dest);
+                        ProtoWriter.WriteInt32(300, dest);
                     else if(tmp == global::common.protocol.message_id.c2m_req_join_match)
-                        ProtoWriter.WriteInt32((int)301, dest);
+                        ProtoWriter.WriteInt32(301, dest);
                     else if(tmp == global::common.protocol.message_id.c2m_req_cancel_match)
-                        ProtoWriter.WriteInt32((int)302, dest);
+                        ProtoWriter.WriteInt32(302, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_ntf_start_authentication)
-                        ProtoWriter.WriteInt32((int)350, dest);
+                        ProtoWriter.WriteInt32(350, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_rep_authentication)
-                        ProtoWriter.WriteInt32((int)351, dest);
+                        ProtoWriter.WriteInt32(351, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_rep_join_match)
-                        ProtoWriter.WriteInt32((int)352, dest);
+                        ProtoWriter.WriteInt32(352, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_rep_cancel_match)
-                        ProtoWriter.WriteInt32((int)353, dest);
+                        ProtoWriter.WriteInt32(353, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_ntf_cancel_match)
-                        ProtoWriter.WriteInt32((int)354, dest);
+                        ProtoWriter.WriteInt32(354, dest);
                     else if(tmp == global::common.protocol.message_id.m2c_ntf_succeed_match)
-                        ProtoWriter.WriteInt32((int)355, dest);
+                        ProtoWriter.WriteInt32(355, dest);
                     else if(tmp == global::common.protocol.message_id.local_internal_connected)
-                        ProtoWriter.WriteInt32((int)1001, dest);
+                        ProtoWriter.WriteInt32(1001, dest);
                     else if(tmp == global::common.protocol.message_id.local_internal_session_closed)
-                        ProtoWriter.WriteInt32((int)1002, dest);
+                        ProtoWriter.WriteInt32(1002, dest);
                     else if(tmp == global::common.protocol.message_id.local_internal_error_occurred)
-                        ProtoWriter.WriteInt32((int)1003, dest);
+                        ProtoWriter.WriteInt32(1003, dest);
                     else if(tmp == global::common.protocol.message_id.client_internal_ntf_connect)
-                        ProtoWriter.WriteInt32((int)10001, dest);
+                        ProtoWriter.WriteInt32(10001, dest);
                     else if(tmp == global::common.protocol.message_id.client_internal_ntf_connected)
-                        ProtoWriter.WriteInt32((int)10002, dest);
+                        ProtoWriter.WriteInt32(10002, dest);
                     else if(tmp == global::common.protocol.message_id.client_internal_ntf_disconnected)
-                        ProtoWriter.WriteInt32((int)10003, dest);
+                        ProtoWriter.WriteInt32(10003, dest);
                     else if(tmp == global::common.protocol.message_id.client_internal_ntf_error)
-                        ProtoWriter.WriteInt32((int)10009, dest);
+                        ProtoWriter.WriteInt32(10009, dest);
                     else ProtoWriter.ThrowEnumException(dest, val);
                 }
             }
@@ -511,7 +511,7 @@ using common.protocol;
                 // Field 2 is again result, so both reply types share the same field layout for
                 // their two members.
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-                ProtoWriter.WriteInt32((int)obj.result, dest);
+                ProtoWriter.WriteInt32(obj.result, dest);
             }
             // Preserves unknown fields captured on read, written after the known fields.
             ProtoWriter.AppendExtensionData(obj, dest);
