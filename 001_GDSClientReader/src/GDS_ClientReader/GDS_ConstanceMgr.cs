@@ -74,7 +74,7 @@ namespace GDS_ClientReader
 			// back to back.
 			Int16 type = reader.ReadInt16();
 			//5098 : //GDS_ReaderType.GDS_ReaderType_Refer
-			if (type != (Int16)5098)
+			if (type != 5098)
 			{
 				throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 			}
@@ -97,7 +97,7 @@ namespace GDS_ClientReader
 			// This path has no lock wait. The header is checked the same way as in LoadDataFile.
 			BinaryReader reader = new BinaryReader(new MemoryStream(bytes));
 			Int16 type = reader.ReadInt16();
-			if (type != (Int16)5098)
+			if (type != 5098)
 			{
 				throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 			}

@@ -62,7 +62,7 @@ namespace GDS_ClientReader
 			// MinDataVersion.
 			Int16 type = reader.ReadInt16();
 			//5098 : //GDS_ReaderType.GDS_ReaderType_Refer
-			if (type != (Int16)5098)
+			if (type != 5098)
 			{
 				throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 			}
@@ -86,7 +86,7 @@ namespace GDS_ClientReader
 			// The byte array holds the same layout as the file, starting with the type tag.
 			BinaryReader reader = new BinaryReader(new MemoryStream(bytes));
 			Int16 type = reader.ReadInt16();
-			if (type != (Int16)5098)
+			if (type != 5098)
 			{
 				throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 			}

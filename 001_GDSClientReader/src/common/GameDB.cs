@@ -295,7 +295,7 @@ namespace common
 		public GDS_ChallengeModeReward FindChallengeModeRewardByWinCount(GDE_GameMode mode, int win_count)
 		{
 			// On no match SingleOrDefault returns a default KeyValuePair, whose Value is null.
-			var find_data = DB_ChallengeModeReward.DataList.Where(e => e.Value.WinCount == (int)win_count && e.Value.GameMode == mode).SingleOrDefault();
+			var find_data = DB_ChallengeModeReward.DataList.Where(e => e.Value.WinCount == win_count && e.Value.GameMode == mode).SingleOrDefault();
 			if (find_data.Value == null)
 				return null;    // 저게 없으면 보상이 없어야 함.
 
@@ -390,7 +390,7 @@ namespace common
                 // A MaxClubRank of 0 means no upper limit, so it is widened to 100000000.
                 var max = e.MaxClubRank == 0 ? 100000000 : e.MaxClubRank;
 
-                if (min <= rank && rank <= max) return (GDE_ClubGrade)e.ClubGrade;
+                if (min <= rank && rank <= max) return e.ClubGrade;
             }
 
             // No matching band means the club has no grade, which returns GDE_CBG_None.
@@ -782,7 +782,7 @@ namespace common
         /// </summary>
         public GDS_CharacterItem FindItem(int group_id, GDE_ItemGrade grade)
         {
-            var find_data = DB_CharacterItem.DataList.Values.Where(r => r.GroupID == (int)group_id && r.Grade == grade).SingleOrDefault();
+            var find_data = DB_CharacterItem.DataList.Values.Where(r => r.GroupID == group_id && r.Grade == grade).SingleOrDefault();
             return find_data;
         }
 

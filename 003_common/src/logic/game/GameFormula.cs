@@ -578,10 +578,10 @@ namespace common.logic.game
 
         public static int Calculator_OptionValue_Character(int Base, int Max, int Level)
         {
-            float k = ((float)Max / (float)Base);
+            float k = (Max / (float)Base);
             float n = 39;
             float f = 1.0f / n;
-            return (int)Math.Round((double)Base * System.Math.Pow((float)System.Math.Pow((double)k, (double)f), Level - 1));
+            return (int)Math.Round(Base * System.Math.Pow((float)System.Math.Pow((double)k, (double)f), Level - 1));
         }
 
         public static int Calculator_OptionValue_Dice(int Base, int Max, int Level)
@@ -591,7 +591,7 @@ namespace common.logic.game
 
         public static int Calculator_OptionValue_Starcard(int Base, int Max, GDE_StarCardGrade Grade)
         {
-            float k = ((float)Max / (float)Base);
+            float k = (Max / (float)Base);
             float n = 6;
             float f = 1.0f / n;
 

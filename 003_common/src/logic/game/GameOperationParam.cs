@@ -1541,7 +1541,7 @@ namespace common.logic.game
 
             // Starts at 1 because slot 0 is Who.
             for (int i = 1; i < Params.Count; ++i)
-                HoldStarCardInstIDs.Add(Params[(int)i]);
+                HoldStarCardInstIDs.Add(Params[i]);
 
         }
 
@@ -1600,7 +1600,7 @@ namespace common.logic.game
             Who = Params[(int)Idx];
 
             for (int i = 1; i < Params.Count; ++i)
-                RemoveStarCardInstIDs.Add(Params[(int)i]);
+                RemoveStarCardInstIDs.Add(Params[i]);
 
         }
 
@@ -1650,9 +1650,9 @@ namespace common.logic.game
             int Idx = 0;
 
             // Postfix increments read indices 0, 1 and 2 in that order.
-            WhoFrom = Params[(int)Idx++];
-            StarCardInstID = Params[(int)Idx++];
-            WhoTo = Params[(int)Idx++];
+            WhoFrom = Params[Idx++];
+            StarCardInstID = Params[Idx++];
+            WhoTo = Params[Idx++];
         }
 
 
@@ -1720,8 +1720,8 @@ namespace common.logic.game
         {
             int Idx = 0;
 
-            ServerTaxFreeDiceNo = (int)Params[(int)Idx++];
-            TaxMoney = Params[(int)Idx++];
+            ServerTaxFreeDiceNo = (int)Params[Idx++];
+            TaxMoney = Params[Idx++];
         }
 
         public static string MakeGamePlayLog_OPEN_TAX_FREE_CHANCE(List<long> Params)
@@ -1755,10 +1755,10 @@ namespace common.logic.game
         {
             int Idx = 0;
 
-            Who = Params[(int)Idx++];
+            Who = Params[Idx++];
             // Only a value of exactly 1 reads as true. Any other value, including 2, reads as
             // false. This is stricter than the dice flags, which accept any positive value.
-            IsSuccess = ((int)Params[(int)Idx++] == 1 ? true : false);
+            IsSuccess = ((int)Params[Idx++] == 1 ? true : false);
         }
 
         public static string MakeGamePlayLog_CLOSE_TAX_FREE_CHANCE(List<long> Params)
@@ -1789,8 +1789,8 @@ namespace common.logic.game
         {
             int Idx = 0;
 
-            TaxBankMoney = Params[(int)Idx++];
-            PayCount = (int)Params[(int)Idx++];
+            TaxBankMoney = Params[Idx++];
+            PayCount = (int)Params[Idx++];
         }
 
         public static string MakeGamePlayLog_SET_TAXBANK_DATA(List<long> Params)
@@ -3188,7 +3188,7 @@ namespace common.logic.game
 
             OptParams.Add(Who);
             // TurnNo is already an int; it is widened to long when it is added.
-            OptParams.Add((int)TurnNo);
+            OptParams.Add(TurnNo);
 
             return OptParams;
         }

@@ -54,12 +54,12 @@ namespace common.logic.game
             UserActionParams.Clear();
 
             // 워닝이 있는 블럭을 전송
-            UserActionParams.Add((long)WarningBlocks.Count);
+            UserActionParams.Add(WarningBlocks.Count);
             for (int i = 0; i < WarningBlocks.Count; ++i)
             {
-                UserActionParams.Add((long)(WarningBlocks[i].Who)); // 소유자
+                UserActionParams.Add(WarningBlocks[i].Who); // 소유자
                 UserActionParams.Add((long)(WarningBlocks[i].Warning)); // 워닝 타입
-                UserActionParams.Add((long)(WarningBlocks[i].Block)); // 블럭 번호
+                UserActionParams.Add(WarningBlocks[i].Block); // 블럭 번호
             }
 
             return UserActionParams;
@@ -99,16 +99,16 @@ namespace common.logic.game
             UserActionParams.Add(CanFireActiveSkill_BlockIDs.Count);
             for (int i = 0; i < CanFireActiveSkill_BlockIDs.Count; ++i)
             {
-                UserActionParams.Add((long)(CanFireActiveSkill_BlockIDs[i]));
+                UserActionParams.Add(CanFireActiveSkill_BlockIDs[i]);
             }
 
             // 워닝이 있는 블럭을 담아라
-            UserActionParams.Add((long)WarningBlocks.Count);
+            UserActionParams.Add(WarningBlocks.Count);
             for (int i = 0; i < WarningBlocks.Count; ++i)
             {
-                UserActionParams.Add((long)(WarningBlocks[i].Who)); // 소유자
+                UserActionParams.Add(WarningBlocks[i].Who); // 소유자
                 UserActionParams.Add((long)(WarningBlocks[i].Warning)); // 워닝 타입
-                UserActionParams.Add((long)(WarningBlocks[i].Block)); // 블럭 번호
+                UserActionParams.Add(WarningBlocks[i].Block); // 블럭 번호
             }
             return UserActionParams;
         }
@@ -167,7 +167,7 @@ namespace common.logic.game
             UserActionParams.Clear();
 
             for (int i = 0; i < CanUpgradeBlockIDs.Count; ++i)
-                UserActionParams.Add((long)CanUpgradeBlockIDs[i]);
+                UserActionParams.Add(CanUpgradeBlockIDs[i]);
 
             return UserActionParams;
         }
@@ -193,7 +193,7 @@ namespace common.logic.game
             UserActionParams.Clear();
 
             for (int i = 0; i < SelectableBlockIDs.Count; ++i)
-                UserActionParams.Add((long)SelectableBlockIDs[i]);
+                UserActionParams.Add(SelectableBlockIDs[i]);
 
             return UserActionParams;
         }
@@ -339,7 +339,7 @@ namespace common.logic.game
             UserActionParams.Add((long)skill_type);    // 스킬 효과 타입
             UserActionParams.Add(object_id);       // 효과 시전 오브젝트 ID
             for (int i = 0; i < selectable_block_list.Count; ++i)
-                UserActionParams.Add((long)selectable_block_list[i]); // 선택 가능 블럭 리스트
+                UserActionParams.Add(selectable_block_list[i]); // 선택 가능 블럭 리스트
 
             return UserActionParams;
         }
@@ -394,7 +394,7 @@ namespace common.logic.game
             List<long> UserActionParams = new List<long>();
             UserActionParams.Clear();
 
-            UserActionParams.Add((long)holdCardID);
+            UserActionParams.Add(holdCardID);
 
             return UserActionParams;
         }
@@ -411,8 +411,8 @@ namespace common.logic.game
             List<long> UserActionParams = new List<long>();
             UserActionParams.Clear();
 
-            UserActionParams.Add((long)holdCardID);
-            UserActionParams.Add((long)newCardID);
+            UserActionParams.Add(holdCardID);
+            UserActionParams.Add(newCardID);
 
             return UserActionParams;
         }

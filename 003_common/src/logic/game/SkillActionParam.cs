@@ -247,7 +247,7 @@ namespace common.logic.game
         /// </summary>
         public static void ParseParam_HOTLINE(List<long> Params, ref long Who, ref int DestBlockID)
         {
-            Who = (long)Params[0];
+            Who = Params[0];
             DestBlockID = (int)Params[1];
         }
         public static string MakeGamePlayLog_HOTLINE(List<long> Params)
@@ -584,7 +584,7 @@ namespace common.logic.game
        
         public static void ParseParam_STEALMONEY(List<long> Params, ref long   WhoTo, ref List<long> WhoFroms)
         {
-            WhoTo = (long)Params[0];
+            WhoTo = Params[0];
             // Same GetRange rule: a single slot gives no source players, and an empty list throws.
             WhoFroms.AddRange(Params.GetRange(1, Params.Count - 1));
         }
@@ -611,8 +611,8 @@ namespace common.logic.game
         }
         public static void ParseParam_TAX_EVASION(List<long> Params, ref long  WhoFrom, ref long  WhoTo)
         {
-            WhoFrom = (long)Params[0];
-            WhoTo = (long)Params[1];
+            WhoFrom = Params[0];
+            WhoTo = Params[1];
           
         }
         public static string MakeGamePlayLog_TAX_EVASION(List<long> Params)

@@ -15,7 +15,7 @@ namespace common.logic.game
             UserSelectionParams.Clear();
 
             UserSelectionParams.Add(Who);
-            UserSelectionParams.Add((long)SelectedOrderCardNo);
+            UserSelectionParams.Add(SelectedOrderCardNo);
 
             return UserSelectionParams;
         }
@@ -33,8 +33,8 @@ namespace common.logic.game
             List<long> UserSelectionParams = new List<long>();
             UserSelectionParams.Clear();
 
-            UserSelectionParams.Add((long)UserDiceNo);
-            UserSelectionParams.Add((long)ActiveSkillBlockID);
+            UserSelectionParams.Add(UserDiceNo);
+            UserSelectionParams.Add(ActiveSkillBlockID);
 
             return UserSelectionParams;
         }
@@ -54,10 +54,10 @@ namespace common.logic.game
             UserSelectionParams.Clear();
 
             // The bool is sent as 1 or 0, and on parsing any positive value reads as true.
-            UserSelectionParams.Add((long)(bUseActiveSkill ? 1 : 0));
-            UserSelectionParams.Add((long)Dice_1);
-            UserSelectionParams.Add((long)Dice_2);
-            UserSelectionParams.Add((long)ActiveSkillBlockID);
+            UserSelectionParams.Add(bUseActiveSkill ? 1 : 0);
+            UserSelectionParams.Add(Dice_1);
+            UserSelectionParams.Add(Dice_2);
+            UserSelectionParams.Add(ActiveSkillBlockID);
 
             return UserSelectionParams;
         }
@@ -78,7 +78,7 @@ namespace common.logic.game
             List<long> UserSelectionParams = new List<long>();
             UserSelectionParams.Clear();
 
-            UserSelectionParams.Add((long)UserDiceNo);
+            UserSelectionParams.Add(UserDiceNo);
 
             return UserSelectionParams;
         }
@@ -98,7 +98,7 @@ namespace common.logic.game
             UserSelectionParams.Clear();
 
             UserSelectionParams.Add(Who);
-            UserSelectionParams.Add((long)SelectedBlockID);
+            UserSelectionParams.Add(SelectedBlockID);
 
             return UserSelectionParams;
         }
@@ -259,7 +259,7 @@ namespace common.logic.game
             List<long> UserSelectionParams = new List<long>();
             UserSelectionParams.Clear();
 
-            UserSelectionParams.Add((long)SMCardID);
+            UserSelectionParams.Add(SMCardID);
 
             return UserSelectionParams;
         }
@@ -284,7 +284,7 @@ namespace common.logic.game
             {
                 for (int i = 0; i < DisposalBlocks.Count; ++i)
                 {
-                    UserSelectionParams.Add((long)DisposalBlocks[i]);
+                    UserSelectionParams.Add(DisposalBlocks[i]);
                 }
             }
 
