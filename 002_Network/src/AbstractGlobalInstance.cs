@@ -18,7 +18,7 @@ public abstract class AbstractGlobalInstance<T> : MonoBehaviour where T : MonoBe
 
 	public static T Get()
 	{
-		if (null == (Object)_instance)
+		if (null == _instance)
 			_instance = null;
 		return _instance;
 	}

@@ -26,7 +26,7 @@ public class AwardMark : BlockAttachObject
 
 		GameObject prefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_PREFAB, PrefabName);
 
-		GameObject go = GameObject.Instantiate(prefab) as GameObject;
+		GameObject go = GameObject.Instantiate(prefab);
 		AwardMark script = go.GetComponent<AwardMark>();
 		script.SetOwnerBlock(OwnerBlock);
 

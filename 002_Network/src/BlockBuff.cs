@@ -152,7 +152,7 @@ public class BlockBuff : BlockAttachObject
 		string PrefabName = "BlockBuff";
 
 		GameObject prefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_PREFAB, PrefabName);
-		GameObject go = GameObject.Instantiate(prefab) as GameObject;
+		GameObject go = GameObject.Instantiate(prefab);
 
 		// Position 지정
 		go.transform.SetParent(OwnerBlock.GetAttachPos(BlockBase.AttachPos.BUFF), false);

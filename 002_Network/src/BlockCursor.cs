@@ -57,7 +57,7 @@ public class BlockCursor : DepthController
     public static BlockCursor CreateBlockCursor(Transform Parent)
     {
 		GameObject prefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_PREFAB, "BlockCursor"); 
-        GameObject instance = (GameObject)Instantiate(prefab);
+        GameObject instance = Instantiate(prefab);
         instance.transform.SetParent(Parent, false);
         instance.SetActive(false);
         return instance.GetComponent<BlockCursor>();

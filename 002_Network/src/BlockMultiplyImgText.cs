@@ -138,7 +138,7 @@ public class BlockMultiplyImgText : MonoBehaviour
 
 		GameObject prefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_PREFAB, PrefabName);
 
-		GameObject go = GameObject.Instantiate(prefab) as GameObject;
+		GameObject go = GameObject.Instantiate(prefab);
 
 		BlockMultiplyImgText script = go.GetComponent<BlockMultiplyImgText>();
 

@@ -39,7 +39,7 @@ public class ClientGameOperation_MovePlayerImmediately : ClientGameOperationBase
         base.BeginApplyStatus();
 
         BlockBase Block = AbstractGlobalInstance<GameMapManager>.Get().GetBlock(BlockID);
-        Transform AttachTransform = (Transform)Block.GetAttachPos(BlockBase.AttachPos.PLAYER);
+        Transform AttachTransform = Block.GetAttachPos(BlockBase.AttachPos.PLAYER);
         Who.transform.position = AttachTransform.position;
 
         game_status_player StatusPlayer = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetPlayerStatus(Who.UserID);

@@ -40,7 +40,7 @@ public class ClientGameOpertation_DisposalConcertHall : ClientGameOperationBase_
         for(int I = 0; I < BlockIDs.Count; ++I)
         {
             int BlockID = BlockIDs[I];
-            common.dto.game.game_status_block BlockStatus = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
+            common.dto.game.game_status_block BlockStatus = GameManager.Get().GameStatus.GetBlockStatus(BlockID);
             BlockStatus.owner_user_id = 0;
             BlockStatus.star_card_instance_id = 0;
             BlockStatus.current_grade = GDE_ConcertHallGrade.GDE_CHG_None;

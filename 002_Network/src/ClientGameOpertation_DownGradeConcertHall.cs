@@ -34,7 +34,7 @@ public class ClientGameOpertation_DownGradeConcertHall : ClientGameOperationBase
     {
         BeginApplyStatus();
 
-        var Block = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
+        var Block = GameManager.Get().GameStatus.GetBlockStatus(BlockID);
         // The grade is set directly instead of stepping down one level, so the server's value is
         // taken as final.
         Block.current_grade = DownToGrade;

@@ -51,7 +51,7 @@ public class ClientGameOpertation_HostConcertHall : ClientGameOperationBase_Flow
     {
         BeginApplyStatus();
 
-        common.dto.game.game_status_block BlockStatus = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
+        common.dto.game.game_status_block BlockStatus = GameManager.Get().GameStatus.GetBlockStatus(BlockID);
         BlockStatus.owner_user_id = Who.UserID;
         // Overwritten two lines down by BuildGrade; only the final value is kept.
         BlockStatus.current_grade = GDE_ConcertHallGrade.GDE_CHG_None;

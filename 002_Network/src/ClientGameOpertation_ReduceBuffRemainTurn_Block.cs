@@ -40,7 +40,7 @@ public class ClientGameOpertation_ReduceBuffRemainTurn_Block : ClientGameOperati
     {
         BeginApplyStatus();
 
-        var Block = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
+        var Block = GameManager.Get().GameStatus.GetBlockStatus(BlockID);
         // The server's count is assigned rather than decremented locally, so replaying this gives
         // the same result.
         Block.current_buff.remain_turn = RemainTurn;

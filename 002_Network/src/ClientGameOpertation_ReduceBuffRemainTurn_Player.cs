@@ -32,7 +32,7 @@ public class ClientGameOpertation_ReduceBuffRemainTurn_Player : ClientGameOperat
     {
         BeginApplyStatus();
 
-        var Player = ((GameStatus)GameManager.Get().GameStatus).GetPlayerStatus(Who);
+        var Player = GameManager.Get().GameStatus.GetPlayerStatus(Who);
         // RemainTurn is stored as received, and BuffID does not decide which buff changes;
         // current_buff is overwritten directly.
         Player.current_buff.remain_turn = RemainTurn;

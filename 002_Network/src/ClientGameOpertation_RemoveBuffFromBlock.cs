@@ -36,7 +36,7 @@ public class ClientGameOpertation_RemoveBuffFromBlock : ClientGameOperationBase_
         BeginApplyStatus();
 
         // Block status is not null-checked here, whereas the passive-buff removal does check it.
-        var Block = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
+        var Block = GameManager.Get().GameStatus.GetBlockStatus(BlockID);
         // All six fields are zeroed so that no field from the old buff survives into the next one.
         Block.current_buff.caster_id = 0;
         Block.current_buff.buff_id = 0;

@@ -31,7 +31,7 @@ public class ClientGameOpertation_RemoveBuffFromPlayer : ClientGameOperationBase
     {
         BeginApplyStatus();
 
-        var Player = ((GameStatus)GameManager.Get().GameStatus).GetPlayerStatus(Who);
+        var Player = GameManager.Get().GameStatus.GetPlayerStatus(Who);
         // buff_id 0 marks the slot as empty; the other buff fields keep their old values.
         Player.current_buff.buff_id = 0;
         Player.current_buff.remain_turn = 0;

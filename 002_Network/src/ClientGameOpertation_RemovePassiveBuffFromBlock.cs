@@ -34,7 +34,7 @@ public class ClientGameOpertation_RemovePassiveBuffFromBlock : ClientGameOperati
     {
         BeginApplyStatus();
 
-        var Block = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
+        var Block = GameManager.Get().GameStatus.GetBlockStatus(BlockID);
         // A block ID with no status is ignored quietly and does not throw.
         if (Block != null)
         {

@@ -72,7 +72,7 @@ public class ClientGameOpertation_TakeOverConcertHall : ClientGameOperationBase
     {
         BeginApplyStatus();
 
-        common.dto.game.game_status_block BlockStatus = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
+        common.dto.game.game_status_block BlockStatus = GameManager.Get().GameStatus.GetBlockStatus(BlockID);
         BlockStatus.owner_user_id = Who.UserID;
         BlockStatus.star_card_instance_id = StarcardInstanceID;
         BlockStatus.current_grade = ToGrade;
@@ -107,7 +107,7 @@ public class ClientGameOpertation_TakeOverConcertHall : ClientGameOperationBase
     /// </summary>
     void ApplyStatus_ForFakeDisposal()
     {
-        common.dto.game.game_status_block BlockStatus = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
+        common.dto.game.game_status_block BlockStatus = GameManager.Get().GameStatus.GetBlockStatus(BlockID);
         BlockStatus.owner_user_id = 0;
         BlockStatus.star_card_instance_id = 0;
         BlockStatus.current_grade = GDE_ConcertHallGrade.GDE_CHG_None;

@@ -39,7 +39,7 @@ public class ClientGameOpertation_UpgradeConcertHall : ClientGameOperationBase_O
     {
         BeginApplyStatus();
 
-        common.dto.game.game_status_block BlockStatus = ((GameStatus)GameManager.Get().GameStatus).GetBlockStatus(BlockID);
+        common.dto.game.game_status_block BlockStatus = GameManager.Get().GameStatus.GetBlockStatus(BlockID);
         BlockStatus.current_grade = ToGrade;
 
         EndApplyStatus();

@@ -44,7 +44,7 @@ public class ClientGameOpertation_UseActiveSkill : ClientGameOperationBase_OneSh
         {
             // Only the matching card instance is changed. If none matches, nothing changes, but
             // the animation still plays.
-            common.dto.game.user_info MyGameStatus = ((GameStatus)GameManager.Get().GameStatus).GetUserInfo(WhoID);
+            common.dto.game.user_info MyGameStatus = GameManager.Get().GameStatus.GetUserInfo(WhoID);
             foreach (var SCMat in MyGameStatus.all_star_cards)
             {
                 if (SCMat.id_instance == StarCardInstID)

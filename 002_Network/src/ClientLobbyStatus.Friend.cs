@@ -487,7 +487,7 @@ public partial class ClientLobbyStatus
         {           
             // The same display IDs and amount are used for every present, not the gold actually
             // received. The real balance comes from the gold value set right after.
-            AbstractGlobalInstance<LobbyUI>.Get().RelatedStoreUI_ShowGettingGoldGem(60001, (long)100000, Vector3.zero);
+            AbstractGlobalInstance<LobbyUI>.Get().RelatedStoreUI_ShowGettingGoldGem(60001, 100000, Vector3.zero);
             SetAccountGold(_gold);
             SetSendPresent(_serial_id, _present_count, _last_present_time);
             AbstractGlobalInstance<LobbyUI>.Get()._Controller.SetAssetMark();
@@ -505,7 +505,7 @@ public partial class ClientLobbyStatus
     }
     void DoFriend_AllSendPresent(List<KeyValuePair<long, byte>> _send_list, long _gold, long _get_gold, DateTime _last_present_time)
     {        
-        AbstractGlobalInstance<LobbyUI>.Get().RelatedStoreUI_ShowGettingGoldGem(60001, (long)100000, Vector3.zero);
+        AbstractGlobalInstance<LobbyUI>.Get().RelatedStoreUI_ShowGettingGoldGem(60001, 100000, Vector3.zero);
         SetAccountGold(_gold);
 
         int Count = _send_list.Count;
@@ -530,7 +530,7 @@ public partial class ClientLobbyStatus
         int _index = FindIndex_Friend(_serial_id);
         if (0 <= _index)
         {
-            AbstractGlobalInstance<LobbyUI>.Get().RelatedStoreUI_ShowGettingGoldGem(50001, (long)100000, Vector3.zero);
+            AbstractGlobalInstance<LobbyUI>.Get().RelatedStoreUI_ShowGettingGoldGem(50001, 100000, Vector3.zero);
             SetAccountFreeDia(_free_dia);
             // Receiving a gift keeps the stored last present date and updates only the count.
             SetSendPresent(_serial_id, _present_count, Friend_List[_index].LAST_PRESENT_DATE);

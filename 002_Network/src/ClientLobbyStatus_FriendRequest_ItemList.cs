@@ -677,7 +677,7 @@ public partial class ClientLobbyStatus {
 
 	public void SetOwnedItem(CHARACTER_ITEM _item) {
 		// An item with ITEM_UID 0 is ignored and never stored.
-		if (_item.ITEM_UID == (long)0) {
+		if (_item.ITEM_UID == 0) {
 			return;
 		}
 

@@ -440,7 +440,7 @@ public class ConcertHallGrade_New : BlockAttachObject
 		
 		var prefab = ResourceMgr.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_PREFAB, PrefabName);
 		
-		var gameObj = (GameObject)Instantiate(prefab);
+		var gameObj = Instantiate(prefab);
 		
 		var Building = gameObj.GetComponent<ConcertHallGrade_New>();
 		Building.SetOwnerBlock(OwnerBlock);

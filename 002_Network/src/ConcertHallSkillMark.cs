@@ -271,7 +271,7 @@ public class ConcertHallSkillMark : BlockAttachObject
 		
 		var prefab = ResourceMgr.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_PREFAB, PrefabName);
 		
-		var gameObj = (GameObject)Instantiate(prefab);
+		var gameObj = Instantiate(prefab);
 		
 		var SkillMark = gameObj.GetComponent<ConcertHallSkillMark>();
 		SkillMark.SetOwnerBlock(OwnerBlock);

@@ -228,7 +228,7 @@ public class GameDefine
         int width = Screen.width;
         // The height is cast to float before dividing; integer division would truncate 2220/1080
         // to 2 and 1920/1080 to 1.
-        float ratio = ((float)height / (float)width);
+        float ratio = (height / (float)width);
 
         // A 2220x1080 portrait screen gives about 2.06 and counts as tall. A 1920x1080 screen
         // gives about 1.78 and does not. In landscape the ratio drops below 1, so this returns

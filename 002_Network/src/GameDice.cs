@@ -90,7 +90,7 @@ public class GameDice
             return;
         }
 
-        GameObject GO = GameObject.Instantiate(preafab) as GameObject;
+        GameObject GO = GameObject.Instantiate(preafab);
         DiceAnimator_Double = GO.GetComponent<GameDiceAnimator_Double>();
         DiceAnimator_Double.InitDiceModel(DB.ModelName);
 
@@ -109,7 +109,7 @@ public class GameDice
             return;
         }
 
-        GameObject GO = GameObject.Instantiate(preafab) as GameObject;
+        GameObject GO = GameObject.Instantiate(preafab);
         DiceAnimator_Single = GO.GetComponent<GameDiceAnimator_Single>();
         DiceAnimator_Single.InitDiceModel(DB.ModelName);
 

@@ -31,7 +31,7 @@ public class GameDiceCamera : AbstractGlobalInstance<GameDiceCamera>
 			return;
 		}
 
-		GameObject GO = GameObject.Instantiate(preafab) as GameObject;
+		GameObject GO = GameObject.Instantiate(preafab);
 
 		// Other code can find this instance by this name and by the tag below; the tag must exist
 		// in the project's tag list or the assignment throws.

@@ -95,7 +95,7 @@ public class GameDiceManager : AbstractGlobalInstance<GameDiceManager>
 
         if (GO_PRE_Effect != null)
         {
-            GameObject GO_Instance_EFF = GameObject.Instantiate(GO_PRE_Effect) as GameObject;
+            GameObject GO_Instance_EFF = GameObject.Instantiate(GO_PRE_Effect);
             // The effect is parented to the manager, not the die, so it is not rotated with the
             // tumbling die; its position is copied over in LateUpdate instead.
             GO_Instance_EFF.transform.SetParent(transform, false);

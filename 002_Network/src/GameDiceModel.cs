@@ -88,7 +88,7 @@ public class GameDiceModel : MonoBehaviour
             return null;
         }
 
-        GameObject GO_DiceAnimator_Instance = GameObject.Instantiate(GO_PRE_DiceAnimator) as GameObject;
+        GameObject GO_DiceAnimator_Instance = GameObject.Instantiate(GO_PRE_DiceAnimator);
         GameDiceAnimator_Double_Lobby Animator_DiceModel = GO_DiceAnimator_Instance.GetComponent<GameDiceAnimator_Double_Lobby>();
         Animator_DiceModel.InitDiceModel(DiceModelName);
         Animator_DiceModel.transform.SetParent(trParent, false);
@@ -109,7 +109,7 @@ public class GameDiceModel : MonoBehaviour
         if (_diceAnimatorPrefab == null)
             yield break;
 
-        GameObject _goDice = GameObject.Instantiate(_diceAnimatorPrefab) as GameObject;
+        GameObject _goDice = GameObject.Instantiate(_diceAnimatorPrefab);
         GameDiceAnimator_Double_Lobby _diceModel = _goDice.GetComponent<GameDiceAnimator_Double_Lobby>();
         _diceModel.InitDiceModel(DiceModelName);
         _diceModel.transform.SetParent(trParent, false);

@@ -180,7 +180,7 @@ public class GameMoney : MonoBehaviour
         string ResourceName = "UIComponent_MoneyTie";
 
         GameObject prefab = UIUtility.CreateComponent_Ingame( ResourceName);
-        GameObject obj = (GameObject)GameObject.Instantiate( prefab);
+        GameObject obj = GameObject.Instantiate(prefab);
 
         obj.transform.SetParent( trParent, false);
 

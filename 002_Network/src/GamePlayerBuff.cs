@@ -135,7 +135,7 @@ public class GamePlayerBuff : DepthController
     public static GamePlayerBuff CreatePlayerBuff(Transform trParent)
     {
         GameObject prefab = ResourceMgr.Instance.Load<GameObject>(ResourceMgr.ResType.CHARACTER_PREFAB, "PlayerBuff");
-        GameObject clone = GameObject.Instantiate(prefab) as GameObject;
+        GameObject clone = GameObject.Instantiate(prefab);
         clone.transform.localScale = Vector3.one;
         // Passing false keeps the local transform, so the unit scale set above stays relative to
         // the parent.

@@ -49,7 +49,7 @@ public class GamePlayerCostume : MonoBehaviour
     {
         GameObject prefab = ResourceMgr.Instance.Load<GameObject>(ResourceMgr.ResType.CHARACTER_PREFAB, CostumeName);
 
-        GameObject clone = GameObject.Instantiate(prefab) as GameObject;
+        GameObject clone = GameObject.Instantiate(prefab);
 
         var Costume = clone.GetComponent<GamePlayerCostume>();
         // Recoloring runs before parenting; setting the local values before SetParent(parent,

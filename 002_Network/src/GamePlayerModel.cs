@@ -763,7 +763,7 @@ public class GamePlayerModel : GamePlayerModelBase
     public static GamePlayerModelBase CreateGamePlayerModel(GamePlayer player, GDE_TeamColor teamcolor, string ModelName, Transform parent, int TurnOrder)
     {
         GameObject prefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.CHARACTER_PREFAB, ModelName);
-        GameObject goToken = Instantiate(prefab) as GameObject;
+        GameObject goToken = Instantiate(prefab);
         GamePlayerModel Model = goToken.GetComponent<GamePlayerModel>();
 
         Model.InitModel(player, teamcolor, TurnOrder, true);
@@ -779,7 +779,7 @@ public class GamePlayerModel : GamePlayerModelBase
     public static GamePlayerModelBase CreateGamePlayerModel_ForUI(GDE_TeamColor teamcolor, string ModelName, Transform parent, bool bShowTokenBase)
     {
         GameObject prefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.CHARACTER_PREFAB, ModelName);
-        GameObject goToken = Instantiate(prefab) as GameObject;
+        GameObject goToken = Instantiate(prefab);
         GamePlayerModel Model = goToken.GetComponent<GamePlayerModel>();
         
         Model.InitModel_ForUI(teamcolor, bShowTokenBase);
@@ -795,7 +795,7 @@ public class GamePlayerModel : GamePlayerModelBase
         GameObject token_prefab = null;
         yield return Singleton.Data.SingletonData<ResourceMgr>.Instance.AsyncLoad<GameObject>( (p) => { token_prefab = p ; }, ResourceMgr.ResType.CHARACTER_PREFAB, ModelName );
 
-        GameObject goToken = Instantiate(token_prefab) as GameObject;
+        GameObject goToken = Instantiate(token_prefab);
 
         // Waiting one frame after Instantiate lets Awake finish before InitModel_ForUI runs.
         yield return null;

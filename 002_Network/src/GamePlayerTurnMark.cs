@@ -27,7 +27,7 @@ public class GamePlayerTurnMark : MonoBehaviour
     public static GamePlayerTurnMark CreateTurnMark(Transform trParent)
     {
         GameObject prefab = ResourceMgr.Instance.Load<GameObject>(ResourceMgr.ResType.CHARACTER_PREFAB, "PlayerTurnMark");
-        GameObject clone = GameObject.Instantiate(prefab) as GameObject;
+        GameObject clone = GameObject.Instantiate(prefab);
         clone.transform.localScale = Vector3.one;
         clone.transform.SetParent(trParent, false);
 

@@ -84,7 +84,7 @@ public class GameSpecialEffectManager : AbstractGlobalInstance<GameSpecialEffect
 		GameObject TargetObj = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.EFFECT_SPECIAL, EffectName);
 		if (TargetObj != null)
 		{
-			GameObject NewObject = GameObject.Instantiate(TargetObj) as GameObject;
+			GameObject NewObject = GameObject.Instantiate(TargetObj);
 			NewObject.transform.position = CreatePos;
 			// worldPositionStays is false, so the position above is kept only while the manager
 			// sits at the origin, as CreateInstance places it.

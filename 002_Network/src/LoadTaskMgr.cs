@@ -288,7 +288,7 @@ public sealed class LoadTaskMgr : SingletonComponent<LoadTaskMgr>
 	        {
 	            _curLoadPageType = load_page_type;
 	            
-	            GameObject go = (GameObject)Object.Instantiate(_loadPagePrefab);
+	            GameObject go = Object.Instantiate(_loadPagePrefab);
 	            if (null != go)
 	            {
 	                go.SetActive(true);

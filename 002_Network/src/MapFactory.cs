@@ -50,7 +50,7 @@ public class MapFactory
 			{
 				GameObject prefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_PREFAB, BlockPrefabName);
 
-				GameObject NewBlock = Object.Instantiate(prefab) as GameObject;
+				GameObject NewBlock = Object.Instantiate(prefab);
 				BlockBase block = NewBlock.GetComponent<BlockBase>();
 				block.BlockID = BlockID;
 				block.SetOriginPos(posX, posY);
@@ -162,7 +162,7 @@ public class MapFactory
 		{
 			GameObject prefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_ETC_PREFAB, prefabName);
 			
-			GameObject MapObjectGameObj = Object.Instantiate(prefab) as GameObject;
+			GameObject MapObjectGameObj = Object.Instantiate(prefab);
 			MapObjectBase MapObject = MapObjectGameObj.GetComponent<MapObjectBase>();
 			MapObjectGameObj.name = MapObjectPrefabName;
 			if(parent != null)

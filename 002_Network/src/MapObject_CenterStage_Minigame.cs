@@ -74,11 +74,11 @@ public class MapObject_CenterStage_Minigame : MapObjectBase
         string sprite_name = GameOption.SelectedInGameBGID == 2 ? "BG_CenterHole_Over02" : "BG_CenterHole_Over01";
         CenterHole_Over.sprite = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<Sprite>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_SPRITE, sprite_name);
 
-        bool start_minigame = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).Global.minigame_attacker > 0 && ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).Global.minigame_defenser > 0 && ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).Global.minigame_money > 0;
+        bool start_minigame = AbstractGlobalInstance<GameManager>.Get().GameStatus.Global.minigame_attacker > 0 && AbstractGlobalInstance<GameManager>.Get().GameStatus.Global.minigame_defenser > 0 && AbstractGlobalInstance<GameManager>.Get().GameStatus.Global.minigame_money > 0;
         if (start_minigame)
         {
-            user_info attacker = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).Global.minigame_attacker);
-            user_info defenser = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).Global.minigame_defenser);
+            user_info attacker = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(AbstractGlobalInstance<GameManager>.Get().GameStatus.Global.minigame_attacker);
+            user_info defenser = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(AbstractGlobalInstance<GameManager>.Get().GameStatus.Global.minigame_defenser);
             data_setter_playerbox.SetData(attacker, defenser);
 
             // Jumps straight to Idle with no opening animation, because the stage is already
@@ -97,8 +97,8 @@ public class MapObject_CenterStage_Minigame : MapObjectBase
 
     public void OpenStage(long attacker, long defenser)
     {
-        user_info attacker_info = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(attacker);
-        user_info defenser_info = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(defenser);
+        user_info attacker_info = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(attacker);
+        user_info defenser_info = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(defenser);
         data_setter_playerbox.SetData(attacker_info, defenser_info);
 
         FlowControl.ChangeState("Opening");
@@ -106,8 +106,8 @@ public class MapObject_CenterStage_Minigame : MapObjectBase
 
     public void NextGame(long attacker, long defenser)
     {
-        user_info attacker_info = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(attacker);
-        user_info defenser_info = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(defenser);
+        user_info attacker_info = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(attacker);
+        user_info defenser_info = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(defenser);
         data_setter_playerbox.SetData(attacker_info, defenser_info);
 
         FlowControl.ChangeState("NextGame");

@@ -55,7 +55,7 @@ public class MapObject_CenterStage_TaxFree : MapObjectBase
         string sprite_name = GameOption.SelectedInGameBGID == 2 ? "BG_CenterHole_Over02" : "BG_CenterHole_Over01";
         CenterHole_Over.sprite = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<Sprite>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_SPRITE, sprite_name);
 
-        int tax_free_number = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).Global.tax_free_chance_stage_dice_no;
+        int tax_free_number = AbstractGlobalInstance<GameManager>.Get().GameStatus.Global.tax_free_chance_stage_dice_no;
         if (tax_free_number > 0)
         {
             SetTaxFreeDiceNo(tax_free_number);

@@ -56,7 +56,7 @@ public class ResortBuildingNew : BlockAttachObject
 		string PrefabName = "ResortBuilding" + (OwnerBlock.GetDB().IsLeftType ? "_L" : "_R");
 
 		var prefab = ResourceMgr.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_PREFAB, PrefabName);
-		var gameObj = (GameObject)Instantiate(prefab);
+		var gameObj = Instantiate(prefab);
 
 		var Building = gameObj.GetComponent<ResortBuildingNew>();
 		Building.SetOwnerBlock(OwnerBlock);

@@ -16,7 +16,7 @@ public class StudioRecordWork : BlockAttachObject
 	{
 		const string ObjResName = "StudioOnair"; // 리소스 이름
 		GameObject FountainPrefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_PREFAB, ObjResName);
-		GameObject FountainObj = Object.Instantiate(FountainPrefab) as GameObject;
+		GameObject FountainObj = Object.Instantiate(FountainPrefab);
 		FountainObj.transform.SetParent(OwnerBlock.GetAttachPos(BlockBase.AttachPos.BUILDING), false);
 
 		StudioRecordWork Fountain = FountainObj.GetComponent<StudioRecordWork>();

@@ -19,7 +19,7 @@ public class TaxBankMoney : BlockAttachObject
 
 		const string ObjResName = "TaxBankMoney"; // 리소스 이름
 		GameObject ObjPrefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_PREFAB, ObjResName);
-		GameObject ObjObj = Object.Instantiate(ObjPrefab) as GameObject;
+		GameObject ObjObj = Object.Instantiate(ObjPrefab);
 		TaxBankMoney Obj = ObjObj.GetComponent<TaxBankMoney>();
 		Obj.SetOwnerBlock(OwnerBlock);
 		Obj.transform.SetParent(OwnerBlock.GetAttachPos(BlockBase.AttachPos.BUILDING), false);

@@ -182,7 +182,7 @@ public class UIComponent_AutoScrollText : MonoBehaviour
     float GetScreenRatio()
     {
         float baseScreenRatio = 1;
-        float screenRatio = (float)Screen.height / (float)Screen.width;
+        float screenRatio = Screen.height / (float)Screen.width;
 
         return AnimVelocity * screenRatio / baseScreenRatio;
     }

@@ -28,7 +28,7 @@ public class UIComponent_Block_ScreenShot : UILinker
     public static UIComponent_Block_ScreenShot CreateComponent(Transform parent)
     {
         GameObject baseObject = UIUtility.CreateComponent_Ingame("UIComponent_Block_ScreenShot");
-        GameObject resultObject = MonoBehaviour.Instantiate(baseObject) as GameObject;
+        GameObject resultObject = MonoBehaviour.Instantiate(baseObject);
 		// Keeps the prefab's own scale rather than forcing unit scale.
 		resultObject.transform.localScale = baseObject.transform.localScale;
         resultObject.transform.localPosition = Vector3.zero;

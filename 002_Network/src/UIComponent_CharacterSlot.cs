@@ -309,7 +309,7 @@ public class UIComponent_CharacterSlot : ScrollListItem
   public static UIComponent_CharacterSlot CreateComponent( Transform parent )
   {
     GameObject go = UIUtility.CreateComponent_OutGame( "UIComponent_CharacterSlot" );
-    GameObject instance = GameObject.Instantiate( go ) as GameObject;
+    GameObject instance = GameObject.Instantiate( go );
     instance.transform.localScale = go.transform.localScale;
     instance.transform.localPosition = Vector3.zero;
     instance.transform.SetParent( parent, false );

@@ -54,7 +54,7 @@ public class UIComponent_Character_SpeechBubble : UILinker
     public static UIComponent_Character_SpeechBubble CreateComponent(Transform parent)
     {
         GameObject prefab = UIUtility.CreateComponent_OutGame("UIComponent_Character_SpeechBubble");
-        GameObject gameObject = GameObject.Instantiate(prefab) as GameObject;
+        GameObject gameObject = GameObject.Instantiate(prefab);
 
         gameObject.transform.localScale = prefab.transform.localScale;
         gameObject.transform.localPosition = Vector3.zero;

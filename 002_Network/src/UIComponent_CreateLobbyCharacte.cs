@@ -32,7 +32,7 @@ public class UIComponent_CreateLobbyCharacte : MonoBehaviour {
   {
     if( null == _charGroup )
     {
-      GameObject instance = Instantiate( charGroupPrefab ) as GameObject;
+      GameObject instance = Instantiate( charGroupPrefab );
       if( null != instance )
       {
         _charGroup = instance.GetComponent<UIComponent_LobbyCharacterGroup>();

@@ -89,7 +89,7 @@ public class UIComponent_ExpBar : UILinker
     public static UIComponent_ExpBar CreateComponent(Transform parent)
     {
         GameObject prefab = UIUtility.CreateComponent_OutGame("UIComponent_ExpBar");
-        GameObject gameObject = GameObject.Instantiate(prefab) as GameObject;
+        GameObject gameObject = GameObject.Instantiate(prefab);
 
         gameObject.transform.localScale = prefab.transform.localScale;
         gameObject.transform.localPosition = Vector3.zero;

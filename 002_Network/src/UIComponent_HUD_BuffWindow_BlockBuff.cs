@@ -111,7 +111,7 @@ public class UIComponent_HUD_BuffWindow_BlockBuff : UILinker
 
             Vector3 worldPos = BlockOwner.GetAttachPos( BlockBase.AttachPos.PLAYER ).position;
             // Scale is reset every frame along with the position.
-            _RectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect( worldPos, _ParentRect, Vector2.zero );
+            _RectTr.localPosition = UIUtility.WorldPosToLocalPointInRect(worldPos, _ParentRect, Vector2.zero);
             _RectTr.localScale = Vector3.one;
         }
     }

@@ -120,7 +120,7 @@ public class UIComponent_HUD_BuffWindow_PlayerBuff : UILinker
 
             // Anchored 1.2 world units above the player's position.
             Vector3 worldPos = PlayerOwner.GetPos() + Vector3.up * 1.2f;
-            _RectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect( worldPos, _ParentRect, Vector2.zero );
+            _RectTr.localPosition = UIUtility.WorldPosToLocalPointInRect(worldPos, _ParentRect, Vector2.zero);
             _RectTr.localScale = Vector3.one;
         }
     }

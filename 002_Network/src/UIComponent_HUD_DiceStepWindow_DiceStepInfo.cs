@@ -73,7 +73,7 @@ public class UIComponent_HUD_DiceStepWindow_DiceStepInfo : UILinker
             }
 
             var worldPos = AttachBlock.GetAttachPos( BlockBase.AttachPos.PLAYER ).position;
-            SelfRectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect(worldPos, ParentRectTr, Vector2.up * DICE_STEP_OFFSET_Y );
+            SelfRectTr.localPosition = UIUtility.WorldPosToLocalPointInRect(worldPos, ParentRectTr, Vector2.up * DICE_STEP_OFFSET_Y);
             SelfRectTr.localScale = Vector3.one;
         }
     }

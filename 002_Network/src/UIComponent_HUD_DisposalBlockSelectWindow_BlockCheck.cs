@@ -58,7 +58,7 @@ public class UIComponent_HUD_DisposalBlockSelectWindow_BlockCheck : MonoBehaviou
             }
 
             Vector3 worldPos = BlockOwner.GetAttachPos( BlockBase.AttachPos.PLAYER ).position;
-            _RectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect( worldPos, _ParentRect, Vector2.zero );
+            _RectTr.localPosition = UIUtility.WorldPosToLocalPointInRect(worldPos, _ParentRect, Vector2.zero);
             _RectTr.localScale = Vector3.one;
         }
     }
@@ -70,7 +70,7 @@ public class UIComponent_HUD_DisposalBlockSelectWindow_BlockCheck : MonoBehaviou
 	public static UIComponent_HUD_DisposalBlockSelectWindow_BlockCheck CreateComponent(Transform trParent)
 	{
         string resName = "UIComponent_HUD_DisposalBlockSelectWindow_BlockCheck";
-		GameObject newObj = GameObject.Instantiate( UIUtility.CreateComponent_Ingame( resName ) ) as GameObject;
+		GameObject newObj = GameObject.Instantiate( UIUtility.CreateComponent_Ingame( resName ) );
         // Parenting with false keeps the prefab's local values relative to the new parent.
         newObj.transform.SetParent( trParent, false );
 		return newObj.GetComponent<UIComponent_HUD_DisposalBlockSelectWindow_BlockCheck>();

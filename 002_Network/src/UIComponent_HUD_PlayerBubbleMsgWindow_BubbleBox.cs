@@ -102,7 +102,7 @@ public class UIComponent_HUD_PlayerBubbleMsgWindow_BubbleBox : MonoBehaviour
                 _ParentRect = transform.parent.GetComponent<RectTransform>();
             }
 
-            _RectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect( Talker.GetPos(), _ParentRect, Vector2.zero );
+            _RectTr.localPosition = UIUtility.WorldPosToLocalPointInRect(Talker.GetPos(), _ParentRect, Vector2.zero);
             _RectTr.localScale = Vector3.one;
 
             ClampPosition();
@@ -143,7 +143,7 @@ public class UIComponent_HUD_PlayerBubbleMsgWindow_BubbleBox : MonoBehaviour
 	public static UIComponent_HUD_PlayerBubbleMsgWindow_BubbleBox CreateComponent(Transform trParent)
 	{
         string resName = "UIComponent_HUD_PlayerBubbleMsgWindow_BubbleBox";
-		GameObject newObj = GameObject.Instantiate( UIUtility.CreateComponent_Ingame( resName ) ) as GameObject;
+		GameObject newObj = GameObject.Instantiate( UIUtility.CreateComponent_Ingame( resName ) );
         newObj.transform.SetParent( trParent, false );
 		return newObj.GetComponent<UIComponent_HUD_PlayerBubbleMsgWindow_BubbleBox>();
 	}

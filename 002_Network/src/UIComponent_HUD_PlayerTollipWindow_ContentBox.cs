@@ -86,7 +86,7 @@ public class UIComponent_HUD_PlayerTollipWindow_ContentBox : MonoBehaviour
             }
 
             // Sits 60 units below the player's screen point.
-            SelfRectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect(Talker.GetPos(), ParentRectTr, Vector2.down * 60 );
+            SelfRectTr.localPosition = UIUtility.WorldPosToLocalPointInRect(Talker.GetPos(), ParentRectTr, Vector2.down * 60);
             SelfRectTr.localScale = Vector3.one;
 
             ClampPosition();
@@ -121,7 +121,7 @@ public class UIComponent_HUD_PlayerTollipWindow_ContentBox : MonoBehaviour
 	public static UIComponent_HUD_PlayerTollipWindow_ContentBox CreateComponent(Transform trParent)
 	{
         string resName = "UIComponent_HUD_PlayerTollipWindow_ContentBox";
-		GameObject newObj = GameObject.Instantiate( UIUtility.CreateComponent_Ingame( resName ) ) as GameObject;
+		GameObject newObj = GameObject.Instantiate( UIUtility.CreateComponent_Ingame( resName ) );
         newObj.transform.SetParent( trParent, false );
 		return newObj.GetComponent<UIComponent_HUD_PlayerTollipWindow_ContentBox>();
 	}

@@ -44,7 +44,7 @@ public class UIComponent_Information_BlockInfo_VacationSpotWindow_OwnInfoSlot : 
 	public static UIComponent_Information_BlockInfo_VacationSpotWindow_OwnInfoSlot CreateComponent(Transform parent)
 	{
         GameObject prefabObj = UIUtility.CreateComponent_Ingame( "UIComponent_Information_BlockInfo_VacationSpotWindow_OwnInfoSlot" );
-		GameObject newObj = GameObject.Instantiate( prefabObj ) as GameObject;
+		GameObject newObj = GameObject.Instantiate( prefabObj );
         // These local values are applied before parenting, and SetParent with false keeps them as
         // they are.
         newObj.transform.localScale = Vector2.one;

@@ -74,7 +74,7 @@ public class UIComponent_Information_CharacterInformationWindow_ItemSlot : UILin
     public static UIComponent_Information_CharacterInformationWindow_ItemSlot CreateComponent(Transform parent)
     {
         var obj = UIUtility.CreateComponent_Ingame("UIComponent_Information_CharacterInformationWindow_ItemSlot");
-        var tempObj = GameObject.Instantiate(obj) as GameObject;
+        var tempObj = GameObject.Instantiate(obj);
         
         tempObj.transform.localScale = obj.transform.localScale;
         tempObj.transform.localPosition = Vector3.zero;

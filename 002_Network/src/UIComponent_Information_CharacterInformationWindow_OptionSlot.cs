@@ -35,7 +35,7 @@ public class UIComponent_Information_CharacterInformationWindow_OptionSlot : UIL
     public void SetOptionData(long userID, GDE_Option option)
     {
         // Either lookup failing leaves the slot unchanged, with no text, bar or tooltip set.
-        var temp = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(userID);
+        var temp = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(userID);
 
         if (null == temp)
         {
@@ -167,7 +167,7 @@ public class UIComponent_Information_CharacterInformationWindow_OptionSlot : UIL
     public static UIComponent_Information_CharacterInformationWindow_OptionSlot CreateComponent(Transform parent)
     {
         var obj = UIUtility.CreateComponent_Ingame("UIComponent_Information_CharacterInformationWindow_OptionSlot");
-        var tempObj = GameObject.Instantiate(obj) as GameObject;
+        var tempObj = GameObject.Instantiate(obj);
         
         tempObj.transform.localScale = obj.transform.localScale;
         tempObj.transform.localPosition = Vector3.zero;

@@ -66,7 +66,7 @@ public class UIComponent_Information_HoldStarCardWindow_OptionBox : UILinker
 	public static UIComponent_Information_HoldStarCardWindow_OptionBox CreateComponent( Transform parent )
 	{
 		var UIComponent = UIUtility.CreateComponent_Ingame("UIComponent_Information_HoldStarCardWindow_OptionBox");
-		var myObj = Object.Instantiate(UIComponent) as GameObject;
+		var myObj = Object.Instantiate(UIComponent);
 		
 		myObj.transform.localScale = UIComponent.transform.localScale;
 		myObj.transform.localPosition = Vector3.zero;

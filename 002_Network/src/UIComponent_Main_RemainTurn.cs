@@ -19,7 +19,7 @@ public class UIComponent_Main_RemainTurn : MonoBehaviour
 
     public void SetRemainTurn()
     {
-        LimitedTurnNo = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GameInfo.TurnLimit;
+        LimitedTurnNo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GameInfo.TurnLimit;
         UpdateRemainText();
     }
 
@@ -31,7 +31,7 @@ public class UIComponent_Main_RemainTurn : MonoBehaviour
     private void UpdateRemainText()
     {
         // A turn counter past the limit gives a negative value, which is clamped for display.
-        int remainTurnNo = LimitedTurnNo - ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).Global.game_turn_no;
+        int remainTurnNo = LimitedTurnNo - AbstractGlobalInstance<GameManager>.Get().GameStatus.Global.game_turn_no;
 
         if (remainTurnNo != CurrentTurnNo)
         {

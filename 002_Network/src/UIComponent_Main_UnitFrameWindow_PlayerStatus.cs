@@ -116,8 +116,8 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus : UILinker
     public void Initalize(long UserID)
     {
         this.UserID = UserID;
-        common.dto.game.user_info pInfo = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(UserID);
-        common.dto.game.game_status_player pStatus = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetPlayerStatus(UserID);
+        common.dto.game.user_info pInfo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(UserID);
+        common.dto.game.game_status_player pStatus = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetPlayerStatus(UserID);
 
         SetUpFromGameStatus();
 
@@ -147,7 +147,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus : UILinker
     /// </summary>
     private void CheckUpdateValueChanged()
     {
-        common.dto.game.game_status_player player = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetPlayerStatus(UserID);
+        common.dto.game.game_status_player player = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetPlayerStatus(UserID);
 
         if (null == player)
         {
@@ -199,7 +199,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus : UILinker
     /// </summary>
     private void CheckStatus_Buff()
     {
-        common.dto.game.game_status_player PlayerStatus = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetPlayerStatus(UserID);
+        common.dto.game.game_status_player PlayerStatus = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetPlayerStatus(UserID);
 
         // The buff is rebuilt only when its id changes; the same id with a new grade does not
         // refresh, and a cleared buff (null) leaves the old icon shown.
@@ -213,7 +213,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus : UILinker
 
     private void CheckBankruptcy()
     {
-        common.dto.game.user_info User = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(UserID);
+        common.dto.game.user_info User = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(UserID);
 
         // 파산 검사
         if (User.bankruptcy == true && _ShowBankuptcy != User.bankruptcy)
@@ -226,8 +226,8 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus : UILinker
     // 게임 초기 값을 설정해 준다.
     private void SetUpFromGameStatus()
     {
-        common.dto.game.user_info pInfo = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(UserID);
-        common.dto.game.game_status_player pStatus = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetPlayerStatus(UserID);
+        common.dto.game.user_info pInfo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(UserID);
+        common.dto.game.game_status_player pStatus = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetPlayerStatus(UserID);
         Comp_TurnAlram.SetTeamColor(pStatus.team_color);
         
         Color TeamColorBG = GetTeamColorBG(pStatus.team_color);
@@ -284,7 +284,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus : UILinker
 
     public void OnTurnChange(long TurnPlayerID)
     {
-        common.dto.game.user_info User = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(UserID);
+        common.dto.game.user_info User = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(UserID);
         // Compares against account_uid from user info, not the UserID field this frame was built
         // with.
         SwitchTurnAlram(TurnPlayerID == User.account_uid);

@@ -37,7 +37,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus_Bankruptcy : MonoBeha
         string PrefabName = GetPrefabName(BoardPos);
 
         GameObject AssetObj = UIUtility.CreateComponent_Ingame(PrefabName);
-        GameObject NewObj = UnityEngine.Object.Instantiate(AssetObj) as GameObject;
+        GameObject NewObj = UnityEngine.Object.Instantiate(AssetObj);
         NewObj.transform.SetParent(trParent, false);
 
         UIComponent_Main_UnitFrameWindow_PlayerStatus_Bankruptcy comp = NewObj.GetComponent<UIComponent_Main_UnitFrameWindow_PlayerStatus_Bankruptcy>();

@@ -98,7 +98,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus_ItemSkillActivation :
     public static UIComponent_Main_UnitFrameWindow_PlayerStatus_ItemSkillActivation CreateComponent(Transform parent)
     {
 		GameObject AssetObj = UIUtility.CreateComponent_Ingame("UIComponent_Main_UnitFrameWindow_PlayerStatus_Common_ItemSkillActivation");
-        GameObject NewObj = Object.Instantiate(AssetObj) as GameObject;
+        GameObject NewObj = Object.Instantiate(AssetObj);
         // Scale and position are copied before parenting, and SetParent with false keeps these
         // local values.
         NewObj.transform.localScale = AssetObj.transform.localScale;

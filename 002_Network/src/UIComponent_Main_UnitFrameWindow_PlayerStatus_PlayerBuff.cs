@@ -56,7 +56,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus_PlayerBuff : MonoBeha
         string PrefabName = GetPrefabName(boardPos);
 
         GameObject AssetObj = UIUtility.CreateComponent_Ingame(PrefabName);
-        GameObject NewObj = Object.Instantiate(AssetObj) as GameObject;
+        GameObject NewObj = Object.Instantiate(AssetObj);
         NewObj.transform.SetParent(trParent, false);
 
         return NewObj.GetComponent<UIComponent_Main_UnitFrameWindow_PlayerStatus_PlayerBuff>();

@@ -45,7 +45,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus_PlayerPassiveBuff : M
     public static UIComponent_Main_UnitFrameWindow_PlayerStatus_PlayerPassiveBuff CreateComponent(Transform trParent)
     {
         GameObject AssetObj = UIUtility.CreateComponent_Ingame(GetPrefabName());
-        GameObject NewObj = Object.Instantiate(AssetObj) as GameObject;
+        GameObject NewObj = Object.Instantiate(AssetObj);
         NewObj.transform.SetParent(trParent, false);
 
         return NewObj.GetComponent<UIComponent_Main_UnitFrameWindow_PlayerStatus_PlayerPassiveBuff>();

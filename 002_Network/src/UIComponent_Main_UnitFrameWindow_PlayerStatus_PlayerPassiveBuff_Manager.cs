@@ -11,7 +11,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus_PlayerPassiveBuff_Man
     public void CheckAndUpdatePlayerPassiveBuff(long UserID)
     {
 		GamePlayer Player = AbstractGlobalInstance<GamePlayerManager>.Get().GetPlayer(UserID);
-        List<player_passive_buff> PlayerBuff = ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetPlayerStatus(UserID).current_passive_buff;
+        List<player_passive_buff> PlayerBuff = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetPlayerStatus(UserID).current_passive_buff;
 
 
         // Extra icons are destroyed from the end so that indexes still to be visited stay valid.

@@ -43,7 +43,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus_TurnAlram : UILinker
         string PrefabName = GetPrefabName(BoardPos);
 
         GameObject AssetObj = UIUtility.CreateComponent_Ingame(PrefabName);
-        GameObject NewObj = Object.Instantiate(AssetObj) as GameObject;
+        GameObject NewObj = Object.Instantiate(AssetObj);
         NewObj.transform.SetParent(trParent, false);
 
         return NewObj.GetComponent<UIComponent_Main_UnitFrameWindow_PlayerStatus_TurnAlram>();

@@ -28,7 +28,7 @@ public class UIComponent_Menu_EmoticonSlot : UIComponent_EmoticonSetter
     public static UIComponent_Menu_EmoticonSlot CreateComponent(Transform parent)
     {
         GameObject AssetObj = UIUtility.CreateComponent_Ingame("UIComponent_Menu_EmoticonSlot");
-        GameObject NewObj = Object.Instantiate(AssetObj) as GameObject;
+        GameObject NewObj = Object.Instantiate(AssetObj);
         NewObj.transform.localScale = AssetObj.transform.localScale;
         NewObj.transform.localPosition = Vector3.zero;
         NewObj.transform.SetParent(parent, false);

@@ -242,7 +242,7 @@ public class UIComponent_OwnedDeck : UILinker
     public static UIComponent_OwnedDeck CreateComponent(Transform parent)
     {
         GameObject prefab = UIUtility.CreateComponent_OutGame("UIComponent_OwnedDeck");
-        GameObject gameObject = GameObject.Instantiate(prefab) as GameObject;
+        GameObject gameObject = GameObject.Instantiate(prefab);
 
         gameObject.transform.localScale = prefab.transform.localScale;
         gameObject.transform.localPosition = Vector3.zero;
@@ -263,7 +263,7 @@ public class UIComponent_OwnedDeck : UILinker
         // The callback sets _prefab; Instantiate below fails if loading produced nothing.
         yield return UIUtility.CreateComponent_OutGame_Async("UIComponent_OwnedDeck", p => { _prefab = p; });
 
-        GameObject _gameObject = GameObject.Instantiate(_prefab) as GameObject;
+        GameObject _gameObject = GameObject.Instantiate(_prefab);
 
         yield return null;
 

@@ -214,7 +214,7 @@ public class UIComponent_PlayerAction_BuildingSlot : UILinker
     public static UIComponent_PlayerAction_BuildingSlot CreateComponent(Transform parent)
     {
         GameObject baseObject = UIUtility.CreateComponent_Ingame("UIComponent_PlayerAction_BuildingSlot");
-        GameObject resultObject = MonoBehaviour.Instantiate(baseObject) as GameObject;
+        GameObject resultObject = MonoBehaviour.Instantiate(baseObject);
         // Scale is set before parenting with worldPositionStays false so the prefab keeps unit
         // local scale under the new parent.
         resultObject.transform.localScale = Vector2.one;

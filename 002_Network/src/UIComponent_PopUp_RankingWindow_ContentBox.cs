@@ -29,7 +29,7 @@ public class UIComponent_PopUp_RankingWindow_ContentBox : UILinker
 
         // The copy takes the prefab's scale because instantiating without a parent may not keep
         // it.
-        GameObject temp_object = (GameObject)Object.Instantiate(prefab_object);
+        GameObject temp_object = Object.Instantiate(prefab_object);
         temp_object.transform.localScale = prefab_object.transform.localScale;
 
         // 부모 설정

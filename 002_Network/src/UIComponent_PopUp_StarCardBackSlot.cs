@@ -140,7 +140,7 @@ public class UIComponent_PopUp_StarCardBackSlot : ScrollListItem
         // Builds one slot from the out-game prefab under the parent, already active.
         GameObject prefab_object = UIUtility.CreateComponent_OutGame("UIComponent_PopUp_StarCardBackSlot");
 
-        GameObject temp_object = (GameObject)UnityEngine.Object.Instantiate(prefab_object);
+        GameObject temp_object = UnityEngine.Object.Instantiate(prefab_object);
         // Unlike the ranking box, scale is forced to one instead of copied from the prefab.
         temp_object.transform.localScale = Vector3.one;
 

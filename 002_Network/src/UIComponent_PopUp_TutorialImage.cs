@@ -16,7 +16,7 @@ public class UIComponent_PopUp_TutorialImage : MonoBehaviour
             int lang_index = (int)SingletonData<Localization>.Instance.CurrentLang;
             // A negative language index falls back to the first sprite; one past the array keeps
             // the current sprite.
-            lang_index = (lang_index < 0) ? (int)0 : lang_index;
+            lang_index = (lang_index < 0) ? 0 : lang_index;
 
             if(0 <= lang_index && lang_index < spriteArray.Length)
             {

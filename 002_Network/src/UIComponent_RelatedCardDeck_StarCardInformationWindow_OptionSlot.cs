@@ -194,7 +194,7 @@ public class UIComponent_RelatedCardDeck_StarCardInformationWindow_OptionSlot : 
     public static UIComponent_RelatedCardDeck_StarCardInformationWindow_OptionSlot CreateComponent(Transform parent)
     {
         GameObject componentPrefab = UIUtility.CreateComponent_OutGame("UIComponent_RelatedCardDeck_StarCardInformationWindow_OptionSlot");
-        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab) as GameObject;
+        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab);
 
         // Setup Transform
         componentGo.transform.localScale = componentPrefab.transform.localScale;
@@ -213,7 +213,7 @@ public class UIComponent_RelatedCardDeck_StarCardInformationWindow_OptionSlot : 
         GameObject componentPrefab = null;
         yield return UIUtility.CreateComponent_OutGame_Async("UIComponent_RelatedCardDeck_StarCardInformationWindow_OptionSlot", (p) => { componentPrefab = p; });
 
-        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab) as GameObject;
+        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab);
         // Waits one frame after instantiation before the transform setup and the callback.
         yield return null;
 

@@ -145,7 +145,7 @@ public class UIComponent_RelatedCardDeck_StarCardPromotionAskWindow_OptionSlot :
     public static UIComponent_RelatedCardDeck_StarCardPromotionAskWindow_OptionSlot CreateComponent(Transform parent)
     {
         GameObject componentPrefab = UIUtility.CreateComponent_OutGame("UIComponent_RelatedCardDeck_StarCardPromotionAskWindow_OptionSlot");
-        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab) as GameObject;
+        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab);
 
         // Setup Transform
         componentGo.transform.localScale = componentPrefab.transform.localScale;
@@ -162,7 +162,7 @@ public class UIComponent_RelatedCardDeck_StarCardPromotionAskWindow_OptionSlot :
         GameObject componentPrefab = null;
         yield return UIUtility.CreateComponent_OutGame_Async("UIComponent_RelatedCardDeck_StarCardPromotionAskWindow_OptionSlot", (p) => { componentPrefab = p; });
 
-        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab) as GameObject;
+        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab);
         yield return null;
 
         // Setup Transform

@@ -79,7 +79,7 @@ public class UIComponent_RelatedCardDeck_StarCardPromotionCompletionWindow_Optio
     public static UIComponent_RelatedCardDeck_StarCardPromotionCompletionWindow_OptionSlot CreateComponent(Transform parent)
     {
         GameObject componentPrefab = UIUtility.CreateComponent_OutGame("UIComponent_RelatedCardDeck_StarCardPromotionCompletionWindow_OptionSlot");
-        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab) as GameObject;
+        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab);
 
         // Setup Transform
         componentGo.transform.localScale = componentPrefab.transform.localScale;
@@ -96,7 +96,7 @@ public class UIComponent_RelatedCardDeck_StarCardPromotionCompletionWindow_Optio
         GameObject componentPrefab = null;
         yield return UIUtility.CreateComponent_OutGame_Async("UIComponent_RelatedCardDeck_StarCardPromotionCompletionWindow_OptionSlot", (p) => { componentPrefab = p; });
 
-        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab) as GameObject;
+        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab);
         yield return null;
 
         // Setup Transform

@@ -78,7 +78,7 @@ public class UIComponent_RelatedCardDeck_StarCardSetEffectWindow_SetEffectSlot :
     public static UIComponent_RelatedCardDeck_StarCardSetEffectWindow_SetEffectSlot CreateComponent(Transform parent)
     {
         GameObject componentPrefab = UIUtility.CreateComponent_OutGame("UIComponent_RelatedCardDeck_StarCardSetEffectWindow_SetEffectSlot");
-        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab) as GameObject;
+        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab);
 
         // Setup Transform
         componentGo.transform.localScale = componentPrefab.transform.localScale;

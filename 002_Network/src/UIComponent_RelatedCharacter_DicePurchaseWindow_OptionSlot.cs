@@ -82,7 +82,7 @@ public class UIComponent_RelatedCharacter_DicePurchaseWindow_OptionSlot : UILink
     public static UIComponent_RelatedCharacter_DicePurchaseWindow_OptionSlot CreateComponent(Transform parent)
     {
         GameObject componentPrefab = UIUtility.CreateComponent_OutGame("UIComponent_RelatedCharacter_DicePurchaseWindow_OptionSlot");
-        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab) as GameObject;
+        GameObject componentGo = UnityEngine.Object.Instantiate(componentPrefab);
 
         // Setup Transform
         componentGo.transform.localScale = componentPrefab.transform.localScale;

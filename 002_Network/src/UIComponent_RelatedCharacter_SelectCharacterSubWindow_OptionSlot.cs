@@ -158,7 +158,7 @@ public class UIComponent_RelatedCharacter_SelectCharacterSubWindow_OptionSlot : 
 	public static UIComponent_RelatedCharacter_SelectCharacterSubWindow_OptionSlot CreateComponent(Transform parent)
 	{
 		GameObject component 											= UIUtility.CreateComponent_OutGame("UIComponent_RelatedCharacter_SelectCharacterSubWindow_OptionSlot");
-		GameObject component_ins										= GameObject.Instantiate(component) as GameObject;
+		GameObject component_ins										= GameObject.Instantiate(component);
 		
 		// The prefab's scale is copied before parenting; passing false to SetParent keeps these
 		// local values rather than recomputing them for the parent.

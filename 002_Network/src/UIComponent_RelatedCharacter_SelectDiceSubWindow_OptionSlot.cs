@@ -136,7 +136,7 @@ public class UIComponent_RelatedCharacter_SelectDiceSubWindow_OptionSlot : UILin
 	public static UIComponent_RelatedCharacter_SelectDiceSubWindow_OptionSlot CreateComponent(Transform parent)
 	{
 		GameObject component 											= UIUtility.CreateComponent_OutGame("UIComponent_RelatedCharacter_SelectDiceSubWindow_OptionSlot");
-		GameObject component_ins										= GameObject.Instantiate(component) as GameObject;
+		GameObject component_ins										= GameObject.Instantiate(component);
 		
 		component_ins.transform.localScale								= component.transform.localScale;
 		component_ins.transform.localPosition							= Vector3.zero;

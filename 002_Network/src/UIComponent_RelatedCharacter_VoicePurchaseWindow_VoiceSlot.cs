@@ -104,7 +104,7 @@ public class UIComponent_RelatedCharacter_VoicePurchaseWindow_VoiceSlot : Scroll
 	public static UIComponent_RelatedCharacter_VoicePurchaseWindow_VoiceSlot CreateComponent(Transform parent)
 	{
 		GameObject component 											= UIUtility.CreateComponent_OutGame("UIComponent_RelatedCharacter_VoicePurchaseWindow_VoiceSlot");
-		GameObject component_ins										= GameObject.Instantiate(component) as GameObject;
+		GameObject component_ins										= GameObject.Instantiate(component);
 		
 		component_ins.transform.localScale								= component.transform.localScale;
 		component_ins.transform.localPosition							= Vector3.zero;

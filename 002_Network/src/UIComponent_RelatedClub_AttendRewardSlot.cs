@@ -27,7 +27,7 @@ public class UIComponent_RelatedClub_AttendRewardSlot : MonoBehaviour
 		if(null != reward) {
 			// The raw reward type from game data is cast straight to the enum; the two trailing
 			// zeros are passed as they are.
-			reward.Init_RewardName((GDE_RewardType)_data.RewardType, _data.RewardValue, 0, 0);
+			reward.Init_RewardName(_data.RewardType, _data.RewardValue, 0, 0);
 		}
 	}
 }

@@ -92,7 +92,7 @@ public class UIComponent_RelatedStore_ProductStarCardContainer : UIComponent_Rel
     {
         GameObject createObject = UIUtility.CreateComponent_OutGame("UIComponent_RelatedStore_ProductStarCardContainer");
 
-        GameObject comp = GameObject.Instantiate(createObject) as GameObject;
+        GameObject comp = GameObject.Instantiate(createObject);
         comp.transform.localScale = createObject.transform.localScale;
         comp.transform.localPosition = Vector3.zero;
         // Passing false keeps the local values set above instead of converting them to world

@@ -144,7 +144,7 @@ public class UIComponent_RelatedWorldTour_CharacterDeploy : UILinker
     {
         GameObject createObject = UIUtility.CreateComponent_OutGame("UIComponent_RelatedWorldTour_CharacterDeploy");
 
-        GameObject comp = GameObject.Instantiate(createObject) as GameObject;
+        GameObject comp = GameObject.Instantiate(createObject);
         comp.transform.localScale = createObject.transform.localScale;
         comp.transform.localPosition = Vector3.zero;
         comp.transform.SetParent(parent, false);

@@ -170,7 +170,7 @@ public class UIComponent_RelatedWorldTour_OfficeMap : UILinker
     public static UIComponent_RelatedWorldTour_OfficeMap CreateComponent(Transform parent)
     {
         GameObject prefab = UIUtility.CreateComponent_OutGame("UIComponent_RelatedWorldTour_OfficeMap");
-        GameObject component = UnityEngine.Object.Instantiate(prefab) as GameObject;
+        GameObject component = UnityEngine.Object.Instantiate(prefab);
         component.transform.localScale = prefab.transform.localScale;
         component.transform.localPosition = Vector3.zero;
         component.transform.SetParent(parent, false);

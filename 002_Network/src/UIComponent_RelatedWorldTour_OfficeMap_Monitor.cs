@@ -119,7 +119,7 @@ public class UIComponent_RelatedWorldTour_OfficeMap_Monitor : MonoBehaviour
     public static UIComponent_RelatedWorldTour_OfficeMap_Monitor CreateComponent(Transform parent)
     {
         GameObject prefab = UIUtility.CreateComponent_OutGame("UIComponent_RelatedWorldTour_OfficeMap_Monitor");
-        GameObject component = UnityEngine.Object.Instantiate(prefab) as GameObject;
+        GameObject component = UnityEngine.Object.Instantiate(prefab);
         component.transform.localScale = prefab.transform.localScale;
         component.transform.localPosition = prefab.transform.localPosition;
         component.transform.SetParent(parent, false);

@@ -124,7 +124,7 @@ public class UIComponent_RelatedWorldTour_UserGradeSlot : UILinker
     public static UIComponent_RelatedWorldTour_UserGradeSlot CreateComponent(Transform parent)
     {
         GameObject prefab = UIUtility.CreateComponent_OutGame("UIComponent_RelatedWorldTour_UserGradeSlot");
-        GameObject component = UnityEngine.Object.Instantiate(prefab) as GameObject;
+        GameObject component = UnityEngine.Object.Instantiate(prefab);
         component.transform.localScale = prefab.transform.localScale;
         component.transform.localPosition = Vector3.zero;
         component.transform.SetParent(parent, false);

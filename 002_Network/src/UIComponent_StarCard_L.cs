@@ -148,7 +148,7 @@ public class UIComponent_StarCard_L : UILinker
     public static UIComponent_StarCard_L CreateComponent(Transform parent)
     {
         GameObject goPrefab = UIUtility.CreateComponent_OutGame("UIComponent_StarCard_L");
-        GameObject _gameObject = GameObject.Instantiate(goPrefab) as GameObject;
+        GameObject _gameObject = GameObject.Instantiate(goPrefab);
 
         _gameObject.transform.localScale = goPrefab.transform.localScale;
         _gameObject.transform.localPosition = Vector3.zero;
@@ -169,7 +169,7 @@ public class UIComponent_StarCard_L : UILinker
         // before placing it.
         GameObject _prefab = null;
         yield return UIUtility.CreateComponent_OutGame_Async("UIComponent_StarCard_L", (_p) => { _prefab = _p;});
-        GameObject _gameObject = GameObject.Instantiate(_prefab) as GameObject;
+        GameObject _gameObject = GameObject.Instantiate(_prefab);
         yield return null;
 
         _gameObject.transform.localScale = _prefab.transform.localScale;

@@ -199,7 +199,7 @@ public class UIComponent_StarCard_S : MonoBehaviour
     public static UIComponent_StarCard_S CreateComponent(Transform parent)
     {
         GameObject goPrefab = UIUtility.CreateComponent_OutGame("UIComponent_StarCard_S");
-        GameObject _gameObject = GameObject.Instantiate(goPrefab) as GameObject;
+        GameObject _gameObject = GameObject.Instantiate(goPrefab);
 
         // Unlike the large card, scale is reset to one instead of copied from the prefab.
         _gameObject.transform.localScale = Vector3.one;

@@ -77,7 +77,7 @@ public class UIComponent_StarGroupButton : MonoBehaviour
     public static UIComponent_StarGroupButton CreateComponent(Transform parent)
     {
         GameObject goPrefab = UIUtility.CreateComponent_OutGame("UIComponent_StarGroupButton");
-        GameObject _gameObject = GameObject.Instantiate(goPrefab) as GameObject;
+        GameObject _gameObject = GameObject.Instantiate(goPrefab);
 
         _gameObject.transform.localScale = goPrefab.transform.localScale;
         _gameObject.transform.localPosition = Vector3.zero;

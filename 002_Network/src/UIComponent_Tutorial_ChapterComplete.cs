@@ -70,7 +70,7 @@ public class UIComponent_Tutorial_ChapterComplete : MonoBehaviour
     {
         GameObject cachePrefab = UIUtility.CreateWindow_Ingame("UIComponent_Tutorial_ChapterComplete");
 
-        GameObject clone = (GameObject)GameObject.Instantiate(cachePrefab);
+        GameObject clone = GameObject.Instantiate(cachePrefab);
         clone.transform.localScale = cachePrefab.transform.localScale;
         clone.transform.localPosition = Vector3.zero;
         clone.transform.SetParent(parent, false);

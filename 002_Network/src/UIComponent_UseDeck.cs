@@ -267,7 +267,7 @@ public class UIComponent_UseDeck : UILinker
     public static UIComponent_UseDeck CreateComponent(Transform parent)
     {
         GameObject prefab = UIUtility.CreateComponent_OutGame("UIComponent_UseDeck");
-        GameObject gameObject = GameObject.Instantiate(prefab) as GameObject;
+        GameObject gameObject = GameObject.Instantiate(prefab);
 
         gameObject.transform.localScale = prefab.transform.localScale;
         gameObject.transform.localPosition = Vector3.zero;
@@ -287,7 +287,7 @@ public class UIComponent_UseDeck : UILinker
         
         yield return UIUtility.CreateComponent_OutGame_Async("UIComponent_UseDeck", p => { _prefab = p; });
 
-        GameObject _gameObject = GameObject.Instantiate(_prefab) as GameObject;
+        GameObject _gameObject = GameObject.Instantiate(_prefab);
         
         _gameObject.transform.localScale = _prefab.transform.localScale;
         _gameObject.transform.localPosition = Vector3.zero;

@@ -54,7 +54,7 @@ public class UIDevConsole : AbstractGlobalInstance<UIDevConsole>
     {
         // Each message adds a new object to the content list; nothing removes old ones.
         GameObject ChatText = GameObject.Instantiate(goPrefabChatBoxText);
-        Text ChatTxt = ChatText.GetComponent<Text>() as Text;
+        Text ChatTxt = ChatText.GetComponent<Text>();
         ChatTxt.text = Msg;
         ChatTxt.color = color;
         ChatText.transform.SetParent(ChatBoxContent);

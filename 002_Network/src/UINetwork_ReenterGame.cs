@@ -20,8 +20,8 @@ public class UINetwork_ReenterGame : AbstractGlobalInstance<UINetwork_ReenterGam
 		// Root, Root/Window and Root/Window/Message must exist in the prefab.
 		_Root = transform.FindChild("Root");
 
-		_AlphaGroup = transform.FindChild("Root/Window").GetComponent<CanvasGroup>() as CanvasGroup;
-        _MessageTxt = transform.FindChild("Root/Window/Message").GetComponent<Text>() as Text;
+		_AlphaGroup = transform.FindChild("Root/Window").GetComponent<CanvasGroup>();
+        _MessageTxt = transform.FindChild("Root/Window/Message").GetComponent<Text>();
 
         // States are added here, but no state is entered until Show or Hide is called.
         MakeFlowContoller();

@@ -17,7 +17,7 @@ public class UINetwork_WaitServerResponse : AbstractGlobalInstance<UINetwork_Wai
 		_Root = transform.FindChild("Root");
 
 		// Here the CanvasGroup sits on Root itself, so it fades the whole indicator.
-		_AlphaGroup = transform.FindChild("Root").GetComponent<CanvasGroup>() as CanvasGroup;
+		_AlphaGroup = transform.FindChild("Root").GetComponent<CanvasGroup>();
 
         MakeFlowContoller();
     }

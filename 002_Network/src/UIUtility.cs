@@ -1030,7 +1030,7 @@ public class UIUtility
 		byte r  = byte.Parse(hex.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
 		byte g = byte.Parse(hex.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
 		byte b = byte.Parse(hex.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
-		return new Color((float)r / 255.0f, (float)g / 255.0f, (float)b / 255.0f, alpha);
+		return new Color(r / 255.0f, g / 255.0f, b / 255.0f, alpha);
 	}
 
 

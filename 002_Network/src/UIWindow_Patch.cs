@@ -96,7 +96,7 @@ public class UIWindow_Patch : UILinker {
 	{
 		// total must be above zero. Float division gives NaN for 0/0 and Infinity for cur/0.
 		// Example: 3 of 12 gives a fill of 0.25.
-		float percent = (float)cur/(float)total;
+		float percent = cur / (float)total;
 		Helper_Linker.SetImageFillAmount(this, "DL_Slider", percent);
 
 		string msg = string.Format("Downloading .. {0} / {1}", cur, total);

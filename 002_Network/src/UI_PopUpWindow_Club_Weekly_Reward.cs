@@ -39,7 +39,7 @@ public class UI_PopUpWindow_Club_Weekly_Reward : UI_AutoPopupWindow_Base
 	{
         // Linking must run before base.InitWindow so every named lookup used by Init resolves; a
         // missing UILinker component throws here.
-        Linker = this.GetComponent<UILinker>() as UILinker;
+        Linker = this.GetComponent<UILinker>();
         Linker.LinkAllComponent();
 		base.InitWindow();
 	}

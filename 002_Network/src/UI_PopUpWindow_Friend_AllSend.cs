@@ -25,7 +25,7 @@ public class UI_PopUpWindow_Friend_AllSend : UI_PopUpWindow_Base
 	#region Window Methods
 	protected override void InitWindow()
 	{
-        Linker = this.GetComponent<UILinker>() as UILinker;
+        Linker = this.GetComponent<UILinker>();
         Linker.LinkAllComponent();
 		base.InitWindow();
 	}

@@ -286,7 +286,7 @@ public class UI_PopUpWindow_GachaResult : UI_PopUpWindow_Base
         {
             // Scale and position are set before SetParent(parent, false), so the prefab's local
             // transform is kept under the new parent.
-            GameObject gObeject = Instantiate(slotPrefab) as GameObject;
+            GameObject gObeject = Instantiate(slotPrefab);
             gObeject.transform.localScale = slotPrefab.transform.localScale;
             gObeject.transform.localPosition = UnityEngine.Vector3.zero;
             gObeject.transform.SetParent(parent, false);

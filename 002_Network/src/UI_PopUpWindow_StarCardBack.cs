@@ -147,7 +147,7 @@ public class UI_PopUpWindow_StarCardBack : UI_PopUpWindow_Base
 		{
 			// A locked FREE back cannot be bought; its unlock text is shown instead of a price and
 			// button.
-			GDE_PriceType priceType = (GDE_PriceType)data.PriceType;
+			GDE_PriceType priceType = data.PriceType;
 
 			switch(priceType)
 			{
@@ -166,7 +166,7 @@ public class UI_PopUpWindow_StarCardBack : UI_PopUpWindow_Base
 
 				if(null != priceIconImage)
 				{
-					priceIconImage.sprite = UIUtility.LoadSprite_PriceIcon((GDE_PriceType)data.PriceType);
+					priceIconImage.sprite = UIUtility.LoadSprite_PriceIcon(data.PriceType);
 				}
 
 				if(null != priceText)
@@ -325,7 +325,7 @@ public class UI_PopUpWindow_StarCardBack : UI_PopUpWindow_Base
 		GDS_ClientDefine.GDS_StarCardBack data = GetStarCardBackData(_selectIndex);
 		if(null != data)
 		{
-		    AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryCardBack_Buy((GDE_PriceType)data.PriceType, data.ID);
+		    AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.TryCardBack_Buy(data.PriceType, data.ID);
 		}
 	}
 	#endregion

@@ -55,7 +55,7 @@ public class UI_PopUpWindow_Store_BuyNormal_Item : MonoBehaviour
             titleText.text = productName;
         }
 
-        SetPriceIcon((GDE_PriceType)param.PriceType);
+        SetPriceIcon(param.PriceType);
     }
 
     /// <summary>

@@ -66,7 +66,7 @@ public class UI_PopUpWindow_Store_BuyRotationPack : UI_PopUpWindow_Base
 			if (0 < _cardDataList.Count)
 			{
 				// The first card decides the group logo shown for the whole pack.
-				SetUIData(_cardDataList[0].CardID, (GDE_PriceType)param.PriceType, param.Price);
+				SetUIData(_cardDataList[0].CardID, param.PriceType, param.Price);
 				SetCardList(_cardDataList.Count);
 			}
 		}

@@ -66,7 +66,7 @@ public class UI_SubWindow_EndGameResult_ExtraReward_StarCard_Detail : SubWindowB
     {
         GameObject prefab = UIUtility.CreateWindow_Ingame("UISubWindow_EndGameResult_ExtraReward_StarCard_Detail");
 
-        GameObject gameObject = GameObject.Instantiate(prefab) as GameObject;
+        GameObject gameObject = GameObject.Instantiate(prefab);
 
         UI_SubWindow_EndGameResult_ExtraReward_StarCard_Detail window = gameObject.GetComponent<UI_SubWindow_EndGameResult_ExtraReward_StarCard_Detail>();
 

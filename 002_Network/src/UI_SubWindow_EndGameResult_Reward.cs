@@ -270,10 +270,10 @@ public class UI_SubWindow_EndGameResult_Reward : SubWindowBase
 	public void SetWindowData(List<long> winner_list, common.protocol.g2c.ntf_game_reward reward_info) {
 		this.reward_info = reward_info;
 
-		var user_info = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(AbstractGlobalInstance<GamePlayerManager>.Get().MyAccountID);
+		var user_info = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(AbstractGlobalInstance<GamePlayerManager>.Get().MyAccountID);
 
 		bool isWinner = false;
-		if (((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).IsTeamGame)
+		if (AbstractGlobalInstance<GameManager>.Get().GameStatus.IsTeamGame)
 		{
 			// A team game reads the first two winner entries, so the list must hold at least two.
 			// Otherwise it must hold at least one, or indexing throws.
@@ -476,7 +476,7 @@ public class UI_SubWindow_EndGameResult_Reward : SubWindowBase
 		if (null != pPlayer) {
 			// Any missing player, user info or character leads to false here and an empty prefix
 			// in GetArtistPrefix, which selects the generic voice.
-			var userInfo = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(pPlayer.UserID);
+			var userInfo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(pPlayer.UserID);
 			if (null != userInfo) {
 				return userInfo.buying_voice;
 			}
@@ -488,7 +488,7 @@ public class UI_SubWindow_EndGameResult_Reward : SubWindowBase
 	string GetArtistPrefix() {
 		var pPlayer = AbstractGlobalInstance<GamePlayerManager>.Get().GetMe();
 		if (null != pPlayer) {
-			var userInfo = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(pPlayer.UserID);
+			var userInfo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(pPlayer.UserID);
 			if (null != userInfo) {
 				var character = singleton<GameDB>.instance.FindCharacter(userInfo.character_id);
 				if (null != character) {
@@ -548,7 +548,7 @@ public class UI_SubWindow_EndGameResult_Reward : SubWindowBase
 
 	public static UI_SubWindow_EndGameResult_Reward	CreateSubWindow(Transform parent) {
 		var Prefab		= UIUtility.CreateWindow_Ingame("UISubWindow_EndGameResult_Reward");
-		var WindowObj		= (GameObject)GameObject.Instantiate(Prefab);
+		var WindowObj		= GameObject.Instantiate(Prefab);
 		var WindowScript	= WindowObj.GetComponent<UI_SubWindow_EndGameResult_Reward>();
 
 		// The prefab's scale is copied, and SetParent with false keeps these local values instead

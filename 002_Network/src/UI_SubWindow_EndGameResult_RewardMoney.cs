@@ -255,7 +255,7 @@ public class UI_SubWindow_EndGameResult_RewardMoney : SubWindowBase
     public static UI_SubWindow_EndGameResult_RewardMoney CreateSubWindow(Transform parent)
     {
         GameObject source = UIUtility.CreateWindow_Ingame("UISubWindow_EndGameResult_RewardMoney");
-        GameObject instance = (GameObject)Instantiate(source);
+        GameObject instance = Instantiate(source);
         
         // 프리팹으로 생성된 서브윈도우를 얻어옵니다.
         UI_SubWindow_EndGameResult_RewardMoney subWindow = instance.GetComponent<UI_SubWindow_EndGameResult_RewardMoney>();

@@ -151,7 +151,7 @@ public class UI_SubWindow_EndGameResult_WinnerList : SubWindowBase
         {
             if (i < winner_list.Count)
             {
-                user_info user = ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(winner_list[i]);
+                user_info user = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(winner_list[i]);
                 // MoneyList and ConcertList are indexed by rank, the same as winner_list, so they
                 // must hold at least winner_list.Count entries.
                 long gold = reward.MoneyList[i];
@@ -166,7 +166,7 @@ public class UI_SubWindow_EndGameResult_WinnerList : SubWindowBase
                 setter_playerinfos[i].goTarget.SetActive(false);
             }
         }
-        setter_winlosemark.SetData(winner_list.Count, ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).IsTeamGame);
+        setter_winlosemark.SetData(winner_list.Count, AbstractGlobalInstance<GameManager>.Get().GameStatus.IsTeamGame);
     }
 
     /**
@@ -213,7 +213,7 @@ public class UI_SubWindow_EndGameResult_WinnerList : SubWindowBase
     public static UI_SubWindow_EndGameResult_WinnerList CreateSubWindow(Transform parent)
     {
         GameObject source = UIUtility.CreateWindow_Ingame("UISubWindow_EndGameResult_WinnerList");
-        GameObject instance = (GameObject)Instantiate(source);
+        GameObject instance = Instantiate(source);
         
         // 프리팹으로 생성된 서브윈도우를 얻어옵니다.
         UI_SubWindow_EndGameResult_WinnerList subWindow = instance.GetComponent<UI_SubWindow_EndGameResult_WinnerList>();

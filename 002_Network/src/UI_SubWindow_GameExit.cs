@@ -76,7 +76,7 @@ public class UI_SubWindow_GameExit : SubWindowBase {
     public static UI_SubWindow_GameExit CreateSubWindow(Transform parent)
     {
         GameObject source = UIUtility.CreateWindow_Ingame("UISubWindow_GameExit");
-        GameObject instance = (GameObject)Instantiate(source);
+        GameObject instance = Instantiate(source);
         
         // 프리팹으로 생성된 서브윈도우를 얻어옵니다.
         UI_SubWindow_GameExit subWindow = instance.GetComponent<UI_SubWindow_GameExit>();

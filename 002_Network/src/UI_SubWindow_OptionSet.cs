@@ -158,7 +158,7 @@ public class UI_SubWindow_OptionSet : SubWindowBase {
     public static UI_SubWindow_OptionSet CreateSubWindow(Transform parent)
     {
         GameObject source = UIUtility.CreateWindow_Ingame("UISubWindow_OptionSet");
-        GameObject instance = (GameObject)Instantiate(source);
+        GameObject instance = Instantiate(source);
         
         // 프리팹으로 생성된 서브윈도우를 얻어옵니다.
         UI_SubWindow_OptionSet subWindow = instance.GetComponent<UI_SubWindow_OptionSet>();

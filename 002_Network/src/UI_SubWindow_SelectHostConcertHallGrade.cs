@@ -296,7 +296,7 @@ public class UI_SubWindow_SelectHostConcertHallGrade : SubWindowBase
         // The loaded asset is a template; a fresh copy is instantiated, and its scale is reset
         // from the template.
         GameObject asset = UIUtility.CreateWindow_Ingame("UISubWindow_SelectHostConcertHallGrade");
-        GameObject instance_go = GameObject.Instantiate(asset) as GameObject;
+        GameObject instance_go = GameObject.Instantiate(asset);
         UI_SubWindow_SelectHostConcertHallGrade Component = instance_go.GetComponent<UI_SubWindow_SelectHostConcertHallGrade>();
 
         // UI 설정

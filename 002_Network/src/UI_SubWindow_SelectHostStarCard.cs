@@ -170,7 +170,7 @@ public class UI_SubWindow_SelectHostStarCard : SubWindowBase
     public static UI_SubWindow_SelectHostStarCard CreateSubWindow(Transform parent)
     {
         GameObject asset = UIUtility.CreateWindow_Ingame("UISubWindow_SelectHostStarCard");
-        GameObject instance_go = GameObject.Instantiate(asset) as GameObject;
+        GameObject instance_go = GameObject.Instantiate(asset);
         UI_SubWindow_SelectHostStarCard Component = instance_go.GetComponent<UI_SubWindow_SelectHostStarCard>();
         instance_go.transform.localScale = asset.transform.localScale;
         instance_go.transform.localPosition = Vector3.zero;

@@ -356,7 +356,7 @@ public class UI_SubWindow_SelectPaymentMethod_DisposalBlock_Select : SubWindowBa
     public static UI_SubWindow_SelectPaymentMethod_DisposalBlock_Select CreateSubWindow(Transform parent)
     {
         GameObject asset = UIUtility.CreateWindow_Ingame("UISubWindow_SelectPaymentMethod_DisposalBlock_Select");
-        GameObject instance_go = GameObject.Instantiate(asset) as GameObject;
+        GameObject instance_go = GameObject.Instantiate(asset);
         UI_SubWindow_SelectPaymentMethod_DisposalBlock_Select Component = instance_go.GetComponent<UI_SubWindow_SelectPaymentMethod_DisposalBlock_Select>();
         instance_go.transform.localScale = asset.transform.localScale;
         instance_go.transform.localPosition = Vector3.zero;

@@ -55,7 +55,7 @@ public class UI_SubWindow_SelectPaymentMethod_DisposalBlock_Select_Alter_NotEnou
     public static UI_SubWindow_SelectPaymentMethod_DisposalBlock_Select_Alter_NotEnough CreateSubWindow(Transform parent)
     {
         GameObject asset = UIUtility.CreateWindow_Ingame("UISubWindow_SelectPaymentMethod_DisposalBlock_Select_Alter_NotEnough");
-        GameObject instance_go = GameObject.Instantiate(asset) as GameObject;
+        GameObject instance_go = GameObject.Instantiate(asset);
         UI_SubWindow_SelectPaymentMethod_DisposalBlock_Select_Alter_NotEnough Component = instance_go.GetComponent<UI_SubWindow_SelectPaymentMethod_DisposalBlock_Select_Alter_NotEnough>();
         instance_go.transform.localScale = asset.transform.localScale;
         instance_go.transform.localPosition = Vector3.zero;

@@ -69,7 +69,7 @@ public class UI_SubWindow_SelectPaymentMethod_Loan_Confirm : SubWindowBase
     public static UI_SubWindow_SelectPaymentMethod_Loan_Confirm CreateSubWindow(Transform parent)
     {
         GameObject asset = UIUtility.CreateWindow_Ingame("UISubWindow_SelectPaymentMethod_Loan_Confirm");
-        GameObject instance_go = GameObject.Instantiate(asset) as GameObject;
+        GameObject instance_go = GameObject.Instantiate(asset);
         UI_SubWindow_SelectPaymentMethod_Loan_Confirm Component = instance_go.GetComponent<UI_SubWindow_SelectPaymentMethod_Loan_Confirm>();
         instance_go.transform.localScale = asset.transform.localScale;
         instance_go.transform.localPosition = Vector3.zero;

@@ -43,7 +43,7 @@ public abstract class UI_SubWindow_SelectPaymentMethod_WhyCanNot : SubWindowBase
     protected static T CreateSubWindow<T>(Transform parent, string prefab) where T : UI_SubWindow_SelectPaymentMethod_WhyCanNot
     {
         GameObject asset = UIUtility.CreateWindow_Ingame(prefab);
-        GameObject instance_go = GameObject.Instantiate(asset) as GameObject;
+        GameObject instance_go = GameObject.Instantiate(asset);
         T Component = instance_go.GetComponent<T>();
         instance_go.transform.localScale = asset.transform.localScale;
         instance_go.transform.localPosition = Vector3.zero;

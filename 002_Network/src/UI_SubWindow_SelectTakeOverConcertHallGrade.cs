@@ -111,7 +111,7 @@ public class UI_SubWindow_SelectTakeOverConcertHallGrade : SubWindowBase
     public static UI_SubWindow_SelectTakeOverConcertHallGrade CreateSubWindow(Transform parent)
     {
         GameObject asset = UIUtility.CreateWindow_Ingame("UISubWindow_SelectTakeOverConcertHallGrade");
-        GameObject instance_go = GameObject.Instantiate(asset) as GameObject;
+        GameObject instance_go = GameObject.Instantiate(asset);
         UI_SubWindow_SelectTakeOverConcertHallGrade Component = instance_go.GetComponent<UI_SubWindow_SelectTakeOverConcertHallGrade>();
         instance_go.transform.localScale = asset.transform.localScale;
         instance_go.transform.localPosition = Vector3.zero;

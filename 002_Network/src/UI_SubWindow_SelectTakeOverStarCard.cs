@@ -8,7 +8,7 @@ public class UI_SubWindow_SelectTakeOverStarCard : UI_SubWindow_SelectHostStarCa
     public static new UI_SubWindow_SelectTakeOverStarCard CreateSubWindow(Transform parent)
     {
         GameObject asset = UIUtility.CreateWindow_Ingame("UISubWindow_SelectTakeOverStarCard");
-        GameObject instance_go = GameObject.Instantiate(asset) as GameObject;
+        GameObject instance_go = GameObject.Instantiate(asset);
         UI_SubWindow_SelectTakeOverStarCard Component = instance_go.GetComponent<UI_SubWindow_SelectTakeOverStarCard>();
         instance_go.transform.localScale = asset.transform.localScale;
         instance_go.transform.localPosition = Vector3.zero;

@@ -252,7 +252,7 @@ public class UI_SubWindow_SelectUpgradeConcertHallGrade : SubWindowBase {
 		GameObject m_oSubWindowSample = UIUtility.CreateWindow_Ingame("UISubWindow_SelectUpgradeConcertHallGrade");
 		// The loaded object is only a template; the clone is the window that is returned, and its
 		// scale is copied from the template.
-		GameObject m_oSubWindow = (GameObject) (UnityEngine.Object.Instantiate(m_oSubWindowSample));
+		GameObject m_oSubWindow = UnityEngine.Object.Instantiate(m_oSubWindowSample);
 		UI_SubWindow_SelectUpgradeConcertHallGrade m_Win = m_oSubWindow.GetComponent<UI_SubWindow_SelectUpgradeConcertHallGrade>();
 		m_oSubWindow.transform.localScale = m_oSubWindowSample.transform.localScale;
 		m_oSubWindow.transform.localPosition = Vector3.zero;

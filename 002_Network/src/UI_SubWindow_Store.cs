@@ -190,7 +190,7 @@ public class UI_SubWindow_Store : SubWindowBase
                 if (null != pickupContainer)
                 {
                     pickupContainer.Init();
-                    _productGroupList.Add(pickupContainer as UIComponent_RelatedStore_ProductBase);
+                    _productGroupList.Add(pickupContainer);
                 }
             }
         }

@@ -20,7 +20,7 @@ public class UI_Window_GameOperation_DisplayDiceNumber : UI_Window_GameOperation
 	{
 		GameObject go = UIUtility.CreateComponent_Ingame( "UIComponent_GameOperation_DisplayDiceNumberWindow_DiceResultInfo" );
 
-		GameObject ins = (GameObject)Instantiate( go );
+		GameObject ins = Instantiate(go);
 		ins.transform.localScale = Vector2.one;
 		// Passing false keeps the prefab's local layout under this window instead of its world
 		// position.

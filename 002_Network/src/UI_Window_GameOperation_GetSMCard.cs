@@ -68,7 +68,7 @@ public class UI_Window_GameOperation_GetSMCard : UI_Window_GameOperation
 		string Key = "UIComponent_GameOperation_GetSMCardWindow_CardAnimator";
 		GameObject go = UIUtility.CreateComponent_Ingame( Key );
 
-		GameObject ins = (GameObject)Instantiate( go );
+		GameObject ins = Instantiate(go);
 		ins.transform.localScale = go.transform.localScale;
 		ins.transform.localPosition = Vector3.zero;
 		ins.transform.SetParent( this.transform , false );

@@ -91,7 +91,7 @@ public class UI_Window_GameOperation_GetStarCard : UI_Window_GameOperation
 
 		for( int i = 0 ; i < CardAnimator.Length ; ++i )
 		{
-			GameObject ins = (GameObject)Instantiate( go );
+			GameObject ins = Instantiate(go);
 			ins.transform.localScale = go.transform.localScale;
 			ins.transform.localPosition = Vector3.zero;
 			ins.transform.SetParent( this.transform , false );

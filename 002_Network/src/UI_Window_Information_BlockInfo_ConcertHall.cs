@@ -93,7 +93,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
         private void SetConcertSlot(BlockNation block)
         {
             long user_id = AbstractGlobalInstance<GamePlayerManager>.Get().GetMe().UserID;
-            var user_info = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(user_id);
+            var user_info = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(user_id);
             if (user_info != null)
             {
                 Sprite sp_inner = null;
@@ -194,7 +194,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                     GDE_StarCardGrade buff_grade = 0;
                     if (block.CheckSynergyBuff_Neighbor_B())
                     {
-                        common.dto.game.game_status_block status_block = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetBlockStatus(block_db.Neighbor_B);
+                        common.dto.game.game_status_block status_block = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetBlockStatus(block_db.Neighbor_B);
                         if (status_block != null && status_block.current_passive_buff != null)
                         {
                             buff_grade = (GDE_StarCardGrade)status_block.current_passive_buff.buff_grade;
@@ -206,7 +206,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                     // the grade stays 0.
                     if (block.CheckSynergyBuff_Neighbor_F())
                     {
-                        common.dto.game.game_status_block status_block = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetBlockStatus(block_db.Neighbor_F);
+                        common.dto.game.game_status_block status_block = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetBlockStatus(block_db.Neighbor_F);
                         if (status_block != null && status_block.current_passive_buff != null)
                         {
                             buff_grade = (GDE_StarCardGrade)status_block.current_passive_buff.buff_grade;
@@ -232,12 +232,12 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
         private void SetConcertMultipleBuff(BlockNation block)
         {
             common.dto.game.game_status_block status = block.GetStatus();
-            common.dto.game.game_status_block tv_status = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetBlockStatus(AbstractGlobalInstance<GameMapManager>.Get().GetBlock_GlobalTVStation().BlockID);
+            common.dto.game.game_status_block tv_status = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetBlockStatus(AbstractGlobalInstance<GameMapManager>.Get().GetBlock_GlobalTVStation().BlockID);
 
             bool same_team_tvstation = false;
             // The TV-station bonus shows only when the station has an owner and that owner is on
             // the same team as this hall's owner. The viewer's team does not matter here.
-            if (tv_status.owner_user_id > 0 && ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).IsSameTeam(tv_status.owner_user_id, status.owner_user_id))
+            if (tv_status.owner_user_id > 0 && AbstractGlobalInstance<GameManager>.Get().GameStatus.IsSameTeam(tv_status.owner_user_id, status.owner_user_id))
             {
                 same_team_tvstation = true;
             }
@@ -377,7 +377,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
                 bool is_owner_my_team = true;
                 if (block.GetBlockOwnerID() > 0)
                 {
-                    if (!((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).IsSameTeam(block.GetBlockOwnerID(), AbstractGlobalInstance<GameManager>.Get().MyID))
+                    if (!AbstractGlobalInstance<GameManager>.Get().GameStatus.IsSameTeam(block.GetBlockOwnerID(), AbstractGlobalInstance<GameManager>.Get().MyID))
                     {
                         is_owner_my_team = false;
                     }
@@ -448,7 +448,7 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
             bool is_owner_my_team = true;
             if (block.GetBlockOwnerID() > 0)
             {
-                if (!((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).IsSameTeam(block.GetBlockOwnerID(), AbstractGlobalInstance<GameManager>.Get().MyID))
+                if (!AbstractGlobalInstance<GameManager>.Get().GameStatus.IsSameTeam(block.GetBlockOwnerID(), AbstractGlobalInstance<GameManager>.Get().MyID))
                 {
                     is_owner_my_team = false;
                 }
@@ -537,10 +537,10 @@ public class UI_Window_Information_BlockInfo_ConcertHall : UI_Window_Information
         private void SetConcertMultipleBuff(BlockNation block)
         {
             common.dto.game.game_status_block status = block.GetStatus();
-            common.dto.game.game_status_block tv_status = ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetBlockStatus(AbstractGlobalInstance<GameMapManager>.Get().GetBlock_GlobalTVStation().BlockID);
+            common.dto.game.game_status_block tv_status = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetBlockStatus(AbstractGlobalInstance<GameMapManager>.Get().GetBlock_GlobalTVStation().BlockID);
 
             bool same_team_tvstation = false;
-            if (tv_status.owner_user_id > 0 && ((GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).IsSameTeam(tv_status.owner_user_id, status.owner_user_id))
+            if (tv_status.owner_user_id > 0 && AbstractGlobalInstance<GameManager>.Get().GameStatus.IsSameTeam(tv_status.owner_user_id, status.owner_user_id))
             {
                 same_team_tvstation = true;
             }

@@ -124,11 +124,11 @@ public class UI_Window_Information_CharacterInformation : WindowInGame
     /// </summary>
     private void SetSize()
     {
-        user_info userInfo = ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(UserID);
+        user_info userInfo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(UserID);
 
         if (userInfo != null)
         {
-            GDS_ClientDefine.GDS_Character gdsCharacter = common.util.singleton<common.GameDB>.instance.FindCharacter((Int32)userInfo.character_id);
+            GDS_ClientDefine.GDS_Character gdsCharacter = common.util.singleton<common.GameDB>.instance.FindCharacter(userInfo.character_id);
 
             if (gdsCharacter != null)
             {
@@ -159,21 +159,21 @@ public class UI_Window_Information_CharacterInformation : WindowInGame
     /// </summary>
     private void SetupComponent()
     {
-        user_info userInfo = ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(UserID);
+        user_info userInfo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(UserID);
         if (null == userInfo)
         {
             // An unknown user or character leaves the window showing the previous user's data.
             return;
         }
 
-        GDS_ClientDefine.GDS_Character gdsCharacter = common.util.singleton<common.GameDB>.instance.FindCharacter((Int32)userInfo.character_id);
+        GDS_ClientDefine.GDS_Character gdsCharacter = common.util.singleton<common.GameDB>.instance.FindCharacter(userInfo.character_id);
         if (null == gdsCharacter)
         {
             return;
         }
 
         //랭킹
-        int ranking = ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(UserID).curr_rank;
+        int ranking = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(UserID).curr_rank;
         string strRanking = SingletonData<Localization>.Instance.GetLocalizeStr("LOBBY_RANKING_NORECORD");
 
         // A rank of 0 or less is shown as no record.
@@ -227,11 +227,11 @@ public class UI_Window_Information_CharacterInformation : WindowInGame
     {
         if (null != CharacterImage)
         {
-            user_info userInfo = ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(UserID);
+            user_info userInfo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(UserID);
             if (null != userInfo)
             {
                 GameRTMgr gameRTMgr = AbstractGlobalInstance<GameRTMgr>.Get();
-                gameRTMgr.OpenCharacterInformationWindow(CharacterImage, (Int32)userInfo.character_id);
+                gameRTMgr.OpenCharacterInformationWindow(CharacterImage, userInfo.character_id);
             }
         }
     }
@@ -241,16 +241,16 @@ public class UI_Window_Information_CharacterInformation : WindowInGame
     /// </summary>
     private void SetBonusAbility()
     {
-        user_info userInfo = ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(UserID);
+        user_info userInfo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(UserID);
         if (null != userInfo)
         {
-            GDS_ClientDefine.GDS_Character gdsCharacter = common.util.singleton<common.GameDB>.instance.FindCharacter((Int32)userInfo.character_id);
+            GDS_ClientDefine.GDS_Character gdsCharacter = common.util.singleton<common.GameDB>.instance.FindCharacter(userInfo.character_id);
             if (null == gdsCharacter)
             {
                 return;
             }
 
-            GDS_ClientDefine.GDS_Dice gdsDice = common.util.singleton<common.GameDB>.instance.FindDice((Int32)userInfo.dice_id);
+            GDS_ClientDefine.GDS_Dice gdsDice = common.util.singleton<common.GameDB>.instance.FindDice(userInfo.dice_id);
             if (null == gdsDice)
             {
                 return;
@@ -325,13 +325,13 @@ public class UI_Window_Information_CharacterInformation : WindowInGame
     /// </summary>
     private void SetEquipItemList()
     {
-        user_info userInfo = ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GetUserInfo(UserID);
+        user_info userInfo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GetUserInfo(UserID);
         if (null == userInfo)
         {
             return;
         }
 
-        GDS_ClientDefine.GDS_Character gdsCharacter = common.util.singleton<common.GameDB>.instance.FindCharacter((Int32)userInfo.character_id);
+        GDS_ClientDefine.GDS_Character gdsCharacter = common.util.singleton<common.GameDB>.instance.FindCharacter(userInfo.character_id);
         if (null == gdsCharacter)
         {
             return;

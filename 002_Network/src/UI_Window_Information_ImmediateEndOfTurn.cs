@@ -55,7 +55,7 @@ public class UI_Window_Information_ImmediateEndOfTurn : WindowInGame
 	private void Update()
 	{
 		//남은 턴 갱신
-		int currentTurn = ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).Global.game_turn_no;
+		int currentTurn = AbstractGlobalInstance<GameManager>.Get().GameStatus.Global.game_turn_no;
 		// Both texts are refreshed every frame while the window is shown, so they follow the live
 		// turn count and play time.
 		string leftTurn = (LimitedTurnNo - currentTurn).ToString();
@@ -92,7 +92,7 @@ public class UI_Window_Information_ImmediateEndOfTurn : WindowInGame
 		//1200 == 20분
 		LimitedTimeSecond = 20 * 60;
 
-		LimitedTurnNo = ((common.logic.game.GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus).GameInfo.TurnLimit;
+		LimitedTurnNo = AbstractGlobalInstance<GameManager>.Get().GameStatus.GameInfo.TurnLimit;
 	}
 
 	/// <summary>

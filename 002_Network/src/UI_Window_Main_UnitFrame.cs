@@ -117,7 +117,7 @@ public class UI_Window_Main_UnitFrame : WindowInGame
 	private void AttachComponent()
 	{
 		GameObject PlayerMe_SB = UIUtility.CreateComponent_Ingame("UIComponent_Main_UnitFrameWindow_PlayerStatus_4P");
-		GameObject PlayerMe_PB = Instantiate(PlayerMe_SB) as GameObject;
+		GameObject PlayerMe_PB = Instantiate(PlayerMe_SB);
 		PlayerMe = PlayerMe_PB.GetComponent<UIComponent_Main_UnitFrameWindow_PlayerStatus>();
 		PlayerMe_PB.transform.localScale = PlayerMe_SB.transform.localScale;
 		PlayerMe_PB.transform.localPosition = PlayerMe_SB.transform.localPosition;
@@ -127,7 +127,7 @@ public class UI_Window_Main_UnitFrame : WindowInGame
 		PlayerMe_PB.SetActive(false);
 		
 		GameObject OtherPlayer_1_SB = UIUtility.CreateComponent_Ingame("UIComponent_Main_UnitFrameWindow_PlayerStatus_1P");
-		GameObject OtherPlayer_1_PB = Instantiate(OtherPlayer_1_SB) as GameObject;
+		GameObject OtherPlayer_1_PB = Instantiate(OtherPlayer_1_SB);
 		OtherPlayer_1 = OtherPlayer_1_PB.GetComponent<UIComponent_Main_UnitFrameWindow_PlayerStatus>();
 		OtherPlayer_1_PB.transform.localScale = OtherPlayer_1_SB.transform.localScale;
 		OtherPlayer_1_PB.transform.localPosition = OtherPlayer_1_SB.transform.localPosition;
@@ -135,7 +135,7 @@ public class UI_Window_Main_UnitFrame : WindowInGame
 		OtherPlayer_1_PB.SetActive(false);
 		
 		GameObject OtherPlayer_2_SB = UIUtility.CreateComponent_Ingame("UIComponent_Main_UnitFrameWindow_PlayerStatus_2P");
-		GameObject OtherPlayer_2_PB = Instantiate(OtherPlayer_2_SB) as GameObject;
+		GameObject OtherPlayer_2_PB = Instantiate(OtherPlayer_2_SB);
 		OtherPlayer_2 = OtherPlayer_2_PB.GetComponent<UIComponent_Main_UnitFrameWindow_PlayerStatus>();
 		OtherPlayer_2_PB.transform.localScale = OtherPlayer_2_SB.transform.localScale;
 		OtherPlayer_2_PB.transform.localPosition = OtherPlayer_2_SB.transform.localPosition;
@@ -143,7 +143,7 @@ public class UI_Window_Main_UnitFrame : WindowInGame
 		OtherPlayer_2_PB.SetActive(false);
 		
 		GameObject OtherPlayer_3_SB = UIUtility.CreateComponent_Ingame("UIComponent_Main_UnitFrameWindow_PlayerStatus_3P");
-		GameObject OtherPlayer_3_PB = Instantiate(OtherPlayer_3_SB) as GameObject;
+		GameObject OtherPlayer_3_PB = Instantiate(OtherPlayer_3_SB);
 		OtherPlayer_3 = OtherPlayer_3_PB.GetComponent<UIComponent_Main_UnitFrameWindow_PlayerStatus>();
 		OtherPlayer_3_PB.transform.localScale = OtherPlayer_3_SB.transform.localScale;
 		OtherPlayer_3_PB.transform.localPosition = OtherPlayer_3_SB.transform.localPosition;

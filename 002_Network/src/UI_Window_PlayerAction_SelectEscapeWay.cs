@@ -60,12 +60,12 @@ public class UI_Window_PlayerAction_SelectEscapeWay : UI_Window_PlayerAction
 	
 	public override void StartAction ()
 	{
-		GameStatus gameStatus = (GameStatus)AbstractGlobalInstance<GameManager>.Get().GameStatus;
+		GameStatus gameStatus = AbstractGlobalInstance<GameManager>.Get().GameStatus;
 
 		// The price comes from the current game info each time the action starts, not when the
 		// window is built.
 		int escapePrice = gameStatus.GameInfo.Studio_EscapePrice;
-		Helper_Linker.SetMoney(Linker, "EscapePrice", (long)escapePrice);
+		Helper_Linker.SetMoney(Linker, "EscapePrice", escapePrice);
 		
 		SayChooseEscapeWay();
 		

@@ -101,7 +101,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
         this.MakeFlowControl();
 
         //컨테이너 상관없이 뒤져서 가져옴
-		UIComponent_ColorChangeByStarcardGrade[] changer = (UIComponent_ColorChangeByStarcardGrade[])this.transform.GetComponentsInChildren<UIComponent_ColorChangeByStarcardGrade>();
+		UIComponent_ColorChangeByStarcardGrade[] changer = this.transform.GetComponentsInChildren<UIComponent_ColorChangeByStarcardGrade>();
 		for(int i = 0; i < changer.Length; ++i)
 		{
 			AllColorChanger.Add(changer[i]);
@@ -364,7 +364,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
             }
             else if (true == clientLobbyStatus.IsStarCardAnEvolvableCondition(StarCardUID))
             {
-                int UpgradeCost = (int)clientLobbyStatus.GetStarCardEvolutionCost(StarCardUID);
+                int UpgradeCost = clientLobbyStatus.GetStarCardEvolutionCost(StarCardUID);
 					
                 // The cost text turns the second color when the account has less gold than the
                 // cost, as a warning before the tap.
@@ -378,7 +378,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
             else if (false == clientLobbyStatus.IsStarCardAnEvolvableStep(StarCardUID) && true == clientLobbyStatus.IsStarCardAnUpgradebleStack(StarCardUID))
             {    
                 
-                int UpgradeCost = (int)clientLobbyStatus.GetStarCardUpgradeCost(StarCardUID);
+                int UpgradeCost = clientLobbyStatus.GetStarCardUpgradeCost(StarCardUID);
                 
                 string hexStr = (AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountGold() >= UpgradeCost ? "FBE444" : "FF661D");
                 Color textColor = UIUtility.HexToColor(hexStr, 1.0f);
@@ -391,7 +391,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
             {
                 // Shows the cost that applies once enough stacks exist: evolution cost at an
                 // evolvable step, upgrade cost otherwise.
-                int UpgradeCost = (true == clientLobbyStatus.IsStarCardAnEvolvableStep(StarCardUID)) ? (int)clientLobbyStatus.GetStarCardEvolutionCost(StarCardUID) : (int)clientLobbyStatus.GetStarCardUpgradeCost(StarCardUID);
+                int UpgradeCost = (true == clientLobbyStatus.IsStarCardAnEvolvableStep(StarCardUID)) ? clientLobbyStatus.GetStarCardEvolutionCost(StarCardUID) : clientLobbyStatus.GetStarCardUpgradeCost(StarCardUID);
                     
                 Helper_Linker.ToggleLinkedObject(Linker, "Btn", "NotUpgrade");
                 Helper_Linker.SetMoney(Linker, "NotUpgradeCost_Money", UpgradeCost);
@@ -565,7 +565,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
                 {
                     // Reached when gold or stacks are short; passes the cost that applies so the
                     // not-enough-gold flow shows the right amount.
-                    int upgradeCost = (true == clientLobbyStatus.IsStarCardAnEvolvableStep(StarCardUID) ? (int)clientLobbyStatus.GetStarCardEvolutionCost(StarCardUID) : (int)clientLobbyStatus.GetStarCardUpgradeCost(StarCardUID));
+                    int upgradeCost = (true == clientLobbyStatus.IsStarCardAnEvolvableStep(StarCardUID) ? clientLobbyStatus.GetStarCardEvolutionCost(StarCardUID) : clientLobbyStatus.GetStarCardUpgradeCost(StarCardUID));
                     LobbyManager.Get().LobbyStatus.TryBuy_NotEnouchGold(upgradeCost, PopUpID.NOT_ENOUCH_GOLD_UPGRADE_STARCARD, WndID);
                 }
             }

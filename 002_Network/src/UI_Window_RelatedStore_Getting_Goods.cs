@@ -107,7 +107,7 @@ public class UI_Window_RelatedStore_Getting_Goods : WindowOutGame
 	
 		var objPrefab = GoodsType == GDE_GoodsType.GDE_GT_Gold ? Prefab_Gold : Prefab_Gem;
 
-		GameObject MovingObj = Instantiate(objPrefab) as GameObject;
+		GameObject MovingObj = Instantiate(objPrefab);
 		MovingObj.transform.position = trFromPos.position;
 		MovingObj.transform.localScale = Vector3.one;
 		// Parent after setting world position with worldPositionStays false, so the position is

@@ -145,7 +145,7 @@ public class UI_PopUpWindow_Gacha : UI_PopUpWindow_Base
 	protected override void InitWindow()
 	{
         // Does not call base.InitWindow, unlike the other popups.
-        _animaion = this.GetComponent<Animation>() as Animation;
+        _animaion = this.GetComponent<Animation>();
 	}
 
     public override void ShowWindow(bool isAnimation)
