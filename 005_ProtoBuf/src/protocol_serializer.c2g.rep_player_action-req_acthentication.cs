@@ -11,7 +11,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // The default value 4 is omitted from the stream, so a reader that starts from
         // default(message_id), which is 0, and receives no field 1 leaves msg_id at the type
         // default instead of 4.
-        if (msgId != (common.protocol.message_id)4)
+        if (msgId != common.protocol.message_id.c2g_rep_player_action)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             // Only the listed enum values may go on the wire; any other integer cast into
@@ -168,7 +168,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         common.protocol.message_id msgId = obj.msg_id;
         // For this message the omitted default is 1, not 4, so each message type has its own
         // implicit msg_id default.
-        if (msgId != (common.protocol.message_id)1)
+        if (msgId != common.protocol.message_id.c2g_req_authentication)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch ((int)msgId)

@@ -10,7 +10,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // A msg_id of 91 is treated as this message's default and is never written. The read side
         // then leaves msg_id as a fresh instance holds it, so 91 comes back only if a new instance
         // already starts with that value.
-        if(__msg_id != ((common.protocol.message_id)91))
+        if(__msg_id != (common.protocol.message_id.c2g_req_cheat_addcmd))
         {
             // The header goes out before the value is checked. If the switch below throws, the
             // stream already holds a field-1 tag with no value, so the whole output must be thrown
@@ -21,187 +21,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             // as 0x08 0x5A, and 10009 needs two varint bytes, 0x99 0x4E.
             switch(__msg_id)
             {
-                case (common.protocol.message_id)(0):
+                case common.protocol.message_id.none:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case (common.protocol.message_id)(1):
+                case common.protocol.message_id.c2g_req_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case (common.protocol.message_id)(2):
+                case common.protocol.message_id.c2g_req_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case (common.protocol.message_id)(3):
+                case common.protocol.message_id.c2g_req_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
-                case (common.protocol.message_id)(4):
+                case common.protocol.message_id.c2g_rep_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
-                case (common.protocol.message_id)(5):
+                case common.protocol.message_id.c2g_req_auto_play:
                     ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                     break;
-                case (common.protocol.message_id)(6):
+                case common.protocol.message_id.c2g_req_emoticon:
                     ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                     break;
-                case (common.protocol.message_id)(20):
+                case common.protocol.message_id.c2g_req_exit_game:
                     ProtoBuf.ProtoWriter.WriteInt32(20, writer);
                     break;
-                case (common.protocol.message_id)(60):
+                case common.protocol.message_id.c2g_req_ping:
                     ProtoBuf.ProtoWriter.WriteInt32(60, writer);
                     break;
-                case (common.protocol.message_id)(90):
+                case common.protocol.message_id.c2g_req_cheat_open:
                     ProtoBuf.ProtoWriter.WriteInt32(90, writer);
                     break;
-                case (common.protocol.message_id)(91):
+                case common.protocol.message_id.c2g_req_cheat_addcmd:
                     ProtoBuf.ProtoWriter.WriteInt32(91, writer);
                     break;
-                case (common.protocol.message_id)(92):
+                case common.protocol.message_id.c2g_req_cheat_close:
                     ProtoBuf.ProtoWriter.WriteInt32(92, writer);
                     break;
-                case (common.protocol.message_id)(93):
+                case common.protocol.message_id.c2g_req_reenter_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(93, writer);
                     break;
-                case (common.protocol.message_id)(94):
+                case common.protocol.message_id.c2g_req_validate_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(94, writer);
                     break;
-                case (common.protocol.message_id)(100):
+                case common.protocol.message_id.g2c_ntf_start_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(100, writer);
                     break;
-                case (common.protocol.message_id)(101):
+                case common.protocol.message_id.g2c_rep_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(101, writer);
                     break;
-                case (common.protocol.message_id)(102):
+                case common.protocol.message_id.g2c_rep_validate_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(102, writer);
                     break;
-                case (common.protocol.message_id)(103):
+                case common.protocol.message_id.g2c_ntf_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(103, writer);
                     break;
-                case (common.protocol.message_id)(104):
+                case common.protocol.message_id.g2c_rep_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(104, writer);
                     break;
-                case (common.protocol.message_id)(105):
+                case common.protocol.message_id.g2c_ntf_start_game_reenter:
                     ProtoBuf.ProtoWriter.WriteInt32(105, writer);
                     break;
-                case (common.protocol.message_id)(106):
+                case common.protocol.message_id.g2c_rep_reenter_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(106, writer);
                     break;
-                case (common.protocol.message_id)(200):
+                case common.protocol.message_id.g2c_rep_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(200, writer);
                     break;
-                case (common.protocol.message_id)(201):
+                case common.protocol.message_id.g2c_ntf_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(201, writer);
                     break;
-                case (common.protocol.message_id)(202):
+                case common.protocol.message_id.g2c_ntf_cheat_list:
                     ProtoBuf.ProtoWriter.WriteInt32(202, writer);
                     break;
-                case (common.protocol.message_id)(203):
+                case common.protocol.message_id.g2c_ntf_loading_wait:
                     ProtoBuf.ProtoWriter.WriteInt32(203, writer);
                     break;
-                case (common.protocol.message_id)(204):
+                case common.protocol.message_id.g2c_ntf_ready_game:
                     ProtoBuf.ProtoWriter.WriteInt32(204, writer);
                     break;
-                case (common.protocol.message_id)(205):
+                case common.protocol.message_id.g2c_ntf_show_all_player:
                     ProtoBuf.ProtoWriter.WriteInt32(205, writer);
                     break;
-                case (common.protocol.message_id)(206):
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                     ProtoBuf.ProtoWriter.WriteInt32(206, writer);
                     break;
-                case (common.protocol.message_id)(207):
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                     ProtoBuf.ProtoWriter.WriteInt32(207, writer);
                     break;
-                case (common.protocol.message_id)(208):
+                case common.protocol.message_id.g2c_ntf_start_game:
                     ProtoBuf.ProtoWriter.WriteInt32(208, writer);
                     break;
-                case (common.protocol.message_id)(209):
+                case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                     ProtoBuf.ProtoWriter.WriteInt32(209, writer);
                     break;
-                case (common.protocol.message_id)(210):
+                case common.protocol.message_id.g2c_req_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(210, writer);
                     break;
-                case (common.protocol.message_id)(211):
+                case common.protocol.message_id.g2c_rep_player_action_result:
                     ProtoBuf.ProtoWriter.WriteInt32(211, writer);
                     break;
-                case (common.protocol.message_id)(212):
+                case common.protocol.message_id.g2c_ntf_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(212, writer);
                     break;
-                case (common.protocol.message_id)(213):
+                case common.protocol.message_id.g2c_ntf_player_action_result:
                     ProtoBuf.ProtoWriter.WriteInt32(213, writer);
                     break;
-                case (common.protocol.message_id)(214):
+                case common.protocol.message_id.g2c_ntf_auto_play:
                     ProtoBuf.ProtoWriter.WriteInt32(214, writer);
                     break;
-                case (common.protocol.message_id)(215):
+                case common.protocol.message_id.g2c_ntf_emoticon:
                     ProtoBuf.ProtoWriter.WriteInt32(215, writer);
                     break;
-                case (common.protocol.message_id)(216):
+                case common.protocol.message_id.g2c_ntf_exit_game:
                     ProtoBuf.ProtoWriter.WriteInt32(216, writer);
                     break;
-                case (common.protocol.message_id)(217):
+                case common.protocol.message_id.g2c_ntf_game_operation:
                     ProtoBuf.ProtoWriter.WriteInt32(217, writer);
                     break;
-                case (common.protocol.message_id)(218):
+                case common.protocol.message_id.g2c_ntf_game_reward:
                     ProtoBuf.ProtoWriter.WriteInt32(218, writer);
                     break;
-                case (common.protocol.message_id)(219):
+                case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                     ProtoBuf.ProtoWriter.WriteInt32(219, writer);
                     break;
-                case (common.protocol.message_id)(220):
+                case common.protocol.message_id.g2c_ntf_system_message:
                     ProtoBuf.ProtoWriter.WriteInt32(220, writer);
                     break;
-                case (common.protocol.message_id)(221):
+                case common.protocol.message_id.g2c_ntf_system_message_cheat:
                     ProtoBuf.ProtoWriter.WriteInt32(221, writer);
                     break;
-                case (common.protocol.message_id)(222):
+                case common.protocol.message_id.g2c_ntf_system_message_error:
                     ProtoBuf.ProtoWriter.WriteInt32(222, writer);
                     break;
-                case (common.protocol.message_id)(260):
+                case common.protocol.message_id.g2c_rep_pong:
                     ProtoBuf.ProtoWriter.WriteInt32(260, writer);
                     break;
-                case (common.protocol.message_id)(300):
+                case common.protocol.message_id.c2m_req_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(300, writer);
                     break;
-                case (common.protocol.message_id)(301):
+                case common.protocol.message_id.c2m_req_join_match:
                     ProtoBuf.ProtoWriter.WriteInt32(301, writer);
                     break;
-                case (common.protocol.message_id)(302):
+                case common.protocol.message_id.c2m_req_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(302, writer);
                     break;
-                case (common.protocol.message_id)(350):
+                case common.protocol.message_id.m2c_ntf_start_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(350, writer);
                     break;
-                case (common.protocol.message_id)(351):
+                case common.protocol.message_id.m2c_rep_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(351, writer);
                     break;
-                case (common.protocol.message_id)(352):
+                case common.protocol.message_id.m2c_rep_join_match:
                     ProtoBuf.ProtoWriter.WriteInt32(352, writer);
                     break;
-                case (common.protocol.message_id)(353):
+                case common.protocol.message_id.m2c_rep_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(353, writer);
                     break;
-                case (common.protocol.message_id)(354):
+                case common.protocol.message_id.m2c_ntf_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(354, writer);
                     break;
-                case (common.protocol.message_id)(355):
+                case common.protocol.message_id.m2c_ntf_succeed_match:
                     ProtoBuf.ProtoWriter.WriteInt32(355, writer);
                     break;
-                case (common.protocol.message_id)(1001):
+                case common.protocol.message_id.local_internal_connected:
                     ProtoBuf.ProtoWriter.WriteInt32(1001, writer);
                     break;
-                case (common.protocol.message_id)(1002):
+                case common.protocol.message_id.local_internal_session_closed:
                     ProtoBuf.ProtoWriter.WriteInt32(1002, writer);
                     break;
-                case (common.protocol.message_id)(1003):
+                case common.protocol.message_id.local_internal_error_occurred:
                     ProtoBuf.ProtoWriter.WriteInt32(1003, writer);
                     break;
-                case (common.protocol.message_id)(10001):
+                case common.protocol.message_id.client_internal_ntf_connect:
                     ProtoBuf.ProtoWriter.WriteInt32(10001, writer);
                     break;
-                case (common.protocol.message_id)(10002):
+                case common.protocol.message_id.client_internal_ntf_connected:
                     ProtoBuf.ProtoWriter.WriteInt32(10002, writer);
                     break;
-                case (common.protocol.message_id)(10003):
+                case common.protocol.message_id.client_internal_ntf_disconnected:
                     ProtoBuf.ProtoWriter.WriteInt32(10003, writer);
                     break;
-                case (common.protocol.message_id)(10009):
+                case common.protocol.message_id.client_internal_ntf_error:
                     ProtoBuf.ProtoWriter.WriteInt32(10009, writer);
                     break;
                 default:
@@ -269,187 +269,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                 switch(__msg_id_value)
                 {
                     case 0:
-                        instance.msg_id = (common.protocol.message_id)(0);
+                        instance.msg_id = common.protocol.message_id.none;
                         break;
                     case 1:
-                        instance.msg_id = (common.protocol.message_id)(1);
+                        instance.msg_id = common.protocol.message_id.c2g_req_authentication;
                         break;
                     case 2:
-                        instance.msg_id = (common.protocol.message_id)(2);
+                        instance.msg_id = common.protocol.message_id.c2g_req_join_stage;
                         break;
                     case 3:
-                        instance.msg_id = (common.protocol.message_id)(3);
+                        instance.msg_id = common.protocol.message_id.c2g_req_enter_room;
                         break;
                     case 4:
-                        instance.msg_id = (common.protocol.message_id)(4);
+                        instance.msg_id = common.protocol.message_id.c2g_rep_player_action;
                         break;
                     case 5:
-                        instance.msg_id = (common.protocol.message_id)(5);
+                        instance.msg_id = common.protocol.message_id.c2g_req_auto_play;
                         break;
                     case 6:
-                        instance.msg_id = (common.protocol.message_id)(6);
+                        instance.msg_id = common.protocol.message_id.c2g_req_emoticon;
                         break;
                     case 20:
-                        instance.msg_id = (common.protocol.message_id)(20);
+                        instance.msg_id = common.protocol.message_id.c2g_req_exit_game;
                         break;
                     case 60:
-                        instance.msg_id = (common.protocol.message_id)(60);
+                        instance.msg_id = common.protocol.message_id.c2g_req_ping;
                         break;
                     case 90:
-                        instance.msg_id = (common.protocol.message_id)(90);
+                        instance.msg_id = common.protocol.message_id.c2g_req_cheat_open;
                         break;
                     case 91:
-                        instance.msg_id = (common.protocol.message_id)(91);
+                        instance.msg_id = common.protocol.message_id.c2g_req_cheat_addcmd;
                         break;
                     case 92:
-                        instance.msg_id = (common.protocol.message_id)(92);
+                        instance.msg_id = common.protocol.message_id.c2g_req_cheat_close;
                         break;
                     case 93:
-                        instance.msg_id = (common.protocol.message_id)(93);
+                        instance.msg_id = common.protocol.message_id.c2g_req_reenter_stage;
                         break;
                     case 94:
-                        instance.msg_id = (common.protocol.message_id)(94);
+                        instance.msg_id = common.protocol.message_id.c2g_req_validate_stage;
                         break;
                     case 100:
-                        instance.msg_id = (common.protocol.message_id)(100);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_start_authentication;
                         break;
                     case 101:
-                        instance.msg_id = (common.protocol.message_id)(101);
+                        instance.msg_id = common.protocol.message_id.g2c_rep_authentication;
                         break;
                     case 102:
-                        instance.msg_id = (common.protocol.message_id)(102);
+                        instance.msg_id = common.protocol.message_id.g2c_rep_validate_stage;
                         break;
                     case 103:
-                        instance.msg_id = (common.protocol.message_id)(103);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_join_stage;
                         break;
                     case 104:
-                        instance.msg_id = (common.protocol.message_id)(104);
+                        instance.msg_id = common.protocol.message_id.g2c_rep_join_stage;
                         break;
                     case 105:
-                        instance.msg_id = (common.protocol.message_id)(105);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_start_game_reenter;
                         break;
                     case 106:
-                        instance.msg_id = (common.protocol.message_id)(106);
+                        instance.msg_id = common.protocol.message_id.g2c_rep_reenter_stage;
                         break;
                     case 200:
-                        instance.msg_id = (common.protocol.message_id)(200);
+                        instance.msg_id = common.protocol.message_id.g2c_rep_enter_room;
                         break;
                     case 201:
-                        instance.msg_id = (common.protocol.message_id)(201);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_enter_room;
                         break;
                     case 202:
-                        instance.msg_id = (common.protocol.message_id)(202);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_cheat_list;
                         break;
                     case 203:
-                        instance.msg_id = (common.protocol.message_id)(203);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_loading_wait;
                         break;
                     case 204:
-                        instance.msg_id = (common.protocol.message_id)(204);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_ready_game;
                         break;
                     case 205:
-                        instance.msg_id = (common.protocol.message_id)(205);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_show_all_player;
                         break;
                     case 206:
-                        instance.msg_id = (common.protocol.message_id)(206);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                         break;
                     case 207:
-                        instance.msg_id = (common.protocol.message_id)(207);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                         break;
                     case 208:
-                        instance.msg_id = (common.protocol.message_id)(208);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_start_game;
                         break;
                     case 209:
-                        instance.msg_id = (common.protocol.message_id)(209);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                         break;
                     case 210:
-                        instance.msg_id = (common.protocol.message_id)(210);
+                        instance.msg_id = common.protocol.message_id.g2c_req_player_action;
                         break;
                     case 211:
-                        instance.msg_id = (common.protocol.message_id)(211);
+                        instance.msg_id = common.protocol.message_id.g2c_rep_player_action_result;
                         break;
                     case 212:
-                        instance.msg_id = (common.protocol.message_id)(212);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_player_action;
                         break;
                     case 213:
-                        instance.msg_id = (common.protocol.message_id)(213);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_player_action_result;
                         break;
                     case 214:
-                        instance.msg_id = (common.protocol.message_id)(214);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_auto_play;
                         break;
                     case 215:
-                        instance.msg_id = (common.protocol.message_id)(215);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_emoticon;
                         break;
                     case 216:
-                        instance.msg_id = (common.protocol.message_id)(216);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_exit_game;
                         break;
                     case 217:
-                        instance.msg_id = (common.protocol.message_id)(217);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_game_operation;
                         break;
                     case 218:
-                        instance.msg_id = (common.protocol.message_id)(218);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_game_reward;
                         break;
                     case 219:
-                        instance.msg_id = (common.protocol.message_id)(219);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                         break;
                     case 220:
-                        instance.msg_id = (common.protocol.message_id)(220);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_system_message;
                         break;
                     case 221:
-                        instance.msg_id = (common.protocol.message_id)(221);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_system_message_cheat;
                         break;
                     case 222:
-                        instance.msg_id = (common.protocol.message_id)(222);
+                        instance.msg_id = common.protocol.message_id.g2c_ntf_system_message_error;
                         break;
                     case 260:
-                        instance.msg_id = (common.protocol.message_id)(260);
+                        instance.msg_id = common.protocol.message_id.g2c_rep_pong;
                         break;
                     case 300:
-                        instance.msg_id = (common.protocol.message_id)(300);
+                        instance.msg_id = common.protocol.message_id.c2m_req_authentication;
                         break;
                     case 301:
-                        instance.msg_id = (common.protocol.message_id)(301);
+                        instance.msg_id = common.protocol.message_id.c2m_req_join_match;
                         break;
                     case 302:
-                        instance.msg_id = (common.protocol.message_id)(302);
+                        instance.msg_id = common.protocol.message_id.c2m_req_cancel_match;
                         break;
                     case 350:
-                        instance.msg_id = (common.protocol.message_id)(350);
+                        instance.msg_id = common.protocol.message_id.m2c_ntf_start_authentication;
                         break;
                     case 351:
-                        instance.msg_id = (common.protocol.message_id)(351);
+                        instance.msg_id = common.protocol.message_id.m2c_rep_authentication;
                         break;
                     case 352:
-                        instance.msg_id = (common.protocol.message_id)(352);
+                        instance.msg_id = common.protocol.message_id.m2c_rep_join_match;
                         break;
                     case 353:
-                        instance.msg_id = (common.protocol.message_id)(353);
+                        instance.msg_id = common.protocol.message_id.m2c_rep_cancel_match;
                         break;
                     case 354:
-                        instance.msg_id = (common.protocol.message_id)(354);
+                        instance.msg_id = common.protocol.message_id.m2c_ntf_cancel_match;
                         break;
                     case 355:
-                        instance.msg_id = (common.protocol.message_id)(355);
+                        instance.msg_id = common.protocol.message_id.m2c_ntf_succeed_match;
                         break;
                     case 1001:
-                        instance.msg_id = (common.protocol.message_id)(1001);
+                        instance.msg_id = common.protocol.message_id.local_internal_connected;
                         break;
                     case 1002:
-                        instance.msg_id = (common.protocol.message_id)(1002);
+                        instance.msg_id = common.protocol.message_id.local_internal_session_closed;
                         break;
                     case 1003:
-                        instance.msg_id = (common.protocol.message_id)(1003);
+                        instance.msg_id = common.protocol.message_id.local_internal_error_occurred;
                         break;
                     case 10001:
-                        instance.msg_id = (common.protocol.message_id)(10001);
+                        instance.msg_id = common.protocol.message_id.client_internal_ntf_connect;
                         break;
                     case 10002:
-                        instance.msg_id = (common.protocol.message_id)(10002);
+                        instance.msg_id = common.protocol.message_id.client_internal_ntf_connected;
                         break;
                     case 10003:
-                        instance.msg_id = (common.protocol.message_id)(10003);
+                        instance.msg_id = common.protocol.message_id.client_internal_ntf_disconnected;
                         break;
                     case 10009:
-                        instance.msg_id = (common.protocol.message_id)(10009);
+                        instance.msg_id = common.protocol.message_id.client_internal_ntf_error;
                         break;
                     default:
                         // An unlisted code from a client throws here, so the message is rejected
@@ -518,192 +518,192 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // Same rule as the command request, but here the skipped default is 92. Each message type
         // has its own omitted code, so copying this block between types needs the constant
         // changed.
-        if(__msg_id != ((common.protocol.message_id)92))
+        if(__msg_id != (common.protocol.message_id.c2g_req_cheat_close))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch(__msg_id)
             {
-                case (common.protocol.message_id)(0):
+                case common.protocol.message_id.none:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case (common.protocol.message_id)(1):
+                case common.protocol.message_id.c2g_req_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case (common.protocol.message_id)(2):
+                case common.protocol.message_id.c2g_req_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case (common.protocol.message_id)(3):
+                case common.protocol.message_id.c2g_req_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
-                case (common.protocol.message_id)(4):
+                case common.protocol.message_id.c2g_rep_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
-                case (common.protocol.message_id)(5):
+                case common.protocol.message_id.c2g_req_auto_play:
                     ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                     break;
-                case (common.protocol.message_id)(6):
+                case common.protocol.message_id.c2g_req_emoticon:
                     ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                     break;
-                case (common.protocol.message_id)(20):
+                case common.protocol.message_id.c2g_req_exit_game:
                     ProtoBuf.ProtoWriter.WriteInt32(20, writer);
                     break;
-                case (common.protocol.message_id)(60):
+                case common.protocol.message_id.c2g_req_ping:
                     ProtoBuf.ProtoWriter.WriteInt32(60, writer);
                     break;
-                case (common.protocol.message_id)(90):
+                case common.protocol.message_id.c2g_req_cheat_open:
                     ProtoBuf.ProtoWriter.WriteInt32(90, writer);
                     break;
-                case (common.protocol.message_id)(91):
+                case common.protocol.message_id.c2g_req_cheat_addcmd:
                     ProtoBuf.ProtoWriter.WriteInt32(91, writer);
                     break;
-                case (common.protocol.message_id)(92):
+                case common.protocol.message_id.c2g_req_cheat_close:
                     ProtoBuf.ProtoWriter.WriteInt32(92, writer);
                     break;
-                case (common.protocol.message_id)(93):
+                case common.protocol.message_id.c2g_req_reenter_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(93, writer);
                     break;
-                case (common.protocol.message_id)(94):
+                case common.protocol.message_id.c2g_req_validate_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(94, writer);
                     break;
-                case (common.protocol.message_id)(100):
+                case common.protocol.message_id.g2c_ntf_start_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(100, writer);
                     break;
-                case (common.protocol.message_id)(101):
+                case common.protocol.message_id.g2c_rep_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(101, writer);
                     break;
-                case (common.protocol.message_id)(102):
+                case common.protocol.message_id.g2c_rep_validate_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(102, writer);
                     break;
-                case (common.protocol.message_id)(103):
+                case common.protocol.message_id.g2c_ntf_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(103, writer);
                     break;
-                case (common.protocol.message_id)(104):
+                case common.protocol.message_id.g2c_rep_join_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(104, writer);
                     break;
-                case (common.protocol.message_id)(105):
+                case common.protocol.message_id.g2c_ntf_start_game_reenter:
                     ProtoBuf.ProtoWriter.WriteInt32(105, writer);
                     break;
-                case (common.protocol.message_id)(106):
+                case common.protocol.message_id.g2c_rep_reenter_stage:
                     ProtoBuf.ProtoWriter.WriteInt32(106, writer);
                     break;
-                case (common.protocol.message_id)(200):
+                case common.protocol.message_id.g2c_rep_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(200, writer);
                     break;
-                case (common.protocol.message_id)(201):
+                case common.protocol.message_id.g2c_ntf_enter_room:
                     ProtoBuf.ProtoWriter.WriteInt32(201, writer);
                     break;
-                case (common.protocol.message_id)(202):
+                case common.protocol.message_id.g2c_ntf_cheat_list:
                     ProtoBuf.ProtoWriter.WriteInt32(202, writer);
                     break;
-                case (common.protocol.message_id)(203):
+                case common.protocol.message_id.g2c_ntf_loading_wait:
                     ProtoBuf.ProtoWriter.WriteInt32(203, writer);
                     break;
-                case (common.protocol.message_id)(204):
+                case common.protocol.message_id.g2c_ntf_ready_game:
                     ProtoBuf.ProtoWriter.WriteInt32(204, writer);
                     break;
-                case (common.protocol.message_id)(205):
+                case common.protocol.message_id.g2c_ntf_show_all_player:
                     ProtoBuf.ProtoWriter.WriteInt32(205, writer);
                     break;
-                case (common.protocol.message_id)(206):
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                     ProtoBuf.ProtoWriter.WriteInt32(206, writer);
                     break;
-                case (common.protocol.message_id)(207):
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                     ProtoBuf.ProtoWriter.WriteInt32(207, writer);
                     break;
-                case (common.protocol.message_id)(208):
+                case common.protocol.message_id.g2c_ntf_start_game:
                     ProtoBuf.ProtoWriter.WriteInt32(208, writer);
                     break;
-                case (common.protocol.message_id)(209):
+                case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                     ProtoBuf.ProtoWriter.WriteInt32(209, writer);
                     break;
-                case (common.protocol.message_id)(210):
+                case common.protocol.message_id.g2c_req_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(210, writer);
                     break;
-                case (common.protocol.message_id)(211):
+                case common.protocol.message_id.g2c_rep_player_action_result:
                     ProtoBuf.ProtoWriter.WriteInt32(211, writer);
                     break;
-                case (common.protocol.message_id)(212):
+                case common.protocol.message_id.g2c_ntf_player_action:
                     ProtoBuf.ProtoWriter.WriteInt32(212, writer);
                     break;
-                case (common.protocol.message_id)(213):
+                case common.protocol.message_id.g2c_ntf_player_action_result:
                     ProtoBuf.ProtoWriter.WriteInt32(213, writer);
                     break;
-                case (common.protocol.message_id)(214):
+                case common.protocol.message_id.g2c_ntf_auto_play:
                     ProtoBuf.ProtoWriter.WriteInt32(214, writer);
                     break;
-                case (common.protocol.message_id)(215):
+                case common.protocol.message_id.g2c_ntf_emoticon:
                     ProtoBuf.ProtoWriter.WriteInt32(215, writer);
                     break;
-                case (common.protocol.message_id)(216):
+                case common.protocol.message_id.g2c_ntf_exit_game:
                     ProtoBuf.ProtoWriter.WriteInt32(216, writer);
                     break;
-                case (common.protocol.message_id)(217):
+                case common.protocol.message_id.g2c_ntf_game_operation:
                     ProtoBuf.ProtoWriter.WriteInt32(217, writer);
                     break;
-                case (common.protocol.message_id)(218):
+                case common.protocol.message_id.g2c_ntf_game_reward:
                     ProtoBuf.ProtoWriter.WriteInt32(218, writer);
                     break;
-                case (common.protocol.message_id)(219):
+                case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                     ProtoBuf.ProtoWriter.WriteInt32(219, writer);
                     break;
-                case (common.protocol.message_id)(220):
+                case common.protocol.message_id.g2c_ntf_system_message:
                     ProtoBuf.ProtoWriter.WriteInt32(220, writer);
                     break;
-                case (common.protocol.message_id)(221):
+                case common.protocol.message_id.g2c_ntf_system_message_cheat:
                     ProtoBuf.ProtoWriter.WriteInt32(221, writer);
                     break;
-                case (common.protocol.message_id)(222):
+                case common.protocol.message_id.g2c_ntf_system_message_error:
                     ProtoBuf.ProtoWriter.WriteInt32(222, writer);
                     break;
-                case (common.protocol.message_id)(260):
+                case common.protocol.message_id.g2c_rep_pong:
                     ProtoBuf.ProtoWriter.WriteInt32(260, writer);
                     break;
-                case (common.protocol.message_id)(300):
+                case common.protocol.message_id.c2m_req_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(300, writer);
                     break;
-                case (common.protocol.message_id)(301):
+                case common.protocol.message_id.c2m_req_join_match:
                     ProtoBuf.ProtoWriter.WriteInt32(301, writer);
                     break;
-                case (common.protocol.message_id)(302):
+                case common.protocol.message_id.c2m_req_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(302, writer);
                     break;
-                case (common.protocol.message_id)(350):
+                case common.protocol.message_id.m2c_ntf_start_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(350, writer);
                     break;
-                case (common.protocol.message_id)(351):
+                case common.protocol.message_id.m2c_rep_authentication:
                     ProtoBuf.ProtoWriter.WriteInt32(351, writer);
                     break;
-                case (common.protocol.message_id)(352):
+                case common.protocol.message_id.m2c_rep_join_match:
                     ProtoBuf.ProtoWriter.WriteInt32(352, writer);
                     break;
-                case (common.protocol.message_id)(353):
+                case common.protocol.message_id.m2c_rep_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(353, writer);
                     break;
-                case (common.protocol.message_id)(354):
+                case common.protocol.message_id.m2c_ntf_cancel_match:
                     ProtoBuf.ProtoWriter.WriteInt32(354, writer);
                     break;
-                case (common.protocol.message_id)(355):
+                case common.protocol.message_id.m2c_ntf_succeed_match:
                     ProtoBuf.ProtoWriter.WriteInt32(355, writer);
                     break;
-                case (common.protocol.message_id)(1001):
+                case common.protocol.message_id.local_internal_connected:
                     ProtoBuf.ProtoWriter.WriteInt32(1001, writer);
                     break;
-                case (common.protocol.message_id)(1002):
+                case common.protocol.message_id.local_internal_session_closed:
                     ProtoBuf.ProtoWriter.WriteInt32(1002, writer);
                     break;
-                case (common.protocol.message_id)(1003):
+                case common.protocol.message_id.local_internal_error_occurred:
                     ProtoBuf.ProtoWriter.WriteInt32(1003, writer);
                     break;
-                case (common.protocol.message_id)(10001):
+                case common.protocol.message_id.client_internal_ntf_connect:
                     ProtoBuf.ProtoWriter.WriteInt32(10001, writer);
                     break;
-                case (common.protocol.message_id)(10002):
+                case common.protocol.message_id.client_internal_ntf_connected:
                     ProtoBuf.ProtoWriter.WriteInt32(10002, writer);
                     break;
-                case (common.protocol.message_id)(10003):
+                case common.protocol.message_id.client_internal_ntf_disconnected:
                     ProtoBuf.ProtoWriter.WriteInt32(10003, writer);
                     break;
-                case (common.protocol.message_id)(10009):
+                case common.protocol.message_id.client_internal_ntf_error:
                     ProtoBuf.ProtoWriter.WriteInt32(10009, writer);
                     break;
                 default:

@@ -14,7 +14,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     // A msg_id of 6 is treated as this message's default and is not put on the wire. If field 1 is
     // missing, Read leaves msg_id as the new or passed-in instance already holds it. A reader that
     // assumes any other default will decode a different id.
-    if (msgId != (common.protocol.message_id) 6)
+    if (msgId != common.protocol.message_id.c2g_req_emoticon)
     {
       // The header goes out before the value is checked. If the enum value is unknown, the throw
       // below leaves this header without a value, so the output must not be used.
@@ -24,187 +24,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
       // Otherwise a value could be written that the other side rejects.
       switch (msgId)
       {
-        case (common.protocol.message_id) 0:
+        case common.protocol.message_id.none:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 1:
+        case common.protocol.message_id.c2g_req_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 2:
+        case common.protocol.message_id.c2g_req_join_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 3:
+        case common.protocol.message_id.c2g_req_enter_room:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 4:
+        case common.protocol.message_id.c2g_rep_player_action:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 5:
+        case common.protocol.message_id.c2g_req_auto_play:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 6:
+        case common.protocol.message_id.c2g_req_emoticon:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 20:
+        case common.protocol.message_id.c2g_req_exit_game:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 60:
+        case common.protocol.message_id.c2g_req_ping:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 90:
+        case common.protocol.message_id.c2g_req_cheat_open:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 91:
+        case common.protocol.message_id.c2g_req_cheat_addcmd:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 92:
+        case common.protocol.message_id.c2g_req_cheat_close:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 93:
+        case common.protocol.message_id.c2g_req_reenter_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 94:
+        case common.protocol.message_id.c2g_req_validate_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 100:
+        case common.protocol.message_id.g2c_ntf_start_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 101:
+        case common.protocol.message_id.g2c_rep_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 102:
+        case common.protocol.message_id.g2c_rep_validate_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 103:
+        case common.protocol.message_id.g2c_ntf_join_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 104:
+        case common.protocol.message_id.g2c_rep_join_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 105:
+        case common.protocol.message_id.g2c_ntf_start_game_reenter:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 106:
+        case common.protocol.message_id.g2c_rep_reenter_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 200:
+        case common.protocol.message_id.g2c_rep_enter_room:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 201:
+        case common.protocol.message_id.g2c_ntf_enter_room:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 202:
+        case common.protocol.message_id.g2c_ntf_cheat_list:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 203:
+        case common.protocol.message_id.g2c_ntf_loading_wait:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 204:
+        case common.protocol.message_id.g2c_ntf_ready_game:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 205:
+        case common.protocol.message_id.g2c_ntf_show_all_player:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 206:
+        case common.protocol.message_id.g2c_ntf_select_player_turn_order:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 207:
+        case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 208:
+        case common.protocol.message_id.g2c_ntf_start_game:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 209:
+        case common.protocol.message_id.g2c_ntf_user_bankruptcy:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 210:
+        case common.protocol.message_id.g2c_req_player_action:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 211:
+        case common.protocol.message_id.g2c_rep_player_action_result:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 212:
+        case common.protocol.message_id.g2c_ntf_player_action:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 213:
+        case common.protocol.message_id.g2c_ntf_player_action_result:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 214:
+        case common.protocol.message_id.g2c_ntf_auto_play:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 215:
+        case common.protocol.message_id.g2c_ntf_emoticon:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 216:
+        case common.protocol.message_id.g2c_ntf_exit_game:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 217:
+        case common.protocol.message_id.g2c_ntf_game_operation:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 218:
+        case common.protocol.message_id.g2c_ntf_game_reward:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 219:
+        case common.protocol.message_id.g2c_ntf_verify_gamestatus:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 220:
+        case common.protocol.message_id.g2c_ntf_system_message:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 221:
+        case common.protocol.message_id.g2c_ntf_system_message_cheat:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 222:
+        case common.protocol.message_id.g2c_ntf_system_message_error:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 260:
+        case common.protocol.message_id.g2c_rep_pong:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 300:
+        case common.protocol.message_id.c2m_req_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 301:
+        case common.protocol.message_id.c2m_req_join_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 302:
+        case common.protocol.message_id.c2m_req_cancel_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 350:
+        case common.protocol.message_id.m2c_ntf_start_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 351:
+        case common.protocol.message_id.m2c_rep_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 352:
+        case common.protocol.message_id.m2c_rep_join_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 353:
+        case common.protocol.message_id.m2c_rep_cancel_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 354:
+        case common.protocol.message_id.m2c_ntf_cancel_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 355:
+        case common.protocol.message_id.m2c_ntf_succeed_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 1001:
+        case common.protocol.message_id.local_internal_connected:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 1002:
+        case common.protocol.message_id.local_internal_session_closed:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 1003:
+        case common.protocol.message_id.local_internal_error_occurred:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 10001:
+        case common.protocol.message_id.client_internal_ntf_connect:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 10002:
+        case common.protocol.message_id.client_internal_ntf_connected:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 10003:
+        case common.protocol.message_id.client_internal_ntf_disconnected:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 10009:
+        case common.protocol.message_id.client_internal_ntf_error:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
         default:
@@ -266,187 +266,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           switch (num2)
           {
             case 0:
-              messageId1 = (common.protocol.message_id) 0;
+              messageId1 = common.protocol.message_id.none;
               break;
             case 1:
-              messageId1 = (common.protocol.message_id) 1;
+              messageId1 = common.protocol.message_id.c2g_req_authentication;
               break;
             case 2:
-              messageId1 = (common.protocol.message_id) 2;
+              messageId1 = common.protocol.message_id.c2g_req_join_stage;
               break;
             case 3:
-              messageId1 = (common.protocol.message_id) 3;
+              messageId1 = common.protocol.message_id.c2g_req_enter_room;
               break;
             case 4:
-              messageId1 = (common.protocol.message_id) 4;
+              messageId1 = common.protocol.message_id.c2g_rep_player_action;
               break;
             case 5:
-              messageId1 = (common.protocol.message_id) 5;
+              messageId1 = common.protocol.message_id.c2g_req_auto_play;
               break;
             case 6:
-              messageId1 = (common.protocol.message_id) 6;
+              messageId1 = common.protocol.message_id.c2g_req_emoticon;
               break;
             case 20:
-              messageId1 = (common.protocol.message_id) 20;
+              messageId1 = common.protocol.message_id.c2g_req_exit_game;
               break;
             case 60:
-              messageId1 = (common.protocol.message_id) 60;
+              messageId1 = common.protocol.message_id.c2g_req_ping;
               break;
             case 90:
-              messageId1 = (common.protocol.message_id) 90;
+              messageId1 = common.protocol.message_id.c2g_req_cheat_open;
               break;
             case 91:
-              messageId1 = (common.protocol.message_id) 91;
+              messageId1 = common.protocol.message_id.c2g_req_cheat_addcmd;
               break;
             case 92:
-              messageId1 = (common.protocol.message_id) 92;
+              messageId1 = common.protocol.message_id.c2g_req_cheat_close;
               break;
             case 93:
-              messageId1 = (common.protocol.message_id) 93;
+              messageId1 = common.protocol.message_id.c2g_req_reenter_stage;
               break;
             case 94:
-              messageId1 = (common.protocol.message_id) 94;
+              messageId1 = common.protocol.message_id.c2g_req_validate_stage;
               break;
             case 100:
-              messageId1 = (common.protocol.message_id) 100;
+              messageId1 = common.protocol.message_id.g2c_ntf_start_authentication;
               break;
             case 101:
-              messageId1 = (common.protocol.message_id) 101;
+              messageId1 = common.protocol.message_id.g2c_rep_authentication;
               break;
             case 102:
-              messageId1 = (common.protocol.message_id) 102;
+              messageId1 = common.protocol.message_id.g2c_rep_validate_stage;
               break;
             case 103:
-              messageId1 = (common.protocol.message_id) 103;
+              messageId1 = common.protocol.message_id.g2c_ntf_join_stage;
               break;
             case 104:
-              messageId1 = (common.protocol.message_id) 104;
+              messageId1 = common.protocol.message_id.g2c_rep_join_stage;
               break;
             case 105:
-              messageId1 = (common.protocol.message_id) 105;
+              messageId1 = common.protocol.message_id.g2c_ntf_start_game_reenter;
               break;
             case 106:
-              messageId1 = (common.protocol.message_id) 106;
+              messageId1 = common.protocol.message_id.g2c_rep_reenter_stage;
               break;
             case 200:
-              messageId1 = (common.protocol.message_id) 200;
+              messageId1 = common.protocol.message_id.g2c_rep_enter_room;
               break;
             case 201:
-              messageId1 = (common.protocol.message_id) 201;
+              messageId1 = common.protocol.message_id.g2c_ntf_enter_room;
               break;
             case 202:
-              messageId1 = (common.protocol.message_id) 202;
+              messageId1 = common.protocol.message_id.g2c_ntf_cheat_list;
               break;
             case 203:
-              messageId1 = (common.protocol.message_id) 203;
+              messageId1 = common.protocol.message_id.g2c_ntf_loading_wait;
               break;
             case 204:
-              messageId1 = (common.protocol.message_id) 204;
+              messageId1 = common.protocol.message_id.g2c_ntf_ready_game;
               break;
             case 205:
-              messageId1 = (common.protocol.message_id) 205;
+              messageId1 = common.protocol.message_id.g2c_ntf_show_all_player;
               break;
             case 206:
-              messageId1 = (common.protocol.message_id) 206;
+              messageId1 = common.protocol.message_id.g2c_ntf_select_player_turn_order;
               break;
             case 207:
-              messageId1 = (common.protocol.message_id) 207;
+              messageId1 = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
               break;
             case 208:
-              messageId1 = (common.protocol.message_id) 208;
+              messageId1 = common.protocol.message_id.g2c_ntf_start_game;
               break;
             case 209:
-              messageId1 = (common.protocol.message_id) 209;
+              messageId1 = common.protocol.message_id.g2c_ntf_user_bankruptcy;
               break;
             case 210:
-              messageId1 = (common.protocol.message_id) 210;
+              messageId1 = common.protocol.message_id.g2c_req_player_action;
               break;
             case 211:
-              messageId1 = (common.protocol.message_id) 211;
+              messageId1 = common.protocol.message_id.g2c_rep_player_action_result;
               break;
             case 212:
-              messageId1 = (common.protocol.message_id) 212;
+              messageId1 = common.protocol.message_id.g2c_ntf_player_action;
               break;
             case 213:
-              messageId1 = (common.protocol.message_id) 213;
+              messageId1 = common.protocol.message_id.g2c_ntf_player_action_result;
               break;
             case 214:
-              messageId1 = (common.protocol.message_id) 214;
+              messageId1 = common.protocol.message_id.g2c_ntf_auto_play;
               break;
             case 215:
-              messageId1 = (common.protocol.message_id) 215;
+              messageId1 = common.protocol.message_id.g2c_ntf_emoticon;
               break;
             case 216:
-              messageId1 = (common.protocol.message_id) 216;
+              messageId1 = common.protocol.message_id.g2c_ntf_exit_game;
               break;
             case 217:
-              messageId1 = (common.protocol.message_id) 217;
+              messageId1 = common.protocol.message_id.g2c_ntf_game_operation;
               break;
             case 218:
-              messageId1 = (common.protocol.message_id) 218;
+              messageId1 = common.protocol.message_id.g2c_ntf_game_reward;
               break;
             case 219:
-              messageId1 = (common.protocol.message_id) 219;
+              messageId1 = common.protocol.message_id.g2c_ntf_verify_gamestatus;
               break;
             case 220:
-              messageId1 = (common.protocol.message_id) 220;
+              messageId1 = common.protocol.message_id.g2c_ntf_system_message;
               break;
             case 221:
-              messageId1 = (common.protocol.message_id) 221;
+              messageId1 = common.protocol.message_id.g2c_ntf_system_message_cheat;
               break;
             case 222:
-              messageId1 = (common.protocol.message_id) 222;
+              messageId1 = common.protocol.message_id.g2c_ntf_system_message_error;
               break;
             case 260:
-              messageId1 = (common.protocol.message_id) 260;
+              messageId1 = common.protocol.message_id.g2c_rep_pong;
               break;
             case 300:
-              messageId1 = (common.protocol.message_id) 300;
+              messageId1 = common.protocol.message_id.c2m_req_authentication;
               break;
             case 301:
-              messageId1 = (common.protocol.message_id) 301;
+              messageId1 = common.protocol.message_id.c2m_req_join_match;
               break;
             case 302:
-              messageId1 = (common.protocol.message_id) 302;
+              messageId1 = common.protocol.message_id.c2m_req_cancel_match;
               break;
             case 350:
-              messageId1 = (common.protocol.message_id) 350;
+              messageId1 = common.protocol.message_id.m2c_ntf_start_authentication;
               break;
             case 351:
-              messageId1 = (common.protocol.message_id) 351;
+              messageId1 = common.protocol.message_id.m2c_rep_authentication;
               break;
             case 352:
-              messageId1 = (common.protocol.message_id) 352;
+              messageId1 = common.protocol.message_id.m2c_rep_join_match;
               break;
             case 353:
-              messageId1 = (common.protocol.message_id) 353;
+              messageId1 = common.protocol.message_id.m2c_rep_cancel_match;
               break;
             case 354:
-              messageId1 = (common.protocol.message_id) 354;
+              messageId1 = common.protocol.message_id.m2c_ntf_cancel_match;
               break;
             case 355:
-              messageId1 = (common.protocol.message_id) 355;
+              messageId1 = common.protocol.message_id.m2c_ntf_succeed_match;
               break;
             case 1001:
-              messageId1 = (common.protocol.message_id) 1001;
+              messageId1 = common.protocol.message_id.local_internal_connected;
               break;
             case 1002:
-              messageId1 = (common.protocol.message_id) 1002;
+              messageId1 = common.protocol.message_id.local_internal_session_closed;
               break;
             case 1003:
-              messageId1 = (common.protocol.message_id) 1003;
+              messageId1 = common.protocol.message_id.local_internal_error_occurred;
               break;
             case 10001:
-              messageId1 = (common.protocol.message_id) 10001;
+              messageId1 = common.protocol.message_id.client_internal_ntf_connect;
               break;
             case 10002:
-              messageId1 = (common.protocol.message_id) 10002;
+              messageId1 = common.protocol.message_id.client_internal_ntf_connected;
               break;
             case 10003:
-              messageId1 = (common.protocol.message_id) 10003;
+              messageId1 = common.protocol.message_id.client_internal_ntf_disconnected;
               break;
             case 10009:
-              messageId1 = (common.protocol.message_id) 10009;
+              messageId1 = common.protocol.message_id.client_internal_ntf_error;
               break;
             default:
               // Throws for an unlisted id. The assignment that follows only satisfies C# definite
@@ -516,194 +516,194 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     common.protocol.message_id msgId = obj.msg_id;
     // The default id for this message is 3, not 6. A msg_id of 3 is left out, and any reader has
     // to assume 3 when field 1 is missing.
-    if (msgId != (common.protocol.message_id) 3)
+    if (msgId != common.protocol.message_id.c2g_req_enter_room)
     {
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
       // This list of accepted ids must stay the same as the one in the req_emoticon writer and
       // reader.
       switch (msgId)
       {
-        case (common.protocol.message_id) 0:
+        case common.protocol.message_id.none:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 1:
+        case common.protocol.message_id.c2g_req_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 2:
+        case common.protocol.message_id.c2g_req_join_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 3:
+        case common.protocol.message_id.c2g_req_enter_room:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 4:
+        case common.protocol.message_id.c2g_rep_player_action:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 5:
+        case common.protocol.message_id.c2g_req_auto_play:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 6:
+        case common.protocol.message_id.c2g_req_emoticon:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 20:
+        case common.protocol.message_id.c2g_req_exit_game:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 60:
+        case common.protocol.message_id.c2g_req_ping:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 90:
+        case common.protocol.message_id.c2g_req_cheat_open:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 91:
+        case common.protocol.message_id.c2g_req_cheat_addcmd:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 92:
+        case common.protocol.message_id.c2g_req_cheat_close:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 93:
+        case common.protocol.message_id.c2g_req_reenter_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 94:
+        case common.protocol.message_id.c2g_req_validate_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 100:
+        case common.protocol.message_id.g2c_ntf_start_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 101:
+        case common.protocol.message_id.g2c_rep_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 102:
+        case common.protocol.message_id.g2c_rep_validate_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 103:
+        case common.protocol.message_id.g2c_ntf_join_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 104:
+        case common.protocol.message_id.g2c_rep_join_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 105:
+        case common.protocol.message_id.g2c_ntf_start_game_reenter:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 106:
+        case common.protocol.message_id.g2c_rep_reenter_stage:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 200:
+        case common.protocol.message_id.g2c_rep_enter_room:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 201:
+        case common.protocol.message_id.g2c_ntf_enter_room:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 202:
+        case common.protocol.message_id.g2c_ntf_cheat_list:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 203:
+        case common.protocol.message_id.g2c_ntf_loading_wait:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 204:
+        case common.protocol.message_id.g2c_ntf_ready_game:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 205:
+        case common.protocol.message_id.g2c_ntf_show_all_player:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 206:
+        case common.protocol.message_id.g2c_ntf_select_player_turn_order:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 207:
+        case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 208:
+        case common.protocol.message_id.g2c_ntf_start_game:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 209:
+        case common.protocol.message_id.g2c_ntf_user_bankruptcy:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 210:
+        case common.protocol.message_id.g2c_req_player_action:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 211:
+        case common.protocol.message_id.g2c_rep_player_action_result:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 212:
+        case common.protocol.message_id.g2c_ntf_player_action:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 213:
+        case common.protocol.message_id.g2c_ntf_player_action_result:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 214:
+        case common.protocol.message_id.g2c_ntf_auto_play:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 215:
+        case common.protocol.message_id.g2c_ntf_emoticon:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 216:
+        case common.protocol.message_id.g2c_ntf_exit_game:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 217:
+        case common.protocol.message_id.g2c_ntf_game_operation:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 218:
+        case common.protocol.message_id.g2c_ntf_game_reward:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 219:
+        case common.protocol.message_id.g2c_ntf_verify_gamestatus:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 220:
+        case common.protocol.message_id.g2c_ntf_system_message:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 221:
+        case common.protocol.message_id.g2c_ntf_system_message_cheat:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 222:
+        case common.protocol.message_id.g2c_ntf_system_message_error:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 260:
+        case common.protocol.message_id.g2c_rep_pong:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 300:
+        case common.protocol.message_id.c2m_req_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 301:
+        case common.protocol.message_id.c2m_req_join_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 302:
+        case common.protocol.message_id.c2m_req_cancel_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 350:
+        case common.protocol.message_id.m2c_ntf_start_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 351:
+        case common.protocol.message_id.m2c_rep_authentication:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 352:
+        case common.protocol.message_id.m2c_rep_join_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 353:
+        case common.protocol.message_id.m2c_rep_cancel_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 354:
+        case common.protocol.message_id.m2c_ntf_cancel_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 355:
+        case common.protocol.message_id.m2c_ntf_succeed_match:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 1001:
+        case common.protocol.message_id.local_internal_connected:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 1002:
+        case common.protocol.message_id.local_internal_session_closed:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 1003:
+        case common.protocol.message_id.local_internal_error_occurred:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 10001:
+        case common.protocol.message_id.client_internal_ntf_connect:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 10002:
+        case common.protocol.message_id.client_internal_ntf_connected:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 10003:
+        case common.protocol.message_id.client_internal_ntf_disconnected:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
-        case (common.protocol.message_id) 10009:
+        case common.protocol.message_id.client_internal_ntf_error:
           ProtoBuf.ProtoWriter.WriteInt32((int) msgId, dest);
           break;
         default:

@@ -11,7 +11,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     // Value 218 is treated as this field's default and is skipped entirely, so a reader that sees
     // no field 1 must assume 218. Changing the default on one side without the other makes every
     // reward notice decode with the wrong kind.
-    case (common.protocol.message_id)218:
+    case common.protocol.message_id.g2c_ntf_game_reward:
       break;
     default:
       // The header is written before the value is checked, so an undefined enum value throws after
@@ -23,189 +23,189 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
       // Every case writes its own numeric value unchanged, so the wire number equals the enum
       // number. A new message_id member must also be added here, or sending it throws in the
       // default branch below.
-      case (common.protocol.message_id)0:
+      case common.protocol.message_id.none:
         ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         break;
-      case (common.protocol.message_id)1:
+      case common.protocol.message_id.c2g_req_authentication:
         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
-      case (common.protocol.message_id)2:
+      case common.protocol.message_id.c2g_req_join_stage:
         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         break;
-      case (common.protocol.message_id)3:
+      case common.protocol.message_id.c2g_req_enter_room:
         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         break;
-      case (common.protocol.message_id)4:
+      case common.protocol.message_id.c2g_rep_player_action:
         ProtoBuf.ProtoWriter.WriteInt32(4, dest);
         break;
-      case (common.protocol.message_id)5:
+      case common.protocol.message_id.c2g_req_auto_play:
         ProtoBuf.ProtoWriter.WriteInt32(5, dest);
         break;
-      case (common.protocol.message_id)6:
+      case common.protocol.message_id.c2g_req_emoticon:
         ProtoBuf.ProtoWriter.WriteInt32(6, dest);
         break;
-      case (common.protocol.message_id)20:
+      case common.protocol.message_id.c2g_req_exit_game:
         ProtoBuf.ProtoWriter.WriteInt32(20, dest);
         break;
-      case (common.protocol.message_id)60:
+      case common.protocol.message_id.c2g_req_ping:
         ProtoBuf.ProtoWriter.WriteInt32(60, dest);
         break;
-      case (common.protocol.message_id)90:
+      case common.protocol.message_id.c2g_req_cheat_open:
         ProtoBuf.ProtoWriter.WriteInt32(90, dest);
         break;
-      case (common.protocol.message_id)91:
+      case common.protocol.message_id.c2g_req_cheat_addcmd:
         ProtoBuf.ProtoWriter.WriteInt32(91, dest);
         break;
-      case (common.protocol.message_id)92:
+      case common.protocol.message_id.c2g_req_cheat_close:
         ProtoBuf.ProtoWriter.WriteInt32(92, dest);
         break;
-      case (common.protocol.message_id)93:
+      case common.protocol.message_id.c2g_req_reenter_stage:
         ProtoBuf.ProtoWriter.WriteInt32(93, dest);
         break;
-      case (common.protocol.message_id)94:
+      case common.protocol.message_id.c2g_req_validate_stage:
         ProtoBuf.ProtoWriter.WriteInt32(94, dest);
         break;
-      case (common.protocol.message_id)100:
+      case common.protocol.message_id.g2c_ntf_start_authentication:
         ProtoBuf.ProtoWriter.WriteInt32(100, dest);
         break;
-      case (common.protocol.message_id)101:
+      case common.protocol.message_id.g2c_rep_authentication:
         ProtoBuf.ProtoWriter.WriteInt32(101, dest);
         break;
-      case (common.protocol.message_id)102:
+      case common.protocol.message_id.g2c_rep_validate_stage:
         ProtoBuf.ProtoWriter.WriteInt32(102, dest);
         break;
-      case (common.protocol.message_id)103:
+      case common.protocol.message_id.g2c_ntf_join_stage:
         ProtoBuf.ProtoWriter.WriteInt32(103, dest);
         break;
-      case (common.protocol.message_id)104:
+      case common.protocol.message_id.g2c_rep_join_stage:
         ProtoBuf.ProtoWriter.WriteInt32(104, dest);
         break;
-      case (common.protocol.message_id)105:
+      case common.protocol.message_id.g2c_ntf_start_game_reenter:
         ProtoBuf.ProtoWriter.WriteInt32(105, dest);
         break;
-      case (common.protocol.message_id)106:
+      case common.protocol.message_id.g2c_rep_reenter_stage:
         ProtoBuf.ProtoWriter.WriteInt32(106, dest);
         break;
-      case (common.protocol.message_id)200:
+      case common.protocol.message_id.g2c_rep_enter_room:
         ProtoBuf.ProtoWriter.WriteInt32(200, dest);
         break;
-      case (common.protocol.message_id)201:
+      case common.protocol.message_id.g2c_ntf_enter_room:
         ProtoBuf.ProtoWriter.WriteInt32(201, dest);
         break;
-      case (common.protocol.message_id)202:
+      case common.protocol.message_id.g2c_ntf_cheat_list:
         ProtoBuf.ProtoWriter.WriteInt32(202, dest);
         break;
-      case (common.protocol.message_id)203:
+      case common.protocol.message_id.g2c_ntf_loading_wait:
         ProtoBuf.ProtoWriter.WriteInt32(203, dest);
         break;
-      case (common.protocol.message_id)204:
+      case common.protocol.message_id.g2c_ntf_ready_game:
         ProtoBuf.ProtoWriter.WriteInt32(204, dest);
         break;
-      case (common.protocol.message_id)205:
+      case common.protocol.message_id.g2c_ntf_show_all_player:
         ProtoBuf.ProtoWriter.WriteInt32(205, dest);
         break;
-      case (common.protocol.message_id)206:
+      case common.protocol.message_id.g2c_ntf_select_player_turn_order:
         ProtoBuf.ProtoWriter.WriteInt32(206, dest);
         break;
-      case (common.protocol.message_id)207:
+      case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
         ProtoBuf.ProtoWriter.WriteInt32(207, dest);
         break;
-      case (common.protocol.message_id)208:
+      case common.protocol.message_id.g2c_ntf_start_game:
         ProtoBuf.ProtoWriter.WriteInt32(208, dest);
         break;
-      case (common.protocol.message_id)209:
+      case common.protocol.message_id.g2c_ntf_user_bankruptcy:
         ProtoBuf.ProtoWriter.WriteInt32(209, dest);
         break;
-      case (common.protocol.message_id)210:
+      case common.protocol.message_id.g2c_req_player_action:
         ProtoBuf.ProtoWriter.WriteInt32(210, dest);
         break;
-      case (common.protocol.message_id)211:
+      case common.protocol.message_id.g2c_rep_player_action_result:
         ProtoBuf.ProtoWriter.WriteInt32(211, dest);
         break;
-      case (common.protocol.message_id)212:
+      case common.protocol.message_id.g2c_ntf_player_action:
         ProtoBuf.ProtoWriter.WriteInt32(212, dest);
         break;
-      case (common.protocol.message_id)213:
+      case common.protocol.message_id.g2c_ntf_player_action_result:
         ProtoBuf.ProtoWriter.WriteInt32(213, dest);
         break;
-      case (common.protocol.message_id)214:
+      case common.protocol.message_id.g2c_ntf_auto_play:
         ProtoBuf.ProtoWriter.WriteInt32(214, dest);
         break;
-      case (common.protocol.message_id)215:
+      case common.protocol.message_id.g2c_ntf_emoticon:
         ProtoBuf.ProtoWriter.WriteInt32(215, dest);
         break;
-      case (common.protocol.message_id)216:
+      case common.protocol.message_id.g2c_ntf_exit_game:
         ProtoBuf.ProtoWriter.WriteInt32(216, dest);
         break;
-      case (common.protocol.message_id)217:
+      case common.protocol.message_id.g2c_ntf_game_operation:
         ProtoBuf.ProtoWriter.WriteInt32(217, dest);
         break;
       // This case is unreachable because the outer switch already skipped 218; it is kept only
       // because the inner list mirrors every defined member.
-      case (common.protocol.message_id)218:
+      case common.protocol.message_id.g2c_ntf_game_reward:
         ProtoBuf.ProtoWriter.WriteInt32(218, dest);
         break;
-      case (common.protocol.message_id)219:
+      case common.protocol.message_id.g2c_ntf_verify_gamestatus:
         ProtoBuf.ProtoWriter.WriteInt32(219, dest);
         break;
-      case (common.protocol.message_id)220:
+      case common.protocol.message_id.g2c_ntf_system_message:
         ProtoBuf.ProtoWriter.WriteInt32(220, dest);
         break;
-      case (common.protocol.message_id)221:
+      case common.protocol.message_id.g2c_ntf_system_message_cheat:
         ProtoBuf.ProtoWriter.WriteInt32(221, dest);
         break;
-      case (common.protocol.message_id)222:
+      case common.protocol.message_id.g2c_ntf_system_message_error:
         ProtoBuf.ProtoWriter.WriteInt32(222, dest);
         break;
-      case (common.protocol.message_id)260:
+      case common.protocol.message_id.g2c_rep_pong:
         ProtoBuf.ProtoWriter.WriteInt32(260, dest);
         break;
-      case (common.protocol.message_id)300:
+      case common.protocol.message_id.c2m_req_authentication:
         ProtoBuf.ProtoWriter.WriteInt32(300, dest);
         break;
-      case (common.protocol.message_id)301:
+      case common.protocol.message_id.c2m_req_join_match:
         ProtoBuf.ProtoWriter.WriteInt32(301, dest);
         break;
-      case (common.protocol.message_id)302:
+      case common.protocol.message_id.c2m_req_cancel_match:
         ProtoBuf.ProtoWriter.WriteInt32(302, dest);
         break;
-      case (common.protocol.message_id)350:
+      case common.protocol.message_id.m2c_ntf_start_authentication:
         ProtoBuf.ProtoWriter.WriteInt32(350, dest);
         break;
-      case (common.protocol.message_id)351:
+      case common.protocol.message_id.m2c_rep_authentication:
         ProtoBuf.ProtoWriter.WriteInt32(351, dest);
         break;
-      case (common.protocol.message_id)352:
+      case common.protocol.message_id.m2c_rep_join_match:
         ProtoBuf.ProtoWriter.WriteInt32(352, dest);
         break;
-      case (common.protocol.message_id)353:
+      case common.protocol.message_id.m2c_rep_cancel_match:
         ProtoBuf.ProtoWriter.WriteInt32(353, dest);
         break;
-      case (common.protocol.message_id)354:
+      case common.protocol.message_id.m2c_ntf_cancel_match:
         ProtoBuf.ProtoWriter.WriteInt32(354, dest);
         break;
-      case (common.protocol.message_id)355:
+      case common.protocol.message_id.m2c_ntf_succeed_match:
         ProtoBuf.ProtoWriter.WriteInt32(355, dest);
         break;
-      case (common.protocol.message_id)1001:
+      case common.protocol.message_id.local_internal_connected:
         ProtoBuf.ProtoWriter.WriteInt32(1001, dest);
         break;
-      case (common.protocol.message_id)1002:
+      case common.protocol.message_id.local_internal_session_closed:
         ProtoBuf.ProtoWriter.WriteInt32(1002, dest);
         break;
-      case (common.protocol.message_id)1003:
+      case common.protocol.message_id.local_internal_error_occurred:
         ProtoBuf.ProtoWriter.WriteInt32(1003, dest);
         break;
-      case (common.protocol.message_id)10001:
+      case common.protocol.message_id.client_internal_ntf_connect:
         ProtoBuf.ProtoWriter.WriteInt32(10001, dest);
         break;
-      case (common.protocol.message_id)10002:
+      case common.protocol.message_id.client_internal_ntf_connected:
         ProtoBuf.ProtoWriter.WriteInt32(10002, dest);
         break;
-      case (common.protocol.message_id)10003:
+      case common.protocol.message_id.client_internal_ntf_disconnected:
         ProtoBuf.ProtoWriter.WriteInt32(10003, dest);
         break;
-      case (common.protocol.message_id)10009:
+      case common.protocol.message_id.client_internal_ntf_error:
         ProtoBuf.ProtoWriter.WriteInt32(10009, dest);
         break;
       // Values outside the listed members are rejected rather than written as raw integers.

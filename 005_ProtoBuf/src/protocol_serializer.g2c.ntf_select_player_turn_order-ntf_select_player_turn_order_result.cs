@@ -25,307 +25,307 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 				// switch. Otherwise that id throws on write or read.
 				case (int)(global::common.protocol.message_id.none)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)0), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.none), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_join_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)2), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_join_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_enter_room)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)3), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_enter_room), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_rep_player_action)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)4), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_rep_player_action), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_auto_play)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)5), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_auto_play), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_emoticon)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)6), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_emoticon), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_exit_game)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)20), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_exit_game), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_ping)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)60), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_ping), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_cheat_open)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)90), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_cheat_open), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_cheat_addcmd)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)91), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_cheat_addcmd), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_cheat_close)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)92), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_cheat_close), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_reenter_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)93), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_reenter_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_validate_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)94), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_validate_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_start_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)100), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_start_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)101), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_validate_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)102), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_validate_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_join_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)103), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_join_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_join_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)104), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_join_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_start_game_reenter)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)105), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_start_game_reenter), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_reenter_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)106), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_reenter_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_enter_room)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)200), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_enter_room), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_enter_room)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)201), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_enter_room), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_cheat_list)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)202), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_cheat_list), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_loading_wait)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)203), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_loading_wait), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_ready_game)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)204), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_ready_game), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_show_all_player)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)205), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_show_all_player), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)206), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)207), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_start_game)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)208), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_start_game), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_user_bankruptcy)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)209), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_user_bankruptcy), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_req_player_action)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)210), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_req_player_action), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_player_action_result)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)211), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_player_action_result), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_player_action)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)212), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_player_action), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_player_action_result)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)213), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_player_action_result), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_auto_play)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)214), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_auto_play), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_emoticon)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)215), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_emoticon), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_exit_game)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)216), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_exit_game), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_game_operation)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)217), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_game_operation), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_game_reward)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)218), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_game_reward), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_verify_gamestatus)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)219), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_verify_gamestatus), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_system_message)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)220), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_system_message), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_system_message_cheat)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)221), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_system_message_cheat), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_system_message_error)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)222), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_system_message_error), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_pong)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)260), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_pong), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2m_req_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)300), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2m_req_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2m_req_join_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)301), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2m_req_join_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2m_req_cancel_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)302), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2m_req_cancel_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_ntf_start_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)350), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_ntf_start_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_rep_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)351), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_rep_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_rep_join_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)352), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_rep_join_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_rep_cancel_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)353), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_rep_cancel_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_ntf_cancel_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)354), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_ntf_cancel_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_ntf_succeed_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)355), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_ntf_succeed_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.local_internal_connected)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1001), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.local_internal_connected), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.local_internal_session_closed)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1002), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.local_internal_session_closed), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.local_internal_error_occurred)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1003), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.local_internal_error_occurred), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.client_internal_ntf_connect)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10001), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.client_internal_ntf_connect), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.client_internal_ntf_connected)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10002), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.client_internal_ntf_connected), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.client_internal_ntf_disconnected)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10003), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.client_internal_ntf_disconnected), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.client_internal_ntf_error)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10009), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.client_internal_ntf_error), dest);
 					break;
 				}
 				default:
@@ -384,67 +384,67 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 					// member, for example 7, throws instead of producing an undefined enum value.
 					switch (tmp)
 					{
-						case (int)(global::common.protocol.message_id.none) : _msg_id = (global::common.protocol.message_id)0; break;
-						case (int)(global::common.protocol.message_id.c2g_req_authentication) : _msg_id = (global::common.protocol.message_id)1; break;
-						case (int)(global::common.protocol.message_id.c2g_req_join_stage) : _msg_id = (global::common.protocol.message_id)2; break;
-						case (int)(global::common.protocol.message_id.c2g_req_enter_room) : _msg_id = (global::common.protocol.message_id)3; break;
-						case (int)(global::common.protocol.message_id.c2g_rep_player_action) : _msg_id = (global::common.protocol.message_id)4; break;
-						case (int)(global::common.protocol.message_id.c2g_req_auto_play) : _msg_id = (global::common.protocol.message_id)5; break;
-						case (int)(global::common.protocol.message_id.c2g_req_emoticon) : _msg_id = (global::common.protocol.message_id)6; break;
-						case (int)(global::common.protocol.message_id.c2g_req_exit_game) : _msg_id = (global::common.protocol.message_id)20; break;
-						case (int)(global::common.protocol.message_id.c2g_req_ping) : _msg_id = (global::common.protocol.message_id)60; break;
-						case (int)(global::common.protocol.message_id.c2g_req_cheat_open) : _msg_id = (global::common.protocol.message_id)90; break;
-						case (int)(global::common.protocol.message_id.c2g_req_cheat_addcmd) : _msg_id = (global::common.protocol.message_id)91; break;
-						case (int)(global::common.protocol.message_id.c2g_req_cheat_close) : _msg_id = (global::common.protocol.message_id)92; break;
-						case (int)(global::common.protocol.message_id.c2g_req_reenter_stage) : _msg_id = (global::common.protocol.message_id)93; break;
-						case (int)(global::common.protocol.message_id.c2g_req_validate_stage) : _msg_id = (global::common.protocol.message_id)94; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_start_authentication) : _msg_id = (global::common.protocol.message_id)100; break;
-						case (int)(global::common.protocol.message_id.g2c_rep_authentication) : _msg_id = (global::common.protocol.message_id)101; break;
-						case (int)(global::common.protocol.message_id.g2c_rep_validate_stage) : _msg_id = (global::common.protocol.message_id)102; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_join_stage) : _msg_id = (global::common.protocol.message_id)103; break;
-						case (int)(global::common.protocol.message_id.g2c_rep_join_stage) : _msg_id = (global::common.protocol.message_id)104; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_start_game_reenter) : _msg_id = (global::common.protocol.message_id)105; break;
-						case (int)(global::common.protocol.message_id.g2c_rep_reenter_stage) : _msg_id = (global::common.protocol.message_id)106; break;
-						case (int)(global::common.protocol.message_id.g2c_rep_enter_room) : _msg_id = (global::common.protocol.message_id)200; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_enter_room) : _msg_id = (global::common.protocol.message_id)201; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_cheat_list) : _msg_id = (global::common.protocol.message_id)202; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_loading_wait) : _msg_id = (global::common.protocol.message_id)203; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_ready_game) : _msg_id = (global::common.protocol.message_id)204; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_show_all_player) : _msg_id = (global::common.protocol.message_id)205; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order) : _msg_id = (global::common.protocol.message_id)206; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result) : _msg_id = (global::common.protocol.message_id)207; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_start_game) : _msg_id = (global::common.protocol.message_id)208; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_user_bankruptcy) : _msg_id = (global::common.protocol.message_id)209; break;
-						case (int)(global::common.protocol.message_id.g2c_req_player_action) : _msg_id = (global::common.protocol.message_id)210; break;
-						case (int)(global::common.protocol.message_id.g2c_rep_player_action_result) : _msg_id = (global::common.protocol.message_id)211; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_player_action) : _msg_id = (global::common.protocol.message_id)212; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_player_action_result) : _msg_id = (global::common.protocol.message_id)213; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_auto_play) : _msg_id = (global::common.protocol.message_id)214; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_emoticon) : _msg_id = (global::common.protocol.message_id)215; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_exit_game) : _msg_id = (global::common.protocol.message_id)216; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_game_operation) : _msg_id = (global::common.protocol.message_id)217; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_game_reward) : _msg_id = (global::common.protocol.message_id)218; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_verify_gamestatus) : _msg_id = (global::common.protocol.message_id)219; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_system_message) : _msg_id = (global::common.protocol.message_id)220; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_system_message_cheat) : _msg_id = (global::common.protocol.message_id)221; break;
-						case (int)(global::common.protocol.message_id.g2c_ntf_system_message_error) : _msg_id = (global::common.protocol.message_id)222; break;
-						case (int)(global::common.protocol.message_id.g2c_rep_pong) : _msg_id = (global::common.protocol.message_id)260; break;
-						case (int)(global::common.protocol.message_id.c2m_req_authentication) : _msg_id = (global::common.protocol.message_id)300; break;
-						case (int)(global::common.protocol.message_id.c2m_req_join_match) : _msg_id = (global::common.protocol.message_id)301; break;
-						case (int)(global::common.protocol.message_id.c2m_req_cancel_match) : _msg_id = (global::common.protocol.message_id)302; break;
-						case (int)(global::common.protocol.message_id.m2c_ntf_start_authentication) : _msg_id = (global::common.protocol.message_id)350; break;
-						case (int)(global::common.protocol.message_id.m2c_rep_authentication) : _msg_id = (global::common.protocol.message_id)351; break;
-						case (int)(global::common.protocol.message_id.m2c_rep_join_match) : _msg_id = (global::common.protocol.message_id)352; break;
-						case (int)(global::common.protocol.message_id.m2c_rep_cancel_match) : _msg_id = (global::common.protocol.message_id)353; break;
-						case (int)(global::common.protocol.message_id.m2c_ntf_cancel_match) : _msg_id = (global::common.protocol.message_id)354; break;
-						case (int)(global::common.protocol.message_id.m2c_ntf_succeed_match) : _msg_id = (global::common.protocol.message_id)355; break;
-						case (int)(global::common.protocol.message_id.local_internal_connected) : _msg_id = (global::common.protocol.message_id)1001; break;
-						case (int)(global::common.protocol.message_id.local_internal_session_closed) : _msg_id = (global::common.protocol.message_id)1002; break;
-						case (int)(global::common.protocol.message_id.local_internal_error_occurred) : _msg_id = (global::common.protocol.message_id)1003; break;
-						case (int)(global::common.protocol.message_id.client_internal_ntf_connect) : _msg_id = (global::common.protocol.message_id)10001; break;
-						case (int)(global::common.protocol.message_id.client_internal_ntf_connected) : _msg_id = (global::common.protocol.message_id)10002; break;
-						case (int)(global::common.protocol.message_id.client_internal_ntf_disconnected) : _msg_id = (global::common.protocol.message_id)10003; break;
-						case (int)(global::common.protocol.message_id.client_internal_ntf_error) : _msg_id = (global::common.protocol.message_id)10009; break;
+						case (int)(global::common.protocol.message_id.none) : _msg_id = global::common.protocol.message_id.none; break;
+						case (int)(global::common.protocol.message_id.c2g_req_authentication) : _msg_id = global::common.protocol.message_id.c2g_req_authentication; break;
+						case (int)(global::common.protocol.message_id.c2g_req_join_stage) : _msg_id = global::common.protocol.message_id.c2g_req_join_stage; break;
+						case (int)(global::common.protocol.message_id.c2g_req_enter_room) : _msg_id = global::common.protocol.message_id.c2g_req_enter_room; break;
+						case (int)(global::common.protocol.message_id.c2g_rep_player_action) : _msg_id = global::common.protocol.message_id.c2g_rep_player_action; break;
+						case (int)(global::common.protocol.message_id.c2g_req_auto_play) : _msg_id = global::common.protocol.message_id.c2g_req_auto_play; break;
+						case (int)(global::common.protocol.message_id.c2g_req_emoticon) : _msg_id = global::common.protocol.message_id.c2g_req_emoticon; break;
+						case (int)(global::common.protocol.message_id.c2g_req_exit_game) : _msg_id = global::common.protocol.message_id.c2g_req_exit_game; break;
+						case (int)(global::common.protocol.message_id.c2g_req_ping) : _msg_id = global::common.protocol.message_id.c2g_req_ping; break;
+						case (int)(global::common.protocol.message_id.c2g_req_cheat_open) : _msg_id = global::common.protocol.message_id.c2g_req_cheat_open; break;
+						case (int)(global::common.protocol.message_id.c2g_req_cheat_addcmd) : _msg_id = global::common.protocol.message_id.c2g_req_cheat_addcmd; break;
+						case (int)(global::common.protocol.message_id.c2g_req_cheat_close) : _msg_id = global::common.protocol.message_id.c2g_req_cheat_close; break;
+						case (int)(global::common.protocol.message_id.c2g_req_reenter_stage) : _msg_id = global::common.protocol.message_id.c2g_req_reenter_stage; break;
+						case (int)(global::common.protocol.message_id.c2g_req_validate_stage) : _msg_id = global::common.protocol.message_id.c2g_req_validate_stage; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_start_authentication) : _msg_id = global::common.protocol.message_id.g2c_ntf_start_authentication; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_authentication) : _msg_id = global::common.protocol.message_id.g2c_rep_authentication; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_validate_stage) : _msg_id = global::common.protocol.message_id.g2c_rep_validate_stage; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_join_stage) : _msg_id = global::common.protocol.message_id.g2c_ntf_join_stage; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_join_stage) : _msg_id = global::common.protocol.message_id.g2c_rep_join_stage; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_start_game_reenter) : _msg_id = global::common.protocol.message_id.g2c_ntf_start_game_reenter; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_reenter_stage) : _msg_id = global::common.protocol.message_id.g2c_rep_reenter_stage; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_enter_room) : _msg_id = global::common.protocol.message_id.g2c_rep_enter_room; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_enter_room) : _msg_id = global::common.protocol.message_id.g2c_ntf_enter_room; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_cheat_list) : _msg_id = global::common.protocol.message_id.g2c_ntf_cheat_list; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_loading_wait) : _msg_id = global::common.protocol.message_id.g2c_ntf_loading_wait; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_ready_game) : _msg_id = global::common.protocol.message_id.g2c_ntf_ready_game; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_show_all_player) : _msg_id = global::common.protocol.message_id.g2c_ntf_show_all_player; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order) : _msg_id = global::common.protocol.message_id.g2c_ntf_select_player_turn_order; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result) : _msg_id = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_start_game) : _msg_id = global::common.protocol.message_id.g2c_ntf_start_game; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_user_bankruptcy) : _msg_id = global::common.protocol.message_id.g2c_ntf_user_bankruptcy; break;
+						case (int)(global::common.protocol.message_id.g2c_req_player_action) : _msg_id = global::common.protocol.message_id.g2c_req_player_action; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_player_action_result) : _msg_id = global::common.protocol.message_id.g2c_rep_player_action_result; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_player_action) : _msg_id = global::common.protocol.message_id.g2c_ntf_player_action; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_player_action_result) : _msg_id = global::common.protocol.message_id.g2c_ntf_player_action_result; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_auto_play) : _msg_id = global::common.protocol.message_id.g2c_ntf_auto_play; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_emoticon) : _msg_id = global::common.protocol.message_id.g2c_ntf_emoticon; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_exit_game) : _msg_id = global::common.protocol.message_id.g2c_ntf_exit_game; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_game_operation) : _msg_id = global::common.protocol.message_id.g2c_ntf_game_operation; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_game_reward) : _msg_id = global::common.protocol.message_id.g2c_ntf_game_reward; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_verify_gamestatus) : _msg_id = global::common.protocol.message_id.g2c_ntf_verify_gamestatus; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_system_message) : _msg_id = global::common.protocol.message_id.g2c_ntf_system_message; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_system_message_cheat) : _msg_id = global::common.protocol.message_id.g2c_ntf_system_message_cheat; break;
+						case (int)(global::common.protocol.message_id.g2c_ntf_system_message_error) : _msg_id = global::common.protocol.message_id.g2c_ntf_system_message_error; break;
+						case (int)(global::common.protocol.message_id.g2c_rep_pong) : _msg_id = global::common.protocol.message_id.g2c_rep_pong; break;
+						case (int)(global::common.protocol.message_id.c2m_req_authentication) : _msg_id = global::common.protocol.message_id.c2m_req_authentication; break;
+						case (int)(global::common.protocol.message_id.c2m_req_join_match) : _msg_id = global::common.protocol.message_id.c2m_req_join_match; break;
+						case (int)(global::common.protocol.message_id.c2m_req_cancel_match) : _msg_id = global::common.protocol.message_id.c2m_req_cancel_match; break;
+						case (int)(global::common.protocol.message_id.m2c_ntf_start_authentication) : _msg_id = global::common.protocol.message_id.m2c_ntf_start_authentication; break;
+						case (int)(global::common.protocol.message_id.m2c_rep_authentication) : _msg_id = global::common.protocol.message_id.m2c_rep_authentication; break;
+						case (int)(global::common.protocol.message_id.m2c_rep_join_match) : _msg_id = global::common.protocol.message_id.m2c_rep_join_match; break;
+						case (int)(global::common.protocol.message_id.m2c_rep_cancel_match) : _msg_id = global::common.protocol.message_id.m2c_rep_cancel_match; break;
+						case (int)(global::common.protocol.message_id.m2c_ntf_cancel_match) : _msg_id = global::common.protocol.message_id.m2c_ntf_cancel_match; break;
+						case (int)(global::common.protocol.message_id.m2c_ntf_succeed_match) : _msg_id = global::common.protocol.message_id.m2c_ntf_succeed_match; break;
+						case (int)(global::common.protocol.message_id.local_internal_connected) : _msg_id = global::common.protocol.message_id.local_internal_connected; break;
+						case (int)(global::common.protocol.message_id.local_internal_session_closed) : _msg_id = global::common.protocol.message_id.local_internal_session_closed; break;
+						case (int)(global::common.protocol.message_id.local_internal_error_occurred) : _msg_id = global::common.protocol.message_id.local_internal_error_occurred; break;
+						case (int)(global::common.protocol.message_id.client_internal_ntf_connect) : _msg_id = global::common.protocol.message_id.client_internal_ntf_connect; break;
+						case (int)(global::common.protocol.message_id.client_internal_ntf_connected) : _msg_id = global::common.protocol.message_id.client_internal_ntf_connected; break;
+						case (int)(global::common.protocol.message_id.client_internal_ntf_disconnected) : _msg_id = global::common.protocol.message_id.client_internal_ntf_disconnected; break;
+						case (int)(global::common.protocol.message_id.client_internal_ntf_error) : _msg_id = global::common.protocol.message_id.client_internal_ntf_error; break;
 						default:
 						{
 							source.ThrowEnumException(typeof(global::common.protocol.message_id), tmp);
@@ -513,307 +513,307 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 			{
 				case (int)(global::common.protocol.message_id.none)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)0), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.none), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_join_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)2), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_join_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_enter_room)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)3), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_enter_room), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_rep_player_action)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)4), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_rep_player_action), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_auto_play)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)5), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_auto_play), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_emoticon)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)6), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_emoticon), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_exit_game)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)20), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_exit_game), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_ping)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)60), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_ping), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_cheat_open)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)90), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_cheat_open), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_cheat_addcmd)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)91), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_cheat_addcmd), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_cheat_close)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)92), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_cheat_close), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_reenter_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)93), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_reenter_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2g_req_validate_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)94), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2g_req_validate_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_start_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)100), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_start_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)101), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_validate_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)102), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_validate_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_join_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)103), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_join_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_join_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)104), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_join_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_start_game_reenter)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)105), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_start_game_reenter), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_reenter_stage)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)106), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_reenter_stage), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_enter_room)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)200), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_enter_room), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_enter_room)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)201), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_enter_room), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_cheat_list)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)202), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_cheat_list), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_loading_wait)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)203), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_loading_wait), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_ready_game)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)204), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_ready_game), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_show_all_player)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)205), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_show_all_player), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)206), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)207), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_start_game)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)208), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_start_game), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_user_bankruptcy)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)209), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_user_bankruptcy), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_req_player_action)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)210), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_req_player_action), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_player_action_result)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)211), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_player_action_result), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_player_action)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)212), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_player_action), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_player_action_result)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)213), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_player_action_result), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_auto_play)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)214), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_auto_play), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_emoticon)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)215), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_emoticon), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_exit_game)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)216), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_exit_game), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_game_operation)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)217), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_game_operation), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_game_reward)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)218), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_game_reward), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_verify_gamestatus)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)219), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_verify_gamestatus), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_system_message)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)220), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_system_message), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_system_message_cheat)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)221), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_system_message_cheat), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_ntf_system_message_error)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)222), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_ntf_system_message_error), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.g2c_rep_pong)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)260), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.g2c_rep_pong), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2m_req_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)300), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2m_req_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2m_req_join_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)301), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2m_req_join_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.c2m_req_cancel_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)302), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.c2m_req_cancel_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_ntf_start_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)350), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_ntf_start_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_rep_authentication)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)351), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_rep_authentication), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_rep_join_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)352), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_rep_join_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_rep_cancel_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)353), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_rep_cancel_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_ntf_cancel_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)354), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_ntf_cancel_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.m2c_ntf_succeed_match)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)355), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.m2c_ntf_succeed_match), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.local_internal_connected)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1001), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.local_internal_connected), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.local_internal_session_closed)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1002), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.local_internal_session_closed), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.local_internal_error_occurred)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)1003), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.local_internal_error_occurred), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.client_internal_ntf_connect)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10001), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.client_internal_ntf_connect), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.client_internal_ntf_connected)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10002), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.client_internal_ntf_connected), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.client_internal_ntf_disconnected)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10003), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.client_internal_ntf_disconnected), dest);
 					break;
 				}
 				case (int)(global::common.protocol.message_id.client_internal_ntf_error)  :
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((int)((global::common.protocol.message_id)10009), dest);
+					ProtoBuf.ProtoWriter.WriteInt32((int)(global::common.protocol.message_id.client_internal_ntf_error), dest);
 					break;
 				}
 				default:

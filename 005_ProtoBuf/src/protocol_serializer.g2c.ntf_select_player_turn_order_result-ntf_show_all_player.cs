@@ -42,187 +42,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                 switch (value)
                 {
                 case 0:
-                    msgId = (global::common.protocol.message_id)0;
+                    msgId = global::common.protocol.message_id.none;
                     break;
                 case 1:
-                    msgId = (global::common.protocol.message_id)1;
+                    msgId = global::common.protocol.message_id.c2g_req_authentication;
                     break;
                 case 2:
-                    msgId = (global::common.protocol.message_id)2;
+                    msgId = global::common.protocol.message_id.c2g_req_join_stage;
                     break;
                 case 3:
-                    msgId = (global::common.protocol.message_id)3;
+                    msgId = global::common.protocol.message_id.c2g_req_enter_room;
                     break;
                 case 4:
-                    msgId = (global::common.protocol.message_id)4;
+                    msgId = global::common.protocol.message_id.c2g_rep_player_action;
                     break;
                 case 5:
-                    msgId = (global::common.protocol.message_id)5;
+                    msgId = global::common.protocol.message_id.c2g_req_auto_play;
                     break;
                 case 6:
-                    msgId = (global::common.protocol.message_id)6;
+                    msgId = global::common.protocol.message_id.c2g_req_emoticon;
                     break;
                 case 20:
-                    msgId = (global::common.protocol.message_id)20;
+                    msgId = global::common.protocol.message_id.c2g_req_exit_game;
                     break;
                 case 60:
-                    msgId = (global::common.protocol.message_id)60;
+                    msgId = global::common.protocol.message_id.c2g_req_ping;
                     break;
                 case 90:
-                    msgId = (global::common.protocol.message_id)90;
+                    msgId = global::common.protocol.message_id.c2g_req_cheat_open;
                     break;
                 case 91:
-                    msgId = (global::common.protocol.message_id)91;
+                    msgId = global::common.protocol.message_id.c2g_req_cheat_addcmd;
                     break;
                 case 92:
-                    msgId = (global::common.protocol.message_id)92;
+                    msgId = global::common.protocol.message_id.c2g_req_cheat_close;
                     break;
                 case 93:
-                    msgId = (global::common.protocol.message_id)93;
+                    msgId = global::common.protocol.message_id.c2g_req_reenter_stage;
                     break;
                 case 94:
-                    msgId = (global::common.protocol.message_id)94;
+                    msgId = global::common.protocol.message_id.c2g_req_validate_stage;
                     break;
                 case 100:
-                    msgId = (global::common.protocol.message_id)100;
+                    msgId = global::common.protocol.message_id.g2c_ntf_start_authentication;
                     break;
                 case 101:
-                    msgId = (global::common.protocol.message_id)101;
+                    msgId = global::common.protocol.message_id.g2c_rep_authentication;
                     break;
                 case 102:
-                    msgId = (global::common.protocol.message_id)102;
+                    msgId = global::common.protocol.message_id.g2c_rep_validate_stage;
                     break;
                 case 103:
-                    msgId = (global::common.protocol.message_id)103;
+                    msgId = global::common.protocol.message_id.g2c_ntf_join_stage;
                     break;
                 case 104:
-                    msgId = (global::common.protocol.message_id)104;
+                    msgId = global::common.protocol.message_id.g2c_rep_join_stage;
                     break;
                 case 105:
-                    msgId = (global::common.protocol.message_id)105;
+                    msgId = global::common.protocol.message_id.g2c_ntf_start_game_reenter;
                     break;
                 case 106:
-                    msgId = (global::common.protocol.message_id)106;
+                    msgId = global::common.protocol.message_id.g2c_rep_reenter_stage;
                     break;
                 case 200:
-                    msgId = (global::common.protocol.message_id)200;
+                    msgId = global::common.protocol.message_id.g2c_rep_enter_room;
                     break;
                 case 201:
-                    msgId = (global::common.protocol.message_id)201;
+                    msgId = global::common.protocol.message_id.g2c_ntf_enter_room;
                     break;
                 case 202:
-                    msgId = (global::common.protocol.message_id)202;
+                    msgId = global::common.protocol.message_id.g2c_ntf_cheat_list;
                     break;
                 case 203:
-                    msgId = (global::common.protocol.message_id)203;
+                    msgId = global::common.protocol.message_id.g2c_ntf_loading_wait;
                     break;
                 case 204:
-                    msgId = (global::common.protocol.message_id)204;
+                    msgId = global::common.protocol.message_id.g2c_ntf_ready_game;
                     break;
                 case 205:
-                    msgId = (global::common.protocol.message_id)205;
+                    msgId = global::common.protocol.message_id.g2c_ntf_show_all_player;
                     break;
                 case 206:
-                    msgId = (global::common.protocol.message_id)206;
+                    msgId = global::common.protocol.message_id.g2c_ntf_select_player_turn_order;
                     break;
                 case 207:
-                    msgId = (global::common.protocol.message_id)207;
+                    msgId = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                     break;
                 case 208:
-                    msgId = (global::common.protocol.message_id)208;
+                    msgId = global::common.protocol.message_id.g2c_ntf_start_game;
                     break;
                 case 209:
-                    msgId = (global::common.protocol.message_id)209;
+                    msgId = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
                     break;
                 case 210:
-                    msgId = (global::common.protocol.message_id)210;
+                    msgId = global::common.protocol.message_id.g2c_req_player_action;
                     break;
                 case 211:
-                    msgId = (global::common.protocol.message_id)211;
+                    msgId = global::common.protocol.message_id.g2c_rep_player_action_result;
                     break;
                 case 212:
-                    msgId = (global::common.protocol.message_id)212;
+                    msgId = global::common.protocol.message_id.g2c_ntf_player_action;
                     break;
                 case 213:
-                    msgId = (global::common.protocol.message_id)213;
+                    msgId = global::common.protocol.message_id.g2c_ntf_player_action_result;
                     break;
                 case 214:
-                    msgId = (global::common.protocol.message_id)214;
+                    msgId = global::common.protocol.message_id.g2c_ntf_auto_play;
                     break;
                 case 215:
-                    msgId = (global::common.protocol.message_id)215;
+                    msgId = global::common.protocol.message_id.g2c_ntf_emoticon;
                     break;
                 case 216:
-                    msgId = (global::common.protocol.message_id)216;
+                    msgId = global::common.protocol.message_id.g2c_ntf_exit_game;
                     break;
                 case 217:
-                    msgId = (global::common.protocol.message_id)217;
+                    msgId = global::common.protocol.message_id.g2c_ntf_game_operation;
                     break;
                 case 218:
-                    msgId = (global::common.protocol.message_id)218;
+                    msgId = global::common.protocol.message_id.g2c_ntf_game_reward;
                     break;
                 case 219:
-                    msgId = (global::common.protocol.message_id)219;
+                    msgId = global::common.protocol.message_id.g2c_ntf_verify_gamestatus;
                     break;
                 case 220:
-                    msgId = (global::common.protocol.message_id)220;
+                    msgId = global::common.protocol.message_id.g2c_ntf_system_message;
                     break;
                 case 221:
-                    msgId = (global::common.protocol.message_id)221;
+                    msgId = global::common.protocol.message_id.g2c_ntf_system_message_cheat;
                     break;
                 case 222:
-                    msgId = (global::common.protocol.message_id)222;
+                    msgId = global::common.protocol.message_id.g2c_ntf_system_message_error;
                     break;
                 case 260:
-                    msgId = (global::common.protocol.message_id)260;
+                    msgId = global::common.protocol.message_id.g2c_rep_pong;
                     break;
                 case 300:
-                    msgId = (global::common.protocol.message_id)300;
+                    msgId = global::common.protocol.message_id.c2m_req_authentication;
                     break;
                 case 301:
-                    msgId = (global::common.protocol.message_id)301;
+                    msgId = global::common.protocol.message_id.c2m_req_join_match;
                     break;
                 case 302:
-                    msgId = (global::common.protocol.message_id)302;
+                    msgId = global::common.protocol.message_id.c2m_req_cancel_match;
                     break;
                 case 350:
-                    msgId = (global::common.protocol.message_id)350;
+                    msgId = global::common.protocol.message_id.m2c_ntf_start_authentication;
                     break;
                 case 351:
-                    msgId = (global::common.protocol.message_id)351;
+                    msgId = global::common.protocol.message_id.m2c_rep_authentication;
                     break;
                 case 352:
-                    msgId = (global::common.protocol.message_id)352;
+                    msgId = global::common.protocol.message_id.m2c_rep_join_match;
                     break;
                 case 353:
-                    msgId = (global::common.protocol.message_id)353;
+                    msgId = global::common.protocol.message_id.m2c_rep_cancel_match;
                     break;
                 case 354:
-                    msgId = (global::common.protocol.message_id)354;
+                    msgId = global::common.protocol.message_id.m2c_ntf_cancel_match;
                     break;
                 case 355:
-                    msgId = (global::common.protocol.message_id)355;
+                    msgId = global::common.protocol.message_id.m2c_ntf_succeed_match;
                     break;
                 case 1001:
-                    msgId = (global::common.protocol.message_id)1001;
+                    msgId = global::common.protocol.message_id.local_internal_connected;
                     break;
                 case 1002:
-                    msgId = (global::common.protocol.message_id)1002;
+                    msgId = global::common.protocol.message_id.local_internal_session_closed;
                     break;
                 case 1003:
-                    msgId = (global::common.protocol.message_id)1003;
+                    msgId = global::common.protocol.message_id.local_internal_error_occurred;
                     break;
                 case 10001:
-                    msgId = (global::common.protocol.message_id)10001;
+                    msgId = global::common.protocol.message_id.client_internal_ntf_connect;
                     break;
                 case 10002:
-                    msgId = (global::common.protocol.message_id)10002;
+                    msgId = global::common.protocol.message_id.client_internal_ntf_connected;
                     break;
                 case 10003:
-                    msgId = (global::common.protocol.message_id)10003;
+                    msgId = global::common.protocol.message_id.client_internal_ntf_disconnected;
                     break;
                 case 10009:
-                    msgId = (global::common.protocol.message_id)10009;
+                    msgId = global::common.protocol.message_id.client_internal_ntf_error;
                     break;
                 default:
                     // Any id outside the list aborts the whole read with an exception. Unknown ids
@@ -346,7 +346,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // not come from the stream. Changing this constant without changing that initial value
         // would make the id decode differently. Example: msg_id 206 is written as header 0x08
         // (field 1, varint), then 0xCE 0x01; msg_id 205 produces no bytes.
-        if (msg_id != (global::common.protocol.message_id)205)
+        if (msg_id != global::common.protocol.message_id.g2c_ntf_show_all_player)
         {
             // The header is written before the value is validated. An unknown id then throws with
             // a header already in the output, so the writer's buffer must be discarded on
@@ -356,187 +356,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             // written here but missing on the read side would produce a stream the reader rejects.
             switch (msg_id)
             {
-            case (global::common.protocol.message_id)0:
+            case global::common.protocol.message_id.none:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case (global::common.protocol.message_id)1:
+            case global::common.protocol.message_id.c2g_req_authentication:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case (global::common.protocol.message_id)2:
+            case global::common.protocol.message_id.c2g_req_join_stage:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case (global::common.protocol.message_id)3:
+            case global::common.protocol.message_id.c2g_req_enter_room:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case (global::common.protocol.message_id)4:
+            case global::common.protocol.message_id.c2g_rep_player_action:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-            case (global::common.protocol.message_id)5:
+            case global::common.protocol.message_id.c2g_req_auto_play:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-            case (global::common.protocol.message_id)6:
+            case global::common.protocol.message_id.c2g_req_emoticon:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case (global::common.protocol.message_id)20:
+            case global::common.protocol.message_id.c2g_req_exit_game:
                 ProtoWriter.WriteInt32(20, writer);
                 break;
-            case (global::common.protocol.message_id)60:
+            case global::common.protocol.message_id.c2g_req_ping:
                 ProtoWriter.WriteInt32(60, writer);
                 break;
-            case (global::common.protocol.message_id)90:
+            case global::common.protocol.message_id.c2g_req_cheat_open:
                 ProtoWriter.WriteInt32(90, writer);
                 break;
-            case (global::common.protocol.message_id)91:
+            case global::common.protocol.message_id.c2g_req_cheat_addcmd:
                 ProtoWriter.WriteInt32(91, writer);
                 break;
-            case (global::common.protocol.message_id)92:
+            case global::common.protocol.message_id.c2g_req_cheat_close:
                 ProtoWriter.WriteInt32(92, writer);
                 break;
-            case (global::common.protocol.message_id)93:
+            case global::common.protocol.message_id.c2g_req_reenter_stage:
                 ProtoWriter.WriteInt32(93, writer);
                 break;
-            case (global::common.protocol.message_id)94:
+            case global::common.protocol.message_id.c2g_req_validate_stage:
                 ProtoWriter.WriteInt32(94, writer);
                 break;
-            case (global::common.protocol.message_id)100:
+            case global::common.protocol.message_id.g2c_ntf_start_authentication:
                 ProtoWriter.WriteInt32(100, writer);
                 break;
-            case (global::common.protocol.message_id)101:
+            case global::common.protocol.message_id.g2c_rep_authentication:
                 ProtoWriter.WriteInt32(101, writer);
                 break;
-            case (global::common.protocol.message_id)102:
+            case global::common.protocol.message_id.g2c_rep_validate_stage:
                 ProtoWriter.WriteInt32(102, writer);
                 break;
-            case (global::common.protocol.message_id)103:
+            case global::common.protocol.message_id.g2c_ntf_join_stage:
                 ProtoWriter.WriteInt32(103, writer);
                 break;
-            case (global::common.protocol.message_id)104:
+            case global::common.protocol.message_id.g2c_rep_join_stage:
                 ProtoWriter.WriteInt32(104, writer);
                 break;
-            case (global::common.protocol.message_id)105:
+            case global::common.protocol.message_id.g2c_ntf_start_game_reenter:
                 ProtoWriter.WriteInt32(105, writer);
                 break;
-            case (global::common.protocol.message_id)106:
+            case global::common.protocol.message_id.g2c_rep_reenter_stage:
                 ProtoWriter.WriteInt32(106, writer);
                 break;
-            case (global::common.protocol.message_id)200:
+            case global::common.protocol.message_id.g2c_rep_enter_room:
                 ProtoWriter.WriteInt32(200, writer);
                 break;
-            case (global::common.protocol.message_id)201:
+            case global::common.protocol.message_id.g2c_ntf_enter_room:
                 ProtoWriter.WriteInt32(201, writer);
                 break;
-            case (global::common.protocol.message_id)202:
+            case global::common.protocol.message_id.g2c_ntf_cheat_list:
                 ProtoWriter.WriteInt32(202, writer);
                 break;
-            case (global::common.protocol.message_id)203:
+            case global::common.protocol.message_id.g2c_ntf_loading_wait:
                 ProtoWriter.WriteInt32(203, writer);
                 break;
-            case (global::common.protocol.message_id)204:
+            case global::common.protocol.message_id.g2c_ntf_ready_game:
                 ProtoWriter.WriteInt32(204, writer);
                 break;
-            case (global::common.protocol.message_id)205:
+            case global::common.protocol.message_id.g2c_ntf_show_all_player:
                 ProtoWriter.WriteInt32(205, writer);
                 break;
-            case (global::common.protocol.message_id)206:
+            case global::common.protocol.message_id.g2c_ntf_select_player_turn_order:
                 ProtoWriter.WriteInt32(206, writer);
                 break;
-            case (global::common.protocol.message_id)207:
+            case global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                 ProtoWriter.WriteInt32(207, writer);
                 break;
-            case (global::common.protocol.message_id)208:
+            case global::common.protocol.message_id.g2c_ntf_start_game:
                 ProtoWriter.WriteInt32(208, writer);
                 break;
-            case (global::common.protocol.message_id)209:
+            case global::common.protocol.message_id.g2c_ntf_user_bankruptcy:
                 ProtoWriter.WriteInt32(209, writer);
                 break;
-            case (global::common.protocol.message_id)210:
+            case global::common.protocol.message_id.g2c_req_player_action:
                 ProtoWriter.WriteInt32(210, writer);
                 break;
-            case (global::common.protocol.message_id)211:
+            case global::common.protocol.message_id.g2c_rep_player_action_result:
                 ProtoWriter.WriteInt32(211, writer);
                 break;
-            case (global::common.protocol.message_id)212:
+            case global::common.protocol.message_id.g2c_ntf_player_action:
                 ProtoWriter.WriteInt32(212, writer);
                 break;
-            case (global::common.protocol.message_id)213:
+            case global::common.protocol.message_id.g2c_ntf_player_action_result:
                 ProtoWriter.WriteInt32(213, writer);
                 break;
-            case (global::common.protocol.message_id)214:
+            case global::common.protocol.message_id.g2c_ntf_auto_play:
                 ProtoWriter.WriteInt32(214, writer);
                 break;
-            case (global::common.protocol.message_id)215:
+            case global::common.protocol.message_id.g2c_ntf_emoticon:
                 ProtoWriter.WriteInt32(215, writer);
                 break;
-            case (global::common.protocol.message_id)216:
+            case global::common.protocol.message_id.g2c_ntf_exit_game:
                 ProtoWriter.WriteInt32(216, writer);
                 break;
-            case (global::common.protocol.message_id)217:
+            case global::common.protocol.message_id.g2c_ntf_game_operation:
                 ProtoWriter.WriteInt32(217, writer);
                 break;
-            case (global::common.protocol.message_id)218:
+            case global::common.protocol.message_id.g2c_ntf_game_reward:
                 ProtoWriter.WriteInt32(218, writer);
                 break;
-            case (global::common.protocol.message_id)219:
+            case global::common.protocol.message_id.g2c_ntf_verify_gamestatus:
                 ProtoWriter.WriteInt32(219, writer);
                 break;
-            case (global::common.protocol.message_id)220:
+            case global::common.protocol.message_id.g2c_ntf_system_message:
                 ProtoWriter.WriteInt32(220, writer);
                 break;
-            case (global::common.protocol.message_id)221:
+            case global::common.protocol.message_id.g2c_ntf_system_message_cheat:
                 ProtoWriter.WriteInt32(221, writer);
                 break;
-            case (global::common.protocol.message_id)222:
+            case global::common.protocol.message_id.g2c_ntf_system_message_error:
                 ProtoWriter.WriteInt32(222, writer);
                 break;
-            case (global::common.protocol.message_id)260:
+            case global::common.protocol.message_id.g2c_rep_pong:
                 ProtoWriter.WriteInt32(260, writer);
                 break;
-            case (global::common.protocol.message_id)300:
+            case global::common.protocol.message_id.c2m_req_authentication:
                 ProtoWriter.WriteInt32(300, writer);
                 break;
-            case (global::common.protocol.message_id)301:
+            case global::common.protocol.message_id.c2m_req_join_match:
                 ProtoWriter.WriteInt32(301, writer);
                 break;
-            case (global::common.protocol.message_id)302:
+            case global::common.protocol.message_id.c2m_req_cancel_match:
                 ProtoWriter.WriteInt32(302, writer);
                 break;
-            case (global::common.protocol.message_id)350:
+            case global::common.protocol.message_id.m2c_ntf_start_authentication:
                 ProtoWriter.WriteInt32(350, writer);
                 break;
-            case (global::common.protocol.message_id)351:
+            case global::common.protocol.message_id.m2c_rep_authentication:
                 ProtoWriter.WriteInt32(351, writer);
                 break;
-            case (global::common.protocol.message_id)352:
+            case global::common.protocol.message_id.m2c_rep_join_match:
                 ProtoWriter.WriteInt32(352, writer);
                 break;
-            case (global::common.protocol.message_id)353:
+            case global::common.protocol.message_id.m2c_rep_cancel_match:
                 ProtoWriter.WriteInt32(353, writer);
                 break;
-            case (global::common.protocol.message_id)354:
+            case global::common.protocol.message_id.m2c_ntf_cancel_match:
                 ProtoWriter.WriteInt32(354, writer);
                 break;
-            case (global::common.protocol.message_id)355:
+            case global::common.protocol.message_id.m2c_ntf_succeed_match:
                 ProtoWriter.WriteInt32(355, writer);
                 break;
-            case (global::common.protocol.message_id)1001:
+            case global::common.protocol.message_id.local_internal_connected:
                 ProtoWriter.WriteInt32(1001, writer);
                 break;
-            case (global::common.protocol.message_id)1002:
+            case global::common.protocol.message_id.local_internal_session_closed:
                 ProtoWriter.WriteInt32(1002, writer);
                 break;
-            case (global::common.protocol.message_id)1003:
+            case global::common.protocol.message_id.local_internal_error_occurred:
                 ProtoWriter.WriteInt32(1003, writer);
                 break;
-            case (global::common.protocol.message_id)10001:
+            case global::common.protocol.message_id.client_internal_ntf_connect:
                 ProtoWriter.WriteInt32(10001, writer);
                 break;
-            case (global::common.protocol.message_id)10002:
+            case global::common.protocol.message_id.client_internal_ntf_connected:
                 ProtoWriter.WriteInt32(10002, writer);
                 break;
-            case (global::common.protocol.message_id)10003:
+            case global::common.protocol.message_id.client_internal_ntf_disconnected:
                 ProtoWriter.WriteInt32(10003, writer);
                 break;
-            case (global::common.protocol.message_id)10009:
+            case global::common.protocol.message_id.client_internal_ntf_error:
                 ProtoWriter.WriteInt32(10009, writer);
                 break;
             default:
@@ -594,187 +594,187 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                 switch (value)
                 {
                 case 0:
-                    msgId = (global::common.protocol.message_id)0;
+                    msgId = global::common.protocol.message_id.none;
                     break;
                 case 1:
-                    msgId = (global::common.protocol.message_id)1;
+                    msgId = global::common.protocol.message_id.c2g_req_authentication;
                     break;
                 case 2:
-                    msgId = (global::common.protocol.message_id)2;
+                    msgId = global::common.protocol.message_id.c2g_req_join_stage;
                     break;
                 case 3:
-                    msgId = (global::common.protocol.message_id)3;
+                    msgId = global::common.protocol.message_id.c2g_req_enter_room;
                     break;
                 case 4:
-                    msgId = (global::common.protocol.message_id)4;
+                    msgId = global::common.protocol.message_id.c2g_rep_player_action;
                     break;
                 case 5:
-                    msgId = (global::common.protocol.message_id)5;
+                    msgId = global::common.protocol.message_id.c2g_req_auto_play;
                     break;
                 case 6:
-                    msgId = (global::common.protocol.message_id)6;
+                    msgId = global::common.protocol.message_id.c2g_req_emoticon;
                     break;
                 case 20:
-                    msgId = (global::common.protocol.message_id)20;
+                    msgId = global::common.protocol.message_id.c2g_req_exit_game;
                     break;
                 case 60:
-                    msgId = (global::common.protocol.message_id)60;
+                    msgId = global::common.protocol.message_id.c2g_req_ping;
                     break;
                 case 90:
-                    msgId = (global::common.protocol.message_id)90;
+                    msgId = global::common.protocol.message_id.c2g_req_cheat_open;
                     break;
                 case 91:
-                    msgId = (global::common.protocol.message_id)91;
+                    msgId = global::common.protocol.message_id.c2g_req_cheat_addcmd;
                     break;
                 case 92:
-                    msgId = (global::common.protocol.message_id)92;
+                    msgId = global::common.protocol.message_id.c2g_req_cheat_close;
                     break;
                 case 93:
-                    msgId = (global::common.protocol.message_id)93;
+                    msgId = global::common.protocol.message_id.c2g_req_reenter_stage;
                     break;
                 case 94:
-                    msgId = (global::common.protocol.message_id)94;
+                    msgId = global::common.protocol.message_id.c2g_req_validate_stage;
                     break;
                 case 100:
-                    msgId = (global::common.protocol.message_id)100;
+                    msgId = global::common.protocol.message_id.g2c_ntf_start_authentication;
                     break;
                 case 101:
-                    msgId = (global::common.protocol.message_id)101;
+                    msgId = global::common.protocol.message_id.g2c_rep_authentication;
                     break;
                 case 102:
-                    msgId = (global::common.protocol.message_id)102;
+                    msgId = global::common.protocol.message_id.g2c_rep_validate_stage;
                     break;
                 case 103:
-                    msgId = (global::common.protocol.message_id)103;
+                    msgId = global::common.protocol.message_id.g2c_ntf_join_stage;
                     break;
                 case 104:
-                    msgId = (global::common.protocol.message_id)104;
+                    msgId = global::common.protocol.message_id.g2c_rep_join_stage;
                     break;
                 case 105:
-                    msgId = (global::common.protocol.message_id)105;
+                    msgId = global::common.protocol.message_id.g2c_ntf_start_game_reenter;
                     break;
                 case 106:
-                    msgId = (global::common.protocol.message_id)106;
+                    msgId = global::common.protocol.message_id.g2c_rep_reenter_stage;
                     break;
                 case 200:
-                    msgId = (global::common.protocol.message_id)200;
+                    msgId = global::common.protocol.message_id.g2c_rep_enter_room;
                     break;
                 case 201:
-                    msgId = (global::common.protocol.message_id)201;
+                    msgId = global::common.protocol.message_id.g2c_ntf_enter_room;
                     break;
                 case 202:
-                    msgId = (global::common.protocol.message_id)202;
+                    msgId = global::common.protocol.message_id.g2c_ntf_cheat_list;
                     break;
                 case 203:
-                    msgId = (global::common.protocol.message_id)203;
+                    msgId = global::common.protocol.message_id.g2c_ntf_loading_wait;
                     break;
                 case 204:
-                    msgId = (global::common.protocol.message_id)204;
+                    msgId = global::common.protocol.message_id.g2c_ntf_ready_game;
                     break;
                 case 205:
-                    msgId = (global::common.protocol.message_id)205;
+                    msgId = global::common.protocol.message_id.g2c_ntf_show_all_player;
                     break;
                 case 206:
-                    msgId = (global::common.protocol.message_id)206;
+                    msgId = global::common.protocol.message_id.g2c_ntf_select_player_turn_order;
                     break;
                 case 207:
-                    msgId = (global::common.protocol.message_id)207;
+                    msgId = global::common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                     break;
                 case 208:
-                    msgId = (global::common.protocol.message_id)208;
+                    msgId = global::common.protocol.message_id.g2c_ntf_start_game;
                     break;
                 case 209:
-                    msgId = (global::common.protocol.message_id)209;
+                    msgId = global::common.protocol.message_id.g2c_ntf_user_bankruptcy;
                     break;
                 case 210:
-                    msgId = (global::common.protocol.message_id)210;
+                    msgId = global::common.protocol.message_id.g2c_req_player_action;
                     break;
                 case 211:
-                    msgId = (global::common.protocol.message_id)211;
+                    msgId = global::common.protocol.message_id.g2c_rep_player_action_result;
                     break;
                 case 212:
-                    msgId = (global::common.protocol.message_id)212;
+                    msgId = global::common.protocol.message_id.g2c_ntf_player_action;
                     break;
                 case 213:
-                    msgId = (global::common.protocol.message_id)213;
+                    msgId = global::common.protocol.message_id.g2c_ntf_player_action_result;
                     break;
                 case 214:
-                    msgId = (global::common.protocol.message_id)214;
+                    msgId = global::common.protocol.message_id.g2c_ntf_auto_play;
                     break;
                 case 215:
-                    msgId = (global::common.protocol.message_id)215;
+                    msgId = global::common.protocol.message_id.g2c_ntf_emoticon;
                     break;
                 case 216:
-                    msgId = (global::common.protocol.message_id)216;
+                    msgId = global::common.protocol.message_id.g2c_ntf_exit_game;
                     break;
                 case 217:
-                    msgId = (global::common.protocol.message_id)217;
+                    msgId = global::common.protocol.message_id.g2c_ntf_game_operation;
                     break;
                 case 218:
-                    msgId = (global::common.protocol.message_id)218;
+                    msgId = global::common.protocol.message_id.g2c_ntf_game_reward;
                     break;
                 case 219:
-                    msgId = (global::common.protocol.message_id)219;
+                    msgId = global::common.protocol.message_id.g2c_ntf_verify_gamestatus;
                     break;
                 case 220:
-                    msgId = (global::common.protocol.message_id)220;
+                    msgId = global::common.protocol.message_id.g2c_ntf_system_message;
                     break;
                 case 221:
-                    msgId = (global::common.protocol.message_id)221;
+                    msgId = global::common.protocol.message_id.g2c_ntf_system_message_cheat;
                     break;
                 case 222:
-                    msgId = (global::common.protocol.message_id)222;
+                    msgId = global::common.protocol.message_id.g2c_ntf_system_message_error;
                     break;
                 case 260:
-                    msgId = (global::common.protocol.message_id)260;
+                    msgId = global::common.protocol.message_id.g2c_rep_pong;
                     break;
                 case 300:
-                    msgId = (global::common.protocol.message_id)300;
+                    msgId = global::common.protocol.message_id.c2m_req_authentication;
                     break;
                 case 301:
-                    msgId = (global::common.protocol.message_id)301;
+                    msgId = global::common.protocol.message_id.c2m_req_join_match;
                     break;
                 case 302:
-                    msgId = (global::common.protocol.message_id)302;
+                    msgId = global::common.protocol.message_id.c2m_req_cancel_match;
                     break;
                 case 350:
-                    msgId = (global::common.protocol.message_id)350;
+                    msgId = global::common.protocol.message_id.m2c_ntf_start_authentication;
                     break;
                 case 351:
-                    msgId = (global::common.protocol.message_id)351;
+                    msgId = global::common.protocol.message_id.m2c_rep_authentication;
                     break;
                 case 352:
-                    msgId = (global::common.protocol.message_id)352;
+                    msgId = global::common.protocol.message_id.m2c_rep_join_match;
                     break;
                 case 353:
-                    msgId = (global::common.protocol.message_id)353;
+                    msgId = global::common.protocol.message_id.m2c_rep_cancel_match;
                     break;
                 case 354:
-                    msgId = (global::common.protocol.message_id)354;
+                    msgId = global::common.protocol.message_id.m2c_ntf_cancel_match;
                     break;
                 case 355:
-                    msgId = (global::common.protocol.message_id)355;
+                    msgId = global::common.protocol.message_id.m2c_ntf_succeed_match;
                     break;
                 case 1001:
-                    msgId = (global::common.protocol.message_id)1001;
+                    msgId = global::common.protocol.message_id.local_internal_connected;
                     break;
                 case 1002:
-                    msgId = (global::common.protocol.message_id)1002;
+                    msgId = global::common.protocol.message_id.local_internal_session_closed;
                     break;
                 case 1003:
-                    msgId = (global::common.protocol.message_id)1003;
+                    msgId = global::common.protocol.message_id.local_internal_error_occurred;
                     break;
                 case 10001:
-                    msgId = (global::common.protocol.message_id)10001;
+                    msgId = global::common.protocol.message_id.client_internal_ntf_connect;
                     break;
                 case 10002:
-                    msgId = (global::common.protocol.message_id)10002;
+                    msgId = global::common.protocol.message_id.client_internal_ntf_connected;
                     break;
                 case 10003:
-                    msgId = (global::common.protocol.message_id)10003;
+                    msgId = global::common.protocol.message_id.client_internal_ntf_disconnected;
                     break;
                 case 10009:
-                    msgId = (global::common.protocol.message_id)10009;
+                    msgId = global::common.protocol.message_id.client_internal_ntf_error;
                     break;
                 default:
                     // The whole read fails on an id that is not listed. The object keeps its

@@ -376,307 +376,307 @@ switch(__value_int32_0)
 {
 case 0:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(0);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.none;
     break;
     }
 case 1:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(1);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_authentication;
     break;
     }
 case 2:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(2);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_join_stage;
     break;
     }
 case 3:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(3);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_enter_room;
     break;
     }
 case 4:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(4);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_rep_player_action;
     break;
     }
 case 5:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(5);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_auto_play;
     break;
     }
 case 6:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(6);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_emoticon;
     break;
     }
 case 20:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(20);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_exit_game;
     break;
     }
 case 60:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(60);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_ping;
     break;
     }
 case 90:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(90);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_cheat_open;
     break;
     }
 case 91:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(91);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_cheat_addcmd;
     break;
     }
 case 92:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(92);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_cheat_close;
     break;
     }
 case 93:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(93);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_reenter_stage;
     break;
     }
 case 94:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(94);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_validate_stage;
     break;
     }
 case 100:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(100);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_start_authentication;
     break;
     }
 case 101:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(101);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_authentication;
     break;
     }
 case 102:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(102);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_validate_stage;
     break;
     }
 case 103:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(103);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_join_stage;
     break;
     }
 case 104:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(104);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_join_stage;
     break;
     }
 case 105:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(105);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_start_game_reenter;
     break;
     }
 case 106:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(106);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_reenter_stage;
     break;
     }
 case 200:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(200);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_enter_room;
     break;
     }
 case 201:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(201);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_enter_room;
     break;
     }
 case 202:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(202);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_cheat_list;
     break;
     }
 case 203:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(203);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_loading_wait;
     break;
     }
 case 204:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(204);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_ready_game;
     break;
     }
 case 205:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(205);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_show_all_player;
     break;
     }
 case 206:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(206);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_select_player_turn_order;
     break;
     }
 case 207:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(207);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
     break;
     }
 case 208:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(208);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_start_game;
     break;
     }
 case 209:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(209);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_user_bankruptcy;
     break;
     }
 case 210:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(210);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_req_player_action;
     break;
     }
 case 211:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(211);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_player_action_result;
     break;
     }
 case 212:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(212);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_player_action;
     break;
     }
 case 213:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(213);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_player_action_result;
     break;
     }
 case 214:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(214);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_auto_play;
     break;
     }
 case 215:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(215);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_emoticon;
     break;
     }
 case 216:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(216);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_exit_game;
     break;
     }
 case 217:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(217);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_game_operation;
     break;
     }
 case 218:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(218);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_game_reward;
     break;
     }
 case 219:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(219);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_verify_gamestatus;
     break;
     }
 case 220:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(220);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_system_message;
     break;
     }
 case 221:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(221);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_system_message_cheat;
     break;
     }
 case 222:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(222);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_system_message_error;
     break;
     }
 case 260:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(260);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_pong;
     break;
     }
 case 300:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(300);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2m_req_authentication;
     break;
     }
 case 301:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(301);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2m_req_join_match;
     break;
     }
 case 302:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(302);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.c2m_req_cancel_match;
     break;
     }
 case 350:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(350);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_ntf_start_authentication;
     break;
     }
 case 351:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(351);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_rep_authentication;
     break;
     }
 case 352:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(352);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_rep_join_match;
     break;
     }
 case 353:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(353);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_rep_cancel_match;
     break;
     }
 case 354:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(354);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_ntf_cancel_match;
     break;
     }
 case 355:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(355);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_ntf_succeed_match;
     break;
     }
 case 1001:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(1001);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.local_internal_connected;
     break;
     }
 case 1002:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(1002);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.local_internal_session_closed;
     break;
     }
 case 1003:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(1003);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.local_internal_error_occurred;
     break;
     }
 case 10001:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(10001);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.client_internal_ntf_connect;
     break;
     }
 case 10002:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(10002);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.client_internal_ntf_connected;
     break;
     }
 case 10003:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(10003);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.client_internal_ntf_disconnected;
     break;
     }
 case 10009:
     {
-    __value_common_protocol_message_id_0 = (common.protocol.message_id)(10009);
+    __value_common_protocol_message_id_0 = common.protocol.message_id.client_internal_ntf_error;
     break;
     }
 default:

@@ -17,193 +17,193 @@ public sealed partial class protocol_serializer : TypeModel {
         // msg_id is omitted when it equals 209, so 209 acts as this message's default on the wire.
         // A reader that finds no field 1 keeps whatever the new instance holds. The skipped value
         // and the type's initial msg_id must stay in step, or a round trip changes the id.
-        if(instance.msg_id != (common.protocol.message_id)209) {
+        if(instance.msg_id != common.protocol.message_id.g2c_ntf_user_bankruptcy) {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             // Every case writes the enum's own numeric value, so the wire number equals the enum
             // number. A new message_id member needs a case here and a matching case in Read.
             // Without the Write case it throws; without the Read case the value fails on decode.
             switch(instance.msg_id) {
-                case (common.protocol.message_id)0:
+                case common.protocol.message_id.none:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
-                case (common.protocol.message_id)1:
+                case common.protocol.message_id.c2g_req_authentication:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case (common.protocol.message_id)2:
+                case common.protocol.message_id.c2g_req_join_stage:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
-                case (common.protocol.message_id)3:
+                case common.protocol.message_id.c2g_req_enter_room:
                     ProtoWriter.WriteInt32(3, writer);
                     break;
-                case (common.protocol.message_id)4:
+                case common.protocol.message_id.c2g_rep_player_action:
                     ProtoWriter.WriteInt32(4, writer);
                     break;
-                case (common.protocol.message_id)5:
+                case common.protocol.message_id.c2g_req_auto_play:
                     ProtoWriter.WriteInt32(5, writer);
                     break;
-                case (common.protocol.message_id)6:
+                case common.protocol.message_id.c2g_req_emoticon:
                     ProtoWriter.WriteInt32(6, writer);
                     break;
-                case (common.protocol.message_id)20:
+                case common.protocol.message_id.c2g_req_exit_game:
                     ProtoWriter.WriteInt32(20, writer);
                     break;
-                case (common.protocol.message_id)60:
+                case common.protocol.message_id.c2g_req_ping:
                     ProtoWriter.WriteInt32(60, writer);
                     break;
-                case (common.protocol.message_id)90:
+                case common.protocol.message_id.c2g_req_cheat_open:
                     ProtoWriter.WriteInt32(90, writer);
                     break;
-                case (common.protocol.message_id)91:
+                case common.protocol.message_id.c2g_req_cheat_addcmd:
                     ProtoWriter.WriteInt32(91, writer);
                     break;
-                case (common.protocol.message_id)92:
+                case common.protocol.message_id.c2g_req_cheat_close:
                     ProtoWriter.WriteInt32(92, writer);
                     break;
-                case (common.protocol.message_id)93:
+                case common.protocol.message_id.c2g_req_reenter_stage:
                     ProtoWriter.WriteInt32(93, writer);
                     break;
-                case (common.protocol.message_id)94:
+                case common.protocol.message_id.c2g_req_validate_stage:
                     ProtoWriter.WriteInt32(94, writer);
                     break;
-                case (common.protocol.message_id)100:
+                case common.protocol.message_id.g2c_ntf_start_authentication:
                     ProtoWriter.WriteInt32(100, writer);
                     break;
-                case (common.protocol.message_id)101:
+                case common.protocol.message_id.g2c_rep_authentication:
                     ProtoWriter.WriteInt32(101, writer);
                     break;
-                case (common.protocol.message_id)102:
+                case common.protocol.message_id.g2c_rep_validate_stage:
                     ProtoWriter.WriteInt32(102, writer);
                     break;
-                case (common.protocol.message_id)103:
+                case common.protocol.message_id.g2c_ntf_join_stage:
                     ProtoWriter.WriteInt32(103, writer);
                     break;
-                case (common.protocol.message_id)104:
+                case common.protocol.message_id.g2c_rep_join_stage:
                     ProtoWriter.WriteInt32(104, writer);
                     break;
-                case (common.protocol.message_id)105:
+                case common.protocol.message_id.g2c_ntf_start_game_reenter:
                     ProtoWriter.WriteInt32(105, writer);
                     break;
-                case (common.protocol.message_id)106:
+                case common.protocol.message_id.g2c_rep_reenter_stage:
                     ProtoWriter.WriteInt32(106, writer);
                     break;
-                case (common.protocol.message_id)200:
+                case common.protocol.message_id.g2c_rep_enter_room:
                     ProtoWriter.WriteInt32(200, writer);
                     break;
-                case (common.protocol.message_id)201:
+                case common.protocol.message_id.g2c_ntf_enter_room:
                     ProtoWriter.WriteInt32(201, writer);
                     break;
-                case (common.protocol.message_id)202:
+                case common.protocol.message_id.g2c_ntf_cheat_list:
                     ProtoWriter.WriteInt32(202, writer);
                     break;
-                case (common.protocol.message_id)203:
+                case common.protocol.message_id.g2c_ntf_loading_wait:
                     ProtoWriter.WriteInt32(203, writer);
                     break;
-                case (common.protocol.message_id)204:
+                case common.protocol.message_id.g2c_ntf_ready_game:
                     ProtoWriter.WriteInt32(204, writer);
                     break;
-                case (common.protocol.message_id)205:
+                case common.protocol.message_id.g2c_ntf_show_all_player:
                     ProtoWriter.WriteInt32(205, writer);
                     break;
-                case (common.protocol.message_id)206:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                     ProtoWriter.WriteInt32(206, writer);
                     break;
-                case (common.protocol.message_id)207:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                     ProtoWriter.WriteInt32(207, writer);
                     break;
-                case (common.protocol.message_id)208:
+                case common.protocol.message_id.g2c_ntf_start_game:
                     ProtoWriter.WriteInt32(208, writer);
                     break;
-                case (common.protocol.message_id)209:
+                case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                     ProtoWriter.WriteInt32(209, writer);
                     break;
-                case (common.protocol.message_id)210:
+                case common.protocol.message_id.g2c_req_player_action:
                     ProtoWriter.WriteInt32(210, writer);
                     break;
-                case (common.protocol.message_id)211:
+                case common.protocol.message_id.g2c_rep_player_action_result:
                     ProtoWriter.WriteInt32(211, writer);
                     break;
-                case (common.protocol.message_id)212:
+                case common.protocol.message_id.g2c_ntf_player_action:
                     ProtoWriter.WriteInt32(212, writer);
                     break;
-                case (common.protocol.message_id)213:
+                case common.protocol.message_id.g2c_ntf_player_action_result:
                     ProtoWriter.WriteInt32(213, writer);
                     break;
-                case (common.protocol.message_id)214:
+                case common.protocol.message_id.g2c_ntf_auto_play:
                     ProtoWriter.WriteInt32(214, writer);
                     break;
-                case (common.protocol.message_id)215:
+                case common.protocol.message_id.g2c_ntf_emoticon:
                     ProtoWriter.WriteInt32(215, writer);
                     break;
-                case (common.protocol.message_id)216:
+                case common.protocol.message_id.g2c_ntf_exit_game:
                     ProtoWriter.WriteInt32(216, writer);
                     break;
-                case (common.protocol.message_id)217:
+                case common.protocol.message_id.g2c_ntf_game_operation:
                     ProtoWriter.WriteInt32(217, writer);
                     break;
-                case (common.protocol.message_id)218:
+                case common.protocol.message_id.g2c_ntf_game_reward:
                     ProtoWriter.WriteInt32(218, writer);
                     break;
-                case (common.protocol.message_id)219:
+                case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                     ProtoWriter.WriteInt32(219, writer);
                     break;
-                case (common.protocol.message_id)220:
+                case common.protocol.message_id.g2c_ntf_system_message:
                     ProtoWriter.WriteInt32(220, writer);
                     break;
-                case (common.protocol.message_id)221:
+                case common.protocol.message_id.g2c_ntf_system_message_cheat:
                     ProtoWriter.WriteInt32(221, writer);
                     break;
-                case (common.protocol.message_id)222:
+                case common.protocol.message_id.g2c_ntf_system_message_error:
                     ProtoWriter.WriteInt32(222, writer);
                     break;
-                case (common.protocol.message_id)260:
+                case common.protocol.message_id.g2c_rep_pong:
                     ProtoWriter.WriteInt32(260, writer);
                     break;
-                case (common.protocol.message_id)300:
+                case common.protocol.message_id.c2m_req_authentication:
                     ProtoWriter.WriteInt32(300, writer);
                     break;
-                case (common.protocol.message_id)301:
+                case common.protocol.message_id.c2m_req_join_match:
                     ProtoWriter.WriteInt32(301, writer);
                     break;
-                case (common.protocol.message_id)302:
+                case common.protocol.message_id.c2m_req_cancel_match:
                     ProtoWriter.WriteInt32(302, writer);
                     break;
-                case (common.protocol.message_id)350:
+                case common.protocol.message_id.m2c_ntf_start_authentication:
                     ProtoWriter.WriteInt32(350, writer);
                     break;
-                case (common.protocol.message_id)351:
+                case common.protocol.message_id.m2c_rep_authentication:
                     ProtoWriter.WriteInt32(351, writer);
                     break;
-                case (common.protocol.message_id)352:
+                case common.protocol.message_id.m2c_rep_join_match:
                     ProtoWriter.WriteInt32(352, writer);
                     break;
-                case (common.protocol.message_id)353:
+                case common.protocol.message_id.m2c_rep_cancel_match:
                     ProtoWriter.WriteInt32(353, writer);
                     break;
-                case (common.protocol.message_id)354:
+                case common.protocol.message_id.m2c_ntf_cancel_match:
                     ProtoWriter.WriteInt32(354, writer);
                     break;
-                case (common.protocol.message_id)355:
+                case common.protocol.message_id.m2c_ntf_succeed_match:
                     ProtoWriter.WriteInt32(355, writer);
                     break;
-                case (common.protocol.message_id)1001:
+                case common.protocol.message_id.local_internal_connected:
                     ProtoWriter.WriteInt32(1001, writer);
                     break;
-                case (common.protocol.message_id)1002:
+                case common.protocol.message_id.local_internal_session_closed:
                     ProtoWriter.WriteInt32(1002, writer);
                     break;
-                case (common.protocol.message_id)1003:
+                case common.protocol.message_id.local_internal_error_occurred:
                     ProtoWriter.WriteInt32(1003, writer);
                     break;
-                case (common.protocol.message_id)10001:
+                case common.protocol.message_id.client_internal_ntf_connect:
                     ProtoWriter.WriteInt32(10001, writer);
                     break;
-                case (common.protocol.message_id)10002:
+                case common.protocol.message_id.client_internal_ntf_connected:
                     ProtoWriter.WriteInt32(10002, writer);
                     break;
-                case (common.protocol.message_id)10003:
+                case common.protocol.message_id.client_internal_ntf_disconnected:
                     ProtoWriter.WriteInt32(10003, writer);
                     break;
-                case (common.protocol.message_id)10009:
+                case common.protocol.message_id.client_internal_ntf_error:
                     ProtoWriter.WriteInt32(10009, writer);
                     break;
                 default:
@@ -282,187 +282,187 @@ public sealed partial class protocol_serializer : TypeModel {
                     int tmp8120 = reader.ReadInt32();
                     switch(tmp8120) {
                         case 0:
-                            val7419 = (common.protocol.message_id)0;
+                            val7419 = common.protocol.message_id.none;
                             break;
                         case 1:
-                            val7419 = (common.protocol.message_id)1;
+                            val7419 = common.protocol.message_id.c2g_req_authentication;
                             break;
                         case 2:
-                            val7419 = (common.protocol.message_id)2;
+                            val7419 = common.protocol.message_id.c2g_req_join_stage;
                             break;
                         case 3:
-                            val7419 = (common.protocol.message_id)3;
+                            val7419 = common.protocol.message_id.c2g_req_enter_room;
                             break;
                         case 4:
-                            val7419 = (common.protocol.message_id)4;
+                            val7419 = common.protocol.message_id.c2g_rep_player_action;
                             break;
                         case 5:
-                            val7419 = (common.protocol.message_id)5;
+                            val7419 = common.protocol.message_id.c2g_req_auto_play;
                             break;
                         case 6:
-                            val7419 = (common.protocol.message_id)6;
+                            val7419 = common.protocol.message_id.c2g_req_emoticon;
                             break;
                         case 20:
-                            val7419 = (common.protocol.message_id)20;
+                            val7419 = common.protocol.message_id.c2g_req_exit_game;
                             break;
                         case 60:
-                            val7419 = (common.protocol.message_id)60;
+                            val7419 = common.protocol.message_id.c2g_req_ping;
                             break;
                         case 90:
-                            val7419 = (common.protocol.message_id)90;
+                            val7419 = common.protocol.message_id.c2g_req_cheat_open;
                             break;
                         case 91:
-                            val7419 = (common.protocol.message_id)91;
+                            val7419 = common.protocol.message_id.c2g_req_cheat_addcmd;
                             break;
                         case 92:
-                            val7419 = (common.protocol.message_id)92;
+                            val7419 = common.protocol.message_id.c2g_req_cheat_close;
                             break;
                         case 93:
-                            val7419 = (common.protocol.message_id)93;
+                            val7419 = common.protocol.message_id.c2g_req_reenter_stage;
                             break;
                         case 94:
-                            val7419 = (common.protocol.message_id)94;
+                            val7419 = common.protocol.message_id.c2g_req_validate_stage;
                             break;
                         case 100:
-                            val7419 = (common.protocol.message_id)100;
+                            val7419 = common.protocol.message_id.g2c_ntf_start_authentication;
                             break;
                         case 101:
-                            val7419 = (common.protocol.message_id)101;
+                            val7419 = common.protocol.message_id.g2c_rep_authentication;
                             break;
                         case 102:
-                            val7419 = (common.protocol.message_id)102;
+                            val7419 = common.protocol.message_id.g2c_rep_validate_stage;
                             break;
                         case 103:
-                            val7419 = (common.protocol.message_id)103;
+                            val7419 = common.protocol.message_id.g2c_ntf_join_stage;
                             break;
                         case 104:
-                            val7419 = (common.protocol.message_id)104;
+                            val7419 = common.protocol.message_id.g2c_rep_join_stage;
                             break;
                         case 105:
-                            val7419 = (common.protocol.message_id)105;
+                            val7419 = common.protocol.message_id.g2c_ntf_start_game_reenter;
                             break;
                         case 106:
-                            val7419 = (common.protocol.message_id)106;
+                            val7419 = common.protocol.message_id.g2c_rep_reenter_stage;
                             break;
                         case 200:
-                            val7419 = (common.protocol.message_id)200;
+                            val7419 = common.protocol.message_id.g2c_rep_enter_room;
                             break;
                         case 201:
-                            val7419 = (common.protocol.message_id)201;
+                            val7419 = common.protocol.message_id.g2c_ntf_enter_room;
                             break;
                         case 202:
-                            val7419 = (common.protocol.message_id)202;
+                            val7419 = common.protocol.message_id.g2c_ntf_cheat_list;
                             break;
                         case 203:
-                            val7419 = (common.protocol.message_id)203;
+                            val7419 = common.protocol.message_id.g2c_ntf_loading_wait;
                             break;
                         case 204:
-                            val7419 = (common.protocol.message_id)204;
+                            val7419 = common.protocol.message_id.g2c_ntf_ready_game;
                             break;
                         case 205:
-                            val7419 = (common.protocol.message_id)205;
+                            val7419 = common.protocol.message_id.g2c_ntf_show_all_player;
                             break;
                         case 206:
-                            val7419 = (common.protocol.message_id)206;
+                            val7419 = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                             break;
                         case 207:
-                            val7419 = (common.protocol.message_id)207;
+                            val7419 = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                             break;
                         case 208:
-                            val7419 = (common.protocol.message_id)208;
+                            val7419 = common.protocol.message_id.g2c_ntf_start_game;
                             break;
                         case 209:
-                            val7419 = (common.protocol.message_id)209;
+                            val7419 = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                             break;
                         case 210:
-                            val7419 = (common.protocol.message_id)210;
+                            val7419 = common.protocol.message_id.g2c_req_player_action;
                             break;
                         case 211:
-                            val7419 = (common.protocol.message_id)211;
+                            val7419 = common.protocol.message_id.g2c_rep_player_action_result;
                             break;
                         case 212:
-                            val7419 = (common.protocol.message_id)212;
+                            val7419 = common.protocol.message_id.g2c_ntf_player_action;
                             break;
                         case 213:
-                            val7419 = (common.protocol.message_id)213;
+                            val7419 = common.protocol.message_id.g2c_ntf_player_action_result;
                             break;
                         case 214:
-                            val7419 = (common.protocol.message_id)214;
+                            val7419 = common.protocol.message_id.g2c_ntf_auto_play;
                             break;
                         case 215:
-                            val7419 = (common.protocol.message_id)215;
+                            val7419 = common.protocol.message_id.g2c_ntf_emoticon;
                             break;
                         case 216:
-                            val7419 = (common.protocol.message_id)216;
+                            val7419 = common.protocol.message_id.g2c_ntf_exit_game;
                             break;
                         case 217:
-                            val7419 = (common.protocol.message_id)217;
+                            val7419 = common.protocol.message_id.g2c_ntf_game_operation;
                             break;
                         case 218:
-                            val7419 = (common.protocol.message_id)218;
+                            val7419 = common.protocol.message_id.g2c_ntf_game_reward;
                             break;
                         case 219:
-                            val7419 = (common.protocol.message_id)219;
+                            val7419 = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                             break;
                         case 220:
-                            val7419 = (common.protocol.message_id)220;
+                            val7419 = common.protocol.message_id.g2c_ntf_system_message;
                             break;
                         case 221:
-                            val7419 = (common.protocol.message_id)221;
+                            val7419 = common.protocol.message_id.g2c_ntf_system_message_cheat;
                             break;
                         case 222:
-                            val7419 = (common.protocol.message_id)222;
+                            val7419 = common.protocol.message_id.g2c_ntf_system_message_error;
                             break;
                         case 260:
-                            val7419 = (common.protocol.message_id)260;
+                            val7419 = common.protocol.message_id.g2c_rep_pong;
                             break;
                         case 300:
-                            val7419 = (common.protocol.message_id)300;
+                            val7419 = common.protocol.message_id.c2m_req_authentication;
                             break;
                         case 301:
-                            val7419 = (common.protocol.message_id)301;
+                            val7419 = common.protocol.message_id.c2m_req_join_match;
                             break;
                         case 302:
-                            val7419 = (common.protocol.message_id)302;
+                            val7419 = common.protocol.message_id.c2m_req_cancel_match;
                             break;
                         case 350:
-                            val7419 = (common.protocol.message_id)350;
+                            val7419 = common.protocol.message_id.m2c_ntf_start_authentication;
                             break;
                         case 351:
-                            val7419 = (common.protocol.message_id)351;
+                            val7419 = common.protocol.message_id.m2c_rep_authentication;
                             break;
                         case 352:
-                            val7419 = (common.protocol.message_id)352;
+                            val7419 = common.protocol.message_id.m2c_rep_join_match;
                             break;
                         case 353:
-                            val7419 = (common.protocol.message_id)353;
+                            val7419 = common.protocol.message_id.m2c_rep_cancel_match;
                             break;
                         case 354:
-                            val7419 = (common.protocol.message_id)354;
+                            val7419 = common.protocol.message_id.m2c_ntf_cancel_match;
                             break;
                         case 355:
-                            val7419 = (common.protocol.message_id)355;
+                            val7419 = common.protocol.message_id.m2c_ntf_succeed_match;
                             break;
                         case 1001:
-                            val7419 = (common.protocol.message_id)1001;
+                            val7419 = common.protocol.message_id.local_internal_connected;
                             break;
                         case 1002:
-                            val7419 = (common.protocol.message_id)1002;
+                            val7419 = common.protocol.message_id.local_internal_session_closed;
                             break;
                         case 1003:
-                            val7419 = (common.protocol.message_id)1003;
+                            val7419 = common.protocol.message_id.local_internal_error_occurred;
                             break;
                         case 10001:
-                            val7419 = (common.protocol.message_id)10001;
+                            val7419 = common.protocol.message_id.client_internal_ntf_connect;
                             break;
                         case 10002:
-                            val7419 = (common.protocol.message_id)10002;
+                            val7419 = common.protocol.message_id.client_internal_ntf_connected;
                             break;
                         case 10003:
-                            val7419 = (common.protocol.message_id)10003;
+                            val7419 = common.protocol.message_id.client_internal_ntf_disconnected;
                             break;
                         case 10009:
-                            val7419 = (common.protocol.message_id)10009;
+                            val7419 = common.protocol.message_id.client_internal_ntf_error;
                             break;
                         default:
                             // An incoming id not in the list aborts the read with an exception. It
@@ -559,190 +559,190 @@ public sealed partial class protocol_serializer : TypeModel {
         #region msg_id
         // Same rule as the bankruptcy notice, but here the value that is never written is 219.
         // Each message type carries its own default id, so the two checks are not interchangeable.
-        if(instance.msg_id != (common.protocol.message_id)219) {
+        if(instance.msg_id != common.protocol.message_id.g2c_ntf_verify_gamestatus) {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch(instance.msg_id) {
-                case (common.protocol.message_id)0:
+                case common.protocol.message_id.none:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
-                case (common.protocol.message_id)1:
+                case common.protocol.message_id.c2g_req_authentication:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case (common.protocol.message_id)2:
+                case common.protocol.message_id.c2g_req_join_stage:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
-                case (common.protocol.message_id)3:
+                case common.protocol.message_id.c2g_req_enter_room:
                     ProtoWriter.WriteInt32(3, writer);
                     break;
-                case (common.protocol.message_id)4:
+                case common.protocol.message_id.c2g_rep_player_action:
                     ProtoWriter.WriteInt32(4, writer);
                     break;
-                case (common.protocol.message_id)5:
+                case common.protocol.message_id.c2g_req_auto_play:
                     ProtoWriter.WriteInt32(5, writer);
                     break;
-                case (common.protocol.message_id)6:
+                case common.protocol.message_id.c2g_req_emoticon:
                     ProtoWriter.WriteInt32(6, writer);
                     break;
-                case (common.protocol.message_id)20:
+                case common.protocol.message_id.c2g_req_exit_game:
                     ProtoWriter.WriteInt32(20, writer);
                     break;
-                case (common.protocol.message_id)60:
+                case common.protocol.message_id.c2g_req_ping:
                     ProtoWriter.WriteInt32(60, writer);
                     break;
-                case (common.protocol.message_id)90:
+                case common.protocol.message_id.c2g_req_cheat_open:
                     ProtoWriter.WriteInt32(90, writer);
                     break;
-                case (common.protocol.message_id)91:
+                case common.protocol.message_id.c2g_req_cheat_addcmd:
                     ProtoWriter.WriteInt32(91, writer);
                     break;
-                case (common.protocol.message_id)92:
+                case common.protocol.message_id.c2g_req_cheat_close:
                     ProtoWriter.WriteInt32(92, writer);
                     break;
-                case (common.protocol.message_id)93:
+                case common.protocol.message_id.c2g_req_reenter_stage:
                     ProtoWriter.WriteInt32(93, writer);
                     break;
-                case (common.protocol.message_id)94:
+                case common.protocol.message_id.c2g_req_validate_stage:
                     ProtoWriter.WriteInt32(94, writer);
                     break;
-                case (common.protocol.message_id)100:
+                case common.protocol.message_id.g2c_ntf_start_authentication:
                     ProtoWriter.WriteInt32(100, writer);
                     break;
-                case (common.protocol.message_id)101:
+                case common.protocol.message_id.g2c_rep_authentication:
                     ProtoWriter.WriteInt32(101, writer);
                     break;
-                case (common.protocol.message_id)102:
+                case common.protocol.message_id.g2c_rep_validate_stage:
                     ProtoWriter.WriteInt32(102, writer);
                     break;
-                case (common.protocol.message_id)103:
+                case common.protocol.message_id.g2c_ntf_join_stage:
                     ProtoWriter.WriteInt32(103, writer);
                     break;
-                case (common.protocol.message_id)104:
+                case common.protocol.message_id.g2c_rep_join_stage:
                     ProtoWriter.WriteInt32(104, writer);
                     break;
-                case (common.protocol.message_id)105:
+                case common.protocol.message_id.g2c_ntf_start_game_reenter:
                     ProtoWriter.WriteInt32(105, writer);
                     break;
-                case (common.protocol.message_id)106:
+                case common.protocol.message_id.g2c_rep_reenter_stage:
                     ProtoWriter.WriteInt32(106, writer);
                     break;
-                case (common.protocol.message_id)200:
+                case common.protocol.message_id.g2c_rep_enter_room:
                     ProtoWriter.WriteInt32(200, writer);
                     break;
-                case (common.protocol.message_id)201:
+                case common.protocol.message_id.g2c_ntf_enter_room:
                     ProtoWriter.WriteInt32(201, writer);
                     break;
-                case (common.protocol.message_id)202:
+                case common.protocol.message_id.g2c_ntf_cheat_list:
                     ProtoWriter.WriteInt32(202, writer);
                     break;
-                case (common.protocol.message_id)203:
+                case common.protocol.message_id.g2c_ntf_loading_wait:
                     ProtoWriter.WriteInt32(203, writer);
                     break;
-                case (common.protocol.message_id)204:
+                case common.protocol.message_id.g2c_ntf_ready_game:
                     ProtoWriter.WriteInt32(204, writer);
                     break;
-                case (common.protocol.message_id)205:
+                case common.protocol.message_id.g2c_ntf_show_all_player:
                     ProtoWriter.WriteInt32(205, writer);
                     break;
-                case (common.protocol.message_id)206:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                     ProtoWriter.WriteInt32(206, writer);
                     break;
-                case (common.protocol.message_id)207:
+                case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                     ProtoWriter.WriteInt32(207, writer);
                     break;
-                case (common.protocol.message_id)208:
+                case common.protocol.message_id.g2c_ntf_start_game:
                     ProtoWriter.WriteInt32(208, writer);
                     break;
-                case (common.protocol.message_id)209:
+                case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                     ProtoWriter.WriteInt32(209, writer);
                     break;
-                case (common.protocol.message_id)210:
+                case common.protocol.message_id.g2c_req_player_action:
                     ProtoWriter.WriteInt32(210, writer);
                     break;
-                case (common.protocol.message_id)211:
+                case common.protocol.message_id.g2c_rep_player_action_result:
                     ProtoWriter.WriteInt32(211, writer);
                     break;
-                case (common.protocol.message_id)212:
+                case common.protocol.message_id.g2c_ntf_player_action:
                     ProtoWriter.WriteInt32(212, writer);
                     break;
-                case (common.protocol.message_id)213:
+                case common.protocol.message_id.g2c_ntf_player_action_result:
                     ProtoWriter.WriteInt32(213, writer);
                     break;
-                case (common.protocol.message_id)214:
+                case common.protocol.message_id.g2c_ntf_auto_play:
                     ProtoWriter.WriteInt32(214, writer);
                     break;
-                case (common.protocol.message_id)215:
+                case common.protocol.message_id.g2c_ntf_emoticon:
                     ProtoWriter.WriteInt32(215, writer);
                     break;
-                case (common.protocol.message_id)216:
+                case common.protocol.message_id.g2c_ntf_exit_game:
                     ProtoWriter.WriteInt32(216, writer);
                     break;
-                case (common.protocol.message_id)217:
+                case common.protocol.message_id.g2c_ntf_game_operation:
                     ProtoWriter.WriteInt32(217, writer);
                     break;
-                case (common.protocol.message_id)218:
+                case common.protocol.message_id.g2c_ntf_game_reward:
                     ProtoWriter.WriteInt32(218, writer);
                     break;
-                case (common.protocol.message_id)219:
+                case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                     ProtoWriter.WriteInt32(219, writer);
                     break;
-                case (common.protocol.message_id)220:
+                case common.protocol.message_id.g2c_ntf_system_message:
                     ProtoWriter.WriteInt32(220, writer);
                     break;
-                case (common.protocol.message_id)221:
+                case common.protocol.message_id.g2c_ntf_system_message_cheat:
                     ProtoWriter.WriteInt32(221, writer);
                     break;
-                case (common.protocol.message_id)222:
+                case common.protocol.message_id.g2c_ntf_system_message_error:
                     ProtoWriter.WriteInt32(222, writer);
                     break;
-                case (common.protocol.message_id)260:
+                case common.protocol.message_id.g2c_rep_pong:
                     ProtoWriter.WriteInt32(260, writer);
                     break;
-                case (common.protocol.message_id)300:
+                case common.protocol.message_id.c2m_req_authentication:
                     ProtoWriter.WriteInt32(300, writer);
                     break;
-                case (common.protocol.message_id)301:
+                case common.protocol.message_id.c2m_req_join_match:
                     ProtoWriter.WriteInt32(301, writer);
                     break;
-                case (common.protocol.message_id)302:
+                case common.protocol.message_id.c2m_req_cancel_match:
                     ProtoWriter.WriteInt32(302, writer);
                     break;
-                case (common.protocol.message_id)350:
+                case common.protocol.message_id.m2c_ntf_start_authentication:
                     ProtoWriter.WriteInt32(350, writer);
                     break;
-                case (common.protocol.message_id)351:
+                case common.protocol.message_id.m2c_rep_authentication:
                     ProtoWriter.WriteInt32(351, writer);
                     break;
-                case (common.protocol.message_id)352:
+                case common.protocol.message_id.m2c_rep_join_match:
                     ProtoWriter.WriteInt32(352, writer);
                     break;
-                case (common.protocol.message_id)353:
+                case common.protocol.message_id.m2c_rep_cancel_match:
                     ProtoWriter.WriteInt32(353, writer);
                     break;
-                case (common.protocol.message_id)354:
+                case common.protocol.message_id.m2c_ntf_cancel_match:
                     ProtoWriter.WriteInt32(354, writer);
                     break;
-                case (common.protocol.message_id)355:
+                case common.protocol.message_id.m2c_ntf_succeed_match:
                     ProtoWriter.WriteInt32(355, writer);
                     break;
-                case (common.protocol.message_id)1001:
+                case common.protocol.message_id.local_internal_connected:
                     ProtoWriter.WriteInt32(1001, writer);
                     break;
-                case (common.protocol.message_id)1002:
+                case common.protocol.message_id.local_internal_session_closed:
                     ProtoWriter.WriteInt32(1002, writer);
                     break;
-                case (common.protocol.message_id)1003:
+                case common.protocol.message_id.local_internal_error_occurred:
                     ProtoWriter.WriteInt32(1003, writer);
                     break;
-                case (common.protocol.message_id)10001:
+                case common.protocol.message_id.client_internal_ntf_connect:
                     ProtoWriter.WriteInt32(10001, writer);
                     break;
-                case (common.protocol.message_id)10002:
+                case common.protocol.message_id.client_internal_ntf_connected:
                     ProtoWriter.WriteInt32(10002, writer);
                     break;
-                case (common.protocol.message_id)10003:
+                case common.protocol.message_id.client_internal_ntf_disconnected:
                     ProtoWriter.WriteInt32(10003, writer);
                     break;
-                case (common.protocol.message_id)10009:
+                case common.protocol.message_id.client_internal_ntf_error:
                     ProtoWriter.WriteInt32(10009, writer);
                     break;
                 default:

@@ -17,7 +17,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         common.protocol.message_id tmpMsg_id=obj.msg_id;
 // msg_id is skipped when it equals 260. Read assigns msg_id only when field 1 is present, so the
 // value a new rep_pong starts with must be 260 for a skipped id to come back unchanged.
-if (tmpMsg_id!=(common.protocol.message_id)260)
+if (tmpMsg_id!=common.protocol.message_id.g2c_rep_pong)
 {
 // Enum values are written as plain varints. A negative value would take the full 10 bytes.
 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
@@ -30,304 +30,304 @@ common.protocol.message_id enumVal=tmpMsg_id;switch(enumVal){
                     ProtoBuf.ProtoWriter.WriteInt32(0x0000, dest);
                 
                 break;
-            case (common.protocol.message_id)1:
+            case common.protocol.message_id.c2g_req_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 
                 break;
-            case (common.protocol.message_id)2:
+            case common.protocol.message_id.c2g_req_join_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 
                 break;
-            case (common.protocol.message_id)3:
+            case common.protocol.message_id.c2g_req_enter_room:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 
                 break;
-            case (common.protocol.message_id)4:
+            case common.protocol.message_id.c2g_rep_player_action:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 
                 break;
-            case (common.protocol.message_id)5:
+            case common.protocol.message_id.c2g_req_auto_play:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                 
                 break;
-            case (common.protocol.message_id)6:
+            case common.protocol.message_id.c2g_req_emoticon:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                 
                 break;
-            case (common.protocol.message_id)20:
+            case common.protocol.message_id.c2g_req_exit_game:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(20, dest);
                 
                 break;
-            case (common.protocol.message_id)60:
+            case common.protocol.message_id.c2g_req_ping:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(60, dest);
                 
                 break;
-            case (common.protocol.message_id)90:
+            case common.protocol.message_id.c2g_req_cheat_open:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(90, dest);
                 
                 break;
-            case (common.protocol.message_id)91:
+            case common.protocol.message_id.c2g_req_cheat_addcmd:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(91, dest);
                 
                 break;
-            case (common.protocol.message_id)92:
+            case common.protocol.message_id.c2g_req_cheat_close:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(92, dest);
                 
                 break;
-            case (common.protocol.message_id)93:
+            case common.protocol.message_id.c2g_req_reenter_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(93, dest);
                 
                 break;
-            case (common.protocol.message_id)94:
+            case common.protocol.message_id.c2g_req_validate_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(94, dest);
                 
                 break;
-            case (common.protocol.message_id)100:
+            case common.protocol.message_id.g2c_ntf_start_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(100, dest);
                 
                 break;
-            case (common.protocol.message_id)101:
+            case common.protocol.message_id.g2c_rep_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(101, dest);
                 
                 break;
-            case (common.protocol.message_id)102:
+            case common.protocol.message_id.g2c_rep_validate_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(102, dest);
                 
                 break;
-            case (common.protocol.message_id)103:
+            case common.protocol.message_id.g2c_ntf_join_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(103, dest);
                 
                 break;
-            case (common.protocol.message_id)104:
+            case common.protocol.message_id.g2c_rep_join_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(104, dest);
                 
                 break;
-            case (common.protocol.message_id)105:
+            case common.protocol.message_id.g2c_ntf_start_game_reenter:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(105, dest);
                 
                 break;
-            case (common.protocol.message_id)106:
+            case common.protocol.message_id.g2c_rep_reenter_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(106, dest);
                 
                 break;
-            case (common.protocol.message_id)200:
+            case common.protocol.message_id.g2c_rep_enter_room:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(200, dest);
                 
                 break;
-            case (common.protocol.message_id)201:
+            case common.protocol.message_id.g2c_ntf_enter_room:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(201, dest);
                 
                 break;
-            case (common.protocol.message_id)202:
+            case common.protocol.message_id.g2c_ntf_cheat_list:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(202, dest);
                 
                 break;
-            case (common.protocol.message_id)203:
+            case common.protocol.message_id.g2c_ntf_loading_wait:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(203, dest);
                 
                 break;
-            case (common.protocol.message_id)204:
+            case common.protocol.message_id.g2c_ntf_ready_game:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(204, dest);
                 
                 break;
-            case (common.protocol.message_id)205:
+            case common.protocol.message_id.g2c_ntf_show_all_player:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(205, dest);
                 
                 break;
-            case (common.protocol.message_id)206:
+            case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(206, dest);
                 
                 break;
-            case (common.protocol.message_id)207:
+            case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(207, dest);
                 
                 break;
-            case (common.protocol.message_id)208:
+            case common.protocol.message_id.g2c_ntf_start_game:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(208, dest);
                 
                 break;
-            case (common.protocol.message_id)209:
+            case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(209, dest);
                 
                 break;
-            case (common.protocol.message_id)210:
+            case common.protocol.message_id.g2c_req_player_action:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(210, dest);
                 
                 break;
-            case (common.protocol.message_id)211:
+            case common.protocol.message_id.g2c_rep_player_action_result:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(211, dest);
                 
                 break;
-            case (common.protocol.message_id)212:
+            case common.protocol.message_id.g2c_ntf_player_action:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(212, dest);
                 
                 break;
-            case (common.protocol.message_id)213:
+            case common.protocol.message_id.g2c_ntf_player_action_result:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(213, dest);
                 
                 break;
-            case (common.protocol.message_id)214:
+            case common.protocol.message_id.g2c_ntf_auto_play:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(214, dest);
                 
                 break;
-            case (common.protocol.message_id)215:
+            case common.protocol.message_id.g2c_ntf_emoticon:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(215, dest);
                 
                 break;
-            case (common.protocol.message_id)216:
+            case common.protocol.message_id.g2c_ntf_exit_game:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(216, dest);
                 
                 break;
-            case (common.protocol.message_id)217:
+            case common.protocol.message_id.g2c_ntf_game_operation:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(217, dest);
                 
                 break;
-            case (common.protocol.message_id)218:
+            case common.protocol.message_id.g2c_ntf_game_reward:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(218, dest);
                 
                 break;
-            case (common.protocol.message_id)219:
+            case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(219, dest);
                 
                 break;
-            case (common.protocol.message_id)220:
+            case common.protocol.message_id.g2c_ntf_system_message:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(220, dest);
                 
                 break;
-            case (common.protocol.message_id)221:
+            case common.protocol.message_id.g2c_ntf_system_message_cheat:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(221, dest);
                 
                 break;
-            case (common.protocol.message_id)222:
+            case common.protocol.message_id.g2c_ntf_system_message_error:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(222, dest);
                 
                 break;
             // This case runs only if the skip check above changes, because 260 never reaches this
             // switch here.
-            case (common.protocol.message_id)260:
+            case common.protocol.message_id.g2c_rep_pong:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(260, dest);
                 
                 break;
-            case (common.protocol.message_id)300:
+            case common.protocol.message_id.c2m_req_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(300, dest);
                 
                 break;
-            case (common.protocol.message_id)301:
+            case common.protocol.message_id.c2m_req_join_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(301, dest);
                 
                 break;
-            case (common.protocol.message_id)302:
+            case common.protocol.message_id.c2m_req_cancel_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(302, dest);
                 
                 break;
-            case (common.protocol.message_id)350:
+            case common.protocol.message_id.m2c_ntf_start_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(350, dest);
                 
                 break;
-            case (common.protocol.message_id)351:
+            case common.protocol.message_id.m2c_rep_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(351, dest);
                 
                 break;
-            case (common.protocol.message_id)352:
+            case common.protocol.message_id.m2c_rep_join_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(352, dest);
                 
                 break;
-            case (common.protocol.message_id)353:
+            case common.protocol.message_id.m2c_rep_cancel_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(353, dest);
                 
                 break;
-            case (common.protocol.message_id)354:
+            case common.protocol.message_id.m2c_ntf_cancel_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(354, dest);
                 
                 break;
-            case (common.protocol.message_id)355:
+            case common.protocol.message_id.m2c_ntf_succeed_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(355, dest);
                 
                 break;
-            case (common.protocol.message_id)1001:
+            case common.protocol.message_id.local_internal_connected:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(1001, dest);
                 
                 break;
-            case (common.protocol.message_id)1002:
+            case common.protocol.message_id.local_internal_session_closed:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(1002, dest);
                 
                 break;
-            case (common.protocol.message_id)1003:
+            case common.protocol.message_id.local_internal_error_occurred:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(1003, dest);
                 
                 break;
-            case (common.protocol.message_id)10001:
+            case common.protocol.message_id.client_internal_ntf_connect:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(10001, dest);
                 
                 break;
-            case (common.protocol.message_id)10002:
+            case common.protocol.message_id.client_internal_ntf_connected:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(10002, dest);
                 
                 break;
-            case (common.protocol.message_id)10003:
+            case common.protocol.message_id.client_internal_ntf_disconnected:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(10003, dest);
                 
                 break;
-            case (common.protocol.message_id)10009:
+            case common.protocol.message_id.client_internal_ntf_error:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(10009, dest);
                 
@@ -377,127 +377,127 @@ common.protocol.message_id tmpMsg_id = default(common.protocol.message_id);
 // Wire numbers map back to message_id one-to-one, and the case list mirrors the writer.
 int enumValue; switch(enumValue = source.ReadInt32()){
 case 0x0000:
-tmpMsg_id=(common.protocol.message_id)0;break;
+tmpMsg_id=common.protocol.message_id.none;break;
 case 1:
-tmpMsg_id=(common.protocol.message_id)1;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_authentication;break;
 case 2:
-tmpMsg_id=(common.protocol.message_id)2;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_join_stage;break;
 case 3:
-tmpMsg_id=(common.protocol.message_id)3;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_enter_room;break;
 case 4:
-tmpMsg_id=(common.protocol.message_id)4;break;
+tmpMsg_id=common.protocol.message_id.c2g_rep_player_action;break;
 case 5:
-tmpMsg_id=(common.protocol.message_id)5;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_auto_play;break;
 case 6:
-tmpMsg_id=(common.protocol.message_id)6;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_emoticon;break;
 case 20:
-tmpMsg_id=(common.protocol.message_id)20;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_exit_game;break;
 case 60:
-tmpMsg_id=(common.protocol.message_id)60;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_ping;break;
 case 90:
-tmpMsg_id=(common.protocol.message_id)90;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_cheat_open;break;
 case 91:
-tmpMsg_id=(common.protocol.message_id)91;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_cheat_addcmd;break;
 case 92:
-tmpMsg_id=(common.protocol.message_id)92;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_cheat_close;break;
 case 93:
-tmpMsg_id=(common.protocol.message_id)93;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_reenter_stage;break;
 case 94:
-tmpMsg_id=(common.protocol.message_id)94;break;
+tmpMsg_id=common.protocol.message_id.c2g_req_validate_stage;break;
 case 100:
-tmpMsg_id=(common.protocol.message_id)100;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_start_authentication;break;
 case 101:
-tmpMsg_id=(common.protocol.message_id)101;break;
+tmpMsg_id=common.protocol.message_id.g2c_rep_authentication;break;
 case 102:
-tmpMsg_id=(common.protocol.message_id)102;break;
+tmpMsg_id=common.protocol.message_id.g2c_rep_validate_stage;break;
 case 103:
-tmpMsg_id=(common.protocol.message_id)103;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_join_stage;break;
 case 104:
-tmpMsg_id=(common.protocol.message_id)104;break;
+tmpMsg_id=common.protocol.message_id.g2c_rep_join_stage;break;
 case 105:
-tmpMsg_id=(common.protocol.message_id)105;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_start_game_reenter;break;
 case 106:
-tmpMsg_id=(common.protocol.message_id)106;break;
+tmpMsg_id=common.protocol.message_id.g2c_rep_reenter_stage;break;
 case 200:
-tmpMsg_id=(common.protocol.message_id)200;break;
+tmpMsg_id=common.protocol.message_id.g2c_rep_enter_room;break;
 case 201:
-tmpMsg_id=(common.protocol.message_id)201;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_enter_room;break;
 case 202:
-tmpMsg_id=(common.protocol.message_id)202;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_cheat_list;break;
 case 203:
-tmpMsg_id=(common.protocol.message_id)203;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_loading_wait;break;
 case 204:
-tmpMsg_id=(common.protocol.message_id)204;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_ready_game;break;
 case 205:
-tmpMsg_id=(common.protocol.message_id)205;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_show_all_player;break;
 case 206:
-tmpMsg_id=(common.protocol.message_id)206;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_select_player_turn_order;break;
 case 207:
-tmpMsg_id=(common.protocol.message_id)207;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_select_player_turn_order_result;break;
 case 208:
-tmpMsg_id=(common.protocol.message_id)208;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_start_game;break;
 case 209:
-tmpMsg_id=(common.protocol.message_id)209;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_user_bankruptcy;break;
 case 210:
-tmpMsg_id=(common.protocol.message_id)210;break;
+tmpMsg_id=common.protocol.message_id.g2c_req_player_action;break;
 case 211:
-tmpMsg_id=(common.protocol.message_id)211;break;
+tmpMsg_id=common.protocol.message_id.g2c_rep_player_action_result;break;
 case 212:
-tmpMsg_id=(common.protocol.message_id)212;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_player_action;break;
 case 213:
-tmpMsg_id=(common.protocol.message_id)213;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_player_action_result;break;
 case 214:
-tmpMsg_id=(common.protocol.message_id)214;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_auto_play;break;
 case 215:
-tmpMsg_id=(common.protocol.message_id)215;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_emoticon;break;
 case 216:
-tmpMsg_id=(common.protocol.message_id)216;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_exit_game;break;
 case 217:
-tmpMsg_id=(common.protocol.message_id)217;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_game_operation;break;
 case 218:
-tmpMsg_id=(common.protocol.message_id)218;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_game_reward;break;
 case 219:
-tmpMsg_id=(common.protocol.message_id)219;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_verify_gamestatus;break;
 case 220:
-tmpMsg_id=(common.protocol.message_id)220;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_system_message;break;
 case 221:
-tmpMsg_id=(common.protocol.message_id)221;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_system_message_cheat;break;
 case 222:
-tmpMsg_id=(common.protocol.message_id)222;break;
+tmpMsg_id=common.protocol.message_id.g2c_ntf_system_message_error;break;
 case 260:
-tmpMsg_id=(common.protocol.message_id)260;break;
+tmpMsg_id=common.protocol.message_id.g2c_rep_pong;break;
 case 300:
-tmpMsg_id=(common.protocol.message_id)300;break;
+tmpMsg_id=common.protocol.message_id.c2m_req_authentication;break;
 case 301:
-tmpMsg_id=(common.protocol.message_id)301;break;
+tmpMsg_id=common.protocol.message_id.c2m_req_join_match;break;
 case 302:
-tmpMsg_id=(common.protocol.message_id)302;break;
+tmpMsg_id=common.protocol.message_id.c2m_req_cancel_match;break;
 case 350:
-tmpMsg_id=(common.protocol.message_id)350;break;
+tmpMsg_id=common.protocol.message_id.m2c_ntf_start_authentication;break;
 case 351:
-tmpMsg_id=(common.protocol.message_id)351;break;
+tmpMsg_id=common.protocol.message_id.m2c_rep_authentication;break;
 case 352:
-tmpMsg_id=(common.protocol.message_id)352;break;
+tmpMsg_id=common.protocol.message_id.m2c_rep_join_match;break;
 case 353:
-tmpMsg_id=(common.protocol.message_id)353;break;
+tmpMsg_id=common.protocol.message_id.m2c_rep_cancel_match;break;
 case 354:
-tmpMsg_id=(common.protocol.message_id)354;break;
+tmpMsg_id=common.protocol.message_id.m2c_ntf_cancel_match;break;
 case 355:
-tmpMsg_id=(common.protocol.message_id)355;break;
+tmpMsg_id=common.protocol.message_id.m2c_ntf_succeed_match;break;
 case 1001:
-tmpMsg_id=(common.protocol.message_id)1001;break;
+tmpMsg_id=common.protocol.message_id.local_internal_connected;break;
 case 1002:
-tmpMsg_id=(common.protocol.message_id)1002;break;
+tmpMsg_id=common.protocol.message_id.local_internal_session_closed;break;
 case 1003:
-tmpMsg_id=(common.protocol.message_id)1003;break;
+tmpMsg_id=common.protocol.message_id.local_internal_error_occurred;break;
 case 10001:
-tmpMsg_id=(common.protocol.message_id)10001;break;
+tmpMsg_id=common.protocol.message_id.client_internal_ntf_connect;break;
 case 10002:
-tmpMsg_id=(common.protocol.message_id)10002;break;
+tmpMsg_id=common.protocol.message_id.client_internal_ntf_connected;break;
 case 10003:
-tmpMsg_id=(common.protocol.message_id)10003;break;
+tmpMsg_id=common.protocol.message_id.client_internal_ntf_disconnected;break;
 case 10009:
-tmpMsg_id=(common.protocol.message_id)10009;break;
+tmpMsg_id=common.protocol.message_id.client_internal_ntf_error;break;
 // An unknown message number throws instead of being stored raw or kept as an extension. A peer
 // sending a newer id therefore fails the whole read.
 default:source.ThrowEnumException(typeof(common.protocol.message_id), enumValue);break;}
@@ -533,7 +533,7 @@ return obj;
         common.protocol.message_id tmpMsg_id=obj.msg_id;
 // Here the skipped default msg_id is 106, not 260. The reader that fills this type must leave 106
 // in msg_id when field 1 is missing.
-if (tmpMsg_id!=(common.protocol.message_id)106)
+if (tmpMsg_id!=common.protocol.message_id.g2c_rep_reenter_stage)
 {
 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 // This switch has the same case list as the pong writer. Both must be kept in step with
@@ -544,304 +544,304 @@ common.protocol.message_id enumVal=tmpMsg_id;switch(enumVal){
                     ProtoBuf.ProtoWriter.WriteInt32(0x0000, dest);
                 
                 break;
-            case (common.protocol.message_id)1:
+            case common.protocol.message_id.c2g_req_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 
                 break;
-            case (common.protocol.message_id)2:
+            case common.protocol.message_id.c2g_req_join_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 
                 break;
-            case (common.protocol.message_id)3:
+            case common.protocol.message_id.c2g_req_enter_room:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 
                 break;
-            case (common.protocol.message_id)4:
+            case common.protocol.message_id.c2g_rep_player_action:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 
                 break;
-            case (common.protocol.message_id)5:
+            case common.protocol.message_id.c2g_req_auto_play:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                 
                 break;
-            case (common.protocol.message_id)6:
+            case common.protocol.message_id.c2g_req_emoticon:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                 
                 break;
-            case (common.protocol.message_id)20:
+            case common.protocol.message_id.c2g_req_exit_game:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(20, dest);
                 
                 break;
-            case (common.protocol.message_id)60:
+            case common.protocol.message_id.c2g_req_ping:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(60, dest);
                 
                 break;
-            case (common.protocol.message_id)90:
+            case common.protocol.message_id.c2g_req_cheat_open:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(90, dest);
                 
                 break;
-            case (common.protocol.message_id)91:
+            case common.protocol.message_id.c2g_req_cheat_addcmd:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(91, dest);
                 
                 break;
-            case (common.protocol.message_id)92:
+            case common.protocol.message_id.c2g_req_cheat_close:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(92, dest);
                 
                 break;
-            case (common.protocol.message_id)93:
+            case common.protocol.message_id.c2g_req_reenter_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(93, dest);
                 
                 break;
-            case (common.protocol.message_id)94:
+            case common.protocol.message_id.c2g_req_validate_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(94, dest);
                 
                 break;
-            case (common.protocol.message_id)100:
+            case common.protocol.message_id.g2c_ntf_start_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(100, dest);
                 
                 break;
-            case (common.protocol.message_id)101:
+            case common.protocol.message_id.g2c_rep_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(101, dest);
                 
                 break;
-            case (common.protocol.message_id)102:
+            case common.protocol.message_id.g2c_rep_validate_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(102, dest);
                 
                 break;
-            case (common.protocol.message_id)103:
+            case common.protocol.message_id.g2c_ntf_join_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(103, dest);
                 
                 break;
-            case (common.protocol.message_id)104:
+            case common.protocol.message_id.g2c_rep_join_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(104, dest);
                 
                 break;
-            case (common.protocol.message_id)105:
+            case common.protocol.message_id.g2c_ntf_start_game_reenter:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(105, dest);
                 
                 break;
             // This case runs only if the skip check above changes, because 106 never reaches this
             // switch here.
-            case (common.protocol.message_id)106:
+            case common.protocol.message_id.g2c_rep_reenter_stage:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(106, dest);
                 
                 break;
-            case (common.protocol.message_id)200:
+            case common.protocol.message_id.g2c_rep_enter_room:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(200, dest);
                 
                 break;
-            case (common.protocol.message_id)201:
+            case common.protocol.message_id.g2c_ntf_enter_room:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(201, dest);
                 
                 break;
-            case (common.protocol.message_id)202:
+            case common.protocol.message_id.g2c_ntf_cheat_list:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(202, dest);
                 
                 break;
-            case (common.protocol.message_id)203:
+            case common.protocol.message_id.g2c_ntf_loading_wait:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(203, dest);
                 
                 break;
-            case (common.protocol.message_id)204:
+            case common.protocol.message_id.g2c_ntf_ready_game:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(204, dest);
                 
                 break;
-            case (common.protocol.message_id)205:
+            case common.protocol.message_id.g2c_ntf_show_all_player:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(205, dest);
                 
                 break;
-            case (common.protocol.message_id)206:
+            case common.protocol.message_id.g2c_ntf_select_player_turn_order:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(206, dest);
                 
                 break;
-            case (common.protocol.message_id)207:
+            case common.protocol.message_id.g2c_ntf_select_player_turn_order_result:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(207, dest);
                 
                 break;
-            case (common.protocol.message_id)208:
+            case common.protocol.message_id.g2c_ntf_start_game:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(208, dest);
                 
                 break;
-            case (common.protocol.message_id)209:
+            case common.protocol.message_id.g2c_ntf_user_bankruptcy:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(209, dest);
                 
                 break;
-            case (common.protocol.message_id)210:
+            case common.protocol.message_id.g2c_req_player_action:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(210, dest);
                 
                 break;
-            case (common.protocol.message_id)211:
+            case common.protocol.message_id.g2c_rep_player_action_result:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(211, dest);
                 
                 break;
-            case (common.protocol.message_id)212:
+            case common.protocol.message_id.g2c_ntf_player_action:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(212, dest);
                 
                 break;
-            case (common.protocol.message_id)213:
+            case common.protocol.message_id.g2c_ntf_player_action_result:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(213, dest);
                 
                 break;
-            case (common.protocol.message_id)214:
+            case common.protocol.message_id.g2c_ntf_auto_play:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(214, dest);
                 
                 break;
-            case (common.protocol.message_id)215:
+            case common.protocol.message_id.g2c_ntf_emoticon:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(215, dest);
                 
                 break;
-            case (common.protocol.message_id)216:
+            case common.protocol.message_id.g2c_ntf_exit_game:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(216, dest);
                 
                 break;
-            case (common.protocol.message_id)217:
+            case common.protocol.message_id.g2c_ntf_game_operation:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(217, dest);
                 
                 break;
-            case (common.protocol.message_id)218:
+            case common.protocol.message_id.g2c_ntf_game_reward:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(218, dest);
                 
                 break;
-            case (common.protocol.message_id)219:
+            case common.protocol.message_id.g2c_ntf_verify_gamestatus:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(219, dest);
                 
                 break;
-            case (common.protocol.message_id)220:
+            case common.protocol.message_id.g2c_ntf_system_message:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(220, dest);
                 
                 break;
-            case (common.protocol.message_id)221:
+            case common.protocol.message_id.g2c_ntf_system_message_cheat:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(221, dest);
                 
                 break;
-            case (common.protocol.message_id)222:
+            case common.protocol.message_id.g2c_ntf_system_message_error:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(222, dest);
                 
                 break;
-            case (common.protocol.message_id)260:
+            case common.protocol.message_id.g2c_rep_pong:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(260, dest);
                 
                 break;
-            case (common.protocol.message_id)300:
+            case common.protocol.message_id.c2m_req_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(300, dest);
                 
                 break;
-            case (common.protocol.message_id)301:
+            case common.protocol.message_id.c2m_req_join_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(301, dest);
                 
                 break;
-            case (common.protocol.message_id)302:
+            case common.protocol.message_id.c2m_req_cancel_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(302, dest);
                 
                 break;
-            case (common.protocol.message_id)350:
+            case common.protocol.message_id.m2c_ntf_start_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(350, dest);
                 
                 break;
-            case (common.protocol.message_id)351:
+            case common.protocol.message_id.m2c_rep_authentication:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(351, dest);
                 
                 break;
-            case (common.protocol.message_id)352:
+            case common.protocol.message_id.m2c_rep_join_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(352, dest);
                 
                 break;
-            case (common.protocol.message_id)353:
+            case common.protocol.message_id.m2c_rep_cancel_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(353, dest);
                 
                 break;
-            case (common.protocol.message_id)354:
+            case common.protocol.message_id.m2c_ntf_cancel_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(354, dest);
                 
                 break;
-            case (common.protocol.message_id)355:
+            case common.protocol.message_id.m2c_ntf_succeed_match:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(355, dest);
                 
                 break;
-            case (common.protocol.message_id)1001:
+            case common.protocol.message_id.local_internal_connected:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(1001, dest);
                 
                 break;
-            case (common.protocol.message_id)1002:
+            case common.protocol.message_id.local_internal_session_closed:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(1002, dest);
                 
                 break;
-            case (common.protocol.message_id)1003:
+            case common.protocol.message_id.local_internal_error_occurred:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(1003, dest);
                 
                 break;
-            case (common.protocol.message_id)10001:
+            case common.protocol.message_id.client_internal_ntf_connect:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(10001, dest);
                 
                 break;
-            case (common.protocol.message_id)10002:
+            case common.protocol.message_id.client_internal_ntf_connected:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(10002, dest);
                 
                 break;
-            case (common.protocol.message_id)10003:
+            case common.protocol.message_id.client_internal_ntf_disconnected:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(10003, dest);
                 
                 break;
-            case (common.protocol.message_id)10009:
+            case common.protocol.message_id.client_internal_ntf_error:
                 
                     ProtoBuf.ProtoWriter.WriteInt32(10009, dest);
                 
