@@ -5,8 +5,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     // Only the exact ntf_game_reward type is accepted; a subclass instance throws here instead of
     // being written with this message's field layout and silently losing the subclass fields.
     if(obj.GetType() != typeof(common.protocol.g2c.ntf_game_reward)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_game_reward), obj.GetType());
-    common.protocol.message_id val001 = obj.msg_id;
-    switch(val001)
+    common.protocol.message_id msgId = obj.msg_id;
+    switch(msgId)
     {
     // Value 218 is treated as this field's default and is skipped entirely, so a reader that sees
     // no field 1 must assume 218. Changing the default on one side without the other makes every
@@ -18,7 +18,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
       // the tag is already in the stream; the caller must discard the partial output on that
       // exception.
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-      switch(val001)
+      switch(msgId)
       {
       // Every case writes its own numeric value unchanged, so the wire number equals the enum
       // number. A new message_id member must also be added here, or sending it throws in the
@@ -210,157 +210,157 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         break;
       // Values outside the listed members are rejected rather than written as raw integers.
       default:
-        ProtoBuf.ProtoWriter.ThrowEnumException(dest, val001);
+        ProtoBuf.ProtoWriter.ThrowEnumException(dest, msgId);
         break;
       }
       break;
     }
     // Result is the only scalar written conditionally: zero is omitted, so a reader must treat an
     // absent field 2 as zero.
-    int val002 = obj.result;
-    if(val002 != default(int))
+    int result = obj.result;
+    if(result != default(int))
     {
       ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-      ProtoBuf.ProtoWriter.WriteInt32(val002, dest);
+      ProtoBuf.ProtoWriter.WriteInt32(result, dest);
     }
     // From here on every scalar is written even when it is zero, so each field always appears once
     // on the wire. Field numbers 3 to 35 must stay in step with the reader's contract; renumbering
     // breaks old clients.
-    long val003 = obj.account_uid;
+    long accountUid = obj.account_uid;
     ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
     // Int64 varints of negative values take ten bytes, so signed amounts here cost full width
     // rather than being zigzag encoded.
-    ProtoBuf.ProtoWriter.WriteInt64(val003, dest);
-    int val004 = obj.reward_character_exp;
+    ProtoBuf.ProtoWriter.WriteInt64(accountUid, dest);
+    int rewardCharacterExp = obj.reward_character_exp;
     ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val004, dest);
-    int val005 = obj.reward_character_add_exp;
+    ProtoBuf.ProtoWriter.WriteInt32(rewardCharacterExp, dest);
+    int rewardCharacterAddExp = obj.reward_character_add_exp;
     ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val005, dest);
-    long val006 = obj.reward_poly;
+    ProtoBuf.ProtoWriter.WriteInt32(rewardCharacterAddExp, dest);
+    long rewardPoly = obj.reward_poly;
     ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val006, dest);
-    long val007 = obj.reward_gold;
+    ProtoBuf.ProtoWriter.WriteInt64(rewardPoly, dest);
+    long rewardGold = obj.reward_gold;
     ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val007, dest);
-    long val008 = obj.reward_add_gold;
+    ProtoBuf.ProtoWriter.WriteInt64(rewardGold, dest);
+    long rewardAddGold = obj.reward_add_gold;
     ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val008, dest);
-    int val009 = obj.reward_dia;
+    ProtoBuf.ProtoWriter.WriteInt64(rewardAddGold, dest);
+    int rewardDia = obj.reward_dia;
     ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val009, dest);
-    int val010 = obj.reward_item_id;
+    ProtoBuf.ProtoWriter.WriteInt32(rewardDia, dest);
+    int rewardItemId = obj.reward_item_id;
     ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val010, dest);
-    int val011 = obj.reward_item_grade;
+    ProtoBuf.ProtoWriter.WriteInt32(rewardItemId, dest);
+    int rewardItemGrade = obj.reward_item_grade;
     ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val011, dest);
-    int val012 = obj.reward_item_count;
+    ProtoBuf.ProtoWriter.WriteInt32(rewardItemGrade, dest);
+    int rewardItemCount = obj.reward_item_count;
     ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val012, dest);
-    int val013 = obj.reward_starcard_db_id;
+    ProtoBuf.ProtoWriter.WriteInt32(rewardItemCount, dest);
+    int rewardStarcardDbId = obj.reward_starcard_db_id;
     ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val013, dest);
-    int val014 = obj.reward_starcard_stack_count;
+    ProtoBuf.ProtoWriter.WriteInt32(rewardStarcardDbId, dest);
+    int rewardStarcardStackCount = obj.reward_starcard_stack_count;
     ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val014, dest);
-    long val015 = obj.tour_profit_poly;
+    ProtoBuf.ProtoWriter.WriteInt32(rewardStarcardStackCount, dest);
+    long tourProfitPoly = obj.tour_profit_poly;
     ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val015, dest);
-    long val016 = obj.tour_start_poly;
+    ProtoBuf.ProtoWriter.WriteInt64(tourProfitPoly, dest);
+    long tourStartPoly = obj.tour_start_poly;
     ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val016, dest);
-    long val017 = obj.loan_poly;
+    ProtoBuf.ProtoWriter.WriteInt64(tourStartPoly, dest);
+    long loanPoly = obj.loan_poly;
     ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val017, dest);
-    long val018 = obj.extra_poly_line_monopoly_count;
+    ProtoBuf.ProtoWriter.WriteInt64(loanPoly, dest);
+    long extraPolyLineMonopolyCount = obj.extra_poly_line_monopoly_count;
     ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val018, dest);
-    long val019 = obj.extra_poly_resort_count;
+    ProtoBuf.ProtoWriter.WriteInt64(extraPolyLineMonopolyCount, dest);
+    long extraPolyResortCount = obj.extra_poly_resort_count;
     ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val019, dest);
-    long val020 = obj.extra_poly_global_tv_owner;
+    ProtoBuf.ProtoWriter.WriteInt64(extraPolyResortCount, dest);
+    long extraPolyGlobalTvOwner = obj.extra_poly_global_tv_owner;
     ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val020, dest);
-    long val021 = obj.extra_poly_award_count;
+    ProtoBuf.ProtoWriter.WriteInt64(extraPolyGlobalTvOwner, dest);
+    long extraPolyAwardCount = obj.extra_poly_award_count;
     ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val021, dest);
-    long val022 = obj.extra_poly_game_bonus;
+    ProtoBuf.ProtoWriter.WriteInt64(extraPolyAwardCount, dest);
+    long extraPolyGameBonus = obj.extra_poly_game_bonus;
     ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val022, dest);
-    long val023 = obj.extra_poly_monopoly_3;
+    ProtoBuf.ProtoWriter.WriteInt64(extraPolyGameBonus, dest);
+    long extraPolyMonopoly3 = obj.extra_poly_monopoly_3;
     ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val023, dest);
-    long val024 = obj.extra_poly_monopoly_resort;
+    ProtoBuf.ProtoWriter.WriteInt64(extraPolyMonopoly3, dest);
+    long extraPolyMonopolyResort = obj.extra_poly_monopoly_resort;
     ProtoBuf.ProtoWriter.WriteFieldHeader(24, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val024, dest);
-    long val025 = obj.extra_poly_dome_6;
+    ProtoBuf.ProtoWriter.WriteInt64(extraPolyMonopolyResort, dest);
+    long extraPolyDome6 = obj.extra_poly_dome_6;
     ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt64(val025, dest);
+    ProtoBuf.ProtoWriter.WriteInt64(extraPolyDome6, dest);
     // Repeated fields are written unpacked, one header per element; for example a winner list of
     // three ids produces three field 26 entries in list order. A null list and an empty list both
     // produce nothing, so the reader cannot tell them apart.
-    System.Collections.Generic.List<long> val026 = obj.WinnerList;
-    if(val026 != null)
+    System.Collections.Generic.List<long> winnerList = obj.WinnerList;
+    if(winnerList != null)
     {
       // The List enumerator throws if the list is modified while this loop runs, so the lists must
       // not be changed concurrently during serialization.
-      System.Collections.Generic.List<long>.Enumerator en000 = val026.GetEnumerator();
-      while(en000.MoveNext())
+      System.Collections.Generic.List<long>.Enumerator winnerEnumerator = winnerList.GetEnumerator();
+      while(winnerEnumerator.MoveNext())
       {
-        long val027 = en000.Current;
+        long winner = winnerEnumerator.Current;
         ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt64(val027, dest);
+        ProtoBuf.ProtoWriter.WriteInt64(winner, dest);
       }
     }
     // Field 27 follows the same unpacked rule; any pairing by index with the winner list rests
     // solely on both lists keeping matching order, since nothing here checks their lengths.
-    System.Collections.Generic.List<long> val028 = obj.MoneyList;
-    if(val028 != null)
+    System.Collections.Generic.List<long> moneyList = obj.MoneyList;
+    if(moneyList != null)
     {
-      System.Collections.Generic.List<long>.Enumerator en001 = val028.GetEnumerator();
-      while(en001.MoveNext())
+      System.Collections.Generic.List<long>.Enumerator moneyEnumerator = moneyList.GetEnumerator();
+      while(moneyEnumerator.MoveNext())
       {
-        long val029 = en001.Current;
+        long money = moneyEnumerator.Current;
         ProtoBuf.ProtoWriter.WriteFieldHeader(27, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt64(val029, dest);
+        ProtoBuf.ProtoWriter.WriteInt64(money, dest);
       }
     }
     // Concert entries are 32-bit and written as field 28 in list order, one header each.
-    System.Collections.Generic.List<int> val030 = obj.ConcertList;
-    if(val030 != null)
+    System.Collections.Generic.List<int> concertList = obj.ConcertList;
+    if(concertList != null)
     {
-      System.Collections.Generic.List<int>.Enumerator en002 = val030.GetEnumerator();
-      while(en002.MoveNext())
+      System.Collections.Generic.List<int>.Enumerator concertEnumerator = concertList.GetEnumerator();
+      while(concertEnumerator.MoveNext())
       {
-        int val031 = en002.Current;
+        int concert = concertEnumerator.Current;
         ProtoBuf.ProtoWriter.WriteFieldHeader(28, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32(val031, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(concert, dest);
       }
     }
-    int val032 = obj.endgametype;
+    int endgametype = obj.endgametype;
     ProtoBuf.ProtoWriter.WriteFieldHeader(29, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val032, dest);
-    int val033 = obj.trophy;
+    ProtoBuf.ProtoWriter.WriteInt32(endgametype, dest);
+    int trophy = obj.trophy;
     ProtoBuf.ProtoWriter.WriteFieldHeader(30, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val033, dest);
-    int val034 = obj.challenge_mode_play_count;
+    ProtoBuf.ProtoWriter.WriteInt32(trophy, dest);
+    int challengeModePlayCount = obj.challenge_mode_play_count;
     ProtoBuf.ProtoWriter.WriteFieldHeader(31, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val034, dest);
-    int val035 = obj.challenge_mode_lose_count;
+    ProtoBuf.ProtoWriter.WriteInt32(challengeModePlayCount, dest);
+    int challengeModeLoseCount = obj.challenge_mode_lose_count;
     ProtoBuf.ProtoWriter.WriteFieldHeader(32, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val035, dest);
-    int val036 = obj.challenge_mode_win_count;
+    ProtoBuf.ProtoWriter.WriteInt32(challengeModeLoseCount, dest);
+    int challengeModeWinCount = obj.challenge_mode_win_count;
     ProtoBuf.ProtoWriter.WriteFieldHeader(33, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val036, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(challengeModeWinCount, dest);
     // The flag is always written, with false encoded as a varint zero, so field 34 is present even
     // for non-challenge games.
-    bool val037 = obj.is_challenge_mode;
+    bool isChallengeMode = obj.is_challenge_mode;
     ProtoBuf.ProtoWriter.WriteFieldHeader(34, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteBoolean(val037, dest);
-    int val038 = obj.new_mail_count;
+    ProtoBuf.ProtoWriter.WriteBoolean(isChallengeMode, dest);
+    int newMailCount = obj.new_mail_count;
     ProtoBuf.ProtoWriter.WriteFieldHeader(35, ProtoBuf.WireType.Variant, dest);
-    ProtoBuf.ProtoWriter.WriteInt32(val038, dest);
+    ProtoBuf.ProtoWriter.WriteInt32(newMailCount, dest);
     // Unknown fields kept from an earlier read are appended after all known fields, so a relayed
     // message keeps data this type does not model. This must stay last so known fields keep their
     // order ahead of it.
