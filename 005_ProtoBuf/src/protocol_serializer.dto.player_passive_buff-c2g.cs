@@ -77,17 +77,17 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
         { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.star_card), value.GetType()); }
         // id_instance is a 64-bit value written as a varint. The reader must use ReadInt64 for
         // field 1, because ReadInt32 would fail or truncate values above the int range.
-        long val = value.id_instance;
+        long idInstance = value.id_instance;
         // Scalars are written on every call, even when they are zero. A zero int takes two bytes
         // on the wire: one header byte and one value byte.
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt64(val, dest);
-        int val0 = value.id_db;
+        global::ProtoBuf.ProtoWriter.WriteInt64(idInstance, dest);
+        int idDb = value.id_db;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
-        int val1 = value.grade;
+        global::ProtoBuf.ProtoWriter.WriteInt32(idDb, dest);
+        int grade = value.grade;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(grade, dest);
         {
             var list = value.options;
             // A null options list writes nothing at all. The reader cannot tell that apart from an
@@ -107,9 +107,9 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
                 }
             }
         }
-        int val2 = value.remain_cool_turn_active_skill;
+        int remainCoolTurnActiveSkill = value.remain_cool_turn_active_skill;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(remainCoolTurnActiveSkill, dest);
         // Unknown fields collected by Read are written last, after every known field. This
         // preserves data this model does not define.
         global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
@@ -217,12 +217,12 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
     {
         if (value.GetType() != (object)typeof(global::common.dto.star_card._element_options))
         { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.star_card._element_options), value.GetType()); }
-        int val = value.option;
+        int option = value.option;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
-        int val0 = value.value;
+        global::ProtoBuf.ProtoWriter.WriteInt32(option, dest);
+        int optionValue = value.value;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(optionValue, dest);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     /// <summary>
@@ -282,50 +282,50 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
         if (value.GetType() != (object)typeof(global::common.dto.user_info))
         { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.user_info), value.GetType()); }
         // account_uid and poly are 64-bit values. Their readers use ReadInt64 to match.
-        long val = value.account_uid;
+        long accountUid = value.account_uid;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt64(val, dest);
-        int val0 = value.account_exp;
+        global::ProtoBuf.ProtoWriter.WriteInt64(accountUid, dest);
+        int accountExp = value.account_exp;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(accountExp, dest);
         {
-            var val1 = value.name;
+            var name = value.name;
             // name is written only when it is not null. A null name and a missing field look the
             // same to the reader.
-            if (val1 != null)
+            if (name != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(val1, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(name, dest);
             }
         }
-        int val2 = value.mcc_code;
+        int mccCode = value.mcc_code;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
-        int val3 = value.curr_rank;
+        global::ProtoBuf.ProtoWriter.WriteInt32(mccCode, dest);
+        int currRank = value.curr_rank;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
-        int val4 = value.win_count;
+        global::ProtoBuf.ProtoWriter.WriteInt32(currRank, dest);
+        int winCount = value.win_count;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
-        int val5 = value.star_point;
+        global::ProtoBuf.ProtoWriter.WriteInt32(winCount, dest);
+        int starPoint = value.star_point;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
-        int val6 = value.team_color;
+        global::ProtoBuf.ProtoWriter.WriteInt32(starPoint, dest);
+        int teamColor = value.team_color;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val6, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(teamColor, dest);
         // Booleans go out as varint 0 or 1, one byte after the header.
-        bool val7 = value.bankruptcy;
+        bool bankruptcy = value.bankruptcy;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(val7, dest);
-        long val8 = value.poly;
+        global::ProtoBuf.ProtoWriter.WriteBoolean(bankruptcy, dest);
+        long poly = value.poly;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt64(val8, dest);
-        int val9 = value.character_id;
+        global::ProtoBuf.ProtoWriter.WriteInt64(poly, dest);
+        int characterId = value.character_id;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val9, dest);
-        bool val10 = value.buying_voice;
+        global::ProtoBuf.ProtoWriter.WriteInt32(characterId, dest);
+        bool buyingVoice = value.buying_voice;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(val10, dest);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(buyingVoice, dest);
         {
             var list = value.character_options;
             if (list != null)
@@ -354,12 +354,12 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
                 }
             }
         }
-        int val11 = value.dice_id;
+        int diceId = value.dice_id;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val11, dest);
-        int val12 = value.dice_lvl;
+        global::ProtoBuf.ProtoWriter.WriteInt32(diceId, dest);
+        int diceLvl = value.dice_lvl;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val12, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(diceLvl, dest);
         {
             var list = value.dice_options;
             if (list != null)
@@ -399,45 +399,45 @@ public sealed partial class protocol_serializer : global::ProtoBuf.Meta.TypeMode
                 }
             }
         }
-        int val13 = value.starcard_back_id;
+        int starcardBackId = value.starcard_back_id;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val13, dest);
-        bool val14 = value.is_real_user;
+        global::ProtoBuf.ProtoWriter.WriteInt32(starcardBackId, dest);
+        bool isRealUser = value.is_real_user;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(val14, dest);
-        bool val15 = value.is_auto_play;
+        global::ProtoBuf.ProtoWriter.WriteBoolean(isRealUser, dest);
+        bool isAutoPlay = value.is_auto_play;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(val15, dest);
-        int val16 = value.lose_reward_count;
+        global::ProtoBuf.ProtoWriter.WriteBoolean(isAutoPlay, dest);
+        int loseRewardCount = value.lose_reward_count;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val16, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(loseRewardCount, dest);
         {
             // last_lose_reward_date is treated as plain text here. No format is checked on write.
-            var val1 = value.last_lose_reward_date;
-            if (val1 != null)
+            var lastLoseRewardDate = value.last_lose_reward_date;
+            if (lastLoseRewardDate != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(val1, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(lastLoseRewardDate, dest);
             }
         }
-        int val17 = value.exp_buff_percent;
+        int expBuffPercent = value.exp_buff_percent;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val17, dest);
-        int val18 = value.gold_buff_percent;
+        global::ProtoBuf.ProtoWriter.WriteInt32(expBuffPercent, dest);
+        int goldBuffPercent = value.gold_buff_percent;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val18, dest);
-        bool val19 = value.challenge_mode_activated;
+        global::ProtoBuf.ProtoWriter.WriteInt32(goldBuffPercent, dest);
+        bool challengeModeActivated = value.challenge_mode_activated;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(27, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(val19, dest);
-        int val20 = value.challenge_mode_play_count;
+        global::ProtoBuf.ProtoWriter.WriteBoolean(challengeModeActivated, dest);
+        int challengeModePlayCount = value.challenge_mode_play_count;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val20, dest);
-        int val21 = value.challenge_mode_win_count;
+        global::ProtoBuf.ProtoWriter.WriteInt32(challengeModePlayCount, dest);
+        int challengeModeWinCount = value.challenge_mode_win_count;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(29, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val21, dest);
-        int val22 = value.challenge_mode_lose_count;
+        global::ProtoBuf.ProtoWriter.WriteInt32(challengeModeWinCount, dest);
+        int challengeModeLoseCount = value.challenge_mode_lose_count;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(30, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val22, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(challengeModeLoseCount, dest);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     /// <summary>
