@@ -215,41 +215,41 @@ public sealed partial class protocol_serializer : TypeModel {
         }
         #endregion
         #region result
-        int num2808 = instance.result;
+        int result = instance.result;
         // A zero result is left off the wire entirely. The receiver sees no field 2 and keeps the
         // instance's starting value, so zero must also be the fresh-instance value for the round
         // trip to hold.
-        if (num2808 != (default(int))) {
+        if (result != (default(int))) {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             // Negative results are sign-extended by the int32 varint rule and take 10 bytes, while
             // 0 to 127 fit in one byte after the header.
-            ProtoWriter.WriteInt32(num2808, writer);
+            ProtoWriter.WriteInt32(result, writer);
         }
         #endregion
         #region user_id
-        long num4629 = instance.user_id;
+        long userId = instance.user_id;
         // user_id is written even when it is zero, unlike result. This makes field 3 always
         // present in the output. Under the varint rule, 300 encodes as the two bytes AC 02 after
         // the header byte 18.
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt64(num4629, writer);
+        ProtoWriter.WriteInt64(userId, writer);
         #endregion
         #region own_block_list
         // A null list and an empty list both produce no field-4 entries. The reader cannot
         // distinguish the two, and after decoding the list may be null rather than empty.
-        System.Collections.Generic.List<int> list8786 = instance.own_block_list;
-        if (list8786 != null) {
-            System.Collections.Generic.List<int>.Enumerator enumerator9905 = list8786.GetEnumerator();
+        System.Collections.Generic.List<int> ownBlockList = instance.own_block_list;
+        if (ownBlockList != null) {
+            System.Collections.Generic.List<int>.Enumerator enumerator = ownBlockList.GetEnumerator();
             try {
-                while (enumerator9905.MoveNext()) {
-                    int tmp7892 = enumerator9905.Current;
+                while (enumerator.MoveNext()) {
+                    int block = enumerator.Current;
                     // Each element gets its own header (unpacked form). For example, [3,7] becomes
                     // 20 03 20 07, which is four bytes rather than the three of a packed block.
                     ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-                    ProtoWriter.WriteInt32(tmp7892, writer);
+                    ProtoWriter.WriteInt32(block, writer);
                 }
             } finally {
-                ((IDisposable)enumerator9905).Dispose();
+                ((IDisposable)enumerator).Dispose();
             }
         }
         #endregion
@@ -278,200 +278,200 @@ public sealed partial class protocol_serializer : TypeModel {
                     }
                     // The enum starts at its zero member, but the default branch throws before
                     // assignment. The zero value is never stored for an unknown id.
-                    common.protocol.message_id val7419 = default(common.protocol.message_id);
-                    int tmp8120 = reader.ReadInt32();
-                    switch(tmp8120) {
+                    common.protocol.message_id msgId = default(common.protocol.message_id);
+                    int enumValue = reader.ReadInt32();
+                    switch(enumValue) {
                         case 0:
-                            val7419 = common.protocol.message_id.none;
+                            msgId = common.protocol.message_id.none;
                             break;
                         case 1:
-                            val7419 = common.protocol.message_id.c2g_req_authentication;
+                            msgId = common.protocol.message_id.c2g_req_authentication;
                             break;
                         case 2:
-                            val7419 = common.protocol.message_id.c2g_req_join_stage;
+                            msgId = common.protocol.message_id.c2g_req_join_stage;
                             break;
                         case 3:
-                            val7419 = common.protocol.message_id.c2g_req_enter_room;
+                            msgId = common.protocol.message_id.c2g_req_enter_room;
                             break;
                         case 4:
-                            val7419 = common.protocol.message_id.c2g_rep_player_action;
+                            msgId = common.protocol.message_id.c2g_rep_player_action;
                             break;
                         case 5:
-                            val7419 = common.protocol.message_id.c2g_req_auto_play;
+                            msgId = common.protocol.message_id.c2g_req_auto_play;
                             break;
                         case 6:
-                            val7419 = common.protocol.message_id.c2g_req_emoticon;
+                            msgId = common.protocol.message_id.c2g_req_emoticon;
                             break;
                         case 20:
-                            val7419 = common.protocol.message_id.c2g_req_exit_game;
+                            msgId = common.protocol.message_id.c2g_req_exit_game;
                             break;
                         case 60:
-                            val7419 = common.protocol.message_id.c2g_req_ping;
+                            msgId = common.protocol.message_id.c2g_req_ping;
                             break;
                         case 90:
-                            val7419 = common.protocol.message_id.c2g_req_cheat_open;
+                            msgId = common.protocol.message_id.c2g_req_cheat_open;
                             break;
                         case 91:
-                            val7419 = common.protocol.message_id.c2g_req_cheat_addcmd;
+                            msgId = common.protocol.message_id.c2g_req_cheat_addcmd;
                             break;
                         case 92:
-                            val7419 = common.protocol.message_id.c2g_req_cheat_close;
+                            msgId = common.protocol.message_id.c2g_req_cheat_close;
                             break;
                         case 93:
-                            val7419 = common.protocol.message_id.c2g_req_reenter_stage;
+                            msgId = common.protocol.message_id.c2g_req_reenter_stage;
                             break;
                         case 94:
-                            val7419 = common.protocol.message_id.c2g_req_validate_stage;
+                            msgId = common.protocol.message_id.c2g_req_validate_stage;
                             break;
                         case 100:
-                            val7419 = common.protocol.message_id.g2c_ntf_start_authentication;
+                            msgId = common.protocol.message_id.g2c_ntf_start_authentication;
                             break;
                         case 101:
-                            val7419 = common.protocol.message_id.g2c_rep_authentication;
+                            msgId = common.protocol.message_id.g2c_rep_authentication;
                             break;
                         case 102:
-                            val7419 = common.protocol.message_id.g2c_rep_validate_stage;
+                            msgId = common.protocol.message_id.g2c_rep_validate_stage;
                             break;
                         case 103:
-                            val7419 = common.protocol.message_id.g2c_ntf_join_stage;
+                            msgId = common.protocol.message_id.g2c_ntf_join_stage;
                             break;
                         case 104:
-                            val7419 = common.protocol.message_id.g2c_rep_join_stage;
+                            msgId = common.protocol.message_id.g2c_rep_join_stage;
                             break;
                         case 105:
-                            val7419 = common.protocol.message_id.g2c_ntf_start_game_reenter;
+                            msgId = common.protocol.message_id.g2c_ntf_start_game_reenter;
                             break;
                         case 106:
-                            val7419 = common.protocol.message_id.g2c_rep_reenter_stage;
+                            msgId = common.protocol.message_id.g2c_rep_reenter_stage;
                             break;
                         case 200:
-                            val7419 = common.protocol.message_id.g2c_rep_enter_room;
+                            msgId = common.protocol.message_id.g2c_rep_enter_room;
                             break;
                         case 201:
-                            val7419 = common.protocol.message_id.g2c_ntf_enter_room;
+                            msgId = common.protocol.message_id.g2c_ntf_enter_room;
                             break;
                         case 202:
-                            val7419 = common.protocol.message_id.g2c_ntf_cheat_list;
+                            msgId = common.protocol.message_id.g2c_ntf_cheat_list;
                             break;
                         case 203:
-                            val7419 = common.protocol.message_id.g2c_ntf_loading_wait;
+                            msgId = common.protocol.message_id.g2c_ntf_loading_wait;
                             break;
                         case 204:
-                            val7419 = common.protocol.message_id.g2c_ntf_ready_game;
+                            msgId = common.protocol.message_id.g2c_ntf_ready_game;
                             break;
                         case 205:
-                            val7419 = common.protocol.message_id.g2c_ntf_show_all_player;
+                            msgId = common.protocol.message_id.g2c_ntf_show_all_player;
                             break;
                         case 206:
-                            val7419 = common.protocol.message_id.g2c_ntf_select_player_turn_order;
+                            msgId = common.protocol.message_id.g2c_ntf_select_player_turn_order;
                             break;
                         case 207:
-                            val7419 = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
+                            msgId = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
                             break;
                         case 208:
-                            val7419 = common.protocol.message_id.g2c_ntf_start_game;
+                            msgId = common.protocol.message_id.g2c_ntf_start_game;
                             break;
                         case 209:
-                            val7419 = common.protocol.message_id.g2c_ntf_user_bankruptcy;
+                            msgId = common.protocol.message_id.g2c_ntf_user_bankruptcy;
                             break;
                         case 210:
-                            val7419 = common.protocol.message_id.g2c_req_player_action;
+                            msgId = common.protocol.message_id.g2c_req_player_action;
                             break;
                         case 211:
-                            val7419 = common.protocol.message_id.g2c_rep_player_action_result;
+                            msgId = common.protocol.message_id.g2c_rep_player_action_result;
                             break;
                         case 212:
-                            val7419 = common.protocol.message_id.g2c_ntf_player_action;
+                            msgId = common.protocol.message_id.g2c_ntf_player_action;
                             break;
                         case 213:
-                            val7419 = common.protocol.message_id.g2c_ntf_player_action_result;
+                            msgId = common.protocol.message_id.g2c_ntf_player_action_result;
                             break;
                         case 214:
-                            val7419 = common.protocol.message_id.g2c_ntf_auto_play;
+                            msgId = common.protocol.message_id.g2c_ntf_auto_play;
                             break;
                         case 215:
-                            val7419 = common.protocol.message_id.g2c_ntf_emoticon;
+                            msgId = common.protocol.message_id.g2c_ntf_emoticon;
                             break;
                         case 216:
-                            val7419 = common.protocol.message_id.g2c_ntf_exit_game;
+                            msgId = common.protocol.message_id.g2c_ntf_exit_game;
                             break;
                         case 217:
-                            val7419 = common.protocol.message_id.g2c_ntf_game_operation;
+                            msgId = common.protocol.message_id.g2c_ntf_game_operation;
                             break;
                         case 218:
-                            val7419 = common.protocol.message_id.g2c_ntf_game_reward;
+                            msgId = common.protocol.message_id.g2c_ntf_game_reward;
                             break;
                         case 219:
-                            val7419 = common.protocol.message_id.g2c_ntf_verify_gamestatus;
+                            msgId = common.protocol.message_id.g2c_ntf_verify_gamestatus;
                             break;
                         case 220:
-                            val7419 = common.protocol.message_id.g2c_ntf_system_message;
+                            msgId = common.protocol.message_id.g2c_ntf_system_message;
                             break;
                         case 221:
-                            val7419 = common.protocol.message_id.g2c_ntf_system_message_cheat;
+                            msgId = common.protocol.message_id.g2c_ntf_system_message_cheat;
                             break;
                         case 222:
-                            val7419 = common.protocol.message_id.g2c_ntf_system_message_error;
+                            msgId = common.protocol.message_id.g2c_ntf_system_message_error;
                             break;
                         case 260:
-                            val7419 = common.protocol.message_id.g2c_rep_pong;
+                            msgId = common.protocol.message_id.g2c_rep_pong;
                             break;
                         case 300:
-                            val7419 = common.protocol.message_id.c2m_req_authentication;
+                            msgId = common.protocol.message_id.c2m_req_authentication;
                             break;
                         case 301:
-                            val7419 = common.protocol.message_id.c2m_req_join_match;
+                            msgId = common.protocol.message_id.c2m_req_join_match;
                             break;
                         case 302:
-                            val7419 = common.protocol.message_id.c2m_req_cancel_match;
+                            msgId = common.protocol.message_id.c2m_req_cancel_match;
                             break;
                         case 350:
-                            val7419 = common.protocol.message_id.m2c_ntf_start_authentication;
+                            msgId = common.protocol.message_id.m2c_ntf_start_authentication;
                             break;
                         case 351:
-                            val7419 = common.protocol.message_id.m2c_rep_authentication;
+                            msgId = common.protocol.message_id.m2c_rep_authentication;
                             break;
                         case 352:
-                            val7419 = common.protocol.message_id.m2c_rep_join_match;
+                            msgId = common.protocol.message_id.m2c_rep_join_match;
                             break;
                         case 353:
-                            val7419 = common.protocol.message_id.m2c_rep_cancel_match;
+                            msgId = common.protocol.message_id.m2c_rep_cancel_match;
                             break;
                         case 354:
-                            val7419 = common.protocol.message_id.m2c_ntf_cancel_match;
+                            msgId = common.protocol.message_id.m2c_ntf_cancel_match;
                             break;
                         case 355:
-                            val7419 = common.protocol.message_id.m2c_ntf_succeed_match;
+                            msgId = common.protocol.message_id.m2c_ntf_succeed_match;
                             break;
                         case 1001:
-                            val7419 = common.protocol.message_id.local_internal_connected;
+                            msgId = common.protocol.message_id.local_internal_connected;
                             break;
                         case 1002:
-                            val7419 = common.protocol.message_id.local_internal_session_closed;
+                            msgId = common.protocol.message_id.local_internal_session_closed;
                             break;
                         case 1003:
-                            val7419 = common.protocol.message_id.local_internal_error_occurred;
+                            msgId = common.protocol.message_id.local_internal_error_occurred;
                             break;
                         case 10001:
-                            val7419 = common.protocol.message_id.client_internal_ntf_connect;
+                            msgId = common.protocol.message_id.client_internal_ntf_connect;
                             break;
                         case 10002:
-                            val7419 = common.protocol.message_id.client_internal_ntf_connected;
+                            msgId = common.protocol.message_id.client_internal_ntf_connected;
                             break;
                         case 10003:
-                            val7419 = common.protocol.message_id.client_internal_ntf_disconnected;
+                            msgId = common.protocol.message_id.client_internal_ntf_disconnected;
                             break;
                         case 10009:
-                            val7419 = common.protocol.message_id.client_internal_ntf_error;
+                            msgId = common.protocol.message_id.client_internal_ntf_error;
                             break;
                         default:
                             // An incoming id not in the list aborts the read with an exception. It
                             // is not stored as a raw number, so a peer using newer ids fails here.
-                            reader.ThrowEnumException(typeof(common.protocol.message_id), tmp8120);
+                            reader.ThrowEnumException(typeof(common.protocol.message_id), enumValue);
                             break;
                     }
                     // A repeated field 1 simply overwrites msg_id, so the last occurrence wins.
-                    instance.msg_id = val7419;
+                    instance.msg_id = msgId;
                     continue;
                 #endregion
                 #region result
@@ -479,10 +479,10 @@ public sealed partial class protocol_serializer : TypeModel {
                     if(instance == null) {
                         ProtoReader.NoteObject(instance = new common.protocol.g2c.ntf_user_bankruptcy(), reader);
                     }
-                    int num6677 = reader.ReadInt32();
+                    int result = reader.ReadInt32();
                     // result is stored exactly as read. A missing field 2 leaves the constructor's
                     // value in place.
-                    instance.result = num6677;
+                    instance.result = result;
                     continue;
                 #endregion
                 #region user_id
@@ -490,9 +490,9 @@ public sealed partial class protocol_serializer : TypeModel {
                     if(instance == null) {
                         ProtoReader.NoteObject(instance = new common.protocol.g2c.ntf_user_bankruptcy(), reader);
                     }
-                    long num1837 = reader.ReadInt64();
+                    long userId = reader.ReadInt64();
                     // A later field 3 in the same stream replaces the earlier user_id.
-                    instance.user_id = num1837;
+                    instance.user_id = userId;
                     continue;
                 #endregion
                 #region own_block_list
@@ -503,9 +503,9 @@ public sealed partial class protocol_serializer : TypeModel {
                     // When a list already exists on the instance, incoming values are appended to
                     // it rather than replacing it. Reading into a populated instance therefore
                     // merges, so [1,2] plus a wire list of [3] gives [1,2,3].
-                    System.Collections.Generic.List<int> list9649 = instance.own_block_list;
-                    if (list9649 == null) {
-                        list9649 = new System.Collections.Generic.List<int>();
+                    System.Collections.Generic.List<int> ownBlockList = instance.own_block_list;
+                    if (ownBlockList == null) {
+                        ownBlockList = new System.Collections.Generic.List<int>();
                     }
                     // Both encodings of a repeated int are accepted. A length-delimited block
                     // holds packed varints, and a plain varint holds one element. The writer above
@@ -513,21 +513,21 @@ public sealed partial class protocol_serializer : TypeModel {
                     if(reader.WireType == WireType.String) {
                         // The token bounds reads to the packed block's length. HasSubValue stops
                         // at its end, not at the end of the whole message.
-                        SubItemToken token2058 = ProtoReader.StartSubItem(reader);
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
                         while (ProtoReader.HasSubValue(WireType.Variant, reader))
-                                list9649.Add(reader.ReadInt32());
+                                ownBlockList.Add(reader.ReadInt32());
                         // EndSubItem checks that the block was consumed exactly. A truncated or
                         // overlong packed list raises an error here.
-                        ProtoReader.EndSubItem(token2058, reader);
+                        ProtoReader.EndSubItem(token, reader);
                     } else {
-                        int num5237 = reader.FieldNumber;
+                        int listField = reader.FieldNumber;
                         // The first element's header has already been consumed by the outer loop.
                         // The do-while reads that value, then keeps taking values while the next
                         // header has the same field number. Three consecutive field-4 entries are
                         // read in one pass.
                         do {
-                                list9649.Add(reader.ReadInt32());
-                        } while(reader.TryReadFieldHeader(num5237));
+                                ownBlockList.Add(reader.ReadInt32());
+                        } while(reader.TryReadFieldHeader(listField));
                     }
                     continue;
                 #endregion
@@ -752,23 +752,23 @@ public sealed partial class protocol_serializer : TypeModel {
         }
         #endregion
         #region result
-        int num6024 = instance.result;
+        int result = instance.result;
         // As in the bankruptcy notice, a zero result leaves field 2 off the wire.
-        if (num6024 != (default(int))) {
+        if (result != (default(int))) {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(num6024, writer);
+            ProtoWriter.WriteInt32(result, writer);
         }
         #endregion
         #region game_current_time_utc
-        long num8448 = instance.game_current_time_utc;
+        long gameCurrentTimeUtc = instance.game_current_time_utc;
         // The server time is always written, including zero. A negative value costs 10 bytes as a
         // varint, and a present-day millisecond count fits in about 6.
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt64(num8448, writer);
+        ProtoWriter.WriteInt64(gameCurrentTimeUtc, writer);
         #endregion
         #region game_status
-        common.dto.game_status val6338 = instance.game_status;
-        if(val6338 != null) {
+        common.dto.game_status gameStatus = instance.game_status;
+        if(gameStatus != null) {
             // game_status goes out as a length-delimited sub-message under tag byte 22 (field 4,
             // wire type 2). A null status writes nothing, so the receiver cannot tell null from
             // absent.
@@ -776,19 +776,19 @@ public sealed partial class protocol_serializer : TypeModel {
             // StartSubItem and EndSubItem must bracket the nested Write exactly. The token fixes
             // up the length prefix once the nested bytes are known, and an unbalanced pair
             // corrupts the stream.
-            SubItemToken token4514 = ProtoWriter.StartSubItem(val6338, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(gameStatus, writer);
             // Delegates to the game_status overload, which writes its own fields inside the
             // sub-item opened above.
-            Write(val6338, writer);
-            ProtoWriter.EndSubItem(token4514, writer);
+            Write(gameStatus, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
         #endregion
         #region opt_sequence_id
-        int num2713 = instance.opt_sequence_id;
+        int optSequenceId = instance.opt_sequence_id;
         // opt_sequence_id is always emitted even when zero, so the receiver always gets an
         // explicit sequence number.
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num2713, writer);
+        ProtoWriter.WriteInt32(optSequenceId, writer);
         #endregion
         ProtoWriter.AppendExtensionData(instance, writer);
     }
