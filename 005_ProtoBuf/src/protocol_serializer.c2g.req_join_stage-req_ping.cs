@@ -139,100 +139,100 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         obj = new common.protocol.c2g.req_join_stage();
                         ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int tmp17 = source.ReadInt32();
-                    common.protocol.message_id tmp24 = default(common.protocol.message_id);
+                    int enumValue = source.ReadInt32();
+                    common.protocol.message_id msgId = default(common.protocol.message_id);
                     // This is the inverse of the table in Write. Every wire number accepted here
                     // must map back to the member that Write turns into that same number.
-                    switch (tmp17)
+                    switch (enumValue)
                     {
-                        case 0: tmp24 = common.protocol.message_id.none; break;
-                        case 1: tmp24 = common.protocol.message_id.c2g_req_authentication; break;
-                        case 2: tmp24 = common.protocol.message_id.c2g_req_join_stage; break;
-                        case 3: tmp24 = common.protocol.message_id.c2g_req_enter_room; break;
-                        case 4: tmp24 = common.protocol.message_id.c2g_rep_player_action; break;
-                        case 5: tmp24 = common.protocol.message_id.c2g_req_auto_play; break;
-                        case 6: tmp24 = common.protocol.message_id.c2g_req_emoticon; break;
-                        case 20: tmp24 = common.protocol.message_id.c2g_req_exit_game; break;
-                        case 60: tmp24 = common.protocol.message_id.c2g_req_ping; break;
-                        case 90: tmp24 = common.protocol.message_id.c2g_req_cheat_open; break;
-                        case 91: tmp24 = common.protocol.message_id.c2g_req_cheat_addcmd; break;
-                        case 92: tmp24 = common.protocol.message_id.c2g_req_cheat_close; break;
-                        case 93: tmp24 = common.protocol.message_id.c2g_req_reenter_stage; break;
-                        case 94: tmp24 = common.protocol.message_id.c2g_req_validate_stage; break;
-                        case 100: tmp24 = common.protocol.message_id.g2c_ntf_start_authentication; break;
-                        case 101: tmp24 = common.protocol.message_id.g2c_rep_authentication; break;
-                        case 102: tmp24 = common.protocol.message_id.g2c_rep_validate_stage; break;
-                        case 103: tmp24 = common.protocol.message_id.g2c_ntf_join_stage; break;
-                        case 104: tmp24 = common.protocol.message_id.g2c_rep_join_stage; break;
-                        case 105: tmp24 = common.protocol.message_id.g2c_ntf_start_game_reenter; break;
-                        case 106: tmp24 = common.protocol.message_id.g2c_rep_reenter_stage; break;
-                        case 200: tmp24 = common.protocol.message_id.g2c_rep_enter_room; break;
-                        case 201: tmp24 = common.protocol.message_id.g2c_ntf_enter_room; break;
-                        case 202: tmp24 = common.protocol.message_id.g2c_ntf_cheat_list; break;
-                        case 203: tmp24 = common.protocol.message_id.g2c_ntf_loading_wait; break;
-                        case 204: tmp24 = common.protocol.message_id.g2c_ntf_ready_game; break;
-                        case 205: tmp24 = common.protocol.message_id.g2c_ntf_show_all_player; break;
-                        case 206: tmp24 = common.protocol.message_id.g2c_ntf_select_player_turn_order; break;
-                        case 207: tmp24 = common.protocol.message_id.g2c_ntf_select_player_turn_order_result; break;
-                        case 208: tmp24 = common.protocol.message_id.g2c_ntf_start_game; break;
-                        case 209: tmp24 = common.protocol.message_id.g2c_ntf_user_bankruptcy; break;
-                        case 210: tmp24 = common.protocol.message_id.g2c_req_player_action; break;
-                        case 211: tmp24 = common.protocol.message_id.g2c_rep_player_action_result; break;
-                        case 212: tmp24 = common.protocol.message_id.g2c_ntf_player_action; break;
-                        case 213: tmp24 = common.protocol.message_id.g2c_ntf_player_action_result; break;
-                        case 214: tmp24 = common.protocol.message_id.g2c_ntf_auto_play; break;
-                        case 215: tmp24 = common.protocol.message_id.g2c_ntf_emoticon; break;
-                        case 216: tmp24 = common.protocol.message_id.g2c_ntf_exit_game; break;
-                        case 217: tmp24 = common.protocol.message_id.g2c_ntf_game_operation; break;
-                        case 218: tmp24 = common.protocol.message_id.g2c_ntf_game_reward; break;
-                        case 219: tmp24 = common.protocol.message_id.g2c_ntf_verify_gamestatus; break;
-                        case 220: tmp24 = common.protocol.message_id.g2c_ntf_system_message; break;
-                        case 221: tmp24 = common.protocol.message_id.g2c_ntf_system_message_cheat; break;
-                        case 222: tmp24 = common.protocol.message_id.g2c_ntf_system_message_error; break;
-                        case 260: tmp24 = common.protocol.message_id.g2c_rep_pong; break;
-                        case 300: tmp24 = common.protocol.message_id.c2m_req_authentication; break;
-                        case 301: tmp24 = common.protocol.message_id.c2m_req_join_match; break;
-                        case 302: tmp24 = common.protocol.message_id.c2m_req_cancel_match; break;
-                        case 350: tmp24 = common.protocol.message_id.m2c_ntf_start_authentication; break;
-                        case 351: tmp24 = common.protocol.message_id.m2c_rep_authentication; break;
-                        case 352: tmp24 = common.protocol.message_id.m2c_rep_join_match; break;
-                        case 353: tmp24 = common.protocol.message_id.m2c_rep_cancel_match; break;
-                        case 354: tmp24 = common.protocol.message_id.m2c_ntf_cancel_match; break;
-                        case 355: tmp24 = common.protocol.message_id.m2c_ntf_succeed_match; break;
-                        case 1001: tmp24 = common.protocol.message_id.local_internal_connected; break;
-                        case 1002: tmp24 = common.protocol.message_id.local_internal_session_closed; break;
-                        case 1003: tmp24 = common.protocol.message_id.local_internal_error_occurred; break;
-                        case 10001: tmp24 = common.protocol.message_id.client_internal_ntf_connect; break;
-                        case 10002: tmp24 = common.protocol.message_id.client_internal_ntf_connected; break;
-                        case 10003: tmp24 = common.protocol.message_id.client_internal_ntf_disconnected; break;
-                        case 10009: tmp24 = common.protocol.message_id.client_internal_ntf_error; break;
+                        case 0: msgId = common.protocol.message_id.none; break;
+                        case 1: msgId = common.protocol.message_id.c2g_req_authentication; break;
+                        case 2: msgId = common.protocol.message_id.c2g_req_join_stage; break;
+                        case 3: msgId = common.protocol.message_id.c2g_req_enter_room; break;
+                        case 4: msgId = common.protocol.message_id.c2g_rep_player_action; break;
+                        case 5: msgId = common.protocol.message_id.c2g_req_auto_play; break;
+                        case 6: msgId = common.protocol.message_id.c2g_req_emoticon; break;
+                        case 20: msgId = common.protocol.message_id.c2g_req_exit_game; break;
+                        case 60: msgId = common.protocol.message_id.c2g_req_ping; break;
+                        case 90: msgId = common.protocol.message_id.c2g_req_cheat_open; break;
+                        case 91: msgId = common.protocol.message_id.c2g_req_cheat_addcmd; break;
+                        case 92: msgId = common.protocol.message_id.c2g_req_cheat_close; break;
+                        case 93: msgId = common.protocol.message_id.c2g_req_reenter_stage; break;
+                        case 94: msgId = common.protocol.message_id.c2g_req_validate_stage; break;
+                        case 100: msgId = common.protocol.message_id.g2c_ntf_start_authentication; break;
+                        case 101: msgId = common.protocol.message_id.g2c_rep_authentication; break;
+                        case 102: msgId = common.protocol.message_id.g2c_rep_validate_stage; break;
+                        case 103: msgId = common.protocol.message_id.g2c_ntf_join_stage; break;
+                        case 104: msgId = common.protocol.message_id.g2c_rep_join_stage; break;
+                        case 105: msgId = common.protocol.message_id.g2c_ntf_start_game_reenter; break;
+                        case 106: msgId = common.protocol.message_id.g2c_rep_reenter_stage; break;
+                        case 200: msgId = common.protocol.message_id.g2c_rep_enter_room; break;
+                        case 201: msgId = common.protocol.message_id.g2c_ntf_enter_room; break;
+                        case 202: msgId = common.protocol.message_id.g2c_ntf_cheat_list; break;
+                        case 203: msgId = common.protocol.message_id.g2c_ntf_loading_wait; break;
+                        case 204: msgId = common.protocol.message_id.g2c_ntf_ready_game; break;
+                        case 205: msgId = common.protocol.message_id.g2c_ntf_show_all_player; break;
+                        case 206: msgId = common.protocol.message_id.g2c_ntf_select_player_turn_order; break;
+                        case 207: msgId = common.protocol.message_id.g2c_ntf_select_player_turn_order_result; break;
+                        case 208: msgId = common.protocol.message_id.g2c_ntf_start_game; break;
+                        case 209: msgId = common.protocol.message_id.g2c_ntf_user_bankruptcy; break;
+                        case 210: msgId = common.protocol.message_id.g2c_req_player_action; break;
+                        case 211: msgId = common.protocol.message_id.g2c_rep_player_action_result; break;
+                        case 212: msgId = common.protocol.message_id.g2c_ntf_player_action; break;
+                        case 213: msgId = common.protocol.message_id.g2c_ntf_player_action_result; break;
+                        case 214: msgId = common.protocol.message_id.g2c_ntf_auto_play; break;
+                        case 215: msgId = common.protocol.message_id.g2c_ntf_emoticon; break;
+                        case 216: msgId = common.protocol.message_id.g2c_ntf_exit_game; break;
+                        case 217: msgId = common.protocol.message_id.g2c_ntf_game_operation; break;
+                        case 218: msgId = common.protocol.message_id.g2c_ntf_game_reward; break;
+                        case 219: msgId = common.protocol.message_id.g2c_ntf_verify_gamestatus; break;
+                        case 220: msgId = common.protocol.message_id.g2c_ntf_system_message; break;
+                        case 221: msgId = common.protocol.message_id.g2c_ntf_system_message_cheat; break;
+                        case 222: msgId = common.protocol.message_id.g2c_ntf_system_message_error; break;
+                        case 260: msgId = common.protocol.message_id.g2c_rep_pong; break;
+                        case 300: msgId = common.protocol.message_id.c2m_req_authentication; break;
+                        case 301: msgId = common.protocol.message_id.c2m_req_join_match; break;
+                        case 302: msgId = common.protocol.message_id.c2m_req_cancel_match; break;
+                        case 350: msgId = common.protocol.message_id.m2c_ntf_start_authentication; break;
+                        case 351: msgId = common.protocol.message_id.m2c_rep_authentication; break;
+                        case 352: msgId = common.protocol.message_id.m2c_rep_join_match; break;
+                        case 353: msgId = common.protocol.message_id.m2c_rep_cancel_match; break;
+                        case 354: msgId = common.protocol.message_id.m2c_ntf_cancel_match; break;
+                        case 355: msgId = common.protocol.message_id.m2c_ntf_succeed_match; break;
+                        case 1001: msgId = common.protocol.message_id.local_internal_connected; break;
+                        case 1002: msgId = common.protocol.message_id.local_internal_session_closed; break;
+                        case 1003: msgId = common.protocol.message_id.local_internal_error_occurred; break;
+                        case 10001: msgId = common.protocol.message_id.client_internal_ntf_connect; break;
+                        case 10002: msgId = common.protocol.message_id.client_internal_ntf_connected; break;
+                        case 10003: msgId = common.protocol.message_id.client_internal_ntf_disconnected; break;
+                        case 10009: msgId = common.protocol.message_id.client_internal_ntf_error; break;
                         // An unknown wire number for msg_id throws rather than being kept as
                         // extension data. A message type that the peer knows and this table does
                         // not therefore fails the whole read.
-                        default: source.ThrowEnumException(typeof(common.protocol.message_id), tmp17); break;
+                        default: source.ThrowEnumException(typeof(common.protocol.message_id), enumValue); break;
                     }
-                    // If ThrowEnumException ever returned, tmp24 would still hold its default
+                    // If ThrowEnumException ever returned, msgId would still hold its default
                     // value and would be stored as msg_id.
-                    obj.msg_id = tmp24;
+                    obj.msg_id = msgId;
                     break;
                 case 2:
                     if ((null == obj)) {
                         obj = new common.protocol.c2g.req_join_stage();
                         ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int tmp25 = source.ReadInt32();
-                    obj.result = tmp25;
+                    int result = source.ReadInt32();
+                    obj.result = result;
                     break;
                 case 3:
                     if ((null == obj)) {
                         obj = new common.protocol.c2g.req_join_stage();
                         ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    string tmp31 = source.ReadString();
+                    string deviceId = source.ReadString();
                     // A null result leaves any existing device_id untouched, so merging into an
                     // object that already holds a value does not clear it.
-                    if ((null != tmp31)) {
-                        obj.device_id = tmp31;
+                    if ((null != deviceId)) {
+                        obj.device_id = deviceId;
                     }
                     break;
                 case 4:
@@ -240,9 +240,9 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         obj = new common.protocol.c2g.req_join_stage();
                         ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    string tmp37 = source.ReadString();
-                    if ((null != tmp37)) {
-                        obj.web_session_id = tmp37;
+                    string webSessionId = source.ReadString();
+                    if ((null != webSessionId)) {
+                        obj.web_session_id = webSessionId;
                     }
                     break;
                 case 5:
@@ -250,8 +250,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         obj = new common.protocol.c2g.req_join_stage();
                         ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    long tmp43 = source.ReadInt64();
-                    obj.stage_uid = tmp43;
+                    long stageUid = source.ReadInt64();
+                    obj.stage_uid = stageUid;
                     break;
                 default:
                     if ((null == obj)) {
