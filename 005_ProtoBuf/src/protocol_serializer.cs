@@ -20,24 +20,24 @@ public sealed partial class protocol_serializer : TypeModel {
 		if(effectiveType != typeof(global::common.dto.block_buff)) {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.block_buff), effectiveType);
 		}
-		System.Int64 val3 = obj.caster_id;
+		System.Int64 casterId = obj.caster_id;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		ProtoWriter.WriteInt64(val3, dest);
-		System.Int32 val4 = obj.buff_id;
+		ProtoWriter.WriteInt64(casterId, dest);
+		System.Int32 buffId = obj.buff_id;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val4, dest);
-		System.Int32 val5 = obj.buff_grade;
+		ProtoWriter.WriteInt32(buffId, dest);
+		System.Int32 buffGrade = obj.buff_grade;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val5, dest);
-		System.Int32 val6 = obj.parameter;
+		ProtoWriter.WriteInt32(buffGrade, dest);
+		System.Int32 parameter = obj.parameter;
 		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val6, dest);
-		System.Int32 val7 = obj.remain_turn;
+		ProtoWriter.WriteInt32(parameter, dest);
+		System.Int32 remainTurn = obj.remain_turn;
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val7, dest);
-		System.Int64 val8 = obj.starcard_uid;
+		ProtoWriter.WriteInt32(remainTurn, dest);
+		System.Int64 starcardUid = obj.starcard_uid;
 		ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-		ProtoWriter.WriteInt64(val8, dest);
+		ProtoWriter.WriteInt64(starcardUid, dest);
 		// Fields this model does not know, kept from an earlier read, are written back out so they
 		// survive a read and write round trip.
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -112,34 +112,34 @@ public sealed partial class protocol_serializer : TypeModel {
 		if(effectiveType != typeof(global::common.dto.char_item)) {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.char_item), effectiveType);
 		}
-		System.Int64 val3 = obj.id_instance;
+		System.Int64 idInstance = obj.id_instance;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		ProtoWriter.WriteInt64(val3, dest);
-		System.Int32 val4 = obj.id_db;
+		ProtoWriter.WriteInt64(idInstance, dest);
+		System.Int32 idDb = obj.id_db;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val4, dest);
-		System.Int32 val5 = obj.grade;
+		ProtoWriter.WriteInt32(idDb, dest);
+		System.Int32 grade = obj.grade;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val5, dest);
+		ProtoWriter.WriteInt32(grade, dest);
 		// A null string is omitted, unlike the numeric fields. On read, a missing field 4 leaves
 		// char_only at whatever the constructor set.
 		if(obj.char_only != null) {
-			System.String val6 = obj.char_only;
+			System.String charOnly = obj.char_only;
 			ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-			ProtoWriter.WriteString(val6, dest);
+			ProtoWriter.WriteString(charOnly, dest);
 		}
-		System.Int32 val7 = obj.item_skill_type;
+		System.Int32 itemSkillType = obj.item_skill_type;
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val7, dest);
-		System.Int32 val8 = obj.item_skill_condition_type;
+		ProtoWriter.WriteInt32(itemSkillType, dest);
+		System.Int32 itemSkillConditionType = obj.item_skill_condition_type;
 		ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val8, dest);
-		System.Int32 val9 = obj.param;
+		ProtoWriter.WriteInt32(itemSkillConditionType, dest);
+		System.Int32 param = obj.param;
 		ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val9, dest);
-		System.Int32 val10 = obj.prob;
+		ProtoWriter.WriteInt32(param, dest);
+		System.Int32 prob = obj.prob;
 		ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val10, dest);
+		ProtoWriter.WriteInt32(prob, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 	private static global::common.dto.char_item Read(global::common.dto.char_item obj, ProtoReader source) {
@@ -217,20 +217,20 @@ public sealed partial class protocol_serializer : TypeModel {
 		if(effectiveType != typeof(global::common.dto.game_operation)) {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.game_operation), effectiveType);
 		}
-		System.Int32 val3 = obj.sequence_no;
+		System.Int32 sequenceNo = obj.sequence_no;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val3, dest);
-		System.Int32 val4 = obj.id;
+		ProtoWriter.WriteInt32(sequenceNo, dest);
+		System.Int32 id = obj.id;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val4, dest);
+		ProtoWriter.WriteInt32(id, dest);
 		// A null list writes nothing, and so does an empty list. The reader cannot tell these
 		// apart, so both come back as "no values".
 		if(obj.param_list != null) {
-			foreach (var val5 in obj.param_list) {
+			foreach (var param in obj.param_list) {
 				// Each element gets its own header, which is the unpacked form. The reader's
 				// non-packed branch consumes it.
 				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-				ProtoWriter.WriteInt64(val5, dest);
+				ProtoWriter.WriteInt64(param, dest);
 			}
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -299,45 +299,45 @@ public sealed partial class protocol_serializer : TypeModel {
 		// its EndSubItem before the next one opens, so reusing it is sound.
 		SubItemToken token;
 		if(obj.all_users != null) {
-			foreach (var val3 in obj.all_users) {
+			foreach (var user in obj.all_users) {
 				// Nested messages are length-delimited, so field 1 and the others use
 				// WireType.String even though the payload is not text.
 				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-				token = ProtoWriter.StartSubItem(val3, dest);
-				Write(val3, dest);
+				token = ProtoWriter.StartSubItem(user, dest);
+				Write(user, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
 		// The cast to object makes this a reference null check, bypassing any overloaded equality
 		// on the type.
 		if(obj.global != null) {
-			global::common.dto.game_status_global val4 = obj.global;
+			global::common.dto.game_status_global gameGlobal = obj.global;
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-			token = ProtoWriter.StartSubItem(val4, dest);
-			Write(val4, dest);
+			token = ProtoWriter.StartSubItem(gameGlobal, dest);
+			Write(gameGlobal, dest);
 			ProtoWriter.EndSubItem(token, dest);
 		}
 		if(obj.all_players != null) {
-			foreach (var val5 in obj.all_players) {
+			foreach (var player in obj.all_players) {
 				ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-				token = ProtoWriter.StartSubItem(val5, dest);
-				Write(val5, dest);
+				token = ProtoWriter.StartSubItem(player, dest);
+				Write(player, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
 		if(obj.all_blocks != null) {
-			foreach (var val6 in obj.all_blocks) {
+			foreach (var block in obj.all_blocks) {
 				ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-				token = ProtoWriter.StartSubItem(val6, dest);
-				Write(val6, dest);
+				token = ProtoWriter.StartSubItem(block, dest);
+				Write(block, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
 		if(obj.ghost_cards != null) {
-			foreach (var val7 in obj.ghost_cards) {
+			foreach (var ghostCard in obj.ghost_cards) {
 				ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-				token = ProtoWriter.StartSubItem(val7, dest);
-				Write(val7, dest);
+				token = ProtoWriter.StartSubItem(ghostCard, dest);
+				Write(ghostCard, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
@@ -369,56 +369,56 @@ public sealed partial class protocol_serializer : TypeModel {
 			case 2:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::common.dto.game_status(), source);
 				{
-				global::common.dto.game_status_global val2 = obj.global;
+				global::common.dto.game_status_global existingGlobal = obj.global;
 				SubItemToken token = ProtoReader.StartSubItem(source);
 				// The existing global object is passed in, so a second field-2 message merges into
 				// it instead of replacing it. The result is assigned only when non-null.
-				global::common.dto.game_status_global val3 = Read(val2, source);
+				global::common.dto.game_status_global readGlobal = Read(existingGlobal, source);
 				ProtoReader.EndSubItem(token, source);
-				global::common.dto.game_status_global val4 = val3;
-				if (val4 != null) obj.@global = val4;
+				global::common.dto.game_status_global gameGlobal = readGlobal;
+				if (gameGlobal != null) obj.@global = gameGlobal;
 				}
 				break;
 			case 3:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::common.dto.game_status(), source);
 				// Same pattern as all_users: the list is appended to in place, and a list created
 				// here is not stored back on the object.
-				List<global::common.dto.game_status_player> tmp17 = obj.all_players;
-				if (tmp17 == null) tmp17 = new List<global::common.dto.game_status_player>();
-				int fieldNumber17 = source.FieldNumber;
+				List<global::common.dto.game_status_player> allPlayers = obj.all_players;
+				if (allPlayers == null) allPlayers = new List<global::common.dto.game_status_player>();
+				int playerField = source.FieldNumber;
 				do {
-					List<global::common.dto.game_status_player> list17 = tmp17;
-					SubItemToken token17 = ProtoReader.StartSubItem(source);
-					global::common.dto.game_status_player val17 = Read((global::common.dto.game_status_player)null, source);
-					ProtoReader.EndSubItem(token17, source);
-					list17.Add(val17);
-				} while (source.TryReadFieldHeader(fieldNumber17));
+					List<global::common.dto.game_status_player> playerList = allPlayers;
+					SubItemToken playerToken = ProtoReader.StartSubItem(source);
+					global::common.dto.game_status_player player = Read((global::common.dto.game_status_player)null, source);
+					ProtoReader.EndSubItem(playerToken, source);
+					playerList.Add(player);
+				} while (source.TryReadFieldHeader(playerField));
 				break;
 			case 4:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::common.dto.game_status(), source);
-				List<global::common.dto.game_status_block> tmp18 = obj.all_blocks;
-				if (tmp18 == null) tmp18 = new List<global::common.dto.game_status_block>();
-				int fieldNumber18 = source.FieldNumber;
+				List<global::common.dto.game_status_block> allBlocks = obj.all_blocks;
+				if (allBlocks == null) allBlocks = new List<global::common.dto.game_status_block>();
+				int blockField = source.FieldNumber;
 				do {
-					List<global::common.dto.game_status_block> list18 = tmp18;
-					SubItemToken token18 = ProtoReader.StartSubItem(source);
-					global::common.dto.game_status_block val18 = Read((global::common.dto.game_status_block)null, source);
-					ProtoReader.EndSubItem(token18, source);
-					list18.Add(val18);
-				} while (source.TryReadFieldHeader(fieldNumber18));
+					List<global::common.dto.game_status_block> blockList = allBlocks;
+					SubItemToken blockToken = ProtoReader.StartSubItem(source);
+					global::common.dto.game_status_block block = Read((global::common.dto.game_status_block)null, source);
+					ProtoReader.EndSubItem(blockToken, source);
+					blockList.Add(block);
+				} while (source.TryReadFieldHeader(blockField));
 				break;
 			case 5:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::common.dto.game_status(), source);
-				List<global::common.dto.star_card> tmp19 = obj.ghost_cards;
-				if (tmp19 == null) tmp19 = new List<global::common.dto.star_card>();
-				int fieldNumber19 = source.FieldNumber;
+				List<global::common.dto.star_card> ghostCards = obj.ghost_cards;
+				if (ghostCards == null) ghostCards = new List<global::common.dto.star_card>();
+				int ghostCardField = source.FieldNumber;
 				do {
-					List<global::common.dto.star_card> list19 = tmp19;
-					SubItemToken token19 = ProtoReader.StartSubItem(source);
-					global::common.dto.star_card val19 = Read((global::common.dto.star_card)null, source);
-					ProtoReader.EndSubItem(token19, source);
-					list19.Add(val19);
-				} while (source.TryReadFieldHeader(fieldNumber19));
+					List<global::common.dto.star_card> ghostCardList = ghostCards;
+					SubItemToken ghostCardToken = ProtoReader.StartSubItem(source);
+					global::common.dto.star_card ghostCard = Read((global::common.dto.star_card)null, source);
+					ProtoReader.EndSubItem(ghostCardToken, source);
+					ghostCardList.Add(ghostCard);
+				} while (source.TryReadFieldHeader(ghostCardField));
 				break;
 			default:
 				if(obj == null) ProtoReader.NoteObject(obj = new global::common.dto.game_status(), source);
@@ -438,58 +438,58 @@ public sealed partial class protocol_serializer : TypeModel {
 		if(effectiveType != typeof(global::common.dto.game_status_block)) {
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::common.dto.game_status_block), effectiveType);
 		}
-		System.Int32 val3 = obj.id;
+		System.Int32 id = obj.id;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val3, dest);
-		System.Int64 val4 = obj.owner_user_id;
+		ProtoWriter.WriteInt32(id, dest);
+		System.Int64 ownerUserId = obj.owner_user_id;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-		ProtoWriter.WriteInt64(val4, dest);
-		System.Int32 val5 = obj.current_grade;
+		ProtoWriter.WriteInt64(ownerUserId, dest);
+		System.Int32 currentGrade = obj.current_grade;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val5, dest);
-		System.Int64 val6 = obj.star_card_instance_id;
+		ProtoWriter.WriteInt32(currentGrade, dest);
+		System.Int64 starCardInstanceId = obj.star_card_instance_id;
 		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-		ProtoWriter.WriteInt64(val6, dest);
-		System.Int32 val7 = obj.award_count;
+		ProtoWriter.WriteInt64(starCardInstanceId, dest);
+		System.Int32 awardCount = obj.award_count;
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val7, dest);
+		ProtoWriter.WriteInt32(awardCount, dest);
 		SubItemToken token;
 		if(obj.current_buff != null) {
-			global::common.dto.block_buff val8 = obj.current_buff;
+			global::common.dto.block_buff currentBuff = obj.current_buff;
 			ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-			token = ProtoWriter.StartSubItem(val8, dest);
-			Write(val8, dest);
+			token = ProtoWriter.StartSubItem(currentBuff, dest);
+			Write(currentBuff, dest);
 			ProtoWriter.EndSubItem(token, dest);
 		}
 		if(obj.current_passive_buff != null) {
-			global::common.dto.block_buff val9 = obj.current_passive_buff;
+			global::common.dto.block_buff currentPassiveBuff = obj.current_passive_buff;
 			ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
-			token = ProtoWriter.StartSubItem(val9, dest);
-			Write(val9, dest);
+			token = ProtoWriter.StartSubItem(currentPassiveBuff, dest);
+			Write(currentPassiveBuff, dest);
 			ProtoWriter.EndSubItem(token, dest);
 		}
-		System.Int32 val10 = obj.resort_visit_count;
+		System.Int32 resortVisitCount = obj.resort_visit_count;
 		ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val10, dest);
-		System.Int32 val11 = obj.resort_power_up_count;
+		ProtoWriter.WriteInt32(resortVisitCount, dest);
+		System.Int32 resortPowerUpCount = obj.resort_power_up_count;
 		ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val11, dest);
-		bool val12 = obj.is_festival;
+		ProtoWriter.WriteInt32(resortPowerUpCount, dest);
+		bool isFestival = obj.is_festival;
 		// Booleans go out as varints 0 or 1 and are read back with ReadBoolean.
 		ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
-		ProtoWriter.WriteBoolean(val12, dest);
-		bool val13 = obj.is_monopoly;
+		ProtoWriter.WriteBoolean(isFestival, dest);
+		bool isMonopoly = obj.is_monopoly;
 		ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
-		ProtoWriter.WriteBoolean(val13, dest);
-		System.Int64 val14 = obj.ghostcity_owner_id;
+		ProtoWriter.WriteBoolean(isMonopoly, dest);
+		System.Int64 ghostcityOwnerId = obj.ghostcity_owner_id;
 		ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
-		ProtoWriter.WriteInt64(val14, dest);
-		System.Int64 val15 = obj.ghostcity_star_card_instance_id;
+		ProtoWriter.WriteInt64(ghostcityOwnerId, dest);
+		System.Int64 ghostcityStarCardInstanceId = obj.ghostcity_star_card_instance_id;
 		ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
-		ProtoWriter.WriteInt64(val15, dest);
-		System.Int32 val16 = obj.ghostcity_grade;
+		ProtoWriter.WriteInt64(ghostcityStarCardInstanceId, dest);
+		System.Int32 ghostcityGrade = obj.ghostcity_grade;
 		ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
-		ProtoWriter.WriteInt32(val16, dest);
+		ProtoWriter.WriteInt32(ghostcityGrade, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 	private static global::common.dto.game_status_block Read(global::common.dto.game_status_block obj, ProtoReader source) {
@@ -534,27 +534,27 @@ public sealed partial class protocol_serializer : TypeModel {
 			case 6:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::common.dto.game_status_block(), source);
 				{
-				global::common.dto.block_buff val2 = obj.current_buff;
+				global::common.dto.block_buff existingBuff = obj.current_buff;
 				SubItemToken token = ProtoReader.StartSubItem(source);
 				// Passing the current buff lets repeated field-6 messages merge into one
 				// block_buff object rather than each replacing the last.
-				global::common.dto.block_buff val3 = Read(val2, source);
+				global::common.dto.block_buff readBuff = Read(existingBuff, source);
 				ProtoReader.EndSubItem(token, source);
-				global::common.dto.block_buff val4 = val3;
-				if (val4 != null) obj.current_buff = val4;
+				global::common.dto.block_buff currentBuff = readBuff;
+				if (currentBuff != null) obj.current_buff = currentBuff;
 				}
 				break;
 			case 7:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::common.dto.game_status_block(), source);
 				{
-				global::common.dto.block_buff val17 = obj.current_passive_buff;
-				SubItemToken token17 = ProtoReader.StartSubItem(source);
+				global::common.dto.block_buff existingPassiveBuff = obj.current_passive_buff;
+				SubItemToken passiveBuffToken = ProtoReader.StartSubItem(source);
 				// The passive buff uses field 7 with the same merge rule as field 6. Swapping the
 				// two field numbers would exchange the buffs on the other side.
-				global::common.dto.block_buff val18 = Read(val17, source);
-				ProtoReader.EndSubItem(token17, source);
-				global::common.dto.block_buff val19 = val18;
-				if (val19 != null) obj.current_passive_buff = val19;
+				global::common.dto.block_buff readPassiveBuff = Read(existingPassiveBuff, source);
+				ProtoReader.EndSubItem(passiveBuffToken, source);
+				global::common.dto.block_buff currentPassiveBuff = readPassiveBuff;
+				if (currentPassiveBuff != null) obj.current_passive_buff = currentPassiveBuff;
 				}
 				break;
 			case 8:
