@@ -16,12 +16,12 @@ public sealed partial class protocol_serializer : TypeModel
         // An exact type match is required. A subclass would carry members this encoder never
         // writes, so it is rejected rather than silently cut down.
         if (obj.GetType() != typeof (common.protocol.local.@internal_session_closed)) TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.local.@internal_session_closed), obj.GetType());
-        common.protocol.@message_id tmp1 = obj.@msg_id;
+        common.protocol.@message_id msgId = obj.@msg_id;
         // The kind is left out when it equals this message's own kind,
         // local_internal_session_closed. On read, an absent field 1 leaves msg_id untouched on the
         // target object. A round trip therefore gives back this kind only if the object being
         // filled already holds it.
-        if (tmp1 != common.protocol.@message_id.@local_internal_session_closed)
+        if (msgId != common.protocol.@message_id.@local_internal_session_closed)
         {
             // Field 1 as a varint gives the tag byte 0x08, which is (1 << 3) | 0. The value is
             // always one of the codes below, never the enum's own underlying number.
@@ -29,7 +29,7 @@ public sealed partial class protocol_serializer : TypeModel
             // Each kind maps to a fixed wire code. This table must match the one in Read entry for
             // entry, or values will change meaning in transit. The codes have gaps, for example 6
             // to 20 and 355 to 1001, so a new kind needs its own explicit case on both sides.
-            switch (tmp1) 
+            switch (msgId) 
             {
                 case common.protocol.@message_id.@none:
                     ProtoWriter.WriteInt32(0, dest);
@@ -219,17 +219,17 @@ public sealed partial class protocol_serializer : TypeModel
                 // Any kind with no case here, including an out-of-range value cast into the enum,
                 // stops the write with an exception. No guessed code is emitted.
                 default:
-                    ProtoWriter.ThrowEnumException(dest, tmp1);
+                    ProtoWriter.ThrowEnumException(dest, msgId);
                     break;
             }
         }
         // The reason is written every time, even when it is zero. This differs from result in
         // ntf_cancel_match, which is left out at zero.
-        int val2 = obj.@reason;
+        int reason = obj.@reason;
         // Field 2 as a varint gives the tag byte 0x10. A negative reason written through
         // WriteInt32 takes the full ten-byte varint form.
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(val2, dest);
+        ProtoWriter.WriteInt32(reason, dest);
         // Unknown fields are written last, after the known ones. This is how fields this build
         // does not understand survive a read followed by a write.
         ProtoWriter.AppendExtensionData(obj, dest);
@@ -243,7 +243,7 @@ public sealed partial class protocol_serializer : TypeModel
     {
         // This only collects the mapped kind before it is stored. Its default value is never
         // assigned unless field 1 is present.
-        common.protocol.@message_id val1 = default(common.protocol.@message_id);
+        common.protocol.@message_id msgId = default(common.protocol.@message_id);
         int num;
         // ReadFieldHeader returns 0 at the end of the message or group, which ends the loop.
         // Fields may arrive in any order, and a repeated field number overwrites the earlier
@@ -264,187 +264,187 @@ public sealed partial class protocol_serializer : TypeModel
                     switch (raw) 
                     {
                         case 0:
-                            val1 = common.protocol.@message_id.@none;
+                            msgId = common.protocol.@message_id.@none;
                             break;
                         case 1:
-                            val1 = common.protocol.@message_id.@c2g_req_authentication;
+                            msgId = common.protocol.@message_id.@c2g_req_authentication;
                             break;
                         case 2:
-                            val1 = common.protocol.@message_id.@c2g_req_join_stage;
+                            msgId = common.protocol.@message_id.@c2g_req_join_stage;
                             break;
                         case 3:
-                            val1 = common.protocol.@message_id.@c2g_req_enter_room;
+                            msgId = common.protocol.@message_id.@c2g_req_enter_room;
                             break;
                         case 4:
-                            val1 = common.protocol.@message_id.@c2g_rep_player_action;
+                            msgId = common.protocol.@message_id.@c2g_rep_player_action;
                             break;
                         case 5:
-                            val1 = common.protocol.@message_id.@c2g_req_auto_play;
+                            msgId = common.protocol.@message_id.@c2g_req_auto_play;
                             break;
                         case 6:
-                            val1 = common.protocol.@message_id.@c2g_req_emoticon;
+                            msgId = common.protocol.@message_id.@c2g_req_emoticon;
                             break;
                         case 20:
-                            val1 = common.protocol.@message_id.@c2g_req_exit_game;
+                            msgId = common.protocol.@message_id.@c2g_req_exit_game;
                             break;
                         case 60:
-                            val1 = common.protocol.@message_id.@c2g_req_ping;
+                            msgId = common.protocol.@message_id.@c2g_req_ping;
                             break;
                         case 90:
-                            val1 = common.protocol.@message_id.@c2g_req_cheat_open;
+                            msgId = common.protocol.@message_id.@c2g_req_cheat_open;
                             break;
                         case 91:
-                            val1 = common.protocol.@message_id.@c2g_req_cheat_addcmd;
+                            msgId = common.protocol.@message_id.@c2g_req_cheat_addcmd;
                             break;
                         case 92:
-                            val1 = common.protocol.@message_id.@c2g_req_cheat_close;
+                            msgId = common.protocol.@message_id.@c2g_req_cheat_close;
                             break;
                         case 93:
-                            val1 = common.protocol.@message_id.@c2g_req_reenter_stage;
+                            msgId = common.protocol.@message_id.@c2g_req_reenter_stage;
                             break;
                         case 94:
-                            val1 = common.protocol.@message_id.@c2g_req_validate_stage;
+                            msgId = common.protocol.@message_id.@c2g_req_validate_stage;
                             break;
                         case 100:
-                            val1 = common.protocol.@message_id.@g2c_ntf_start_authentication;
+                            msgId = common.protocol.@message_id.@g2c_ntf_start_authentication;
                             break;
                         case 101:
-                            val1 = common.protocol.@message_id.@g2c_rep_authentication;
+                            msgId = common.protocol.@message_id.@g2c_rep_authentication;
                             break;
                         case 102:
-                            val1 = common.protocol.@message_id.@g2c_rep_validate_stage;
+                            msgId = common.protocol.@message_id.@g2c_rep_validate_stage;
                             break;
                         case 103:
-                            val1 = common.protocol.@message_id.@g2c_ntf_join_stage;
+                            msgId = common.protocol.@message_id.@g2c_ntf_join_stage;
                             break;
                         case 104:
-                            val1 = common.protocol.@message_id.@g2c_rep_join_stage;
+                            msgId = common.protocol.@message_id.@g2c_rep_join_stage;
                             break;
                         case 105:
-                            val1 = common.protocol.@message_id.@g2c_ntf_start_game_reenter;
+                            msgId = common.protocol.@message_id.@g2c_ntf_start_game_reenter;
                             break;
                         case 106:
-                            val1 = common.protocol.@message_id.@g2c_rep_reenter_stage;
+                            msgId = common.protocol.@message_id.@g2c_rep_reenter_stage;
                             break;
                         case 200:
-                            val1 = common.protocol.@message_id.@g2c_rep_enter_room;
+                            msgId = common.protocol.@message_id.@g2c_rep_enter_room;
                             break;
                         case 201:
-                            val1 = common.protocol.@message_id.@g2c_ntf_enter_room;
+                            msgId = common.protocol.@message_id.@g2c_ntf_enter_room;
                             break;
                         case 202:
-                            val1 = common.protocol.@message_id.@g2c_ntf_cheat_list;
+                            msgId = common.protocol.@message_id.@g2c_ntf_cheat_list;
                             break;
                         case 203:
-                            val1 = common.protocol.@message_id.@g2c_ntf_loading_wait;
+                            msgId = common.protocol.@message_id.@g2c_ntf_loading_wait;
                             break;
                         case 204:
-                            val1 = common.protocol.@message_id.@g2c_ntf_ready_game;
+                            msgId = common.protocol.@message_id.@g2c_ntf_ready_game;
                             break;
                         case 205:
-                            val1 = common.protocol.@message_id.@g2c_ntf_show_all_player;
+                            msgId = common.protocol.@message_id.@g2c_ntf_show_all_player;
                             break;
                         case 206:
-                            val1 = common.protocol.@message_id.@g2c_ntf_select_player_turn_order;
+                            msgId = common.protocol.@message_id.@g2c_ntf_select_player_turn_order;
                             break;
                         case 207:
-                            val1 = common.protocol.@message_id.@g2c_ntf_select_player_turn_order_result;
+                            msgId = common.protocol.@message_id.@g2c_ntf_select_player_turn_order_result;
                             break;
                         case 208:
-                            val1 = common.protocol.@message_id.@g2c_ntf_start_game;
+                            msgId = common.protocol.@message_id.@g2c_ntf_start_game;
                             break;
                         case 209:
-                            val1 = common.protocol.@message_id.@g2c_ntf_user_bankruptcy;
+                            msgId = common.protocol.@message_id.@g2c_ntf_user_bankruptcy;
                             break;
                         case 210:
-                            val1 = common.protocol.@message_id.@g2c_req_player_action;
+                            msgId = common.protocol.@message_id.@g2c_req_player_action;
                             break;
                         case 211:
-                            val1 = common.protocol.@message_id.@g2c_rep_player_action_result;
+                            msgId = common.protocol.@message_id.@g2c_rep_player_action_result;
                             break;
                         case 212:
-                            val1 = common.protocol.@message_id.@g2c_ntf_player_action;
+                            msgId = common.protocol.@message_id.@g2c_ntf_player_action;
                             break;
                         case 213:
-                            val1 = common.protocol.@message_id.@g2c_ntf_player_action_result;
+                            msgId = common.protocol.@message_id.@g2c_ntf_player_action_result;
                             break;
                         case 214:
-                            val1 = common.protocol.@message_id.@g2c_ntf_auto_play;
+                            msgId = common.protocol.@message_id.@g2c_ntf_auto_play;
                             break;
                         case 215:
-                            val1 = common.protocol.@message_id.@g2c_ntf_emoticon;
+                            msgId = common.protocol.@message_id.@g2c_ntf_emoticon;
                             break;
                         case 216:
-                            val1 = common.protocol.@message_id.@g2c_ntf_exit_game;
+                            msgId = common.protocol.@message_id.@g2c_ntf_exit_game;
                             break;
                         case 217:
-                            val1 = common.protocol.@message_id.@g2c_ntf_game_operation;
+                            msgId = common.protocol.@message_id.@g2c_ntf_game_operation;
                             break;
                         case 218:
-                            val1 = common.protocol.@message_id.@g2c_ntf_game_reward;
+                            msgId = common.protocol.@message_id.@g2c_ntf_game_reward;
                             break;
                         case 219:
-                            val1 = common.protocol.@message_id.@g2c_ntf_verify_gamestatus;
+                            msgId = common.protocol.@message_id.@g2c_ntf_verify_gamestatus;
                             break;
                         case 220:
-                            val1 = common.protocol.@message_id.@g2c_ntf_system_message;
+                            msgId = common.protocol.@message_id.@g2c_ntf_system_message;
                             break;
                         case 221:
-                            val1 = common.protocol.@message_id.@g2c_ntf_system_message_cheat;
+                            msgId = common.protocol.@message_id.@g2c_ntf_system_message_cheat;
                             break;
                         case 222:
-                            val1 = common.protocol.@message_id.@g2c_ntf_system_message_error;
+                            msgId = common.protocol.@message_id.@g2c_ntf_system_message_error;
                             break;
                         case 260:
-                            val1 = common.protocol.@message_id.@g2c_rep_pong;
+                            msgId = common.protocol.@message_id.@g2c_rep_pong;
                             break;
                         case 300:
-                            val1 = common.protocol.@message_id.@c2m_req_authentication;
+                            msgId = common.protocol.@message_id.@c2m_req_authentication;
                             break;
                         case 301:
-                            val1 = common.protocol.@message_id.@c2m_req_join_match;
+                            msgId = common.protocol.@message_id.@c2m_req_join_match;
                             break;
                         case 302:
-                            val1 = common.protocol.@message_id.@c2m_req_cancel_match;
+                            msgId = common.protocol.@message_id.@c2m_req_cancel_match;
                             break;
                         case 350:
-                            val1 = common.protocol.@message_id.@m2c_ntf_start_authentication;
+                            msgId = common.protocol.@message_id.@m2c_ntf_start_authentication;
                             break;
                         case 351:
-                            val1 = common.protocol.@message_id.@m2c_rep_authentication;
+                            msgId = common.protocol.@message_id.@m2c_rep_authentication;
                             break;
                         case 352:
-                            val1 = common.protocol.@message_id.@m2c_rep_join_match;
+                            msgId = common.protocol.@message_id.@m2c_rep_join_match;
                             break;
                         case 353:
-                            val1 = common.protocol.@message_id.@m2c_rep_cancel_match;
+                            msgId = common.protocol.@message_id.@m2c_rep_cancel_match;
                             break;
                         case 354:
-                            val1 = common.protocol.@message_id.@m2c_ntf_cancel_match;
+                            msgId = common.protocol.@message_id.@m2c_ntf_cancel_match;
                             break;
                         case 355:
-                            val1 = common.protocol.@message_id.@m2c_ntf_succeed_match;
+                            msgId = common.protocol.@message_id.@m2c_ntf_succeed_match;
                             break;
                         case 1001:
-                            val1 = common.protocol.@message_id.@local_internal_connected;
+                            msgId = common.protocol.@message_id.@local_internal_connected;
                             break;
                         case 1002:
-                            val1 = common.protocol.@message_id.@local_internal_session_closed;
+                            msgId = common.protocol.@message_id.@local_internal_session_closed;
                             break;
                         case 1003:
-                            val1 = common.protocol.@message_id.@local_internal_error_occurred;
+                            msgId = common.protocol.@message_id.@local_internal_error_occurred;
                             break;
                         case 10001:
-                            val1 = common.protocol.@message_id.@client_internal_ntf_connect;
+                            msgId = common.protocol.@message_id.@client_internal_ntf_connect;
                             break;
                         case 10002:
-                            val1 = common.protocol.@message_id.@client_internal_ntf_connected;
+                            msgId = common.protocol.@message_id.@client_internal_ntf_connected;
                             break;
                         case 10003:
-                            val1 = common.protocol.@message_id.@client_internal_ntf_disconnected;
+                            msgId = common.protocol.@message_id.@client_internal_ntf_disconnected;
                             break;
                         case 10009:
-                            val1 = common.protocol.@message_id.@client_internal_ntf_error;
+                            msgId = common.protocol.@message_id.@client_internal_ntf_error;
                             break;
                         // A code with no mapping, such as 7 or 50, makes the read fail with an
                         // exception. It is not kept as an unknown value.
@@ -454,7 +454,7 @@ public sealed partial class protocol_serializer : TypeModel
                     }
                     // Assigned only after a successful mapping, so a failed code never leaves a
                     // partial value on the object.
-                    obj.@msg_id = val1;
+                    obj.@msg_id = msgId;
                     break;
                 }
                 case 2:
@@ -516,17 +516,17 @@ public sealed partial class protocol_serializer : TypeModel
     private static void Write(common.protocol.@m2c.@ntf_cancel_match obj, ProtoWriter dest)
     {
         if (obj.GetType() != typeof (common.protocol.@m2c.@ntf_cancel_match)) TypeModel.ThrowUnexpectedSubtype(typeof (common.protocol.@m2c.@ntf_cancel_match), obj.GetType());
-        common.protocol.@message_id tmp1 = obj.@msg_id;
+        common.protocol.@message_id msgId = obj.@msg_id;
         // The kind is left out when it equals m2c_ntf_cancel_match, which is this message's own
         // kind. A reader that does not see field 1 keeps whatever kind its target object already
         // holds.
-        if (tmp1 != common.protocol.@message_id.@m2c_ntf_cancel_match)
+        if (msgId != common.protocol.@message_id.@m2c_ntf_cancel_match)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // This table must stay identical to the one used when reading this message's kind.
             // Here m2c_ntf_cancel_match is written as 354 only when it is not the default case,
             // so this entry is reached only if the skip condition above changes.
-            switch (tmp1) 
+            switch (msgId) 
             {
                 case common.protocol.@message_id.@none:
                     ProtoWriter.WriteInt32(0, dest);
@@ -713,19 +713,19 @@ public sealed partial class protocol_serializer : TypeModel
                     break;
                 // Kinds with no mapping throw instead of writing an invented code.
                 default:
-                    ProtoWriter.ThrowEnumException(dest, tmp1);
+                    ProtoWriter.ThrowEnumException(dest, msgId);
                     break;
             }
         }
-        int val2 = obj.@result;
+        int result = obj.@result;
         // A zero result is not written, since a reader that sees no field 2 leaves the int at its
         // current value. This saves two bytes, for example for a result of 0.
-        if (val2 != 0) 
+        if (result != 0) 
         {
             // Field 2 as a varint gives the tag byte 0x10. A result of 5 then encodes as 0x10
             // 0x05.
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val2, dest);
+            ProtoWriter.WriteInt32(result, dest);
         }
         // Unknown fields kept from an earlier read go last, after the known fields.
         ProtoWriter.AppendExtensionData(obj, dest);
