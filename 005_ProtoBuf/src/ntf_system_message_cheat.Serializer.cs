@@ -14,7 +14,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 		while ((num = reader.ReadFieldHeader()) > 0)
 		{
 			// Holds the raw varint read for the current field before it is copied or mapped.
-			int num2 = default(int);
+			int raw = default(int);
 			switch (num)
 			{
 			case 1:
@@ -22,17 +22,17 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 				// is updated in place rather than replaced.
 				if (obj == null)
 				{
-					common.protocol.g2c.ntf_system_message_cheat ntf_system_message_cheat4 = new common.protocol.g2c.ntf_system_message_cheat();
+					common.protocol.g2c.ntf_system_message_cheat created = new common.protocol.g2c.ntf_system_message_cheat();
 					// NoteObject registers the new instance with the reader so that reference
 					// tracking sees the same object that is returned.
-					ProtoBuf.ProtoReader.NoteObject(ntf_system_message_cheat4, reader);
-					obj = ntf_system_message_cheat4;
+					ProtoBuf.ProtoReader.NoteObject(created, reader);
+					obj = created;
 				}
-				num2 = reader.ReadInt32();
+				raw = reader.ReadInt32();
 				// Only the listed numeric values are accepted as message_id; any other number,
 				// such as 7 or 223, throws instead of storing an undeclared enum value. The list
 				// must stay in step with the enum and with the matching Write switch.
-				switch (num2)
+				switch (raw)
 				{
 				case 0:
 					arg = 0;
@@ -220,7 +220,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 				default:
 					// ThrowEnumException throws, so arg is not assigned from an unknown value and
 					// the cast below never sees it.
-					reader.ThrowEnumException(typeof(common.protocol.message_id), num2);
+					reader.ThrowEnumException(typeof(common.protocol.message_id), raw);
 					break;
 				}
 				// arg keeps the last accepted value across fields, so a second field 1 in the same
@@ -233,8 +233,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 					obj = new common.protocol.g2c.ntf_system_message_cheat();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				num2 = reader.ReadInt32();
-				obj.result = num2;
+				raw = reader.ReadInt32();
+				obj.result = raw;
 				break;
 			case 3:
 			{
@@ -245,10 +245,10 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 				}
 				// A null string leaves msg unchanged, so any value already on obj survives; an
 				// empty string is stored as empty.
-				string text2 = reader.ReadString();
-				if (text2 != null)
+				string msg = reader.ReadString();
+				if (msg != null)
 				{
-					obj.msg = text2;
+					obj.msg = msg;
 				}
 				break;
 			}
@@ -258,19 +258,19 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 					obj = new common.protocol.g2c.ntf_system_message_cheat();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				num2 = reader.ReadInt32();
+				raw = reader.ReadInt32();
 				// color is copied as read with no range check; negative values arrive as ten-byte
 				// varints and are kept as is.
-				obj.color = num2;
+				obj.color = raw;
 				break;
 			default:
 				// Field numbers other than 1 to 4 are kept as extension data so they are not lost
 				// when the object is written again.
 				if (obj == null)
 				{
-					common.protocol.g2c.ntf_system_message_cheat ntf_system_message_cheat6 = new common.protocol.g2c.ntf_system_message_cheat();
-					ProtoBuf.ProtoReader.NoteObject(ntf_system_message_cheat6, reader);
-					obj = ntf_system_message_cheat6;
+					common.protocol.g2c.ntf_system_message_cheat created = new common.protocol.g2c.ntf_system_message_cheat();
+					ProtoBuf.ProtoReader.NoteObject(created, reader);
+					obj = created;
 				}
 				reader.AppendExtensionData(obj);
 				break;
@@ -279,9 +279,9 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 		// A message with no fields at all still yields a fresh instance with default values.
 		if (obj == null)
 		{
-			common.protocol.g2c.ntf_system_message_cheat ntf_system_message_cheat8 = new common.protocol.g2c.ntf_system_message_cheat();
-			ProtoBuf.ProtoReader.NoteObject(ntf_system_message_cheat8, reader);
-			obj = ntf_system_message_cheat8;
+			common.protocol.g2c.ntf_system_message_cheat created = new common.protocol.g2c.ntf_system_message_cheat();
+			ProtoBuf.ProtoReader.NoteObject(created, reader);
+			obj = created;
 		}
 		return obj;
 	}
@@ -535,20 +535,20 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 		int arg = default(int);
 		while ((num = reader.ReadFieldHeader()) > 0)
 		{
-			int num2 = default(int);
+			int raw = default(int);
 			switch (num)
 			{
 			case 1:
 				if (obj == null)
 				{
-					common.protocol.g2c.ntf_system_message_error ntf_system_message_error4 = new common.protocol.g2c.ntf_system_message_error();
-					ProtoBuf.ProtoReader.NoteObject(ntf_system_message_error4, reader);
-					obj = ntf_system_message_error4;
+					common.protocol.g2c.ntf_system_message_error created = new common.protocol.g2c.ntf_system_message_error();
+					ProtoBuf.ProtoReader.NoteObject(created, reader);
+					obj = created;
 				}
-				num2 = reader.ReadInt32();
+				raw = reader.ReadInt32();
 				// The accepted values here must match both the enum and the Write switch above, or
 				// messages this client writes could not be read back.
-				switch (num2)
+				switch (raw)
 				{
 				case 0:
 					arg = 0;
@@ -734,7 +734,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 					arg = 10009;
 					break;
 				default:
-					reader.ThrowEnumException(typeof(common.protocol.message_id), num2);
+					reader.ThrowEnumException(typeof(common.protocol.message_id), raw);
 					break;
 				}
 				// As above, only a value accepted by the switch reaches this cast, and a repeated
@@ -747,8 +747,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 					obj = new common.protocol.g2c.ntf_system_message_error();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				num2 = reader.ReadInt32();
-				obj.result = num2;
+				raw = reader.ReadInt32();
+				obj.result = raw;
 				break;
 			case 3:
 			{
@@ -758,19 +758,19 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
 				// A null result from ReadString keeps the previous msg rather than clearing it.
-				string text2 = reader.ReadString();
-				if (text2 != null)
+				string msg = reader.ReadString();
+				if (msg != null)
 				{
-					obj.msg = text2;
+					obj.msg = msg;
 				}
 				break;
 			}
 			default:
 				if (obj == null)
 				{
-					common.protocol.g2c.ntf_system_message_error ntf_system_message_error6 = new common.protocol.g2c.ntf_system_message_error();
-					ProtoBuf.ProtoReader.NoteObject(ntf_system_message_error6, reader);
-					obj = ntf_system_message_error6;
+					common.protocol.g2c.ntf_system_message_error created = new common.protocol.g2c.ntf_system_message_error();
+					ProtoBuf.ProtoReader.NoteObject(created, reader);
+					obj = created;
 				}
 				reader.AppendExtensionData(obj);
 				break;
@@ -779,9 +779,9 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
 		// An empty message still returns a new, registered instance, never null.
 		if (obj == null)
 		{
-			common.protocol.g2c.ntf_system_message_error ntf_system_message_error8 = new common.protocol.g2c.ntf_system_message_error();
-			ProtoBuf.ProtoReader.NoteObject(ntf_system_message_error8, reader);
-			obj = ntf_system_message_error8;
+			common.protocol.g2c.ntf_system_message_error created = new common.protocol.g2c.ntf_system_message_error();
+			ProtoBuf.ProtoReader.NoteObject(created, reader);
+			obj = created;
 		}
 		return obj;
 	}
