@@ -37,8 +37,8 @@ public sealed partial class protocol_serializer : TypeModel
                         // named member. The wire numbers have gaps, so any new message_id member
                         // needs a case here and in every other Read and Write switch, or it will
                         // throw. For example, a wire value of 94 becomes c2g_req_validate_stage.
-                        int num2 = reader.ReadInt32();
-                        switch (num2)
+                        int enumValue = reader.ReadInt32();
+                        switch (enumValue)
                         {
                             case 0:
                                 {
@@ -349,7 +349,7 @@ public sealed partial class protocol_serializer : TypeModel
                                 {
                                     // An unlisted number, such as 7 or a negative value, fails the
                                     // whole decode instead of being stored as a raw enum value.
-                                    reader.ThrowEnumException(typeof(common.protocol.message_id), num2);
+                                    reader.ThrowEnumException(typeof(common.protocol.message_id), enumValue);
                                     break;
                                 }
                         }
@@ -361,9 +361,9 @@ public sealed partial class protocol_serializer : TypeModel
                     {
                         if (obj == null)
                         {
-                            common.protocol.g2c.ntf_join_stage _obj2 = new common.protocol.g2c.ntf_join_stage();
-                            ProtoReader.NoteObject(_obj2, reader);
-                            obj = _obj2;
+                            common.protocol.g2c.ntf_join_stage created = new common.protocol.g2c.ntf_join_stage();
+                            ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         int result = reader.ReadInt32();
                         obj.result = result;
@@ -375,9 +375,9 @@ public sealed partial class protocol_serializer : TypeModel
                     {
                         if (obj == null)
                         {
-                            common.protocol.g2c.ntf_join_stage _obj3 = new common.protocol.g2c.ntf_join_stage();
-                            ProtoReader.NoteObject(_obj3, reader);
-                            obj = _obj3;
+                            common.protocol.g2c.ntf_join_stage created = new common.protocol.g2c.ntf_join_stage();
+                            ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         long stage_uid = reader.ReadInt64();
                         obj.stage_uid = stage_uid;
@@ -388,9 +388,9 @@ public sealed partial class protocol_serializer : TypeModel
             // A later Write can then emit it again, so unknown fields survive a round trip.
             if (obj == null)
             {
-                common.protocol.g2c.ntf_join_stage _obj4 = new common.protocol.g2c.ntf_join_stage();
-                ProtoReader.NoteObject(_obj4, reader);
-                obj = _obj4;
+                common.protocol.g2c.ntf_join_stage created = new common.protocol.g2c.ntf_join_stage();
+                ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             reader.AppendExtensionData(obj);
         }
@@ -398,9 +398,9 @@ public sealed partial class protocol_serializer : TypeModel
         // instead of null.
         if (obj == null)
         {
-            common.protocol.g2c.ntf_join_stage _obj5 = new common.protocol.g2c.ntf_join_stage();
-            ProtoReader.NoteObject(_obj5, reader);
-            obj = _obj5;
+            common.protocol.g2c.ntf_join_stage created = new common.protocol.g2c.ntf_join_stage();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
         }
         return obj;
     }
@@ -425,11 +425,11 @@ public sealed partial class protocol_serializer : TypeModel
         if (msg_id != common.protocol.message_id.g2c_ntf_loading_wait)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            common.protocol.message_id msg_id2 = msg_id;
+            common.protocol.message_id code = msg_id;
             // Each member is written as its fixed wire number, so changing a number here without
             // changing the matching Read case breaks decoding on the other side. For example,
             // client_internal_ntf_error is written as 10009.
-            switch (msg_id2)
+            switch (code)
             {
                 case common.protocol.message_id.none:
                     {
@@ -742,7 +742,7 @@ public sealed partial class protocol_serializer : TypeModel
                     {
                         // A message_id value outside the listed members, for example one cast from
                         // an arbitrary int, aborts the write.
-                        ProtoWriter.ThrowEnumException(writer, msg_id2);
+                        ProtoWriter.ThrowEnumException(writer, code);
                         break;
                     }
             }
@@ -793,8 +793,8 @@ public sealed partial class protocol_serializer : TypeModel
                         // This maps the wire number back to the enum. It must stay in step with
                         // the Write switch, where 203 corresponds to
                         // g2c_ntf_loading_wait.
-                        int num2 = reader.ReadInt32();
-                        switch (num2)
+                        int enumValue = reader.ReadInt32();
+                        switch (enumValue)
                         {
                             case 0:
                                 {
@@ -1105,7 +1105,7 @@ public sealed partial class protocol_serializer : TypeModel
                                 {
                                     // An unlisted wire number fails the decode instead of
                                     // producing an undefined enum value.
-                                    reader.ThrowEnumException(typeof(common.protocol.message_id), num2);
+                                    reader.ThrowEnumException(typeof(common.protocol.message_id), enumValue);
                                     break;
                                 }
                         }
@@ -1116,9 +1116,9 @@ public sealed partial class protocol_serializer : TypeModel
                     {
                         if (obj == null)
                         {
-                            common.protocol.g2c.ntf_loading_wait _obj2 = new common.protocol.g2c.ntf_loading_wait();
-                            ProtoReader.NoteObject(_obj2, reader);
-                            obj = _obj2;
+                            common.protocol.g2c.ntf_loading_wait created = new common.protocol.g2c.ntf_loading_wait();
+                            ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         int result = reader.ReadInt32();
                         obj.result = result;
@@ -1130,9 +1130,9 @@ public sealed partial class protocol_serializer : TypeModel
                     {
                         if (obj == null)
                         {
-                            common.protocol.g2c.ntf_loading_wait _obj3 = new common.protocol.g2c.ntf_loading_wait();
-                            ProtoReader.NoteObject(_obj3, reader);
-                            obj = _obj3;
+                            common.protocol.g2c.ntf_loading_wait created = new common.protocol.g2c.ntf_loading_wait();
+                            ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         long wait_start_time = reader.ReadInt64();
                         obj.wait_start_time = wait_start_time;
@@ -1143,18 +1143,18 @@ public sealed partial class protocol_serializer : TypeModel
             // emit them again.
             if (obj == null)
             {
-                common.protocol.g2c.ntf_loading_wait _obj4 = new common.protocol.g2c.ntf_loading_wait();
-                ProtoReader.NoteObject(_obj4, reader);
-                obj = _obj4;
+                common.protocol.g2c.ntf_loading_wait created = new common.protocol.g2c.ntf_loading_wait();
+                ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             reader.AppendExtensionData(obj);
         }
         // An empty input still yields a new instance, never null.
         if (obj == null)
         {
-            common.protocol.g2c.ntf_loading_wait _obj5 = new common.protocol.g2c.ntf_loading_wait();
-            ProtoReader.NoteObject(_obj5, reader);
-            obj = _obj5;
+            common.protocol.g2c.ntf_loading_wait created = new common.protocol.g2c.ntf_loading_wait();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
         }
         return obj;
     }

@@ -18,7 +18,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // yields a new instance.
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            int num2;
+            int raw;
             switch (num)
             {
                 case 1:
@@ -33,11 +33,11 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     }
                     // The wire value is read as a plain Int32 and only then mapped, so a value
                     // outside the listed kinds is caught before it reaches msg_id.
-                    num2 = reader.ReadInt32();
+                    raw = reader.ReadInt32();
                     // The cases list every message_id value the serializer accepts; adding a kind
                     // to the enum without adding it here and in the writer makes that kind fail to
                     // round-trip.
-                    switch (num2)
+                    switch (raw)
                     {
                         case 0: __pbn__msg_id = common.protocol.message_id.none; break;
                         case 1: __pbn__msg_id = common.protocol.message_id.c2g_req_authentication; break;
@@ -103,7 +103,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         // Any number not listed, including negative or very large ones, throws
                         // instead of storing an undefined enum value, which is how unknown message
                         // kinds are rejected.
-                        default: reader.ThrowEnumException(typeof(common.protocol.message_id), num2); break;
+                        default: reader.ThrowEnumException(typeof(common.protocol.message_id), raw); break;
                     }
                     // Reached only when the switch matched, because the default branch throws.
                     instance.msg_id = __pbn__msg_id;
@@ -115,10 +115,10 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_acthentication(), reader);
                         instance = _;
                     }
-                    num2 = reader.ReadInt32();
+                    raw = reader.ReadInt32();
                     // Stored as read, with no range check; zero is a valid value here even though
                     // the writer omits it.
-                    instance.result = num2;
+                    instance.result = raw;
                     break;
                 case 3:
                     if (instance == null)
@@ -165,8 +165,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         instance = _;
                     }
                     // Stored as read, without a range check.
-                    num2 = reader.ReadInt32();
-                    instance.gameinfo_id = num2;
+                    raw = reader.ReadInt32();
+                    instance.gameinfo_id = raw;
                     break;
                 // Field numbers this type does not define are copied into the instance's extension
                 // data instead of being dropped, so they can be written back out unchanged.
@@ -309,7 +309,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            int num2;
+            int raw;
             switch (num)
             {
                 case 1:
@@ -319,10 +319,10 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_auto_play(), reader);
                         instance = _;
                     }
-                    num2 = reader.ReadInt32();
+                    raw = reader.ReadInt32();
                     // Must list the same kinds as the writer so any value this serializer writes
                     // can be read back.
-                    switch (num2)
+                    switch (raw)
                     {
                         case 0: __pbn__msg_id = common.protocol.message_id.none; break;
                         case 1: __pbn__msg_id = common.protocol.message_id.c2g_req_authentication; break;
@@ -386,7 +386,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         case 10003: __pbn__msg_id = common.protocol.message_id.client_internal_ntf_disconnected; break;
                         case 10009: __pbn__msg_id = common.protocol.message_id.client_internal_ntf_error; break;
                         // Unlisted numbers throw, so an unknown message kind never reaches msg_id.
-                        default: reader.ThrowEnumException(typeof(common.protocol.message_id), num2); break;
+                        default: reader.ThrowEnumException(typeof(common.protocol.message_id), raw); break;
                     }
                     instance.msg_id = __pbn__msg_id;
                     break;
@@ -397,10 +397,10 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         ProtoBuf.ProtoReader.NoteObject(_ = new common.protocol.c2g.req_auto_play(), reader);
                         instance = _;
                     }
-                    num2 = reader.ReadInt32();
+                    raw = reader.ReadInt32();
                     // Zero arrives only if the sender wrote it explicitly, since the writer here
                     // skips zero.
-                    instance.result = num2;
+                    instance.result = raw;
                     break;
                 case 3:
                     if (instance == null)

@@ -17,13 +17,13 @@ public sealed partial class protocol_serializer : TypeModel {
 					if(instance == null) {
 						ProtoReader.NoteObject(instance = new global::common.protocol.c2g.req_enter_room(), source);
 					}
-					int num2 = source.ReadInt32();
+					int enumValue = source.ReadInt32();
 					// An unknown message code aborts the whole read rather than being stored as a
 					// raw number.
-					if(Enum.IsDefined(typeof(global::common.protocol.message_id), num2)) {
-						msg_id = (global::common.protocol.message_id)num2;
+					if(Enum.IsDefined(typeof(global::common.protocol.message_id), enumValue)) {
+						msg_id = (global::common.protocol.message_id)enumValue;
 					} else {
-						source.ThrowEnumException(typeof(global::common.protocol.message_id), num2);
+						source.ThrowEnumException(typeof(global::common.protocol.message_id), enumValue);
 					}
 					
 					// A repeated field 1 overwrites the earlier value; the last one on the wire
@@ -102,11 +102,11 @@ public sealed partial class protocol_serializer : TypeModel {
 					if(instance == null) {
 						ProtoReader.NoteObject(instance = new global::common.protocol.c2g.req_exit_game(), source);
 					}
-					int num2 = source.ReadInt32();
-					if(Enum.IsDefined(typeof(global::common.protocol.message_id), num2)) {
-						msg_id = (global::common.protocol.message_id)num2;
+					int enumValue = source.ReadInt32();
+					if(Enum.IsDefined(typeof(global::common.protocol.message_id), enumValue)) {
+						msg_id = (global::common.protocol.message_id)enumValue;
 					} else {
-						source.ThrowEnumException(typeof(global::common.protocol.message_id), num2);
+						source.ThrowEnumException(typeof(global::common.protocol.message_id), enumValue);
 					}
 					
 					instance.msg_id = msg_id;

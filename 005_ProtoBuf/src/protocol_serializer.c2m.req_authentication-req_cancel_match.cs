@@ -18,7 +18,7 @@ public sealed partial class protocol_serializer : TypeModel
 		// earlier value, so the last occurrence wins.
 		while ((num = reader.ReadFieldHeader()) > 0)
 		{
-			int num2;
+			int raw;
 			if (num != 1)
 			{
 				if (num != 2)
@@ -97,8 +97,8 @@ public sealed partial class protocol_serializer : TypeModel
 					}
 					// result is read as a signed 32-bit varint; a negative value takes ten bytes
 					// on the wire, for example -1 is written as ten bytes rather than one.
-					num2 = reader.ReadInt32();
-					obj.result = num2;
+					raw = reader.ReadInt32();
+					obj.result = raw;
 				}
 			}
 			else
@@ -109,11 +109,11 @@ public sealed partial class protocol_serializer : TypeModel
 					ProtoReader.NoteObject(req_authentication, reader);
 					obj = req_authentication;
 				}
-				num2 = reader.ReadInt32();
+				raw = reader.ReadInt32();
 				// Every accepted wire value maps to the message_id with the same number, so the
 				// switch acts only as a whitelist of known kinds; a new kind must be added here
 				// and in every matching Write before it can be read.
-				switch (num2)
+				switch (raw)
 				{
 				case 0:
 					state = common.protocol.message_id.none;
@@ -303,7 +303,7 @@ public sealed partial class protocol_serializer : TypeModel
 					// satisfies definite assignment of state; any integer outside the listed
 					// message kinds fails the whole read rather than being stored as an undefined
 					// enum value.
-					reader.ThrowEnumException(typeof(common.protocol.message_id), num2);
+					reader.ThrowEnumException(typeof(common.protocol.message_id), raw);
 					state = common.protocol.message_id.none;
 					break;
 				}
@@ -563,7 +563,7 @@ public sealed partial class protocol_serializer : TypeModel
 		common.protocol.message_id state;
 		while ((num = reader.ReadFieldHeader()) > 0)
 		{
-			int num2;
+			int raw;
 			if (num != 1)
 			{
 				if (num != 2)
@@ -586,8 +586,8 @@ public sealed partial class protocol_serializer : TypeModel
 						ProtoReader.NoteObject(req_cancel_match, reader);
 						obj = req_cancel_match;
 					}
-					num2 = reader.ReadInt32();
-					obj.result = num2;
+					raw = reader.ReadInt32();
+					obj.result = raw;
 				}
 			}
 			else
@@ -598,8 +598,8 @@ public sealed partial class protocol_serializer : TypeModel
 					ProtoReader.NoteObject(req_cancel_match, reader);
 					obj = req_cancel_match;
 				}
-				num2 = reader.ReadInt32();
-				switch (num2)
+				raw = reader.ReadInt32();
+				switch (raw)
 				{
 				case 0:
 					state = common.protocol.message_id.none;
@@ -788,7 +788,7 @@ public sealed partial class protocol_serializer : TypeModel
 					// ThrowEnumException is expected to throw, so this assignment exists only for
 					// definite assignment; an unlisted message kind aborts the read instead of
 					// reaching obj.msg_id.
-					reader.ThrowEnumException(typeof(common.protocol.message_id), num2);
+					reader.ThrowEnumException(typeof(common.protocol.message_id), raw);
 					state = common.protocol.message_id.none;
 					break;
 				}

@@ -127,12 +127,12 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                 #pragma warning disable 168, 219
                 // The raw integer is kept in its own variable so the error path can report the
                 // exact number that failed to map.
-                int tmpEnum1; // needed for any enum field
+                int enumValue; // needed for any enum field
                 #pragma warning restore 168, 219
                 // This is the inverse of the table in Write. Both tables must stay in step, or a
                 // value would be written under one number and read back as another member, or
                 // rejected.
-                switch(tmpEnum1 = reader.ReadInt32())
+                switch(enumValue = reader.ReadInt32())
                 {
                     case 0: obj.msg_id = global::common.protocol.message_id.none; break;
                     case 1: obj.msg_id = global::common.protocol.message_id.c2g_req_authentication; break;
@@ -198,7 +198,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     // A wire number with no matching member throws rather than storing an
                     // undefined enum value. A peer with a newer enum therefore fails here instead
                     // of having its value kept as unknown data.
-                    default: reader.ThrowEnumException(typeof(global::common.protocol.message_id), tmpEnum1); break;
+                    default: reader.ThrowEnumException(typeof(global::common.protocol.message_id), enumValue); break;
                 }
                 break;
             case 2:

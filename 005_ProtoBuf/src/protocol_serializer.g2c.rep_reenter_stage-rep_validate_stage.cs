@@ -396,13 +396,13 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     // appended as well.
                     while (source.TryReadFieldHeader(fieldNumber))
                     {
-                        global::ProtoBuf.SubItemToken value2 = ProtoReader.StartSubItem(source);
-                        global::common.dto.game_operation item2 = global::protocol_serializer.Read(
+                        global::ProtoBuf.SubItemToken nextToken = ProtoReader.StartSubItem(source);
+                        global::common.dto.game_operation nextOperation = global::protocol_serializer.Read(
                             default(global::common.dto.game_operation),
                             source
                         );
-                        ProtoReader.EndSubItem(value2, source);
-                        operations.Add(item2);
+                        ProtoReader.EndSubItem(nextToken, source);
+                        operations.Add(nextOperation);
                     }
                     continue;
                 case 6:
@@ -416,14 +416,14 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     // messages.
                     global::common.dto.game_status game_status = instance.game_status;
                     global::ProtoBuf.SubItemToken statusToken = ProtoReader.StartSubItem(source);
-                    global::common.dto.game_status game_status2 = global::protocol_serializer.Read(
+                    global::common.dto.game_status readStatus = global::protocol_serializer.Read(
                         game_status,
                         source
                     );
                     ProtoReader.EndSubItem(statusToken, source);
                     // The existing status is kept if the nested read yields null.
-                    if (game_status2 != null)
-                        instance.game_status = game_status2;
+                    if (readStatus != null)
+                        instance.game_status = readStatus;
                     continue;
             }
             // Unknown field numbers fall through to here. They are kept as extension data on the

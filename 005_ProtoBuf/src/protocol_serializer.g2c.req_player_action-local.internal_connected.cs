@@ -293,9 +293,9 @@ public sealed partial class protocol_serializer : TypeModel
               // type throws InvalidCastException here.
               var arr = obj.user_choice_list;
               var count = arr.Count;
-              for(int i2 = 0;i2 < count;++i2)
+              for(int i = 0;i < count;++i)
               {
-                  var item = arr[i2];
+                  var item = arr[i];
                   // The list is written unpacked, with each element carrying its own field-5
                   // header. For example, three items cost three headers instead of one
                   // length-prefixed block.

@@ -32,13 +32,13 @@ using System.Collections.Generic;
                             obj = new global::common.protocol.g2c.ntf_enter_room();
                             ProtoReader.NoteObject(obj, source);
                         }
-                        int regionValue1;
-                        regionValue1 = source.ReadInt32();
+                        int enumValue;
+                        enumValue = source.ReadInt32();
                         // Wire codes are fixed numbers, not enum ordinals, and the list has gaps.
                         // For example, 6 is followed by 20, and 355 is followed by 1001. These
                         // codes must stay identical to the Write mapping, or values will not
                         // round-trip.
-                        switch(regionValue1)
+                        switch(enumValue)
                         {
                             case 0:
                                 regionValue = global::common.protocol.message_id.none;
@@ -228,7 +228,7 @@ using System.Collections.Generic;
                                 // undefined enum value. A peer that adds a new message id
                                 // therefore makes this message unreadable until the new code is
                                 // added here.
-                                source.ThrowEnumException(typeof(global::common.protocol.message_id), regionValue1);
+                                source.ThrowEnumException(typeof(global::common.protocol.message_id), enumValue);
                                 break;
                         }
                         obj.msg_id = regionValue;
