@@ -243,11 +243,11 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     // Used only as the value assigned after an enum throw, which never returns. It is never stored
     // on a real read.
     common.protocol.message_id messageId = new common.protocol.message_id();
-    int num1;
+    int fieldNumber;
     // ReadFieldHeader returns zero at the end of the message or group, which ends the loop.
-    while ((num1 = source.ReadFieldHeader()) > 0)
+    while ((fieldNumber = source.ReadFieldHeader()) > 0)
     {
-      switch (num1)
+      switch (fieldNumber)
       {
         case 1:
           // The instance is created lazily, and NoteObject registers it with the reader before any
@@ -259,203 +259,203 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoReader.NoteObject(instance, source);
             obj = instance;
           }
-          int num2 = source.ReadInt32();
-          common.protocol.message_id messageId1;
+          int enumValue = source.ReadInt32();
+          common.protocol.message_id readId;
           // The accepted ids are the same as in Write. A value outside them is rejected instead of
           // being cast into the enum.
-          switch (num2)
+          switch (enumValue)
           {
             case 0:
-              messageId1 = common.protocol.message_id.none;
+              readId = common.protocol.message_id.none;
               break;
             case 1:
-              messageId1 = common.protocol.message_id.c2g_req_authentication;
+              readId = common.protocol.message_id.c2g_req_authentication;
               break;
             case 2:
-              messageId1 = common.protocol.message_id.c2g_req_join_stage;
+              readId = common.protocol.message_id.c2g_req_join_stage;
               break;
             case 3:
-              messageId1 = common.protocol.message_id.c2g_req_enter_room;
+              readId = common.protocol.message_id.c2g_req_enter_room;
               break;
             case 4:
-              messageId1 = common.protocol.message_id.c2g_rep_player_action;
+              readId = common.protocol.message_id.c2g_rep_player_action;
               break;
             case 5:
-              messageId1 = common.protocol.message_id.c2g_req_auto_play;
+              readId = common.protocol.message_id.c2g_req_auto_play;
               break;
             case 6:
-              messageId1 = common.protocol.message_id.c2g_req_emoticon;
+              readId = common.protocol.message_id.c2g_req_emoticon;
               break;
             case 20:
-              messageId1 = common.protocol.message_id.c2g_req_exit_game;
+              readId = common.protocol.message_id.c2g_req_exit_game;
               break;
             case 60:
-              messageId1 = common.protocol.message_id.c2g_req_ping;
+              readId = common.protocol.message_id.c2g_req_ping;
               break;
             case 90:
-              messageId1 = common.protocol.message_id.c2g_req_cheat_open;
+              readId = common.protocol.message_id.c2g_req_cheat_open;
               break;
             case 91:
-              messageId1 = common.protocol.message_id.c2g_req_cheat_addcmd;
+              readId = common.protocol.message_id.c2g_req_cheat_addcmd;
               break;
             case 92:
-              messageId1 = common.protocol.message_id.c2g_req_cheat_close;
+              readId = common.protocol.message_id.c2g_req_cheat_close;
               break;
             case 93:
-              messageId1 = common.protocol.message_id.c2g_req_reenter_stage;
+              readId = common.protocol.message_id.c2g_req_reenter_stage;
               break;
             case 94:
-              messageId1 = common.protocol.message_id.c2g_req_validate_stage;
+              readId = common.protocol.message_id.c2g_req_validate_stage;
               break;
             case 100:
-              messageId1 = common.protocol.message_id.g2c_ntf_start_authentication;
+              readId = common.protocol.message_id.g2c_ntf_start_authentication;
               break;
             case 101:
-              messageId1 = common.protocol.message_id.g2c_rep_authentication;
+              readId = common.protocol.message_id.g2c_rep_authentication;
               break;
             case 102:
-              messageId1 = common.protocol.message_id.g2c_rep_validate_stage;
+              readId = common.protocol.message_id.g2c_rep_validate_stage;
               break;
             case 103:
-              messageId1 = common.protocol.message_id.g2c_ntf_join_stage;
+              readId = common.protocol.message_id.g2c_ntf_join_stage;
               break;
             case 104:
-              messageId1 = common.protocol.message_id.g2c_rep_join_stage;
+              readId = common.protocol.message_id.g2c_rep_join_stage;
               break;
             case 105:
-              messageId1 = common.protocol.message_id.g2c_ntf_start_game_reenter;
+              readId = common.protocol.message_id.g2c_ntf_start_game_reenter;
               break;
             case 106:
-              messageId1 = common.protocol.message_id.g2c_rep_reenter_stage;
+              readId = common.protocol.message_id.g2c_rep_reenter_stage;
               break;
             case 200:
-              messageId1 = common.protocol.message_id.g2c_rep_enter_room;
+              readId = common.protocol.message_id.g2c_rep_enter_room;
               break;
             case 201:
-              messageId1 = common.protocol.message_id.g2c_ntf_enter_room;
+              readId = common.protocol.message_id.g2c_ntf_enter_room;
               break;
             case 202:
-              messageId1 = common.protocol.message_id.g2c_ntf_cheat_list;
+              readId = common.protocol.message_id.g2c_ntf_cheat_list;
               break;
             case 203:
-              messageId1 = common.protocol.message_id.g2c_ntf_loading_wait;
+              readId = common.protocol.message_id.g2c_ntf_loading_wait;
               break;
             case 204:
-              messageId1 = common.protocol.message_id.g2c_ntf_ready_game;
+              readId = common.protocol.message_id.g2c_ntf_ready_game;
               break;
             case 205:
-              messageId1 = common.protocol.message_id.g2c_ntf_show_all_player;
+              readId = common.protocol.message_id.g2c_ntf_show_all_player;
               break;
             case 206:
-              messageId1 = common.protocol.message_id.g2c_ntf_select_player_turn_order;
+              readId = common.protocol.message_id.g2c_ntf_select_player_turn_order;
               break;
             case 207:
-              messageId1 = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
+              readId = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
               break;
             case 208:
-              messageId1 = common.protocol.message_id.g2c_ntf_start_game;
+              readId = common.protocol.message_id.g2c_ntf_start_game;
               break;
             case 209:
-              messageId1 = common.protocol.message_id.g2c_ntf_user_bankruptcy;
+              readId = common.protocol.message_id.g2c_ntf_user_bankruptcy;
               break;
             case 210:
-              messageId1 = common.protocol.message_id.g2c_req_player_action;
+              readId = common.protocol.message_id.g2c_req_player_action;
               break;
             case 211:
-              messageId1 = common.protocol.message_id.g2c_rep_player_action_result;
+              readId = common.protocol.message_id.g2c_rep_player_action_result;
               break;
             case 212:
-              messageId1 = common.protocol.message_id.g2c_ntf_player_action;
+              readId = common.protocol.message_id.g2c_ntf_player_action;
               break;
             case 213:
-              messageId1 = common.protocol.message_id.g2c_ntf_player_action_result;
+              readId = common.protocol.message_id.g2c_ntf_player_action_result;
               break;
             case 214:
-              messageId1 = common.protocol.message_id.g2c_ntf_auto_play;
+              readId = common.protocol.message_id.g2c_ntf_auto_play;
               break;
             case 215:
-              messageId1 = common.protocol.message_id.g2c_ntf_emoticon;
+              readId = common.protocol.message_id.g2c_ntf_emoticon;
               break;
             case 216:
-              messageId1 = common.protocol.message_id.g2c_ntf_exit_game;
+              readId = common.protocol.message_id.g2c_ntf_exit_game;
               break;
             case 217:
-              messageId1 = common.protocol.message_id.g2c_ntf_game_operation;
+              readId = common.protocol.message_id.g2c_ntf_game_operation;
               break;
             case 218:
-              messageId1 = common.protocol.message_id.g2c_ntf_game_reward;
+              readId = common.protocol.message_id.g2c_ntf_game_reward;
               break;
             case 219:
-              messageId1 = common.protocol.message_id.g2c_ntf_verify_gamestatus;
+              readId = common.protocol.message_id.g2c_ntf_verify_gamestatus;
               break;
             case 220:
-              messageId1 = common.protocol.message_id.g2c_ntf_system_message;
+              readId = common.protocol.message_id.g2c_ntf_system_message;
               break;
             case 221:
-              messageId1 = common.protocol.message_id.g2c_ntf_system_message_cheat;
+              readId = common.protocol.message_id.g2c_ntf_system_message_cheat;
               break;
             case 222:
-              messageId1 = common.protocol.message_id.g2c_ntf_system_message_error;
+              readId = common.protocol.message_id.g2c_ntf_system_message_error;
               break;
             case 260:
-              messageId1 = common.protocol.message_id.g2c_rep_pong;
+              readId = common.protocol.message_id.g2c_rep_pong;
               break;
             case 300:
-              messageId1 = common.protocol.message_id.c2m_req_authentication;
+              readId = common.protocol.message_id.c2m_req_authentication;
               break;
             case 301:
-              messageId1 = common.protocol.message_id.c2m_req_join_match;
+              readId = common.protocol.message_id.c2m_req_join_match;
               break;
             case 302:
-              messageId1 = common.protocol.message_id.c2m_req_cancel_match;
+              readId = common.protocol.message_id.c2m_req_cancel_match;
               break;
             case 350:
-              messageId1 = common.protocol.message_id.m2c_ntf_start_authentication;
+              readId = common.protocol.message_id.m2c_ntf_start_authentication;
               break;
             case 351:
-              messageId1 = common.protocol.message_id.m2c_rep_authentication;
+              readId = common.protocol.message_id.m2c_rep_authentication;
               break;
             case 352:
-              messageId1 = common.protocol.message_id.m2c_rep_join_match;
+              readId = common.protocol.message_id.m2c_rep_join_match;
               break;
             case 353:
-              messageId1 = common.protocol.message_id.m2c_rep_cancel_match;
+              readId = common.protocol.message_id.m2c_rep_cancel_match;
               break;
             case 354:
-              messageId1 = common.protocol.message_id.m2c_ntf_cancel_match;
+              readId = common.protocol.message_id.m2c_ntf_cancel_match;
               break;
             case 355:
-              messageId1 = common.protocol.message_id.m2c_ntf_succeed_match;
+              readId = common.protocol.message_id.m2c_ntf_succeed_match;
               break;
             case 1001:
-              messageId1 = common.protocol.message_id.local_internal_connected;
+              readId = common.protocol.message_id.local_internal_connected;
               break;
             case 1002:
-              messageId1 = common.protocol.message_id.local_internal_session_closed;
+              readId = common.protocol.message_id.local_internal_session_closed;
               break;
             case 1003:
-              messageId1 = common.protocol.message_id.local_internal_error_occurred;
+              readId = common.protocol.message_id.local_internal_error_occurred;
               break;
             case 10001:
-              messageId1 = common.protocol.message_id.client_internal_ntf_connect;
+              readId = common.protocol.message_id.client_internal_ntf_connect;
               break;
             case 10002:
-              messageId1 = common.protocol.message_id.client_internal_ntf_connected;
+              readId = common.protocol.message_id.client_internal_ntf_connected;
               break;
             case 10003:
-              messageId1 = common.protocol.message_id.client_internal_ntf_disconnected;
+              readId = common.protocol.message_id.client_internal_ntf_disconnected;
               break;
             case 10009:
-              messageId1 = common.protocol.message_id.client_internal_ntf_error;
+              readId = common.protocol.message_id.client_internal_ntf_error;
               break;
             default:
               // Throws for an unlisted id. The assignment that follows only satisfies C# definite
               // assignment and is never reached.
-              source.ThrowEnumException(typeof (common.protocol.message_id), num2);
-              messageId1 = messageId;
+              source.ThrowEnumException(typeof (common.protocol.message_id), enumValue);
+              readId = messageId;
               break;
           }
-          messageId = messageId1;
+          messageId = readId;
           // If field 1 appears more than once, the last value wins, as protobuf rules require for
           // scalar fields.
           obj.msg_id = messageId;
@@ -467,9 +467,9 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoReader.NoteObject(instance, source);
             obj = instance;
           }
-          int num3 = source.ReadInt32();
+          int result = source.ReadInt32();
           // There is no range check, so any int32 that was sent is stored as it is.
-          obj.result = num3;
+          obj.result = result;
           continue;
         case 3:
           if (obj == null)
@@ -478,8 +478,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoReader.NoteObject(instance, source);
             obj = instance;
           }
-          int num4 = source.ReadInt32();
-          obj.emoticon_id = num4;
+          int emoticonId = source.ReadInt32();
+          obj.emoticon_id = emoticonId;
           continue;
         // An unknown field number is stored as extension data on obj, so Write can send it again
         // later.

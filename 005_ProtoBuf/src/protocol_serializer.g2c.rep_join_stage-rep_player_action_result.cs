@@ -28,14 +28,14 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
           // instance that is returned.
           if (obj == null)
           {
-            global::common.protocol.g2c.rep_join_stage obj1 = new global::common.protocol.g2c.rep_join_stage();
-            ProtoBuf.ProtoReader.NoteObject(obj1, source);
-            obj = obj1;
+            global::common.protocol.g2c.rep_join_stage created = new global::common.protocol.g2c.rep_join_stage();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            obj = created;
           }
           // The raw number is mapped explicitly rather than cast. A cast would accept any integer,
           // while this switch turns any number the protocol does not list into an enum exception.
           int messageIdValue = source.ReadInt32();
-          common.protocol.message_id messageId1 = messageIdValue switch
+          common.protocol.message_id msgId = messageIdValue switch
           {
             0 => global::common.protocol.message_id.none, // 0x0000_0000
             1 => global::common.protocol.message_id.c2g_req_authentication, // 0x0000_0001
@@ -101,28 +101,28 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             _ => ThrowUnknownMessageId(source, messageIdValue),
           };
           // A repeated field 1 overwrites the earlier value.
-          obj.msg_id = messageId1;
+          obj.msg_id = msgId;
           continue;
         case 2:
           if (obj == null)
           {
-            global::common.protocol.g2c.rep_join_stage obj2 = new global::common.protocol.g2c.rep_join_stage();
-            ProtoBuf.ProtoReader.NoteObject(obj2, source);
-            obj = obj2;
+            global::common.protocol.g2c.rep_join_stage created = new global::common.protocol.g2c.rep_join_stage();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            obj = created;
           }
           // result is taken as-is, with no range check. A missing field 2 leaves the constructor's
           // value in place.
-          int num1 = source.ReadInt32();
-          obj.result = num1;
+          int result = source.ReadInt32();
+          obj.result = result;
           continue;
         default:
           // Unknown field numbers are not discarded. They are kept on the instance, which must
           // implement IExtensible, so that writing it again reproduces them.
           if (obj == null)
           {
-            global::common.protocol.g2c.rep_join_stage obj3 = new global::common.protocol.g2c.rep_join_stage();
-            ProtoBuf.ProtoReader.NoteObject(obj3, source);
-            obj = obj3;
+            global::common.protocol.g2c.rep_join_stage created = new global::common.protocol.g2c.rep_join_stage();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            obj = created;
           }
           source.AppendExtensionData(obj);
           continue;
@@ -133,9 +133,9 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
       return obj;
     // The empty-message case is registered the same way as the lazy paths, so callers always get a
     // tracked instance.
-    global::common.protocol.g2c.rep_join_stage obj4 = new global::common.protocol.g2c.rep_join_stage();
-    ProtoBuf.ProtoReader.NoteObject(obj4, source);
-    return obj4;
+    global::common.protocol.g2c.rep_join_stage empty = new global::common.protocol.g2c.rep_join_stage();
+    ProtoBuf.ProtoReader.NoteObject(empty, source);
+    return empty;
   }
 
   private static void Write(common.protocol.g2c.rep_player_action_result obj, ProtoBuf.ProtoWriter dest)
@@ -393,14 +393,14 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         case 1:
           if (obj == null)
           {
-            global::common.protocol.g2c.rep_player_action_result obj1 = new global::common.protocol.g2c.rep_player_action_result();
-            ProtoBuf.ProtoReader.NoteObject(obj1, source);
-            obj = obj1;
+            global::common.protocol.g2c.rep_player_action_result created = new global::common.protocol.g2c.rep_player_action_result();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            obj = created;
           }
           // This mapping must match the writer's switch case for case, or a value it writes would
           // fail here.
           int messageIdValue = source.ReadInt32();
-          common.protocol.message_id messageId1 = messageIdValue switch
+          common.protocol.message_id msgId = messageIdValue switch
           {
             0 => global::common.protocol.message_id.none, // 0x0000_0000
             1 => global::common.protocol.message_id.c2g_req_authentication, // 0x0000_0001
@@ -465,36 +465,36 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             10009 => global::common.protocol.message_id.client_internal_ntf_error, // 0x0000_2719
             _ => ThrowUnknownMessageId(source, messageIdValue),
           };
-          obj.msg_id = messageId1;
+          obj.msg_id = msgId;
           continue;
         case 2:
           if (obj == null)
           {
-            global::common.protocol.g2c.rep_player_action_result obj2 = new global::common.protocol.g2c.rep_player_action_result();
-            ProtoBuf.ProtoReader.NoteObject(obj2, source);
-            obj = obj2;
+            global::common.protocol.g2c.rep_player_action_result created = new global::common.protocol.g2c.rep_player_action_result();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            obj = created;
           }
-          int num1 = source.ReadInt32();
-          obj.result = num1;
+          int result = source.ReadInt32();
+          obj.result = result;
           continue;
         case 3:
           if (obj == null)
           {
-            global::common.protocol.g2c.rep_player_action_result obj3 = new global::common.protocol.g2c.rep_player_action_result();
-            ProtoBuf.ProtoReader.NoteObject(obj3, source);
-            obj = obj3;
+            global::common.protocol.g2c.rep_player_action_result created = new global::common.protocol.g2c.rep_player_action_result();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            obj = created;
           }
           // action_id accepts any int32. A missing field 3 leaves the constructor's value, even
           // though this type's writer always emits the field.
-          int num2 = source.ReadInt32();
-          obj.action_id = num2;
+          int actionId = source.ReadInt32();
+          obj.action_id = actionId;
           continue;
         default:
           if (obj == null)
           {
-            global::common.protocol.g2c.rep_player_action_result obj4 = new global::common.protocol.g2c.rep_player_action_result();
-            ProtoBuf.ProtoReader.NoteObject(obj4, source);
-            obj = obj4;
+            global::common.protocol.g2c.rep_player_action_result created = new global::common.protocol.g2c.rep_player_action_result();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            obj = created;
           }
           // Unrecognized fields are preserved for the write-back in Write.
           source.AppendExtensionData(obj);
@@ -503,9 +503,9 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
     // Reached with a null obj only for an input with no fields, when no instance was supplied.
     if (obj != null)
       return obj;
-    global::common.protocol.g2c.rep_player_action_result obj5 = new global::common.protocol.g2c.rep_player_action_result();
-    ProtoBuf.ProtoReader.NoteObject(obj5, source);
-    return obj5;
+    global::common.protocol.g2c.rep_player_action_result empty = new global::common.protocol.g2c.rep_player_action_result();
+    ProtoBuf.ProtoReader.NoteObject(empty, source);
+    return empty;
   }
 }
 #pragma warning restore CS1591, CS0612, CS3021

@@ -15,7 +15,7 @@ public sealed partial class protocol_serializer
         // come in any order, and if a field repeats, the last value read wins.
         while ((num = source.ReadFieldHeader()) > 0)
         {
-            int num2;
+            int raw;
             switch (num)
             {
                 case 1:
@@ -33,8 +33,8 @@ public sealed partial class protocol_serializer
                     // explicit table. A wire value that is not listed throws instead of producing
                     // an undefined enum value. For example, 355 becomes m2c_ntf_succeed_match, and
                     // 356 throws.
-                    num2 = source.ReadInt32();
-                    switch (num2)
+                    raw = source.ReadInt32();
+                    switch (raw)
                     {
                         case 0:
                             msg_id = global::common.protocol.message_id.none;
@@ -222,7 +222,7 @@ public sealed partial class protocol_serializer
                         default:
                             // This is reached for any number with no matching enum member,
                             // including negative ones. The field is then not assigned.
-                            source.ThrowEnumException(typeof(global::common.protocol.message_id), num2);
+                            source.ThrowEnumException(typeof(global::common.protocol.message_id), raw);
                             break;
                     }
                     // The value is assigned only after the lookup succeeds.
@@ -231,22 +231,22 @@ public sealed partial class protocol_serializer
                 case 2:
                     if (value == null)
                     {
-                        global::common.protocol.m2c.ntf_cancel_match obj2 = new global::common.protocol.m2c.ntf_cancel_match();
-                        ProtoBuf.ProtoReader.NoteObject(obj2, source);
-                        value = obj2;
+                        global::common.protocol.m2c.ntf_cancel_match created = new global::common.protocol.m2c.ntf_cancel_match();
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
+                        value = created;
                     }
                     // A result that is missing from the stream leaves the object's current value
                     // untouched. The writer omits 0, so a missing field means 0 only if a new
                     // object starts at 0.
-                    num2 = source.ReadInt32();
-                    value.result = num2;
+                    raw = source.ReadInt32();
+                    value.result = raw;
                     break;
                 default:
                     if (value == null)
                     {
-                        global::common.protocol.m2c.ntf_cancel_match obj3 = new global::common.protocol.m2c.ntf_cancel_match();
-                        ProtoBuf.ProtoReader.NoteObject(obj3, source);
-                        value = obj3;
+                        global::common.protocol.m2c.ntf_cancel_match created = new global::common.protocol.m2c.ntf_cancel_match();
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
+                        value = created;
                     }
                     // Unknown field numbers are kept as extension data instead of being dropped.
                     // The writer later emits them again through AppendExtensionData, so a newer
@@ -259,9 +259,9 @@ public sealed partial class protocol_serializer
         // produces an object here.
         if (value == null)
         {
-            global::common.protocol.m2c.ntf_cancel_match obj4 = new global::common.protocol.m2c.ntf_cancel_match();
-            ProtoBuf.ProtoReader.NoteObject(obj4, source);
-            value = obj4;
+            global::common.protocol.m2c.ntf_cancel_match created = new global::common.protocol.m2c.ntf_cancel_match();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            value = created;
         }
         return value;
     }
@@ -509,7 +509,7 @@ public sealed partial class protocol_serializer
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
         {
-            int num2;
+            int raw;
             switch (num)
             {
                 case 1:
@@ -521,8 +521,8 @@ public sealed partial class protocol_serializer
                     }
                     // The same explicit id table as the writer. A value outside it throws, so both
                     // sides must be changed together when an id is added.
-                    num2 = source.ReadInt32();
-                    switch (num2)
+                    raw = source.ReadInt32();
+                    switch (raw)
                     {
                         case 0:
                             msg_id = global::common.protocol.message_id.none;
@@ -708,7 +708,7 @@ public sealed partial class protocol_serializer
                             msg_id = global::common.protocol.message_id.client_internal_ntf_error;
                             break;
                         default:
-                            source.ThrowEnumException(typeof(global::common.protocol.message_id), num2);
+                            source.ThrowEnumException(typeof(global::common.protocol.message_id), raw);
                             break;
                     }
                     // Field 1 is assigned only when present. When it is absent, whatever the
@@ -719,19 +719,19 @@ public sealed partial class protocol_serializer
                 case 2:
                     if (value == null)
                     {
-                        global::common.protocol.m2c.ntf_start_authentication obj2 = new global::common.protocol.m2c.ntf_start_authentication();
-                        ProtoBuf.ProtoReader.NoteObject(obj2, source);
-                        value = obj2;
+                        global::common.protocol.m2c.ntf_start_authentication created = new global::common.protocol.m2c.ntf_start_authentication();
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
+                        value = created;
                     }
-                    num2 = source.ReadInt32();
-                    value.result = num2;
+                    raw = source.ReadInt32();
+                    value.result = raw;
                     break;
                 default:
                     if (value == null)
                     {
-                        global::common.protocol.m2c.ntf_start_authentication obj3 = new global::common.protocol.m2c.ntf_start_authentication();
-                        ProtoBuf.ProtoReader.NoteObject(obj3, source);
-                        value = obj3;
+                        global::common.protocol.m2c.ntf_start_authentication created = new global::common.protocol.m2c.ntf_start_authentication();
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
+                        value = created;
                     }
                     // Unknown fields are stored so that Write can append them back unchanged.
                     source.AppendExtensionData(value);
@@ -741,9 +741,9 @@ public sealed partial class protocol_serializer
         // A message with no fields at all still yields a new instance instead of null.
         if (value == null)
         {
-            global::common.protocol.m2c.ntf_start_authentication obj4 = new global::common.protocol.m2c.ntf_start_authentication();
-            ProtoBuf.ProtoReader.NoteObject(obj4, source);
-            value = obj4;
+            global::common.protocol.m2c.ntf_start_authentication created = new global::common.protocol.m2c.ntf_start_authentication();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            value = created;
         }
         return value;
     }

@@ -17,7 +17,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
         {
-            int num2;
+            int raw;
             if (num == 1)
             {
                 // The new object is registered with NoteObject before any field is set. This lets
@@ -32,8 +32,8 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                 // The wire number is mapped back to the enum through the explicit table below, the
                 // inverse of the writer's table. The two tables must list the same pairs, or a
                 // value written on one side fails to read on the other.
-                num2 = source.ReadInt32();
-                switch (num2)
+                raw = source.ReadInt32();
+                switch (raw)
                 {
                     case 0:
                         val = default(common.protocol.message_id);
@@ -222,7 +222,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                         // An unknown wire number throws instead of being stored as a raw integer.
                         // A peer that sends a message type added later makes the whole read fail,
                         // not just this field.
-                        source.ThrowEnumException(typeof(common.protocol.message_id), num2);
+                        source.ThrowEnumException(typeof(common.protocol.message_id), raw);
                         break;
                 }
                 instance.msg_id = val;
@@ -231,22 +231,22 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             {
                 if (instance == null)
                 {
-                    common.protocol.m2c.rep_authentication rep_authentication2 = new common.protocol.m2c.rep_authentication();
-                    ProtoBuf.ProtoReader.NoteObject(rep_authentication2, source);
-                    instance = rep_authentication2;
+                    common.protocol.m2c.rep_authentication created = new common.protocol.m2c.rep_authentication();
+                    ProtoBuf.ProtoReader.NoteObject(created, source);
+                    instance = created;
                 }
-                num2 = source.ReadInt32();
+                raw = source.ReadInt32();
                 // The result code is stored as is, with no range check. Any int32 the peer sends
                 // is accepted, including negative values.
-                instance.result = num2;
+                instance.result = raw;
             }
             else if (num == 3)
             {
                 if (instance == null)
                 {
-                    common.protocol.m2c.rep_authentication rep_authentication3 = new common.protocol.m2c.rep_authentication();
-                    ProtoBuf.ProtoReader.NoteObject(rep_authentication3, source);
-                    instance = rep_authentication3;
+                    common.protocol.m2c.rep_authentication created = new common.protocol.m2c.rep_authentication();
+                    ProtoBuf.ProtoReader.NoteObject(created, source);
+                    instance = created;
                 }
                 // The token is assigned only when the reader returns a string. An empty string on
                 // the wire still replaces the current token, while a null result keeps it
@@ -261,9 +261,9 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             {
                 if (instance == null)
                 {
-                    common.protocol.m2c.rep_authentication rep_authentication4 = new common.protocol.m2c.rep_authentication();
-                    ProtoBuf.ProtoReader.NoteObject(rep_authentication4, source);
-                    instance = rep_authentication4;
+                    common.protocol.m2c.rep_authentication created = new common.protocol.m2c.rep_authentication();
+                    ProtoBuf.ProtoReader.NoteObject(created, source);
+                    instance = created;
                 }
                 // Fields this type does not define are kept on the instance rather than dropped,
                 // so writing it out again can reproduce them.
@@ -274,9 +274,9 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // result even for zero-length input.
         if (instance == null)
         {
-            common.protocol.m2c.rep_authentication rep_authentication5 = new common.protocol.m2c.rep_authentication();
-            ProtoBuf.ProtoReader.NoteObject(rep_authentication5, source);
-            instance = rep_authentication5;
+            common.protocol.m2c.rep_authentication created = new common.protocol.m2c.rep_authentication();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            instance = created;
         }
         return instance;
     }
@@ -526,7 +526,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
         {
-            int num2;
+            int raw;
             if (num == 1)
             {
                 if (instance == null)
@@ -535,11 +535,11 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     ProtoBuf.ProtoReader.NoteObject(rep_cancel_match, source);
                     instance = rep_cancel_match;
                 }
-                num2 = source.ReadInt32();
+                raw = source.ReadInt32();
                 // This table must match the writer's table exactly. The writer never emits
                 // m2c_rep_cancel_match, but this reader still accepts 353 and stores it if a peer
                 // sends it.
-                switch (num2)
+                switch (raw)
                 {
                     case 0:
                         val = default(common.protocol.message_id);
@@ -727,7 +727,7 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
                     default:
                         // An unknown message type number aborts the read, the same as in the
                         // rep_authentication reader.
-                        source.ThrowEnumException(typeof(common.protocol.message_id), num2);
+                        source.ThrowEnumException(typeof(common.protocol.message_id), raw);
                         break;
                 }
                 instance.msg_id = val;
@@ -736,20 +736,20 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
             {
                 if (instance == null)
                 {
-                    common.protocol.m2c.rep_cancel_match rep_cancel_match2 = new common.protocol.m2c.rep_cancel_match();
-                    ProtoBuf.ProtoReader.NoteObject(rep_cancel_match2, source);
-                    instance = rep_cancel_match2;
+                    common.protocol.m2c.rep_cancel_match created = new common.protocol.m2c.rep_cancel_match();
+                    ProtoBuf.ProtoReader.NoteObject(created, source);
+                    instance = created;
                 }
-                num2 = source.ReadInt32();
-                instance.result = num2;
+                raw = source.ReadInt32();
+                instance.result = raw;
             }
             else
             {
                 if (instance == null)
                 {
-                    common.protocol.m2c.rep_cancel_match rep_cancel_match3 = new common.protocol.m2c.rep_cancel_match();
-                    ProtoBuf.ProtoReader.NoteObject(rep_cancel_match3, source);
-                    instance = rep_cancel_match3;
+                    common.protocol.m2c.rep_cancel_match created = new common.protocol.m2c.rep_cancel_match();
+                    ProtoBuf.ProtoReader.NoteObject(created, source);
+                    instance = created;
                 }
                 // Unknown fields are kept here, which lets the writer above re-emit them after the
                 // known fields.
@@ -760,9 +760,9 @@ public sealed partial class protocol_serializer : ProtoBuf.Meta.TypeModel
         // reads as a non-null instance.
         if (instance == null)
         {
-            common.protocol.m2c.rep_cancel_match rep_cancel_match4 = new common.protocol.m2c.rep_cancel_match();
-            ProtoBuf.ProtoReader.NoteObject(rep_cancel_match4, source);
-            instance = rep_cancel_match4;
+            common.protocol.m2c.rep_cancel_match created = new common.protocol.m2c.rep_cancel_match();
+            ProtoBuf.ProtoReader.NoteObject(created, source);
+            instance = created;
         }
         return instance;
     }
