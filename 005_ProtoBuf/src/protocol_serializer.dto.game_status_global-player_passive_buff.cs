@@ -17,30 +17,30 @@ public sealed partial class protocol_serializer : TypeModel {
         // writes, so it throws rather than silently dropping them.
         if (instance.GetType() != typeof (common.dto.game_status_global))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.game_status_global), instance.GetType());
-        int num1 = instance.game_turn_no;
+        int gameTurnNo = instance.game_turn_no;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num1, dest);
-        long num2 = instance.turn_user_id;
+        ProtoWriter.WriteInt32(gameTurnNo, dest);
+        long turnUserId = instance.turn_user_id;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num2, dest);
-        long num3 = instance.tax_bank_money;
+        ProtoWriter.WriteInt64(turnUserId, dest);
+        long taxBankMoney = instance.tax_bank_money;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num3, dest);
-        int num4 = instance.tax_bank_pay_count;
+        ProtoWriter.WriteInt64(taxBankMoney, dest);
+        int taxBankPayCount = instance.tax_bank_pay_count;
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num4, dest);
-        int num5 = instance.tax_free_chance_stage_dice_no;
+        ProtoWriter.WriteInt32(taxBankPayCount, dest);
+        int taxFreeChanceStageDiceNo = instance.tax_free_chance_stage_dice_no;
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num5, dest);
-        long num6 = instance.minigame_attacker;
+        ProtoWriter.WriteInt32(taxFreeChanceStageDiceNo, dest);
+        long minigameAttacker = instance.minigame_attacker;
         ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num6, dest);
-        long num7 = instance.minigame_defenser;
+        ProtoWriter.WriteInt64(minigameAttacker, dest);
+        long minigameDefenser = instance.minigame_defenser;
         ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num7, dest);
-        long num8 = instance.minigame_money;
+        ProtoWriter.WriteInt64(minigameDefenser, dest);
+        long minigameMoney = instance.minigame_money;
         ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num8, dest);
+        ProtoWriter.WriteInt64(minigameMoney, dest);
         // Re-emits fields this build did not recognise when the object was read, so data from a
         // newer peer survives a read-modify-write round trip.
         ProtoWriter.AppendExtensionData(instance, dest);
@@ -68,8 +68,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
-                    int num1 = source.ReadInt32();
-                    instance.game_turn_no = num1;
+                    int gameTurnNo = source.ReadInt32();
+                    instance.game_turn_no = gameTurnNo;
                     continue;
                 case 2:
                     if (instance == null) {
@@ -77,8 +77,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
-                    long num2 = source.ReadInt64();
-                    instance.turn_user_id = num2;
+                    long turnUserId = source.ReadInt64();
+                    instance.turn_user_id = turnUserId;
                     continue;
                 case 3:
                     if (instance == null) {
@@ -86,8 +86,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
-                    long num3 = source.ReadInt64();
-                    instance.tax_bank_money = num3;
+                    long taxBankMoney = source.ReadInt64();
+                    instance.tax_bank_money = taxBankMoney;
                     continue;
                 case 4:
                     if (instance == null) {
@@ -95,8 +95,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
-                    int num4 = source.ReadInt32();
-                    instance.tax_bank_pay_count = num4;
+                    int taxBankPayCount = source.ReadInt32();
+                    instance.tax_bank_pay_count = taxBankPayCount;
                     continue;
                 case 5:
                     if (instance == null) {
@@ -104,8 +104,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
-                    int num5 = source.ReadInt32();
-                    instance.tax_free_chance_stage_dice_no = num5;
+                    int taxFreeChanceStageDiceNo = source.ReadInt32();
+                    instance.tax_free_chance_stage_dice_no = taxFreeChanceStageDiceNo;
                     continue;
                 case 6:
                     if (instance == null) {
@@ -113,8 +113,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
-                    long num6 = source.ReadInt64();
-                    instance.minigame_attacker = num6;
+                    long minigameAttacker = source.ReadInt64();
+                    instance.minigame_attacker = minigameAttacker;
                     continue;
                 case 7:
                     if (instance == null) {
@@ -122,8 +122,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
-                    long num7 = source.ReadInt64();
-                    instance.minigame_defenser = num7;
+                    long minigameDefenser = source.ReadInt64();
+                    instance.minigame_defenser = minigameDefenser;
                     continue;
                 case 8:
                     if (instance == null) {
@@ -131,8 +131,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusGlobal, source);
                         instance = gameStatusGlobal;
                     }
-                    long num8 = source.ReadInt64();
-                    instance.minigame_money = num8;
+                    long minigameMoney = source.ReadInt64();
+                    instance.minigame_money = minigameMoney;
                     continue;
                 // Unknown field numbers are buffered into the object's extension data instead of
                 // being skipped, so Write can later append them unchanged.
@@ -164,24 +164,24 @@ public sealed partial class protocol_serializer : TypeModel {
     private static void Write(common.dto.game_status_player instance, ProtoBuf.ProtoWriter dest) {
         if (instance.GetType() != typeof (common.dto.game_status_player))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.game_status_player), instance.GetType());
-        long num1 = instance.user_id;
+        long userId = instance.user_id;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num1, dest);
-        int num2 = instance.team_color;
+        ProtoWriter.WriteInt64(userId, dest);
+        int teamColor = instance.team_color;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num2, dest);
-        long num3 = instance.money_total;
+        ProtoWriter.WriteInt32(teamColor, dest);
+        long moneyTotal = instance.money_total;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num3, dest);
-        long num4 = instance.money;
+        ProtoWriter.WriteInt64(moneyTotal, dest);
+        long money = instance.money;
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num4, dest);
-        int num5 = instance.current_block_id;
+        ProtoWriter.WriteInt64(money, dest);
+        int currentBlockId = instance.current_block_id;
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num5, dest);
-        int num6 = instance.world_tour_count;
+        ProtoWriter.WriteInt32(currentBlockId, dest);
+        int worldTourCount = instance.world_tour_count;
         ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num6, dest);
+        ProtoWriter.WriteInt32(worldTourCount, dest);
         // Each star card is written as its own field-7 varint rather than as a packed block. The
         // reader accepts both forms.
         List<long> holdStarCard = instance.hold_star_card;
@@ -216,12 +216,12 @@ public sealed partial class protocol_serializer : TypeModel {
                 ProtoWriter.EndSubItem(token, dest);
             }
         }
-        int num7 = instance.hold_sm_card;
+        int holdSmCard = instance.hold_sm_card;
         ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num7, dest);
-        bool num8 = instance.cancle_airplane;
+        ProtoWriter.WriteInt32(holdSmCard, dest);
+        bool cancleAirplane = instance.cancle_airplane;
         ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
-        ProtoWriter.WriteBoolean(num8, dest);
+        ProtoWriter.WriteBoolean(cancleAirplane, dest);
         // Extension data is appended after the known fields, so unrecognised fields end up after
         // field 11 on the wire whatever their numbers were.
         ProtoWriter.AppendExtensionData(instance, dest);
@@ -242,8 +242,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
-                    long num1 = source.ReadInt64();
-                    instance.user_id = num1;
+                    long userId = source.ReadInt64();
+                    instance.user_id = userId;
                     continue;
                 case 2:
                     if (instance == null) {
@@ -251,8 +251,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
-                    int num2 = source.ReadInt32();
-                    instance.team_color = num2;
+                    int teamColor = source.ReadInt32();
+                    instance.team_color = teamColor;
                     continue;
                 case 3:
                     if (instance == null) {
@@ -260,8 +260,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
-                    long num3 = source.ReadInt64();
-                    instance.money_total = num3;
+                    long moneyTotal = source.ReadInt64();
+                    instance.money_total = moneyTotal;
                     continue;
                 case 4:
                     if (instance == null) {
@@ -269,8 +269,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
-                    long num4 = source.ReadInt64();
-                    instance.money = num4;
+                    long money = source.ReadInt64();
+                    instance.money = money;
                     continue;
                 case 5:
                     if (instance == null) {
@@ -278,8 +278,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
-                    int num5 = source.ReadInt32();
-                    instance.current_block_id = num5;
+                    int currentBlockId = source.ReadInt32();
+                    instance.current_block_id = currentBlockId;
                     continue;
                 case 6:
                     if (instance == null) {
@@ -287,8 +287,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
-                    int num6 = source.ReadInt32();
-                    instance.world_tour_count = num6;
+                    int worldTourCount = source.ReadInt32();
+                    instance.world_tour_count = worldTourCount;
                     continue;
                 case 7:
                     if (instance == null) {
@@ -332,15 +332,15 @@ public sealed partial class protocol_serializer : TypeModel {
                     }
                     // The existing buff, if any, is passed in so the incoming fields merge into
                     // it. When it is null, Read creates a new one.
-                    common.dto.player_buff propteryValue1 = instance.current_buff;
-                    SubItemToken token1 = ProtoReader.StartSubItem(source);
-                    common.dto.player_buff player_buff = protocol_serializer.Read(propteryValue1, source);
-                    ProtoReader.EndSubItem(token1, source);
-                    common.dto.player_buff player_buff1 = player_buff;
+                    common.dto.player_buff existingBuff = instance.current_buff;
+                    SubItemToken buffToken = ProtoReader.StartSubItem(source);
+                    common.dto.player_buff player_buff = protocol_serializer.Read(existingBuff, source);
+                    ProtoReader.EndSubItem(buffToken, source);
+                    common.dto.player_buff currentBuff = player_buff;
                     // The nested Read never returns null, because it creates an object when it is
                     // given null, so current_buff is always set here.
-                    if (player_buff1 != null)
-                        instance.current_buff = player_buff1;
+                    if (currentBuff != null)
+                        instance.current_buff = currentBuff;
                     continue;
                 case 9:
                     if (instance == null) {
@@ -354,11 +354,11 @@ public sealed partial class protocol_serializer : TypeModel {
                     List<common.dto.player_passive_buff> playerPassiveBuffList = instance.current_passive_buff ?? new List<common.dto.player_passive_buff>();
                     do {
                         List<common.dto.player_passive_buff> passiveBuffs = playerPassiveBuffList;
-                        SubItemToken token2 = ProtoReader.StartSubItem(source);
+                        SubItemToken passiveBuffToken = ProtoReader.StartSubItem(source);
                         // Each element is read into a new object (null is passed in), so passive
                         // buffs are appended rather than merged into existing entries.
                         common.dto.player_passive_buff player_passive_buff = protocol_serializer.Read((common.dto.player_passive_buff) null, source);
-                        ProtoReader.EndSubItem(token2, source);
+                        ProtoReader.EndSubItem(passiveBuffToken, source);
                         passiveBuffs.Add(player_passive_buff);
                     }
                     while (source.TryReadFieldHeader(field));
@@ -369,8 +369,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(gameStatusPlayer, source);
                         instance = gameStatusPlayer;
                     }
-                    int num7 = source.ReadInt32();
-                    instance.hold_sm_card = num7;
+                    int holdSmCard = source.ReadInt32();
+                    instance.hold_sm_card = holdSmCard;
                     continue;
                 case 11:
                     if (instance == null) {
@@ -407,20 +407,20 @@ public sealed partial class protocol_serializer : TypeModel {
     private static void Write(common.dto.match_info instance, ProtoBuf.ProtoWriter dest) {
         if (instance.GetType() != typeof (common.dto.match_info))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.match_info), instance.GetType());
-        long num1 = instance.uid;
+        long uid = instance.uid;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num1, dest);
+        ProtoWriter.WriteInt64(uid, dest);
         string ip = instance.ip;
         if (ip != null) {
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
             ProtoWriter.WriteString(ip, dest);
         }
-        int num2 = instance.gameinfo_id;
+        int gameinfoId = instance.gameinfo_id;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num2, dest);
-        bool num3 = instance.is_party_match;
+        ProtoWriter.WriteInt32(gameinfoId, dest);
+        bool isPartyMatch = instance.is_party_match;
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-        ProtoWriter.WriteBoolean(num3, dest);
+        ProtoWriter.WriteBoolean(isPartyMatch, dest);
         // Each user entry is written as a separate field-5 sub-message, in list order.
         List<common.dto.match_info._element_user_list> userList = instance.user_list;
         if (userList != null) {
@@ -433,12 +433,12 @@ public sealed partial class protocol_serializer : TypeModel {
                 ProtoWriter.EndSubItem(token, dest);
             }
         }
-        long num4 = instance.matched_time;
+        long matchedTime = instance.matched_time;
         ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num4, dest);
-        long num5 = instance.end_time;
+        ProtoWriter.WriteInt64(matchedTime, dest);
+        long endTime = instance.end_time;
         ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num5, dest);
+        ProtoWriter.WriteInt64(endTime, dest);
         string startSnapshot = instance.start_snapshot;
         if (startSnapshot != null) {
             ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
@@ -471,8 +471,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
-                    long num1 = source.ReadInt64();
-                    instance.uid = num1;
+                    long uid = source.ReadInt64();
+                    instance.uid = uid;
                     continue;
                 case 2:
                     if (instance == null) {
@@ -480,11 +480,11 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
-                    string str1 = source.ReadString();
+                    string ip = source.ReadString();
                     // Only assigns non-null strings, so a present field never clears an existing
                     // value to null.
-                    if (str1 != null)
-                        instance.ip = str1;
+                    if (ip != null)
+                        instance.ip = ip;
                     continue;
                 case 3:
                     if (instance == null) {
@@ -492,8 +492,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
-                    int num2 = source.ReadInt32();
-                    instance.gameinfo_id = num2;
+                    int gameinfoId = source.ReadInt32();
+                    instance.gameinfo_id = gameinfoId;
                     continue;
                 case 4:
                     if (instance == null) {
@@ -529,8 +529,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
-                    long num3 = source.ReadInt64();
-                    instance.matched_time = num3;
+                    long matchedTime = source.ReadInt64();
+                    instance.matched_time = matchedTime;
                     continue;
                 case 7:
                     if (instance == null) {
@@ -538,8 +538,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
-                    long num4 = source.ReadInt64();
-                    instance.end_time = num4;
+                    long endTime = source.ReadInt64();
+                    instance.end_time = endTime;
                     continue;
                 case 8:
                     if (instance == null) {
@@ -547,9 +547,9 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
-                    string str2 = source.ReadString();
-                    if (str2 != null)
-                        instance.start_snapshot = str2;
+                    string startSnapshot = source.ReadString();
+                    if (startSnapshot != null)
+                        instance.start_snapshot = startSnapshot;
                     continue;
                 case 9:
                     if (instance == null) {
@@ -557,9 +557,9 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
-                    string str3 = source.ReadString();
-                    if (str3 != null)
-                        instance.result_snapshot = str3;
+                    string resultSnapshot = source.ReadString();
+                    if (resultSnapshot != null)
+                        instance.result_snapshot = resultSnapshot;
                     continue;
                 case 10:
                     if (instance == null) {
@@ -567,9 +567,9 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(matchInfo, source);
                         instance = matchInfo;
                     }
-                    string str4 = source.ReadString();
-                    if (str4 != null)
-                        instance.game_analytics = str4;
+                    string gameAnalytics = source.ReadString();
+                    if (gameAnalytics != null)
+                        instance.game_analytics = gameAnalytics;
                     continue;
                 default:
                     if (instance == null) {
@@ -595,12 +595,12 @@ public sealed partial class protocol_serializer : TypeModel {
     private static void Write(common.dto.match_info._element_user_list instance, ProtoBuf.ProtoWriter dest) {
         if (instance.GetType() != typeof (common.dto.match_info._element_user_list))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.match_info._element_user_list), instance.GetType());
-        long num1 = instance.user_id;
+        long userId = instance.user_id;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num1, dest);
-        int num2 = instance.team_color;
+        ProtoWriter.WriteInt64(userId, dest);
+        int teamColor = instance.team_color;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num2, dest);
+        ProtoWriter.WriteInt32(teamColor, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
 
@@ -618,8 +618,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(elementUserList, source);
                         instance = elementUserList;
                     }
-                    long num1 = source.ReadInt64();
-                    instance.user_id = num1;
+                    long userId = source.ReadInt64();
+                    instance.user_id = userId;
                     continue;
                 case 2:
                     if (instance == null) {
@@ -627,8 +627,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(elementUserList, source);
                         instance = elementUserList;
                     }
-                    int num2 = source.ReadInt32();
-                    instance.team_color = num2;
+                    int teamColor = source.ReadInt32();
+                    instance.team_color = teamColor;
                     continue;
                 default:
                     if (instance == null) {
@@ -655,12 +655,12 @@ public sealed partial class protocol_serializer : TypeModel {
     private static void Write(common.dto.pair_option_value instance, ProtoBuf.ProtoWriter dest) {
         if (instance.GetType() != typeof (common.dto.pair_option_value))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.pair_option_value), instance.GetType());
-        int num1 = instance.option;
+        int option = instance.option;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num1, dest);
-        int num2 = instance.value;
+        ProtoWriter.WriteInt32(option, dest);
+        int optionValue = instance.value;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num2, dest);
+        ProtoWriter.WriteInt32(optionValue, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
 
@@ -678,8 +678,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(pairOptionValue, source);
                         instance = pairOptionValue;
                     }
-                    int num1 = source.ReadInt32();
-                    instance.option = num1;
+                    int option = source.ReadInt32();
+                    instance.option = option;
                     continue;
                 case 2:
                     if (instance == null) {
@@ -687,8 +687,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(pairOptionValue, source);
                         instance = pairOptionValue;
                     }
-                    int num2 = source.ReadInt32();
-                    instance.value = num2;
+                    int optionValue = source.ReadInt32();
+                    instance.value = optionValue;
                     continue;
                 default:
                     if (instance == null) {
@@ -715,24 +715,24 @@ public sealed partial class protocol_serializer : TypeModel {
     private static void Write(common.dto.player_buff instance, ProtoBuf.ProtoWriter dest) {
         if (instance.GetType() != typeof (common.dto.player_buff))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.player_buff), instance.GetType());
-        long num1 = instance.caster_id;
+        long casterId = instance.caster_id;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteInt64(num1, dest);
-        int num2 = instance.buff_id;
+        ProtoWriter.WriteInt64(casterId, dest);
+        int buffId = instance.buff_id;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num2, dest);
-        int num3 = instance.buff_grade;
+        ProtoWriter.WriteInt32(buffId, dest);
+        int buffGrade = instance.buff_grade;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num3, dest);
-        int num4 = instance.parameter;
+        ProtoWriter.WriteInt32(buffGrade, dest);
+        int parameter = instance.parameter;
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num4, dest);
-        int num5 = instance.remain_turn;
+        ProtoWriter.WriteInt32(parameter, dest);
+        int remainTurn = instance.remain_turn;
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num5, dest);
-        int num6 = instance.trigger_rate;
+        ProtoWriter.WriteInt32(remainTurn, dest);
+        int triggerRate = instance.trigger_rate;
         ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num6, dest);
+        ProtoWriter.WriteInt32(triggerRate, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
 
@@ -750,8 +750,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
-                    long num1 = source.ReadInt64();
-                    instance.caster_id = num1;
+                    long casterId = source.ReadInt64();
+                    instance.caster_id = casterId;
                     continue;
                 case 2:
                     if (instance == null) {
@@ -759,8 +759,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
-                    int num2 = source.ReadInt32();
-                    instance.buff_id = num2;
+                    int buffId = source.ReadInt32();
+                    instance.buff_id = buffId;
                     continue;
                 case 3:
                     if (instance == null) {
@@ -768,8 +768,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
-                    int num3 = source.ReadInt32();
-                    instance.buff_grade = num3;
+                    int buffGrade = source.ReadInt32();
+                    instance.buff_grade = buffGrade;
                     continue;
                 case 4:
                     if (instance == null) {
@@ -777,8 +777,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
-                    int num4 = source.ReadInt32();
-                    instance.parameter = num4;
+                    int parameter = source.ReadInt32();
+                    instance.parameter = parameter;
                     continue;
                 case 5:
                     if (instance == null) {
@@ -786,8 +786,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
-                    int num5 = source.ReadInt32();
-                    instance.remain_turn = num5;
+                    int remainTurn = source.ReadInt32();
+                    instance.remain_turn = remainTurn;
                     continue;
                 case 6:
                     if (instance == null) {
@@ -795,8 +795,8 @@ public sealed partial class protocol_serializer : TypeModel {
                         ProtoReader.NoteObject(playerBuff, source);
                         instance = playerBuff;
                     }
-                    int num6 = source.ReadInt32();
-                    instance.trigger_rate = num6;
+                    int triggerRate = source.ReadInt32();
+                    instance.trigger_rate = triggerRate;
                     continue;
                 default:
                     if (instance == null) {
@@ -823,15 +823,15 @@ public sealed partial class protocol_serializer : TypeModel {
     private static void Write(common.dto.player_passive_buff instance, ProtoBuf.ProtoWriter dest) {
         if (instance.GetType() != typeof (common.dto.player_passive_buff))
             TypeModel.ThrowUnexpectedSubtype(typeof (common.dto.player_passive_buff), instance.GetType());
-        int num1 = instance.buff_id;
+        int buffId = instance.buff_id;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num1, dest);
-        int num2 = instance.parameter;
+        ProtoWriter.WriteInt32(buffId, dest);
+        int parameter = instance.parameter;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num2, dest);
-        int num3 = instance.host_block_id;
+        ProtoWriter.WriteInt32(parameter, dest);
+        int hostBlockId = instance.host_block_id;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(num3, dest);
+        ProtoWriter.WriteInt32(hostBlockId, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
 }
