@@ -10,17 +10,17 @@ private static void Write(common.protocol.g2c.ntf_start_authentication obj, Prot
 // about, so it is rejected rather than silently truncated.
 if (ReferenceEquals(obj.GetType(), typeof(common.protocol.g2c.ntf_start_authentication)) == false)
 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_start_authentication), obj.GetType());
-common.protocol.message_id __value_common_protocol_message_id_0 = obj.msg_id;
+common.protocol.message_id msgId = obj.msg_id;
 // 100 is this message's default msg_id, so it is left off the wire entirely. A decoder that never
 // sees field 1 must fall back to the same default, so this number and the class's default value
 // have to change together.
-if(((int)__value_common_protocol_message_id_0)!=100)
+if(((int)msgId)!=100)
 {
 ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType.Variant), writer);
 // Every declared message_id is echoed as its own number. Any other value cast into the enum
 // throws, so the switch must list exactly the same numbers as the reader's switch, or a value
 // written here could fail to read back.
-switch((int)__value_common_protocol_message_id_0)
+switch((int)msgId)
 {
 case 0:
     {
@@ -329,7 +329,7 @@ case 10009:
     }
 default:
     {
-    ProtoBuf.ProtoWriter.ThrowEnumException(writer, __value_common_protocol_message_id_0);
+    ProtoBuf.ProtoWriter.ThrowEnumException(writer, msgId);
     break;
     }
 }
@@ -339,11 +339,11 @@ else
 }
 // Zero is the default for result and is omitted. A reader that sees no field 2 leaves result at
 // its zero default, so zero and absent mean the same thing.
-int __value_int32_0 = obj.result;
-if(__value_int32_0 != 0)
+int result = obj.result;
+if(result != 0)
 {
 ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType.Variant), writer);
-ProtoBuf.ProtoWriter.WriteInt32(__value_int32_0, writer);
+ProtoBuf.ProtoWriter.WriteInt32(result, writer);
 }
 else
 {
@@ -357,11 +357,11 @@ private static common.protocol.g2c.ntf_start_authentication Read(common.protocol
 {
 // The local starts at message_id's zero value, but it is only copied into obj after a field 1 has
 // been decoded, so a missing field 1 leaves obj.msg_id as the constructor set it.
-common.protocol.message_id __value_common_protocol_message_id_0 = default(common.protocol.message_id);int __value_int32_0;
+common.protocol.message_id msgId = default(common.protocol.message_id);int raw;
 // Field headers are read until a non-positive value marks the end of this message. A repeated
 // field number overwrites the earlier value, so the last occurrence wins.
-while((__value_int32_0 = reader.ReadFieldHeader()) > 0)
-switch((__value_int32_0))
+while((raw = reader.ReadFieldHeader()) > 0)
+switch((raw))
 {
 case 1:
     {
@@ -369,330 +369,330 @@ case 1:
     // NoteObject so the reader can track it. Every branch repeats this check because any field may
     // come first.
     if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-    __value_int32_0 = reader.ReadInt32();
+    raw = reader.ReadInt32();
 // Only the listed message_id numbers are accepted. Any other number read from the wire throws
 // instead of producing an enum value that was never declared.
-switch(__value_int32_0)
+switch(raw)
 {
 case 0:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.none;
+    msgId = common.protocol.message_id.none;
     break;
     }
 case 1:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_authentication;
+    msgId = common.protocol.message_id.c2g_req_authentication;
     break;
     }
 case 2:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_join_stage;
+    msgId = common.protocol.message_id.c2g_req_join_stage;
     break;
     }
 case 3:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_enter_room;
+    msgId = common.protocol.message_id.c2g_req_enter_room;
     break;
     }
 case 4:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_rep_player_action;
+    msgId = common.protocol.message_id.c2g_rep_player_action;
     break;
     }
 case 5:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_auto_play;
+    msgId = common.protocol.message_id.c2g_req_auto_play;
     break;
     }
 case 6:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_emoticon;
+    msgId = common.protocol.message_id.c2g_req_emoticon;
     break;
     }
 case 20:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_exit_game;
+    msgId = common.protocol.message_id.c2g_req_exit_game;
     break;
     }
 case 60:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_ping;
+    msgId = common.protocol.message_id.c2g_req_ping;
     break;
     }
 case 90:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_cheat_open;
+    msgId = common.protocol.message_id.c2g_req_cheat_open;
     break;
     }
 case 91:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_cheat_addcmd;
+    msgId = common.protocol.message_id.c2g_req_cheat_addcmd;
     break;
     }
 case 92:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_cheat_close;
+    msgId = common.protocol.message_id.c2g_req_cheat_close;
     break;
     }
 case 93:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_reenter_stage;
+    msgId = common.protocol.message_id.c2g_req_reenter_stage;
     break;
     }
 case 94:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2g_req_validate_stage;
+    msgId = common.protocol.message_id.c2g_req_validate_stage;
     break;
     }
 case 100:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_start_authentication;
+    msgId = common.protocol.message_id.g2c_ntf_start_authentication;
     break;
     }
 case 101:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_authentication;
+    msgId = common.protocol.message_id.g2c_rep_authentication;
     break;
     }
 case 102:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_validate_stage;
+    msgId = common.protocol.message_id.g2c_rep_validate_stage;
     break;
     }
 case 103:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_join_stage;
+    msgId = common.protocol.message_id.g2c_ntf_join_stage;
     break;
     }
 case 104:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_join_stage;
+    msgId = common.protocol.message_id.g2c_rep_join_stage;
     break;
     }
 case 105:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_start_game_reenter;
+    msgId = common.protocol.message_id.g2c_ntf_start_game_reenter;
     break;
     }
 case 106:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_reenter_stage;
+    msgId = common.protocol.message_id.g2c_rep_reenter_stage;
     break;
     }
 case 200:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_enter_room;
+    msgId = common.protocol.message_id.g2c_rep_enter_room;
     break;
     }
 case 201:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_enter_room;
+    msgId = common.protocol.message_id.g2c_ntf_enter_room;
     break;
     }
 case 202:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_cheat_list;
+    msgId = common.protocol.message_id.g2c_ntf_cheat_list;
     break;
     }
 case 203:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_loading_wait;
+    msgId = common.protocol.message_id.g2c_ntf_loading_wait;
     break;
     }
 case 204:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_ready_game;
+    msgId = common.protocol.message_id.g2c_ntf_ready_game;
     break;
     }
 case 205:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_show_all_player;
+    msgId = common.protocol.message_id.g2c_ntf_show_all_player;
     break;
     }
 case 206:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_select_player_turn_order;
+    msgId = common.protocol.message_id.g2c_ntf_select_player_turn_order;
     break;
     }
 case 207:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
+    msgId = common.protocol.message_id.g2c_ntf_select_player_turn_order_result;
     break;
     }
 case 208:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_start_game;
+    msgId = common.protocol.message_id.g2c_ntf_start_game;
     break;
     }
 case 209:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_user_bankruptcy;
+    msgId = common.protocol.message_id.g2c_ntf_user_bankruptcy;
     break;
     }
 case 210:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_req_player_action;
+    msgId = common.protocol.message_id.g2c_req_player_action;
     break;
     }
 case 211:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_player_action_result;
+    msgId = common.protocol.message_id.g2c_rep_player_action_result;
     break;
     }
 case 212:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_player_action;
+    msgId = common.protocol.message_id.g2c_ntf_player_action;
     break;
     }
 case 213:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_player_action_result;
+    msgId = common.protocol.message_id.g2c_ntf_player_action_result;
     break;
     }
 case 214:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_auto_play;
+    msgId = common.protocol.message_id.g2c_ntf_auto_play;
     break;
     }
 case 215:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_emoticon;
+    msgId = common.protocol.message_id.g2c_ntf_emoticon;
     break;
     }
 case 216:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_exit_game;
+    msgId = common.protocol.message_id.g2c_ntf_exit_game;
     break;
     }
 case 217:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_game_operation;
+    msgId = common.protocol.message_id.g2c_ntf_game_operation;
     break;
     }
 case 218:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_game_reward;
+    msgId = common.protocol.message_id.g2c_ntf_game_reward;
     break;
     }
 case 219:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_verify_gamestatus;
+    msgId = common.protocol.message_id.g2c_ntf_verify_gamestatus;
     break;
     }
 case 220:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_system_message;
+    msgId = common.protocol.message_id.g2c_ntf_system_message;
     break;
     }
 case 221:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_system_message_cheat;
+    msgId = common.protocol.message_id.g2c_ntf_system_message_cheat;
     break;
     }
 case 222:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_ntf_system_message_error;
+    msgId = common.protocol.message_id.g2c_ntf_system_message_error;
     break;
     }
 case 260:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.g2c_rep_pong;
+    msgId = common.protocol.message_id.g2c_rep_pong;
     break;
     }
 case 300:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2m_req_authentication;
+    msgId = common.protocol.message_id.c2m_req_authentication;
     break;
     }
 case 301:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2m_req_join_match;
+    msgId = common.protocol.message_id.c2m_req_join_match;
     break;
     }
 case 302:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.c2m_req_cancel_match;
+    msgId = common.protocol.message_id.c2m_req_cancel_match;
     break;
     }
 case 350:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_ntf_start_authentication;
+    msgId = common.protocol.message_id.m2c_ntf_start_authentication;
     break;
     }
 case 351:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_rep_authentication;
+    msgId = common.protocol.message_id.m2c_rep_authentication;
     break;
     }
 case 352:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_rep_join_match;
+    msgId = common.protocol.message_id.m2c_rep_join_match;
     break;
     }
 case 353:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_rep_cancel_match;
+    msgId = common.protocol.message_id.m2c_rep_cancel_match;
     break;
     }
 case 354:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_ntf_cancel_match;
+    msgId = common.protocol.message_id.m2c_ntf_cancel_match;
     break;
     }
 case 355:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.m2c_ntf_succeed_match;
+    msgId = common.protocol.message_id.m2c_ntf_succeed_match;
     break;
     }
 case 1001:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.local_internal_connected;
+    msgId = common.protocol.message_id.local_internal_connected;
     break;
     }
 case 1002:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.local_internal_session_closed;
+    msgId = common.protocol.message_id.local_internal_session_closed;
     break;
     }
 case 1003:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.local_internal_error_occurred;
+    msgId = common.protocol.message_id.local_internal_error_occurred;
     break;
     }
 case 10001:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.client_internal_ntf_connect;
+    msgId = common.protocol.message_id.client_internal_ntf_connect;
     break;
     }
 case 10002:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.client_internal_ntf_connected;
+    msgId = common.protocol.message_id.client_internal_ntf_connected;
     break;
     }
 case 10003:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.client_internal_ntf_disconnected;
+    msgId = common.protocol.message_id.client_internal_ntf_disconnected;
     break;
     }
 case 10009:
     {
-    __value_common_protocol_message_id_0 = common.protocol.message_id.client_internal_ntf_error;
+    msgId = common.protocol.message_id.client_internal_ntf_error;
     break;
     }
 default:
     {
-    reader.ThrowEnumException(typeof(common.protocol.message_id), __value_int32_0);
+    reader.ThrowEnumException(typeof(common.protocol.message_id), raw);
     break;
     }
 }
-obj.msg_id = __value_common_protocol_message_id_0;
+obj.msg_id = msgId;
     break;
     }
 case 2:
     {
     if(object.ReferenceEquals(obj, null)) { obj = new common.protocol.g2c.ntf_start_authentication(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-    __value_int32_0 = reader.ReadInt32();
-    obj.result = __value_int32_0;
+    raw = reader.ReadInt32();
+    obj.result = raw;
     break;
     }
 default:
@@ -714,14 +714,14 @@ private static void Write(common.protocol.g2c.ntf_start_game obj, ProtoBuf.Proto
 {
 if (ReferenceEquals(obj.GetType(), typeof(common.protocol.g2c.ntf_start_game)) == false)
 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(common.protocol.g2c.ntf_start_game), obj.GetType());
-common.protocol.message_id __value_common_protocol_message_id_0 = obj.msg_id;
+common.protocol.message_id msgId = obj.msg_id;
 // 208 is this message's default msg_id, so it is left off the wire, and a reader that never sees
 // field 1 keeps whatever msg_id the new object was built with. Changing this number without
 // changing the reader's default makes round-trips disagree.
-if(((int)__value_common_protocol_message_id_0)!=208)
+if(((int)msgId)!=208)
 {
 ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType.Variant), writer);
-switch((int)__value_common_protocol_message_id_0)
+switch((int)msgId)
 {
 case 0:
     {
@@ -1030,7 +1030,7 @@ case 10009:
     }
 default:
     {
-    ProtoBuf.ProtoWriter.ThrowEnumException(writer, __value_common_protocol_message_id_0);
+    ProtoBuf.ProtoWriter.ThrowEnumException(writer, msgId);
     break;
     }
 }
@@ -1038,32 +1038,32 @@ default:
 else
 {
 }
-int __value_int32_0 = obj.result;
+int result = obj.result;
 // Zero result is omitted, as with the authentication notice.
-if(__value_int32_0 != 0)
+if(result != 0)
 {
 ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType.Variant), writer);
-ProtoBuf.ProtoWriter.WriteInt32(__value_int32_0, writer);
+ProtoBuf.ProtoWriter.WriteInt32(result, writer);
 }
 else
 {
 }
 // game_start_time_utc is always written, even when zero, unlike msg_id and result, so a zero start
 // time still takes up field 3 on the wire.
-System.Int64 __value_int64_0 = obj.game_start_time_utc;
+System.Int64 gameStartTimeUtc = obj.game_start_time_utc;
 ProtoBuf.ProtoWriter.WriteFieldHeader(3, (ProtoBuf.WireType.Variant), writer);
-ProtoBuf.ProtoWriter.WriteInt64(__value_int64_0, writer);
+ProtoBuf.ProtoWriter.WriteInt64(gameStartTimeUtc, writer);
 // A null game_status is simply omitted. The reader then leaves the member as the constructor set
 // it, so null is not preserved as distinct from that default.
-common.dto.game_status __value_common_dto_game_status_0 = obj.game_status;
-if(__value_common_dto_game_status_0 != null)
+common.dto.game_status gameStatus = obj.game_status;
+if(gameStatus != null)
 {
 ProtoBuf.ProtoWriter.WriteFieldHeader(4, (ProtoBuf.WireType.String), writer);
 // The nested game_status is length-prefixed. StartSubItem and EndSubItem must stay paired around
 // the inner Write so the length is patched in after the child is encoded.
-ProtoBuf.SubItemToken writeToken3510 = ProtoBuf.ProtoWriter.StartSubItem(__value_common_dto_game_status_0, writer);
-Write(__value_common_dto_game_status_0, writer);
-ProtoBuf.ProtoWriter.EndSubItem(writeToken3510, writer);
+ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(gameStatus, writer);
+Write(gameStatus, writer);
+ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 }
 else
 {
