@@ -701,27 +701,27 @@ public partial class ClientLobbyStatus
 	#region sort
 	class InGameBGSort: IComparer<GDS_ClientDefine.GDS_InGame_BG>
 	{
-		public int Compare(GDS_ClientDefine.GDS_InGame_BG id1, GDS_ClientDefine.GDS_InGame_BG id2)
+		public int Compare(GDS_ClientDefine.GDS_InGame_BG _left, GDS_ClientDefine.GDS_InGame_BG _right)
 		{
-			return id1.ID.CompareTo(id2.ID);
+			return _left.ID.CompareTo(_right.ID);
 		}
 	}
 
 	class OwnedCharacterSort : IComparer<common.dto.web.CHARACTER>
 	{
-		public int Compare(common.dto.web.CHARACTER id1, common.dto.web.CHARACTER id2)
+		public int Compare(common.dto.web.CHARACTER _left, common.dto.web.CHARACTER _right)
 		{
 			// Sorting calls into LobbyStatus for every comparison, so LobbyManager must be ready
 			// while a list is sorted.
-			int _grade_1 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetLoadClient_Character(id1.CHARACTER_ID);
-			int _grade_2 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetLoadClient_Character(id2.CHARACTER_ID);
+			int _grade_1 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetLoadClient_Character(_left.CHARACTER_ID);
+			int _grade_2 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetLoadClient_Character(_right.CHARACTER_ID);
 
 			// Characters in use come first, then ascending grade value, then character id.
-			if (id2.ISUSE_CHARACTER.CompareTo(id1.ISUSE_CHARACTER) == 0)
+			if (_right.ISUSE_CHARACTER.CompareTo(_left.ISUSE_CHARACTER) == 0)
 			{
 				if (_grade_1.CompareTo(_grade_2) == 0)
 				{ 
-					return id1.CHARACTER_ID.CompareTo(id2.CHARACTER_ID);
+					return _left.CHARACTER_ID.CompareTo(_right.CHARACTER_ID);
 				}
 				else
 				{
@@ -729,15 +729,15 @@ public partial class ClientLobbyStatus
 				}
 			}
 			else
-				return id2.ISUSE_CHARACTER.CompareTo(id1.ISUSE_CHARACTER);
+				return _right.ISUSE_CHARACTER.CompareTo(_left.ISUSE_CHARACTER);
 		}
 	}
 
 	class NotOwnedCharacerSort : IComparer<GDS_ClientDefine.GDS_Character>
 	{
-		public int Compare(GDS_ClientDefine.GDS_Character id1, GDS_ClientDefine.GDS_Character id2)
+		public int Compare(GDS_ClientDefine.GDS_Character _left, GDS_ClientDefine.GDS_Character _right)
 		{ 
-			return id1.ID.CompareTo(id2.ID);
+			return _left.ID.CompareTo(_right.ID);
 		}
 	}
 
@@ -749,18 +749,18 @@ public partial class ClientLobbyStatus
 			this.OfficeID = OfficeID;
 		}
 
-		public int Compare(common.dto.web.CHARACTER id1, common.dto.web.CHARACTER id2)
+		public int Compare(common.dto.web.CHARACTER _left, common.dto.web.CHARACTER _right)
 		{
-			bool _IsDeployChar1 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsOfficeDeployCharID(id1.CHARACTER_UID);
-			bool _IsDeployChar2 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsOfficeDeployCharID(id2.CHARACTER_UID);
+			bool _IsDeployChar1 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsOfficeDeployCharID(_left.CHARACTER_UID);
+			bool _IsDeployChar2 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsOfficeDeployCharID(_right.CHARACTER_UID);
 
 			// In-use first, then characters deployed to an office, then id; the OfficeID passed in
 			// is stored but not used in the comparison.
-			if (id2.ISUSE_CHARACTER.CompareTo(id1.ISUSE_CHARACTER) == 0)
+			if (_right.ISUSE_CHARACTER.CompareTo(_left.ISUSE_CHARACTER) == 0)
 			{
 				if (_IsDeployChar2.CompareTo(_IsDeployChar1) == 0)
 				{
-					return id1.CHARACTER_ID.CompareTo(id2.CHARACTER_ID);
+					return _left.CHARACTER_ID.CompareTo(_right.CHARACTER_ID);
 				}
 				else
 				{
@@ -768,29 +768,29 @@ public partial class ClientLobbyStatus
 				}
 			}
 			else
-				return id2.ISUSE_CHARACTER.CompareTo(id1.ISUSE_CHARACTER);
+				return _right.ISUSE_CHARACTER.CompareTo(_left.ISUSE_CHARACTER);
 		}
 	}
 
 	class OwnedDiceSort : IComparer<common.dto.web.DICE>
 	{
-		public int Compare(common.dto.web.DICE id1, common.dto.web.DICE id2)
+		public int Compare(common.dto.web.DICE _left, common.dto.web.DICE _right)
 		{
-			int _grade_1 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetLoadClient_Dice(id1.DICE_ID);
-			int _grade_2 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetLoadClient_Dice(id2.DICE_ID);
+			int _grade_1 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetLoadClient_Dice(_left.DICE_ID);
+			int _grade_2 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetLoadClient_Dice(_right.DICE_ID);
 			// In-use dice first, then ascending grade value, then higher level first, then dice
 			// id.
-			if (id2.ISUSE_DICE.CompareTo(id1.ISUSE_DICE) == 0)
+			if (_right.ISUSE_DICE.CompareTo(_left.ISUSE_DICE) == 0)
 			{
 					if (_grade_1.CompareTo(_grade_2) == 0)
 					{
-						if (id2.LEV.CompareTo(id1.LEV) == 0)
+						if (_right.LEV.CompareTo(_left.LEV) == 0)
 						{
-							return id1.DICE_ID.CompareTo(id2.DICE_ID);
+							return _left.DICE_ID.CompareTo(_right.DICE_ID);
 						}
 						else
 						{
-							return id2.LEV.CompareTo(id1.LEV);
+							return _right.LEV.CompareTo(_left.LEV);
 						}
 					}
 					else
@@ -799,15 +799,15 @@ public partial class ClientLobbyStatus
 					}
 			}
 			else
-				return id2.ISUSE_DICE.CompareTo(id1.ISUSE_DICE);
+				return _right.ISUSE_DICE.CompareTo(_left.ISUSE_DICE);
 		}
 	}
 
 	class NotOwnedDiceSort : IComparer<GDS_ClientDefine.GDS_Dice>
 	{
-		public int Compare(GDS_ClientDefine.GDS_Dice id1, GDS_ClientDefine.GDS_Dice id2)
+		public int Compare(GDS_ClientDefine.GDS_Dice _left, GDS_ClientDefine.GDS_Dice _right)
 		{
-			return id1.ID.CompareTo(id2.ID);
+			return _left.ID.CompareTo(_right.ID);
 		}
 	}
 	#endregion
@@ -884,26 +884,26 @@ public partial class ClientLobbyStatus
 			_SortType = SortType;
 		}
 
-		public int Compare(common.dto.web.CHARACTER_ITEM id1, common.dto.web.CHARACTER_ITEM id2)
+		public int Compare(common.dto.web.CHARACTER_ITEM _left, common.dto.web.CHARACTER_ITEM _right)
 		{
 			switch (_SortType)
 			{
 				case SortType.GetOrder:
 					{
 						// Oldest creation date first; equal dates put the higher item id first.
-						if (id1.CREATE_DATE.CompareTo(id2.CREATE_DATE) == 0)
+						if (_left.CREATE_DATE.CompareTo(_right.CREATE_DATE) == 0)
 						{
-							return id2.ITEM_ID.CompareTo(id1.ITEM_ID);	//정렬이 같을경우 아이템의 Index번호로 한번더 정렬시켜준다.
+							return _right.ITEM_ID.CompareTo(_left.ITEM_ID);	//정렬이 같을경우 아이템의 Index번호로 한번더 정렬시켜준다.
 						}
-						return id1.CREATE_DATE.CompareTo(id2.CREATE_DATE);
+						return _left.CREATE_DATE.CompareTo(_right.CREATE_DATE);
 					}
 				case SortType.GradeOrder:
 					{
-						if (id2.GRADE.CompareTo(id1.GRADE) == 0)
+						if (_right.GRADE.CompareTo(_left.GRADE) == 0)
 						{
-							return id2.ITEM_ID.CompareTo(id1.ITEM_ID);	//정렬이 같을경우 아이템의 Index번호로 한번더 정렬시켜준다.
+							return _right.ITEM_ID.CompareTo(_left.ITEM_ID);	//정렬이 같을경우 아이템의 Index번호로 한번더 정렬시켜준다.
 						}
-						return id2.GRADE.CompareTo(id1.GRADE);
+						return _right.GRADE.CompareTo(_left.GRADE);
 					}
 			}
 			// Sort types other than these two treat every pair as equal, so the list order is
@@ -918,15 +918,15 @@ public partial class ClientLobbyStatus
 
 	class OfficeSort : IComparer<GDS_ClientDefine.GDS_Office>
 	{
-		public int Compare(GDS_ClientDefine.GDS_Office id1, GDS_ClientDefine.GDS_Office id2)
+		public int Compare(GDS_ClientDefine.GDS_Office _left, GDS_ClientDefine.GDS_Office _right)
 		{
-			bool _is_owned_office1 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsOwnedOffice(id1.ID);
-			bool _is_owned_office2 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsOwnedOffice(id2.ID);
+			bool _is_owned_office1 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsOwnedOffice(_left.ID);
+			bool _is_owned_office2 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsOwnedOffice(_right.ID);
 
 			// Owned offices first, then ascending id.
 			if ( _is_owned_office2.CompareTo(_is_owned_office1) == 0 )
 			{
-				return id1.ID.CompareTo(id2.ID);
+				return _left.ID.CompareTo(_right.ID);
 			}
 			else
 			{
@@ -947,10 +947,10 @@ public partial class ClientLobbyStatus
 		{
 			_SortType = SortType;
 		}
-		public int Compare(common.dto.web.STARCARD id1, common.dto.web.STARCARD id2)
+		public int Compare(common.dto.web.STARCARD _left, common.dto.web.STARCARD _right)
 		{
-			GDS_ClientDefine.GDS_StarCard _db_star_card1 = common.util.singleton<common.GameDB>.instance.FindStarCard(id1.STARCARD_ID);
-			GDS_ClientDefine.GDS_StarCard _db_star_card2 = common.util.singleton<common.GameDB>.instance.FindStarCard(id2.STARCARD_ID);
+			GDS_ClientDefine.GDS_StarCard _db_star_card1 = common.util.singleton<common.GameDB>.instance.FindStarCard(_left.STARCARD_ID);
+			GDS_ClientDefine.GDS_StarCard _db_star_card2 = common.util.singleton<common.GameDB>.instance.FindStarCard(_right.STARCARD_ID);
 
 			// Cards missing from the game DB compare as equal to everything, which can make the
 			// ordering inconsistent for the rest of the list.
@@ -967,21 +967,21 @@ public partial class ClientLobbyStatus
 						// ascending star card id.
 						if (_db_star_card2.CardType.CompareTo(_db_star_card1.CardType) == 0)
 						{
-							if (id2.GRADE.CompareTo(id1.GRADE) == 0)
+							if (_right.GRADE.CompareTo(_left.GRADE) == 0)
 							{
-								if (id2.STACK_COUNT.CompareTo(id1.STACK_COUNT) == 0)
+								if (_right.STACK_COUNT.CompareTo(_left.STACK_COUNT) == 0)
 								{
-									return id1.STARCARD_ID.CompareTo(id2.STARCARD_ID);	//정렬이 같을경우 스타 카드의 Index번호로 한번더 정렬시켜준다.
+									return _left.STARCARD_ID.CompareTo(_right.STARCARD_ID);	//정렬이 같을경우 스타 카드의 Index번호로 한번더 정렬시켜준다.
 								}
-								return id2.STACK_COUNT.CompareTo(id1.STACK_COUNT);
+								return _right.STACK_COUNT.CompareTo(_left.STACK_COUNT);
 							}
-							return id2.GRADE.CompareTo(id1.GRADE);	//인덱스 내림 정렬
+							return _right.GRADE.CompareTo(_left.GRADE);	//인덱스 내림 정렬
 						}
 						return _db_star_card2.CardType.CompareTo(_db_star_card1.CardType);
 					}
 				case SortType.AgeOrder:
 					{
-						return id1.STARCARD_ID.CompareTo(id2.STARCARD_ID);
+						return _left.STARCARD_ID.CompareTo(_right.STARCARD_ID);
 					}
 			}
 			return 0;
@@ -990,13 +990,13 @@ public partial class ClientLobbyStatus
 
 	class NotOwnedStarCardSort : IComparer<GDS_ClientDefine.GDS_StarCard>
 	{
-		public int Compare(GDS_ClientDefine.GDS_StarCard id1, GDS_ClientDefine.GDS_StarCard id2)
+		public int Compare(GDS_ClientDefine.GDS_StarCard _left, GDS_ClientDefine.GDS_StarCard _right)
 		{
-			if (id2.CardType.CompareTo(id1.CardType) == 0)
+			if (_right.CardType.CompareTo(_left.CardType) == 0)
 			{
-				return id1.ID.CompareTo(id2.ID);	//정렬이 같을경우 스타 카드의 Index번호로 한번더 정렬시켜준다.
+				return _left.ID.CompareTo(_right.ID);	//정렬이 같을경우 스타 카드의 Index번호로 한번더 정렬시켜준다.
 			}
-			return id2.CardType.CompareTo(id1.CardType);	//인덱스 내림 정렬
+			return _right.CardType.CompareTo(_left.CardType);	//인덱스 내림 정렬
 		}
 	}
 
@@ -1005,19 +1005,19 @@ public partial class ClientLobbyStatus
 	#region SetEffect
 	class SetEffectSort : IComparer<GDS_ClientDefine.GDS_SetBuff>
 	{
-		public int Compare(GDS_ClientDefine.GDS_SetBuff id1, GDS_ClientDefine.GDS_SetBuff id2)
+		public int Compare(GDS_ClientDefine.GDS_SetBuff _left, GDS_ClientDefine.GDS_SetBuff _right)
 		{
-			bool _is_selectable1 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsSelectableSetEffect(id1.ID);
-			bool _is_selectable2 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsSelectableSetEffect(id2.ID);
+			bool _is_selectable1 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsSelectableSetEffect(_left.ID);
+			bool _is_selectable2 = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsSelectableSetEffect(_right.ID);
 
 			// Selectable set effects first, then higher grade, then ascending id.
 			if (_is_selectable1.CompareTo(_is_selectable2) == 0)
 			{
-				if (id2.SetBuff_Grade.CompareTo(id1.SetBuff_Grade) == 0)
+				if (_right.SetBuff_Grade.CompareTo(_left.SetBuff_Grade) == 0)
 				{
-					return id1.ID.CompareTo(id2.ID);
+					return _left.ID.CompareTo(_right.ID);
 				}
-				return id2.SetBuff_Grade.CompareTo(id1.SetBuff_Grade);
+				return _right.SetBuff_Grade.CompareTo(_left.SetBuff_Grade);
 			}
 			return _is_selectable2.CompareTo(_is_selectable1);
 		}
