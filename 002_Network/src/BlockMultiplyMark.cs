@@ -262,7 +262,7 @@ public class BlockMultiplyMark : BlockAttachObject
 
 		GameObject prefab = Singleton.Data.SingletonData<ResourceMgr>.Instance.Load<GameObject>(ResourceMgr.ResType.MAP_OBJ_BLOCK_ATTACH_OBJECT_PREFAB, PrefabName);
 		
-		GameObject go = GameObject.Instantiate(prefab) as GameObject;
+		GameObject go = GameObject.Instantiate(prefab);
 		
 		BlockMultiplyMark script = go.GetComponent<BlockMultiplyMark>();
 		script.SetOwnerBlock(OwnerBlock);

@@ -230,7 +230,7 @@ public class UIComponent_BlackCard_SwipeSelector : MonoBehaviour, IPointerDownHa
 		
 		for(int i=0; i<CachedBlackCardList.Length; i++)
 		{
-			GameObject newCardObj = GameObject.Instantiate(prefabCard) as GameObject;
+			GameObject newCardObj = GameObject.Instantiate(prefabCard);
 			CachedBlackCardList[i] = newCardObj.GetComponent<UIComponent_StarCard_L>();
 			
 			newCardObj.transform.localScale = Vector3.one;

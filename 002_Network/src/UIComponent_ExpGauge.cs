@@ -110,12 +110,12 @@ public class UIComponent_ExpGauge : MonoBehaviour
         }
         if (ExpBar != null)
         {
-            ExpBar.value = (_CurrentExp - (float)Exp_bottom) / (float)(Exp_top - Exp_bottom);
+            ExpBar.value = (_CurrentExp - Exp_bottom) / (Exp_top - Exp_bottom);
 
         }
         else if (ExpBar_Fill != null)
         {
-            ExpBar_Fill.fillAmount = (_CurrentExp - (float)Exp_bottom) / (float)(Exp_top - Exp_bottom);
+            ExpBar_Fill.fillAmount = (_CurrentExp - Exp_bottom) / (Exp_top - Exp_bottom);
         }
     }
     // 

@@ -194,7 +194,7 @@ public class UIComponent_HUD_DiceStepWindow_ContentBox : UILinker
                 posOff *= -1;
             }
             
-            SelfRectTr.localPosition = (Vector2)UIUtility.WorldPosToLocalPointInRect(worldPos, ParentRectTr, posOff); 
+            SelfRectTr.localPosition = UIUtility.WorldPosToLocalPointInRect(worldPos, ParentRectTr, posOff); 
             SelfRectTr.localScale = Vector3.one;
         }
     }

@@ -214,7 +214,7 @@ public class UIComponent_ItemSlot : ScrollListItem
     public static UIComponent_ItemSlot CreateComponent( Transform parent  )
     {
         GameObject origUI		= UIUtility.CreateComponent_Common( "UIComponent_ItemSlot" );
-        GameObject newObj		= GameObject.Instantiate( origUI ) as GameObject;
+        GameObject newObj		= GameObject.Instantiate( origUI );
         newObj.transform.localScale		= origUI.transform.localScale;
         newObj.transform.localPosition	= Vector3.zero;
         newObj.transform.SetParent( parent, false );

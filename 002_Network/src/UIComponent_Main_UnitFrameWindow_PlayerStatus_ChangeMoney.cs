@@ -275,7 +275,7 @@ public class UIComponent_Main_UnitFrameWindow_PlayerStatus_ChangeMoney : UILinke
 
         GameObject AssetObj = UIUtility.CreateComponent_Ingame(PrefabName);
 
-        GameObject NewObj = UnityEngine.Object.Instantiate(AssetObj) as GameObject;
+        GameObject NewObj = UnityEngine.Object.Instantiate(AssetObj);
         NewObj.transform.SetParent(trParent, false);
 
         UIComponent_Main_UnitFrameWindow_PlayerStatus_ChangeMoney comp = NewObj.GetComponent<UIComponent_Main_UnitFrameWindow_PlayerStatus_ChangeMoney>();

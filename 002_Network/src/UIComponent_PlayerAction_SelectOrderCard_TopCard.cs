@@ -121,7 +121,7 @@ public class UIComponent_PlayerAction_SelectOrderCard_TopCard : MonoBehaviour
         CreateComponent(Transform parent)
     {
         GameObject baseObject = UIUtility.CreateComponent_Ingame("UIComponent_PlayerAction_SelectOrderCard_TopCard");
-        GameObject resultObject = MonoBehaviour.Instantiate(baseObject) as GameObject;
+        GameObject resultObject = MonoBehaviour.Instantiate(baseObject);
         resultObject.transform.localScale = Vector2.one;
         resultObject.transform.SetParent(parent, false);
         //

@@ -278,7 +278,7 @@ IPointerDownHandler, IPointerUpHandler, IBeginDragHandler, IDragHandler, IEndDra
 		for(int i =0 ; i < CachedStarCards.Length; ++i)
 		{
 			// Clone
-			GameObject NewStarCard = (GameObject)GameObject.Instantiate(CacheStarCard);
+			GameObject NewStarCard = GameObject.Instantiate(CacheStarCard);
 
 			CachedStarCards[i] = NewStarCard.GetComponent<UIComponent_StarCard>();
 

@@ -132,7 +132,7 @@ public class UIComponent_TooltipTarget : MonoBehaviour, IPointerDownHandler, IPo
             if (!string.IsNullOrEmpty(prefabName))
             {
                 GameObject origUIGO = UIUtility.CreateComponent_Common(prefabName);
-                GameObject tooltipUIGo = Instantiate(origUIGO) as GameObject;
+                GameObject tooltipUIGo = Instantiate(origUIGO);
 
                 tooltipUIGo.transform.SetParent(_uiCanvas.transform);
                 tooltipUIGo.transform.localScale = Vector3.one;

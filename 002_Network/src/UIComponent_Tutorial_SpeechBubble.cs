@@ -62,7 +62,7 @@ public class UIComponent_Tutorial_SpeechBubble : MonoBehaviour
     {
         GameObject cachePrefab = UIUtility.CreateComponent_Ingame("UIComponent_Tutorial_SpeechBubble");
 
-        GameObject clone = (GameObject)GameObject.Instantiate(cachePrefab);
+        GameObject clone = GameObject.Instantiate(cachePrefab);
         clone.transform.localScale = cachePrefab.transform.localScale;
         clone.transform.localPosition = Vector3.zero;
         clone.transform.SetParent(transform, false);

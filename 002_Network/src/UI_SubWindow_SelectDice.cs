@@ -252,7 +252,7 @@ public class UI_SubWindow_SelectDice : SubWindowBase
 			// same check that blocks the request in OnBtnClick_Upgrade.
 			Color moneyTxtCol  = UIUtility.HexToColor((isOverCost) ? "FBE444" : "DB3D3D");
 
-			Helper_Linker.SetMoney(Linker, "UpgradeCost_Text", (long)needMoney);
+			Helper_Linker.SetMoney(Linker, "UpgradeCost_Text", needMoney);
 			Helper_Linker.SetMoneyColor(Linker, "UpgradeCost_Text", moneyTxtCol);
 
 			Helper_Linker.ToggleLinkedObject(Linker, "State", "Upgrade");
@@ -693,7 +693,7 @@ public class UI_SubWindow_SelectDice : SubWindowBase
 	{
 		GameObject prefab = UIUtility.CreateWindow_OutGame("UISubWindow_SelectDice");
 
-		GameObject obj = UnityEngine.Object.Instantiate(prefab) as GameObject;
+		GameObject obj = UnityEngine.Object.Instantiate(prefab);
 		UI_SubWindow_SelectDice subWindow = obj.GetComponent<UI_SubWindow_SelectDice>();
 		obj.transform.localScale = prefab.transform.localScale;
 		obj.transform.localPosition = Vector3.zero;
@@ -714,7 +714,7 @@ public class UI_SubWindow_SelectDice : SubWindowBase
 			_prefab = p;
 		});
 
-		GameObject _gameObject = GameObject.Instantiate(_prefab) as GameObject;
+		GameObject _gameObject = GameObject.Instantiate(_prefab);
 
 		// Waits one frame after instantiating before reading components and parenting, as the
 		// original comment says.

@@ -187,7 +187,7 @@ public class UI_SubWindow_SelectPaymentMethod : SubWindowBase
     public static UI_SubWindow_SelectPaymentMethod CreateSubWindow(Transform parent)
     {
         GameObject asset = UIUtility.CreateWindow_Ingame("UISubWindow_SelectPaymentMethod");
-        GameObject instance_go = GameObject.Instantiate(asset) as GameObject;
+        GameObject instance_go = GameObject.Instantiate(asset);
         UI_SubWindow_SelectPaymentMethod Component = instance_go.GetComponent<UI_SubWindow_SelectPaymentMethod>();
         instance_go.transform.localScale = asset.transform.localScale;
         instance_go.transform.localPosition = Vector3.zero;

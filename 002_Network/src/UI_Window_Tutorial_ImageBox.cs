@@ -190,7 +190,7 @@ public class UI_Window_Tutorial_ImageBox : MonoBehaviour {
 	{
 		GameObject m_oWindowSample = UIUtility.CreateWindow_Ingame("UIWindow_Tutorial_ImageBox");
 
-		GameObject m_oWindow = (GameObject)GameObject.Instantiate(m_oWindowSample);
+		GameObject m_oWindow = GameObject.Instantiate(m_oWindowSample);
 		m_oWindow.transform.localScale = m_oWindowSample.transform.localScale;
 		m_oWindow.transform.localPosition = Vector3.zero;
 		m_oWindow.transform.SetParent(parent, false);

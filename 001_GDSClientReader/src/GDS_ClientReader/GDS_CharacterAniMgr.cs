@@ -59,7 +59,7 @@ namespace GDS_ClientReader
 			// The Int16 tag 5098 must come first, then a version of at least MinDataVersion.
 			Int16 type = reader.ReadInt16();
 			//5098 : //GDS_ReaderType.GDS_ReaderType_Refer
-			if (type != (Int16)5098)
+			if (type != 5098)
 			{
 				throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 			}
@@ -83,7 +83,7 @@ namespace GDS_ClientReader
 			// The memory layout matches the file layout, and the same header checks apply.
 			BinaryReader reader = new BinaryReader(new MemoryStream(bytes));
 			Int16 type = reader.ReadInt16();
-			if (type != (Int16)5098)
+			if (type != 5098)
 			{
 				throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 			}

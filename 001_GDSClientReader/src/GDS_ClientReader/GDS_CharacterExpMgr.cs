@@ -62,7 +62,7 @@ namespace GDS_ClientReader
 			// throws.
 			Int16 type = reader.ReadInt16();
 			//5098 : //GDS_ReaderType.GDS_ReaderType_Refer
-			if (type != (Int16)5098)
+			if (type != 5098)
 			{
 				throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 			}
@@ -85,7 +85,7 @@ namespace GDS_ClientReader
 			// Memory input uses the same layout and checks as the file.
 			BinaryReader reader = new BinaryReader(new MemoryStream(bytes));
 			Int16 type = reader.ReadInt16();
-			if (type != (Int16)5098)
+			if (type != 5098)
 			{
 				throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 			}

@@ -59,7 +59,7 @@ namespace GDS_ClientReader
 			// The header must carry tag 5098 and a version of at least MinDataVersion.
 			Int16 type = reader.ReadInt16();
 			//5098 : //GDS_ReaderType.GDS_ReaderType_Refer
-			if (type != (Int16)5098)
+			if (type != 5098)
 			{
 				throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 			}
@@ -82,7 +82,7 @@ namespace GDS_ClientReader
 			// Memory input goes through the same header checks as the file path.
 			BinaryReader reader = new BinaryReader(new MemoryStream(bytes));
 			Int16 type = reader.ReadInt16();
-			if (type != (Int16)5098)
+			if (type != 5098)
 			{
 				throw new NotMatchedDataTypeException("데이터 타입이 맞지 않습니다.");
 			}

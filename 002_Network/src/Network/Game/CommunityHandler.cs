@@ -232,7 +232,7 @@ namespace Network.Game
                     return;
                 }
                 var packageData = package.Data.FirstOrDefault();
-                var type = common.net.msg.game.extentions.get_message_type((ushort)package.Key);
+                var type = common.net.msg.game.extentions.get_message_type(package.Key);
                 if (type == null)
                 {
                     common.log.error("cannot find message type by key | key[{0}]", package.Key);
