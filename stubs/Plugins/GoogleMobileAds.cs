@@ -1,4 +1,4 @@
-// Stand-in for the Google Mobile Ads SDK types that the vendored interfaces in 002_Network/src/GoogleMobileAds name: plain types; no ad is shown.
+// Stand-in for the Google Mobile Ads SDK types that the vendored interfaces in src/GoogleMobileAds name: plain types; no ad is shown.
 using System;
 
 namespace GoogleMobileAds.Api

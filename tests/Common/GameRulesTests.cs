@@ -9,7 +9,7 @@ using common.logic.game;
 using Newtonsoft.Json;
 using Xunit;
 
-// Game rules of 003_common/src/logic/game that the client runs.
+// Game rules of src/common/logic/game that the client runs.
 public class GameRulesTests
 {
     [Theory]

@@ -3,7 +3,7 @@ using common.net.msg.game;
 using common.net.msg.web;
 using Xunit;
 
-// Name inspector, curse filter and chat-message maker (003_common/src/module) as a server answering
+// Name inspector, curse filter and chat-message maker (src/common/module) as a server answering
 // account_nickname_update / club names and chat uses them. Word lists come as CRLF text, as shipped.
 public class NameAndChatTests
 {
