@@ -158,12 +158,12 @@ public class UILinker : MonoBehaviour
 		}
 		else if (text.StartsWith("@"))
 		{
-			Image component2 = tr.GetComponent<Image>();
-			if (component2 != null)
+			Image image = tr.GetComponent<Image>();
+			if (image != null)
 			{
 				if (!AllLinkedImages.ContainsKey(text.Substring(1)))
 				{
-					AllLinkedImages.Add(text.Substring(1), component2);
+					AllLinkedImages.Add(text.Substring(1), image);
 				}
 				else
 				{
@@ -188,14 +188,14 @@ public class UILinker : MonoBehaviour
 		}
 		else if (text.StartsWith("$"))
 		{
-			UIComponent_MoneyText component3 = tr.GetComponent<UIComponent_MoneyText>();
-			if (component3 != null)
+			UIComponent_MoneyText moneyText = tr.GetComponent<UIComponent_MoneyText>();
+			if (moneyText != null)
 			{
 				// Each linked money text is reset to zero when it is indexed.
-				component3.SetMoney(0L);
+				moneyText.SetMoney(0L);
 				if (!AllLinkedMoneyText.ContainsKey(text.Substring(1)))
 				{
-					AllLinkedMoneyText.Add(text.Substring(1), component3);
+					AllLinkedMoneyText.Add(text.Substring(1), moneyText);
 				}
 				else
 				{

@@ -177,20 +177,20 @@ public class UI_Window_Swipe_WorldTour : WindowOutGame
 		{
 			// Exp gained in this level is total exp minus the max of the previous level, clamped
 			// to 0 below. Example: exp 1500, previous max 1000 gives 500.
-			float num = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountExp() - singleton<common.GameDB>.instance.GetAccountExp_Max(AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountLevel() - 1);
+			float levelExp = AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountExp() - singleton<common.GameDB>.instance.GetAccountExp_Max(AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountLevel() - 1);
 			// Level span is max minus min of the current level. Example: max 2000, min 1000 gives
 			// 1000, so 500/1000 fills 0.5 and the text shows "50%".
-			float num2 = singleton<common.GameDB>.instance.GetAccountExp_Max(AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountLevel()) - singleton<common.GameDB>.instance.GetAccountExp_Min(AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountLevel());
-			if (num < 0f)
+			float levelExpRange = singleton<common.GameDB>.instance.GetAccountExp_Max(AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountLevel()) - singleton<common.GameDB>.instance.GetAccountExp_Min(AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.GetAccountLevel());
+			if (levelExp < 0f)
 			{
-				num = 0f;
+				levelExp = 0f;
 			}
-			float num3 = num / num2;
-			Helper_UI.SetImageFillAmount(LevelGage, num3);
+			float fillAmount = levelExp / levelExpRange;
+			Helper_UI.SetImageFillAmount(LevelGage, fillAmount);
 			Helper_Linker.ToggleLinkedObject(Linker, "Exp", "NotMax");
 			// Truncation rounds down, so the text never shows 100% before the max level is
 			// reached.
-			Helper_Linker.SetText(Linker, "Percent_Text", Math.Truncate((double)(num3 * 100f)).ToString() + "%");
+			Helper_Linker.SetText(Linker, "Percent_Text", Math.Truncate((double)(fillAmount * 100f)).ToString() + "%");
 		}
 		if (AbstractGlobalInstance<LobbyManager>.Get().LobbyStatus.IsUseExpBooster())
 		{

@@ -117,15 +117,15 @@ public class WindowInGameFactory
 			common.log.error("WindowInGameFactory.CreateWindow -- Could not load a gameobject  : " + windowPrefab, new object[0]);
 			return null;
 		}
-		GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(gameObject);
-		gameObject2.transform.localScale = Vector3.one;
+		GameObject windowObject = UnityEngine.Object.Instantiate<GameObject>(gameObject);
+		windowObject.transform.localScale = Vector3.one;
 		// Passing false keeps the instance's local position, rotation and scale relative to the
 		// cache root. It does not preserve its world placement, so the scale set above survives
 		// the reparenting.
-		gameObject2.transform.SetParent(this.WindowCacheRoot.transform, false);
+		windowObject.transform.SetParent(this.WindowCacheRoot.transform, false);
 		// Tags the root object with the "UI" layer. Only the root is changed, not its children.
-		gameObject2.layer = LayerMask.NameToLayer("UI");
-		WindowBase component = gameObject2.GetComponent<WindowBase>();
+		windowObject.layer = LayerMask.NameToLayer("UI");
+		WindowBase component = windowObject.GetComponent<WindowBase>();
 		if (component == null)
 		{
 			common.log.error("WindowInGameFactory.CreateWindow -- Not Found WindowBase Component : " + windowPrefab, new object[0]);
