@@ -35,7 +35,7 @@ public class ClientGameOperation_NotifyItemSkillExecution : ClientGameOperationB
 
         UserID = 0;
         GroupID = 0;
-        ItemGrade = (GDE_ItemGrade)0;
+        ItemGrade = GDE_ItemGrade.GDE_CIG_None;
     }
 
 }

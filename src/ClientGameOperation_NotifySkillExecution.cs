@@ -37,8 +37,8 @@ public class ClientGameOperation_NotifySkillExecution : ClientGameOperationBase_
 
         // A SkillID of -1 marks the reset state, distinct from 0.
         SkillID = -1;
-        SkillType = (SkillActionType)0;
-        ActionType = (GDE_SkillActionType)0;
+        SkillType = SkillActionType.NONE;
+        ActionType = GDE_SkillActionType.GDE_SA_None;
         SkillActionParams.Clear();
     }
 

@@ -39,7 +39,7 @@ public class ClientGameOpertation_SkillMessage : ClientGameOperationBase_OneShot
         SkillID = 0;
         SkillType = 0;
         ActionResult = 0;
-        StarCardGrade = (GDE_StarCardGrade)0;
+        StarCardGrade = GDE_StarCardGrade.GDE_SCG_None;
     }
 
     protected override void ApplyStatus()

@@ -64,7 +64,7 @@ public class TutorialStep_Ch1_Step16 : TutorialStep
         {
             // The block status must already show the move to 1016. Hosting at grade 1 uses star
             // card 608, which the opponent is expected to hold.
-            AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(ai_id, player_status.current_block_id, star_card_id, (GDE_ConcertHallGrade)1, false, false);
+            AbstractGlobalInstance<TutorialManager>.Get().GOPT_HostConcertHall(ai_id, player_status.current_block_id, star_card_id, GDE_ConcertHallGrade.GDE_CHG_OnAir, false, false);
 
             // The used card is removed and a new card given in the same frame as hosting, before
             // the price is charged.
@@ -102,7 +102,7 @@ public class TutorialStep_Ch1_Step16 : TutorialStep
         if (player_status != null && destinationBlock_status != null && null != destinationBlock)
         {
             // The price is computed after hosting, so the star card recorded on the block is used.
-            long admission_price = destinationBlock.CalMoney_HostPrice(ai_id, destinationBlock_status.star_card_instance_id, (GDE_ConcertHallGrade)1);
+            long admission_price = destinationBlock.CalMoney_HostPrice(ai_id, destinationBlock_status.star_card_instance_id, GDE_ConcertHallGrade.GDE_CHG_OnAir);
 
             AbstractGlobalInstance<TutorialManager>.Get().GOPT_TakeMoney(common.logic.game.WhatMoney.UPGRADE_CONCERTHALL, ai_id, admission_price, false);
 
