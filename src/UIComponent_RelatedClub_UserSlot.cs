@@ -109,7 +109,7 @@ public class UIComponent_RelatedClub_UserSlot : MonoBehaviour
         // Reset values make the profile click a no-op until Init runs again.
         accountUID = 0L;
         nickName = String.Empty;
-        memberGrade = (common.dto.web.MEMBER_GRADE)0;
+        memberGrade = common.dto.web.MEMBER_GRADE.none;
         _parentWinID = RenneRa.Window.WindowID.NONE;
     }
 

@@ -149,7 +149,7 @@ public class UI_Window_RelatedWorldTour_Mission : UI_Window_RelatedWorldTour
 	/// </summary>
 	GDE_Mission_Category ConvertToggleIndexToCategory(int _index)
 	{
-		GDE_Mission_Category category = (GDE_Mission_Category)0;
+		GDE_Mission_Category category = GDE_Mission_Category.GDE_MSCT_None;
 		switch(_index)
 		{
 			case 0:
