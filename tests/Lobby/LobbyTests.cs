@@ -530,18 +530,18 @@ public class LobbyTests : WebServerTests
 			coupon.txtCoupon.text = "GIFT";
 			coupon.OnClick_UseCoupon();
 		};
-		Func<int, Action> place = _slot => () =>
+		Action place = () =>
 		{
 			var deck = Window<UI_Window_Swipe_CardDeck>(WindowID.SWIPE_WINDOW_CARDDECK);
 			Lobby.ReceiveUIServerData(WindowID.SWIPE_WINDOW_CARDDECK);
 			((List<UIComponent_OwnedDeck>)typeof(UI_Window_Swipe_CardDeck).GetField("OwnedCardDeckList", all).GetValue(deck)).Find(c => 900 == c.StarCardUID).OnBtnClick_Allocate();
-			((UIComponent_UseDeck[])typeof(UI_Window_Swipe_CardDeck).GetField("UseCardDeckList", all).GetValue(deck))[_slot].OnBtnClick_CardDeck();
+			((UIComponent_UseDeck[])typeof(UI_Window_Swipe_CardDeck).GetField("UseCardDeckList", all).GetValue(deck))[0].OnBtnClick_CardDeck();
 		};
 		var jobs = new Dictionary<string, Tuple<Type, Action, Func<bool>>>
 		{
-			{ "DeckSlot", Tuple.Create(typeof(response.starcard_deck_slot_update), place(0), (Func<bool>)(() => 900 == status.GetUseCardDeckList()[0] && 78 == status.GetUseCardDeck().BUFF_ID_2)) },
+			{ "DeckSlot", Tuple.Create(typeof(response.starcard_deck_slot_update), place, (Func<bool>)(() => 900 == status.GetUseCardDeckList()[0] && 78 == status.GetUseCardDeck().BUFF_ID_2)) },
 			// Into the empty deck: no card flies back to the owned list, and the change mode still closes.
-			{ "DeckSlotEmpty", Tuple.Create(typeof(response.starcard_deck_slot_update), place(0), (Func<bool>)(() => 900 == status.GetUseCardDeckList()[0]
+			{ "DeckSlotEmpty", Tuple.Create(typeof(response.starcard_deck_slot_update), place, (Func<bool>)(() => 900 == status.GetUseCardDeckList()[0]
 				&& !((RectTransform)typeof(UI_Window_Swipe_CardDeck).GetField("TrickPanel", all).GetValue(Window<UI_Window_Swipe_CardDeck>(WindowID.SWIPE_WINDOW_CARDDECK))).gameObject.activeSelf)) },
 			{ "DeckBuff", Tuple.Create(typeof(response.deck_buff_update), (Action)(() =>
 			{
