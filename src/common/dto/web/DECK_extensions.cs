@@ -217,9 +217,8 @@ namespace common.dto.web
                 // 성비가 명시돼 있다면
                 if (check.Value.MaleCount > 0)
                 {
-                    // With MaleCount set, both genders must reach that same minimum; FemaleCount
-                    // is never read. Example: MaleCount 3 is met by 3 male and 5 female, not by 6
-                    // and 2.
+                    // With MaleCount set, each gender must reach its own minimum. Example:
+                    // MaleCount 3 and FemaleCount 2 are met by 3 male and 5 female, and by 6 and 2.
                     int male = 0;
                     int female = 0;
 
@@ -237,7 +236,7 @@ namespace common.dto.web
                         female = starcard_list.Where(r => r.Gender == GDE_Gender.GDE_GEN_Female && r.CardType == check.Value.CardType).Count();
                     }
 
-                    if ((male >= check.Value.MaleCount) && (female >= check.Value.MaleCount))
+                    if ((male >= check.Value.MaleCount) && (female >= check.Value.FemaleCount))
                     {
                         continue;
                     }
