@@ -36,6 +36,22 @@ public class LobbyTests : WebServerTests
 		Assert.Matches("^[0-9a-f]{32}$", web.session_id());
 	}
 
+	// Messenger's login, sent through WebHandler's queue, carries the account id and password it is given.
+	[Fact]
+	public void MessengerLogin_SendsTheGivenAccount()
+	{
+		LogIn(Account());
+		result got = result.none;
+
+		Messenger.Login("tester", "secret", (_code, _) => got = _code);
+		Assert.True(Idle(() => result.none != got));
+
+		Assert.Equal(result.success, got);
+		var sent = JsonConvert.DeserializeObject<request.account_login>(Sent<request.account_login>());
+		Assert.Equal("tester", sent.account_id);
+		Assert.Equal("secret", sent.password);
+	}
+
 	// A result other than success goes to the caller's error callback, not to its success callback,
 	// and the next request is sent.
 	[Fact]

@@ -33,16 +33,17 @@ namespace Network.Web
         //-----------------------------------------------------------
         public static void Login(string account_id, string password, Callback cb)
         {
-            // account_id and password are not placed in this request, so only the default-built
-            // message is sent.
             var Req = new common.net.msg.web.request.account_login();
+            Req.account_id = account_id;
+            Req.password = password;
             WebHandler.Instance.Request(Req, cb);
         }
 
         //-----------------------------------------------------------
         public static void LoginDev(string account_id, string password, Callback cb)
         {
-            // As with Login, the arguments are not used when building the request.
+            // account_login_dev holds no account id or password, so the arguments are not used
+            // when building the request.
             var Req = new common.net.msg.web.request.account_login_dev();
             WebHandler.Instance.Request(Req, cb);
         }
