@@ -324,7 +324,7 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
         {
             // An explicit grade passed by the caller wins over the grade stored for the owned
             // card.
-            GDE_StarCardGrade grade = (GDE_StarCardGrade.GDE_SCG_None == StarCardGrade ? LobbyManager.Get().LobbyStatus.GetStarCardGrade(StarCardUID) : StarCardGrade);
+            GDE_StarCardGrade grade = (GDE_StarCardGrade.GDE_SCG_None == StarCardGrade ? (LobbyManager.Get().LobbyStatus.IsOwnedStarCard(StarCardUID) ? LobbyManager.Get().LobbyStatus.GetStarCardGrade(StarCardUID) : GDE_StarCardGrade.GDE_SCG_S) : StarCardGrade);
 			
 			int count = StarCardOptionList.Length;
 			
