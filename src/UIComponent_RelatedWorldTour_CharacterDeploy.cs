@@ -74,8 +74,7 @@ public class UIComponent_RelatedWorldTour_CharacterDeploy : UILinker
         // make character rendering Image
         if(CharacterImage != null)
         {
-            // Each call adds a new render target; Clear hides the previous one but does not remove
-            // it.
+            // Each call adds a new render target; Clear removes the previous one.
             RenderTargetID = AbstractGlobalInstance<LobbyRTMgr>.Get().AddRT_LobbyCharacter(CharacterID, CharacterImage);
             CharacterModel = AbstractGlobalInstance<LobbyRTMgr>.Get().FindRTModel_LobbyCharacter(RenderTargetID);
         }
@@ -105,14 +104,14 @@ public class UIComponent_RelatedWorldTour_CharacterDeploy : UILinker
     }
 
     /// <summary>
-    /// Hides the render target and resets the IDs to 0, so OnEnable and OnDisable ignore this spot
+    /// Removes the render target and resets the IDs to 0, so OnEnable and OnDisable ignore this spot
     /// afterwards.
     /// </summary>
     public void Clear()
     {
         if (RenderTargetID > 0 && AbstractGlobalInstance<LobbyRTMgr>.Get() != null)
         {
-            AbstractGlobalInstance<LobbyRTMgr>.Get().ShowRT_LobbyCharacter(RenderTargetID, false);
+            AbstractGlobalInstance<LobbyRTMgr>.Get().RemoveRT_LobbyCharacter(RenderTargetID);
         }
 
         Index = 0;

@@ -384,6 +384,26 @@ public class LobbyTests : WebServerTests
 			Assert.Contains("[32,33,34]", Sent<request.item_upgrade>());
 	}
 
+	// The office edit window, closed and opened again, draws its placed character anew: the spot's earlier model goes
+	// with its render target, so the lobby holds no more models than at the first opening.
+	[Fact]
+	public void OfficeEdit_Reopened_KeepsOneModelPerPlacedCharacter()
+	{
+		response.account_login_dev account = Account();
+		account.office_list[0].OFFICE_SLOT_1 = 1;
+		LogIn(account);
+		LobbyUI ui = AbstractGlobalInstance<LobbyUI>.Get();
+		Func<int> models = () => AbstractGlobalInstance<LobbyRTMgr>.Get().GetComponentsInChildren<GamePlayerModel>(true).Length;
+		ui.RelatedWorldTour_ShowOfficeEdit(1);
+		Assert.True(Idle());
+		int first = models();
+		Window<UI_Window_RelatedWorldTour_OfficeEdit>(WindowID.RELATED_WORLDTOUR_OFFICE_EDIT).OnBtnClick_Close();
+		Assert.True(Idle());
+		ui.RelatedWorldTour_ShowOfficeEdit(1);
+
+		Assert.True(Idle(() => first == models()));
+	}
+
 	// The gift box (the world tour page's free box, grade 1's), the card backs, the collection reward (from the collection window's button on the group it opens on) and
 	// the crafts (the item craft from the craft window's item tab, at the shipped recipe's dust and price), sent by the lobby's state, update it from the
 	// server's answer and show their result (gacha popup or message box).
