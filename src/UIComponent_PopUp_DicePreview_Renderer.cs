@@ -73,6 +73,16 @@
 				_diceList[idx].Clear();
 			}
 
+			// The dice made under parentTransform are destroyed with the list, so none stays in the
+			// scene beside the dice a later Init makes.
+			if (null != parentTransform)
+			{
+				foreach (GameDiceAnimator_Double animator in parentTransform.GetComponentsInChildren<GameDiceAnimator_Double>(true))
+					Destroy(animator.gameObject);
+				foreach (GameDiceAnimator_Single animator in parentTransform.GetComponentsInChildren<GameDiceAnimator_Single>(true))
+					Destroy(animator.gameObject);
+			}
+
 			_diceList.Clear();
 
 			if (null != _rTexture)
