@@ -322,8 +322,8 @@ public class UI_Window_RelatedCardDeck_StarCardInformation : UI_Window_RelatedCa
 
         if (null != tempDBStarCard)
         {
-            // An explicit grade passed by the caller wins over the grade stored for the owned
-            // card.
+            // An explicit grade passed by the caller wins; without one, an owned card takes its
+            // stored grade and a card not owned SSR, as SetStarCard draws it.
             GDE_StarCardGrade grade = (GDE_StarCardGrade.GDE_SCG_None == StarCardGrade ? (LobbyManager.Get().LobbyStatus.IsOwnedStarCard(StarCardUID) ? LobbyManager.Get().LobbyStatus.GetStarCardGrade(StarCardUID) : GDE_StarCardGrade.GDE_SCG_S) : StarCardGrade);
 			
 			int count = StarCardOptionList.Length;
